@@ -1,0 +1,57 @@
+using System.Windows.Forms;
+
+using comum;
+using Componentes.SYRELIN.Bases;
+using cvt = comum.Conversoes;
+using aux_forms = comum.forms;
+
+namespace Folha
+{
+    /// <summary>
+    /// Month period in CF_DATAMES, keyed by the month text of up to 7 characters, with its start
+    /// and end dates.
+    /// </summary>
+    public class FechMES : RPMClassBD
+    {
+        public FechMES()
+            : base()
+        {
+            ExecBco = new ExecBanco(classes.infoBD.ObjConexao, ref classes.infoBD.Conn);
+            atualCampos();
+        }
+
+        private StrRPMField mes = new StrRPMField("CF_DATAMES", "(7)");
+        private DateTimeRPMField datInic = new DateTimeRPMField("CF_DATAMES");
+        private DateTimeRPMField datFinal  = new DateTimeRPMField("CF_DATAMES");
+        private void atualCampos()
+        {
+            mes.NomField = "MES_SEQUE";
+            mes.isChavPrim = true;
+            datInic.NomField = "DATA1_SEQUE";
+            // Goes through the DatFinal property, which returns the same datFinal object, so the
+            // column name still lands on the field listed in Campos.
+            DatFinal.NomField = "DATA2_SEQUE";
+            RPMField[] c = {mes, datInic, datFinal };
+            Campos = c;
+            c = null;
+        }
+        public override  void Consultar(string wherAux)
+        {
+        }
+        public StrRPMField Mes
+        {
+            get { return mes; }
+            set { mes = value; }
+        }
+        public DateTimeRPMField DatInic
+        {
+            get { return datInic; }
+            set { datInic = value; }
+        }
+        public DateTimeRPMField DatFinal
+        {
+            get { return datFinal; }
+            set { datFinal = value; }
+        }
+    }
+}

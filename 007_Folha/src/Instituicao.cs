@@ -1,0 +1,252 @@
+#region
+
+using System.Data;
+using System.Windows.Forms;
+
+using Componentes.SYRELIN.Bases;
+
+using Folha.classes;
+using Folha.forms;
+
+#endregion
+
+namespace Folha {
+    /// <summary>
+    /// Description of Instituicao.
+    /// </summary>
+    public class Instituicao : RPMClassBD {
+        private IntRPMField chave = new IntRPMField("INSTITUICAO");
+        private CharRPMField tipoUG = new CharRPMField("INSTITUICAO");
+        private StrRPMField cnae = new StrRPMField("INSTITUICAO", "(7)");
+        private StrRPMField chavAnter = new StrRPMField("INSTITUICAO", "(20)");
+
+        // Variaveis
+        private StrRPMField end_bairro = new StrRPMField("INSTITUICAO", "(19)");
+        private StrRPMField end_cep = new StrRPMField("INSTITUICAO", "(8)");
+        private StrRPMField cnpj = new StrRPMField("INSTITUICAO", "(14)");
+        private IntRPMField end_numer = new IntRPMField("INSTITUICAO");
+        private StrRPMField end_rua = new StrRPMField("INSTITUICAO", "(40)");
+        private StrRPMField end_estado = new StrRPMField("INSTITUICAO", "(2)");
+        private StrRPMField natJurid = new StrRPMField("INSTITUICAO", "(4)");
+        private StrRPMField matOrdDesp = new StrRPMField("INSTITUICAO", "(15)");
+        private IntRPMField orgaoTCM = new IntRPMField("INSTITUICAO");
+        private StrRPMField telefone = new StrRPMField("INSTITUICAO", "(11)");
+        private StrRPMField nome = new StrRPMField("INSTITUICAO", "(100)");
+        private StrRPMField codMunic = new StrRPMField("INSTITUICAO", "(7)");
+        private StrRPMField matChefRH = new StrRPMField("INSTITUICAO", "(15)");
+        private IntRPMField fpas = new IntRPMField("INSTITUICAO");
+        private DateTimeRPMField leiCarg_data = new DateTimeRPMField("INSTITUICAO");
+        private StrRPMField leiCarg_numer = new StrRPMField("INSTITUICAO", "(10)");
+
+        public Instituicao() {
+            ExecBco = new ExecBanco(infoBD.ObjConexao, ref infoBD.Conn);
+            atualCampos();
+        }
+
+        private void atualCampos() {
+            chave.NomField = "CODIG_INSTI";
+            chave.isChavPrim = true;
+            nome.NomField = "NOMES_INSTI";
+            cnpj.NomField = "CNPJ_INSTI";
+            end_rua.NomField = "LOGRA_INSTI";
+            end_numer.NomField = "NUMER_INSTI";
+            end_bairro.NomField = "BAIRR_INSTI";
+            end_estado.NomField = "ESTAD_INSTI";
+            end_cep.NomField = "CEP_INSTI";
+            telefone.NomField = "FONE_INSTI";
+            codMunic.NomField = "CDMUN_INSTI";
+            cnae.NomField = "CNAE_INSTI";
+            natJurid.NomField = "NTJUR_INSTI";
+            fpas.NomField = "FPAS_INSTI";
+            matOrdDesp.NomField = "ORDEN_INSTI";
+            matChefRH.NomField = "CHFRH_INSTI";
+            orgaoTCM.NomField = "ORGAO_INSTI";
+            tipoUG.NomField = "TIPOS_GESTO";
+            leiCarg_numer.NomField = "NRATO_INSTI";
+            leiCarg_data.NomField = "DTATO_INSTI";
+            chavAnter.NomField = "CHAVE_ANTER";
+            // Fields are listed in the order they take in Campos; keep a new field in both the
+            // names above and this array.
+            RPMField[] fieldsWebCab = new RPMField[] {
+                                                         chave, nome, cnpj, end_rua, end_numer, end_bairro, end_estado,
+                                                         end_cep, telefone, codMunic, cnae, natJurid, fpas, matOrdDesp,
+                                                         matChefRH, orgaoTCM, tipoUG, leiCarg_numer, leiCarg_data,
+                                                         chavAnter
+                                                     };
+            Campos = fieldsWebCab;
+            fieldsWebCab = null;
+        }
+
+        public override void Consultar(string wherAux) {
+            Consulta consulta = new Consulta(this);
+            consulta.getConsulta();
+            consulta = null;
+        }
+
+        /// <summary>
+        /// An empty cnpj reads the whole table; otherwise only its digits are compared. In both
+        /// cases the record with the lowest CODIG_INSTI is loaded into this instance.
+        /// </summary>
+        public Instituicao getInstit(string cnpj) {
+            RPMClassBD classBD = this;
+            string auxSQL = "select *" + "  from INSTITUICAO";
+            if (!cnpj.Equals(""))
+                auxSQL += " where CNPJ_INSTI = '" + Funcao.soNumero(cnpj) + "'";
+            auxSQL += " order by CODIG_INSTI";
+            DataSet ds = infoBD.ObjConexao.getDataSet(auxSQL, ref infoBD.Conn);
+            bool isTrue = false;
+            // An empty first column is treated as no record, and null is returned.
+            if (ds.Tables[0].Rows.Count > 0)
+                if (!ds.Tables[0].Rows[0][0].ToString().Equals(""))
+                    isTrue = true;
+            if (isTrue) {
+                Funcao.setValueClassBD(ref classBD, ds.Tables[0].Rows[0]);
+                ds.Dispose();
+                // no primeiro registro do dataset
+                return (Instituicao) classBD;
+            } else {
+                ds.Dispose();
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Reads the saved choice from INSTI_COD, keys joined by semicolons, and INSTI_SELEC, where
+        /// "1" means all were picked; the dialog opens only when nothing is saved yet.
+        /// </summary>
+        public static string[] getInstSelec(ref bool selecTudo, string cnpjPadrao) {
+            string[] chavInstSel = null;
+            string strInsti = infoBD.frmPrin.getVlrVar("INSTI_COD");
+            if (strInsti != null) {
+                chavInstSel = strInsti.Split(';');
+                strInsti = infoBD.frmPrin.getVlrVar("INSTI_SELEC");
+                if (strInsti.Equals("1")) selecTudo = true;
+                else selecTudo = false;
+            }
+            if (chavInstSel == null) {
+                frmListInst frmInsti = new frmListInst(cnpjPadrao);
+                if (frmInsti.ShowDialog() == DialogResult.OK) {
+                    chavInstSel = frmInsti.ChavIinstSel;
+                    selecTudo = frmInsti.SelecTudo;
+
+                    // Joins the keys with semicolons, e.g. keys 3 and 7 give "3;7;", then the last
+                    // one is removed to give "3;7".
+                    string s = "";
+                    for (int i = 0; i < chavInstSel.Length; i++)
+                        s += chavInstSel[i] + ";";
+                    // With no key picked, s stays empty and nothing is saved, so the dialog will
+                    // appear again next time.
+                    if (s.Length > 1) {
+                        s = s.Remove(s.Length - 1);
+                        infoBD.frmPrin.setVlrVar("INSTI_COD", s);
+                        if (selecTudo) infoBD.frmPrin.setVlrVar("INSTI_SELEC", "1");
+                        else infoBD.frmPrin.setVlrVar("INSTI_SELEC", "2");
+                    }
+                }
+                frmInsti.Dispose();
+            }
+            return chavInstSel;
+        }
+
+        // Métodos de acesso aos campos da tabela
+        public StrRPMField LeiCarg_numer {
+            get { return leiCarg_numer; }
+            set { leiCarg_numer = value; }
+        }
+
+        public DateTimeRPMField LeiCarg_data {
+            get { return leiCarg_data; }
+            set { leiCarg_data = value; }
+        }
+
+        public CharRPMField TipoUG {
+            get { return tipoUG; }
+            set { tipoUG = value; }
+        }
+
+        public StrRPMField MatOrdDesp {
+            get { return matOrdDesp; }
+            set { matOrdDesp = value; }
+        }
+
+        public StrRPMField MatChefRH {
+            get { return matChefRH; }
+            set { matChefRH = value; }
+        }
+
+        public StrRPMField CodMunic {
+            get { return codMunic; }
+            set { codMunic = value; }
+        }
+
+        public StrRPMField Cnae {
+            get { return cnae; }
+            set { cnae = value; }
+        }
+
+        public StrRPMField NatJurid {
+            get { return natJurid; }
+            set { natJurid = value; }
+        }
+
+        public IntRPMField Fpas {
+            get { return fpas; }
+            set { fpas = value; }
+        }
+
+        public IntRPMField OrgaoTCM {
+            get { return orgaoTCM; }
+            set { orgaoTCM = value; }
+        }
+
+        public IntRPMField Chave {
+            get { return chave; }
+            set { chave = value; }
+        }
+
+        public StrRPMField Nome {
+            get { return nome; }
+            set { nome = value; }
+        }
+
+        public StrRPMField Cnpj {
+            get { return cnpj; }
+            set { cnpj = value; }
+        }
+
+        public StrRPMField End_rua {
+            get { return end_rua; }
+            set { end_rua = value; }
+        }
+
+        public IntRPMField End_numer {
+            get { return end_numer; }
+            set { end_numer = value; }
+        }
+
+        public StrRPMField End_bairro {
+            get { return end_bairro; }
+            set { end_bairro = value; }
+        }
+
+        public StrRPMField End_estado {
+            get { return end_estado; }
+            set { end_estado = value; }
+        }
+
+        public StrRPMField End_cep {
+            get { return end_cep; }
+            set { end_cep = value; }
+        }
+
+        public StrRPMField Telefone {
+            get { return telefone; }
+            set { telefone = value; }
+        }
+
+        public StrRPMField ChavAnter {
+            get { return chavAnter; }
+            set { chavAnter = value; }
+        }
+    }
+}

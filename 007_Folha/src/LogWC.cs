@@ -1,0 +1,89 @@
+using System.Windows.Forms;
+using Componentes.SYRELIN.Bases;
+using Folha.classes;
+
+namespace Folha
+{
+    /// <summary>
+    /// Web-control log row holding date and time in separate columns plus a free-text note of up to
+    /// 200 characters.
+    /// </summary>
+    public class LogWC : RPMClassBD
+    {
+        private IntRPMField chave = new IntRPMField("LOGWC");
+
+        private DateTimeRPMField data = new DateTimeRPMField("LOGWC");
+
+        private TimeRPMField hora = new TimeRPMField("LOGWC");
+
+        private StrRPMField observ = new StrRPMField("LOGWC", "(200)");
+
+        public LogWC()
+        {
+
+            this.ExecBco = new ExecBanco(infoBD.ObjConexao, ref infoBD.Conn);
+            this.atualCampos();
+        }
+        private void atualCampos()
+        {
+            this.chave.NomField = "CHAVE_LOGWC";
+            this.chave.isChavPrim = true;
+            this.data.NomField = "DATA_LOGWC";
+            this.hora.NomField = "HORA_LOGWC";
+            this.observ.NomField = "OBSER_LOGWC";
+
+            RPMField[] c = { this.chave, this.data, this.hora, this.observ };
+            this.Campos = c;
+            c = null;
+        }
+        public override void Consultar(string wherAux)
+        {
+            Consulta c = new Consulta(this);
+
+            c.getConsulta();
+            c = null;
+        }
+
+        /// <summary>
+        /// The key comes from the next sequence number and the date and time come through the same
+        /// connection, so all fields match the database rather than the local clock.
+        /// </summary>
+        public void gravaLog(string observacao)
+        {
+            this.Chave.Value = infoBD.getSequencial(this.Chave, null);
+            // Formatted as day/month/year text before being assigned to the date field.
+            this.data.Value = Funcao.getData(this.ExecBco).ToString("dd/MM/yyyy");
+            this.hora.Value = Funcao.getHora(this.ExecBco).ToString("HH:mm:ss");
+            this.observ.Value = observacao;
+            this.inserir();
+        }
+
+
+        public IntRPMField Chave
+        {
+            get { return chave; }
+            set { chave = value; }
+        }
+
+        public DateTimeRPMField Data
+        {
+            get { return data; }
+            set { data = value; }
+        }
+
+        public TimeRPMField Hora
+        {
+            get { return hora; }
+            set { hora = value; }
+        }
+
+        public StrRPMField Observ
+        {
+            get { return observ; }
+            set { observ = value; }
+        }
+
+
+
+    }
+}

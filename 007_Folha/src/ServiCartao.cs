@@ -1,0 +1,117 @@
+using Componentes.SYRELIN.Bases;
+
+namespace Folha
+{
+    public class ServiCartao : RPMClassBD
+    {
+        #region Atributos
+        /// <summary>
+        /// The tax id is the primary key, so there is at most one card row per tax id.
+        /// </summary>
+        private StrRPMField cpf = new StrRPMField("SERVI_CARTAO", "(15)");
+        private StrRPMField cartao = new StrRPMField("SERVI_CARTAO", "(15)");
+        private DoubRPMField limite = new DoubRPMField("SERVI_CARTAO");
+
+        private CharRPMField status = new CharRPMField("SERVI_CARTAO");
+        private IntRPMField setorFunc = new IntRPMField("SERVI_CARTAO");
+        #endregion
+
+        #region Objetos/Variáveis Globais
+
+        #endregion
+
+        #region Construtores e Destrutores
+
+        /// <summary>
+        /// inicializaçao da classe.
+        /// </summary>
+        public ServiCartao()
+        {
+            ExecBco = new ExecBanco(classes.infoBD.ObjConexao, ref classes.infoBD.Conn);
+            atualCampos();
+        }
+
+        /// <summary>
+        /// Binds each field to its column in SERVI_CARTAO and registers the fields with the base
+        /// class through Campos.
+        /// </summary>
+        private void atualCampos()
+        {
+
+            cpf.NomField    = "CPF_CARTA";
+            cpf.isChavPrim  = true;
+
+            cartao.NomField = "NUMER_CARTA";
+            
+            limite.NomField = "LIMIT_CARTA";
+
+            status.NomField     = "STATU_CARTA";
+            setorFunc.NomField  = "SETOR_CARTA";
+            
+
+            // Campos holds the fields in this order: tax id, card number, limit, status,
+            // department.
+            RPMField[] ace = {cpf,cartao,limite,status,setorFunc};
+
+            Campos = ace;
+            ace = null;
+        }
+
+        #endregion
+
+        #region Metodos Publicos
+        public override void Consultar(string wherAux)
+        {
+            classes.Consulta c = new classes.Consulta(this);
+
+            c.getConsulta();
+
+            c = null;
+        }
+
+        public static bool temCartAtivo(string codVincu)
+        {
+            bool valor = false;
+
+            return valor;
+        }
+        #endregion
+
+        #region Metodos Privados
+
+        #endregion
+
+        #region Propriedades
+        /// <summary>
+        /// Each setter replaces the field object itself, so the new object is not in Campos unless
+        /// atualCampos runs again.
+        /// </summary>
+        public StrRPMField Cpf
+        {
+            get { return cpf; }
+            set { cpf = value; }
+        }
+        public StrRPMField Cartao
+        {
+            get { return cartao; }
+            set { cartao = value; }
+        }
+
+        public DoubRPMField Limite
+        {
+            get { return limite; }
+            set { limite = value; }
+        }
+        public CharRPMField Status
+        {
+            get { return status; }
+            set { status = value; }
+        }
+        public IntRPMField SetorFunc
+        {
+            get { return setorFunc; }
+            set { setorFunc = value; }
+        }
+        #endregion
+    }
+}

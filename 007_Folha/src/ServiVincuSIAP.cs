@@ -1,0 +1,166 @@
+using Componentes.SYRELIN.Bases;
+using Folha.classes;
+
+namespace Folha
+{
+	/// <summary>
+	/// Descrição resumida de ServiVincuSIAP
+	/// </summary>
+	public class ServiVincuSIAP : RPMClassBD
+	{
+		/// <summary>
+		/// Código do vínculo
+		/// </summary>
+		private StrRPMField codVincul = new StrRPMField("SERVI_VINCU_SIAP", "(15)");		
+		/// <summary>
+		/// Utilizado quando o vínculo é invalidado por morte, exoneração a pedido ou demissão
+		/// </summary>
+		private StrRPMField motivContr = new StrRPMField("SERVI_VINCU_SIAP", "(2)");		
+		/// <summary>
+		/// Descrição adicional do contrato
+		/// </summary>
+		private StrRPMField descAdicContr = new StrRPMField("SERVI_VINCU_SIAP", "(60)");		
+		/// <summary>
+		/// Tipo do ato que instituiu o contrato
+		/// </summary>
+		private StrRPMField tipoAto = new StrRPMField("SERVI_VINCU_SIAP", "(2)");		
+		/// <summary>
+		/// Tipo do ato que instituiu o contrato
+		/// </summary>
+		private IntRPMField anoAto = new IntRPMField("SERVI_VINCU_SIAP");		
+		/// <summary>
+		/// Data do Ato de Designação/Nomeação/Contrato Temporário
+		/// </summary>
+		private DateTimeRPMField dataAto = new DateTimeRPMField("SERVI_VINCU_SIAP");		
+		/// <summary>
+		/// Data de publicação do ato no veículo de publicação oficial
+		/// </summary>
+		private DateTimeRPMField dataPublAto = new DateTimeRPMField("SERVI_VINCU_SIAP");		
+		/// <summary>
+		/// Veículo de publicação oficial do ato
+		/// </summary>
+		private StrRPMField veiPublAto = new StrRPMField("SERVI_VINCU_SIAP", "(2)");
+
+        /// <summary>
+        /// Construtor da classe.
+        /// </summary>
+        public ServiVincuSIAP()
+		{
+			ExecBco = new ExecBanco(Folha.classes.infoBD.ObjConexao, ref Folha.classes.infoBD.Conn);
+			// Alias "SVSI" identifies this table in qualified queries.
+			StrApelid = "SVSI";
+			atualCampos();
+		}
+
+		/// <summary>
+		/// Atualiza campos com os dados da ServiVincuSIAP
+		/// </summary>
+		private void atualCampos()
+		{
+			// This table uses CODIG_VINCU as its key column, while ServiVinculExtra uses
+			// CODIG_VINEX for the same bond code.
+			codVincul.NomField = "CODIG_VINCU";
+			codVincul.isChavPrim = true;
+			// Code of up to 2 characters, filled only when the bond ends by death, resignation on
+			// request or dismissal.
+			motivContr.NomField = "MOTIV_CONTR";
+			descAdicContr.NomField = "DESCR_ADICI_CONTR";
+			tipoAto.NomField = "TIPO_ATO_CONTR";
+			// The year of the act is stored as an integer apart from the date of the act.
+			anoAto.NomField = "ANO_ATO";
+			dataAto.NomField = "DATA_ATO";
+			// The publication date can differ from the date of the act; each has its own column.
+			dataPublAto.NomField = "DATA_PUBLI_ATO";
+			veiPublAto.NomField = "VEICU_PUBLI_ATO";
+
+            // The order here is the column order of the record; the key comes first.
+            Campos = new RPMField[] {    codVincul, 
+										motivContr, 
+										descAdicContr, 
+										tipoAto, 
+										anoAto, 
+										dataAto, 
+										dataPublAto, 
+										veiPublAto,
+                                        };
+
+        }
+
+        /// <summary>
+        /// Código do vínculo
+        /// </summary>
+        public StrRPMField CodVincul
+		{
+			get { return codVincul; }
+			set { codVincul = value; }
+		}
+		/// <summary>
+		/// Utilizado quando o vínculo é invalidado por morte, exoneração a pedido ou demissão
+		/// </summary>
+		public StrRPMField MotivContr
+		{
+			get { return motivContr; }
+			set { motivContr = value; }
+		}		
+		/// <summary>
+		/// Descrição adicional do contrato
+		/// </summary>
+		public StrRPMField DescAdicContr
+		{
+			get { return descAdicContr; }
+			set { descAdicContr = value; }
+		}		
+		/// <summary>
+		/// Tipo do ato que instituiu o contrato
+		/// </summary>
+		public StrRPMField TipoAto
+		{
+			get { return tipoAto; }
+			set { tipoAto = value; }
+		}		
+		/// <summary>
+		/// Tipo do ato que instituiu o contrato
+		/// </summary>
+		public IntRPMField AnoAto
+		{
+			get { return anoAto; }
+			set { anoAto = value; }
+		}		
+		/// <summary>
+		/// Data do Ato de Designação/Nomeação/Contrato Temporário
+		/// </summary>
+		public DateTimeRPMField DataAto
+		{
+			get { return dataAto; }
+			set { dataAto = value; }
+		}		
+		/// <summary>
+		/// Data de publicação do ato no veículo de publicação oficial
+		/// </summary>
+		public DateTimeRPMField DataPublAto
+		{
+			get { return dataPublAto; }
+			set { dataPublAto = value; }
+		}		
+		/// <summary>
+		/// Veículo de publicação oficial do ato
+		/// </summary>
+		public StrRPMField VeiPublAto
+		{
+			get { return veiPublAto; }
+			set { veiPublAto = value; }
+		}
+
+        /// <summary>
+        /// Função que faz a consulta dessa classe
+        /// </summary>
+        /// <param name="wherAux">Clausula where</param>
+        public override void Consultar(string wherAux)
+        {
+            // wherAux is ignored; Consulta receives only this instance.
+            Consulta con = new Consulta(this);
+            con.getConsulta();
+            con = null;
+        }
+    }
+}
