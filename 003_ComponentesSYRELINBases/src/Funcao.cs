@@ -1,7 +1,6 @@
 using System;
 using FirebirdSql.Data.FirebirdClient;
 using Folha.forms;
-using Conexao;
 using System.Security.Cryptography;
 using System.IO;
 using MySql.Data.MySqlClient;

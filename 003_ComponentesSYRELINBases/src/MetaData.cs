@@ -10,11 +10,8 @@ using System.Data.OracleClient;
 using System.Data.SqlTypes;
 using System.Data;
 using Npgsql;
-using Conexao;
 using System.IO;
 using MySql.Data.MySqlClient;
-using SYRELIN.Bases;
-using SYRELIN.Bases.Controle;
 
 namespace Componentes.SYRELIN.Bases
 {

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Data.OracleClient;
 using Folha;
 using Folha.classes;
-using Folha.UteisRelatorios;
 
 namespace Componentes.SYRELIN.Bases
 {

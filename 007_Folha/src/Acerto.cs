@@ -6,13 +6,13 @@ namespace Folha
     /// Pay adjustment record for one employee, mapped to the ACERTO table; each row is keyed by the
     /// employee CPF together with the adjustment date.
     /// </summary>
-    public class Acerto : RPMClassBD
+    public class Acerto : SYRELINClassBD
     {
-        StrRPMField cpfFunci = new StrRPMField("ACERTO", "(30)");
-        DateTimeRPMField data = new DateTimeRPMField("ACERTO");
-        StrRPMField compet = new StrRPMField("ACERTO", "(7)");
-        DoubRPMField valor = new DoubRPMField("ACERTO");
-        StrRPMField observ = new StrRPMField("ACERTO", "(50)");
+        StrSYRELINField cpfFunci = new StrSYRELINField("ACERTO", "(30)");
+        DateTimeSYRELINField data = new DateTimeSYRELINField("ACERTO");
+        StrSYRELINField compet = new StrSYRELINField("ACERTO", "(7)");
+        DoubSYRELINField valor = new DoubSYRELINField("ACERTO");
+        StrSYRELINField observ = new StrSYRELINField("ACERTO", "(50)");
 
         
 
@@ -38,7 +38,7 @@ namespace Folha
 
 
             // The order of this array is the column order the base class works with.
-            RPMField[] Cpos = { cpfFunci, data, compet, valor, observ };
+            SYRELINField[] Cpos = { cpfFunci, data, compet, valor, observ };
             base.Campos = Cpos;
         }
 
@@ -55,31 +55,31 @@ namespace Folha
         }
 
 
-        public StrRPMField Observ
+        public StrSYRELINField Observ
         {
             get { return observ; }
             set { observ = value; }
         }
 
-        public StrRPMField CpfFunci
+        public StrSYRELINField CpfFunci
         {
             get { return cpfFunci; }
             set { cpfFunci = value; }
         }
 
-        public DateTimeRPMField Data
+        public DateTimeSYRELINField Data
         {
             get { return data; }
             set { data = value; }
         }
 
-        public StrRPMField Compet
+        public StrSYRELINField Compet
         {
             get { return compet; }
             set { compet = value; }
         }
 
-        public DoubRPMField Valor
+        public DoubSYRELINField Valor
         {
             get { return valor; }
             set { valor = value; }

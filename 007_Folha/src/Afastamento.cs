@@ -5,7 +5,7 @@ using comum;
 
 using Folha.classes;
 using Componentes.SYRELIN.Bases;
-using Componentes.SYRELIN.Bases.Tipos;
+using static Componentes.SYRELIN.Bases.Tipos;
 
 namespace Folha
 {
@@ -14,7 +14,7 @@ namespace Folha
     /// rows come from AFAST_MATERNIDADE joined to SERVI_VINCU so each row also carries the employee
     /// key.
     /// </summary>
-    public class Afastamento : RPMClassBD
+    public class Afastamento : SYRELINClassBD
     {
         private void inicClasse()
         {
@@ -28,28 +28,28 @@ namespace Folha
         }
 
         //esocial
-        private StrRPMField codVincul = new StrRPMField("AFAST_MATERNIDADE", "(15)");
-        private DateTimeRPMField inicio = new DateTimeRPMField("AFAST_MATERNIDADE");
-        private DateTimeRPMField fim = new DateTimeRPMField("AFAST_MATERNIDADE");
-        private IntRPMField tipo = new IntRPMField("AFAST_MATERNIDADE");
-        private StrRPMField observacao = new StrRPMField("AFAST_MATERNIDADE", "(500)");
-        private DoubRPMField remBase = new DoubRPMField("AFAST_MATERNIDADE");
-        private DateTimeRPMField data = new DateTimeRPMField("AFAST_MATERNIDADE");
-        private CharRPMField mesmAfast60 = new CharRPMField("AFAST_MATERNIDADE");
-        private CharRPMField tipAcidTrans = new CharRPMField("AFAST_MATERNIDADE");
-        private StrRPMField cnpjSessao = new StrRPMField("AFAST_MATERNIDADE", "(14)");
-        private CharRPMField onusSessao = new CharRPMField("AFAST_MATERNIDADE");
-        private StrRPMField idEnvio1 = new StrRPMField("AFAST_MATERNIDADE", "(15)");
-        private StrRPMField recESocial = new StrRPMField("AFAST_MATERNIDADE", "(30)");
-        private StrRPMField idEnvio2 = new StrRPMField("AFAST_MATERNIDADE", "(15)");
-        private StrRPMField recESocialTerm = new StrRPMField("AFAST_MATERNIDADE", "(30)");
-        private DateTimeRPMField inicAtest = new DateTimeRPMField("AFAST_MATERNIDADE");
+        private StrSYRELINField codVincul = new StrSYRELINField("AFAST_MATERNIDADE", "(15)");
+        private DateTimeSYRELINField inicio = new DateTimeSYRELINField("AFAST_MATERNIDADE");
+        private DateTimeSYRELINField fim = new DateTimeSYRELINField("AFAST_MATERNIDADE");
+        private IntSYRELINField tipo = new IntSYRELINField("AFAST_MATERNIDADE");
+        private StrSYRELINField observacao = new StrSYRELINField("AFAST_MATERNIDADE", "(500)");
+        private DoubSYRELINField remBase = new DoubSYRELINField("AFAST_MATERNIDADE");
+        private DateTimeSYRELINField data = new DateTimeSYRELINField("AFAST_MATERNIDADE");
+        private CharSYRELINField mesmAfast60 = new CharSYRELINField("AFAST_MATERNIDADE");
+        private CharSYRELINField tipAcidTrans = new CharSYRELINField("AFAST_MATERNIDADE");
+        private StrSYRELINField cnpjSessao = new StrSYRELINField("AFAST_MATERNIDADE", "(14)");
+        private CharSYRELINField onusSessao = new CharSYRELINField("AFAST_MATERNIDADE");
+        private StrSYRELINField idEnvio1 = new StrSYRELINField("AFAST_MATERNIDADE", "(15)");
+        private StrSYRELINField recESocial = new StrSYRELINField("AFAST_MATERNIDADE", "(30)");
+        private StrSYRELINField idEnvio2 = new StrSYRELINField("AFAST_MATERNIDADE", "(15)");
+        private StrSYRELINField recESocialTerm = new StrSYRELINField("AFAST_MATERNIDADE", "(30)");
+        private DateTimeSYRELINField inicAtest = new DateTimeSYRELINField("AFAST_MATERNIDADE");
 
         /// <summary>
         /// Read from SERVI_VINCU through the default join, not stored in AFAST_MATERNIDADE, so it
         /// is only filled when rows come from SqlPadrao.
         /// </summary>
-        private IntRPMField chavServ = new IntRPMField("SERVIDOR");
+        private IntSYRELINField chavServ = new IntSYRELINField("SERVIDOR");
         private ServiVincul FSv = null;
 
         ////////////////////////////////////////////////////////////////////////////
@@ -88,7 +88,7 @@ namespace Folha
 
             // The order of this array is the field order the base class works with, so a new
             // column must be both named above and added here, or it is never read or written.
-            RPMField[] c = { codVincul, inicio, fim, tipo, observacao, remBase, data, mesmAfast60, tipAcidTrans,
+            SYRELINField[] c = { codVincul, inicio, fim, tipo, observacao, remBase, data, mesmAfast60, tipAcidTrans,
                              cnpjSessao, onusSessao, idEnvio1, recESocial, idEnvio2, recESocialTerm, inicAtest, chavServ };
             this.Campos = c;
         }
@@ -102,88 +102,88 @@ namespace Folha
         }
 
 
-        public DateTimeRPMField Data
+        public DateTimeSYRELINField Data
         {
             get { return this.data; }
             set { this.data = value; }
         }
-        public DoubRPMField RemBase
+        public DoubSYRELINField RemBase
         {
             get { return this.remBase; }
             set { this.remBase = value; }
         }
-        public StrRPMField CodVincul
+        public StrSYRELINField CodVincul
         {
             get { return this.codVincul; }
             set { this.codVincul = value; }
         }
-        public DateTimeRPMField Inicio
+        public DateTimeSYRELINField Inicio
         {
             get { return this.inicio; }
             set { this.inicio = value; }
         }
-        public DateTimeRPMField Fim
+        public DateTimeSYRELINField Fim
         {
             get { return this.fim; }
             set { this.fim = value; }
         }
-        public IntRPMField Tipo
+        public IntSYRELINField Tipo
         {
             get { return this.tipo; }
             set { this.tipo = value; }
         }
-        public StrRPMField Observacao
+        public StrSYRELINField Observacao
         {
             get { return this.observacao; }
             set { this.observacao = value; }
         }
         //esocial
-        public CharRPMField MesmAfast60
+        public CharSYRELINField MesmAfast60
         {
             get { return this.mesmAfast60; }
             set { this.mesmAfast60 = value; }
         }
-        public CharRPMField TipAcidTrans
+        public CharSYRELINField TipAcidTrans
         {
             get { return this.tipAcidTrans; }
             set { this.tipAcidTrans = value; }
         }
-        public StrRPMField CnpjSessao
+        public StrSYRELINField CnpjSessao
         {
             get { return this.cnpjSessao; }
             set { this.cnpjSessao = value; }
         }
-        public CharRPMField OnusSessao
+        public CharSYRELINField OnusSessao
         {
             get { return this.onusSessao; }
             set { this.onusSessao = value; }
         }
-        public IntRPMField ChavServ
+        public IntSYRELINField ChavServ
         {
             get { return this.chavServ; }
             set { this.chavServ = value; }
         }
-        public StrRPMField IdEnvio1
+        public StrSYRELINField IdEnvio1
         {
             get { return this.idEnvio1; }
             set { this.idEnvio1 = value; }
         }
-        public StrRPMField RecESocial
+        public StrSYRELINField RecESocial
         {
             get { return this.recESocial; }
             set { this.recESocial = value; }
         }
-        public StrRPMField IdEnvio2
+        public StrSYRELINField IdEnvio2
         {
             get { return this.idEnvio2; }
             set { this.idEnvio2 = value; }
         }
-        public StrRPMField RecESocialTerm
+        public StrSYRELINField RecESocialTerm
         {
             get { return this.recESocialTerm; }
             set { this.recESocialTerm = value; }
         }
-        public DateTimeRPMField InicAtest
+        public DateTimeSYRELINField InicAtest
         {
             get { return this.inicAtest; }
             set { this.inicAtest = value; }

@@ -7,20 +7,20 @@ namespace Folha
   /// <summary>
   /// Maps ATESTADO, a medical certificate for a bond with period, CID code and doctor details.
   /// </summary>
-  public class Atestado : RPMClassBD
+  public class Atestado : SYRELINClassBD
   {
     #region declaração das propriedades da classe
 
-    private IntRPMField chave = new IntRPMField("ATESTADO");
-    private StrRPMField codVincul = new StrRPMField("ATESTADO", "(15)");
-    private DateTimeRPMField inicio = new DateTimeRPMField("ATESTADO");
-    private DateTimeRPMField fim = new DateTimeRPMField("ATESTADO");
+    private IntSYRELINField chave = new IntSYRELINField("ATESTADO");
+    private StrSYRELINField codVincul = new StrSYRELINField("ATESTADO", "(15)");
+    private DateTimeSYRELINField inicio = new DateTimeSYRELINField("ATESTADO");
+    private DateTimeSYRELINField fim = new DateTimeSYRELINField("ATESTADO");
 
-    private StrRPMField cid = new StrRPMField("ATESTADO", "(10)");
-    private StrRPMField medNome = new StrRPMField("ATESTADO", "(60)");
-    private StrRPMField medCRM = new StrRPMField("ATESTADO", "(30)");
-    private StrRPMField localAtest = new StrRPMField("ATESTADO", "(100)");
-    private StrRPMField observacao = new StrRPMField("ATESTADO", "(500)");
+    private StrSYRELINField cid = new StrSYRELINField("ATESTADO", "(10)");
+    private StrSYRELINField medNome = new StrSYRELINField("ATESTADO", "(60)");
+    private StrSYRELINField medCRM = new StrSYRELINField("ATESTADO", "(30)");
+    private StrSYRELINField localAtest = new StrSYRELINField("ATESTADO", "(100)");
+    private StrSYRELINField observacao = new StrSYRELINField("ATESTADO", "(500)");
 
 
     #endregion
@@ -62,7 +62,7 @@ namespace Folha
 
 
       // campos da lista de campos
-      RPMField[] campos = new RPMField[] { chave, codVincul, inicio, fim, cid, medNome, medCRM, localAtest, observacao };
+      SYRELINField[] campos = new SYRELINField[] { chave, codVincul, inicio, fim, cid, medNome, medCRM, localAtest, observacao };
       Campos = campos;
 
       campos = null;
@@ -187,15 +187,15 @@ namespace Folha
 
     #region propriedades da classe
 
-    public IntRPMField Chave { get => chave; set => chave = value; }
-    public StrRPMField CodVincul { get => codVincul; set => codVincul = value; }
-    public DateTimeRPMField Inicio { get => inicio; set => inicio = value; }
-    public DateTimeRPMField Fim { get => fim; set => fim = value; }
-    public StrRPMField Cid { get => cid; set => cid = value; }
-    public StrRPMField MedNome { get => medNome; set => medNome = value; }
-    public StrRPMField MedCRM { get => medCRM; set => medCRM = value; }
-    public StrRPMField LocalAtest { get => localAtest; set => localAtest = value; }
-    public StrRPMField Observacao { get => observacao; set => observacao = value; }
+    public IntSYRELINField Chave { get => chave; set => chave = value; }
+    public StrSYRELINField CodVincul { get => codVincul; set => codVincul = value; }
+    public DateTimeSYRELINField Inicio { get => inicio; set => inicio = value; }
+    public DateTimeSYRELINField Fim { get => fim; set => fim = value; }
+    public StrSYRELINField Cid { get => cid; set => cid = value; }
+    public StrSYRELINField MedNome { get => medNome; set => medNome = value; }
+    public StrSYRELINField MedCRM { get => medCRM; set => medCRM = value; }
+    public StrSYRELINField LocalAtest { get => localAtest; set => localAtest = value; }
+    public StrSYRELINField Observacao { get => observacao; set => observacao = value; }
 
     #endregion
 

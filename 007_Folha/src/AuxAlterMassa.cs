@@ -9,77 +9,77 @@ namespace Folha
     /// Field catalogue for bulk editing of employee data, spanning the SERVIDOR, SERVI_VINCU and
     /// SERVI_VINCU_EX tables; it has no ExecBanco of its own.
     /// </summary>
-    public class AuxAlterMassa:RPMClassBD
+    public class AuxAlterMassa:SYRELINClassBD
     {
 
         #region "Campos"
 
         #region "Servidor"
 
-        StrRPMField codVincul = new StrRPMField("SERVI_VINCU", "(15)");
-        StrRPMField apelido = new StrRPMField("SERVIDOR", "(40)");
-        StrRPMField pasep = new StrRPMField("SERVIDOR", "(11)");
-        DateTimeRPMField fimContr = new DateTimeRPMField("SERVI_VINCU");
-        StrRPMField banco = new StrRPMField("SERVIDOR", "(3)");
-        StrRPMField agencia = new StrRPMField("SERVIDOR", "(6)");
-        StrRPMField conta = new StrRPMField("SERVIDOR", "(13)");
-        CharRPMField tipConta = new CharRPMField("SERVIDOR");
-        CharRPMField instrucao = new CharRPMField("SERVIDOR");
-        IntRPMField vincRais = new IntRPMField("SERVIDOR");
-        IntRPMField chavMunNasc = new IntRPMField("SERVIDOR");
-        IntRPMField chavMunEnder = new IntRPMField("SERVIDOR");
+        StrSYRELINField codVincul = new StrSYRELINField("SERVI_VINCU", "(15)");
+        StrSYRELINField apelido = new StrSYRELINField("SERVIDOR", "(40)");
+        StrSYRELINField pasep = new StrSYRELINField("SERVIDOR", "(11)");
+        DateTimeSYRELINField fimContr = new DateTimeSYRELINField("SERVI_VINCU");
+        StrSYRELINField banco = new StrSYRELINField("SERVIDOR", "(3)");
+        StrSYRELINField agencia = new StrSYRELINField("SERVIDOR", "(6)");
+        StrSYRELINField conta = new StrSYRELINField("SERVIDOR", "(13)");
+        CharSYRELINField tipConta = new CharSYRELINField("SERVIDOR");
+        CharSYRELINField instrucao = new CharSYRELINField("SERVIDOR");
+        IntSYRELINField vincRais = new IntSYRELINField("SERVIDOR");
+        IntSYRELINField chavMunNasc = new IntSYRELINField("SERVIDOR");
+        IntSYRELINField chavMunEnder = new IntSYRELINField("SERVIDOR");
         #endregion
 
         #region"ServiVincul"
 
-        CharRPMField situacao = new CharRPMField("SERVI_VINCU");
-        CharRPMField horista = new CharRPMField("SERVI_VINCU");
-        DoubRPMField horaMes = new DoubRPMField("SERVI_VINCU");
-        DateTimeRPMField admissao = new DateTimeRPMField("SERVI_VINCU");
-        DateTimeRPMField demissao = new DateTimeRPMField("SERVI_VINCU");
+        CharSYRELINField situacao = new CharSYRELINField("SERVI_VINCU");
+        CharSYRELINField horista = new CharSYRELINField("SERVI_VINCU");
+        DoubSYRELINField horaMes = new DoubSYRELINField("SERVI_VINCU");
+        DateTimeSYRELINField admissao = new DateTimeSYRELINField("SERVI_VINCU");
+        DateTimeSYRELINField demissao = new DateTimeSYRELINField("SERVI_VINCU");
 
-        DateTimeRPMField posse = new DateTimeRPMField("SERVI_VINCU");
-        DateTimeRPMField perAquis = new DateTimeRPMField("SERVI_VINCU");
-        DateTimeRPMField dtTrien = new DateTimeRPMField("SERVI_VINCU");
+        DateTimeSYRELINField posse = new DateTimeSYRELINField("SERVI_VINCU");
+        DateTimeSYRELINField perAquis = new DateTimeSYRELINField("SERVI_VINCU");
+        DateTimeSYRELINField dtTrien = new DateTimeSYRELINField("SERVI_VINCU");
 
-        IntRPMField cargo = new IntRPMField("SERVI_VINCU");
-        IntRPMField funcao = new IntRPMField("SERVI_VINCU");
-        IntRPMField secretaria = new IntRPMField("SERVI_VINCU");
-        IntRPMField secao = new IntRPMField("SERVI_VINCU");
-        IntRPMField setor = new IntRPMField("SERVI_VINCU");
-        IntRPMField nivel = new IntRPMField("SERVI_VINCU");
+        IntSYRELINField cargo = new IntSYRELINField("SERVI_VINCU");
+        IntSYRELINField funcao = new IntSYRELINField("SERVI_VINCU");
+        IntSYRELINField secretaria = new IntSYRELINField("SERVI_VINCU");
+        IntSYRELINField secao = new IntSYRELINField("SERVI_VINCU");
+        IntSYRELINField setor = new IntSYRELINField("SERVI_VINCU");
+        IntSYRELINField nivel = new IntSYRELINField("SERVI_VINCU");
         
-        CharRPMField tipPrevid = new CharRPMField("SERVI_VINCU");
-        CharRPMField salFamAut = new CharRPMField("SERVI_VINCU");
-        CharRPMField trienAut = new CharRPMField("SERVI_VINCU");
-        CharRPMField quinqAut = new CharRPMField("SERVI_VINCU");
-        DoubRPMField salBasPadr = new DoubRPMField("SERVI_VINCU");
-        StrRPMField setLivre = new StrRPMField("SERVI_VINCU", "(50)");
+        CharSYRELINField tipPrevid = new CharSYRELINField("SERVI_VINCU");
+        CharSYRELINField salFamAut = new CharSYRELINField("SERVI_VINCU");
+        CharSYRELINField trienAut = new CharSYRELINField("SERVI_VINCU");
+        CharSYRELINField quinqAut = new CharSYRELINField("SERVI_VINCU");
+        DoubSYRELINField salBasPadr = new DoubSYRELINField("SERVI_VINCU");
+        StrSYRELINField setLivre = new StrSYRELINField("SERVI_VINCU", "(50)");
         #endregion
 
         #region "ServiVinculEx"
-        DoubRPMField horaConcur = new DoubRPMField("SERVI_VINCU_EX");
-        DoubRPMField margLiq = new DoubRPMField("SERVI_VINCU_EX");
-        IntRPMField segSiope = new IntRPMField("SERVI_VINCU_EX");
-        CharRPMField qualSiope1 = new CharRPMField("SERVI_VINCU_EX");
-        CharRPMField qualSiope2 = new CharRPMField("SERVI_VINCU_EX");
-        CharRPMField qualSiope3 = new CharRPMField("SERVI_VINCU_EX");
-        CharRPMField qualSiope4 = new CharRPMField("SERVI_VINCU_EX");
-        CharRPMField qualSiope5 = new CharRPMField("SERVI_VINCU_EX");
-        CharRPMField qualSiope6 = new CharRPMField("SERVI_VINCU_EX");
-        CharRPMField qualSiope7 = new CharRPMField("SERVI_VINCU_EX");
-        CharRPMField tipoCatSiope = new CharRPMField("SERVI_VINCU_EX");
-        IntRPMField catProfSiope = new IntRPMField("SERVI_VINCU_EX");
-        StrRPMField tipBenef = new StrRPMField("SERVI_VINCU_EX", "(4)");
-        StrRPMField cnpjAposent = new StrRPMField("SERVI_VINCU_EX", "(15)");
-        DateTimeRPMField dtInativ = new DateTimeRPMField("SERVI_VINCU_EX");
-        StrRPMField cnpjCedente = new StrRPMField("SERVI_VINCU_EX", "(15)");
-        CharRPMField estagObrig = new CharRPMField("SERVI_VINCU_EX");
-        CharRPMField estagNivel = new CharRPMField("SERVI_VINCU_EX");
-        StrRPMField estagAtuac = new StrRPMField("SERVI_VINCU_EX", "(60)");
-        StrRPMField estagSegur = new StrRPMField("SERVI_VINCU_EX", "(30)");
-        StrRPMField estagSuperv = new StrRPMField("SERVI_VINCU_EX", "(11)");
-        StrRPMField estagLocTrab = new StrRPMField("SERVI_VINCU_EX", "(50)");
+        DoubSYRELINField horaConcur = new DoubSYRELINField("SERVI_VINCU_EX");
+        DoubSYRELINField margLiq = new DoubSYRELINField("SERVI_VINCU_EX");
+        IntSYRELINField segSiope = new IntSYRELINField("SERVI_VINCU_EX");
+        CharSYRELINField qualSiope1 = new CharSYRELINField("SERVI_VINCU_EX");
+        CharSYRELINField qualSiope2 = new CharSYRELINField("SERVI_VINCU_EX");
+        CharSYRELINField qualSiope3 = new CharSYRELINField("SERVI_VINCU_EX");
+        CharSYRELINField qualSiope4 = new CharSYRELINField("SERVI_VINCU_EX");
+        CharSYRELINField qualSiope5 = new CharSYRELINField("SERVI_VINCU_EX");
+        CharSYRELINField qualSiope6 = new CharSYRELINField("SERVI_VINCU_EX");
+        CharSYRELINField qualSiope7 = new CharSYRELINField("SERVI_VINCU_EX");
+        CharSYRELINField tipoCatSiope = new CharSYRELINField("SERVI_VINCU_EX");
+        IntSYRELINField catProfSiope = new IntSYRELINField("SERVI_VINCU_EX");
+        StrSYRELINField tipBenef = new StrSYRELINField("SERVI_VINCU_EX", "(4)");
+        StrSYRELINField cnpjAposent = new StrSYRELINField("SERVI_VINCU_EX", "(15)");
+        DateTimeSYRELINField dtInativ = new DateTimeSYRELINField("SERVI_VINCU_EX");
+        StrSYRELINField cnpjCedente = new StrSYRELINField("SERVI_VINCU_EX", "(15)");
+        CharSYRELINField estagObrig = new CharSYRELINField("SERVI_VINCU_EX");
+        CharSYRELINField estagNivel = new CharSYRELINField("SERVI_VINCU_EX");
+        StrSYRELINField estagAtuac = new StrSYRELINField("SERVI_VINCU_EX", "(60)");
+        StrSYRELINField estagSegur = new StrSYRELINField("SERVI_VINCU_EX", "(30)");
+        StrSYRELINField estagSuperv = new StrSYRELINField("SERVI_VINCU_EX", "(11)");
+        StrSYRELINField estagLocTrab = new StrSYRELINField("SERVI_VINCU_EX", "(50)");
         #endregion
         #endregion
 
@@ -96,22 +96,22 @@ namespace Folha
         /// column name is treated as already present. Fields are appended in the order of
         /// classe.Campos.
         /// </summary>
-        private void addDemaisCpos(ref ArrayList lisCampos, RPMField[] cpos,RPMClassBD classe,RPMField[] cposDeFora)
+        private void addDemaisCpos(ref ArrayList lisCampos, SYRELINField[] cpos,SYRELINClassBD classe,SYRELINField[] cposDeFora)
         {
             bool jaExiste=false;
 
             // jaExiste is reset for every candidate field, so a match found for one field does not
             // carry over to the next.
-            foreach (RPMField j in classe.Campos)
+            foreach (SYRELINField j in classe.Campos)
             {
                 jaExiste = false;
-                foreach (RPMField cp in cpos)
+                foreach (SYRELINField cp in cpos)
                     if (cp.NomField.Equals(j.NomField))
                     {
                         jaExiste=true;
                         break;
                     }
-                foreach (RPMField cp in cposDeFora)
+                foreach (SYRELINField cp in cposDeFora)
                     if (cp.NomField.Equals(j.NomField))
                     {
                         jaExiste=true;
@@ -251,7 +251,7 @@ namespace Folha
 
             // The fields declared here come first in the final list, followed by any columns of
             // Servidor and ServiVincul that are not already covered.
-            RPMField[] Cpos = { pasep,apelido,banco,agencia,conta,tipConta,instrucao,vincRais,chavMunNasc,chavMunEnder,codVincul,
+            SYRELINField[] Cpos = { pasep,apelido,banco,agencia,conta,tipConta,instrucao,vincRais,chavMunNasc,chavMunEnder,codVincul,
                                 situacao, horista,horaMes,admissao,posse,perAquis,dtTrien,demissao,cargo,funcao,
                                 secretaria,setor,secao,nivel,tipPrevid, fimContr,
                                 salFamAut,trienAut,quinqAut,salBasPadr,setLivre,horaConcur,
@@ -260,24 +260,24 @@ namespace Folha
                                 estagObrig,estagNivel,estagAtuac,estagSegur,estagSuperv,estagLocTrab};
             ArrayList lisTemp = new ArrayList();
             
-            foreach (RPMField r in Cpos)
+            foreach (SYRELINField r in Cpos)
                 lisTemp.Add(r);
 
             Servidor tServidor=new Servidor();
             // Key, registration, CPF, indication, nickname and general-block fields of Servidor
             // are deliberately kept out of the bulk-edit list.
-            addDemaisCpos(ref lisTemp, Cpos, tServidor, new RPMField[] { tServidor.Chave,tServidor.Matricula, tServidor.Cpf,
+            addDemaisCpos(ref lisTemp, Cpos, tServidor, new SYRELINField[] { tServidor.Chave,tServidor.Matricula, tServidor.Cpf,
                                                                          tServidor.Indicacao,tServidor.Apelido,tServidor.BloqGeral});
             tServidor = null;
             ServiVincul tServiVincul = new ServiVincul();
             // The ServiVincul link code is excluded the same way; codVincul above stays in the
             // list only as a display column.
-            addDemaisCpos(ref lisTemp, Cpos, tServiVincul, new RPMField[] { tServiVincul.CodVincul});
+            addDemaisCpos(ref lisTemp, Cpos, tServiVincul, new SYRELINField[] { tServiVincul.CodVincul});
             tServiVincul = null;
 
             // Campos is replaced with a fixed-size array sized to the merged list, and CopyTo
             // keeps the list order.
-            base.Campos = new RPMField[lisTemp.Count];
+            base.Campos = new SYRELINField[lisTemp.Count];
             lisTemp.CopyTo(this.Campos);
             
             lisTemp.Clear();

@@ -7,21 +7,21 @@ namespace Folha
     /// Database model of one performance evaluation, stored in table AVALIACAO; CODIG_AVALI alone
     /// is the primary key.
     /// </summary>
-    public class Avaliacao : RPMClassBD
+    public class Avaliacao : SYRELINClassBD
     {
-        private IntRPMField chave = new IntRPMField("AVALIACAO");
-        private DateTimeRPMField data = new DateTimeRPMField("AVALIACAO");
-        private DateTimeRPMField inicio = new DateTimeRPMField("AVALIACAO");
-        private DateTimeRPMField final = new DateTimeRPMField("AVALIACAO");
-        private IntRPMField tipo = new IntRPMField("AVALIACAO");
-        private StrRPMField observ = new StrRPMField("AVALIACAO", "(500)");
-        private CharRPMField result = new CharRPMField("AVALIACAO");
-        private StrRPMField codVinc = new StrRPMField("AVALIACAO", "(15)");
-        private DoubRPMField notaAssid = new DoubRPMField("AVALIACAO");
-        private DoubRPMField notaDiscip = new DoubRPMField("AVALIACAO");
-        private DoubRPMField notaCapac = new DoubRPMField("AVALIACAO");
-        private DoubRPMField notaProdut = new DoubRPMField("AVALIACAO");
-        private DoubRPMField notaRespo = new DoubRPMField("AVALIACAO");
+        private IntSYRELINField chave = new IntSYRELINField("AVALIACAO");
+        private DateTimeSYRELINField data = new DateTimeSYRELINField("AVALIACAO");
+        private DateTimeSYRELINField inicio = new DateTimeSYRELINField("AVALIACAO");
+        private DateTimeSYRELINField final = new DateTimeSYRELINField("AVALIACAO");
+        private IntSYRELINField tipo = new IntSYRELINField("AVALIACAO");
+        private StrSYRELINField observ = new StrSYRELINField("AVALIACAO", "(500)");
+        private CharSYRELINField result = new CharSYRELINField("AVALIACAO");
+        private StrSYRELINField codVinc = new StrSYRELINField("AVALIACAO", "(15)");
+        private DoubSYRELINField notaAssid = new DoubSYRELINField("AVALIACAO");
+        private DoubSYRELINField notaDiscip = new DoubSYRELINField("AVALIACAO");
+        private DoubSYRELINField notaCapac = new DoubSYRELINField("AVALIACAO");
+        private DoubSYRELINField notaProdut = new DoubSYRELINField("AVALIACAO");
+        private DoubSYRELINField notaRespo = new DoubSYRELINField("AVALIACAO");
                 
         public Avaliacao()
         {
@@ -71,7 +71,7 @@ namespace Folha
             
             // Every column that should be read or written must be in this array; a field that is
             // set up above but left out of it is never mapped.
-            RPMField[] aux = { this.chave, this.data, this.inicio, this.final, this.tipo, this.observ, this.result, this.codVinc,
+            SYRELINField[] aux = { this.chave, this.data, this.inicio, this.final, this.tipo, this.observ, this.result, this.codVinc,
               this.notaAssid, this.notaDiscip, this.notaCapac, this.notaProdut, this.notaRespo};
             this.Campos = aux;
         }
@@ -86,67 +86,67 @@ namespace Folha
             c.getConsulta();
         }
 
-        public IntRPMField Chave
+        public IntSYRELINField Chave
         {
             get { return chave; }
             set { chave = value; }
         }
-        public DateTimeRPMField Data
+        public DateTimeSYRELINField Data
         {
             get { return data; }
             set { data = value; }
         }
-        public DateTimeRPMField Inicio
+        public DateTimeSYRELINField Inicio
         {
             get { return inicio; }
             set { inicio = value; }
         }
-        public DateTimeRPMField Final
+        public DateTimeSYRELINField Final
         {
             get { return final; }
             set { final = value; }
         }
-        public IntRPMField Tipo
+        public IntSYRELINField Tipo
         {
             get { return tipo; }
             set { tipo = value; }
         }
-        public StrRPMField Observ
+        public StrSYRELINField Observ
         {
             get { return observ; }
             set { observ = value; }
         }
-        public CharRPMField Result
+        public CharSYRELINField Result
         {
             get { return result; }
             set { result = value; }
         }
-        public StrRPMField CodVinc
+        public StrSYRELINField CodVinc
         {
             get { return codVinc; }
             set { codVinc = value; }
         }
-        public DoubRPMField NotaAssid
+        public DoubSYRELINField NotaAssid
         {
             get { return notaAssid; }
             set { notaAssid = value; }
         }
-        public DoubRPMField NotaDiscip
+        public DoubSYRELINField NotaDiscip
         {
             get { return notaDiscip; }
             set { notaDiscip = value; }
         }
-        public DoubRPMField NotaCapac
+        public DoubSYRELINField NotaCapac
         {
             get { return notaCapac; }
             set { notaCapac = value; }
         }
-        public DoubRPMField NotaProdut
+        public DoubSYRELINField NotaProdut
         {
             get { return notaProdut; }
             set { notaProdut = value; }
         }
-        public DoubRPMField NotaRespo
+        public DoubSYRELINField NotaRespo
         {
             get { return notaRespo; }
             set { notaRespo = value; }

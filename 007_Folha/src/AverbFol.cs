@@ -7,12 +7,12 @@ namespace Folha
     /// Usado para guardar se a folha já foi averbada ou ainda não, registrando o usuário,
     /// a data e hora da averbação
     /// </summary>
-    public class AverbFol:RPMClassBD
+    public class AverbFol:SYRELINClassBD
     {
-        private Componentes.SYRELIN.Bases.IntRPMField chavFol = new IntRPMField("AVERB_FOLHA");
-        private Componentes.SYRELIN.Bases.StrRPMField usuResp = new StrRPMField("AVERB_FOLHA", "(30)");
-        private Componentes.SYRELIN.Bases.DateTimeRPMField data = new DateTimeRPMField("AVERB_FOLHA");
-        private Componentes.SYRELIN.Bases.TimeRPMField hora = new TimeRPMField("AVERB_FOLHA");
+        private Componentes.SYRELIN.Bases.IntSYRELINField chavFol = new IntSYRELINField("AVERB_FOLHA");
+        private Componentes.SYRELIN.Bases.StrSYRELINField usuResp = new StrSYRELINField("AVERB_FOLHA", "(30)");
+        private Componentes.SYRELIN.Bases.DateTimeSYRELINField data = new DateTimeSYRELINField("AVERB_FOLHA");
+        private Componentes.SYRELIN.Bases.TimeSYRELINField hora = new TimeSYRELINField("AVERB_FOLHA");
 
         /// <summary>
         /// Construtor padrão
@@ -45,7 +45,7 @@ namespace Folha
             
             // The order of this array is the order of the RPM fields; keep the key first when
             // adding a column.
-            RPMField[] arr = { this.chavFol, this.usuResp, this.data, this.hora };
+            SYRELINField[] arr = { this.chavFol, this.usuResp, this.data, this.hora };
             this.Campos = arr;
         }
 
@@ -61,7 +61,7 @@ namespace Folha
         /// <summary>
         /// Código da folha associada a averbação
         /// </summary>
-        public Componentes.SYRELIN.Bases.IntRPMField ChavFol
+        public Componentes.SYRELIN.Bases.IntSYRELINField ChavFol
         {
             get { return chavFol; }
             set { chavFol = value; }
@@ -70,7 +70,7 @@ namespace Folha
         /// <summary>
         /// Usuário que fez a operação
         /// </summary>
-        public Componentes.SYRELIN.Bases.StrRPMField UsuResp
+        public Componentes.SYRELIN.Bases.StrSYRELINField UsuResp
         {
             get { return usuResp; }
             set { usuResp = value; }
@@ -79,7 +79,7 @@ namespace Folha
         /// <summary>
         /// Data da operação
         /// </summary>
-        public Componentes.SYRELIN.Bases.DateTimeRPMField Data
+        public Componentes.SYRELIN.Bases.DateTimeSYRELINField Data
         {
             get { return data; }
             set { data = value; }
@@ -88,7 +88,7 @@ namespace Folha
         /// <summary>
         /// Hora do momento da operação
         /// </summary>
-        public Componentes.SYRELIN.Bases.TimeRPMField Hora
+        public Componentes.SYRELIN.Bases.TimeSYRELINField Hora
         {
             get { return hora; }
             set { hora = value; }

@@ -9,24 +9,24 @@ using comum;
 
 namespace Folha
 {
-	public class Cargo : RPMClassBD
+	public class Cargo : SYRELINClassBD
 	{
 		private IList<CargoSalario> cargSalar;
-		private IntRPMField chave = new IntRPMField("CARGO");
-		private StrRPMField nome = new StrRPMField("CARGO", "(100)");
-		private IntRPMField cbo = new IntRPMField("CARGO");
-		private IntRPMField tabProgr = new IntRPMField("CARGO");
-		private IntRPMField mxProgr = new IntRPMField("CARGO");
-		private IntRPMField qtdVagas = new IntRPMField("CARGO");
-		private DoubRPMField salario = new DoubRPMField("CARGO");
-		private IntRPMField carVinc = new IntRPMField("CARGO");
-		private CharRPMField progAut = new CharRPMField("CARGO");
+		private IntSYRELINField chave = new IntSYRELINField("CARGO");
+		private StrSYRELINField nome = new StrSYRELINField("CARGO", "(100)");
+		private IntSYRELINField cbo = new IntSYRELINField("CARGO");
+		private IntSYRELINField tabProgr = new IntSYRELINField("CARGO");
+		private IntSYRELINField mxProgr = new IntSYRELINField("CARGO");
+		private IntSYRELINField qtdVagas = new IntSYRELINField("CARGO");
+		private DoubSYRELINField salario = new DoubSYRELINField("CARGO");
+		private IntSYRELINField carVinc = new IntSYRELINField("CARGO");
+		private CharSYRELINField progAut = new CharSYRELINField("CARGO");
 		private string progExib = "";
-		private CharRPMField ativo = new CharRPMField("CARGO");
-		private IntRPMField setVinc = new IntRPMField("CARGO");
-		private StrRPMField chavAnter = new StrRPMField("CARGO", "(20)");
-		private CharRPMField acumFunc = new CharRPMField("CARGO");
-		private DoubRPMField horaMes = new DoubRPMField("CARGO");
+		private CharSYRELINField ativo = new CharSYRELINField("CARGO");
+		private IntSYRELINField setVinc = new IntSYRELINField("CARGO");
+		private StrSYRELINField chavAnter = new StrSYRELINField("CARGO", "(20)");
+		private CharSYRELINField acumFunc = new CharSYRELINField("CARGO");
+		private DoubSYRELINField horaMes = new DoubSYRELINField("CARGO");
 
 		public Cargo()
 		{
@@ -87,10 +87,10 @@ namespace Folha
 
 			this.chavAnter.NomField = "CHAVE_ANTER";
 
-			DateTimeRPMField iniSalar = new DateTimeRPMField("CARGO_SALARIO");
+			DateTimeSYRELINField iniSalar = new DateTimeSYRELINField("CARGO_SALARIO");
 			iniSalar.NomField = "INICI_SALAR";
 
-			RPMField[] camps = { chave, nome, cbo, tabProgr, mxProgr, 
+			SYRELINField[] camps = { chave, nome, cbo, tabProgr, mxProgr, 
                 qtdVagas, salario, carVinc, progAut, ativo, setVinc, acumFunc, horaMes, chavAnter, iniSalar };
 			base.Campos = camps;
 			camps = null;
@@ -152,8 +152,8 @@ namespace Folha
 			{
 				string sqlResum = "select TP.*, IT.*, RF.QTPRO_SERVI from ITENS_RESUMO IT join TIPO_EVENTO TP on IT.CODIG_EVENT = TP.CODIG_TIPEV join RESUMO_FOLHA RF on IT.CODIG_RESUM = RF.CODIG_RESUM join FOLHA F on RF.CODIG_FOLHA = F.CODIG_FOLHA where F.MES_FOLHA = '" + Funcao.soNumero(compet) + "' and RF.CODIG_VINCU = '" + escSql(vinc.CodVincul.Value.ToString()) + "' and (TP.EVVIN_TIPEV = '4' or TP.EVVIN_TIPEV = '5')";
 				System.Data.DataSet evNew = infoBD.ObjConexao.getDataSet(sqlResum, ref infoBD.Conn);
-				RPMClassBD pEvent = null;
-				RPMClassBD evTip = new TipoEvento();
+				SYRELINClassBD pEvent = null;
+				SYRELINClassBD evTip = new TipoEvento();
 				if (evNew.Tables[0].Rows.Count == 0)
 				{
 					evNew.Dispose();
@@ -305,7 +305,7 @@ namespace Folha
 
 		public override bool setVlrObjChave()
 		{
-			RPMClassBD cargo = this;
+			SYRELINClassBD cargo = this;
 			int chavCarg;
 			Int32.TryParse(this.chave.Value.ToString(), out chavCarg);
 			cargo = this.getCargo(chavCarg);
@@ -315,7 +315,7 @@ namespace Folha
 		public Cargo getCargo(int ChavCarg)
 		{
 			bool consegt = false;
-			RPMClassBD cargo = this;
+			SYRELINClassBD cargo = this;
 
 			// evita executar sql's desnecessários
 			System.Data.DataSet ds = infoBD.frmPrin.getDSMemor2("CARGO", "");
@@ -349,7 +349,7 @@ namespace Folha
 		public Cargo getCargo(string descrCargo)
 		{
 			Cargo cargo = null;
-			RPMClassBD cargoAux = this;
+			SYRELINClassBD cargoAux = this;
 
 			string strSQL = "select C.* from CARGO C where C.DESCR_CARGO = '" + escSql(descrCargo) + "'";
 			System.Data.DataSet ds = infoBD.ObjConexao.getDataSet(strSQL, ref infoBD.Conn);
@@ -662,20 +662,20 @@ namespace Folha
 			return tabExib;
 		}
 		public string ProgExib { get { return progExib; } set { progExib = value; } }
-		public CharRPMField ProgAut { get { return progAut; } set { progAut = value; } }
-		public IntRPMField CarVinc { get { return carVinc; } set { carVinc = value; } }
-		public IntRPMField Cbo { get { return cbo; } set { cbo = value; } }
-		public IntRPMField TabProgr { get { return tabProgr; } set { tabProgr = value; } }
-		public IntRPMField MxProgr { get { return mxProgr; } set { mxProgr = value; } }
-		public IntRPMField QtdVagas { get { return qtdVagas; } set { qtdVagas = value; } }
-		public DoubRPMField Salario { get { return salario; } set { salario = value; } }
-		public IntRPMField Chave { get { return chave; } set { chave = value; } }
-		public StrRPMField Nome { get { return nome; } set { nome = value; } }
+		public CharSYRELINField ProgAut { get { return progAut; } set { progAut = value; } }
+		public IntSYRELINField CarVinc { get { return carVinc; } set { carVinc = value; } }
+		public IntSYRELINField Cbo { get { return cbo; } set { cbo = value; } }
+		public IntSYRELINField TabProgr { get { return tabProgr; } set { tabProgr = value; } }
+		public IntSYRELINField MxProgr { get { return mxProgr; } set { mxProgr = value; } }
+		public IntSYRELINField QtdVagas { get { return qtdVagas; } set { qtdVagas = value; } }
+		public DoubSYRELINField Salario { get { return salario; } set { salario = value; } }
+		public IntSYRELINField Chave { get { return chave; } set { chave = value; } }
+		public StrSYRELINField Nome { get { return nome; } set { nome = value; } }
 		public IList<CargoSalario> CargSalar { get { return cargSalar; } set { cargSalar = value; } }
-		public CharRPMField Ativo { get { return ativo; } set { ativo = value; } }
-		public IntRPMField SetVinc { get { return setVinc; } set { setVinc = value; } }
-		public StrRPMField ChavAnter { get { return chavAnter; } set { chavAnter = value; } }
-		public CharRPMField AcumFunc { get { return acumFunc; } set { acumFunc = value; } }
-		public DoubRPMField HoraMes { get { return horaMes; } set { horaMes = value; } }
+		public CharSYRELINField Ativo { get { return ativo; } set { ativo = value; } }
+		public IntSYRELINField SetVinc { get { return setVinc; } set { setVinc = value; } }
+		public StrSYRELINField ChavAnter { get { return chavAnter; } set { chavAnter = value; } }
+		public CharSYRELINField AcumFunc { get { return acumFunc; } set { acumFunc = value; } }
+		public DoubSYRELINField HoraMes { get { return horaMes; } set { horaMes = value; } }
 	}
 }

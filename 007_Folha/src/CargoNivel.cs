@@ -9,10 +9,10 @@ namespace Folha
     /// Link between a job position and a pay level, keyed by both codes; StrApelid "CN" is the
     /// alias given to this class.
     /// </summary>
-    public class CargoNivel:RPMClassBD
+    public class CargoNivel:SYRELINClassBD
     {
-        IntRPMField chavCargo = new IntRPMField("CARGO_NIVEL");
-        IntRPMField chavNivel = new IntRPMField("CARGO_NIVEL");
+        IntSYRELINField chavCargo = new IntSYRELINField("CARGO_NIVEL");
+        IntSYRELINField chavNivel = new IntSYRELINField("CARGO_NIVEL");
         public CargoNivel()
         {
             base.ExecBco = new ExecBanco(classes.infoBD.ObjConexao, ref classes.infoBD.Conn);
@@ -27,7 +27,7 @@ namespace Folha
             chavNivel.NomField = "CODIG_NIVEL";
             chavNivel.isChavPrim = true;
 
-            RPMField[] Cpos = {chavCargo, chavNivel };
+            SYRELINField[] Cpos = {chavCargo, chavNivel };
             base.Campos = Cpos;
         }
 
@@ -89,7 +89,7 @@ namespace Folha
         /// </summary>
         public override bool setVlrObjChave()
         {
-            RPMClassBD classeAux = this;
+            SYRELINClassBD classeAux = this;
 
             string wherAux = "CODIG_CARGO = '" + ChavCargo.Value.ToString() + "' and CODIG_NIVEL = '" + ChavNivel.Value.ToString() + "'";
             DataSet dsTemp = Folha.classes.infoBD.frmPrin.getDSMemor2("CARGO_NIVEL", wherAux);
@@ -110,7 +110,7 @@ namespace Folha
             return classeAux != null;
         }
 
-        public IntRPMField ChavCargo
+        public IntSYRELINField ChavCargo
         {
             get
             {
@@ -121,7 +121,7 @@ namespace Folha
                 chavCargo = value;
             }
         }
-        public IntRPMField ChavNivel
+        public IntSYRELINField ChavNivel
         {
             get
             {

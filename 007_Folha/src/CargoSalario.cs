@@ -8,11 +8,11 @@ namespace Folha
     /// <summary>
     /// Salário dos cargos, efetivos ou comissionados, forma a chave primária juntamente com o código do cargo
     /// </summary>
-    public class CargoSalario : RPMClassBD
+    public class CargoSalario : SYRELINClassBD
     {
-        private Componentes.SYRELIN.Bases.IntRPMField chavCarg = new IntRPMField("CARGO_SALARIO");
-        private Componentes.SYRELIN.Bases.DateTimeRPMField inicio = new DateTimeRPMField("CARGO_SALARIO");
-        private Componentes.SYRELIN.Bases.DoubRPMField valor = new DoubRPMField("CARGO_SALARIO");
+        private Componentes.SYRELIN.Bases.IntSYRELINField chavCarg = new IntSYRELINField("CARGO_SALARIO");
+        private Componentes.SYRELIN.Bases.DateTimeSYRELINField inicio = new DateTimeSYRELINField("CARGO_SALARIO");
+        private Componentes.SYRELIN.Bases.DoubSYRELINField valor = new DoubSYRELINField("CARGO_SALARIO");
 
         /// <summary>
         /// Construtor padrão
@@ -39,7 +39,7 @@ namespace Folha
 
             this.valor.NomField = "VALOR_SALAR";
             
-            RPMField[] arr = { this.chavCarg, this.inicio, this.valor };
+            SYRELINField[] arr = { this.chavCarg, this.inicio, this.valor };
             this.Campos = arr;
         }
 
@@ -58,7 +58,7 @@ namespace Folha
         /// <summary>
         /// Código do cargo
         /// </summary>
-        public Componentes.SYRELIN.Bases.IntRPMField ChavCarg
+        public Componentes.SYRELIN.Bases.IntSYRELINField ChavCarg
         {
             get { return chavCarg; }
             set { chavCarg = value; }
@@ -67,7 +67,7 @@ namespace Folha
         /// <summary>
         /// Data de início de vigência do valor
         /// </summary>
-        public Componentes.SYRELIN.Bases.DateTimeRPMField Inicio
+        public Componentes.SYRELIN.Bases.DateTimeSYRELINField Inicio
         {
             get { return inicio; }
             set { inicio = value; }
@@ -76,7 +76,7 @@ namespace Folha
         /// <summary>
         /// Valor do salário do cargo
         /// </summary>
-        public Componentes.SYRELIN.Bases.DoubRPMField Valor
+        public Componentes.SYRELIN.Bases.DoubSYRELINField Valor
         {
             get { return valor; }
             set { valor = value; }
@@ -89,7 +89,7 @@ namespace Folha
         {
             CargoSalario oCS = null;
 
-            RPMClassBD oBD = this;
+            SYRELINClassBD oBD = this;
             // The newest start date comes first, so the top row is the latest salary even when its
             // date is still in the future.
             string sSql = "select CS.* from CARGO_SALARIO CS where CS.CODIG_CARGO = '" + codCargo.ToString() +

@@ -6,11 +6,11 @@ namespace Folha
     /// Number of vacancies for a job position within a budget control unit; the pair of position
     /// and unit codes is the key.
     /// </summary>
-    public class CargoUnControl : RPMClassBD
+    public class CargoUnControl : SYRELINClassBD
     {
-        IntRPMField chaveCarg = new IntRPMField("CARGO_UC");
-        IntRPMField chaveUC = new IntRPMField("CARGO_UC");
-        IntRPMField qtdVagas = new IntRPMField("CARGO_UC");
+        IntSYRELINField chaveCarg = new IntSYRELINField("CARGO_UC");
+        IntSYRELINField chaveUC = new IntSYRELINField("CARGO_UC");
+        IntSYRELINField qtdVagas = new IntSYRELINField("CARGO_UC");
 
 
         public CargoUnControl()
@@ -28,7 +28,7 @@ namespace Folha
             // QTDES_CARGO is the only non-key column, holding the vacancy count.
             qtdVagas.NomField = "QTDES_CARGO";
 
-            RPMField[] Cpos = {chaveCarg, chaveUC, qtdVagas };
+            SYRELINField[] Cpos = {chaveCarg, chaveUC, qtdVagas };
             base.Campos = Cpos;
         }
 
@@ -39,19 +39,19 @@ namespace Folha
             consu = null;
         }
 
-        public IntRPMField ChaveCarg
+        public IntSYRELINField ChaveCarg
         {
             get { return chaveCarg; }
             set { chaveCarg = value; }
         }
 
-        public IntRPMField ChaveUC
+        public IntSYRELINField ChaveUC
         {
             get { return chaveUC; }
             set { chaveUC = value; }
         }
 
-        public IntRPMField QtdVagas
+        public IntSYRELINField QtdVagas
         {
             get { return qtdVagas; }
             set { qtdVagas = value; }

@@ -5,20 +5,20 @@ namespace Folha
     /// <summary>
     /// Tabela CARTA_CONS
     /// </summary>
-    public class CartaCons : RPMClassBD
+    public class CartaCons : SYRELINClassBD
     {
         #region private fields
-        private IntRPMField chave = new IntRPMField("CARTA_CONS");
-        private IntRPMField exerc = new IntRPMField("CARTA_CONS");
-        private IntRPMField tipo = new IntRPMField("CARTA_CONS");
-        private DateTimeRPMField data = new DateTimeRPMField("CARTA_CONS");
-        private TimeRPMField hora = new TimeRPMField("CARTA_CONS");
+        private IntSYRELINField chave = new IntSYRELINField("CARTA_CONS");
+        private IntSYRELINField exerc = new IntSYRELINField("CARTA_CONS");
+        private IntSYRELINField tipo = new IntSYRELINField("CARTA_CONS");
+        private DateTimeSYRELINField data = new DateTimeSYRELINField("CARTA_CONS");
+        private TimeSYRELINField hora = new TimeSYRELINField("CARTA_CONS");
         /// <summary>
         /// The "(10)" argument sets the declared size of CODIG_VINCU, so codes are expected to be
         /// at most 10 characters.
         /// </summary>
-        private StrRPMField codVincu = new StrRPMField("CARTA_CONS", "(10)");
-        private DoubRPMField valor = new DoubRPMField("CARTA_CONS");
+        private StrSYRELINField codVincu = new StrSYRELINField("CARTA_CONS", "(10)");
+        private DoubSYRELINField valor = new DoubSYRELINField("CARTA_CONS");
         #endregion
 
         #region Construtores
@@ -51,7 +51,7 @@ namespace Folha
             valor.NomField = "VALOR_CARTA";
             // Campos keeps these exact field objects. A field object later assigned through a
             // property setter is not placed in Campos.
-            RPMField[] aux = new RPMField[]{chave,exerc,tipo, data, hora, codVincu, valor};
+            SYRELINField[] aux = new SYRELINField[]{chave,exerc,tipo, data, hora, codVincu, valor};
             this.Campos = aux;
             aux = null;
         }
@@ -76,7 +76,7 @@ namespace Folha
         /// Campo CHAVE_CARTA.
         /// CHAVE da Carta
         /// </summary>
-        public IntRPMField Chave
+        public IntSYRELINField Chave
         {
             get { return this.chave; }
             // Replacing the object here leaves Campos holding the previous object for CHAVE_CARTA,
@@ -88,7 +88,7 @@ namespace Folha
         /// Campo EXERC_CARTA.
         /// Exercicio da Carta
         /// </summary>
-        public IntRPMField Exerc
+        public IntSYRELINField Exerc
         {
             get { return this.exerc; }
             set { exerc = value; }
@@ -98,7 +98,7 @@ namespace Folha
         /// Campo TIPO_CARTA.
         /// Tipo da Carta
         /// </summary>
-        public IntRPMField Tipo
+        public IntSYRELINField Tipo
         {
             get { return this.tipo; }
             set { tipo = value; }
@@ -108,7 +108,7 @@ namespace Folha
         /// Campo DATA_CARTA.
         /// Data da Carta
         /// </summary>
-        public DateTimeRPMField Data
+        public DateTimeSYRELINField Data
         {
             get { return this.data; }
             set { data = value; }
@@ -118,7 +118,7 @@ namespace Folha
         /// Campo HORA_CARTA.
         /// Hora da Carta
         /// </summary>
-        public TimeRPMField Hora
+        public TimeSYRELINField Hora
         {
             get { return this.hora; }
             set { hora = value; }
@@ -128,7 +128,7 @@ namespace Folha
         /// Campo CODIG_VINCU.
         /// Codigo do Vinculo
         /// </summary>
-        public StrRPMField CodVincu
+        public StrSYRELINField CodVincu
         {
             get { return this.codVincu; }
             set { codVincu = value; }
@@ -138,7 +138,7 @@ namespace Folha
         /// Campo VALOR_CARTA.
         /// Valor da Carta
         /// </summary>
-        public DoubRPMField Valor
+        public DoubSYRELINField Valor
         {
             get { return this.valor; }
             set { valor = value; }

@@ -3,7 +3,6 @@ using System.Text;
 using System.Data;
 using Componentes.SYRELIN.Bases;
 using System.Collections;
-using Folha.algorixAtend;
 using comum;
 using Folha.classes;
 using System.IO;
@@ -21,18 +20,18 @@ namespace Folha
     /// 3 - Cancelever
     /// </summary>
     ///
-    public class CartaoWeb : RPMClassBD
+    public class CartaoWeb : SYRELINClassBD
     {
-        StrRPMField cpf = new StrRPMField("CARTAO_WEB", "(14)");
-        StrRPMField numerCarta = new StrRPMField("CARTAO_WEB", "(25)");
+        StrSYRELINField cpf = new StrSYRELINField("CARTAO_WEB", "(14)");
+        StrSYRELINField numerCarta = new StrSYRELINField("CARTAO_WEB", "(25)");
 
         /// <summary>
         /// No WEB situa_cartao veio como varchar(1) estou formatando com 2
         /// </summary>
-        StrRPMField situacao = new StrRPMField("CARTAO_WEB", "(2)");
-        StrRPMField bloqTemp = new StrRPMField("CARTAO_WEB", "(1)");
-        IntRPMField cptAcertCta = new IntRPMField("CARTAO_WEB");
-        DoubRPMField saldoAcertCta = new DoubRPMField("CARTAO_WEB");
+        StrSYRELINField situacao = new StrSYRELINField("CARTAO_WEB", "(2)");
+        StrSYRELINField bloqTemp = new StrSYRELINField("CARTAO_WEB", "(1)");
+        IntSYRELINField cptAcertCta = new IntSYRELINField("CARTAO_WEB");
+        DoubSYRELINField saldoAcertCta = new DoubSYRELINField("CARTAO_WEB");
 
         public CartaoWeb()
         {
@@ -51,7 +50,7 @@ namespace Folha
             bloqTemp.NomField = "TEMPO_CARTA";
             cptAcertCta.NomField = "COMPE_ACERT";
             saldoAcertCta.NomField = "SALDO_ACERT";
-            Campos = new RPMField[] { cpf, numerCarta, situacao, bloqTemp, cptAcertCta, saldoAcertCta };
+            Campos = new SYRELINField[] { cpf, numerCarta, situacao, bloqTemp, cptAcertCta, saldoAcertCta };
         }
 
         public override void Consultar(string wherAux)
@@ -624,7 +623,7 @@ namespace Folha
         /// Maps a local field to its CSV column name by table and field. It returns an empty string
         /// and shows an error when no mapping exists, and reading that empty column then fails.
         /// </summary>
-        private static string getCpoCompativel(DataTable tblDePara, RPMField cpoRPM)
+        private static string getCpoCompativel(DataTable tblDePara, SYRELINField cpoRPM)
         {
             string ret = "";
             DataRow[] lns;
@@ -655,7 +654,7 @@ namespace Folha
 
             Conexao objCnxAtual = null;
             IDbConnection connAtual = null;
-            RPMClassBD tblForn = null, tblConve = null, tblCarta = null, tblVenda = null;
+            SYRELINClassBD tblForn = null, tblConve = null, tblCarta = null, tblVenda = null;
 
             int exercAtu = 0;
             int exercArq = 0;
@@ -692,7 +691,7 @@ namespace Folha
 
             DataTable tblTemp;
             DataRow lnAux;
-            RPMClassBD recSvd;
+            SYRELINClassBD recSvd;
 
             DataSet dstAux;
             ArrayList delArqs;
@@ -741,89 +740,89 @@ namespace Folha
                         csAux = "FORNECEDOR";
                         tblForn = new Servidor();
                         tblForn.ExecBco = new ExecBanco(objCnxAtual, ref connAtual);
-                        IntRPMField fornCod = new IntRPMField(csAux);
+                        IntSYRELINField fornCod = new IntSYRELINField(csAux);
                         fornCod.NomField = "CHAVE_ALGOR";
                         fornCod.isChavPrim = true;
-                        StrRPMField fornCnpj = new StrRPMField(csAux, "(14)");
+                        StrSYRELINField fornCnpj = new StrSYRELINField(csAux, "(14)");
                         fornCnpj.NomField = "CNPJ_FORNE";
-                        StrRPMField fornDescr = new StrRPMField(csAux, "(80)");
+                        StrSYRELINField fornDescr = new StrSYRELINField(csAux, "(80)");
                         fornDescr.NomField = "DESCR_FORNE";
 
-                        tblForn.Campos = new RPMField[] { fornCod, fornCnpj, fornDescr };
-                        infoBD.criTblAutom(new RPMClassBD[] { tblForn });
-                        infoBD.verCposAutom(new RPMClassBD[] { tblForn });
+                        tblForn.Campos = new SYRELINField[] { fornCod, fornCnpj, fornDescr };
+                        infoBD.criTblAutom(new SYRELINClassBD[] { tblForn });
+                        infoBD.verCposAutom(new SYRELINClassBD[] { tblForn });
 
 
 
                         csAux = "CONVENIADO";
                         tblConve = new Servidor();
                         tblConve.ExecBco = new ExecBanco(objCnxAtual, ref connAtual);
-                        IntRPMField conveCod = new IntRPMField(csAux);
+                        IntSYRELINField conveCod = new IntSYRELINField(csAux);
                         conveCod.NomField = "CHAVE_ALGOR";
                         conveCod.isChavPrim = true;
-                        StrRPMField conveCnpj = new StrRPMField(csAux, "(14)");
+                        StrSYRELINField conveCnpj = new StrSYRELINField(csAux, "(14)");
                         conveCnpj.NomField = "CNPJ_CONVE";
-                        StrRPMField conveDescr = new StrRPMField(csAux, "(80)");
+                        StrSYRELINField conveDescr = new StrSYRELINField(csAux, "(80)");
                         conveDescr.NomField = "DESCR_CONVE";
 
-                        tblConve.Campos = new RPMField[] { conveCod, conveCnpj, conveDescr };
-                        infoBD.criTblAutom(new RPMClassBD[] { tblConve });
-                        infoBD.verCposAutom(new RPMClassBD[] { tblConve });
+                        tblConve.Campos = new SYRELINField[] { conveCod, conveCnpj, conveDescr };
+                        infoBD.criTblAutom(new SYRELINClassBD[] { tblConve });
+                        infoBD.verCposAutom(new SYRELINClassBD[] { tblConve });
 
                         csAux = "CARTAO";
                         tblCarta = new Servidor();
                         tblCarta.ExecBco = new ExecBanco(objCnxAtual, ref connAtual);
-                        StrRPMField cartaNum = new StrRPMField(csAux, "(16)");
+                        StrSYRELINField cartaNum = new StrSYRELINField(csAux, "(16)");
                         cartaNum.NomField = "NUMER_CARTA";
                         cartaNum.isChavPrim = true;
                         // Field objects declared for FORNECEDOR and CONVENIADO are reassigned here
                         // to new CARTAO fields. The earlier table definitions keep their own
                         // arrays, so this reuse does not change them.
-                        fornCnpj = new StrRPMField(csAux, "(14)");
+                        fornCnpj = new StrSYRELINField(csAux, "(14)");
                         fornCnpj.NomField = "CPF_CARTA";
-                        conveDescr = new StrRPMField(csAux, "(80)");
+                        conveDescr = new StrSYRELINField(csAux, "(80)");
                         conveDescr.NomField = "DESCR_CARTA";
-                        fornCod = new IntRPMField(csAux);
+                        fornCod = new IntSYRELINField(csAux);
                         fornCod.NomField = "CONTA_CARTA";
-                        conveCod = new IntRPMField(csAux);
+                        conveCod = new IntSYRELINField(csAux);
                         conveCod.NomField = "CONVE_CARTA";
-                        DoubRPMField cartaLimit = new DoubRPMField(csAux);
+                        DoubSYRELINField cartaLimit = new DoubSYRELINField(csAux);
                         cartaLimit.NomField = "LIMIT_CARTA";
-                        DoubRPMField cartaDebTot = new DoubRPMField(csAux);
+                        DoubSYRELINField cartaDebTot = new DoubSYRELINField(csAux);
                         cartaDebTot.NomField = "DEB_TOT_CARTA";
-                        DoubRPMField cartaDebMes = new DoubRPMField(csAux);
+                        DoubSYRELINField cartaDebMes = new DoubSYRELINField(csAux);
                         cartaDebMes.NomField = "DEB_MES_CARTA";
-                        StrRPMField cartaSit = new StrRPMField(csAux, "(2)");
+                        StrSYRELINField cartaSit = new StrSYRELINField(csAux, "(2)");
                         cartaSit.NomField = "SITUA_CARTA";
 
-                        tblCarta.Campos = new RPMField[] { cartaNum, fornCnpj, conveDescr, fornCod, conveCod, cartaLimit, cartaDebTot, cartaDebMes, cartaSit };
-                        infoBD.criTblAutom(new RPMClassBD[] { tblCarta });
-                        infoBD.verCposAutom(new RPMClassBD[] { tblCarta });
+                        tblCarta.Campos = new SYRELINField[] { cartaNum, fornCnpj, conveDescr, fornCod, conveCod, cartaLimit, cartaDebTot, cartaDebMes, cartaSit };
+                        infoBD.criTblAutom(new SYRELINClassBD[] { tblCarta });
+                        infoBD.verCposAutom(new SYRELINClassBD[] { tblCarta });
 
                         csAux = "VENDA";
                         tblVenda = new Servidor();
                         tblVenda.ExecBco = new ExecBanco(objCnxAtual, ref connAtual);
-                        IntRPMField vendaCod = new IntRPMField(csAux);
+                        IntSYRELINField vendaCod = new IntSYRELINField(csAux);
                         vendaCod.NomField = "CHAVE_ALGOR";
                         vendaCod.isChavPrim = true;
-                        IntRPMField vendaData = new IntRPMField(csAux);
+                        IntSYRELINField vendaData = new IntSYRELINField(csAux);
                         vendaData.NomField = "DATA_VENDA";
-                        fornCod = new IntRPMField(csAux);
+                        fornCod = new IntSYRELINField(csAux);
                         fornCod.NomField = "CONTA_CARTA";
-                        IntRPMField vendaLoja = new IntRPMField(csAux);
+                        IntSYRELINField vendaLoja = new IntSYRELINField(csAux);
                         vendaLoja.NomField = "FORNE_VENDA";
-                        cartaNum = new StrRPMField(csAux, "(16)");
+                        cartaNum = new StrSYRELINField(csAux, "(16)");
                         cartaNum.NomField = "CARTA_VENDA";
-                        cartaDebTot = new DoubRPMField(csAux);
+                        cartaDebTot = new DoubSYRELINField(csAux);
                         cartaDebTot.NomField = "TOTAL_VENDA";
-                        IntRPMField vendParc = new IntRPMField(csAux);
+                        IntSYRELINField vendParc = new IntSYRELINField(csAux);
                         vendParc.NomField = "QTDE_PARCE";
-                        DoubRPMField vendVlrParc = new DoubRPMField(csAux);
+                        DoubSYRELINField vendVlrParc = new DoubSYRELINField(csAux);
                         vendVlrParc.NomField = "VLR_PARCE";
 
-                        tblVenda.Campos = new RPMField[] { vendaCod, vendaData, fornCod, vendaLoja, cartaNum, cartaDebTot, vendParc, vendVlrParc };
-                        infoBD.criTblAutom(new RPMClassBD[] { tblVenda });
-                        infoBD.verCposAutom(new RPMClassBD[] { tblVenda });
+                        tblVenda.Campos = new SYRELINField[] { vendaCod, vendaData, fornCod, vendaLoja, cartaNum, cartaDebTot, vendParc, vendVlrParc };
+                        infoBD.criTblAutom(new SYRELINClassBD[] { tblVenda });
+                        infoBD.verCposAutom(new SYRELINClassBD[] { tblVenda });
 
 
                     }
@@ -906,7 +905,7 @@ namespace Folha
                         if (!ln["Seq"].ToString().Equals("999999"))
                         {
                             lnAux = utils.getLinhaTBL(dstAux.Tables[0], recSvd.Campos[0].NomField, ln[getCpoCompativel(tblDePara, recSvd.Campos[0])].ToString());
-                            foreach (RPMField cpo in recSvd.Campos)
+                            foreach (SYRELINField cpo in recSvd.Campos)
                                 if (!cpo.NomField.Equals("DATA_VENDA"))
                                 {
                                     cpo.Value = ln[getCpoCompativel(tblDePara, cpo)].ToString();

@@ -6,7 +6,7 @@ namespace Folha
 	/// Database record for an accident report, tied to an employment bond through CODIG_VINCU; the
 	/// joined SERVI_VINCU row also supplies the worker key.
 	/// </summary>
-	public class Cat : RPMClassBD
+	public class Cat : SYRELINClassBD
 	{
 		/// <summary>
 		/// Shared setup for both constructors; the base query, alias and field list must be in
@@ -30,48 +30,48 @@ namespace Folha
         /// Fields are initialised before either constructor body runs, so atualCampos can safely
         /// set their column names.
         /// </summary>
-        private IntRPMField chave = new IntRPMField("CAT");
+        private IntSYRELINField chave = new IntSYRELINField("CAT");
         /// <summary>
         /// Text lengths such as "(15)" are passed to the field objects along with the table name
         /// "CAT".
         /// </summary>
-        private StrRPMField codVincul = new StrRPMField("CAT", "(15)");
-        private DateTimeRPMField data = new DateTimeRPMField("CAT");
-        private StrRPMField hora = new StrRPMField("CAT", "(5)");
-        private DateTimeRPMField ultDiaTrab = new DateTimeRPMField("CAT");
-        private IntRPMField tipoAcid = new IntRPMField("CAT");
-        private StrRPMField nrCat = new StrRPMField("CAT", "(20)");
-        private CharRPMField comPolic = new CharRPMField("CAT");
-        private IntRPMField tipoCat = new IntRPMField("CAT");
-        private CharRPMField iniciativa = new CharRPMField("CAT");
-        private CharRPMField houvAfast = new CharRPMField("CAT");
-        private StrRPMField horTrab = new StrRPMField("CAT", "(5)");
-        private DateTimeRPMField dataObit = new DateTimeRPMField("CAT");
-        private StrRPMField recESocAnt = new StrRPMField("CAT", "(30)");
-        private StrRPMField agCausad = new StrRPMField("CAT", "(10)");
-        private StrRPMField sitGerad = new StrRPMField("CAT", "(10)");
-        private CharRPMField tipoLocal = new CharRPMField("CAT");
-        private StrRPMField descDetLocal = new StrRPMField("CAT", "(80)");
-        private StrRPMField lograCat = new StrRPMField("CAT", "(80)");
-        private StrRPMField nrResCat = new StrRPMField("CAT", "(10)");
-        private StrRPMField compLogrCat = new StrRPMField("CAT", "(40)");
-        private StrRPMField bairroCat = new StrRPMField("CAT", "(40)");
-        private IntRPMField chavMunCat = new IntRPMField("CAT");
-        private StrRPMField cep = new StrRPMField("CAT", "(8)");
-        private StrRPMField codParAting = new StrRPMField("CAT", "(10)");
-        private CharRPMField ladoAting = new CharRPMField("CAT");
-        private DateTimeRPMField dataAtest = new DateTimeRPMField("CAT");
-        private StrRPMField horaAtest = new StrRPMField("CAT", "(5)");
-        private IntRPMField qtdDiaAtest = new IntRPMField("CAT");
-        private StrRPMField natLesaoAtest = new StrRPMField("CAT", "(10)");
-        private StrRPMField descDetLesAtest = new StrRPMField("CAT", "(80)");
-        private StrRPMField diagLesaoAtest = new StrRPMField("CAT", "(40)");
-        private StrRPMField cidAtest = new StrRPMField("CAT", "(10)");
-        private StrRPMField medicAtest = new StrRPMField("CAT", "(80)");
-        private StrRPMField dctoMedAtest = new StrRPMField("CAT", "(20)");
-        private CharRPMField tipoDctMedAtest = new CharRPMField("CAT");
-        private StrRPMField ufDctMedAtest = new StrRPMField("CAT", "(2)");
-        private StrRPMField observacao = new StrRPMField("CAT", "(500)");        
+        private StrSYRELINField codVincul = new StrSYRELINField("CAT", "(15)");
+        private DateTimeSYRELINField data = new DateTimeSYRELINField("CAT");
+        private StrSYRELINField hora = new StrSYRELINField("CAT", "(5)");
+        private DateTimeSYRELINField ultDiaTrab = new DateTimeSYRELINField("CAT");
+        private IntSYRELINField tipoAcid = new IntSYRELINField("CAT");
+        private StrSYRELINField nrCat = new StrSYRELINField("CAT", "(20)");
+        private CharSYRELINField comPolic = new CharSYRELINField("CAT");
+        private IntSYRELINField tipoCat = new IntSYRELINField("CAT");
+        private CharSYRELINField iniciativa = new CharSYRELINField("CAT");
+        private CharSYRELINField houvAfast = new CharSYRELINField("CAT");
+        private StrSYRELINField horTrab = new StrSYRELINField("CAT", "(5)");
+        private DateTimeSYRELINField dataObit = new DateTimeSYRELINField("CAT");
+        private StrSYRELINField recESocAnt = new StrSYRELINField("CAT", "(30)");
+        private StrSYRELINField agCausad = new StrSYRELINField("CAT", "(10)");
+        private StrSYRELINField sitGerad = new StrSYRELINField("CAT", "(10)");
+        private CharSYRELINField tipoLocal = new CharSYRELINField("CAT");
+        private StrSYRELINField descDetLocal = new StrSYRELINField("CAT", "(80)");
+        private StrSYRELINField lograCat = new StrSYRELINField("CAT", "(80)");
+        private StrSYRELINField nrResCat = new StrSYRELINField("CAT", "(10)");
+        private StrSYRELINField compLogrCat = new StrSYRELINField("CAT", "(40)");
+        private StrSYRELINField bairroCat = new StrSYRELINField("CAT", "(40)");
+        private IntSYRELINField chavMunCat = new IntSYRELINField("CAT");
+        private StrSYRELINField cep = new StrSYRELINField("CAT", "(8)");
+        private StrSYRELINField codParAting = new StrSYRELINField("CAT", "(10)");
+        private CharSYRELINField ladoAting = new CharSYRELINField("CAT");
+        private DateTimeSYRELINField dataAtest = new DateTimeSYRELINField("CAT");
+        private StrSYRELINField horaAtest = new StrSYRELINField("CAT", "(5)");
+        private IntSYRELINField qtdDiaAtest = new IntSYRELINField("CAT");
+        private StrSYRELINField natLesaoAtest = new StrSYRELINField("CAT", "(10)");
+        private StrSYRELINField descDetLesAtest = new StrSYRELINField("CAT", "(80)");
+        private StrSYRELINField diagLesaoAtest = new StrSYRELINField("CAT", "(40)");
+        private StrSYRELINField cidAtest = new StrSYRELINField("CAT", "(10)");
+        private StrSYRELINField medicAtest = new StrSYRELINField("CAT", "(80)");
+        private StrSYRELINField dctoMedAtest = new StrSYRELINField("CAT", "(20)");
+        private CharSYRELINField tipoDctMedAtest = new CharSYRELINField("CAT");
+        private StrSYRELINField ufDctMedAtest = new StrSYRELINField("CAT", "(2)");
+        private StrSYRELINField observacao = new StrSYRELINField("CAT", "(500)");        
 
         /// <summary>
         /// Stays null when the parameterless constructor is used; only the ServiVincul overload
@@ -79,14 +79,14 @@ namespace Folha
         /// </summary>
         private ServiVincul FSv = null;
 
-        private StrRPMField idEnvio = new StrRPMField("CAT", "(15)");
-        private StrRPMField recESocial = new StrRPMField("CAT", "(30)");
+        private StrSYRELINField idEnvio = new StrSYRELINField("CAT", "(15)");
+        private StrSYRELINField recESocial = new StrSYRELINField("CAT", "(30)");
 
         /// <summary>
         /// Built with table "SERVIDOR" rather than "CAT", since its column comes from the join and
         /// not from the CAT table.
         /// </summary>
-        private IntRPMField chavServ = new IntRPMField("SERVIDOR");
+        private IntSYRELINField chavServ = new IntSYRELINField("SERVIDOR");
 
         public Cat() { inicClasse(); }
 
@@ -151,7 +151,7 @@ namespace Folha
             chavServ.NomField = "CODIG_SERVI";
 
             // Holds every field declared above, including chavServ from the joined table.
-            RPMField[] c = { 
+            SYRELINField[] c = { 
                              chave, codVincul, data, hora, ultDiaTrab, tipoAcid, nrCat, comPolic,
                              tipoCat, iniciativa, houvAfast, horTrab, dataObit, recESocAnt, agCausad,
                              sitGerad, tipoLocal, descDetLocal, lograCat, nrResCat, compLogrCat,

@@ -6,7 +6,7 @@ namespace Folha
 	/// Harmful agent a worker was exposed to, stored in CAT_AGNOCIV and tied to the employment bond
 	/// through CODIG_VINCU.
 	/// </summary>
-	public class CatAgentNociv : RPMClassBD
+	public class CatAgentNociv : SYRELINClassBD
 	{
 		private void inicClasse()
 		{
@@ -23,39 +23,39 @@ namespace Folha
 
         }
 
-        private IntRPMField chave = new IntRPMField("CAT_AGNOCIV");
-        private StrRPMField codVincul = new StrRPMField("CAT_AGNOCIV", "(15)");
-        private DateTimeRPMField dataInic = new DateTimeRPMField("CAT_AGNOCIV");
-        private StrRPMField descAtivid = new StrRPMField("CAT_AGNOCIV", "(900)");
-        private StrRPMField codAgentNociv = new StrRPMField("CAT_AGNOCIV", "(10)");
-        private CharRPMField tipAvaliac = new CharRPMField("CAT_AGNOCIV");
-        private IntRPMField qtdDoseExpos = new IntRPMField("CAT_AGNOCIV");
-        private IntRPMField limitDoseExp = new IntRPMField("CAT_AGNOCIV");
-        private IntRPMField unidDoseExp = new IntRPMField("CAT_AGNOCIV");
-        private StrRPMField tecMedicDose = new StrRPMField("CAT_AGNOCIV", "(40)");
-        private CharRPMField temEPC = new CharRPMField("CAT_AGNOCIV");
-        private CharRPMField temEPI = new CharRPMField("CAT_AGNOCIV");
-        private StrRPMField certifEPI = new StrRPMField("CAT_AGNOCIV", "(50)");
-        private CharRPMField temProtecColet = new CharRPMField("CAT_AGNOCIV");
-        private StrRPMField cpfRespons = new StrRPMField("CAT_AGNOCIV", "(11)");
-        private CharRPMField orgaoRespons = new CharRPMField("CAT_AGNOCIV");
-        private StrRPMField descOrgaoResp = new StrRPMField("CAT_AGNOCIV", "(20)");
-        private StrRPMField nrDctOrgao = new StrRPMField("CAT_AGNOCIV", "(14)");
-        private StrRPMField ufDctOrgao = new StrRPMField("CAT_AGNOCIV", "(2)");
-        private StrRPMField observacao = new StrRPMField("CAT_AGNOCIV", "(200)");
+        private IntSYRELINField chave = new IntSYRELINField("CAT_AGNOCIV");
+        private StrSYRELINField codVincul = new StrSYRELINField("CAT_AGNOCIV", "(15)");
+        private DateTimeSYRELINField dataInic = new DateTimeSYRELINField("CAT_AGNOCIV");
+        private StrSYRELINField descAtivid = new StrSYRELINField("CAT_AGNOCIV", "(900)");
+        private StrSYRELINField codAgentNociv = new StrSYRELINField("CAT_AGNOCIV", "(10)");
+        private CharSYRELINField tipAvaliac = new CharSYRELINField("CAT_AGNOCIV");
+        private IntSYRELINField qtdDoseExpos = new IntSYRELINField("CAT_AGNOCIV");
+        private IntSYRELINField limitDoseExp = new IntSYRELINField("CAT_AGNOCIV");
+        private IntSYRELINField unidDoseExp = new IntSYRELINField("CAT_AGNOCIV");
+        private StrSYRELINField tecMedicDose = new StrSYRELINField("CAT_AGNOCIV", "(40)");
+        private CharSYRELINField temEPC = new CharSYRELINField("CAT_AGNOCIV");
+        private CharSYRELINField temEPI = new CharSYRELINField("CAT_AGNOCIV");
+        private StrSYRELINField certifEPI = new StrSYRELINField("CAT_AGNOCIV", "(50)");
+        private CharSYRELINField temProtecColet = new CharSYRELINField("CAT_AGNOCIV");
+        private StrSYRELINField cpfRespons = new StrSYRELINField("CAT_AGNOCIV", "(11)");
+        private CharSYRELINField orgaoRespons = new CharSYRELINField("CAT_AGNOCIV");
+        private StrSYRELINField descOrgaoResp = new StrSYRELINField("CAT_AGNOCIV", "(20)");
+        private StrSYRELINField nrDctOrgao = new StrSYRELINField("CAT_AGNOCIV", "(14)");
+        private StrSYRELINField ufDctOrgao = new StrSYRELINField("CAT_AGNOCIV", "(2)");
+        private StrSYRELINField observacao = new StrSYRELINField("CAT_AGNOCIV", "(200)");
 
         /// <summary>
         /// Only the ServiVincul constructor sets this; otherwise it stays null.
         /// </summary>
         private ServiVincul FSv=null;
 
-        private StrRPMField idEnvio = new StrRPMField("CAT_AGNOCIV", "(15)");
-        private StrRPMField recESocial = new StrRPMField("CAT_AGNOCIV", "(30)");
+        private StrSYRELINField idEnvio = new StrSYRELINField("CAT_AGNOCIV", "(15)");
+        private StrSYRELINField recESocial = new StrSYRELINField("CAT_AGNOCIV", "(30)");
 
         /// <summary>
         /// Table "SERVIDOR" because CODIG_SERVI comes from the joined query, not from CAT_AGNOCIV.
         /// </summary>
-        private IntRPMField chavServ = new IntRPMField("SERVIDOR");
+        private IntSYRELINField chavServ = new IntSYRELINField("SERVIDOR");
 
         public CatAgentNociv() { inicClasse(); }
 
@@ -99,7 +99,7 @@ namespace Folha
             chavServ.NomField = "CODIG_SERVI";
 
             // Includes chavServ, the column taken from the join.
-            RPMField[] c = { 
+            SYRELINField[] c = { 
                              chave, codVincul, dataInic, descAtivid, codAgentNociv, tipAvaliac,
                              qtdDoseExpos, limitDoseExp, unidDoseExp, tecMedicDose, temEPC,
                              temEPI, certifEPI, temProtecColet, cpfRespons, orgaoRespons,

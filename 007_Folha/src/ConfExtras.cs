@@ -6,11 +6,11 @@ namespace Folha
     /// <summary>
     /// Usado para manter configurações gerais de cada usuário, cada campo é uma chave um valor no XML
     /// </summary>
-    public class ConfExtras:RPMClassBD
+    public class ConfExtras:SYRELINClassBD
     {
-        private Componentes.SYRELIN.Bases.StrRPMField chave = new StrRPMField("CONF_EXTRAS", "(15)");
-        private Componentes.SYRELIN.Bases.IntRPMField usuario = new IntRPMField("CONF_EXTRAS");
-        private Componentes.SYRELIN.Bases.StrRPMField descricao = new StrRPMField("CONF_EXTRAS", "(1000)");
+        private Componentes.SYRELIN.Bases.StrSYRELINField chave = new StrSYRELINField("CONF_EXTRAS", "(15)");
+        private Componentes.SYRELIN.Bases.IntSYRELINField usuario = new IntSYRELINField("CONF_EXTRAS");
+        private Componentes.SYRELIN.Bases.StrSYRELINField descricao = new StrSYRELINField("CONF_EXTRAS", "(1000)");
 
         /// <summary>
         /// Construtor padrão
@@ -39,7 +39,7 @@ namespace Folha
             
             // Both key parts must be in this array, or lookups by setVlrObjChave cannot find the
             // row.
-            RPMField[] arr = { this.chave, this.usuario, this.descricao };
+            SYRELINField[] arr = { this.chave, this.usuario, this.descricao };
             this.Campos = arr;
         }
 
@@ -55,7 +55,7 @@ namespace Folha
         /// <summary>
         /// Chave parte da Chave Primária da classe, é a chave da configuração
         /// </summary>
-        public Componentes.SYRELIN.Bases.StrRPMField Chave
+        public Componentes.SYRELIN.Bases.StrSYRELINField Chave
         {
             get { return chave; }
             set { chave = value; }
@@ -64,7 +64,7 @@ namespace Folha
         /// <summary>
         /// Chave parte da Chave Primária da classe, é o usuário que tem esta configuração
         /// </summary>
-        public Componentes.SYRELIN.Bases.IntRPMField Usuario
+        public Componentes.SYRELIN.Bases.IntSYRELINField Usuario
         {
             get { return usuario; }
             set { usuario = value; }
@@ -73,7 +73,7 @@ namespace Folha
         /// <summary>
         /// Elementos XML com as configurações
         /// </summary>
-        public Componentes.SYRELIN.Bases.StrRPMField Descricao
+        public Componentes.SYRELIN.Bases.StrSYRELINField Descricao
         {
             get { return descricao; }
             set { descricao = value; }

@@ -5,15 +5,15 @@ namespace Folha
 	/// <summary>
 	/// Per-type absence settings stored in TIPO_AFASTAM and keyed by CHAVE_AFAST.
 	/// </summary>
-	public class ConfTipAfast : RPMClassBD
+	public class ConfTipAfast : SYRELINClassBD
 	{
-        private IntRPMField chave = new IntRPMField("TIPO_AFASTAM");
-        private StrRPMField confTpBasCalc = new StrRPMField("TIPO_AFASTAM", "(2)");
-        private StrRPMField confTpExib = new StrRPMField("TIPO_AFASTAM", "(2)");
-        private StrRPMField evtFora = new StrRPMField("TIPO_AFASTAM", "(1000)");
-        private StrRPMField evtVcFora = new StrRPMField("TIPO_AFASTAM", "(500)");
-        private StrRPMField evtAjuCust = new StrRPMField("TIPO_AFASTAM", "(500)");
-        private CharRPMField ignParcial = new CharRPMField("TIPO_AFASTAM");
+        private IntSYRELINField chave = new IntSYRELINField("TIPO_AFASTAM");
+        private StrSYRELINField confTpBasCalc = new StrSYRELINField("TIPO_AFASTAM", "(2)");
+        private StrSYRELINField confTpExib = new StrSYRELINField("TIPO_AFASTAM", "(2)");
+        private StrSYRELINField evtFora = new StrSYRELINField("TIPO_AFASTAM", "(1000)");
+        private StrSYRELINField evtVcFora = new StrSYRELINField("TIPO_AFASTAM", "(500)");
+        private StrSYRELINField evtAjuCust = new StrSYRELINField("TIPO_AFASTAM", "(500)");
+        private CharSYRELINField ignParcial = new CharSYRELINField("TIPO_AFASTAM");
 
         public ConfTipAfast()
         {
@@ -39,7 +39,7 @@ namespace Folha
             ignParcial.NomField = "IGNOR_PARCI";
             
             // Every declared field is listed, so all seven columns are mapped.
-            RPMField[] c = { 
+            SYRELINField[] c = { 
                              chave, confTpBasCalc, confTpExib, evtFora, evtVcFora, 
                              evtAjuCust, ignParcial
                            };

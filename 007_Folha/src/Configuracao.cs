@@ -10,21 +10,21 @@ namespace Folha {
     /// <summary>
     /// Description of configuracao.
     /// </summary>
-    public class Configuracao : RPMClassBD {
-        private IntRPMField chave = new IntRPMField("CONFIGURACAO");
-        private CharRPMField antDecMat = new CharRPMField("CONFIGURACAO");
-        private CharRPMField antSalFut = new CharRPMField("CONFIGURACAO");
-        private StrRPMField confMax = new StrRPMField("CONFIGURACAO", "(15)");
-        private StrRPMField dirAtual = new StrRPMField("CONFIGURACAO", "(80)");
-        private IntRPMField diaFecWC = new IntRPMField("CONFIGURACAO");
-        private CharRPMField jtSitDemais = new CharRPMField("CONFIGURACAO");
+    public class Configuracao : SYRELINClassBD {
+        private IntSYRELINField chave = new IntSYRELINField("CONFIGURACAO");
+        private CharSYRELINField antDecMat = new CharSYRELINField("CONFIGURACAO");
+        private CharSYRELINField antSalFut = new CharSYRELINField("CONFIGURACAO");
+        private StrSYRELINField confMax = new StrSYRELINField("CONFIGURACAO", "(15)");
+        private StrSYRELINField dirAtual = new StrSYRELINField("CONFIGURACAO", "(80)");
+        private IntSYRELINField diaFecWC = new IntSYRELINField("CONFIGURACAO");
+        private CharSYRELINField jtSitDemais = new CharSYRELINField("CONFIGURACAO");
 
         // Variaveis
-        private IntRPMField orgaPrinc = new IntRPMField("CONFIGURACAO");
-        private StrRPMField versBD = new StrRPMField("CONFIGURACAO", "(20)");
-        private StrRPMField versEXE = new StrRPMField("CONFIGURACAO", "(20)");
-        private StrRPMField mens1 = new StrRPMField("CONFIGURACAO", "(50)");
-        private StrRPMField mens2 = new StrRPMField("CONFIGURACAO", "(50)");
+        private IntSYRELINField orgaPrinc = new IntSYRELINField("CONFIGURACAO");
+        private StrSYRELINField versBD = new StrSYRELINField("CONFIGURACAO", "(20)");
+        private StrSYRELINField versEXE = new StrSYRELINField("CONFIGURACAO", "(20)");
+        private StrSYRELINField mens1 = new StrSYRELINField("CONFIGURACAO", "(50)");
+        private StrSYRELINField mens2 = new StrSYRELINField("CONFIGURACAO", "(50)");
 
         /// <summary>
         /// Unlike Secao, no StrApelid is set, and Consultar ignores the filter it is given.
@@ -54,7 +54,7 @@ namespace Folha {
             antSalFut.NomField = "ANTEC_SALAR_FERIA";
             antDecMat.NomField = "ANTEC_DECIM_MATER";
             diaFecWC.NomField = "DIAFC_WEBCA";
-            Campos = new RPMField[] {
+            Campos = new SYRELINField[] {
                                         chave, dirAtual, jtSitDemais, versBD, confMax, mens1, mens2, antSalFut,
                                         antDecMat, versEXE, diaFecWC
                                     };
@@ -67,62 +67,62 @@ namespace Folha {
         }
 
         // Métodos de acesso
-        public IntRPMField DiaFecWC {
+        public IntSYRELINField DiaFecWC {
             get { return diaFecWC; }
             set { diaFecWC = value; }
         }
 
-        public StrRPMField VersEXE {
+        public StrSYRELINField VersEXE {
             get { return versEXE; }
             set { versEXE = value; }
         }
 
-        public CharRPMField JtSitDemais {
+        public CharSYRELINField JtSitDemais {
             get { return jtSitDemais; }
             set { jtSitDemais = value; }
         }
 
-        public IntRPMField Chave {
+        public IntSYRELINField Chave {
             get { return chave; }
             set { chave = value; }
         }
 
-        public StrRPMField DirAtual {
+        public StrSYRELINField DirAtual {
             get { return dirAtual; }
             set { dirAtual = value; }
         }
 
-        public StrRPMField VersBD {
+        public StrSYRELINField VersBD {
             get { return versBD; }
             set { versBD = value; }
         }
 
-        public StrRPMField ConfMax {
+        public StrSYRELINField ConfMax {
             get { return confMax; }
             set { confMax = value; }
         }
 
-        public IntRPMField OrgaPrinc {
+        public IntSYRELINField OrgaPrinc {
             get { return orgaPrinc; }
             set { orgaPrinc = value; }
         }
 
-        public StrRPMField Mens1 {
+        public StrSYRELINField Mens1 {
             get { return mens1; }
             set { mens1 = value; }
         }
 
-        public StrRPMField Mens2 {
+        public StrSYRELINField Mens2 {
             get { return mens2; }
             set { mens2 = value; }
         }
 
-        public CharRPMField AntSalFut {
+        public CharSYRELINField AntSalFut {
             get { return antSalFut; }
             set { antSalFut = value; }
         }
 
-        public CharRPMField AntDecMat {
+        public CharSYRELINField AntDecMat {
             get { return antDecMat; }
             set { antDecMat = value; }
         }

@@ -8,17 +8,17 @@ namespace Folha
   /// <summary>
   /// Register of extra-event types, keyed by an integer code with a required description.
   /// </summary>
-  public class ContExtTpEvt : RPMClassBD
+  public class ContExtTpEvt : SYRELINClassBD
   {
-    private IntRPMField chave = new IntRPMField("CONTEXTR_TPEVT");
-    public IntRPMField Chave
+    private IntSYRELINField chave = new IntSYRELINField("CONTEXTR_TPEVT");
+    public IntSYRELINField Chave
     {
       get { return this.chave; }
       set { this.chave = value; }
     }
 
-    private StrRPMField nome = new StrRPMField("CONTEXTR_TPEVT", "(40)");
-    public StrRPMField Nome
+    private StrSYRELINField nome = new StrSYRELINField("CONTEXTR_TPEVT", "(40)");
+    public StrSYRELINField Nome
     {
       get { return this.nome; }
       set { this.nome = value; }
@@ -40,7 +40,7 @@ namespace Folha
       this.nome.NomField = "DESCR_EXTRA";
       this.nome.Requerido = true;
 
-      this.Campos = new RPMField[] { this.chave, this.nome };
+      this.Campos = new SYRELINField[] { this.chave, this.nome };
     }
 
     public override void Consultar(string wherAux)

@@ -10,7 +10,7 @@ using comum;
 
 namespace Folha
 {
-    public class Conta : RPMClassBD
+    public class Conta : SYRELINClassBD
     {
         /// <summary>
         /// Configura o código da base de dados da algorix conforme o CPF/CNPJ passado.
@@ -144,14 +144,14 @@ namespace Folha
                 }
         }
 
-        StrRPMField chave = new StrRPMField("LANCAMENTO", "(15)");
-        StrRPMField tipoLcto = new StrRPMField("LANCAMENTO", "(1)");
-        StrRPMField cpf = new StrRPMField("LANCAMENTO", "(14)");
-        DateTimeRPMField data = new DateTimeRPMField("LANCAMENTO");
-        DateTimeRPMField dtAddLanca = new DateTimeRPMField("LANCAMENTO");
-        IntRPMField compet = new IntRPMField("LANCAMENTO");
-        DoubRPMField valor = new DoubRPMField("LANCAMENTO");
-        StrRPMField historico = new StrRPMField("LANCAMENTO", "(150)");
+        StrSYRELINField chave = new StrSYRELINField("LANCAMENTO", "(15)");
+        StrSYRELINField tipoLcto = new StrSYRELINField("LANCAMENTO", "(1)");
+        StrSYRELINField cpf = new StrSYRELINField("LANCAMENTO", "(14)");
+        DateTimeSYRELINField data = new DateTimeSYRELINField("LANCAMENTO");
+        DateTimeSYRELINField dtAddLanca = new DateTimeSYRELINField("LANCAMENTO");
+        IntSYRELINField compet = new IntSYRELINField("LANCAMENTO");
+        DoubSYRELINField valor = new DoubSYRELINField("LANCAMENTO");
+        StrSYRELINField historico = new StrSYRELINField("LANCAMENTO", "(150)");
 
         public Conta(int exercic)
         {
@@ -174,7 +174,7 @@ namespace Folha
             compet.NomField = "COMPE_LANCA";
             valor.NomField = "VALOR_LANCA";
             historico.NomField = "HISTO_LANCA";
-            Campos = new RPMField[] { chave, tipoLcto, cpf, data, dtAddLanca, compet, valor, historico };
+            Campos = new SYRELINField[] { chave, tipoLcto, cpf, data, dtAddLanca, compet, valor, historico };
         }
 
         public override void Consultar( string wherAux )
@@ -202,24 +202,24 @@ namespace Folha
                         objRetVazio.Close();
                         objRetVazio.Dispose();
                         Conta conta = new Conta(exercic);
-                        infoBD.criTblAutom(new RPMClassBD[] { conta } );
-                        infoBD.verCposAutom(new RPMClassBD[] { conta } );
+                        infoBD.criTblAutom(new SYRELINClassBD[] { conta } );
+                        infoBD.verCposAutom(new SYRELINClassBD[] { conta } );
                         conta.Dispose();
                         conta = null;
                     }
                     arqFixa = null;
                 }
                 Conta DebMudFolha = new Conta(exercic);
-                StrRPMField chave = new StrRPMField("DEB_APOSFECHA", "(14)");
+                StrSYRELINField chave = new StrSYRELINField("DEB_APOSFECHA", "(14)");
                 chave.NomField = "CPF_DEBIT";
                 chave.isChavPrim = true;
-                DoubRPMField valor = new DoubRPMField("DEB_APOSFECHA");
+                DoubSYRELINField valor = new DoubSYRELINField("DEB_APOSFECHA");
                 valor.NomField = "VALOR_DEBIT";
-                DoubRPMField valorPxMes = new DoubRPMField("DEB_APOSFECHA");
+                DoubSYRELINField valorPxMes = new DoubSYRELINField("DEB_APOSFECHA");
                 valorPxMes.NomField = "VALOR_PXMES";
-                DebMudFolha.Campos = new RPMField[] { chave, valor, valorPxMes };
-                infoBD.criTblAutom(new RPMClassBD[] { DebMudFolha });
-                infoBD.verCposAutom(new RPMClassBD[] { DebMudFolha });
+                DebMudFolha.Campos = new SYRELINField[] { chave, valor, valorPxMes };
+                infoBD.criTblAutom(new SYRELINClassBD[] { DebMudFolha });
+                infoBD.verCposAutom(new SYRELINClassBD[] { DebMudFolha });
                 DebMudFolha = null;
             }
         }

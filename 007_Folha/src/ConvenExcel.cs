@@ -9,183 +9,183 @@ namespace Folha
   /// Layout settings for one agreement spreadsheet import: which sheet and columns hold the key,
   /// contract, value and references, plus up to nine return texts.
   /// </summary>
-  public class ConvenExcel : RPMClassBD
+  public class ConvenExcel : SYRELINClassBD
   {
     /// <summary>
     /// Kept outside Campos, so it is never read from or written to the table.
     /// </summary>
     public string CNPJ_Gestora = "";
 
-    private IntRPMField chave = new IntRPMField("CONVENEXCEL");
-    public IntRPMField Chave
+    private IntSYRELINField chave = new IntSYRELINField("CONVENEXCEL");
+    public IntSYRELINField Chave
     {
       get { return this.chave; }
       set { this.chave = value; }
     }
 
-    private StrRPMField nome = new StrRPMField("CONVENEXCEL", "(40)");
-    public StrRPMField Nome
+    private StrSYRELINField nome = new StrSYRELINField("CONVENEXCEL", "(40)");
+    public StrSYRELINField Nome
     {
       get { return this.nome; }
       set { this.nome = value; }
     }
 
-    private CharRPMField tipIdent = new CharRPMField("CONVENEXCEL");
-    public CharRPMField TipIdent
+    private CharSYRELINField tipIdent = new CharSYRELINField("CONVENEXCEL");
+    public CharSYRELINField TipIdent
     {
       get { return this.tipIdent; }
       set { this.tipIdent = value; }
     }
 
-    private StrRPMField chavsEvtos = new StrRPMField("CONVENEXCEL", "(80)");
-    public StrRPMField ChavsEvtos
+    private StrSYRELINField chavsEvtos = new StrSYRELINField("CONVENEXCEL", "(80)");
+    public StrSYRELINField ChavsEvtos
     {
       get { return this.chavsEvtos; }
       set { this.chavsEvtos = value; }
     }
 
-    private StrRPMField nomPlanilha = new StrRPMField("CONVENEXCEL", "(80)");
-    public StrRPMField NomPlanilha
+    private StrSYRELINField nomPlanilha = new StrSYRELINField("CONVENEXCEL", "(80)");
+    public StrSYRELINField NomPlanilha
     {
       get { return this.nomPlanilha; }
       set { this.nomPlanilha = value; }
     }
 
-    private StrRPMField nomColChave = new StrRPMField("CONVENEXCEL", "(80)");
-    public StrRPMField NomColChave
+    private StrSYRELINField nomColChave = new StrSYRELINField("CONVENEXCEL", "(80)");
+    public StrSYRELINField NomColChave
     {
       get { return this.nomColChave; }
       set { this.nomColChave = value; }
     }
 
-    private StrRPMField nomColContr = new StrRPMField("CONVENEXCEL", "(80)");
-    public StrRPMField NomColContr
+    private StrSYRELINField nomColContr = new StrSYRELINField("CONVENEXCEL", "(80)");
+    public StrSYRELINField NomColContr
     {
       get { return this.nomColContr; }
       set { this.nomColContr = value; }
     }
 
-    private StrRPMField nomColValor = new StrRPMField("CONVENEXCEL", "(80)");
-    public StrRPMField NomColValor
+    private StrSYRELINField nomColValor = new StrSYRELINField("CONVENEXCEL", "(80)");
+    public StrSYRELINField NomColValor
     {
       get { return this.nomColValor; }
       set { this.nomColValor = value; }
     }
 
-    private StrRPMField nomColRef1 = new StrRPMField("CONVENEXCEL", "(80)");
-    public StrRPMField NomColRef1
+    private StrSYRELINField nomColRef1 = new StrSYRELINField("CONVENEXCEL", "(80)");
+    public StrSYRELINField NomColRef1
     {
       get { return this.nomColRef1; }
       set { this.nomColRef1 = value; }
     }
 
-    private StrRPMField nomColRef2 = new StrRPMField("CONVENEXCEL", "(80)");
-    public StrRPMField NomColRef2
+    private StrSYRELINField nomColRef2 = new StrSYRELINField("CONVENEXCEL", "(80)");
+    public StrSYRELINField NomColRef2
     {
       get { return this.nomColRef2; }
       set { this.nomColRef2 = value; }
     }
 
-    private StrRPMField nomColVlrDesc = new StrRPMField("CONVENEXCEL", "(80)");
-    public StrRPMField NomColVlrDesc
+    private StrSYRELINField nomColVlrDesc = new StrSYRELINField("CONVENEXCEL", "(80)");
+    public StrSYRELINField NomColVlrDesc
     {
       get { return this.nomColVlrDesc; }
       set { this.nomColVlrDesc = value; }
     }
 
-    private StrRPMField nomColRetorn = new StrRPMField("CONVENEXCEL", "(80)");
-    public StrRPMField NomColRetorn
+    private StrSYRELINField nomColRetorn = new StrSYRELINField("CONVENEXCEL", "(80)");
+    public StrSYRELINField NomColRetorn
     {
       get { return this.nomColRetorn; }
       set { this.nomColRetorn = value; }
     }
 
-    private StrRPMField retorn1 = new StrRPMField("CONVENEXCEL", "(80)");
-    public StrRPMField Retorn1
+    private StrSYRELINField retorn1 = new StrSYRELINField("CONVENEXCEL", "(80)");
+    public StrSYRELINField Retorn1
     {
       get { return this.retorn1; }
       set { this.retorn1 = value; }
     }
 
-    private StrRPMField retorn2 = new StrRPMField("CONVENEXCEL", "(80)");
-    public StrRPMField Retorn2
+    private StrSYRELINField retorn2 = new StrSYRELINField("CONVENEXCEL", "(80)");
+    public StrSYRELINField Retorn2
     {
       get { return this.retorn2; }
       set { this.retorn2 = value; }
     }
 
-    private StrRPMField retorn3 = new StrRPMField("CONVENEXCEL", "(80)");
-    public StrRPMField Retorn3
+    private StrSYRELINField retorn3 = new StrSYRELINField("CONVENEXCEL", "(80)");
+    public StrSYRELINField Retorn3
     {
       get { return this.retorn3; }
       set { this.retorn3 = value; }
     }
 
-    private StrRPMField retorn4 = new StrRPMField("CONVENEXCEL", "(80)");
-    public StrRPMField Retorn4
+    private StrSYRELINField retorn4 = new StrSYRELINField("CONVENEXCEL", "(80)");
+    public StrSYRELINField Retorn4
     {
       get { return this.retorn4; }
       set { this.retorn4 = value; }
     }
 
-    private StrRPMField retorn5 = new StrRPMField("CONVENEXCEL", "(80)");
-    public StrRPMField Retorn5
+    private StrSYRELINField retorn5 = new StrSYRELINField("CONVENEXCEL", "(80)");
+    public StrSYRELINField Retorn5
     {
       get { return this.retorn5; }
       set { this.retorn5 = value; }
     }
 
-    private StrRPMField retorn6 = new StrRPMField("CONVENEXCEL", "(80)");
-    public StrRPMField Retorn6
+    private StrSYRELINField retorn6 = new StrSYRELINField("CONVENEXCEL", "(80)");
+    public StrSYRELINField Retorn6
     {
       get { return this.retorn6; }
       set { this.retorn6 = value; }
     }
 
-    private StrRPMField retorn7 = new StrRPMField("CONVENEXCEL", "(80)");
-    public StrRPMField Retorn7
+    private StrSYRELINField retorn7 = new StrSYRELINField("CONVENEXCEL", "(80)");
+    public StrSYRELINField Retorn7
     {
       get { return this.retorn7; }
       set { this.retorn7 = value; }
     }
 
-    private StrRPMField retorn8 = new StrRPMField("CONVENEXCEL", "(80)");
-    public StrRPMField Retorn8
+    private StrSYRELINField retorn8 = new StrSYRELINField("CONVENEXCEL", "(80)");
+    public StrSYRELINField Retorn8
     {
       get { return this.retorn8; }
       set { this.retorn8 = value; }
     }
 
-    private StrRPMField retorn9 = new StrRPMField("CONVENEXCEL", "(80)");
-    public StrRPMField Retorn9
+    private StrSYRELINField retorn9 = new StrSYRELINField("CONVENEXCEL", "(80)");
+    public StrSYRELINField Retorn9
     {
       get { return this.retorn9; }
       set { this.retorn9 = value; }
     }
 
-    private IntRPMField posTitul = new IntRPMField("CONVENEXCEL");
-    public IntRPMField PosTitul
+    private IntSYRELINField posTitul = new IntSYRELINField("CONVENEXCEL");
+    public IntSYRELINField PosTitul
     {
       get { return this.posTitul; }
       set { this.posTitul = value; }
     }
 
-    private StrRPMField delimColun = new StrRPMField("CONVENEXCEL", "(1)");
-    public StrRPMField DelimColun
+    private StrSYRELINField delimColun = new StrSYRELINField("CONVENEXCEL", "(1)");
+    public StrSYRELINField DelimColun
     {
       get { return this.delimColun; }
       set { this.delimColun = value; }
     }
 
-    private StrRPMField colunRetorn = new StrRPMField("CONVENEXCEL", "(200)");
-    public StrRPMField ColunRetorn
+    private StrSYRELINField colunRetorn = new StrSYRELINField("CONVENEXCEL", "(200)");
+    public StrSYRELINField ColunRetorn
     {
       get { return this.colunRetorn; }
       set { this.colunRetorn = value; }
     }
 
-    private StrRPMField sepArqRetor = new StrRPMField("CONVENEXCEL", "(1)");
-    public StrRPMField SepArqRetor
+    private StrSYRELINField sepArqRetor = new StrSYRELINField("CONVENEXCEL", "(1)");
+    public StrSYRELINField SepArqRetor
     {
       get { return this.sepArqRetor; }
       set { this.sepArqRetor = value; }
@@ -235,7 +235,7 @@ namespace Folha
 
       // The array size must match the number of initializers; adding a field means raising 25 and
       // listing it here.
-      RPMField[] cpos = new RPMField[25] {
+      SYRELINField[] cpos = new SYRELINField[25] {
         this.chave, this.nome, this.tipIdent, this.chavsEvtos, this.nomPlanilha, this.nomColChave, this.NomColContr, this.nomColValor, this.nomColRef1, this.nomColRef2, 
         this.nomColVlrDesc, this.nomColRetorn, this.retorn1, this.retorn2, this.retorn3, this.retorn4, this.retorn5, this.retorn6, this.retorn7, this.retorn8, this.retorn9, 
         this.posTitul, this.delimColun, this.colunRetorn, this.sepArqRetor

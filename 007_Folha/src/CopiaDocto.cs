@@ -11,7 +11,7 @@ namespace Folha
   /// Copy of a scanned document, stored through the separate document connection held in
   /// infoBD.ObjConeDig/ConnDig.
   /// </summary>
-  public class CopiaDocto : RPMClassBD
+  public class CopiaDocto : SYRELINClassBD
   {
     /// <summary>
     /// Opens the document database once and reuses it. Returns false, after showing a message, when
@@ -64,12 +64,12 @@ namespace Folha
     /// </summary>
     public static void gravCopDcto(Conexao.Banco bcoDados, CopiaDocto copDcto, bool updByte)
     {
-      int chv = comum.Funcoes.StrToInt((((RPMField)copDcto.ChavServi).Value).ToString());
+      int chv = comum.Funcoes.StrToInt((((SYRELINField)copDcto.ChavServi).Value).ToString());
       // OldValue is the lookup key, so a rename still finds the row stored under the former
       // description.
-      string antDcto = ((RPMField)copDcto.DescrDcto).OldValue.ToString();
-      string novDcto = ((RPMField)copDcto.DescrDcto).Value.ToString();
-      string fisDcto = ((RPMField)copDcto.fisicDcto).Value.ToString();
+      string antDcto = ((SYRELINField)copDcto.DescrDcto).OldValue.ToString();
+      string novDcto = ((SYRELINField)copDcto.DescrDcto).Value.ToString();
+      string fisDcto = ((SYRELINField)copDcto.fisicDcto).Value.ToString();
       bool isOrac = bcoDados == Conexao.Banco.Oracle;
       // On Oracle the values are inlined as escaped literals. The other databases get named
       // placeholders, bound further down.
@@ -175,29 +175,29 @@ namespace Folha
       this.atualCampos();
     }
 
-    private IntRPMField chavServi = new IntRPMField("COPIA_DOCTO");
-    public IntRPMField ChavServi
+    private IntSYRELINField chavServi = new IntSYRELINField("COPIA_DOCTO");
+    public IntSYRELINField ChavServi
     {
       get { return this.chavServi; }
       set { this.chavServi = value; }
     }
 
-    private StrRPMField descrDcto = new StrRPMField("COPIA_DOCTO", "(40)");
-    public StrRPMField DescrDcto
+    private StrSYRELINField descrDcto = new StrSYRELINField("COPIA_DOCTO", "(40)");
+    public StrSYRELINField DescrDcto
     {
       get { return this.descrDcto; }
       set { this.descrDcto = value; }
     }
 
-    private StrRPMField fisicDcto = new StrRPMField("COPIA_DOCTO", "(60)");
-    public StrRPMField FisicDcto
+    private StrSYRELINField fisicDcto = new StrSYRELINField("COPIA_DOCTO", "(60)");
+    public StrSYRELINField FisicDcto
     {
       get { return this.fisicDcto; }
       set { this.fisicDcto = value; }
     }
 
-    private BinRPMField binDcto = new BinRPMField("COPIA_DOCTO");
-    public BinRPMField BinDcto
+    private BinSYRELINField binDcto = new BinSYRELINField("COPIA_DOCTO");
+    public BinSYRELINField BinDcto
     {
       get { return this.binDcto; }
       set { this.binDcto = value; }
@@ -214,7 +214,7 @@ namespace Folha
       this.fisicDcto.NomField = "FISIC_DOCUM";
       this.binDcto.NomField = "BINAR_DOCUM";
 
-      RPMField[] cpos = new RPMField[4] { this.chavServi, this.descrDcto, this.fisicDcto, this.binDcto };
+      SYRELINField[] cpos = new SYRELINField[4] { this.chavServi, this.descrDcto, this.fisicDcto, this.binDcto };
       this.Campos = cpos;
       cpos = null;
     }

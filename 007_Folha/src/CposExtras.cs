@@ -11,38 +11,38 @@ namespace Folha
   /// <summary>
   /// Definitions of user-added fields, one row per table and generated column name.
   /// </summary>
-  public class CposExtras : RPMClassBD
+  public class CposExtras : SYRELINClassBD
   {
-    private StrRPMField tabela = new StrRPMField("CAMPO_EXTRA", "(20)");
-    public StrRPMField Tabela
+    private StrSYRELINField tabela = new StrSYRELINField("CAMPO_EXTRA", "(20)");
+    public StrSYRELINField Tabela
     {
       get { return this.tabela; }
       set { this.tabela = value; }
     }
 
-    private StrRPMField campo = new StrRPMField("CAMPO_EXTRA", "(15)");
-    public StrRPMField Campo
+    private StrSYRELINField campo = new StrSYRELINField("CAMPO_EXTRA", "(15)");
+    public StrSYRELINField Campo
     {
       get { return this.campo; }
       set { this.campo = value; }
     }
 
-    private StrRPMField tipo = new StrRPMField("CAMPO_EXTRA", "(1)");
-    public StrRPMField Tipo
+    private StrSYRELINField tipo = new StrSYRELINField("CAMPO_EXTRA", "(1)");
+    public StrSYRELINField Tipo
     {
       get { return this.tipo; }
       set { this.tipo = value; }
     }
 
-    private IntRPMField tamanho = new IntRPMField("CAMPO_EXTRA");
-    public IntRPMField Tamanho
+    private IntSYRELINField tamanho = new IntSYRELINField("CAMPO_EXTRA");
+    public IntSYRELINField Tamanho
     {
       get { return this.tamanho; }
       set { this.tamanho = value; }
     }
 
-    private StrRPMField descricao = new StrRPMField("CAMPO_EXTRA", "(100)");
-    public StrRPMField Descricao
+    private StrSYRELINField descricao = new StrSYRELINField("CAMPO_EXTRA", "(100)");
+    public StrSYRELINField Descricao
     {
       get { return this.descricao; }
       set { this.descricao = value; }
@@ -58,17 +58,17 @@ namespace Folha
 
     private void atualCampos()
     {
-      ((RPMField)this.tabela).NomField = "TABEL_CAMPO";
-      ((RPMField)this.tabela).isChavPrim = true;
+      ((SYRELINField)this.tabela).NomField = "TABEL_CAMPO";
+      ((SYRELINField)this.tabela).isChavPrim = true;
 
-      ((RPMField)this.campo).NomField = "CAMPO_CAMPO";
-      ((RPMField)this.campo).isChavPrim = true;
+      ((SYRELINField)this.campo).NomField = "CAMPO_CAMPO";
+      ((SYRELINField)this.campo).isChavPrim = true;
 
-      ((RPMField)this.tipo).NomField = "TIPO_CAMPO";
-      ((RPMField)this.tamanho).NomField = "TAMAN_CAMPO";
-      ((RPMField)this.descricao).NomField = "DESCR_CAMPO";
+      ((SYRELINField)this.tipo).NomField = "TIPO_CAMPO";
+      ((SYRELINField)this.tamanho).NomField = "TAMAN_CAMPO";
+      ((SYRELINField)this.descricao).NomField = "DESCR_CAMPO";
 
-      RPMField[] cpos = new RPMField[] { this.tabela, this.campo, this.tipo, this.tamanho, this.descricao };
+      SYRELINField[] cpos = new SYRELINField[] { this.tabela, this.campo, this.tipo, this.tamanho, this.descricao };
       this.Campos = cpos; cpos = null;
     }
 
@@ -80,7 +80,7 @@ namespace Folha
     }
 
     //--*--* métodos static para a classe *--*--//
-    public static void addCpo(RPMClassBD classe, string tipo, int tamanho, string descricao)
+    public static void addCpo(SYRELINClassBD classe, string tipo, int tamanho, string descricao)
     {
       DataSet ds_aux = infoBD.ObjConexao.getDataSet("select CAMPO_CAMPO, DESCR_CAMPO from CAMPO_EXTRA where TABEL_CAMPO = '" + classe.Campos[0].NomTable + "'", ref infoBD.Conn);
       DataRow rowCon = utils.getLinhaTBL(ds_aux.Tables[0], "DESCR_CAMPO", descricao);
@@ -98,11 +98,11 @@ namespace Folha
         }
         nrCpExt++;
         CposExtras cexInsert = new CposExtras();
-        ((RPMField)cexInsert.tabela).Value = classe.Campos[0].NomTable;
-        ((RPMField)cexInsert.campo).Value = "CPO_EXT_" + nrCpExt.ToString();
-        ((RPMField)cexInsert.tipo).Value = tipo;
-        ((RPMField)cexInsert.tamanho).Value = tamanho.ToString();
-        ((RPMField)cexInsert.descricao).Value = descricao;
+        ((SYRELINField)cexInsert.tabela).Value = classe.Campos[0].NomTable;
+        ((SYRELINField)cexInsert.campo).Value = "CPO_EXT_" + nrCpExt.ToString();
+        ((SYRELINField)cexInsert.tipo).Value = tipo;
+        ((SYRELINField)cexInsert.tamanho).Value = tamanho.ToString();
+        ((SYRELINField)cexInsert.descricao).Value = descricao;
         cexInsert.inserir();
         cexInsert = null;
       }
@@ -113,7 +113,7 @@ namespace Folha
     /// Appends the extra fields defined for the caller's table to cposAtual. It does nothing with
     /// no main company, or while FOL_PROCESS is set.
     /// </summary>
-    public static void addCpoExtras(ref RPMField[] cposAtual)
+    public static void addCpoExtras(ref SYRELINField[] cposAtual)
     {
       if (Empresa.CnpjPrinc == null) return;
       // A failure when reading the variable is ignored and extras are still added.
@@ -125,10 +125,10 @@ namespace Folha
         DataSet ds_aux = infoBD.ObjConexao.getDataSet("select * from CAMPO_EXTRA where TABEL_CAMPO = '" + nomTabChamadora + "'", ref infoBD.Conn);
         if (ds_aux.Tables[0].Rows.Count > 0)
         {
-          ArrayList tempRet = new ArrayList(); string strVerificCps = "|"; RPMField field;
+          ArrayList tempRet = new ArrayList(); string strVerificCps = "|"; SYRELINField field;
           // The "|name|" string allows exact-name membership tests, so CPO_EXT_1 does not match
           // CPO_EXT_10.
-          foreach (RPMField c in cposAtual)
+          foreach (SYRELINField c in cposAtual)
           {
             tempRet.Add(c); strVerificCps += c.NomField + "|";
           }
@@ -139,13 +139,13 @@ namespace Folha
             {
               // Types: 1 text of TAMAN_CAMPO length, 2 date, 3 integer, 4 double.
               if (r["TIPO_CAMPO"].ToString().Equals("1"))
-                field = new StrRPMField(nomTabChamadora, "(" + r["TAMAN_CAMPO"].ToString() + ")");
+                field = new StrSYRELINField(nomTabChamadora, "(" + r["TAMAN_CAMPO"].ToString() + ")");
               else if (r["TIPO_CAMPO"].ToString().Equals("2"))
-                field = new DateTimeRPMField(nomTabChamadora);
+                field = new DateTimeSYRELINField(nomTabChamadora);
               else if (r["TIPO_CAMPO"].ToString().Equals("3"))
-                field = new IntRPMField(nomTabChamadora);
+                field = new IntSYRELINField(nomTabChamadora);
               else if (r["TIPO_CAMPO"].ToString().Equals("4"))
-                field = new DoubRPMField(nomTabChamadora);
+                field = new DoubSYRELINField(nomTabChamadora);
               // For any other type, field is still null or holds the previous row's object. Null
               // causes an exception that the outer catch swallows, and then cposAtual is left
               // unchanged.
@@ -158,7 +158,7 @@ namespace Folha
           }
           // cposAtual is only replaced when the table has extra rows, and the original fields keep
           // their order ahead of the extras.
-          cposAtual = new RPMField[tempRet.Count];
+          cposAtual = new SYRELINField[tempRet.Count];
           tempRet.CopyTo(cposAtual);
           tempRet.Clear(); tempRet = null;
         }

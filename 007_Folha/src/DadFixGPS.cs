@@ -2,8 +2,6 @@ namespace Folha
 {
     using System.Windows.Forms;
     using comum;
-    using auxiliar;
-    using int_aux_ofc;
 
     /// <summary>
     /// Fixed text for a social-security payment slip. Every field starts as an empty string, never

@@ -4,28 +4,28 @@ using System.Data;
 
 namespace Folha
 {
-    public class DadFixoCedC : RPMClassBD
+    public class DadFixoCedC : SYRELINClassBD
     {
-        IntRPMField anoCalend = new IntRPMField("FIXO_CEDC");
-        IntRPMField chavInsti = new IntRPMField("FIXO_CEDC");
-        DateTimeRPMField datCed = new DateTimeRPMField("FIXO_CEDC");
-        StrRPMField respCed = new StrRPMField("FIXO_CEDC", "(50)");
-        StrRPMField descInf1 = new StrRPMField("FIXO_CEDC", "(50)");
-        StrRPMField descInf2 = new StrRPMField("FIXO_CEDC", "(50)");
-        StrRPMField descInf3 = new StrRPMField("FIXO_CEDC", "(50)");
-        StrRPMField descInf4 = new StrRPMField("FIXO_CEDC", "(50)");
-        StrRPMField descInf5 = new StrRPMField("FIXO_CEDC", "(50)");
-        StrRPMField descInf6 = new StrRPMField("FIXO_CEDC", "(50)");
-        StrRPMField descInf7 = new StrRPMField("FIXO_CEDC", "(50)");
-        StrRPMField descInf8 = new StrRPMField("FIXO_CEDC", "(50)");
-        StrRPMField cpoInf1 = new StrRPMField("FIXO_CEDC", "(50)");
-        StrRPMField cpoInf2 = new StrRPMField("FIXO_CEDC", "(50)");
-        StrRPMField cpoInf3 = new StrRPMField("FIXO_CEDC", "(50)");
-        StrRPMField cpoInf4 = new StrRPMField("FIXO_CEDC", "(50)");
-        StrRPMField cpoInf5 = new StrRPMField("FIXO_CEDC", "(50)");
-        StrRPMField cpoInf6 = new StrRPMField("FIXO_CEDC", "(50)");
-        StrRPMField cpoInf7 = new StrRPMField("FIXO_CEDC", "(50)");
-        StrRPMField cpoInf8 = new StrRPMField("FIXO_CEDC", "(50)");
+        IntSYRELINField anoCalend = new IntSYRELINField("FIXO_CEDC");
+        IntSYRELINField chavInsti = new IntSYRELINField("FIXO_CEDC");
+        DateTimeSYRELINField datCed = new DateTimeSYRELINField("FIXO_CEDC");
+        StrSYRELINField respCed = new StrSYRELINField("FIXO_CEDC", "(50)");
+        StrSYRELINField descInf1 = new StrSYRELINField("FIXO_CEDC", "(50)");
+        StrSYRELINField descInf2 = new StrSYRELINField("FIXO_CEDC", "(50)");
+        StrSYRELINField descInf3 = new StrSYRELINField("FIXO_CEDC", "(50)");
+        StrSYRELINField descInf4 = new StrSYRELINField("FIXO_CEDC", "(50)");
+        StrSYRELINField descInf5 = new StrSYRELINField("FIXO_CEDC", "(50)");
+        StrSYRELINField descInf6 = new StrSYRELINField("FIXO_CEDC", "(50)");
+        StrSYRELINField descInf7 = new StrSYRELINField("FIXO_CEDC", "(50)");
+        StrSYRELINField descInf8 = new StrSYRELINField("FIXO_CEDC", "(50)");
+        StrSYRELINField cpoInf1 = new StrSYRELINField("FIXO_CEDC", "(50)");
+        StrSYRELINField cpoInf2 = new StrSYRELINField("FIXO_CEDC", "(50)");
+        StrSYRELINField cpoInf3 = new StrSYRELINField("FIXO_CEDC", "(50)");
+        StrSYRELINField cpoInf4 = new StrSYRELINField("FIXO_CEDC", "(50)");
+        StrSYRELINField cpoInf5 = new StrSYRELINField("FIXO_CEDC", "(50)");
+        StrSYRELINField cpoInf6 = new StrSYRELINField("FIXO_CEDC", "(50)");
+        StrSYRELINField cpoInf7 = new StrSYRELINField("FIXO_CEDC", "(50)");
+        StrSYRELINField cpoInf8 = new StrSYRELINField("FIXO_CEDC", "(50)");
 
         bool FEhBaseMYSQL = true;
 
@@ -61,7 +61,7 @@ namespace Folha
             cpoInf7.NomField = "CAMP7_INFOR";
             cpoInf8.NomField = "CAMP8_INFOR";
             // The order of this array sets the column order of the record.
-            base.Campos = new RPMField[] { anoCalend, chavInsti, datCed, respCed, descInf1,
+            base.Campos = new SYRELINField[] { anoCalend, chavInsti, datCed, respCed, descInf1,
                                                     descInf2, descInf3, descInf4,
                                                     descInf5, descInf6, descInf7, descInf8, 
                                                     cpoInf1, cpoInf2, cpoInf3, cpoInf4, 
@@ -493,102 +493,102 @@ namespace Folha
 
         #region Métodos Property
 
-        public Componentes.SYRELIN.Bases.IntRPMField AnoCalend
+        public Componentes.SYRELIN.Bases.IntSYRELINField AnoCalend
         {
             get { return anoCalend; }
             set { anoCalend = value; }
         }
-        public Componentes.SYRELIN.Bases.IntRPMField ChavInsti
+        public Componentes.SYRELIN.Bases.IntSYRELINField ChavInsti
         {
             get { return chavInsti; }
             set { chavInsti = value; }
         }
-        public Componentes.SYRELIN.Bases.DateTimeRPMField DatCed
+        public Componentes.SYRELIN.Bases.DateTimeSYRELINField DatCed
         {
             get { return datCed; }
             set { datCed = value; }
         }
-        public Componentes.SYRELIN.Bases.StrRPMField RespCed
+        public Componentes.SYRELIN.Bases.StrSYRELINField RespCed
         {
             get { return respCed; }
             set { respCed = value; }
         }
-        public Componentes.SYRELIN.Bases.StrRPMField DescInf1
+        public Componentes.SYRELIN.Bases.StrSYRELINField DescInf1
         {
             get { return descInf1; }
             set { descInf1 = value; }
         }
-        public Componentes.SYRELIN.Bases.StrRPMField DescInf2
+        public Componentes.SYRELIN.Bases.StrSYRELINField DescInf2
         {
             get { return descInf2; }
             set { descInf2 = value; }
         }
-        public Componentes.SYRELIN.Bases.StrRPMField DescInf3
+        public Componentes.SYRELIN.Bases.StrSYRELINField DescInf3
         {
             get { return descInf3; }
             set { descInf3 = value; }
         }
-        public Componentes.SYRELIN.Bases.StrRPMField DescInf4
+        public Componentes.SYRELIN.Bases.StrSYRELINField DescInf4
         {
             get { return descInf4; }
             set { descInf4 = value; }
         }
-        public Componentes.SYRELIN.Bases.StrRPMField DescInf5
+        public Componentes.SYRELIN.Bases.StrSYRELINField DescInf5
         {
             get { return descInf5; }
             set { descInf5 = value; }
         }
-        public Componentes.SYRELIN.Bases.StrRPMField DescInf6
+        public Componentes.SYRELIN.Bases.StrSYRELINField DescInf6
         {
             get { return descInf6; }
             set { descInf6 = value; }
         }
-        public Componentes.SYRELIN.Bases.StrRPMField DescInf7
+        public Componentes.SYRELIN.Bases.StrSYRELINField DescInf7
         {
             get { return descInf7; }
             set { descInf7 = value; }
         }
-        public Componentes.SYRELIN.Bases.StrRPMField DescInf8
+        public Componentes.SYRELIN.Bases.StrSYRELINField DescInf8
         {
             get { return descInf8; }
             set { descInf8 = value; }
         }
-        public Componentes.SYRELIN.Bases.StrRPMField CpoInf1
+        public Componentes.SYRELIN.Bases.StrSYRELINField CpoInf1
         {
             get { return cpoInf1; }
             set { cpoInf1 = value; }
         }
-        public Componentes.SYRELIN.Bases.StrRPMField CpoInf2
+        public Componentes.SYRELIN.Bases.StrSYRELINField CpoInf2
         {
             get { return cpoInf2; }
             set { cpoInf2 = value; }
         }
-        public Componentes.SYRELIN.Bases.StrRPMField CpoInf3
+        public Componentes.SYRELIN.Bases.StrSYRELINField CpoInf3
         {
             get { return cpoInf3; }
             set { cpoInf3 = value; }
         }
-        public Componentes.SYRELIN.Bases.StrRPMField CpoInf4
+        public Componentes.SYRELIN.Bases.StrSYRELINField CpoInf4
         {
             get { return cpoInf4; }
             set { cpoInf4 = value; }
         }
-        public Componentes.SYRELIN.Bases.StrRPMField CpoInf5
+        public Componentes.SYRELIN.Bases.StrSYRELINField CpoInf5
         {
             get { return cpoInf5; }
             set { cpoInf5 = value; }
         }
-        public Componentes.SYRELIN.Bases.StrRPMField CpoInf6
+        public Componentes.SYRELIN.Bases.StrSYRELINField CpoInf6
         {
             get { return cpoInf6; }
             set { cpoInf6 = value; }
         }
-        public Componentes.SYRELIN.Bases.StrRPMField CpoInf7
+        public Componentes.SYRELIN.Bases.StrSYRELINField CpoInf7
         {
             get { return cpoInf7; }
             set { cpoInf7 = value; }
         }
-        public Componentes.SYRELIN.Bases.StrRPMField CpoInf8
+        public Componentes.SYRELIN.Bases.StrSYRELINField CpoInf8
         {
             get { return cpoInf8; }
             set { cpoInf8 = value; }

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 
-using comum.Tabelas;
 using Folha.classes;
 using auxVB;
 using comum;
@@ -9,21 +8,21 @@ using Componentes.SYRELIN.Bases;
 
 namespace Folha   
 {
-    public class Dependente: RPMClassBD
+    public class Dependente: SYRELINClassBD
     {
-        private IntRPMField chave = new IntRPMField("DEPENDENTE");
-        private StrRPMField nome = new StrRPMField("DEPENDENTE","(60)");
-        private IntRPMField chavServi = new IntRPMField("DEPENDENTE");
-        private DateTimeRPMField datNasc = new DateTimeRPMField("DEPENDENTE");
-        private CharRPMField parent = new CharRPMField("DEPENDENTE");
-        private CharRPMField defic = new CharRPMField("DEPENDENTE");
-        private CharRPMField univers = new CharRPMField("DEPENDENTE");
-        private CharRPMField ehDepIRRF = new CharRPMField("DEPENDENTE");
-        private CharRPMField ehDepSALF = new CharRPMField("DEPENDENTE");
-        private StrRPMField cpf = new StrRPMField("DEPENDENTE", "(14)");
-        private StrRPMField chavAnter = new StrRPMField("DEPENDENTE", "(20)");
-        private IntRPMField tipEsocial = new IntRPMField("DEPENDENTE");
-        private CharRPMField sexo = new CharRPMField("DEPENDENTE");
+        private IntSYRELINField chave = new IntSYRELINField("DEPENDENTE");
+        private StrSYRELINField nome = new StrSYRELINField("DEPENDENTE","(60)");
+        private IntSYRELINField chavServi = new IntSYRELINField("DEPENDENTE");
+        private DateTimeSYRELINField datNasc = new DateTimeSYRELINField("DEPENDENTE");
+        private CharSYRELINField parent = new CharSYRELINField("DEPENDENTE");
+        private CharSYRELINField defic = new CharSYRELINField("DEPENDENTE");
+        private CharSYRELINField univers = new CharSYRELINField("DEPENDENTE");
+        private CharSYRELINField ehDepIRRF = new CharSYRELINField("DEPENDENTE");
+        private CharSYRELINField ehDepSALF = new CharSYRELINField("DEPENDENTE");
+        private StrSYRELINField cpf = new StrSYRELINField("DEPENDENTE", "(14)");
+        private StrSYRELINField chavAnter = new StrSYRELINField("DEPENDENTE", "(20)");
+        private IntSYRELINField tipEsocial = new IntSYRELINField("DEPENDENTE");
+        private CharSYRELINField sexo = new CharSYRELINField("DEPENDENTE");
 
 
         public Dependente()
@@ -48,9 +47,9 @@ namespace Folha
             chavAnter.NomField = "CHAVE_ANTER";
             sexo.NomField = "SEXO_DEPEN"; sexo.ApelidField = "Sexo";
             tipEsocial.NomField = "TIPO_ESOCI"; tipEsocial.ApelidField = "Classif. eSocial";
-            StrRPMField cpfSrv = new StrRPMField("SERVIDOR", "(14)");
+            StrSYRELINField cpfSrv = new StrSYRELINField("SERVIDOR", "(14)");
             cpfSrv.NomField = "CPF_SERVI";
-            RPMField[] _Campos = {chave, nome, chavServi, datNasc, parent, defic, univers, ehDepIRRF, ehDepSALF, cpf, chavAnter, sexo, tipEsocial,
+            SYRELINField[] _Campos = {chave, nome, chavServi, datNasc, parent, defic, univers, ehDepIRRF, ehDepSALF, cpf, chavAnter, sexo, tipEsocial,
                                   cpfSrv,
                                  };
             Campos = _Campos;
@@ -232,27 +231,27 @@ namespace Folha
 
         #region Campos do banco
 
-        public IntRPMField ChavServi
+        public IntSYRELINField ChavServi
         {
             get { return chavServi; }
             set { chavServi = value; }
         } 
-        public DateTimeRPMField DatNasc
+        public DateTimeSYRELINField DatNasc
         {
             get { return datNasc; }
             set { datNasc = value; }
         } 
-        public CharRPMField Parent
+        public CharSYRELINField Parent
         {
             get { return parent; }
             set { parent = value; }
         } 
-        public CharRPMField Defic
+        public CharSYRELINField Defic
         {
             get { return defic; }
             set { defic = value; }
         } 
-        public CharRPMField Univers
+        public CharSYRELINField Univers
         {
             get { return univers; }
             set { univers = value; }
@@ -263,47 +262,47 @@ namespace Folha
         /// <summary>
         /// Chave Primária.
         /// </summary>
-        public IntRPMField Chave
+        public IntSYRELINField Chave
         {
             get { return chave; }
             set { chave = value; }
         }
-        public StrRPMField Nome
+        public StrSYRELINField Nome
         {
             get { return nome; }
             set { nome = value; }
         }
 
-        public CharRPMField EhDepIRRF
+        public CharSYRELINField EhDepIRRF
         {
             get { return ehDepIRRF; }
             set { ehDepIRRF = value; }
         } 
 
-        public CharRPMField EhDepSALF
+        public CharSYRELINField EhDepSALF
         {
             get { return ehDepSALF; }
             set { ehDepSALF = value; }
         } 
 
-        public StrRPMField Cpf
+        public StrSYRELINField Cpf
         {
             get { return cpf; }
             set { cpf = value; }
         }
 
-        public StrRPMField ChavAnter
+        public StrSYRELINField ChavAnter
         {
             get { return chavAnter; }
             set { chavAnter = value; }
         }
-        public CharRPMField Sexo
+        public CharSYRELINField Sexo
         {
             get { return sexo; }
             set { sexo = value; }
         }
 
-        public IntRPMField TipEsocial
+        public IntSYRELINField TipEsocial
         {
             get { return tipEsocial; }
             set { tipEsocial = value; }

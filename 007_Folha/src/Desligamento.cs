@@ -2,17 +2,17 @@ using comum;
 
 using Folha.classes;
 using Componentes.SYRELIN.Bases;
-using Componentes.SYRELIN.Bases.Tipos;
+using static Componentes.SYRELIN.Bases.Tipos;
 
 namespace Folha
 {
     /// <summary>
     /// Lookup table of termination reasons, a key and a description, as used by Rescisao.Deslig.
     /// </summary>
-    public class Desligamento : RPMClassBD
+    public class Desligamento : SYRELINClassBD
     {
-        private IntRPMField chave = new IntRPMField("DESLIGAMENTO");
-        private StrRPMField nome = new StrRPMField("DESLIGAMENTO", "(190)");
+        private IntSYRELINField chave = new IntSYRELINField("DESLIGAMENTO");
+        private StrSYRELINField nome = new StrSYRELINField("DESLIGAMENTO", "(190)");
         ////////////////////////////////////////////////////////////////////////////
         public Desligamento()
         {
@@ -27,7 +27,7 @@ namespace Folha
             nome.NomField = "DESCR_DESLIG";
 
             // The order of this array is the field order the base class works with.
-            RPMField[] c = { chave, nome };
+            SYRELINField[] c = { chave, nome };
             this.Campos = c;
         }
         ////////////////////////////////////////////////////////////////////////////
@@ -38,12 +38,12 @@ namespace Folha
             con = null;
         }
         ////////////////////////////////////////////////////////////////////////////
-        public IntRPMField Chave
+        public IntSYRELINField Chave
         {
             get { return this.chave; }
             set { this.chave = value; }
         }
-        public StrRPMField Nome
+        public StrSYRELINField Nome
         {
             get { return this.nome; }
             set { this.nome = value; }

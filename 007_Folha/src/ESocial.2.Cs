@@ -5,7 +5,7 @@ using comum;
 
 namespace Folha
 {
-    public partial class ESocial : RPMClassBD
+    public partial class ESocial : SYRELINClassBD
     {
         #region trechos de consultas
         public DataTable getS1000(ref string idEvto, string DataSeq, bool ehInclus, string compet)

@@ -15,7 +15,7 @@ using Microsoft.Win32;
 
 namespace Folha
 {
-    public partial class ESocial : RPMClassBD
+    public partial class ESocial : SYRELINClassBD
     {
         /// <summary>
         /// Maps TIPO_REMUN to a revenue code, with a default for any other value. Sets tpRend from

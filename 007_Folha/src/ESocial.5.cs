@@ -5,7 +5,7 @@ using Componentes.SYRELIN.Bases;
 
 namespace Folha
 {
-    public partial class ESocial : RPMClassBD
+    public partial class ESocial : SYRELINClassBD
     {
         /// <summary>
         /// Builds the rows of one payroll-reporting event for the link in sv. classSitFunc selects

@@ -8,7 +8,7 @@ using Funcoes = comum.Funcoes;
 
 namespace Folha
 {
-    public partial class ESocial : RPMClassBD
+    public partial class ESocial : SYRELINClassBD
     {
         /// <summary>
         /// Builds S-2210 as a tag table, sets idEvto through ref and stamps the CAT row. Returns

@@ -8,7 +8,7 @@ using System.Net.Security;
 
 namespace Folha
 {
-    public partial class ESocial : Componentes.SYRELIN.Bases.RPMClassBD
+    public partial class ESocial : Componentes.SYRELIN.Bases.SYRELINClassBD
     {
         // -----------------------------------
         // FOLHA

@@ -8,7 +8,7 @@ using comum;
 
 namespace Folha
 {
-    public partial class ESocial : RPMClassBD
+    public partial class ESocial : SYRELINClassBD
     {
 
         /// <summary>

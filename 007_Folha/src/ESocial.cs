@@ -15,28 +15,27 @@ using System.Text;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography;
 
-using ModelPers = Planilhas.ModeloPlan;
 
 namespace Folha
 {
     //---------------------------------------------------------------------------
-    public partial class ESocial : RPMClassBD
+    public partial class ESocial : SYRELINClassBD
     {
         //---------------------------------------------------------------------------
-        private IntRPMField chave = new IntRPMField("ESOCIAL");
-        private IntRPMField chavInsti = new IntRPMField("ESOCIAL");
-        private CharRPMField tipAmbien = new CharRPMField("ESOCIAL"); //1-prod()/2-testes(só RH)
-        private StrRPMField codTabela = new StrRPMField("ESOCIAL", "(10)");
-        private DateTimeRPMField data = new DateTimeRPMField("ESOCIAL");
-        private IntRPMField compet = new IntRPMField("ESOCIAL");
-        private IntRPMField compPgt = new IntRPMField("ESOCIAL");
-        private StrRPMField protocolo = new StrRPMField("ESOCIAL", "(50)");
-        private StrRPMField recibo = new StrRPMField("ESOCIAL", "(50)");
-        private CharRPMField ehAvuls = new CharRPMField("ESOCIAL"); //1-não(S2200)/2-sim(S2300) - origem RPM
-        private CharRPMField situac = new CharRPMField("ESOCIAL"); //1-a transmitir()/2-transmitida/3-processada
-        private CharRPMField ehRetif = new CharRPMField("ESOCIAL"); //1-normal()/2-retificação
+        private IntSYRELINField chave = new IntSYRELINField("ESOCIAL");
+        private IntSYRELINField chavInsti = new IntSYRELINField("ESOCIAL");
+        private CharSYRELINField tipAmbien = new CharSYRELINField("ESOCIAL"); //1-prod()/2-testes(só RH)
+        private StrSYRELINField codTabela = new StrSYRELINField("ESOCIAL", "(10)");
+        private DateTimeSYRELINField data = new DateTimeSYRELINField("ESOCIAL");
+        private IntSYRELINField compet = new IntSYRELINField("ESOCIAL");
+        private IntSYRELINField compPgt = new IntSYRELINField("ESOCIAL");
+        private StrSYRELINField protocolo = new StrSYRELINField("ESOCIAL", "(50)");
+        private StrSYRELINField recibo = new StrSYRELINField("ESOCIAL", "(50)");
+        private CharSYRELINField ehAvuls = new CharSYRELINField("ESOCIAL"); //1-não(S2200)/2-sim(S2300) - origem RPM
+        private CharSYRELINField situac = new CharSYRELINField("ESOCIAL"); //1-a transmitir()/2-transmitida/3-processada
+        private CharSYRELINField ehRetif = new CharSYRELINField("ESOCIAL"); //1-normal()/2-retificação
 
-        private StrRPMField wherExtra = new StrRPMField("ESOCIAL", "(300)");
+        private StrSYRELINField wherExtra = new StrSYRELINField("ESOCIAL", "(300)");
 
         private Instituicao FInsti = null;
 
@@ -76,7 +75,7 @@ namespace Folha
 
             this.wherExtra.NomField = "WHERE_EXTRA";
 
-            Campos = new RPMField[] { this.chave, this.chavInsti, this.tipAmbien, this.codTabela, this.data, this.compet, compPgt,
+            Campos = new SYRELINField[] { this.chave, this.chavInsti, this.tipAmbien, this.codTabela, this.data, this.compet, compPgt,
             this.protocolo, this.recibo, this.ehAvuls, this.situac, this.ehRetif, this.wherExtra };
         }
 

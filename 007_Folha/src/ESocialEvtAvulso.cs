@@ -7,7 +7,7 @@ using comum;
 namespace Folha
 {
 
-    public class ESocialEvtAvulso : RPMClassBD
+    public class ESocialEvtAvulso : SYRELINClassBD
     {
         /// <summary>
         /// Each instance uses the shared connection in infoBD. atualCampos must run before any
@@ -19,11 +19,11 @@ namespace Folha
             atualCampos();
         }
 
-        StrRPMField chave = new StrRPMField("ESOCIAL_AVUL", "(100)");
-        IntRPMField chavInsti = new IntRPMField("ESOCIAL_AVUL");
-        StrRPMField campRetorn = new StrRPMField("ESOCIAL_AVUL", "(50)");
-        StrRPMField idEnvio = new StrRPMField("ESOCIAL_AVUL", "(15)");
-        StrRPMField recESocial = new StrRPMField("ESOCIAL_AVUL", "(30)");
+        StrSYRELINField chave = new StrSYRELINField("ESOCIAL_AVUL", "(100)");
+        IntSYRELINField chavInsti = new IntSYRELINField("ESOCIAL_AVUL");
+        StrSYRELINField campRetorn = new StrSYRELINField("ESOCIAL_AVUL", "(50)");
+        StrSYRELINField idEnvio = new StrSYRELINField("ESOCIAL_AVUL", "(15)");
+        StrSYRELINField recESocial = new StrSYRELINField("ESOCIAL_AVUL", "(30)");
 
         private void atualCampos()
         {
@@ -34,7 +34,7 @@ namespace Folha
             this.idEnvio.NomField = "IDENT_ENVIO";
             this.recESocial.NomField = "RECIB_ESOCI";
 
-            Campos = new RPMField[] { this.chave
+            Campos = new SYRELINField[] { this.chave
                                         , this.chavInsti
                                         , this.campRetorn
                                         , this.idEnvio
@@ -57,7 +57,7 @@ namespace Folha
         /// </summary>
         public ESocialEvtAvulso getByIdentEnv(string idEnvio)
         {
-            RPMClassBD eSocEvtAvul = this;
+            SYRELINClassBD eSocEvtAvul = this;
             DataSet ds = this.ExecBco.ObjConexao.getDataSet("select * from ESOCIAL_AVUL where IDENT_ENVIO = '" + (idEnvio ?? "").Replace("'", "''") + "'", ref this.ExecBco.Conn);
             if (ds.Tables[0].Rows.Count > 0)
                 Funcao.setValueClassBD(ref eSocEvtAvul, ds.Tables[0].Rows[0]);

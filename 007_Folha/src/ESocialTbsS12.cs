@@ -3,7 +3,7 @@ using System.Linq;
 
 namespace Folha
 {
-public partial class ESocial : Componentes.SYRELIN.Bases.RPMClassBD
+public partial class ESocial : Componentes.SYRELIN.Bases.SYRELINClassBD
 {
 	/// <summary>
 	/// Doubles single quotes so the value fits in a quoted SQL literal: O'Neil becomes O''Neil.

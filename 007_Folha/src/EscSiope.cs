@@ -9,10 +9,10 @@ namespace Folha
     using System.Data;
     using System.Windows.Forms;
 
-    public class EscSiope : RPMClassBD
+    public class EscSiope : SYRELINClassBD
     {
-        private IntRPMField chave = new IntRPMField("ESCSIOPE");
-        private StrRPMField nome = new StrRPMField("ESCSIOPE", "(150)");
+        private IntSYRELINField chave = new IntSYRELINField("ESCSIOPE");
+        private StrSYRELINField nome = new StrSYRELINField("ESCSIOPE", "(150)");
 
         public EscSiope()
         {
@@ -25,7 +25,7 @@ namespace Folha
             this.chave.NomField = "CODIG_ESCOL";
             this.chave.isChavPrim = true;
             this.nome.NomField = "DESCR_ESCOL";
-            this.Campos = new RPMField[] { this.chave, this.nome };
+            this.Campos = new SYRELINField[] { this.chave, this.nome };
         }
 
         public override void Consultar(string wherAux)
@@ -752,10 +752,10 @@ namespace Folha
         /// containing UnidOrcam, Cargo or Secao. For any other type valorOrig stays empty and the
         /// order by clause is left incomplete.
         /// </summary>
-        public static void ajusListag(RPMClassBD objRPM, string strWhere)
+        public static void ajusListag(SYRELINClassBD objRPM, string strWhere)
         {
             string seleCpos = "";
-            foreach (RPMField campo in objRPM.Campos)
+            foreach (SYRELINField campo in objRPM.Campos)
                 if (campo.NomTable == objRPM.Campos[0].NomTable)
                     seleCpos += objRPM.StrApelid + "." + campo.NomField + ',';
             seleCpos = seleCpos.Remove(seleCpos.Length - 1);
@@ -803,13 +803,13 @@ namespace Folha
         }
 
         //Componentes para mapear os campos
-        public IntRPMField Chave
+        public IntSYRELINField Chave
         {
             get => this.chave;
             set => this.chave = value;
         }
 
-        public StrRPMField Nome
+        public StrSYRELINField Nome
         {
             get => this.nome;
             set => this.nome = value;

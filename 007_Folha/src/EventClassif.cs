@@ -3,7 +3,7 @@ using Folha.classes;
 
 namespace Folha
 {
-    public class EventClassif : RPMClassBD
+    public class EventClassif : SYRELINClassBD
     {
         public EventClassif()
         {
@@ -11,9 +11,9 @@ namespace Folha
             atualCampos();
         }
 
-        IntRPMField chavEvto = new IntRPMField("EVENT_CLASS");
-        StrRPMField apelido = new StrRPMField("EVENT_CLASS", "(20)");
-        StrRPMField classif = new StrRPMField("EVENT_CLASS", "(20)");
+        IntSYRELINField chavEvto = new IntSYRELINField("EVENT_CLASS");
+        StrSYRELINField apelido = new StrSYRELINField("EVENT_CLASS", "(20)");
+        StrSYRELINField classif = new StrSYRELINField("EVENT_CLASS", "(20)");
 
         /// <summary>
         /// The key is the event code plus APELI_CLASS, so an event holds at most one classification
@@ -27,7 +27,7 @@ namespace Folha
             this.apelido.isChavPrim = true;
             this.classif.NomField = "CLASS_CLASS";
 
-            Campos = new RPMField[] { this.chavEvto
+            Campos = new SYRELINField[] { this.chavEvto
                                         , this.apelido
                                         , this.classif
             };

@@ -3,7 +3,7 @@ using Folha.classes;
 
 namespace Folha
 {
-    public class EventConfig : RPMClassBD
+    public class EventConfig : SYRELINClassBD
     {
         public EventConfig()
         {
@@ -11,11 +11,11 @@ namespace Folha
             atualCampos();
         }
 
-        IntRPMField chavEvto = new IntRPMField("EVENT_CONFIG");
-        StrRPMField descCampo = new StrRPMField("EVENT_CONFIG", "(20)");
-        BinRPMField regisForm = new BinRPMField("EVENT_CONFIG");
-        CharRPMField bloqDemais = new CharRPMField("EVENT_CONFIG");
-        CharRPMField addFixo = new CharRPMField("EVENT_CONFIG");
+        IntSYRELINField chavEvto = new IntSYRELINField("EVENT_CONFIG");
+        StrSYRELINField descCampo = new StrSYRELINField("EVENT_CONFIG", "(20)");
+        BinSYRELINField regisForm = new BinSYRELINField("EVENT_CONFIG");
+        CharSYRELINField bloqDemais = new CharSYRELINField("EVENT_CONFIG");
+        CharSYRELINField addFixo = new CharSYRELINField("EVENT_CONFIG");
 
         /// <summary>
         /// The key is the event code plus CAMPO_TABEL, giving one configuration row per event and
@@ -32,7 +32,7 @@ namespace Folha
             this.bloqDemais.NomField = "BLOQU_DEMAI";
             this.addFixo.NomField = "ADICI_FIXO";
 
-            Campos = new RPMField[] { this.chavEvto
+            Campos = new SYRELINField[] { this.chavEvto
                                         , this.descCampo
                                         , this.regisForm
                                         , this.bloqDemais
@@ -52,7 +52,7 @@ namespace Folha
         /// Each property exposes the field object itself. The setters replace that object, but
         /// Campos keeps the object placed in it by atualCampos.
         /// </summary>
-        public IntRPMField ChavEvto
+        public IntSYRELINField ChavEvto
         {
             get
             {
@@ -65,7 +65,7 @@ namespace Folha
             }
         }
 
-        public StrRPMField DescCampo
+        public StrSYRELINField DescCampo
         {
             get
             {
@@ -78,7 +78,7 @@ namespace Folha
             }
         }
 
-        public BinRPMField RegisForm
+        public BinSYRELINField RegisForm
         {
             get
             {
@@ -91,7 +91,7 @@ namespace Folha
             }
         }
 
-        public CharRPMField BloqDemais
+        public CharSYRELINField BloqDemais
         {
             get
             {
@@ -104,7 +104,7 @@ namespace Folha
             }
         }
 
-        public CharRPMField AddFixo
+        public CharSYRELINField AddFixo
         {
             get
             {

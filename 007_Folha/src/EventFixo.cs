@@ -16,14 +16,14 @@ namespace Folha
 	public class EventFixo : EventPadrao
 	{
 		#region Declaração dos Campos do Objeto
-		StrRPMField comp1 = new StrRPMField("EVEN_FIXO", "(6)");
-		StrRPMField comp2 = new StrRPMField("EVEN_FIXO", "(6)");
-		CharRPMField ativo = new CharRPMField("EVEN_FIXO");
-		CharRPMField addNorm = new CharRPMField("EVEN_FIXO");
-		CharRPMField addFer = new CharRPMField("EVEN_FIXO");
-		CharRPMField addResc = new CharRPMField("EVEN_FIXO");
-		CharRPMField addDec = new CharRPMField("EVEN_FIXO");
-		StrRPMField obs = new StrRPMField("EVEN_FIXO", "(150)");
+		StrSYRELINField comp1 = new StrSYRELINField("EVEN_FIXO", "(6)");
+		StrSYRELINField comp2 = new StrSYRELINField("EVEN_FIXO", "(6)");
+		CharSYRELINField ativo = new CharSYRELINField("EVEN_FIXO");
+		CharSYRELINField addNorm = new CharSYRELINField("EVEN_FIXO");
+		CharSYRELINField addFer = new CharSYRELINField("EVEN_FIXO");
+		CharSYRELINField addResc = new CharSYRELINField("EVEN_FIXO");
+		CharSYRELINField addDec = new CharSYRELINField("EVEN_FIXO");
+		StrSYRELINField obs = new StrSYRELINField("EVEN_FIXO", "(150)");
 		#endregion
 
 		/// <summary>
@@ -58,14 +58,14 @@ namespace Folha
 		/// </summary>
 		public override void atualCampos()
 		{
-			this.Matricula = new StrRPMField("EVEN_FIXO", "(15)");
-			this.CodEvent = new IntRPMField("EVEN_FIXO");
+			this.Matricula = new StrSYRELINField("EVEN_FIXO", "(15)");
+			this.CodEvent = new IntSYRELINField("EVEN_FIXO");
 			this.CodEvent.ApelidField = "Cod. Evento";
-			this.Qtde = new DoubRPMField("EVEN_FIXO");
+			this.Qtde = new DoubSYRELINField("EVEN_FIXO");
 			this.Qtde.ApelidField = "Ref. do Evento";
-			this.Tipo = new CharRPMField("TIPO_EVENTO");
+			this.Tipo = new CharSYRELINField("TIPO_EVENTO");
 			this.Tipo.NomField = "TIPO_TIPEV";
-			this.Valor = new DoubRPMField("EVEN_FIXO");
+			this.Valor = new DoubSYRELINField("EVEN_FIXO");
 			this.Valor.ApelidField = "Valor do Evento";
 			this.Matricula.NomField = "CODIG_VINCU";
 			this.Matricula.isChavPrim = true;
@@ -89,7 +89,7 @@ namespace Folha
 			this.AddDec.NomField = "ADD_DECIM";
 			this.AddDec.ApelidField = "Incluir em Folha de Décimo?";
 			this.Obs.NomField = "OBSER_EVENT";
-			base.Campos = new RPMField[] {Matricula, CodEvent, Qtde, Tipo, Valor,
+			base.Campos = new SYRELINField[] {Matricula, CodEvent, Qtde, Tipo, Valor,
 										comp1, comp2, ativo, AddNorm, AddFer, AddResc, AddDec, Obs};
 		}
 		/// <summary>
@@ -1096,49 +1096,49 @@ namespace Folha
 			return this.TblComEvt;
 		}
 		#region Campos do Objeto
-		public CharRPMField AddNorm
+		public CharSYRELINField AddNorm
 		{
 			get { return addNorm; }
 			set { addNorm = value; }
 		}
 
-		public CharRPMField AddFer
+		public CharSYRELINField AddFer
 		{
 			get { return addFer; }
 			set { addFer = value; }
 		}
 
-		public CharRPMField AddResc
+		public CharSYRELINField AddResc
 		{
 			get { return addResc; }
 			set { addResc = value; }
 		}
 
-		public CharRPMField AddDec
+		public CharSYRELINField AddDec
 		{
 			get { return addDec; }
 			set { addDec = value; }
 		}
 
-		public CharRPMField Ativo
+		public CharSYRELINField Ativo
 		{
 			get{ return this.ativo; }
 			set{ this.ativo = value; }
 		}
 
-		public StrRPMField Comp1
+		public StrSYRELINField Comp1
 		{
 			get{ return this.comp1; }
 			set{ this.comp1 = value; }
 		}
 
-		public StrRPMField Comp2
+		public StrSYRELINField Comp2
 		{
 			get{ return this.comp2; }
 			set{ this.comp2 = value; }
 		}
 
-		public StrRPMField Obs
+		public StrSYRELINField Obs
 		{
 			get{ return this.obs; }
 			set{ this.obs = value; }

@@ -12,7 +12,7 @@ using comum;
 
 namespace Folha
 {
-    public abstract class EventPadrao : RPMClassBD
+    public abstract class EventPadrao : SYRELINClassBD
     {
         private ServiVincul vincul;
         private string compet;
@@ -20,11 +20,11 @@ namespace Folha
            private bool folRecibo = false;
         // armazena o formulo do evento com a quantidade contida no objeto (A quantidade contida em FormEvto pode ser modificada para corrigir os Eventos Correção 1 e '2' quando aplicavel)
         private string formTemp = "";
-        private StrRPMField matricula;
-        private IntRPMField codEvent;
-        private CharRPMField tipo;
-        private Componentes.SYRELIN.Bases.DoubRPMField qtde;
-        private Componentes.SYRELIN.Bases.DoubRPMField valor;
+        private StrSYRELINField matricula;
+        private IntSYRELINField codEvent;
+        private CharSYRELINField tipo;
+        private Componentes.SYRELIN.Bases.DoubSYRELINField qtde;
+        private Componentes.SYRELIN.Bases.DoubSYRELINField valor;
      
         private bool atAut = true;
         private DataTable tblComEvt;
@@ -1334,27 +1334,27 @@ namespace Folha
             get { return this.compet; }
             set { this.compet = value; }
         }
-        public StrRPMField Matricula
+        public StrSYRELINField Matricula
         {
             get { return this.matricula; }
             set { this.matricula = value; }
         }
-        public IntRPMField CodEvent
+        public IntSYRELINField CodEvent
         {
             get { return this.codEvent; }
             set { this.codEvent = value; }
         }
-        public CharRPMField Tipo
+        public CharSYRELINField Tipo
         {
             get { return this.tipo; }
             set { this.tipo = value; }
         }
-        public DoubRPMField Qtde
+        public DoubSYRELINField Qtde
         {
             get { return this.qtde; }
             set { this.qtde = value; }
         }
-        public DoubRPMField Valor
+        public DoubSYRELINField Valor
         {
             get { return this.valor; }
             set { this.valor = value; }

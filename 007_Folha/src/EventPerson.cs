@@ -10,11 +10,11 @@ namespace Folha
     /// <summary>
     /// Maps EVENT_PERSON rows: one formula per event and bond pair.
     /// </summary>
-    public class EventPerson: RPMClassBD
+    public class EventPerson: SYRELINClassBD
     {
-        private IntRPMField chavEvto = new IntRPMField("EVENT_PERSON");
-        private StrRPMField codVincul = new StrRPMField("EVENT_PERSON", "(15)");
-        private StrRPMField formul = new StrRPMField("EVENT_PERSON", "(250)");
+        private IntSYRELINField chavEvto = new IntSYRELINField("EVENT_PERSON");
+        private StrSYRELINField codVincul = new StrSYRELINField("EVENT_PERSON", "(15)");
+        private StrSYRELINField formul = new StrSYRELINField("EVENT_PERSON", "(250)");
 
 
         public EventPerson()
@@ -31,7 +31,7 @@ namespace Folha
             // different formula for each bond.
             codVincul.NomField = "CODIG_VINCU"; codVincul.isChavPrim = true;
             formul.NomField = "FORMU_SERVI";
-            RPMField[] _Campos = {chavEvto, codVincul, formul
+            SYRELINField[] _Campos = {chavEvto, codVincul, formul
                                  };
             Campos = _Campos;
         }
@@ -48,17 +48,17 @@ namespace Folha
         /// <summary>
         /// Chave Primária.
         /// </summary>
-        public IntRPMField ChavEvto
+        public IntSYRELINField ChavEvto
         {
             get { return chavEvto; }
             set { chavEvto = value; }
         }
-        public StrRPMField CodVincul
+        public StrSYRELINField CodVincul
         {
             get { return codVincul; }
             set { codVincul = value; }
         }
-        public StrRPMField Formul
+        public StrSYRELINField Formul
         {
             get { return formul; }
             set { formul = value; }

@@ -3,7 +3,7 @@ using Folha.classes;
 
 namespace Folha
 {
-    public class Event_Dest : RPMClassBD
+    public class Event_Dest : SYRELINClassBD
     {
         public Event_Dest()
         {
@@ -12,11 +12,11 @@ namespace Folha
             atualCampos();
         }
 
-        StrRPMField codVincOrig = new StrRPMField("EVENT_DEST", "(15)");
-        IntRPMField codEvtOrig = new IntRPMField("EVENT_DEST");
-        StrRPMField codVincDest = new StrRPMField("EVENT_DEST", "(15)");
-        IntRPMField codEvtDest = new IntRPMField("EVENT_DEST");
-        StrRPMField observ = new StrRPMField("EVENT_DEST", "(500)");
+        StrSYRELINField codVincOrig = new StrSYRELINField("EVENT_DEST", "(15)");
+        IntSYRELINField codEvtOrig = new IntSYRELINField("EVENT_DEST");
+        StrSYRELINField codVincDest = new StrSYRELINField("EVENT_DEST", "(15)");
+        IntSYRELINField codEvtDest = new IntSYRELINField("EVENT_DEST");
+        StrSYRELINField observ = new StrSYRELINField("EVENT_DEST", "(500)");
 
         /// <summary>
         /// The key is the origin MATRI_ORIGE plus EVENT_ORIGE, so each origin event of a
@@ -38,7 +38,7 @@ namespace Folha
             this.codEvtDest.NomField = "EVENT_DESTI";
             this.observ.NomField = "OBSER_DESTI";
 
-            Campos = new RPMField[] { this.codVincOrig
+            Campos = new SYRELINField[] { this.codVincOrig
                                         , this.codEvtOrig
                                       , this.codVincDest
                                       , this.codEvtDest
@@ -54,7 +54,7 @@ namespace Folha
             selSQL = null;
         }
 
-        public StrRPMField CodVincOrig
+        public StrSYRELINField CodVincOrig
         {
             get
             {
@@ -67,7 +67,7 @@ namespace Folha
             }
         }
 
-        public IntRPMField CodEvtOrig
+        public IntSYRELINField CodEvtOrig
         {
             get
             {
@@ -80,7 +80,7 @@ namespace Folha
             }
         }
 
-        public StrRPMField CodVincDest
+        public StrSYRELINField CodVincDest
         {
             get
             {
@@ -93,7 +93,7 @@ namespace Folha
             }
         }
 
-        public IntRPMField CodEvtDest
+        public IntSYRELINField CodEvtDest
         {
             get
             {
@@ -106,7 +106,7 @@ namespace Folha
             }
         }
 
-        public StrRPMField Observ
+        public StrSYRELINField Observ
         {
             get
             {

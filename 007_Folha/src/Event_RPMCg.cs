@@ -4,7 +4,7 @@ using Folha.classes;
 
 namespace Folha
 {
-    public class Event_RPMCg : RPMClassBD
+    public class Event_RPMCg : SYRELINClassBD
     {
         public Event_RPMCg()
         {
@@ -14,9 +14,9 @@ namespace Folha
             atualCampos();
         }
 
-        IntRPMField codEvt = new IntRPMField("EVENT_RPMCARGO");
-        IntRPMField codRPMCarg = new IntRPMField("EVENT_RPMCARGO");
-        CharRPMField tipo = new CharRPMField("EVENT_RPMCARGO");
+        IntSYRELINField codEvt = new IntSYRELINField("EVENT_RPMCARGO");
+        IntSYRELINField codRPMCarg = new IntSYRELINField("EVENT_RPMCARGO");
+        CharSYRELINField tipo = new CharSYRELINField("EVENT_RPMCARGO");
 
         /// <summary>
         /// The key is the event code plus CODIG_RPMCG, so a pair can be stored only once, whatever
@@ -30,7 +30,7 @@ namespace Folha
             this.codRPMCarg.isChavPrim = true;
             this.tipo.NomField = "TIPO_CONFI";
 
-            Campos = new RPMField[] { this.codEvt
+            Campos = new SYRELINField[] { this.codEvt
                                         , this.codRPMCarg
                                         , this.tipo
             };
@@ -59,7 +59,7 @@ namespace Folha
             selSQL = null;
         }
 
-        public IntRPMField CodEvt
+        public IntSYRELINField CodEvt
         {
             get
             {
@@ -72,7 +72,7 @@ namespace Folha
             }
         }
 
-        public IntRPMField CodRPMCarg
+        public IntSYRELINField CodRPMCarg
         {
             get
             {
@@ -85,7 +85,7 @@ namespace Folha
             }
         }
 
-        public CharRPMField Tipo
+        public CharSYRELINField Tipo
         {
             get
             {

@@ -3,7 +3,7 @@ using Folha.classes;
 
 namespace Folha
 {
-    public class ExameMonSa : RPMClassBD
+    public class ExameMonSa : SYRELINClassBD
     {
         /// <summary>
         /// Called by the constructor to bind the shared connection, set the alias and build the
@@ -16,12 +16,12 @@ namespace Folha
             atualCampos();
         }
 
-        IntRPMField chaveMonSa = new IntRPMField("EXAME_MONSA");
-        DateTimeRPMField dataExame = new DateTimeRPMField("EXAME_MONSA");
-        StrRPMField procExame = new StrRPMField("EXAME_MONSA", "(5)");
-        StrRPMField obsExame = new StrRPMField("EXAME_MONSA", "(200)");
-        CharRPMField ordExame = new CharRPMField("EXAME_MONSA");
-        CharRPMField resultExame = new CharRPMField("EXAME_MONSA");
+        IntSYRELINField chaveMonSa = new IntSYRELINField("EXAME_MONSA");
+        DateTimeSYRELINField dataExame = new DateTimeSYRELINField("EXAME_MONSA");
+        StrSYRELINField procExame = new StrSYRELINField("EXAME_MONSA", "(5)");
+        StrSYRELINField obsExame = new StrSYRELINField("EXAME_MONSA", "(200)");
+        CharSYRELINField ordExame = new CharSYRELINField("EXAME_MONSA");
+        CharSYRELINField resultExame = new CharSYRELINField("EXAME_MONSA");
 
         public ExameMonSa()
         {
@@ -44,7 +44,7 @@ namespace Folha
             this.ordExame.NomField = "ORDEM_EXAME";
             this.resultExame.NomField = "RESUL_EXAME";
 
-            Campos = new RPMField[] { this.chaveMonSa
+            Campos = new SYRELINField[] { this.chaveMonSa
                                         , this.procExame
                                         , this.dataExame
                                         , this.obsExame

@@ -6,11 +6,11 @@ using comum;
 
 namespace Folha
 {
-    public class Fap : RPMClassBD
+    public class Fap : SYRELINClassBD
     {
-        IntRPMField chavInsti = new IntRPMField("FAP");
-        DateTimeRPMField inicio = new DateTimeRPMField("FAP");
-        DoubRPMField valor = new DoubRPMField("FAP");
+        IntSYRELINField chavInsti = new IntSYRELINField("FAP");
+        DateTimeSYRELINField inicio = new DateTimeSYRELINField("FAP");
+        DoubSYRELINField valor = new DoubSYRELINField("FAP");
 
         public Fap()
         {
@@ -32,7 +32,7 @@ namespace Folha
             this.valor.TamField = "(13, 4)";
             this.valor.TamDispl = 4;
 
-            Campos = new RPMField[] { this.chavInsti
+            Campos = new SYRELINField[] { this.chavInsti
                                         , this.inicio
                                         , this.valor
             };
@@ -68,7 +68,7 @@ namespace Folha
             return ret;
         }
 
-        public IntRPMField ChavInsti
+        public IntSYRELINField ChavInsti
         {
             get
             {
@@ -81,7 +81,7 @@ namespace Folha
             }
         }
 
-        public DateTimeRPMField Inicio
+        public DateTimeSYRELINField Inicio
         {
             get
             {
@@ -94,7 +94,7 @@ namespace Folha
             }
         }
 
-        public DoubRPMField Valor
+        public DoubSYRELINField Valor
         {
             get
             {

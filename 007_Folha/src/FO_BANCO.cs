@@ -7,17 +7,17 @@ namespace Folha
     /// Layout override for a bank file: for a bank, line type and start position, the text between
     /// start and end is swapped from the current value to the new one.
     /// </summary>
-    public class PersLayout : RPMClassBD
+    public class PersLayout : SYRELINClassBD
     {
         #region campos
 
-        IntRPMField banco = new IntRPMField("PERSO_LAYOUT");
-        CharRPMField tpLinha = new CharRPMField("PERSO_LAYOUT");
-        IntRPMField inicio = new IntRPMField("PERSO_LAYOUT");
-        IntRPMField fim = new IntRPMField("PERSO_LAYOUT");
-        StrRPMField vlrAtual1 = new StrRPMField("PERSO_LAYOUT", "(50)");
-        StrRPMField vlrNovo1 = new StrRPMField("PERSO_LAYOUT", "(50)");
-        StrRPMField observacao = new StrRPMField("PERSO_LAYOUT", "(100)");
+        IntSYRELINField banco = new IntSYRELINField("PERSO_LAYOUT");
+        CharSYRELINField tpLinha = new CharSYRELINField("PERSO_LAYOUT");
+        IntSYRELINField inicio = new IntSYRELINField("PERSO_LAYOUT");
+        IntSYRELINField fim = new IntSYRELINField("PERSO_LAYOUT");
+        StrSYRELINField vlrAtual1 = new StrSYRELINField("PERSO_LAYOUT", "(50)");
+        StrSYRELINField vlrNovo1 = new StrSYRELINField("PERSO_LAYOUT", "(50)");
+        StrSYRELINField observacao = new StrSYRELINField("PERSO_LAYOUT", "(100)");
 
         #endregion campos
 
@@ -51,7 +51,7 @@ namespace Folha
             this.vlrNovo1.NomField = "NOVO1_LAYOU";
             this.observacao.NomField = "OBSER_LAYOU";
             
-            RPMField[] campos = {
+            SYRELINField[] campos = {
                 this.banco,
                 this.tpLinha,
                 this.inicio,
@@ -77,43 +77,43 @@ namespace Folha
 
         #region propriedades
 
-        public IntRPMField Banco
+        public IntSYRELINField Banco
         {
             get { return banco; }
             set { banco = value; }
         }
 
-        public CharRPMField TpLinha
+        public CharSYRELINField TpLinha
         {
             get { return tpLinha; }
             set { tpLinha = value; }
         }
 
-        public IntRPMField Inicio
+        public IntSYRELINField Inicio
         {
             get { return inicio; }
             set { inicio = value; }
         }
 
-        public IntRPMField Fim
+        public IntSYRELINField Fim
         {
             get { return fim; }
             set { fim = value; }
         }
 
-        public StrRPMField VlrAtual1
+        public StrSYRELINField VlrAtual1
         {
             get { return vlrAtual1; }
             set { vlrAtual1 = value; }
         }
 
-        public StrRPMField VlrNovo1
+        public StrSYRELINField VlrNovo1
         {
             get { return vlrNovo1; }
             set { vlrNovo1 = value; }
         }
 
-        public StrRPMField Observacao
+        public StrSYRELINField Observacao
         {
             get { return observacao; }
             set { observacao = value; }
@@ -126,14 +126,14 @@ namespace Folha
     /// Budget element plan keyed by a code of up to 10 characters; the description and type are
     /// read by getDescrResum for codes no prefix rule covers.
     /// </summary>
-    public class PlanoFolha : RPMClassBD
+    public class PlanoFolha : SYRELINClassBD
     {
         #region variaveis
 
-        StrRPMField chave = new StrRPMField("PLANOFOLHA", "(10)");
-        CharRPMField tipo = new CharRPMField("PLANOFOLHA");
-        StrRPMField nome = new StrRPMField("PLANOFOLHA", "(60)");
-        StrRPMField elemExib = new StrRPMField("PLANOFOLHA", "(10)");
+        StrSYRELINField chave = new StrSYRELINField("PLANOFOLHA", "(10)");
+        CharSYRELINField tipo = new CharSYRELINField("PLANOFOLHA");
+        StrSYRELINField nome = new StrSYRELINField("PLANOFOLHA", "(60)");
+        StrSYRELINField elemExib = new StrSYRELINField("PLANOFOLHA", "(10)");
 
         #endregion variaveis
 
@@ -161,7 +161,7 @@ namespace Folha
             this.nome.NomField = "DESCR_PLANO";
             this.elemExib.NomField = "ELEME_EXIBE";
 
-            RPMField[] campos = {
+            SYRELINField[] campos = {
                 this.Chave,
                 this.nome,
                 this.tipo,
@@ -173,25 +173,25 @@ namespace Folha
 
         #region propriedade
 
-        public StrRPMField Chave
+        public StrSYRELINField Chave
         {
             get { return this.chave; }
             set { this.chave = value; }
         }
 
-        public CharRPMField Tipo
+        public CharSYRELINField Tipo
         {
             get { return this.tipo; }
             set { this.tipo = value; }
         }
 
-        public StrRPMField Nome
+        public StrSYRELINField Nome
         {
             get { return this.nome; }
             set { this.nome = value; }
         }
 
-        public StrRPMField ElemExib
+        public StrSYRELINField ElemExib
         {
             get { return this.elemExib; }
             set { this.elemExib = value; }
@@ -345,14 +345,14 @@ namespace Folha
     /// Links a unit, budget element and sector; all three columns form the key, so one element may
     /// appear once per unit and sector.
     /// </summary>
-    public class PlanoUG : RPMClassBD
+    public class PlanoUG : SYRELINClassBD
     {
         #region variaveis
 
-        IntRPMField chavUG = new IntRPMField("PLANOUG");
-        StrRPMField chavElem = new StrRPMField("PLANOUG", "(10)");
-        IntRPMField chavSetor = new IntRPMField("PLANOUG");
-        StrRPMField elemExib = new StrRPMField("PLANOUG", "(10)");
+        IntSYRELINField chavUG = new IntSYRELINField("PLANOUG");
+        StrSYRELINField chavElem = new StrSYRELINField("PLANOUG", "(10)");
+        IntSYRELINField chavSetor = new IntSYRELINField("PLANOUG");
+        StrSYRELINField elemExib = new StrSYRELINField("PLANOUG", "(10)");
 
         #endregion variaveis
 
@@ -385,7 +385,7 @@ namespace Folha
 
             this.elemExib.NomField = "ELEME_EXIBE";
 
-            RPMField[] campos = {
+            SYRELINField[] campos = {
                 this.chavUG,
                 this.chavElem,
                 this.chavSetor,
@@ -403,25 +403,25 @@ namespace Folha
 
         #region propriedade
 
-        public IntRPMField ChavUG
+        public IntSYRELINField ChavUG
         {
             get { return this.chavUG; }
             set { this.chavUG = value; }
         }
 
-        public StrRPMField ChavElem
+        public StrSYRELINField ChavElem
         {
             get { return this.chavElem; }
             set { this.chavElem = value; }
         }
 
-        public IntRPMField ChavSetor
+        public IntSYRELINField ChavSetor
         {
             get { return this.chavSetor; }
             set { this.chavSetor = value; }
         }
 
-        public StrRPMField ElemExib
+        public StrSYRELINField ElemExib
         {
             get { return this.elemExib; }
             set { this.elemExib = value; }
@@ -439,7 +439,7 @@ namespace Folha
         {
             PlanoUG retorno = null;
 
-            RPMClassBD obj = this;
+            SYRELINClassBD obj = this;
             // Unit and sector are integers, so the literals built here hold digits only.
             string cons = "select PU.* from PLANOUG PU where PU.UNGES_PLANO = '" + codUG.ToString() + "' and SETOR_PLANO = '" + chavSet.ToString() + "'";
             System.Data.DataSet matriz = infoBD.ObjConexao.getDataSet(cons, ref infoBD.Conn);
@@ -475,12 +475,12 @@ namespace Folha
         #endregion metodosDB
     }
 
-    public class ProjAtiv : RPMClassBD
+    public class ProjAtiv : SYRELINClassBD
     {
         #region campos
 
-        StrRPMField chave = new StrRPMField("PROJATIV", "(10)");
-        StrRPMField nome = new StrRPMField("PROJATIV", "(100)");
+        StrSYRELINField chave = new StrSYRELINField("PROJATIV", "(10)");
+        StrSYRELINField nome = new StrSYRELINField("PROJATIV", "(100)");
 
         #endregion campos
 
@@ -506,7 +506,7 @@ namespace Folha
             this.chave.isChavPrim = true;
             this.nome.NomField = "DESCR_PJATV";
 
-            RPMField[] campos = {
+            SYRELINField[] campos = {
                                   this.chave,
                                   this.nome
                                 };
@@ -523,13 +523,13 @@ namespace Folha
 
         #region propriedade
 
-        public StrRPMField Chave
+        public StrSYRELINField Chave
         {
             get { return this.chave; }
             set { this.chave = value; }
         }
 
-        public StrRPMField Nome
+        public StrSYRELINField Nome
         {
             get { return this.nome; }
             set { this.nome = value; }
@@ -542,22 +542,22 @@ namespace Folha
     /// Staff course record; the course description is the only required column, and SERVI_CURSO
     /// links it to the staff member without being part of the key.
     /// </summary>
-    public class Qualificacao : RPMClassBD
+    public class Qualificacao : SYRELINClassBD
     {
         #region variaveis
 
-        IntRPMField chave = new IntRPMField("QUALIFICACAO");
-        IntRPMField chavServi = new IntRPMField("QUALIFICACAO");
-        StrRPMField curso = new StrRPMField("QUALIFICACAO", "(60)");
-        StrRPMField cargHorar = new StrRPMField("QUALIFICACAO", "(20)");
-        DateTimeRPMField datInici = new DateTimeRPMField("QUALIFICACAO");
-        DateTimeRPMField datFinal = new DateTimeRPMField("QUALIFICACAO");
-        StrRPMField instit = new StrRPMField("QUALIFICACAO", "(60)");
-        StrRPMField prom_Parc = new StrRPMField("QUALIFICACAO", "(60)");
-        CharRPMField tipCertif = new CharRPMField("QUALIFICACAO");
-        StrRPMField regist = new StrRPMField("QUALIFICACAO", "(20)");
-        StrRPMField livro = new StrRPMField("QUALIFICACAO", "(20)");
-        StrRPMField folha = new StrRPMField("QUALIFICACAO", "(20)");
+        IntSYRELINField chave = new IntSYRELINField("QUALIFICACAO");
+        IntSYRELINField chavServi = new IntSYRELINField("QUALIFICACAO");
+        StrSYRELINField curso = new StrSYRELINField("QUALIFICACAO", "(60)");
+        StrSYRELINField cargHorar = new StrSYRELINField("QUALIFICACAO", "(20)");
+        DateTimeSYRELINField datInici = new DateTimeSYRELINField("QUALIFICACAO");
+        DateTimeSYRELINField datFinal = new DateTimeSYRELINField("QUALIFICACAO");
+        StrSYRELINField instit = new StrSYRELINField("QUALIFICACAO", "(60)");
+        StrSYRELINField prom_Parc = new StrSYRELINField("QUALIFICACAO", "(60)");
+        CharSYRELINField tipCertif = new CharSYRELINField("QUALIFICACAO");
+        StrSYRELINField regist = new StrSYRELINField("QUALIFICACAO", "(20)");
+        StrSYRELINField livro = new StrSYRELINField("QUALIFICACAO", "(20)");
+        StrSYRELINField folha = new StrSYRELINField("QUALIFICACAO", "(20)");
         
         #endregion variaveis
 
@@ -592,7 +592,7 @@ namespace Folha
             this.Livro.NomField = "LIVRO_CURSO";
             this.Folha.NomField = "FOLHA_CURSO";
             
-            RPMField[] campos = {
+            SYRELINField[] campos = {
                 this.Chave,
                 this.ChavServi,
                 this.Curso,
@@ -618,73 +618,73 @@ namespace Folha
 
         #region propriedade
 
-        public IntRPMField Chave
+        public IntSYRELINField Chave
         {
             get { return this.chave; }
             set { this.chave = value; }
         }
 
-        public IntRPMField ChavServi
+        public IntSYRELINField ChavServi
         {
             get { return this.chavServi; }
             set { this.chavServi = value; }
         }
 
-        public StrRPMField Curso
+        public StrSYRELINField Curso
         {
             get { return this.curso; }
             set { this.curso = value; }
         }
 
-        public StrRPMField CargHorar
+        public StrSYRELINField CargHorar
         {
             get { return this.cargHorar; }
             set { this.cargHorar = value; }
         }
 
-        public DateTimeRPMField DatInici
+        public DateTimeSYRELINField DatInici
         {
             get { return this.datInici; }
             set { this.datInici = value; }
         }
 
-        public DateTimeRPMField DatFinal
+        public DateTimeSYRELINField DatFinal
         {
             get { return this.datFinal; }
             set { this.datFinal = value; }
         }
 
-        public StrRPMField Instit
+        public StrSYRELINField Instit
         {
             get { return this.instit; }
             set { this.instit = value; }
         }
 
-        public StrRPMField Prom_Parc
+        public StrSYRELINField Prom_Parc
         {
             get { return this.prom_Parc; }
             set { this.prom_Parc = value; }
         }
 
-        public CharRPMField TipCertif
+        public CharSYRELINField TipCertif
         {
             get { return this.tipCertif; }
             set { this.tipCertif = value; }
         }
 
-        public StrRPMField Regist
+        public StrSYRELINField Regist
         {
             get { return this.regist; }
             set { this.regist = value; }
         }
 
-        public StrRPMField Livro
+        public StrSYRELINField Livro
         {
             get { return this.livro; }
             set { this.livro = value; }
         }
 
-        public StrRPMField Folha
+        public StrSYRELINField Folha
         {
             get { return this.folha; }
             set { this.folha = value; }
@@ -695,12 +695,12 @@ namespace Folha
     /// <summary>
     /// Work-accident insurance rate per institution; the value is stored as an integer.
     /// </summary>
-    public class Rat : RPMClassBD
+    public class Rat : SYRELINClassBD
     {
         #region campos
 
-        IntRPMField chavInsti = new IntRPMField("RAT");
-        IntRPMField valor = new IntRPMField("RAT");
+        IntSYRELINField chavInsti = new IntSYRELINField("RAT");
+        IntSYRELINField valor = new IntSYRELINField("RAT");
 
         #endregion campos
 
@@ -727,7 +727,7 @@ namespace Folha
 
             this.valor.NomField = "VALOR_RAT";
 
-            RPMField[] campos = {
+            SYRELINField[] campos = {
                                   this.chavInsti,
                                   this.valor
                                 };
@@ -741,13 +741,13 @@ namespace Folha
 
         #region propriedade
 
-        public IntRPMField ChavInsti
+        public IntSYRELINField ChavInsti
         {
             get { return this.chavInsti; }
             set { this.chavInsti = value; }
         }
 
-        public IntRPMField Valor
+        public IntSYRELINField Valor
         {
             get { return this.valor; }
             set { this.valor = value; }
@@ -829,14 +829,14 @@ namespace Folha
     /// key parts, so the same month and type can be reopened several times with rising order
     /// numbers.
     /// </summary>
-    public class ReabreMesESocial : RPMClassBD
+    public class ReabreMesESocial : SYRELINClassBD
     {
         #region campos
-        IntRPMField chavInsti = new IntRPMField("REABRE_FOLHA");
-        IntRPMField mesReabr = new IntRPMField("REABRE_FOLHA");
-        CharRPMField tipoPeriodo = new CharRPMField("REABRE_FOLHA");
-        IntRPMField ordemReabr = new IntRPMField("REABRE_FOLHA");
-        StrRPMField recESocial = new StrRPMField("REABRE_FOLHA", "(30)");
+        IntSYRELINField chavInsti = new IntSYRELINField("REABRE_FOLHA");
+        IntSYRELINField mesReabr = new IntSYRELINField("REABRE_FOLHA");
+        CharSYRELINField tipoPeriodo = new CharSYRELINField("REABRE_FOLHA");
+        IntSYRELINField ordemReabr = new IntSYRELINField("REABRE_FOLHA");
+        StrSYRELINField recESocial = new StrSYRELINField("REABRE_FOLHA", "(30)");
         #endregion campos
         
         #region metodos
@@ -864,7 +864,7 @@ namespace Folha
 
             this.recESocial.NomField = "RECIB_ESOCI";
 
-            RPMField[] campos = {
+            SYRELINField[] campos = {
                                   this.chavInsti,
                                   this.mesReabr,
                                   this.tipoPeriodo,
@@ -885,19 +885,19 @@ namespace Folha
     /// Reinstatement of an employment link, with the court process, return and financial-effect
     /// dates and the ids for the government report.
     /// </summary>
-    public class Reintegra : RPMClassBD
+    public class Reintegra : SYRELINClassBD
     {
         #region campos
 
-        IntRPMField chave = new IntRPMField("REINTEGRA");
-        StrRPMField codVincul = new StrRPMField("REINTEGRA", "(15)");
-        CharRPMField tipo = new CharRPMField("REINTEGRA");
-        StrRPMField procesJud = new StrRPMField("REINTEGRA", "(20)");
-        DateTimeRPMField datRetor = new DateTimeRPMField("REINTEGRA");
-        DateTimeRPMField datFinan = new DateTimeRPMField("REINTEGRA");
+        IntSYRELINField chave = new IntSYRELINField("REINTEGRA");
+        StrSYRELINField codVincul = new StrSYRELINField("REINTEGRA", "(15)");
+        CharSYRELINField tipo = new CharSYRELINField("REINTEGRA");
+        StrSYRELINField procesJud = new StrSYRELINField("REINTEGRA", "(20)");
+        DateTimeSYRELINField datRetor = new DateTimeSYRELINField("REINTEGRA");
+        DateTimeSYRELINField datFinan = new DateTimeSYRELINField("REINTEGRA");
 
-        StrRPMField idEnvio = new StrRPMField("REINTEGRA", "(15)");
-        StrRPMField recESocial = new StrRPMField("REINTEGRA", "(30)");
+        StrSYRELINField idEnvio = new StrSYRELINField("REINTEGRA", "(15)");
+        StrSYRELINField recESocial = new StrSYRELINField("REINTEGRA", "(30)");
         #endregion campos
 
         #region metodos
@@ -930,7 +930,7 @@ namespace Folha
             this.idEnvio.NomField = "IDENT_ENVIO";
             this.recESocial.NomField = "RECIB_ESOCI";
 
-            RPMField[] campos = {
+            SYRELINField[] campos = {
                                   this.chave,
                                   this.codVincul,
                                   this.tipo,
@@ -956,12 +956,12 @@ namespace Folha
     /// <summary>
     /// Second-contract pay summary keyed by the summary code; ORDEM_RESUM is not part of the key.
     /// </summary>
-    public class Remun2Vinc : RPMClassBD
+    public class Remun2Vinc : SYRELINClassBD
     {
         #region campos
 
-        IntRPMField chavResum = new IntRPMField("REM2VINC");
-        IntRPMField ordUtil = new IntRPMField("REM2VINC");
+        IntSYRELINField chavResum = new IntSYRELINField("REM2VINC");
+        IntSYRELINField ordUtil = new IntSYRELINField("REM2VINC");
         #endregion campos
 
         #region metodos
@@ -980,7 +980,7 @@ namespace Folha
             this.chavResum.isChavPrim = true;
             this.ordUtil.NomField = "ORDEM_RESUM";
             
-            RPMField[] campos = {
+            SYRELINField[] campos = {
                 this.chavResum,
                 this.ordUtil
             };

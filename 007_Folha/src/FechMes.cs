@@ -2,8 +2,6 @@ using System.Windows.Forms;
 
 using comum;
 using Componentes.SYRELIN.Bases;
-using cvt = comum.Conversoes;
-using aux_forms = comum.forms;
 
 namespace Folha
 {
@@ -11,7 +9,7 @@ namespace Folha
     /// Month period in CF_DATAMES, keyed by the month text of up to 7 characters, with its start
     /// and end dates.
     /// </summary>
-    public class FechMES : RPMClassBD
+    public class FechMES : SYRELINClassBD
     {
         public FechMES()
             : base()
@@ -20,9 +18,9 @@ namespace Folha
             atualCampos();
         }
 
-        private StrRPMField mes = new StrRPMField("CF_DATAMES", "(7)");
-        private DateTimeRPMField datInic = new DateTimeRPMField("CF_DATAMES");
-        private DateTimeRPMField datFinal  = new DateTimeRPMField("CF_DATAMES");
+        private StrSYRELINField mes = new StrSYRELINField("CF_DATAMES", "(7)");
+        private DateTimeSYRELINField datInic = new DateTimeSYRELINField("CF_DATAMES");
+        private DateTimeSYRELINField datFinal  = new DateTimeSYRELINField("CF_DATAMES");
         private void atualCampos()
         {
             mes.NomField = "MES_SEQUE";
@@ -31,24 +29,24 @@ namespace Folha
             // Goes through the DatFinal property, which returns the same datFinal object, so the
             // column name still lands on the field listed in Campos.
             DatFinal.NomField = "DATA2_SEQUE";
-            RPMField[] c = {mes, datInic, datFinal };
+            SYRELINField[] c = {mes, datInic, datFinal };
             Campos = c;
             c = null;
         }
         public override  void Consultar(string wherAux)
         {
         }
-        public StrRPMField Mes
+        public StrSYRELINField Mes
         {
             get { return mes; }
             set { mes = value; }
         }
-        public DateTimeRPMField DatInic
+        public DateTimeSYRELINField DatInic
         {
             get { return datInic; }
             set { datInic = value; }
         }
-        public DateTimeRPMField DatFinal
+        public DateTimeSYRELINField DatFinal
         {
             get { return datFinal; }
             set { datFinal = value; }

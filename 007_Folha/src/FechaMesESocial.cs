@@ -4,7 +4,7 @@ namespace Folha
     /// Row of FECHA_FOLHA linking one month closing to its social-security closing receipt. The key
     /// has four parts: institution, month, period type and closing order.
     /// </summary>
-    public class FechaMesESocial : Componentes.SYRELIN.Bases.RPMClassBD
+    public class FechaMesESocial : Componentes.SYRELIN.Bases.SYRELINClassBD
     {
         public FechaMesESocial()
             : base()
@@ -14,12 +14,12 @@ namespace Folha
             atualCampos();
         }
 
-        private Componentes.SYRELIN.Bases.IntRPMField chavInsti = new Componentes.SYRELIN.Bases.IntRPMField("FECHA_FOLHA");
-        private Componentes.SYRELIN.Bases.IntRPMField mesFecham = new Componentes.SYRELIN.Bases.IntRPMField("FECHA_FOLHA");
-        private Componentes.SYRELIN.Bases.CharRPMField tipoPeriodo = new Componentes.SYRELIN.Bases.CharRPMField("FECHA_FOLHA");
-        private Componentes.SYRELIN.Bases.IntRPMField ordemFecham = new Componentes.SYRELIN.Bases.IntRPMField("FECHA_FOLHA");
-        private Componentes.SYRELIN.Bases.IntRPMField chavEsocial = new Componentes.SYRELIN.Bases.IntRPMField("FECHA_FOLHA");
-        private Componentes.SYRELIN.Bases.StrRPMField recESocial = new Componentes.SYRELIN.Bases.StrRPMField("FECHA_FOLHA", "(30)");
+        private Componentes.SYRELIN.Bases.IntSYRELINField chavInsti = new Componentes.SYRELIN.Bases.IntSYRELINField("FECHA_FOLHA");
+        private Componentes.SYRELIN.Bases.IntSYRELINField mesFecham = new Componentes.SYRELIN.Bases.IntSYRELINField("FECHA_FOLHA");
+        private Componentes.SYRELIN.Bases.CharSYRELINField tipoPeriodo = new Componentes.SYRELIN.Bases.CharSYRELINField("FECHA_FOLHA");
+        private Componentes.SYRELIN.Bases.IntSYRELINField ordemFecham = new Componentes.SYRELIN.Bases.IntSYRELINField("FECHA_FOLHA");
+        private Componentes.SYRELIN.Bases.IntSYRELINField chavEsocial = new Componentes.SYRELIN.Bases.IntSYRELINField("FECHA_FOLHA");
+        private Componentes.SYRELIN.Bases.StrSYRELINField recESocial = new Componentes.SYRELIN.Bases.StrSYRELINField("FECHA_FOLHA", "(30)");
 
         /// <summary>
         /// Maps each field to its column and registers the set in Campos. Only the four key columns
@@ -37,7 +37,7 @@ namespace Folha
             ordemFecham.isChavPrim = true;
             chavEsocial.NomField = "CODIG_ESOCI";
             recESocial.NomField = "RECIB_ESOCI";
-            Componentes.SYRELIN.Bases.RPMField[] c = { chavInsti, mesFecham, tipoPeriodo, ordemFecham, chavEsocial, recESocial };
+            Componentes.SYRELIN.Bases.SYRELINField[] c = { chavInsti, mesFecham, tipoPeriodo, ordemFecham, chavEsocial, recESocial };
             Campos = c;
             c = null;
         }

@@ -1,14 +1,12 @@
 using System;
 using System.Windows.Forms;
 using Componentes.SYRELIN.Bases;
-using cvt = comum.Conversoes;
 
-using aux_forms = comum.forms;
 using comum;
 
 namespace Folha
 {
-    public class Filtro : RPMClassBD
+    public class Filtro : SYRELINClassBD
     {
         public Filtro()
             : base()
@@ -17,12 +15,12 @@ namespace Folha
             atualCampos();
         }
 
-        private IntRPMField chave = new IntRPMField("FILTRO");
-        private StrRPMField titul = new StrRPMField("FILTRO", "(60)");
-        private CharRPMField tpConsul = new CharRPMField("FILTRO");
-        private CharRPMField tpFiltro = new CharRPMField("FILTRO");
-        private StrRPMField campFunc = new StrRPMField("FILTRO", "(1000)");
-        private StrRPMField campItem = new StrRPMField("FILTRO", "(1000)");
+        private IntSYRELINField chave = new IntSYRELINField("FILTRO");
+        private StrSYRELINField titul = new StrSYRELINField("FILTRO", "(60)");
+        private CharSYRELINField tpConsul = new CharSYRELINField("FILTRO");
+        private CharSYRELINField tpFiltro = new CharSYRELINField("FILTRO");
+        private StrSYRELINField campFunc = new StrSYRELINField("FILTRO", "(1000)");
+        private StrSYRELINField campItem = new StrSYRELINField("FILTRO", "(1000)");
 
         private void atualCampos()
         {
@@ -33,7 +31,7 @@ namespace Folha
             tpFiltro.NomField = "TIPO_FILTR";
             campFunc.NomField = "CAMPO_FUNCI";
             campItem.NomField = "CAMPO_ITEM";
-            Campos = new RPMField[] { chave, titul, tpConsul, tpFiltro, campFunc, campItem };
+            Campos = new SYRELINField[] { chave, titul, tpConsul, tpFiltro, campFunc, campItem };
         }
         public override void Consultar(string wherAux)
         {
@@ -87,32 +85,32 @@ namespace Folha
                 }
             itemFilt = null;
         }
-        public IntRPMField Chave
+        public IntSYRELINField Chave
         {
             get { return chave; }
             set { chave = value; }
         }
-        public StrRPMField Titul
+        public StrSYRELINField Titul
         {
             get { return titul; }
             set { titul = value; }
         }
-        public CharRPMField TpConsul
+        public CharSYRELINField TpConsul
         {
             get { return tpConsul; }
             set { tpConsul = value; }
         }
-        public CharRPMField TpFiltro
+        public CharSYRELINField TpFiltro
         {
             get { return tpFiltro; }
             set { tpFiltro = value; }
         }
-        public StrRPMField CampFunc
+        public StrSYRELINField CampFunc
         {
             get { return campFunc; }
             set { campFunc = value; }
         }
-        public StrRPMField CampItem
+        public StrSYRELINField CampItem
         {
             get { return campItem; }
             set { campItem = value; }

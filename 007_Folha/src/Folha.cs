@@ -10,7 +10,7 @@ namespace Folha
     using System.Threading;
     using System.Windows.Forms;
 
-    public class Folha : RPMClassBD
+    public class Folha : SYRELINClassBD
     {
 
         // Fields
@@ -19,27 +19,27 @@ namespace Folha
         private ServiVincul servVinc;
         private bool attTblCEvto;
 
-        private IntRPMField chave = new IntRPMField("FOLHA");
-        private StrRPMField compet = new StrRPMField("FOLHA", "(6)");
-        private DateTimeRPMField data = new DateTimeRPMField("FOLHA");
-        private CharRPMField tipo = new CharRPMField("FOLHA");
-        private StrRPMField titulo = new StrRPMField("FOLHA", "(60)");
-        private CharRPMField subTipo = new CharRPMField("FOLHA");
-        private CharRPMField status = new CharRPMField("FOLHA");
-        private IntRPMField diaUtMsAt = new IntRPMField("FOLHA");
-        private IntRPMField diaUtMsSg = new IntRPMField("FOLHA");
-        private DoubRPMField percAntDec = new DoubRPMField("FOLHA");
-        private CharRPMField averbFol = new CharRPMField("FOLHA");
-        private StrRPMField compGFIP = new StrRPMField("FOLHA", "(6)");
-        private StrRPMField compContab = new StrRPMField("FOLHA", "(6)");
-        private CharRPMField ehCompl = new CharRPMField("FOLHA");
-        private StrRPMField formPadr = new StrRPMField("FOLHA", "(50)");
+        private IntSYRELINField chave = new IntSYRELINField("FOLHA");
+        private StrSYRELINField compet = new StrSYRELINField("FOLHA", "(6)");
+        private DateTimeSYRELINField data = new DateTimeSYRELINField("FOLHA");
+        private CharSYRELINField tipo = new CharSYRELINField("FOLHA");
+        private StrSYRELINField titulo = new StrSYRELINField("FOLHA", "(60)");
+        private CharSYRELINField subTipo = new CharSYRELINField("FOLHA");
+        private CharSYRELINField status = new CharSYRELINField("FOLHA");
+        private IntSYRELINField diaUtMsAt = new IntSYRELINField("FOLHA");
+        private IntSYRELINField diaUtMsSg = new IntSYRELINField("FOLHA");
+        private DoubSYRELINField percAntDec = new DoubSYRELINField("FOLHA");
+        private CharSYRELINField averbFol = new CharSYRELINField("FOLHA");
+        private StrSYRELINField compGFIP = new StrSYRELINField("FOLHA", "(6)");
+        private StrSYRELINField compContab = new StrSYRELINField("FOLHA", "(6)");
+        private CharSYRELINField ehCompl = new CharSYRELINField("FOLHA");
+        private StrSYRELINField formPadr = new StrSYRELINField("FOLHA", "(50)");
         private DataTable tblFerMes = null;
-        private IntRPMField folVinc = new IntRPMField("FOLHA");
-        private DoubRPMField percPatron = new DoubRPMField("FOLHA");
-        private DoubRPMField percPatron2 = new DoubRPMField("FOLHA");
-        private CharRPMField folVazia = new CharRPMField("FOLHA");
-        private DateTimeRPMField dtPgto = new DateTimeRPMField("FOLHA");
+        private IntSYRELINField folVinc = new IntSYRELINField("FOLHA");
+        private DoubSYRELINField percPatron = new DoubSYRELINField("FOLHA");
+        private DoubSYRELINField percPatron2 = new DoubSYRELINField("FOLHA");
+        private CharSYRELINField folVazia = new CharSYRELINField("FOLHA");
+        private DateTimeSYRELINField dtPgto = new DateTimeSYRELINField("FOLHA");
         private bool FEhIndiv = false;
         private RpmSimpTbl tblComVar = null;
         private bool FTemVincDest = false;
@@ -89,7 +89,7 @@ namespace Folha
             dtPgto.NomField = "PGTO_FOLHA";
 
 
-            RPMField[] campos = {
+            SYRELINField[] campos = {
                                     chave,
                                     compet,
                                     data,
@@ -126,7 +126,7 @@ namespace Folha
         }
         public Folha getFolha(string titulo)
         {
-            RPMClassBD obj = this;
+            SYRELINClassBD obj = this;
             string sql = "select * from FOLHA where TITUL_FOLHA = '" + (titulo ?? "").Replace("'", "''") + "'";
             DataSet ds = infoBD.ObjConexao.getDataSet(sql.Trim(), ref infoBD.Conn);
 
@@ -143,7 +143,7 @@ namespace Folha
         }
         public Folha getFolha(string mes, char tipo, char subTipo)
         {
-            RPMClassBD obj = this;
+            SYRELINClassBD obj = this;
 
             mes = Funcao.soNumero(mes);
             string sql = "select * from FOLHA where MES_FOLHA = '" + mes + "' and TIPO_FOLHA = '" + tipo + "' and SUBTP_FOLHA = '" + subTipo + "'";
@@ -164,7 +164,7 @@ namespace Folha
         }
         public Folha getFolha(string mes, char tipo, char subTipo, string compSQL)
         {
-            RPMClassBD obj = this;
+            SYRELINClassBD obj = this;
 
             mes = Funcao.soNumero(mes);
             string sql = "select * from FOLHA where MES_FOLHA = '" + mes + "' and TIPO_FOLHA = '" + tipo + "' and SUBTP_FOLHA = '" + subTipo + "' " + compSQL;
@@ -180,7 +180,7 @@ namespace Folha
         }
         public Folha getFolhaByRF(int chaveResum)
         {
-            RPMClassBD obj = this;
+            SYRELINClassBD obj = this;
             string sql = "select F.* from FOLHA F join RESUMO_FOLHA RF on F.CODIG_FOLHA = RF.CODIG_FOLHA where RF.CODIG_RESUM = '" + chaveResum + "'";
             DataSet ds = infoBD.ObjConexao.getDataSet(sql.Trim(), ref infoBD.Conn);
             if (ds.Tables[0].Rows.Count > 0)
@@ -204,7 +204,7 @@ namespace Folha
             else
                 ds = ExecBco.ObjConexao.getDataSet(sql, ref ExecBco.Conn);
 
-            RPMClassBD objFol = new Folha();
+            SYRELINClassBD objFol = new Folha();
             Funcao.setValueClassBD(ref objFol, ds.Tables[0].Rows[0]);
             for (int i = 0; i < objFol.Campos.Length; i++)
                 Campos[i].Value = objFol.Campos[i].Value;
@@ -364,7 +364,7 @@ namespace Folha
             string sql = "";
             bool ehCalcRec = false;
             bool temIte = false;
-            RPMClassBD objClass = null;
+            SYRELINClassBD objClass = null;
             ItemFolha oItFolha = new ItemFolha();
             ItemFolha itISS = new ItemFolha();
             ItemFolha itINSS = new ItemFolha();
@@ -506,7 +506,7 @@ namespace Folha
             string competAux = compet.Value.ToString();
             competAux = competAux.Insert(2, "/");
             EventFixo eventFixo = new EventFixo(vinc, competAux);
-            RPMClassBD eVCL = eventFixo;
+            SYRELINClassBD eVCL = eventFixo;
 
             tblFolNor = eventFixo.AddRemFixos(true, false, false);
 
@@ -740,7 +740,7 @@ namespace Folha
                 DataTable tblAux = getTblITem(Funcoes.StrToInt(resFolha.Chave.Value.ToString()), "");
                 if (tblAux.Rows.Count > 0 && itFolha == null)
                 {
-                    RPMClassBD refAux = new ItemFolha();
+                    SYRELINClassBD refAux = new ItemFolha();
                     Funcao.setValueClassBD(ref refAux, tblAux.Rows[0]);
                     itFolha = (ItemFolha)refAux;
                     itFolha.Compet = compet.Value.ToString();
@@ -889,7 +889,7 @@ namespace Folha
                     return null;
                 }
 
-                RPMClassBD refAux = itFolDes;
+                SYRELINClassBD refAux = itFolDes;
                 Funcao.setValueClassBD(ref refAux, tblDecim.Rows[0]);
                 itFolDes = (ItemFolha)refAux;
 
@@ -1037,8 +1037,8 @@ namespace Folha
         private void addEvFxConf(ref ItemFolha itFin, string wherComp, DataTable tblTpEvtFilt)
         {
             DataRow dtrView;
-            RPMClassBD itFixo;
-            RPMClassBD refAux = null;
+            SYRELINClassBD itFixo;
+            SYRELINClassBD refAux = null;
             DataSet ds = null;
 
             bool temIte = false;
@@ -1164,7 +1164,7 @@ namespace Folha
 
                 DataTable tab13EvtsFor = new DataTable();
                 ItemFolha it13Feri = new ItemFolha();
-                RPMClassBD cAux;
+                SYRELINClassBD cAux;
                 Evento eventPadr;
 
                 if (utils.addEvVincTbl(ref tab13EvtsFor, "23"))     // Férias
@@ -1362,7 +1362,7 @@ namespace Folha
                 mes_qtd -= 12;
             }
 
-            RPMClassBD iFolClass = itFolDec;
+            SYRELINClassBD iFolClass = itFolDec;
             if (mes_qtd > 0)
             {
                 if (utils.addEvVincTbl(ref tblUmItem, "22"))     // Férias proporcionais
@@ -1558,7 +1558,7 @@ namespace Folha
             ItemFolha iFolPers = new ItemFolha();
             if (utils.addEvtoTbl(ref tblFolExt, chavEvto.ToString()))
             {
-                RPMClassBD pPers = iFolPers;
+                SYRELINClassBD pPers = iFolPers;
                 Funcao.setValueClassBD(ref pPers, tblFolExt.Rows[tblFolExt.Rows.Count - 1]);
                 iFolPers = (ItemFolha)pPers;
                 iFolPers.Matricula.Value = vinc.CodVincul.Value;
@@ -2153,17 +2153,17 @@ namespace Folha
 
         // Properties
 
-        public CharRPMField AverbFol
+        public CharSYRELINField AverbFol
         {
             get { return averbFol; }
             set { averbFol = value; }
         }
-        public IntRPMField DiaUtMsAt
+        public IntSYRELINField DiaUtMsAt
         {
             get { return diaUtMsAt; }
             set { diaUtMsAt = value; }
         }
-        public IntRPMField DiaUtMsSg
+        public IntSYRELINField DiaUtMsSg
         {
             get { return diaUtMsSg; }
             set { diaUtMsSg = value; }
@@ -2173,88 +2173,88 @@ namespace Folha
             get { return tblFerMes; }
             set { tblFerMes = value; }
         }
-        public CharRPMField Status
+        public CharSYRELINField Status
         {
             get { return status; }
             set { status = value; }
         }
-        public CharRPMField SubTipo
+        public CharSYRELINField SubTipo
         {
             get { return subTipo; }
             set { subTipo = value; }
         }
 
-        public IntRPMField Chave
+        public IntSYRELINField Chave
         {
             get { return chave; }
             set { chave = value; }
         }
-        public StrRPMField Compet
+        public StrSYRELINField Compet
         {
             get { return compet; }
             set { compet = value; }
         }
-        public DateTimeRPMField Data
+        public DateTimeSYRELINField Data
         {
             get { return data; }
             set { data = value; }
         }
-        public CharRPMField Tipo
+        public CharSYRELINField Tipo
         {
             get { return tipo; }
             set { tipo = value; }
         }
-        public StrRPMField Titulo
+        public StrSYRELINField Titulo
         {
             get { return titulo; }
             set { titulo = value; }
         }
-        public DoubRPMField PercAntDec
+        public DoubSYRELINField PercAntDec
         {
             get { return percAntDec; }
             set { percAntDec = value; }
         }
-        public StrRPMField CompGFIP
+        public StrSYRELINField CompGFIP
         {
             get { return compGFIP; }
             set { compGFIP = value; }
         }
-        public StrRPMField CompContab
+        public StrSYRELINField CompContab
         {
             get { return compContab; }
             set { compContab = value; }
         }
-        public CharRPMField EhCompl
+        public CharSYRELINField EhCompl
         {
             get { return ehCompl; }
             set { ehCompl = value; }
         }
-        public StrRPMField FormPadr
+        public StrSYRELINField FormPadr
         {
             get { return formPadr; }
             set { formPadr = value; }
         }
-        public IntRPMField FolVinc
+        public IntSYRELINField FolVinc
         {
             get { return folVinc; }
             set { folVinc = value; }
         }
-        public DoubRPMField PercPatron
+        public DoubSYRELINField PercPatron
         {
             get { return percPatron; }
             set { percPatron = value; }
         }
-        public DoubRPMField PercPatron2
+        public DoubSYRELINField PercPatron2
         {
             get { return percPatron2; }
             set { percPatron2 = value; }
         }
-        public CharRPMField FolVazia
+        public CharSYRELINField FolVazia
         {
             get { return folVazia; }
             set { folVazia = value; }
         }
-        public DateTimeRPMField DtPgto
+        public DateTimeSYRELINField DtPgto
         {
             get { return dtPgto; }
             set { dtPgto = value; }

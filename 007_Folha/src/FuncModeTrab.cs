@@ -7,7 +7,7 @@ namespace Folha
     /// Work arrangement periods of a staff link. The key is link code, arrangement code and start
     /// date, so one arrangement can recur with different start dates.
     /// </summary>
-    public class FuncModTrab : Componentes.SYRELIN.Bases.RPMClassBD
+    public class FuncModTrab : Componentes.SYRELIN.Bases.SYRELINClassBD
     {
         public FuncModTrab()
             : base()
@@ -16,12 +16,12 @@ namespace Folha
             atualCampos();
         }
 
-        private StrRPMField codVinc = new StrRPMField("FUNC_MODTRAB", "(15)");
-        private IntRPMField modal = new IntRPMField("FUNC_MODTRAB");
-        private DateTimeRPMField inicio = new DateTimeRPMField("FUNC_MODTRAB");
-        private DateTimeRPMField final = new DateTimeRPMField("FUNC_MODTRAB");
-        private StrRPMField ato = new StrRPMField("FUNC_MODTRAB", "(40)");
-        private StrRPMField observ = new StrRPMField("FUNC_MODTRAB", "(200)");
+        private StrSYRELINField codVinc = new StrSYRELINField("FUNC_MODTRAB", "(15)");
+        private IntSYRELINField modal = new IntSYRELINField("FUNC_MODTRAB");
+        private DateTimeSYRELINField inicio = new DateTimeSYRELINField("FUNC_MODTRAB");
+        private DateTimeSYRELINField final = new DateTimeSYRELINField("FUNC_MODTRAB");
+        private StrSYRELINField ato = new StrSYRELINField("FUNC_MODTRAB", "(40)");
+        private StrSYRELINField observ = new StrSYRELINField("FUNC_MODTRAB", "(200)");
 
         private void atualCampos()
         {
@@ -39,7 +39,7 @@ namespace Folha
             ato.ApelidField = "Ato";
             observ.NomField = "OBSER_MODAL";
             observ.ApelidField = "Observacao";
-            RPMField[] c = { codVinc, modal, inicio, final, ato, observ };
+            SYRELINField[] c = { codVinc, modal, inicio, final, ato, observ };
             Campos = c;
             c = null;
         }
@@ -52,7 +52,7 @@ namespace Folha
     /// Disciplinary penalty of a staff link, keyed by link code, penalty code and penalty date. The
     /// block start and end dates drive the matching leave of absence.
     /// </summary>
-    public class FuncPenal : Componentes.SYRELIN.Bases.RPMClassBD
+    public class FuncPenal : Componentes.SYRELIN.Bases.SYRELINClassBD
     {
         public FuncPenal()
             : base()
@@ -61,15 +61,15 @@ namespace Folha
             atualCampos();
         }
 
-        private StrRPMField codVinc = new StrRPMField("FUNC_PENAL", "(15)");
-        private IntRPMField codPenal = new IntRPMField("FUNC_PENAL");
-        private DateTimeRPMField data = new DateTimeRPMField("FUNC_PENAL");
-        private DateTimeRPMField bloqInici = new DateTimeRPMField("FUNC_PENAL");
-        private DateTimeRPMField bloqFinal = new DateTimeRPMField("FUNC_PENAL");
-        private StrRPMField causa = new StrRPMField("FUNC_PENAL", "(100)");
-        private StrRPMField regist = new StrRPMField("FUNC_PENAL", "(40)");
-        private StrRPMField ato = new StrRPMField("FUNC_PENAL", "(40)");
-        private StrRPMField observ = new StrRPMField("FUNC_PENAL", "(200)");
+        private StrSYRELINField codVinc = new StrSYRELINField("FUNC_PENAL", "(15)");
+        private IntSYRELINField codPenal = new IntSYRELINField("FUNC_PENAL");
+        private DateTimeSYRELINField data = new DateTimeSYRELINField("FUNC_PENAL");
+        private DateTimeSYRELINField bloqInici = new DateTimeSYRELINField("FUNC_PENAL");
+        private DateTimeSYRELINField bloqFinal = new DateTimeSYRELINField("FUNC_PENAL");
+        private StrSYRELINField causa = new StrSYRELINField("FUNC_PENAL", "(100)");
+        private StrSYRELINField regist = new StrSYRELINField("FUNC_PENAL", "(40)");
+        private StrSYRELINField ato = new StrSYRELINField("FUNC_PENAL", "(40)");
+        private StrSYRELINField observ = new StrSYRELINField("FUNC_PENAL", "(200)");
 
         private void atualCampos()
         {
@@ -85,7 +85,7 @@ namespace Folha
             regist.NomField = "REGIS_PENAL";
             ato.NomField = "ATO_PENAL";
             observ.NomField = "OBSER_PENAL";
-            RPMField[] c = { codVinc, codPenal, data, bloqInici, bloqFinal, causa, regist, ato, observ };
+            SYRELINField[] c = { codVinc, codPenal, data, bloqInici, bloqFinal, causa, regist, ato, observ };
             Campos = c;
             c = null;
         }
@@ -182,7 +182,7 @@ namespace Folha
         {
 
         }
-        public StrRPMField CodVinc
+        public StrSYRELINField CodVinc
         {
             get
             {
@@ -193,7 +193,7 @@ namespace Folha
                 this.codVinc = value;
             }
         }
-        public IntRPMField CodPenal
+        public IntSYRELINField CodPenal
         {
             get
             {
@@ -204,7 +204,7 @@ namespace Folha
                 this.codPenal = value;
             }
         }
-        public DateTimeRPMField Data
+        public DateTimeSYRELINField Data
         {
             get
             {
@@ -215,7 +215,7 @@ namespace Folha
                 this.data = value;
             }
         }
-        public DateTimeRPMField BloqInici
+        public DateTimeSYRELINField BloqInici
         {
             get
             {
@@ -226,7 +226,7 @@ namespace Folha
                 this.bloqInici = value;
             }
         }
-        public DateTimeRPMField BloqFinal
+        public DateTimeSYRELINField BloqFinal
         {
             get
             {
@@ -237,7 +237,7 @@ namespace Folha
                 this.bloqFinal = value;
             }
         }
-        public StrRPMField Causa
+        public StrSYRELINField Causa
         {
             get
             {
@@ -248,7 +248,7 @@ namespace Folha
                 this.causa = value;
             }
         }
-        public StrRPMField Regist
+        public StrSYRELINField Regist
         {
             get
             {
@@ -259,7 +259,7 @@ namespace Folha
                 this.regist = value;
             }
         }
-        public StrRPMField Ato
+        public StrSYRELINField Ato
         {
             get
             {
@@ -270,7 +270,7 @@ namespace Folha
                 this.ato = value;
             }
         }
-        public StrRPMField Observ
+        public StrSYRELINField Observ
         {
             get
             {

@@ -9,16 +9,16 @@ using Folha.classes;
 
 namespace Folha
 {
-    public class GPS: RPMClassBD
+    public class GPS: SYRELINClassBD
     {
-        private IntRPMField chavFol = new IntRPMField("GPS");
-        private StrRPMField tpGPS = new StrRPMField("GPS","(1)");
-        private IntRPMField vincGPS = new IntRPMField("GPS");
-        private IntRPMField chavCodig = new IntRPMField("GPS");
-        private DoubRPMField vlrLiquid = new DoubRPMField("GPS");
-        private DateTimeRPMField datPgto = new DateTimeRPMField("GPS");
-        private DoubRPMField vlrPago = new DoubRPMField("GPS");
-        private DoubRPMField vlrJuro = new DoubRPMField("GPS");
+        private IntSYRELINField chavFol = new IntSYRELINField("GPS");
+        private StrSYRELINField tpGPS = new StrSYRELINField("GPS","(1)");
+        private IntSYRELINField vincGPS = new IntSYRELINField("GPS");
+        private IntSYRELINField chavCodig = new IntSYRELINField("GPS");
+        private DoubSYRELINField vlrLiquid = new DoubSYRELINField("GPS");
+        private DateTimeSYRELINField datPgto = new DateTimeSYRELINField("GPS");
+        private DoubSYRELINField vlrPago = new DoubSYRELINField("GPS");
+        private DoubSYRELINField vlrJuro = new DoubSYRELINField("GPS");
         Root.Reports.FontDef FDef = null;
         Root.Reports.FontProp FDrop = null;
 
@@ -42,7 +42,7 @@ namespace Folha
             vlrPago.NomField = "VALOR_PAGO";
             vlrJuro.NomField = "VALOR_JUROS";
 
-            RPMField[] campos = { chavFol, tpGPS, vincGPS, chavCodig, vlrLiquid, datPgto, vlrPago, vlrJuro};
+            SYRELINField[] campos = { chavFol, tpGPS, vincGPS, chavCodig, vlrLiquid, datPgto, vlrPago, vlrJuro};
             this.Campos = campos;
         }
         public override void Consultar(string wherAux)
@@ -228,47 +228,47 @@ namespace Folha
 
         #region "Property Public"
 
-        public IntRPMField ChavFol {
+        public IntSYRELINField ChavFol {
             get { return chavFol; }
             set { chavFol = value; }
         }
 
-        public StrRPMField TpGPS
+        public StrSYRELINField TpGPS
         {
             get { return tpGPS; }
             set { tpGPS = value; }
         }
 
-        public IntRPMField VincGPS
+        public IntSYRELINField VincGPS
         {
             get { return vincGPS; }
             set { vincGPS = value; }
         }
-        public IntRPMField ChavCodig
+        public IntSYRELINField ChavCodig
         {
             get { return chavCodig; }
             set { chavCodig = value; }
         }
-        public DoubRPMField VlrLiquid
+        public DoubSYRELINField VlrLiquid
         {
             get { return vlrLiquid; }
             set { vlrLiquid = value; }
         }
 
-        public DateTimeRPMField DatPgto
+        public DateTimeSYRELINField DatPgto
         {
             get { return datPgto; }
             set { datPgto = value; }
         }
 
-        public DoubRPMField VlrPago
+        public DoubSYRELINField VlrPago
         {
             get { return vlrPago; }
             set { vlrPago = value; }
 
         }
 
-        public DoubRPMField VlrJuro
+        public DoubSYRELINField VlrJuro
         {
             get { return vlrJuro; }
             set { vlrJuro = value; }

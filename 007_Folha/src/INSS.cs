@@ -10,16 +10,16 @@ namespace Folha
     /*
     'Histórico de INSS
     */
-    public class Inss : RPMClassBD
+    public class Inss : SYRELINClassBD
     {
         /// <summary>
         /// The three fields all map to the INSS table and are all flagged as key fields in
         /// atualCampos. A bracket row is therefore identified by its ceiling, its rate and its
         /// start date together.
         /// </summary>
-        private DoubRPMField limite = new DoubRPMField("INSS");
-        private DoubRPMField percent = new DoubRPMField("INSS");
-        private DateTimeRPMField datInicio = new DateTimeRPMField("INSS");
+        private DoubSYRELINField limite = new DoubSYRELINField("INSS");
+        private DoubSYRELINField percent = new DoubSYRELINField("INSS");
+        private DateTimeSYRELINField datInicio = new DateTimeSYRELINField("INSS");
 
         /*'---------------------------------------------------
          '                  Método Construtor
@@ -48,7 +48,7 @@ namespace Folha
             datInicio.isChavPrim = true;
 
             // The order of this array defines the field list the base class works with.
-            RPMField[] camposAux = { limite, percent, datInicio };
+            SYRELINField[] camposAux = { limite, percent, datInicio };
             base.Campos = camposAux;
         }
         /*'---------------------------------------------------
@@ -65,18 +65,18 @@ namespace Folha
         /*'---------------------------------------------------
         ' PROPRIEDADES
         '---------------------------------------------------*/
-        public Componentes.SYRELIN.Bases.DoubRPMField Limite
+        public Componentes.SYRELIN.Bases.DoubSYRELINField Limite
         {
             get { return limite; }
             set { limite = value; }
         }
 
-        public Componentes.SYRELIN.Bases.DoubRPMField Percent
+        public Componentes.SYRELIN.Bases.DoubSYRELINField Percent
         {
             get { return percent; }
             set { percent = value; }
         }
-        public Componentes.SYRELIN.Bases.DateTimeRPMField DatInicio
+        public Componentes.SYRELIN.Bases.DateTimeSYRELINField DatInicio
         {
             get { return datInicio; }
             set { datInicio = value; }
@@ -229,7 +229,7 @@ namespace Folha
             }
             if (ds != null)
             {
-                RPMClassBD objAux;
+                SYRELINClassBD objAux;
                 foreach (DataRow dr in ds.Tables[0].Rows)
                 {
                     objAux = new Inss();

@@ -12,15 +12,15 @@ namespace Folha
     /*
     'Histórico de IRRF
     */
-    public class Irrf : RPMClassBD
+    public class Irrf : SYRELINClassBD
     {
-        private DoubRPMField limite = new DoubRPMField("IRRF");
-        private DoubRPMField percent = new DoubRPMField("IRRF");
-        private DateTimeRPMField datInicio = new DateTimeRPMField("IRRF");
-        private DoubRPMField deducao = new DoubRPMField("IRRF");
-        private DoubRPMField depend = new DoubRPMField("IRRF");
-        private DoubRPMField dedSimpl = new DoubRPMField("IRRF");
-        private DoubRPMField ded65Anos = new DoubRPMField("IRRF");
+        private DoubSYRELINField limite = new DoubSYRELINField("IRRF");
+        private DoubSYRELINField percent = new DoubSYRELINField("IRRF");
+        private DateTimeSYRELINField datInicio = new DateTimeSYRELINField("IRRF");
+        private DoubSYRELINField deducao = new DoubSYRELINField("IRRF");
+        private DoubSYRELINField depend = new DoubSYRELINField("IRRF");
+        private DoubSYRELINField dedSimpl = new DoubSYRELINField("IRRF");
+        private DoubSYRELINField ded65Anos = new DoubSYRELINField("IRRF");
 
         /*'---------------------------------------------------
          '                  Método Construtor
@@ -50,7 +50,7 @@ namespace Folha
             dedSimpl.NomField = "DEDUC_SIMPL";
             ded65Anos.NomField = "DEDUC_65ANOS";
 
-            RPMField[] camposAux = { limite, percent, datInicio, deducao, depend, dedSimpl, ded65Anos };
+            SYRELINField[] camposAux = { limite, percent, datInicio, deducao, depend, dedSimpl, ded65Anos };
             base.Campos = camposAux;
         }
         /*'---------------------------------------------------
@@ -68,40 +68,40 @@ namespace Folha
         ' PROPRIEDADES
         '---------------------------------------------------*/
 
-        public Componentes.SYRELIN.Bases.DoubRPMField Deducao
+        public Componentes.SYRELIN.Bases.DoubSYRELINField Deducao
         {
             get { return deducao; }
             set { deducao = value; }
         }
 
-        public Componentes.SYRELIN.Bases.DoubRPMField Depend
+        public Componentes.SYRELIN.Bases.DoubSYRELINField Depend
         {
             get { return depend; }
             set { depend = value; }
         }
-        public Componentes.SYRELIN.Bases.DoubRPMField Limite
+        public Componentes.SYRELIN.Bases.DoubSYRELINField Limite
         {
             get { return limite; }
             set { limite = value; }
         }
 
-        public Componentes.SYRELIN.Bases.DoubRPMField Percent
+        public Componentes.SYRELIN.Bases.DoubSYRELINField Percent
         {
             get { return percent; }
             set { percent = value; }
         }
-        public Componentes.SYRELIN.Bases.DateTimeRPMField DatInicio
+        public Componentes.SYRELIN.Bases.DateTimeSYRELINField DatInicio
         {
             get { return datInicio; }
             set { datInicio = value; }
         }
 
-        public Componentes.SYRELIN.Bases.DoubRPMField DedSimpl
+        public Componentes.SYRELIN.Bases.DoubSYRELINField DedSimpl
         {
             get { return dedSimpl; }
             set { dedSimpl = value; }
         }
-        public Componentes.SYRELIN.Bases.DoubRPMField Ded65Anos
+        public Componentes.SYRELIN.Bases.DoubSYRELINField Ded65Anos
         {
             get { return ded65Anos; }
             set { ded65Anos = value; }
@@ -279,7 +279,7 @@ namespace Folha
 
             if (ds != null)
             {
-                RPMClassBD objAux;
+                SYRELINClassBD objAux;
                 foreach (DataRow dr in ds.Tables[0].Rows)
                 {
                     objAux = new Irrf();

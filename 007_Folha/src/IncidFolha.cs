@@ -5,16 +5,16 @@ using Folha.classes;
 
 namespace Folha
 {
-    public class IncidFolha:RPMClassBD
+    public class IncidFolha:SYRELINClassBD
     {
-        private IntRPMField chavFol = new IntRPMField("INCID_FOLHA");
-        private IntRPMField chavEvto = new IntRPMField("INCID_FOLHA");
-        private IntRPMField evtVinc = new IntRPMField("INCID_FOLHA");
-        private CharRPMField aplicINSS = new CharRPMField("INCID_FOLHA");
-        private CharRPMField aplicIPM = new CharRPMField("INCID_FOLHA");
-        private CharRPMField aplicIRRF = new CharRPMField("INCID_FOLHA");
-        private CharRPMField aplicDecim = new CharRPMField("INCID_FOLHA");
-        private CharRPMField aplicFeria = new CharRPMField("INCID_FOLHA");
+        private IntSYRELINField chavFol = new IntSYRELINField("INCID_FOLHA");
+        private IntSYRELINField chavEvto = new IntSYRELINField("INCID_FOLHA");
+        private IntSYRELINField evtVinc = new IntSYRELINField("INCID_FOLHA");
+        private CharSYRELINField aplicINSS = new CharSYRELINField("INCID_FOLHA");
+        private CharSYRELINField aplicIPM = new CharSYRELINField("INCID_FOLHA");
+        private CharSYRELINField aplicIRRF = new CharSYRELINField("INCID_FOLHA");
+        private CharSYRELINField aplicDecim = new CharSYRELINField("INCID_FOLHA");
+        private CharSYRELINField aplicFeria = new CharSYRELINField("INCID_FOLHA");
 
         public IncidFolha() {
             this.ExecBco = new Componentes.SYRELIN.Bases.ExecBanco(infoBD.ObjConexao, ref  infoBD.Conn);
@@ -35,7 +35,7 @@ namespace Folha
             aplicFeria.NomField = "CALCU_FERIA";
             
             
-            RPMField[] campos = { chavFol, chavEvto, evtVinc,  aplicINSS, aplicIPM, aplicIRRF, aplicDecim, aplicFeria};
+            SYRELINField[] campos = { chavFol, chavEvto, evtVinc,  aplicINSS, aplicIPM, aplicIRRF, aplicDecim, aplicFeria};
             this.Campos = campos;
             
         }
@@ -177,52 +177,52 @@ namespace Folha
 
         #region "Property Public"
 
-        public IntRPMField ChavFol {
+        public IntSYRELINField ChavFol {
             get { return chavFol; }
             set { chavFol = value; }
         }
 
-        public IntRPMField ChavEvto
+        public IntSYRELINField ChavEvto
         {
             get { return chavEvto; }
             set { chavEvto = value; }
         }
 
-        public IntRPMField EvtVinc
+        public IntSYRELINField EvtVinc
         {
             get { return evtVinc; }
             set { evtVinc = value; }
         
         }
 
-        public CharRPMField AplicINSS
+        public CharSYRELINField AplicINSS
         {
             get { return aplicINSS; }
             set { aplicINSS = value; }
 
         }
 
-        public CharRPMField AplicIPM
+        public CharSYRELINField AplicIPM
         {
             get { return aplicIPM; }
             set { aplicIPM = value; }
 
         }
 
-        public CharRPMField AplicIRRF
+        public CharSYRELINField AplicIRRF
         {
             get { return aplicIRRF; }
             set { aplicIRRF = value; }
 
         }
 
-        public CharRPMField AplicDecim
+        public CharSYRELINField AplicDecim
         {
             get { return aplicDecim; }
             set { aplicDecim = value; }
 
         }
-        public CharRPMField AplicFeria
+        public CharSYRELINField AplicFeria
         {
             get { return aplicFeria; }
             set { aplicFeria = value; }

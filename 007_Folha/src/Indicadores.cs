@@ -8,16 +8,15 @@ using System.Windows.Forms;
 using System.Data;
 using Folha.cf3;
 using comum;
-using comum.escolas;
 
 namespace Folha
 {
-    public class SalFamilia : RPMClassBD
+    public class SalFamilia : SYRELINClassBD
     {
-        private DoubRPMField limite = new DoubRPMField("SAL_FAM");
-        private DoubRPMField valor = new DoubRPMField("SAL_FAM");
-        private DateTimeRPMField datInicio = new DateTimeRPMField("SAL_FAM");
-        private CharRPMField tipo = new CharRPMField("SAL_FAM");
+        private DoubSYRELINField limite = new DoubSYRELINField("SAL_FAM");
+        private DoubSYRELINField valor = new DoubSYRELINField("SAL_FAM");
+        private DateTimeSYRELINField datInicio = new DateTimeSYRELINField("SAL_FAM");
+        private CharSYRELINField tipo = new CharSYRELINField("SAL_FAM");
 
         public SalFamilia()
         {
@@ -38,7 +37,7 @@ namespace Folha
 
             // This order sets Campos, which setValueClassBD and the insert and update paths work
             // from.
-            RPMField[] c_Campos = {limite, valor, datInicio, tipo };
+            SYRELINField[] c_Campos = {limite, valor, datInicio, tipo };
             Campos=c_Campos;
         }
         
@@ -47,25 +46,25 @@ namespace Folha
             
         }
 
-        public CharRPMField Tipo
+        public CharSYRELINField Tipo
         {
             get { return tipo; }
             set { tipo = value; }
         }
 
-        public DoubRPMField Limite
+        public DoubSYRELINField Limite
         {
             get { return limite; }
             set { limite = value; }
         }
 
-        public DoubRPMField Valor
+        public DoubSYRELINField Valor
         {
             get { return valor; }
             set { valor = value; }
         }
 
-        public DateTimeRPMField DatInicio
+        public DateTimeSYRELINField DatInicio
         {
             get { return datInicio; }
             set { datInicio = value; }
@@ -191,7 +190,7 @@ namespace Folha
 
             if (ds != null)
             {
-                RPMClassBD cl;
+                SYRELINClassBD cl;
                 foreach (DataRow dr in ds.Tables[0].Rows)
                 {
                     cl = new SalFamilia();
@@ -221,11 +220,11 @@ namespace Folha
         }
     }
 
-    public class Ipm : RPMClassBD
+    public class Ipm : SYRELINClassBD
     {
-        private DoubRPMField limite = new DoubRPMField("IPM");
-        private DoubRPMField percent = new DoubRPMField("IPM");
-        private DateTimeRPMField datInicio = new DateTimeRPMField("IPM");
+        private DoubSYRELINField limite = new DoubSYRELINField("IPM");
+        private DoubSYRELINField percent = new DoubSYRELINField("IPM");
+        private DateTimeSYRELINField datInicio = new DateTimeSYRELINField("IPM");
 
         public Ipm()
         {
@@ -245,7 +244,7 @@ namespace Folha
             datInicio.NomField = "INICI_IPM";
             datInicio.isChavPrim = true;
 
-            RPMField[] c_Campos = { limite, percent, datInicio };
+            SYRELINField[] c_Campos = { limite, percent, datInicio };
             Campos = c_Campos;
         }
 
@@ -254,19 +253,19 @@ namespace Folha
 
         }
 
-        public DoubRPMField Limite
+        public DoubSYRELINField Limite
         {
             get { return limite; }
             set { limite = value; }
         }
 
-        public DoubRPMField Percent
+        public DoubSYRELINField Percent
         {
             get { return percent; }
             set { percent = value; }
         }
 
-        public DateTimeRPMField DatInicio
+        public DateTimeSYRELINField DatInicio
         {
             get { return datInicio; }
             set { datInicio = value; }

@@ -14,29 +14,29 @@ namespace Folha {
     /// <summary>
     /// Description of Instituicao.
     /// </summary>
-    public class Instituicao : RPMClassBD {
-        private IntRPMField chave = new IntRPMField("INSTITUICAO");
-        private CharRPMField tipoUG = new CharRPMField("INSTITUICAO");
-        private StrRPMField cnae = new StrRPMField("INSTITUICAO", "(7)");
-        private StrRPMField chavAnter = new StrRPMField("INSTITUICAO", "(20)");
+    public class Instituicao : SYRELINClassBD {
+        private IntSYRELINField chave = new IntSYRELINField("INSTITUICAO");
+        private CharSYRELINField tipoUG = new CharSYRELINField("INSTITUICAO");
+        private StrSYRELINField cnae = new StrSYRELINField("INSTITUICAO", "(7)");
+        private StrSYRELINField chavAnter = new StrSYRELINField("INSTITUICAO", "(20)");
 
         // Variaveis
-        private StrRPMField end_bairro = new StrRPMField("INSTITUICAO", "(19)");
-        private StrRPMField end_cep = new StrRPMField("INSTITUICAO", "(8)");
-        private StrRPMField cnpj = new StrRPMField("INSTITUICAO", "(14)");
-        private IntRPMField end_numer = new IntRPMField("INSTITUICAO");
-        private StrRPMField end_rua = new StrRPMField("INSTITUICAO", "(40)");
-        private StrRPMField end_estado = new StrRPMField("INSTITUICAO", "(2)");
-        private StrRPMField natJurid = new StrRPMField("INSTITUICAO", "(4)");
-        private StrRPMField matOrdDesp = new StrRPMField("INSTITUICAO", "(15)");
-        private IntRPMField orgaoTCM = new IntRPMField("INSTITUICAO");
-        private StrRPMField telefone = new StrRPMField("INSTITUICAO", "(11)");
-        private StrRPMField nome = new StrRPMField("INSTITUICAO", "(100)");
-        private StrRPMField codMunic = new StrRPMField("INSTITUICAO", "(7)");
-        private StrRPMField matChefRH = new StrRPMField("INSTITUICAO", "(15)");
-        private IntRPMField fpas = new IntRPMField("INSTITUICAO");
-        private DateTimeRPMField leiCarg_data = new DateTimeRPMField("INSTITUICAO");
-        private StrRPMField leiCarg_numer = new StrRPMField("INSTITUICAO", "(10)");
+        private StrSYRELINField end_bairro = new StrSYRELINField("INSTITUICAO", "(19)");
+        private StrSYRELINField end_cep = new StrSYRELINField("INSTITUICAO", "(8)");
+        private StrSYRELINField cnpj = new StrSYRELINField("INSTITUICAO", "(14)");
+        private IntSYRELINField end_numer = new IntSYRELINField("INSTITUICAO");
+        private StrSYRELINField end_rua = new StrSYRELINField("INSTITUICAO", "(40)");
+        private StrSYRELINField end_estado = new StrSYRELINField("INSTITUICAO", "(2)");
+        private StrSYRELINField natJurid = new StrSYRELINField("INSTITUICAO", "(4)");
+        private StrSYRELINField matOrdDesp = new StrSYRELINField("INSTITUICAO", "(15)");
+        private IntSYRELINField orgaoTCM = new IntSYRELINField("INSTITUICAO");
+        private StrSYRELINField telefone = new StrSYRELINField("INSTITUICAO", "(11)");
+        private StrSYRELINField nome = new StrSYRELINField("INSTITUICAO", "(100)");
+        private StrSYRELINField codMunic = new StrSYRELINField("INSTITUICAO", "(7)");
+        private StrSYRELINField matChefRH = new StrSYRELINField("INSTITUICAO", "(15)");
+        private IntSYRELINField fpas = new IntSYRELINField("INSTITUICAO");
+        private DateTimeSYRELINField leiCarg_data = new DateTimeSYRELINField("INSTITUICAO");
+        private StrSYRELINField leiCarg_numer = new StrSYRELINField("INSTITUICAO", "(10)");
 
         public Instituicao() {
             ExecBco = new ExecBanco(infoBD.ObjConexao, ref infoBD.Conn);
@@ -67,7 +67,7 @@ namespace Folha {
             chavAnter.NomField = "CHAVE_ANTER";
             // Fields are listed in the order they take in Campos; keep a new field in both the
             // names above and this array.
-            RPMField[] fieldsWebCab = new RPMField[] {
+            SYRELINField[] fieldsWebCab = new SYRELINField[] {
                                                          chave, nome, cnpj, end_rua, end_numer, end_bairro, end_estado,
                                                          end_cep, telefone, codMunic, cnae, natJurid, fpas, matOrdDesp,
                                                          matChefRH, orgaoTCM, tipoUG, leiCarg_numer, leiCarg_data,
@@ -88,7 +88,7 @@ namespace Folha {
         /// cases the record with the lowest CODIG_INSTI is loaded into this instance.
         /// </summary>
         public Instituicao getInstit(string cnpj) {
-            RPMClassBD classBD = this;
+            SYRELINClassBD classBD = this;
             string auxSQL = "select *" + "  from INSTITUICAO";
             if (!cnpj.Equals(""))
                 auxSQL += " where CNPJ_INSTI = '" + Funcao.soNumero(cnpj) + "'";
@@ -149,102 +149,102 @@ namespace Folha {
         }
 
         // Métodos de acesso aos campos da tabela
-        public StrRPMField LeiCarg_numer {
+        public StrSYRELINField LeiCarg_numer {
             get { return leiCarg_numer; }
             set { leiCarg_numer = value; }
         }
 
-        public DateTimeRPMField LeiCarg_data {
+        public DateTimeSYRELINField LeiCarg_data {
             get { return leiCarg_data; }
             set { leiCarg_data = value; }
         }
 
-        public CharRPMField TipoUG {
+        public CharSYRELINField TipoUG {
             get { return tipoUG; }
             set { tipoUG = value; }
         }
 
-        public StrRPMField MatOrdDesp {
+        public StrSYRELINField MatOrdDesp {
             get { return matOrdDesp; }
             set { matOrdDesp = value; }
         }
 
-        public StrRPMField MatChefRH {
+        public StrSYRELINField MatChefRH {
             get { return matChefRH; }
             set { matChefRH = value; }
         }
 
-        public StrRPMField CodMunic {
+        public StrSYRELINField CodMunic {
             get { return codMunic; }
             set { codMunic = value; }
         }
 
-        public StrRPMField Cnae {
+        public StrSYRELINField Cnae {
             get { return cnae; }
             set { cnae = value; }
         }
 
-        public StrRPMField NatJurid {
+        public StrSYRELINField NatJurid {
             get { return natJurid; }
             set { natJurid = value; }
         }
 
-        public IntRPMField Fpas {
+        public IntSYRELINField Fpas {
             get { return fpas; }
             set { fpas = value; }
         }
 
-        public IntRPMField OrgaoTCM {
+        public IntSYRELINField OrgaoTCM {
             get { return orgaoTCM; }
             set { orgaoTCM = value; }
         }
 
-        public IntRPMField Chave {
+        public IntSYRELINField Chave {
             get { return chave; }
             set { chave = value; }
         }
 
-        public StrRPMField Nome {
+        public StrSYRELINField Nome {
             get { return nome; }
             set { nome = value; }
         }
 
-        public StrRPMField Cnpj {
+        public StrSYRELINField Cnpj {
             get { return cnpj; }
             set { cnpj = value; }
         }
 
-        public StrRPMField End_rua {
+        public StrSYRELINField End_rua {
             get { return end_rua; }
             set { end_rua = value; }
         }
 
-        public IntRPMField End_numer {
+        public IntSYRELINField End_numer {
             get { return end_numer; }
             set { end_numer = value; }
         }
 
-        public StrRPMField End_bairro {
+        public StrSYRELINField End_bairro {
             get { return end_bairro; }
             set { end_bairro = value; }
         }
 
-        public StrRPMField End_estado {
+        public StrSYRELINField End_estado {
             get { return end_estado; }
             set { end_estado = value; }
         }
 
-        public StrRPMField End_cep {
+        public StrSYRELINField End_cep {
             get { return end_cep; }
             set { end_cep = value; }
         }
 
-        public StrRPMField Telefone {
+        public StrSYRELINField Telefone {
             get { return telefone; }
             set { telefone = value; }
         }
 
-        public StrRPMField ChavAnter {
+        public StrSYRELINField ChavAnter {
             get { return chavAnter; }
             set { chavAnter = value; }
         }

@@ -7,7 +7,7 @@ namespace Folha
   /// <summary>
   /// Maps INSTRUCAO, an education level for an employee.
   /// </summary>
-  public class Instrucao : RPMClassBD
+  public class Instrucao : SYRELINClassBD
   {
     /* 
      * Classe que representa a Instrução de um servidor
@@ -16,8 +16,8 @@ namespace Folha
     #region declaração das propriedades da classe
 
     //campos representado a classe
-    private IntRPMField chave = new IntRPMField("INSTRUCAO");
-    private StrRPMField nome = new StrRPMField("INSTRUCAO", "(150)");
+    private IntSYRELINField chave = new IntSYRELINField("INSTRUCAO");
+    private StrSYRELINField nome = new StrSYRELINField("INSTRUCAO", "(150)");
 
     #endregion
 
@@ -43,7 +43,7 @@ namespace Folha
       nome.Requerido = true;
 
       // campos da lista de campos
-      Campos = new RPMField[] { chave,nome };
+      Campos = new SYRELINField[] { chave,nome };
 
     }
 
@@ -65,8 +65,8 @@ namespace Folha
     #endregion
 
     #region propriedades da classe
-    public IntRPMField Chave { get => chave; set => chave = value; }
-    public StrRPMField Nome { get => nome; set => nome = value; }
+    public IntSYRELINField Chave { get => chave; set => chave = value; }
+    public StrSYRELINField Nome { get => nome; set => nome = value; }
     #endregion
   }
 }

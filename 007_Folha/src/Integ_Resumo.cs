@@ -7,18 +7,18 @@ using Folha.classes;
 
 namespace Folha
 {
-    public class Integ_Resumo : RPMClassBD
+    public class Integ_Resumo : SYRELINClassBD
     {
         private RpmSimpTbl tblComVar = null;
         private IDbConnection connInteg = null;
         private Conexao objCnxInteg = null;
 
-        IntRPMField chavFol   = new IntRPMField("INTEG_RESUMO");
-        IntRPMField secretaria = new IntRPMField("INTEG_RESUMO");
-        IntRPMField setor = new IntRPMField("INTEG_RESUMO");
-        IntRPMField evento = new IntRPMField("INTEG_RESUMO");
-        CharRPMField tipo = new CharRPMField("INTEG_RESUMO");
-        DoubRPMField total = new DoubRPMField("INTEG_RESUMO");
+        IntSYRELINField chavFol   = new IntSYRELINField("INTEG_RESUMO");
+        IntSYRELINField secretaria = new IntSYRELINField("INTEG_RESUMO");
+        IntSYRELINField setor = new IntSYRELINField("INTEG_RESUMO");
+        IntSYRELINField evento = new IntSYRELINField("INTEG_RESUMO");
+        CharSYRELINField tipo = new CharSYRELINField("INTEG_RESUMO");
+        DoubSYRELINField total = new DoubSYRELINField("INTEG_RESUMO");
 
         private void atualCampos()
         {
@@ -34,7 +34,7 @@ namespace Folha
             tipo.isChavPrim = true;
             total.NomField = "TOTAL_EVENT";
 
-            RPMField[] campos = { chavFol, secretaria, setor, evento, tipo, total };
+            SYRELINField[] campos = { chavFol, secretaria, setor, evento, tipo, total };
             this.Campos = campos;
         }
 
@@ -101,444 +101,444 @@ namespace Folha
         public void remVlrVar(string nomVar)
         { ServiVincul.remVlrVar(ref tblComVar, nomVar); }
 
-        public RPMClassBD getClassCta( Boolean criaTbl)
+        public SYRELINClassBD getClassCta( Boolean criaTbl)
         {
-            RPMClassBD objTal = new Integ_Resumo();
+            SYRELINClassBD objTal = new Integ_Resumo();
             objTal.ExecBco = this.ExecBco;
 
-            IntRPMField codCta = new IntRPMField("INTEG_CTA");
+            IntSYRELINField codCta = new IntSYRELINField("INTEG_CTA");
             codCta.NomField = "CODIG_CONTA";
             codCta.isChavPrim = true;
 
-            StrRPMField descCta = new StrRPMField("INTEG_CTA","(60)");
+            StrSYRELINField descCta = new StrSYRELINField("INTEG_CTA","(60)");
             descCta.NomField = "DESCR_CONTA";
 
-            CharRPMField tipCta = new CharRPMField("INTEG_CTA");
+            CharSYRELINField tipCta = new CharSYRELINField("INTEG_CTA");
             tipCta.NomField = "TIPO_CONTA";
 
-            DoubRPMField taxCta = new DoubRPMField("INTEG_CTA");
+            DoubSYRELINField taxCta = new DoubSYRELINField("INTEG_CTA");
             taxCta.NomField = "TAXA_CONTA";
             taxCta.TamField = "(13, 4)";
 
-            objTal.Campos = new RPMField[] { codCta, descCta, tipCta, taxCta };
+            objTal.Campos = new SYRELINField[] { codCta, descCta, tipCta, taxCta };
 
             if (criaTbl)
             {
-                infoBD.criTblAutom(new RPMClassBD[] { objTal });
-                infoBD.verCposAutom(new RPMClassBD[] { objTal });
+                infoBD.criTblAutom(new SYRELINClassBD[] { objTal });
+                infoBD.verCposAutom(new SYRELINClassBD[] { objTal });
             }
             
             return objTal;
         }
 
-        public RPMClassBD getClassTipEvt(Boolean criaTbl)
+        public SYRELINClassBD getClassTipEvt(Boolean criaTbl)
         {
-            RPMClassBD objTal = new Integ_Resumo();
+            SYRELINClassBD objTal = new Integ_Resumo();
             objTal.ExecBco = this.ExecBco;
 
-            IntRPMField codEvt = new IntRPMField("INTEG_EVENTO");
+            IntSYRELINField codEvt = new IntSYRELINField("INTEG_EVENTO");
             codEvt.NomField = "CODIG_TIPEV";
             codEvt.isChavPrim = true;
 
-            StrRPMField descEvt = new StrRPMField("INTEG_EVENTO", "(60)");
+            StrSYRELINField descEvt = new StrSYRELINField("INTEG_EVENTO", "(60)");
             descEvt.NomField = "DESCR_TIPEV";
 
-            IntRPMField codEvinc = new IntRPMField("INTEG_EVENTO");
+            IntSYRELINField codEvinc = new IntSYRELINField("INTEG_EVENTO");
             codEvinc.NomField = "EVVIN_TIPEV";
 
-            IntRPMField codCta = new IntRPMField("INTEG_EVENTO");
+            IntSYRELINField codCta = new IntSYRELINField("INTEG_EVENTO");
             codCta.NomField = "CONTA_EVENT";
 
-            objTal.Campos = new RPMField[] { codEvt, descEvt, codEvinc, codCta };
+            objTal.Campos = new SYRELINField[] { codEvt, descEvt, codEvinc, codCta };
 
             if (criaTbl)
             {
-                infoBD.criTblAutom(new RPMClassBD[] { objTal });
-                infoBD.verCposAutom(new RPMClassBD[] { objTal });
+                infoBD.criTblAutom(new SYRELINClassBD[] { objTal });
+                infoBD.verCposAutom(new SYRELINClassBD[] { objTal });
             }
 
             return objTal;
         }
 
-        public RPMClassBD getClassSetor(Boolean criaTbl)
+        public SYRELINClassBD getClassSetor(Boolean criaTbl)
         {
-            RPMClassBD objTal = new Integ_Resumo();
+            SYRELINClassBD objTal = new Integ_Resumo();
             objTal.ExecBco = this.ExecBco;
 
-            IntRPMField codSetor = new IntRPMField("INTEG_SETOR");
+            IntSYRELINField codSetor = new IntSYRELINField("INTEG_SETOR");
             codSetor.NomField = "CODIG_SETOR";
             codSetor.isChavPrim = true;
 
-            StrRPMField descSetor = new StrRPMField("INTEG_SETOR", "(60)");
+            StrSYRELINField descSetor = new StrSYRELINField("INTEG_SETOR", "(60)");
             descSetor.NomField = "DESCR_SETOR";
 
-            objTal.Campos = new RPMField[] { codSetor, descSetor };
+            objTal.Campos = new SYRELINField[] { codSetor, descSetor };
 
             if (criaTbl)
             {
-                infoBD.criTblAutom(new RPMClassBD[] { objTal });
-                infoBD.verCposAutom(new RPMClassBD[] { objTal });
+                infoBD.criTblAutom(new SYRELINClassBD[] { objTal });
+                infoBD.verCposAutom(new SYRELINClassBD[] { objTal });
             }
 
             return objTal;
         }
 
-        public RPMClassBD getClassFolha(Boolean criaTbl)
+        public SYRELINClassBD getClassFolha(Boolean criaTbl)
         {
-            RPMClassBD objTal = new Integ_Resumo();
+            SYRELINClassBD objTal = new Integ_Resumo();
             objTal.ExecBco = this.ExecBco;
 
-            IntRPMField codFolha = new IntRPMField("INTEG_FOLHA");
+            IntSYRELINField codFolha = new IntSYRELINField("INTEG_FOLHA");
             codFolha.NomField = "CODIG_FOLHA";
             codFolha.isChavPrim = true;
 
-            IntRPMField compeFolha = new IntRPMField("INTEG_FOLHA");
+            IntSYRELINField compeFolha = new IntSYRELINField("INTEG_FOLHA");
             compeFolha.NomField = "COMPE_FOLHA";
 
-            IntRPMField compeConta = new IntRPMField("INTEG_FOLHA");
+            IntSYRELINField compeConta = new IntSYRELINField("INTEG_FOLHA");
             compeConta.NomField = "COMPE_CONTA";
 
-            StrRPMField titulFolha = new StrRPMField("INTEG_FOLHA", "(100)");
+            StrSYRELINField titulFolha = new StrSYRELINField("INTEG_FOLHA", "(100)");
             titulFolha.NomField = "TITUL_FOLHA";
 
-            CharRPMField statFolha = new CharRPMField("INTEG_FOLHA");
+            CharSYRELINField statFolha = new CharSYRELINField("INTEG_FOLHA");
             statFolha.NomField = "STATU_FOLHA";
 
-            CharRPMField tipFolha = new CharRPMField("INTEG_FOLHA");
+            CharSYRELINField tipFolha = new CharSYRELINField("INTEG_FOLHA");
             tipFolha.NomField = "TIPO_FOLHA";
 
-            objTal.Campos = new RPMField[] { codFolha, compeFolha, compeConta, titulFolha, statFolha, tipFolha };
+            objTal.Campos = new SYRELINField[] { codFolha, compeFolha, compeConta, titulFolha, statFolha, tipFolha };
 
             if (criaTbl)
             {
-                infoBD.criTblAutom(new RPMClassBD[] { objTal });
-                infoBD.verCposAutom(new RPMClassBD[] { objTal });
+                infoBD.criTblAutom(new SYRELINClassBD[] { objTal });
+                infoBD.verCposAutom(new SYRELINClassBD[] { objTal });
             }
 
             return objTal;
         }
 
-        public RPMClassBD getClassUC(Boolean criaTbl)
+        public SYRELINClassBD getClassUC(Boolean criaTbl)
         {
-            RPMClassBD objTal = new Integ_Resumo();
+            SYRELINClassBD objTal = new Integ_Resumo();
             objTal.ExecBco = this.ExecBco;
 
-            IntRPMField codUC = new IntRPMField("INTEG_UC");
+            IntSYRELINField codUC = new IntSYRELINField("INTEG_UC");
             codUC.NomField = "CODIG_UNCON";
             codUC.isChavPrim = true;
 
-            StrRPMField descUC = new StrRPMField("INTEG_UC", "(60)");
+            StrSYRELINField descUC = new StrSYRELINField("INTEG_UC", "(60)");
             descUC.NomField = "DESCR_UNCON";
 
-            objTal.Campos = new RPMField[] { codUC, descUC };
+            objTal.Campos = new SYRELINField[] { codUC, descUC };
 
             if (criaTbl)
             {
-                infoBD.criTblAutom(new RPMClassBD[] { objTal });
-                infoBD.verCposAutom(new RPMClassBD[] { objTal });
+                infoBD.criTblAutom(new SYRELINClassBD[] { objTal });
+                infoBD.verCposAutom(new SYRELINClassBD[] { objTal });
             }
 
             return objTal;
         }
 
-        public RPMClassBD getClassUO(Boolean criaTbl)
+        public SYRELINClassBD getClassUO(Boolean criaTbl)
         {
-            RPMClassBD objTal = new Integ_Resumo();
+            SYRELINClassBD objTal = new Integ_Resumo();
             objTal.ExecBco = this.ExecBco;
 
-            IntRPMField codSecr = new IntRPMField("INTEG_SECRETARIA");
+            IntSYRELINField codSecr = new IntSYRELINField("INTEG_SECRETARIA");
             codSecr.NomField = "CODIG_SECRE";
             codSecr.isChavPrim = true;
 
-            StrRPMField descSecre = new StrRPMField("INTEG_SECRETARIA","(100)");
+            StrSYRELINField descSecre = new StrSYRELINField("INTEG_SECRETARIA","(100)");
             descSecre.NomField = "DESCR_SECRE";
 
-            IntRPMField codUC = new IntRPMField("INTEG_SECRETARIA");
+            IntSYRELINField codUC = new IntSYRELINField("INTEG_SECRETARIA");
             codUC.NomField = "UNCON_SECRE";
 
-            CharRPMField statSecre = new CharRPMField("INTEG_SECRETARIA");
+            CharSYRELINField statSecre = new CharSYRELINField("INTEG_SECRETARIA");
             statSecre.NomField = "SITUA_SECRE";
 
-            objTal.Campos = new RPMField[] { codSecr, descSecre, codUC, statSecre };
+            objTal.Campos = new SYRELINField[] { codSecr, descSecre, codUC, statSecre };
 
             if (criaTbl)
             {
-                infoBD.criTblAutom(new RPMClassBD[] { objTal });
-                infoBD.verCposAutom(new RPMClassBD[] { objTal });
+                infoBD.criTblAutom(new SYRELINClassBD[] { objTal });
+                infoBD.verCposAutom(new SYRELINClassBD[] { objTal });
             }
 
             return objTal;
         }
 
-        public RPMClassBD getClassPjAtvUO(Boolean criaTbl)
+        public SYRELINClassBD getClassPjAtvUO(Boolean criaTbl)
         {
-            RPMClassBD objTal = new Integ_Resumo();
+            SYRELINClassBD objTal = new Integ_Resumo();
             objTal.SqlPadrao = "select PJATUO.CODIG_PJATV, PJATUO.CODIG_SECRE, SEC.DESCR_SECRE " +
                                "from INTEG_PRJATIV_UO PJATUO " +
                                "join INTEG_SECRETARIA SEC on PJATUO.CODIG_SECRE = SEC.CODIG_SECRE";
             objTal.ExecBco = this.ExecBco;
 
-            IntRPMField codSecr = new IntRPMField("INTEG_PRJATIV_UO");
+            IntSYRELINField codSecr = new IntSYRELINField("INTEG_PRJATIV_UO");
             codSecr.NomField = "CODIG_SECRE";
             codSecr.isChavPrim = true;
 
-            IntRPMField codPjAtv = new IntRPMField("INTEG_PRJATIV_UO");
+            IntSYRELINField codPjAtv = new IntSYRELINField("INTEG_PRJATIV_UO");
             codPjAtv.NomField = "CODIG_PJATV";
             codPjAtv.isChavPrim = true;            
 
-            CharRPMField princPjAtv = new CharRPMField("INTEG_PRJATIV_UO");
+            CharSYRELINField princPjAtv = new CharSYRELINField("INTEG_PRJATIV_UO");
             princPjAtv.NomField = "PRINC_PJATV";
 
-            StrRPMField descSecre = new StrRPMField("INTEG_SECRETARIA", "(100)");
+            StrSYRELINField descSecre = new StrSYRELINField("INTEG_SECRETARIA", "(100)");
             descSecre.NomField = "DESCR_SECRE";
 
-            objTal.Campos = new RPMField[] { codSecr, codPjAtv, descSecre, princPjAtv };
+            objTal.Campos = new SYRELINField[] { codSecr, codPjAtv, descSecre, princPjAtv };
 
             if (criaTbl)
             {
-                infoBD.criTblAutom(new RPMClassBD[] { objTal });
-                infoBD.verCposAutom(new RPMClassBD[] { objTal });
+                infoBD.criTblAutom(new SYRELINClassBD[] { objTal });
+                infoBD.verCposAutom(new SYRELINClassBD[] { objTal });
             }
 
             return objTal;
         }
 
-        public RPMClassBD getClassPrevid(Boolean criaTbl)
+        public SYRELINClassBD getClassPrevid(Boolean criaTbl)
         {
-            RPMClassBD objTal = new Integ_Resumo();
+            SYRELINClassBD objTal = new Integ_Resumo();
             objTal.ExecBco = this.ExecBco;
 
-            IntRPMField codFolha = new IntRPMField("INTEG_PREVIDENCIA");
+            IntSYRELINField codFolha = new IntSYRELINField("INTEG_PREVIDENCIA");
             codFolha.NomField = "CODIG_FOLHA";
             codFolha.isChavPrim = true;
 
-            IntRPMField tipPrev = new IntRPMField("INTEG_PREVIDENCIA");
+            IntSYRELINField tipPrev = new IntSYRELINField("INTEG_PREVIDENCIA");
             tipPrev.NomField = "TIPO_GPS";
             tipPrev.isChavPrim = true;
 
-            IntRPMField codSecr = new IntRPMField("INTEG_PREVIDENCIA");
+            IntSYRELINField codSecr = new IntSYRELINField("INTEG_PREVIDENCIA");
             codSecr.NomField = "EMPRE_SERVI";
             codSecr.isChavPrim = true;
 
-            IntRPMField codSetor = new IntRPMField("INTEG_PREVIDENCIA");
+            IntSYRELINField codSetor = new IntSYRELINField("INTEG_PREVIDENCIA");
             codSetor.NomField = "SETOR_SERVI";
             codSetor.isChavPrim = true;
 
-            DoubRPMField baseCalc = new DoubRPMField("INTEG_PREVIDENCIA");
+            DoubSYRELINField baseCalc = new DoubSYRELINField("INTEG_PREVIDENCIA");
             baseCalc.NomField = "BASE_CALCU";
 
-            DoubRPMField vlrPatro = new DoubRPMField("INTEG_PREVIDENCIA");
+            DoubSYRELINField vlrPatro = new DoubSYRELINField("INTEG_PREVIDENCIA");
             vlrPatro.NomField = "VALOR_PATRO";
 
-            objTal.Campos = new RPMField[] { codFolha, tipPrev, codSecr, codSetor, baseCalc, vlrPatro };
+            objTal.Campos = new SYRELINField[] { codFolha, tipPrev, codSecr, codSetor, baseCalc, vlrPatro };
 
             if (criaTbl)
             {
-                infoBD.criTblAutom(new RPMClassBD[] { objTal });
-                infoBD.verCposAutom(new RPMClassBD[] { objTal });
+                infoBD.criTblAutom(new SYRELINClassBD[] { objTal });
+                infoBD.verCposAutom(new SYRELINClassBD[] { objTal });
             }
 
             return objTal;
         }
 
-        public RPMClassBD getClassConfig(Boolean criaTbl)
+        public SYRELINClassBD getClassConfig(Boolean criaTbl)
         {
-            RPMClassBD objTal = new Integ_Resumo();
+            SYRELINClassBD objTal = new Integ_Resumo();
             objTal.ExecBco = this.ExecBco;
 
-            StrRPMField campoConfi = new StrRPMField("INTEG_CONFIGURA", "(30)");
+            StrSYRELINField campoConfi = new StrSYRELINField("INTEG_CONFIGURA", "(30)");
             campoConfi.NomField = "CAMPO_CONFI";
             campoConfi.isChavPrim = true;
 
-            StrRPMField vlrConfi = new StrRPMField("INTEG_CONFIGURA", "(100)");
+            StrSYRELINField vlrConfi = new StrSYRELINField("INTEG_CONFIGURA", "(100)");
             vlrConfi.NomField = "VALOR_CONFI";
 
-            objTal.Campos = new RPMField[] { campoConfi, vlrConfi };
+            objTal.Campos = new SYRELINField[] { campoConfi, vlrConfi };
 
             if (criaTbl)
             {
-                infoBD.criTblAutom(new RPMClassBD[] { objTal });
-                infoBD.verCposAutom(new RPMClassBD[] { objTal });
+                infoBD.criTblAutom(new SYRELINClassBD[] { objTal });
+                infoBD.verCposAutom(new SYRELINClassBD[] { objTal });
             }
 
             return objTal;
         }
 
-        public RPMClassBD getClassReman(Boolean criaTbl, Boolean ehRemAutom)
+        public SYRELINClassBD getClassReman(Boolean criaTbl, Boolean ehRemAutom)
         {
             String nomTabl = "INTEG_REM";
             if (ehRemAutom) nomTabl += "_AUTOM";
 
-            RPMClassBD objTal = new Integ_Resumo();
+            SYRELINClassBD objTal = new Integ_Resumo();
             objTal.ExecBco = this.ExecBco;
             objTal.RemActEspSalv = false;
 
-            IntRPMField codFolha = new IntRPMField(nomTabl);
+            IntSYRELINField codFolha = new IntSYRELINField(nomTabl);
             codFolha.NomField = "CODIG_FOLHA";
             codFolha.isChavPrim = true;
 
-            IntRPMField codPjAtv = new IntRPMField(nomTabl);
+            IntSYRELINField codPjAtv = new IntSYRELINField(nomTabl);
             codPjAtv.NomField = "CODIG_PJATV";
             codPjAtv.isChavPrim = true;
 
-            IntRPMField codSecr = new IntRPMField(nomTabl);
+            IntSYRELINField codSecr = new IntSYRELINField(nomTabl);
             codSecr.NomField = "EMPRE_SERVI";
             codSecr.isChavPrim = true;
 
-            IntRPMField codSetor = new IntRPMField(nomTabl);
+            IntSYRELINField codSetor = new IntSYRELINField(nomTabl);
             codSetor.NomField = "SETOR_SERVI";
             codSetor.Requerido = false;
             codSetor.isChavPrim = true;
 
-            IntRPMField codConta = new IntRPMField(nomTabl);
+            IntSYRELINField codConta = new IntSYRELINField(nomTabl);
             codConta.NomField = "CODIG_CONTA";
             codConta.isChavPrim = true;
 
-            IntRPMField pjAtvDest = new IntRPMField(nomTabl);
+            IntSYRELINField pjAtvDest = new IntSYRELINField(nomTabl);
             pjAtvDest.NomField = "PJATV_DESTI";
             pjAtvDest.isChavPrim = true;
 
-            IntRPMField codSecrDes = new IntRPMField(nomTabl);
+            IntSYRELINField codSecrDes = new IntSYRELINField(nomTabl);
             codSecrDes.NomField = "SECRE_DESTI";
             codSecrDes.isChavPrim = true;
 
-            IntRPMField codSetorDes = new IntRPMField(nomTabl);
+            IntSYRELINField codSetorDes = new IntSYRELINField(nomTabl);
             codSetorDes.NomField = "SETOR_DESTI";
             codSetorDes.isChavPrim = true;
 
-            CharRPMField ehAutomatico = new CharRPMField(nomTabl);
+            CharSYRELINField ehAutomatico = new CharSYRELINField(nomTabl);
             ehAutomatico.NomField = "AUTOM_REMAN";
 
-            DoubRPMField remaVlr = new DoubRPMField(nomTabl);
+            DoubSYRELINField remaVlr = new DoubSYRELINField(nomTabl);
             remaVlr.NomField = "VALOR_REMAN";
 
             if(!ehRemAutom)
-                objTal.Campos = new RPMField[] { codFolha, codPjAtv, codSecr, codSetor,
+                objTal.Campos = new SYRELINField[] { codFolha, codPjAtv, codSecr, codSetor,
                 codConta, pjAtvDest, codSecrDes, codSetorDes, ehAutomatico, remaVlr };
             else
-                objTal.Campos = new RPMField[] { codPjAtv, codSecr, codSetor,
+                objTal.Campos = new SYRELINField[] { codPjAtv, codSecr, codSetor,
                 codConta, pjAtvDest, codSecrDes, codSetorDes };
 
             if (criaTbl)
             {
-                infoBD.criTblAutom(new RPMClassBD[] { objTal });
-                infoBD.verCposAutom(new RPMClassBD[] { objTal });
+                infoBD.criTblAutom(new SYRELINClassBD[] { objTal });
+                infoBD.verCposAutom(new SYRELINClassBD[] { objTal });
             }
 
             return objTal;
         }
 
-        public RPMClassBD getClassElemCta(Boolean criaTbl)
+        public SYRELINClassBD getClassElemCta(Boolean criaTbl)
         {
-            RPMClassBD objTal = new Integ_Resumo();
+            SYRELINClassBD objTal = new Integ_Resumo();
             objTal.ExecBco = this.ExecBco;
 
-            StrRPMField codEleme = new StrRPMField("INTELEME_CONTAB", "(15)");
+            StrSYRELINField codEleme = new StrSYRELINField("INTELEME_CONTAB", "(15)");
             codEleme.NomField = "CODIG_ELEME";
             codEleme.isChavPrim = true;
 
-            StrRPMField descEleme = new StrRPMField("INTELEME_CONTAB", "(60)");
+            StrSYRELINField descEleme = new StrSYRELINField("INTELEME_CONTAB", "(60)");
             descEleme.NomField = "DESCR_ELEME";
 
-            objTal.Campos = new RPMField[] { codEleme, descEleme };
+            objTal.Campos = new SYRELINField[] { codEleme, descEleme };
 
             if (criaTbl)
             {
-                infoBD.criTblAutom(new RPMClassBD[] { objTal });
-                infoBD.verCposAutom(new RPMClassBD[] { objTal });
+                infoBD.criTblAutom(new SYRELINClassBD[] { objTal });
+                infoBD.verCposAutom(new SYRELINClassBD[] { objTal });
             }
 
             return objTal;
         }
 
-        public RPMClassBD getClassAmarrCta_Elem(Boolean criaTbl)
+        public SYRELINClassBD getClassAmarrCta_Elem(Boolean criaTbl)
         {
-            RPMClassBD objTal = new Integ_Resumo();
+            SYRELINClassBD objTal = new Integ_Resumo();
             objTal.ExecBco = this.ExecBco;
 
-            IntRPMField codCta = new IntRPMField("INTCTA_ELEME");
+            IntSYRELINField codCta = new IntSYRELINField("INTCTA_ELEME");
             codCta.NomField = "CODIG_CONTA";
             codCta.isChavPrim = true;
 
-            IntRPMField codUO  = new IntRPMField("INTCTA_ELEME");
+            IntSYRELINField codUO  = new IntSYRELINField("INTCTA_ELEME");
             codUO.NomField = "SETOR_SERVI";
             codUO.isChavPrim = true;
 
-            StrRPMField codEleme = new StrRPMField("INTCTA_ELEME", "(15)");
+            StrSYRELINField codEleme = new StrSYRELINField("INTCTA_ELEME", "(15)");
             codEleme.NomField = "CODIG_ELEME";
 
-            objTal.Campos = new RPMField[] { codCta, codUO, codEleme };
+            objTal.Campos = new SYRELINField[] { codCta, codUO, codEleme };
 
             if (criaTbl)
             {
-                infoBD.criTblAutom(new RPMClassBD[] { objTal });
-                infoBD.verCposAutom(new RPMClassBD[] { objTal });
+                infoBD.criTblAutom(new SYRELINClassBD[] { objTal });
+                infoBD.verCposAutom(new SYRELINClassBD[] { objTal });
             }
 
             return objTal;
         }
 
-        public RPMClassBD getClassCta_FechDif(Boolean criaTbl)
+        public SYRELINClassBD getClassCta_FechDif(Boolean criaTbl)
         {
-            RPMClassBD objTal = new Integ_Resumo();
+            SYRELINClassBD objTal = new Integ_Resumo();
             objTal.ExecBco = this.ExecBco;
 
-            IntRPMField codCta = new IntRPMField("INTCTA_FECHDIF");
+            IntSYRELINField codCta = new IntSYRELINField("INTCTA_FECHDIF");
             codCta.NomField = "CODIG_CONTA";
             codCta.isChavPrim = true;
 
-            CharRPMField TipFech = new CharRPMField("INTCTA_FECHDIF");
+            CharSYRELINField TipFech = new CharSYRELINField("INTCTA_FECHDIF");
             TipFech.NomField = "TIPO_FECHA";
 
-            objTal.Campos = new RPMField[] { codCta, TipFech };
+            objTal.Campos = new SYRELINField[] { codCta, TipFech };
 
             if (criaTbl)
             {
-                infoBD.criTblAutom(new RPMClassBD[] { objTal });
-                infoBD.verCposAutom(new RPMClassBD[] { objTal });
+                infoBD.criTblAutom(new SYRELINClassBD[] { objTal });
+                infoBD.verCposAutom(new SYRELINClassBD[] { objTal });
             }
 
             return objTal;
         }
 
-        public RPMClassBD getClassPensao(Boolean criaTbl)
+        public SYRELINClassBD getClassPensao(Boolean criaTbl)
         {
-            RPMClassBD objTal = new Integ_Resumo();
+            SYRELINClassBD objTal = new Integ_Resumo();
             objTal.ExecBco = this.ExecBco;
 
-            IntRPMField codFolha = new IntRPMField("INTEG_PENSAO");
+            IntSYRELINField codFolha = new IntSYRELINField("INTEG_PENSAO");
             codFolha.NomField = "CODIG_FOLHA";
             codFolha.isChavPrim = true;
 
-            IntRPMField codSecr = new IntRPMField("INTEG_PENSAO");
+            IntSYRELINField codSecr = new IntSYRELINField("INTEG_PENSAO");
             codSecr.NomField = "EMPRE_SERVI";
             codSecr.isChavPrim = true;
 
-            IntRPMField codSetor = new IntRPMField("INTEG_PENSAO");
+            IntSYRELINField codSetor = new IntSYRELINField("INTEG_PENSAO");
             codSetor.NomField = "SETOR_SERVI";
             codSetor.isChavPrim = true;
 
-            IntRPMField codEvent = new IntRPMField("INTEG_PENSAO");
+            IntSYRELINField codEvent = new IntSYRELINField("INTEG_PENSAO");
             codEvent.NomField = "CODIG_EVENT";
             codEvent.isChavPrim = true;
 
-            StrRPMField codServi = new StrRPMField("INTEG_PENSAO", "(20)");
+            StrSYRELINField codServi = new StrSYRELINField("INTEG_PENSAO", "(20)");
             codServi.NomField = "CODIG_VINCU";
             codServi.isChavPrim = true;
 
-            StrRPMField nomServi = new StrRPMField("INTEG_PENSAO", "(80)");
+            StrSYRELINField nomServi = new StrSYRELINField("INTEG_PENSAO", "(80)");
             nomServi.NomField = "NOMES_SERVI";
 
-            DoubRPMField pensVlr = new DoubRPMField("INTEG_PENSAO");
+            DoubSYRELINField pensVlr = new DoubSYRELINField("INTEG_PENSAO");
             pensVlr.NomField = "VALOR_EVENT";
 
-            objTal.Campos = new RPMField[] { codFolha, codSecr, codSetor,
+            objTal.Campos = new SYRELINField[] { codFolha, codSecr, codSetor,
                 codEvent, codServi, nomServi, pensVlr};
 
             if (criaTbl)
             {
-                infoBD.criTblAutom(new RPMClassBD[] { objTal });
-                infoBD.verCposAutom(new RPMClassBD[] { objTal });
+                infoBD.criTblAutom(new SYRELINClassBD[] { objTal });
+                infoBD.verCposAutom(new SYRELINClassBD[] { objTal });
             }
 
             return objTal;
@@ -547,9 +547,9 @@ namespace Folha
         public DataSet getDataSet(string sql)
         { return objCnxInteg.getDataSet(sql, ref connInteg); }
 
-        public RPMClassBD getConsCta(string whereAux)
+        public SYRELINClassBD getConsCta(string whereAux)
         {
-            RPMClassBD objTal = getClassCta(false);
+            SYRELINClassBD objTal = getClassCta(false);
 
             DataTable TblAux = new DataTable();
             TblAux.Columns.Add("CODIGO");
@@ -576,9 +576,9 @@ namespace Folha
             return objTal;
         }
 
-        public RPMClassBD getConsElem(string whereAux)
+        public SYRELINClassBD getConsElem(string whereAux)
         {
-            RPMClassBD objAmar = getClassElemCta(false);
+            SYRELINClassBD objAmar = getClassElemCta(false);
 
             DataTable TblAux = new DataTable();
             TblAux.Columns.Add("CODIGO");
@@ -606,9 +606,9 @@ namespace Folha
             return objAmar;
         }
 
-        public RPMClassBD getConsUO(Boolean  daFolha, string whereAux)
+        public SYRELINClassBD getConsUO(Boolean  daFolha, string whereAux)
         {
-            RPMClassBD objTal = getClassUO(false);
+            SYRELINClassBD objTal = getClassUO(false);
             if(daFolha)
                 if (Funcoes.StrToInt(chavFol.Value.ToString()) <= 0)
                 {
@@ -657,9 +657,9 @@ namespace Folha
             return objTal;
         }
 
-        public RPMClassBD getConsPjAtiv(string whereAux)
+        public SYRELINClassBD getConsPjAtiv(string whereAux)
         {
-            RPMClassBD objTal = getClassPjAtvUO(false);
+            SYRELINClassBD objTal = getClassPjAtvUO(false);
 
             DataTable TblAux = new DataTable();
             TblAux.Columns.Add("CODIGO");
@@ -697,9 +697,9 @@ namespace Folha
         }
 
 
-        public RPMClassBD getConsSetor(string whereAux)
+        public SYRELINClassBD getConsSetor(string whereAux)
         {
-            RPMClassBD objTal = getClassSetor(false);
+            SYRELINClassBD objTal = getClassSetor(false);
 
             DataTable TblAux = new DataTable();
             TblAux.Columns.Add("CODIGO");
@@ -726,9 +726,9 @@ namespace Folha
             return objTal;
         }
 
-        public RPMClassBD getConsUC(string whereAux)
+        public SYRELINClassBD getConsUC(string whereAux)
         {
-            RPMClassBD objTal = getClassUC(false);
+            SYRELINClassBD objTal = getClassUC(false);
 
             DataTable TblAux = new DataTable();
             TblAux.Columns.Add("CODIGO");
@@ -780,7 +780,7 @@ namespace Folha
             return valSal;
         }
 
-        public RPMClassBD getElem_SetCta(String codSet, String codCta, Boolean forcCons)
+        public SYRELINClassBD getElem_SetCta(String codSet, String codCta, Boolean forcCons)
         {
             if (codSet.Equals("0"))
             {
@@ -790,7 +790,7 @@ namespace Folha
                 tblCons.Dispose();
             }
 
-            RPMClassBD objAmar = getClassAmarrCta_Elem(false);
+            SYRELINClassBD objAmar = getClassAmarrCta_Elem(false);
 
             objAmar.fieldByName("CODIG_CONTA", false).Value = codCta;
             objAmar.fieldByName("SETOR_SERVI", false).Value = codSet;

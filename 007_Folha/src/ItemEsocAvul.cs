@@ -7,13 +7,13 @@ namespace Folha
     /// Maps one row of table ITEM_ESAVUL; a row is identified by the pair of key and order, so one
     /// key can hold several ordered texts.
     /// </summary>
-    public class ItemEsocAvul : RPMClassBD
+    public class ItemEsocAvul : SYRELINClassBD
     {
-        private StrRPMField chavAvuls = new StrRPMField("ITEM_ESAVUL", "(100)");
+        private StrSYRELINField chavAvuls = new StrSYRELINField("ITEM_ESAVUL", "(100)");
 
-        private IntRPMField ordem = new IntRPMField("ITEM_ESAVUL");
+        private IntSYRELINField ordem = new IntSYRELINField("ITEM_ESAVUL");
 
-        private StrRPMField texto = new StrRPMField("ITEM_ESAVUL", "(200)");
+        private StrSYRELINField texto = new StrSYRELINField("ITEM_ESAVUL", "(200)");
 
         public ItemEsocAvul()
         {
@@ -30,7 +30,7 @@ namespace Folha
             this.texto.NomField = "TEXTO_EVENT";
 
 
-            RPMField[] c = { this.chavAvuls, this.ordem, this.texto };
+            SYRELINField[] c = { this.chavAvuls, this.ordem, this.texto };
             this.Campos = c;
             c = null;
         }

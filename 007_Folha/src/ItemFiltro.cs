@@ -7,19 +7,19 @@ namespace Folha
     /// Maps table ITEM_FILTRO; a saved filter spans several rows that share CHAVE_FILTRO and differ
     /// by IDX_XML.
     /// </summary>
-    public class ItemFiltro : RPMClassBD
+    public class ItemFiltro : SYRELINClassBD
     {
-        private IntRPMField chavFiltro = new IntRPMField("ITEM_FILTRO");
+        private IntSYRELINField chavFiltro = new IntSYRELINField("ITEM_FILTRO");
 
-        private IntRPMField idxSeqXML = new IntRPMField("ITEM_FILTRO");
+        private IntSYRELINField idxSeqXML = new IntSYRELINField("ITEM_FILTRO");
 
         /// <summary>
         /// Text rows are limited to 4000 characters, so longer XML has to be split across several
         /// IDX_XML rows.
         /// </summary>
-        private StrRPMField txtXML = new StrRPMField("ITEM_FILTRO", "(4000)");
+        private StrSYRELINField txtXML = new StrSYRELINField("ITEM_FILTRO", "(4000)");
 
-        private BinRPMField txtXMLBin = new BinRPMField("ITEM_FILTRO");
+        private BinSYRELINField txtXMLBin = new BinSYRELINField("ITEM_FILTRO");
 
         public ItemFiltro()
         {
@@ -36,7 +36,7 @@ namespace Folha
             this.txtXMLBin.NomField = "BIN_XML";
             // The array order sets the column order used by the base class for every operation on
             // this table.
-            this.Campos = new RPMField[] { this.chavFiltro, this.idxSeqXML, this.txtXML, this.txtXMLBin };
+            this.Campos = new SYRELINField[] { this.chavFiltro, this.idxSeqXML, this.txtXML, this.txtXMLBin };
         }
         public override void Consultar(string wherAux)
         {
@@ -46,24 +46,24 @@ namespace Folha
             c = null;
         }
 
-        public IntRPMField ChavFiltro
+        public IntSYRELINField ChavFiltro
         {
             get { return chavFiltro; }
             set { chavFiltro = value; }
         }
 
-        public IntRPMField IdxSeqXML
+        public IntSYRELINField IdxSeqXML
         {
             get { return idxSeqXML; }
             set { idxSeqXML = value; }
         }
 
-        public StrRPMField TxtXML
+        public StrSYRELINField TxtXML
         {
             get { return txtXML; }
             set { txtXML = value; }
         }
-        public BinRPMField TxtXMLBin
+        public BinSYRELINField TxtXMLBin
         {
             get { return txtXMLBin; }
             set { txtXMLBin = value; }

@@ -9,19 +9,19 @@ namespace Folha
     /// Audit row that records the previous value of one column in one table, with the user and
     /// administrator stored encrypted.
     /// </summary>
-    public class LogExtra : RPMClassBD
+    public class LogExtra : SYRELINClassBD
     {
-        private StrRPMField chave = new StrRPMField("LOG_EXTRA", "(30)");
+        private StrSYRELINField chave = new StrSYRELINField("LOG_EXTRA", "(30)");
 
-        private StrRPMField tabela = new StrRPMField("LOG_EXTRA", "(30)");
+        private StrSYRELINField tabela = new StrSYRELINField("LOG_EXTRA", "(30)");
 
-        private StrRPMField campo = new StrRPMField("LOG_EXTRA", "(20)");
+        private StrSYRELINField campo = new StrSYRELINField("LOG_EXTRA", "(20)");
 
-        private StrRPMField vlrAnter = new StrRPMField("LOG_EXTRA", "(100)");
+        private StrSYRELINField vlrAnter = new StrSYRELINField("LOG_EXTRA", "(100)");
 
-        private StrRPMField usuarLog = new StrRPMField("LOG_EXTRA", "(30)");
+        private StrSYRELINField usuarLog = new StrSYRELINField("LOG_EXTRA", "(30)");
 
-        private StrRPMField admLog = new StrRPMField("LOG_EXTRA", "(30)");
+        private StrSYRELINField admLog = new StrSYRELINField("LOG_EXTRA", "(30)");
 
 
 
@@ -46,7 +46,7 @@ namespace Folha
             this.usuarLog.NomField = "USUAR_LOGEX";
             this.admLog.NomField = "ADM_AUTOR";
 
-            this.Campos = new RPMField[] { this.chave, this.tabela, campo, vlrAnter, usuarLog, admLog };
+            this.Campos = new SYRELINField[] { this.chave, this.tabela, campo, vlrAnter, usuarLog, admLog };
 
         }
         public override void Consultar(string wherAux)
@@ -70,38 +70,38 @@ namespace Folha
             logExt.inserir();
         }
 
-        public StrRPMField Chave
+        public StrSYRELINField Chave
         {
             get { return chave; }
             set { chave = value; }
         }
 
-        public StrRPMField Tabela
+        public StrSYRELINField Tabela
         {
             get { return tabela; }
             set { tabela = value; }
         }
 
-        public StrRPMField Campo
+        public StrSYRELINField Campo
         {
             get { return campo; }
             set { campo = value; }
         }
 
-        public StrRPMField VlrAnter
+        public StrSYRELINField VlrAnter
         {
             get { return vlrAnter; }
             set { vlrAnter = value; }
         }
 
-        public StrRPMField UsuarLog
+        public StrSYRELINField UsuarLog
         {
             get { return usuarLog; }
             set { usuarLog = value; }
         }
 
 
-        public StrRPMField AdmLog
+        public StrSYRELINField AdmLog
         {
             get { return admLog; }
             set { admLog = value; }

@@ -8,15 +8,15 @@ namespace Folha
     /// Web-control log row holding date and time in separate columns plus a free-text note of up to
     /// 200 characters.
     /// </summary>
-    public class LogWC : RPMClassBD
+    public class LogWC : SYRELINClassBD
     {
-        private IntRPMField chave = new IntRPMField("LOGWC");
+        private IntSYRELINField chave = new IntSYRELINField("LOGWC");
 
-        private DateTimeRPMField data = new DateTimeRPMField("LOGWC");
+        private DateTimeSYRELINField data = new DateTimeSYRELINField("LOGWC");
 
-        private TimeRPMField hora = new TimeRPMField("LOGWC");
+        private TimeSYRELINField hora = new TimeSYRELINField("LOGWC");
 
-        private StrRPMField observ = new StrRPMField("LOGWC", "(200)");
+        private StrSYRELINField observ = new StrSYRELINField("LOGWC", "(200)");
 
         public LogWC()
         {
@@ -32,7 +32,7 @@ namespace Folha
             this.hora.NomField = "HORA_LOGWC";
             this.observ.NomField = "OBSER_LOGWC";
 
-            RPMField[] c = { this.chave, this.data, this.hora, this.observ };
+            SYRELINField[] c = { this.chave, this.data, this.hora, this.observ };
             this.Campos = c;
             c = null;
         }
@@ -59,25 +59,25 @@ namespace Folha
         }
 
 
-        public IntRPMField Chave
+        public IntSYRELINField Chave
         {
             get { return chave; }
             set { chave = value; }
         }
 
-        public DateTimeRPMField Data
+        public DateTimeSYRELINField Data
         {
             get { return data; }
             set { data = value; }
         }
 
-        public TimeRPMField Hora
+        public TimeSYRELINField Hora
         {
             get { return hora; }
             set { hora = value; }
         }
 
-        public StrRPMField Observ
+        public StrSYRELINField Observ
         {
             get { return observ; }
             set { observ = value; }

@@ -7,19 +7,19 @@ namespace Folha
     /// Department record with its head, the head's title and the ordinance that appointed them;
     /// screens show the ApelidField labels.
     /// </summary>
-    public class Lotacao : RPMClassBD
+    public class Lotacao : SYRELINClassBD
     {
-        private IntRPMField chave = new IntRPMField("LOTACAO");
+        private IntSYRELINField chave = new IntSYRELINField("LOTACAO");
 
-        private StrRPMField nome = new StrRPMField("LOTACAO", "(100)");
+        private StrSYRELINField nome = new StrSYRELINField("LOTACAO", "(100)");
 
-        private StrRPMField sigla=new StrRPMField("LOTACAO","(10)");
+        private StrSYRELINField sigla=new StrSYRELINField("LOTACAO","(10)");
 
-        private StrRPMField nomeSecret=new StrRPMField("LOTACAO","(60)");
+        private StrSYRELINField nomeSecret=new StrSYRELINField("LOTACAO","(60)");
 
-        private StrRPMField portaria=new StrRPMField("LOTACAO","(60)");
+        private StrSYRELINField portaria=new StrSYRELINField("LOTACAO","(60)");
 
-        private StrRPMField nomeCargo=new StrRPMField("LOTACAO","(60)");
+        private StrSYRELINField nomeCargo=new StrSYRELINField("LOTACAO","(60)");
 
         public Lotacao()
         {
@@ -46,7 +46,7 @@ namespace Folha
             // Turned off before Campos is assigned so the base class sees the setting when the
             // fields are registered.
             this.RemActEspSalv = false;
-            RPMField[] c = { this.chave, this.nome ,this.sigla,this.nomeSecret,this.portaria,this.nomeCargo};
+            SYRELINField[] c = { this.chave, this.nome ,this.sigla,this.nomeSecret,this.portaria,this.nomeCargo};
             this.Campos = c;
             c = null;
         }
@@ -59,37 +59,37 @@ namespace Folha
             c = null;
         }
 
-        public IntRPMField Chave
+        public IntSYRELINField Chave
         {
             get { return chave; }
             set { chave = value; }
         }
 
-        public StrRPMField Nome
+        public StrSYRELINField Nome
         {
             get { return nome; }
             set { nome = value; }
         }
 
-        public StrRPMField Sigla
+        public StrSYRELINField Sigla
         {
             get { return sigla; }
             set { sigla = value; }
         }
 
-        public StrRPMField NomeSecret
+        public StrSYRELINField NomeSecret
         {
             get { return nomeSecret; }
             set { nomeSecret = value; }
         }
 
-        public StrRPMField Portaria
+        public StrSYRELINField Portaria
         {
             get { return portaria; }
             set { portaria = value; }
         }
 
-        public StrRPMField NomeCargo
+        public StrSYRELINField NomeCargo
         {
             get { return nomeCargo; }
             set { nomeCargo = value; }

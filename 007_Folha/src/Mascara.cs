@@ -7,22 +7,22 @@ namespace Folha
     /// Numbering mask: the text before and after a sequence with the given number of digits, plus a
     /// default sector.
     /// </summary>
-    public class Mascara : RPMClassBD
+    public class Mascara : SYRELINClassBD
     {
-        private IntRPMField chave = new IntRPMField("MASCARA");
+        private IntSYRELINField chave = new IntSYRELINField("MASCARA");
 
         /// <summary>
         /// Prefix and suffix are each limited to 10 characters.
         /// </summary>
-        private StrRPMField mascAntes = new StrRPMField("MASCARA", "(10)");
+        private StrSYRELINField mascAntes = new StrSYRELINField("MASCARA", "(10)");
 
-        private StrRPMField mascApos=new StrRPMField("MASCARA","(10)");
+        private StrSYRELINField mascApos=new StrSYRELINField("MASCARA","(10)");
 
-        private IntRPMField qtdSequenc=new IntRPMField("MASCARA");
+        private IntSYRELINField qtdSequenc=new IntSYRELINField("MASCARA");
 
-        private IntRPMField setorPadr = new IntRPMField("MASCARA");
+        private IntSYRELINField setorPadr = new IntSYRELINField("MASCARA");
 
-        private StrRPMField observ = new StrRPMField("MASCARA", "(60)");
+        private StrSYRELINField observ = new StrSYRELINField("MASCARA", "(60)");
 
         public Mascara()
         {
@@ -40,7 +40,7 @@ namespace Folha
             this.setorPadr.NomField = "SETOR_MASCA";
             this.observ.NomField = "OBSER_MASCA";
 
-            RPMField[] c = { this.chave, this.mascAntes, this.mascApos,this.qtdSequenc,this.setorPadr,this.observ};
+            SYRELINField[] c = { this.chave, this.mascAntes, this.mascApos,this.qtdSequenc,this.setorPadr,this.observ};
             this.Campos = c;
             c = null;
         }
@@ -55,37 +55,37 @@ namespace Folha
             c = null;
         }
 
-        public IntRPMField Chave
+        public IntSYRELINField Chave
         {
             get { return chave; }
             set { chave = value; }
         }
 
-        public StrRPMField MascAntes
+        public StrSYRELINField MascAntes
         {
             get { return mascAntes; }
             set { mascAntes = value; }
         }
 
-        public StrRPMField MascApos
+        public StrSYRELINField MascApos
         {
             get { return mascApos; }
             set { mascApos = value; }
         }
 
-        public IntRPMField QtdSequenc
+        public IntSYRELINField QtdSequenc
         {
             get { return qtdSequenc; }
             set { qtdSequenc = value; }
         }
 
-        public IntRPMField SetorPadr
+        public IntSYRELINField SetorPadr
         {
             get { return setorPadr; }
             set { setorPadr = value; }
         }
 
-        public StrRPMField Observ
+        public StrSYRELINField Observ
         {
             get { return observ; }
             set { observ = value; }

@@ -2,22 +2,21 @@ using System.Windows.Forms;
 
 using Componentes.SYRELIN.Bases;
 
-using comum.database;
 using Folha.classes;
 
 namespace Folha
 {
     // Tabela de Modalidade de trabalho - Questao 3 SIAFIC eSocial
 
-    public class ModTrabalho : RPMClassBD
+    public class ModTrabalho : SYRELINClassBD
     {
 
         /// <summary>
         /// The string passed to each field is the table it maps to; the column name is only set
         /// later in atualCampos.
         /// </summary>
-        private IntRPMField chave = new IntRPMField("MOD_TRABALHO");
-        private StrRPMField nome = new StrRPMField("MOD_TRABALHO", "(40)");
+        private IntSYRELINField chave = new IntSYRELINField("MOD_TRABALHO");
+        private StrSYRELINField nome = new StrSYRELINField("MOD_TRABALHO", "(40)");
 
         /// <summary>
         /// The connection is opened before atualCampos runs, so the field list is always complete
@@ -40,7 +39,7 @@ namespace Folha
             this.nome.ApelidField = "Desc da Modalidade";
 
             // The order of this array is the column order the base class works with.
-            RPMField[] c = { chave, nome };
+            SYRELINField[] c = { chave, nome };
             this.Campos = c;
         }
 
@@ -53,13 +52,13 @@ namespace Folha
 
 
 
-        public IntRPMField Chave
+        public IntSYRELINField Chave
         {
             get { return chave; }
             set { chave = value; }
         }
 
-        public StrRPMField Nome
+        public StrSYRELINField Nome
         {
             get { return nome; }
             set { nome = value; }

@@ -7,13 +7,13 @@ namespace Folha
     /// Per-model setting keyed by model code and field name, holding one character for the
     /// configuration type.
     /// </summary>
-    public class ModelConfig : RPMClassBD
+    public class ModelConfig : SYRELINClassBD
     {
-        private IntRPMField chavModel = new IntRPMField("MODEL_CONFI");
+        private IntSYRELINField chavModel = new IntSYRELINField("MODEL_CONFI");
 
-        private StrRPMField campModel = new StrRPMField("MODEL_CONFI","(30)");
+        private StrSYRELINField campModel = new StrSYRELINField("MODEL_CONFI","(30)");
 
-        private CharRPMField tpConf = new CharRPMField("MODEL_CONFI");
+        private CharSYRELINField tpConf = new CharSYRELINField("MODEL_CONFI");
 
         public ModelConfig()
         {
@@ -29,7 +29,7 @@ namespace Folha
             this.campModel.isChavPrim = true;
             this.tpConf.NomField = "CONFI_MODEL";
             // Key columns come first, in the same order as they are declared.
-            this.Campos=new RPMField[] { this.chavModel,this.campModel,tpConf};
+            this.Campos=new SYRELINField[] { this.chavModel,this.campModel,tpConf};
         }
         public override void Consultar(string wherAux)
         {
@@ -40,19 +40,19 @@ namespace Folha
         }
 
 
-        public IntRPMField ChavModel
+        public IntSYRELINField ChavModel
         {
             get { return chavModel; }
             set { chavModel = value; }
         }
 
-        public StrRPMField CampModel
+        public StrSYRELINField CampModel
         {
             get { return campModel; }
             set { campModel = value; }
         }
 
-        public CharRPMField TpConf
+        public CharSYRELINField TpConf
         {
             get { return tpConf; }
             set { tpConf = value; }

@@ -8,11 +8,8 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Data.Odbc;
 using System.Data.OleDb;
-using Excel = Microsoft.Office.Interop.Excel;
 using Componentes.SYRELIN.Bases;
-using compon = Componentes.SYRELIN.componentes;
 using System.Collections;
-using Microsoft.Office.Interop.Word;
 using System.Data.SqlClient;
 using System.Text;
 using Folha.forms;
@@ -21,15 +18,15 @@ using comum;
 
 namespace Folha
 {
-    public partial class ModelPers : RPMClassBD
+    public partial class ModelPers : SYRELINClassBD
     {
         private DataSet FdsModConf = null;
-        private IntRPMField chavMod = new IntRPMField("MODEL_PERSO");
-        private IntRPMField tpModel = new IntRPMField("MODEL_PERSO");
-        private StrRPMField descr = new StrRPMField("MODEL_PERSO", "(50)");
-        private BinRPMField modelDc = new BinRPMField("MODEL_PERSO");
-        private CharRPMField ehSubsDirec = new CharRPMField("MODEL_PERSO");
-        private IntRPMField chavFiltr = new IntRPMField("MODEL_PERSO");
+        private IntSYRELINField chavMod = new IntSYRELINField("MODEL_PERSO");
+        private IntSYRELINField tpModel = new IntSYRELINField("MODEL_PERSO");
+        private StrSYRELINField descr = new StrSYRELINField("MODEL_PERSO", "(50)");
+        private BinSYRELINField modelDc = new BinSYRELINField("MODEL_PERSO");
+        private CharSYRELINField ehSubsDirec = new CharSYRELINField("MODEL_PERSO");
+        private IntSYRELINField chavFiltr = new IntSYRELINField("MODEL_PERSO");
         public String pathArqWord = "";
         public String CodigVincu = "";
         public Boolean FAbrEAguar = false;
@@ -56,7 +53,7 @@ namespace Folha
             EhSubsDirec.NomField = "SUBST_WORD";
             ModelDc.NomField = "MODEL_MODEL";
             ChavFiltr.NomField = "FILTR_MODEL";
-            RPMField[] c = { ChavMod, Descr, TpModel, EhSubsDirec, ModelDc, ChavFiltr };
+            SYRELINField[] c = { ChavMod, Descr, TpModel, EhSubsDirec, ModelDc, ChavFiltr };
             this.Campos = c;
             c = null;
         }
@@ -792,7 +789,7 @@ namespace Folha
             if (CodigVincu.Equals("")) return;
             Servidor s = new Servidor();
             s = s.getServidor(CodigVincu);
-            if (Funcao.chavNula((RPMClassBD)s)) return;
+            if (Funcao.chavNula((SYRELINClassBD)s)) return;
             DataTable qt = null;
             DataTable tb1 = forms.frmCampConfgAv.getTblConsDir("SV.CODIG_VINCU = '" + CodigVincu.Replace("'", "''") + "'", null, null, null, true, -1, ref qt);
             AuxRTFDirect rtf = null;
@@ -1891,7 +1888,7 @@ namespace Folha
             return true;
         }
 
-        public IntRPMField ChavMod
+        public IntSYRELINField ChavMod
         {
             get
             {
@@ -1903,7 +1900,7 @@ namespace Folha
             }
         }
 
-        public StrRPMField Descr
+        public StrSYRELINField Descr
         {
             get
             {
@@ -1915,7 +1912,7 @@ namespace Folha
             }
         }
 
-        public IntRPMField TpModel
+        public IntSYRELINField TpModel
         {
             get
             {
@@ -1927,7 +1924,7 @@ namespace Folha
             }
         }
 
-        public BinRPMField ModelDc
+        public BinSYRELINField ModelDc
         {
             get
             {
@@ -1939,7 +1936,7 @@ namespace Folha
             }
         }
 
-        public CharRPMField EhSubsDirec
+        public CharSYRELINField EhSubsDirec
         {
             get
             {
@@ -1951,7 +1948,7 @@ namespace Folha
             }
         }
 
-        public IntRPMField ChavFiltr
+        public IntSYRELINField ChavFiltr
         {
             get
             {

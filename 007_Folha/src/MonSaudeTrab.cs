@@ -1,35 +1,34 @@
 using System.Windows.Forms;
 
 using Componentes.SYRELIN.Bases;
-using comum.database;
 using Folha.classes;
 
 namespace Folha
 {
     // Questao 7 SIAFIC eSocial - Monitoramento da Saude do trabalhador - Campo 1 para 0
 
-    public class MonSaudeTrab : RPMClassBD
+    public class MonSaudeTrab : SYRELINClassBD
     {
-        private IntRPMField chave = new IntRPMField("MONIT_SAUDE");
-        private StrRPMField codVincul = new StrRPMField("MONIT_SAUDE", "(15)");
-        private IntRPMField tipExame = new IntRPMField("MONIT_SAUDE");
-        private DateTimeRPMField dataAso = new DateTimeRPMField("MONIT_SAUDE");
-        private CharRPMField resultAso = new CharRPMField("MONIT_SAUDE");
-        private StrRPMField descrMedic = new StrRPMField("MONIT_SAUDE", "(60)");
-        private StrRPMField nrCRM = new StrRPMField("MONIT_SAUDE", "(8)");
-        private StrRPMField ufCRM = new StrRPMField("MONIT_SAUDE", "(2)");
-        private StrRPMField cpfRespo = new StrRPMField("MONIT_SAUDE", "(11)");
-        private StrRPMField descrMedRespo = new StrRPMField("MONIT_SAUDE", "(60)");
-        private StrRPMField nrCRMMedRespo = new StrRPMField("MONIT_SAUDE", "(8)");
-        private StrRPMField ufCRMMedRespo = new StrRPMField("MONIT_SAUDE", "(2)");
-        private StrRPMField idEnvio = new StrRPMField("MONIT_SAUDE", "(15)");
-        private StrRPMField recESocial = new StrRPMField("MONIT_SAUDE", "(30)");
+        private IntSYRELINField chave = new IntSYRELINField("MONIT_SAUDE");
+        private StrSYRELINField codVincul = new StrSYRELINField("MONIT_SAUDE", "(15)");
+        private IntSYRELINField tipExame = new IntSYRELINField("MONIT_SAUDE");
+        private DateTimeSYRELINField dataAso = new DateTimeSYRELINField("MONIT_SAUDE");
+        private CharSYRELINField resultAso = new CharSYRELINField("MONIT_SAUDE");
+        private StrSYRELINField descrMedic = new StrSYRELINField("MONIT_SAUDE", "(60)");
+        private StrSYRELINField nrCRM = new StrSYRELINField("MONIT_SAUDE", "(8)");
+        private StrSYRELINField ufCRM = new StrSYRELINField("MONIT_SAUDE", "(2)");
+        private StrSYRELINField cpfRespo = new StrSYRELINField("MONIT_SAUDE", "(11)");
+        private StrSYRELINField descrMedRespo = new StrSYRELINField("MONIT_SAUDE", "(60)");
+        private StrSYRELINField nrCRMMedRespo = new StrSYRELINField("MONIT_SAUDE", "(8)");
+        private StrSYRELINField ufCRMMedRespo = new StrSYRELINField("MONIT_SAUDE", "(2)");
+        private StrSYRELINField idEnvio = new StrSYRELINField("MONIT_SAUDE", "(15)");
+        private StrSYRELINField recESocial = new StrSYRELINField("MONIT_SAUDE", "(30)");
 
         /// <summary>
         /// This field belongs to table SERVIDOR, not MONIT_SAUDE; it holds the server code returned
         /// by the join in SqlPadrao.
         /// </summary>
-        private IntRPMField chavServ = new IntRPMField("SERVIDOR");
+        private IntSYRELINField chavServ = new IntSYRELINField("SERVIDOR");
 
         private ServiVincul FSv = null;
 
@@ -82,7 +81,7 @@ namespace Folha
             this.chavServ.NomField = "CODIG_SERVI";
 
             // chavServ comes last so that it stays apart from the MONIT_SAUDE columns.
-            RPMField[] c = { this.chave, this.codVincul, this.tipExame, this.dataAso, this.resultAso,
+            SYRELINField[] c = { this.chave, this.codVincul, this.tipExame, this.dataAso, this.resultAso,
                              this.descrMedic, this.nrCRM, this.ufCRM, this.cpfRespo, this.descrMedRespo,
                              this.nrCRMMedRespo, this.ufCRMMedRespo, this.idEnvio, this.recESocial, 
                              this.chavServ };

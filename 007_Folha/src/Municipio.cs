@@ -7,21 +7,21 @@ namespace Folha
     /// <summary>
     /// Descrição resumida de Municipio
     /// </summary>
-    public class Municipio : RPMClassBD
+    public class Municipio : SYRELINClassBD
     {
         /// <summary>
         /// Integer primary key of the municipality.
         /// </summary>
-        private IntRPMField chave = new IntRPMField("MUNICIPIO");
+        private IntSYRELINField chave = new IntSYRELINField("MUNICIPIO");
         /// <summary>
         /// Nome do Municipio
         /// </summary>
-        private StrRPMField nome = new StrRPMField("MUNICIPIO", "(40)");
+        private StrSYRELINField nome = new StrSYRELINField("MUNICIPIO", "(40)");
         /// <summary>
         /// Municipality code used by the audit court, held in its own column apart from the primary
         /// key.
         /// </summary>
-        private IntRPMField codTCM = new IntRPMField("MUNICIPIO");
+        private IntSYRELINField codTCM = new IntSYRELINField("MUNICIPIO");
         
         /// <summary>
         /// Construtor da classe.
@@ -44,14 +44,14 @@ namespace Folha
 
             // Only the fields listed in Campos take part in the record's column list; a new field
             // must be added here as well.
-            RPMField[] temp = { chave, nome, codTCM };
+            SYRELINField[] temp = { chave, nome, codTCM };
             Campos = temp;
         }
 
         /// <summary>
         /// Chave da Municipio
         /// </summary>
-        public IntRPMField CodTCM
+        public IntSYRELINField CodTCM
         {
             get { return codTCM; }
             set { codTCM = value; }
@@ -59,7 +59,7 @@ namespace Folha
         /// <summary>
         /// Chave da Municipio
         /// </summary>
-        public IntRPMField Chave
+        public IntSYRELINField Chave
         {
             get { return chave; }
             set { chave = value; }
@@ -67,7 +67,7 @@ namespace Folha
         /// <summary>
         /// Nome da Municipio
         /// </summary>
-        public StrRPMField Nome
+        public StrSYRELINField Nome
         {
             get { return nome; }
             set { nome = value; }

@@ -9,14 +9,14 @@ using Folha.classes;
 namespace Folha
 {
 	#region UCObjNivel
-	public class Nivel: RPMClassBD
+	public class Nivel: SYRELINClassBD
 	{
         private IList<NivelSalario> nivSalar;
 
-        private IntRPMField chave = new IntRPMField("NIVEL");
-        private StrRPMField nome = new StrRPMField("NIVEL", "(20)");
-        private DoubRPMField valor = new DoubRPMField("NIVEL");
-        private IntRPMField tabProgr = new IntRPMField("NIVEL");
+        private IntSYRELINField chave = new IntSYRELINField("NIVEL");
+        private StrSYRELINField nome = new StrSYRELINField("NIVEL", "(20)");
+        private DoubSYRELINField valor = new DoubSYRELINField("NIVEL");
+        private IntSYRELINField tabProgr = new IntSYRELINField("NIVEL");
 
         public Nivel()
 		{
@@ -38,14 +38,14 @@ namespace Folha
 
             tabProgr.NomField = "TABEL_PROGR";
 
-            RPMField[] campos = { chave, nome, valor, tabProgr};
+            SYRELINField[] campos = { chave, nome, valor, tabProgr};
             this.Campos = campos;
 		}
 
         #region sobreposições
         public override bool setVlrObjChave()
         {
-            RPMClassBD objNivel = this;
+            SYRELINClassBD objNivel = this;
 
             int codNiv;
             int.TryParse(chave.Value.ToString(), out codNiv);
@@ -59,7 +59,7 @@ namespace Folha
         public Nivel getNivel(int ChavNivel)
         {
             bool achou = false;
-            RPMClassBD Objnivel = this;
+            SYRELINClassBD Objnivel = this;
 
             string wherAux = "CODIG_NIVEL = '" + ChavNivel.ToString() + "'";
             string sql = "select " +
@@ -114,7 +114,7 @@ namespace Folha
 
             double valor = 0;
 
-            ((IntRPMField)this.chave).Value = codNivel.ToString();
+            ((IntSYRELINField)this.chave).Value = codNivel.ToString();
 
             if (!(nivSalar.Count > 0)) setVlrObjChave();
 
@@ -252,25 +252,25 @@ namespace Folha
         }
 
         #region Propriedades
-        public DoubRPMField Valor
+        public DoubSYRELINField Valor
         {
             get { return valor; }
             set { valor = value; }
         }
 
-        public IntRPMField TabProgr
+        public IntSYRELINField TabProgr
         {
             get { return tabProgr; }
             set { tabProgr = value; }
         }
 
-        public IntRPMField Chave
+        public IntSYRELINField Chave
         {
             get { return chave; }
             set { chave = value; }
         }
 
-        public StrRPMField Nome
+        public StrSYRELINField Nome
         {
             get { return nome; }
             set { nome = value; }

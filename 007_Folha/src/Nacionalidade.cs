@@ -6,16 +6,16 @@ namespace Folha
     /// <summary>
     /// Descrição resumida de Nacionalidade
     /// </summary>
-    public class Nacionalidade : RPMClassBD
+    public class Nacionalidade : SYRELINClassBD
     {
         /// <summary>
         /// Primary key column, up to 5 characters.
         /// </summary>
-        private StrRPMField chave = new StrRPMField("NACIONALIDADE", "(5)");
+        private StrSYRELINField chave = new StrSYRELINField("NACIONALIDADE", "(5)");
         /// <summary>
         /// Nome da Nacionalidade
         /// </summary>
-        private StrRPMField nome = new StrRPMField("NACIONALIDADE", "(30)");
+        private StrSYRELINField nome = new StrSYRELINField("NACIONALIDADE", "(30)");
         /// <summary>
         /// Construtor da classe.
         /// </summary>
@@ -38,17 +38,17 @@ namespace Folha
             nome.NomField = "DESCR_NACIO";
             // Campos ends up holding the key first and then the name, because the array assigned
             // below replaces this one.
-            Campos = new RPMField[2];
+            Campos = new SYRELINField[2];
             Campos[0] = chave;
             Campos[1] = nome;
-            RPMField[] temp = { chave, nome };
+            SYRELINField[] temp = { chave, nome };
             Campos = temp;
         }
 
         /// <summary>
         /// Chave da Nacionalidade
         /// </summary>
-        public StrRPMField Chave
+        public StrSYRELINField Chave
         {
             get { return chave; }
             set { chave = value; }
@@ -56,7 +56,7 @@ namespace Folha
         /// <summary>
         /// Nome da Nacionalidade
         /// </summary>
-        public StrRPMField Nome
+        public StrSYRELINField Nome
         {
             get { return nome; }
             set { nome = value; }

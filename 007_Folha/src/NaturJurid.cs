@@ -6,16 +6,16 @@ namespace Folha
     /// <summary>
     /// Descrição resumida de NaturJurid
     /// </summary>
-    public class NaturJurid : RPMClassBD
+    public class NaturJurid : SYRELINClassBD
     {
         /// <summary>
         /// Integer primary key of the legal-nature code.
         /// </summary>
-        private IntRPMField chave = new IntRPMField("NATU_JURID");
+        private IntSYRELINField chave = new IntSYRELINField("NATU_JURID");
         /// <summary>
         /// Nome da Natureza Jurídica
         /// </summary>
-        private StrRPMField nome = new StrRPMField("NATU_JURID", "(60)");
+        private StrSYRELINField nome = new StrSYRELINField("NATU_JURID", "(60)");
         
         /// <summary>
         /// Construtor da classe.
@@ -36,14 +36,14 @@ namespace Folha
             chave.isChavPrim = true;
             nome.NomField = "DESCR_NATJU";
 
-            RPMField[] temp = { chave, nome };
+            SYRELINField[] temp = { chave, nome };
             Campos = temp;
         }
 
         /// <summary>
         /// Chave da Natureza Jurídica
         /// </summary>
-        public IntRPMField Chave
+        public IntSYRELINField Chave
         {
             get { return chave; }
             set { chave = value; }
@@ -51,7 +51,7 @@ namespace Folha
         /// <summary>
         /// Nome da Natureza Jurídica
         /// </summary>
-        public StrRPMField Nome
+        public StrSYRELINField Nome
         {
             get { return nome; }
             set { nome = value; }

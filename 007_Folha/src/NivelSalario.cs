@@ -8,11 +8,11 @@ namespace Folha
     /// <summary>
     /// Salário dos níveis, efetivos ou comissionados, forma a chave primária juntamente com o código do nivel
     /// </summary>
-    public class NivelSalario: RPMClassBD
+    public class NivelSalario: SYRELINClassBD
     {      
-        private IntRPMField chavNivel = new IntRPMField("NIVEL_SALARIO");
-        private DateTimeRPMField inicio = new DateTimeRPMField("NIVEL_SALARIO");
-        private DoubRPMField valor = new DoubRPMField("NIVEL_SALARIO");
+        private IntSYRELINField chavNivel = new IntSYRELINField("NIVEL_SALARIO");
+        private DateTimeSYRELINField inicio = new DateTimeSYRELINField("NIVEL_SALARIO");
+        private DoubSYRELINField valor = new DoubSYRELINField("NIVEL_SALARIO");
 
         /// <summary>
         /// Construtor padrão
@@ -39,7 +39,7 @@ namespace Folha
 
             this.valor.NomField = "VALOR_SALAR";
             
-            RPMField[] arr = { this.chavNivel, this.inicio, this.valor };
+            SYRELINField[] arr = { this.chavNivel, this.inicio, this.valor };
             this.Campos = arr;
         }
 
@@ -58,7 +58,7 @@ namespace Folha
         /// <summary>
         /// Código do nível
         /// </summary>
-        public Componentes.SYRELIN.Bases.IntRPMField ChavNivel
+        public Componentes.SYRELIN.Bases.IntSYRELINField ChavNivel
         {
             get { return chavNivel; }
             set { chavNivel = value; }
@@ -67,7 +67,7 @@ namespace Folha
         /// <summary>
         /// Data de início de vigência do valor
         /// </summary>
-        public Componentes.SYRELIN.Bases.DateTimeRPMField Inicio
+        public Componentes.SYRELIN.Bases.DateTimeSYRELINField Inicio
         {
             get { return inicio; }
             set { inicio = value; }
@@ -76,7 +76,7 @@ namespace Folha
         /// <summary>
         /// Valor do salário do nível
         /// </summary>
-        public Componentes.SYRELIN.Bases.DoubRPMField Valor
+        public Componentes.SYRELIN.Bases.DoubSYRELINField Valor
         {
             get { return valor; }
             set { valor = value; }

@@ -1,24 +1,23 @@
 using Componentes.SYRELIN.Bases;
-using comum.database;
 using Folha.classes;
 
 namespace Folha
 {
     // Questao 27.3 SIAFIC eSocial
 
-    public class Obs_Servidor : RPMClassBD
+    public class Obs_Servidor : SYRELINClassBD
     {
 
         /// <summary>
         /// chavServi is created on OBS_SERVIDOR and stores the server code, so a server can have
         /// several notes under separate CHAVE_OBSER keys.
         /// </summary>
-        private IntRPMField chave = new IntRPMField("OBS_SERVIDOR");
-        private IntRPMField chavServi = new IntRPMField("OBS_SERVIDOR");
+        private IntSYRELINField chave = new IntSYRELINField("OBS_SERVIDOR");
+        private IntSYRELINField chavServi = new IntSYRELINField("OBS_SERVIDOR");
         /// <summary>
         /// Notes longer than 1000 characters do not fit the column.
         /// </summary>
-        private StrRPMField observacao = new StrRPMField("OBS_SERVIDOR", "(1000)");
+        private StrSYRELINField observacao = new StrSYRELINField("OBS_SERVIDOR", "(1000)");
 
         public Obs_Servidor()
         {
@@ -36,7 +35,7 @@ namespace Folha
             this.observacao.NomField = "OBSER_OBSER";
 
             // Only CHAVE_OBSER is flagged as the primary key.
-            RPMField[] c = { chave, chavServi, observacao };
+            SYRELINField[] c = { chave, chavServi, observacao };
             this.Campos = c;
         }
 
@@ -47,19 +46,19 @@ namespace Folha
             c.getConsulta();
         }
 
-        public IntRPMField Chave
+        public IntSYRELINField Chave
         {
             get { return chave; }
             set { chave = value; }
         }
 
-        public IntRPMField ChavServi
+        public IntSYRELINField ChavServi
         {
             get { return chavServi; }
             set { chavServi = value; }
         }
 
-        public StrRPMField Observacao
+        public StrSYRELINField Observacao
         {
             get { return observacao; }
             set { observacao = value; }

@@ -1,22 +1,21 @@
 using System.Windows.Forms;
 using Componentes.SYRELIN.Bases;
 
-using comum.database;
 using Folha.classes;
 
 namespace Folha
 {
     // Tabela de Penalidade - Questao 4 SIAFIC eSocial
 
-    public class Penalidade : RPMClassBD
+    public class Penalidade : SYRELINClassBD
     {
 
         /// <summary>
         /// A code and description table with the same layout as ModTrabalho; only the table and
         /// column names differ.
         /// </summary>
-        private IntRPMField chave = new IntRPMField("PENALIDADE");
-        private StrRPMField nome = new StrRPMField("PENALIDADE", "(40)");
+        private IntSYRELINField chave = new IntSYRELINField("PENALIDADE");
+        private StrSYRELINField nome = new StrSYRELINField("PENALIDADE", "(40)");
 
         public Penalidade()
         {
@@ -35,7 +34,7 @@ namespace Folha
             this.nome.NomField = "DESCR_PENAL";
             this.nome.ApelidField = "Desc da Penalidade";
 
-            RPMField[] c = { chave, nome };
+            SYRELINField[] c = { chave, nome };
             this.Campos = c;
         }
 
@@ -50,13 +49,13 @@ namespace Folha
             c.getConsulta();
         }
 
-        public IntRPMField Chave
+        public IntSYRELINField Chave
         {
             get { return chave; }
             set { chave = value; }
         }
 
-        public StrRPMField Nome
+        public StrSYRELINField Nome
         {
             get { return nome; }
             set { nome = value; }

@@ -1,30 +1,29 @@
 using Componentes.SYRELIN.Bases;
-using comum.database;
 using Folha.classes;
 
 namespace Folha
 {
     // Questao 22 SIAFIC eSocial
 
-    public class Pens_Instituidor : RPMClassBD
+    public class Pens_Instituidor : SYRELINClassBD
     {
         /// <summary>
         /// Like PensaoMorte, this table is keyed by the bond alone, so each bond holds one pension
         /// founder record.
         /// </summary>
-        private StrRPMField codVinc = new StrRPMField("PENS_INSTI", "(15)");
+        private StrSYRELINField codVinc = new StrSYRELINField("PENS_INSTI", "(15)");
         /// <summary>
         /// CODIG_VINCU_INST is another bond code with the same 15-character size as the key. It is
         /// not declared as a key or a link, so nothing here checks that the bond exists.
         /// </summary>
-        private StrRPMField codVincInst = new StrRPMField("PENS_INSTI", "(15)");
-        private DateTimeRPMField data_Obito = new DateTimeRPMField("PENS_INSTI");
-        private DateTimeRPMField data_Conces = new DateTimeRPMField("PENS_INSTI");
+        private StrSYRELINField codVincInst = new StrSYRELINField("PENS_INSTI", "(15)");
+        private DateTimeSYRELINField data_Obito = new DateTimeSYRELINField("PENS_INSTI");
+        private DateTimeSYRELINField data_Conces = new DateTimeSYRELINField("PENS_INSTI");
         /// <summary>
         /// PAREN_INSTI is stored as an integer code; this class does not check which values are
         /// allowed.
         /// </summary>
-        private IntRPMField catParent = new IntRPMField("PENS_INSTI");
+        private IntSYRELINField catParent = new IntSYRELINField("PENS_INSTI");
 
 
         public Pens_Instituidor()
@@ -48,7 +47,7 @@ namespace Folha
             this.catParent.NomField = "PAREN_INSTI";
 
             // Both dates are independent fields; their order is not checked here.
-            RPMField[] c = { codVinc, codVincInst, data_Obito, data_Conces, catParent };
+            SYRELINField[] c = { codVinc, codVincInst, data_Obito, data_Conces, catParent };
             this.Campos = c;
         }
 
@@ -62,31 +61,31 @@ namespace Folha
         }
 
 
-        public StrRPMField CodVinc
+        public StrSYRELINField CodVinc
         {
             get { return codVinc; }
             set { codVinc = value; }
         }
 
-        public StrRPMField CodVincInst
+        public StrSYRELINField CodVincInst
         {
             get { return codVincInst; }
             set { codVincInst = value; }
         }
 
-        public DateTimeRPMField Data_Obito
+        public DateTimeSYRELINField Data_Obito
         {
             get { return data_Obito; }
             set { data_Obito = value; }
         }
 
-        public DateTimeRPMField Data_Conces
+        public DateTimeSYRELINField Data_Conces
         {
             get { return data_Conces; }
             set { data_Conces = value; }
         }
 
-        public IntRPMField CatParent
+        public IntSYRELINField CatParent
         {
             get { return catParent; }
             set { catParent = value; }

@@ -3,22 +3,21 @@ using System.Windows.Forms;
 using Componentes.SYRELIN.Bases;
 using System.Data;
 
-using comum.database;
 using Folha.classes;
 using Folha.forms;
 
 namespace Folha
 {
-    public class PensaoDep : RPMClassBD
+    public class PensaoDep : SYRELINClassBD
     {
 
         /// <summary>
         /// The key is the pair of event and dependent, so each dependent can hold one percentage
         /// for each pension event.
         /// </summary>
-        private IntRPMField chavEvent = new IntRPMField("PENSAO_DEP");
-        private IntRPMField chavDep = new IntRPMField("PENSAO_DEP");
-        private DoubRPMField percent = new DoubRPMField("PENSAO_DEP");
+        private IntSYRELINField chavEvent = new IntSYRELINField("PENSAO_DEP");
+        private IntSYRELINField chavDep = new IntSYRELINField("PENSAO_DEP");
+        private DoubSYRELINField percent = new DoubSYRELINField("PENSAO_DEP");
 
         public PensaoDep()
         {
@@ -40,7 +39,7 @@ namespace Folha
             this.percent.TamField = "(6, 4)";
 
 
-            RPMField[] c = { chavEvent, chavDep, percent };
+            SYRELINField[] c = { chavEvent, chavDep, percent };
             this.Campos = c;
         }
 
@@ -197,19 +196,19 @@ namespace Folha
         }
 
 
-        public IntRPMField ChavEvent
+        public IntSYRELINField ChavEvent
         {
             get { return chavEvent; }
             set { chavEvent = value; }
         }
 
-        public IntRPMField ChavDep
+        public IntSYRELINField ChavDep
         {
             get { return chavDep; }
             set { chavDep = value; }
         }
 
-        public DoubRPMField Percent
+        public DoubSYRELINField Percent
         {
             get { return percent; }
             set { percent = value; }

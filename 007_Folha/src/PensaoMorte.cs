@@ -1,25 +1,24 @@
 using Componentes.SYRELIN.Bases;
-using comum.database;
 using Folha.classes;
 
 namespace Folha
 {
-    public class PensaoMorte : RPMClassBD
+    public class PensaoMorte : SYRELINClassBD
     {
         /// <summary>
         /// The CODIG_VINCU bond is the only key, so each bond can have at most one death pension
         /// record.
         /// </summary>
-        private StrRPMField codVincul = new StrRPMField("PENSAO_MORTE", "(15)");
+        private StrSYRELINField codVincul = new StrSYRELINField("PENSAO_MORTE", "(15)");
         /// <summary>
         /// CPF_PENSA holds 11 characters, the digits of a tax ID without formatting.
         /// </summary>
-        private StrRPMField cpfInst = new StrRPMField("PENSAO_MORTE", "(11)");
+        private StrSYRELINField cpfInst = new StrSYRELINField("PENSAO_MORTE", "(11)");
         /// <summary>
         /// TIPO_PENSA holds one character; this class does not define what its values mean.
         /// </summary>
-        private CharRPMField tipo = new CharRPMField("PENSAO_MORTE");
-        private DateTimeRPMField dataObito = new DateTimeRPMField("PENSAO_MORTE");
+        private CharSYRELINField tipo = new CharSYRELINField("PENSAO_MORTE");
+        private DateTimeSYRELINField dataObito = new DateTimeSYRELINField("PENSAO_MORTE");
 
 
         public PensaoMorte()
@@ -41,7 +40,7 @@ namespace Folha
             this.dataObito.NomField = "DATA_OBITO";
 
             // The field order here is the column order the base class works with.
-            RPMField[] c = { codVincul, cpfInst, tipo, dataObito };
+            SYRELINField[] c = { codVincul, cpfInst, tipo, dataObito };
             this.Campos = c;
         }
 
@@ -55,25 +54,25 @@ namespace Folha
         }
 
 
-        public StrRPMField CodVincul
+        public StrSYRELINField CodVincul
         {
             get { return codVincul; }
             set { codVincul = value; }
         }
 
-        public StrRPMField CpfInst
+        public StrSYRELINField CpfInst
         {
             get { return cpfInst; }
             set { cpfInst = value; }
         }
 
-        public CharRPMField Tipo
+        public CharSYRELINField Tipo
         {
             get { return tipo; }
             set { tipo = value; }
         }
 
-        public DateTimeRPMField DataObito
+        public DateTimeSYRELINField DataObito
         {
             get { return dataObito; }
             set { dataObito = value; }

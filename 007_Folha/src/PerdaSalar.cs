@@ -9,12 +9,12 @@ using Componentes.SYRELIN.Bases;
 
 namespace Folha
 {
-    public class PerdaSalar : RPMClassBD
+    public class PerdaSalar : SYRELINClassBD
     {
-        private IntRPMField chavCarg = new IntRPMField("PERDA_SALAR");
-        private DateTimeRPMField data1 = new DateTimeRPMField("PERDA_SALAR");
-        private DateTimeRPMField data2 = new DateTimeRPMField("PERDA_SALAR");
-        private DoubRPMField percent = new DoubRPMField("PERDA_SALAR");
+        private IntSYRELINField chavCarg = new IntSYRELINField("PERDA_SALAR");
+        private DateTimeSYRELINField data1 = new DateTimeSYRELINField("PERDA_SALAR");
+        private DateTimeSYRELINField data2 = new DateTimeSYRELINField("PERDA_SALAR");
+        private DoubSYRELINField percent = new DoubSYRELINField("PERDA_SALAR");
         /// <summary>
         /// Holds 999 unless set otherwise. Any other value is added to the excluded linked codes,
         /// and 56 also changes which codes are dropped.
@@ -45,7 +45,7 @@ namespace Folha
             percent.NomField = "PERCE_PERDA";
             // The order of this array sets the field order used by the base class. The first three
             // fields form the key.
-            RPMField[] aux = { chavCarg, data1, data2, percent};
+            SYRELINField[] aux = { chavCarg, data1, data2, percent};
             Campos = aux;
         }
         public override void Consultar(string wherAux)
@@ -746,9 +746,9 @@ namespace Folha
             return perdaMont;
         }
   
-        public IntRPMField ChavCarg { get => chavCarg; set => chavCarg = value; }
-        public DateTimeRPMField Data1 { get => data1; set => data1 = value; }
-        public DateTimeRPMField Data2 { get => data2; set => data2 = value; }
-        public DoubRPMField Percent { get => percent; set => percent = value; }
+        public IntSYRELINField ChavCarg { get => chavCarg; set => chavCarg = value; }
+        public DateTimeSYRELINField Data1 { get => data1; set => data1 = value; }
+        public DateTimeSYRELINField Data2 { get => data2; set => data2 = value; }
+        public DoubSYRELINField Percent { get => percent; set => percent = value; }
     }
 }

@@ -13,39 +13,39 @@ namespace Folha
     /// Travel-allowance order mapped to PORTARIA, keyed by order number plus fiscal year, since
     /// numbers can repeat from one year to the next.
     /// </summary>
-    public class Portaria : RPMClassBD
+    public class Portaria : SYRELINClassBD
     {
-        private IntRPMField chave = new IntRPMField("PORTARIA");
-        private DateTimeRPMField data = new DateTimeRPMField("PORTARIA");
-        private DoubRPMField valor = new DoubRPMField("PORTARIA");
-        private DoubRPMField quant = new DoubRPMField("PORTARIA");
-        private StrRPMField destino = new StrRPMField("PORTARIA", "(25)");
-        private StrRPMField exercicio = new StrRPMField("PORTARIA", "(4)");
-        private StrRPMField hist1 = new StrRPMField("PORTARIA", "(80)");
-        private StrRPMField hist2 = new StrRPMField("PORTARIA", "(80)");
-        private DateTimeRPMField inicio = new DateTimeRPMField("PORTARIA");
-        private DateTimeRPMField final = new DateTimeRPMField("PORTARIA");
-        private StrRPMField codVincul = new StrRPMField("PORTARIA", "(15)");
-        private CharRPMField deFunc = new CharRPMField("PORTARIA");
-        private IntRPMField unidGest = new IntRPMField("PORTARIA");
-        private IntRPMField unidOrcam = new IntRPMField("PORTARIA");
-        private StrRPMField nrEmpenho = new StrRPMField("PORTARIA", "(30)");
-        private CharRPMField situac = new CharRPMField("PORTARIA");
-        private CharRPMField envWeb = new CharRPMField("PORTARIA");
-        private DateTimeRPMField dataPgto = new DateTimeRPMField("PORTARIA");
+        private IntSYRELINField chave = new IntSYRELINField("PORTARIA");
+        private DateTimeSYRELINField data = new DateTimeSYRELINField("PORTARIA");
+        private DoubSYRELINField valor = new DoubSYRELINField("PORTARIA");
+        private DoubSYRELINField quant = new DoubSYRELINField("PORTARIA");
+        private StrSYRELINField destino = new StrSYRELINField("PORTARIA", "(25)");
+        private StrSYRELINField exercicio = new StrSYRELINField("PORTARIA", "(4)");
+        private StrSYRELINField hist1 = new StrSYRELINField("PORTARIA", "(80)");
+        private StrSYRELINField hist2 = new StrSYRELINField("PORTARIA", "(80)");
+        private DateTimeSYRELINField inicio = new DateTimeSYRELINField("PORTARIA");
+        private DateTimeSYRELINField final = new DateTimeSYRELINField("PORTARIA");
+        private StrSYRELINField codVincul = new StrSYRELINField("PORTARIA", "(15)");
+        private CharSYRELINField deFunc = new CharSYRELINField("PORTARIA");
+        private IntSYRELINField unidGest = new IntSYRELINField("PORTARIA");
+        private IntSYRELINField unidOrcam = new IntSYRELINField("PORTARIA");
+        private StrSYRELINField nrEmpenho = new StrSYRELINField("PORTARIA", "(30)");
+        private CharSYRELINField situac = new CharSYRELINField("PORTARIA");
+        private CharSYRELINField envWeb = new CharSYRELINField("PORTARIA");
+        private DateTimeSYRELINField dataPgto = new DateTimeSYRELINField("PORTARIA");
 
 
         /// <summary>
         /// This field is declared for GB_HONESTA rather than PORTARIA, yet it still sits in the
         /// Campos array next to the order's own columns.
         /// </summary>
-        private DoubRPMField totReceb = new DoubRPMField("GB_HONESTA");
+        private DoubSYRELINField totReceb = new DoubSYRELINField("GB_HONESTA");
 
 
         /// <summary>
         /// This field gets no column name and is not in Campos, so it is never mapped.
         /// </summary>
-        private IntRPMField chavResum = new IntRPMField("PORTARIA");
+        private IntSYRELINField chavResum = new IntSYRELINField("PORTARIA");
 
 
 
@@ -114,7 +114,7 @@ namespace Folha
 
             // The order here sets the column order for every statement built from Campos;
             // TOTAL_RECEB comes before DTPGT_PORTA.
-            RPMField[] aux = { this.chave, this.exercicio, this.data, this.valor, this.quant, this.destino, this.hist1, this.hist2, this.inicio,
+            SYRELINField[] aux = { this.chave, this.exercicio, this.data, this.valor, this.quant, this.destino, this.hist1, this.hist2, this.inicio,
               this.final, this.codVincul, this.deFunc, this.unidGest, this.unidOrcam, this.nrEmpenho, this.situac, this.envWeb, this.totReceb, 
               this.dataPgto};
             this.Campos = aux;
@@ -280,103 +280,103 @@ namespace Folha
             dsArquiv = null;
         }
 
-        public StrRPMField CodVincul
+        public StrSYRELINField CodVincul
         {
             get { return codVincul; }
             set { codVincul = value; }
         }
-        public IntRPMField Chave
+        public IntSYRELINField Chave
         {
             get { return this.chave; }
             set { this.chave = value; }
         }
-        public DateTimeRPMField Data
+        public DateTimeSYRELINField Data
         {
             get { return data; }
             set { data = value; }
         }
-        public DoubRPMField Valor
+        public DoubSYRELINField Valor
         {
             get { return valor; }
             set { valor = value; }
         }
-        public DoubRPMField Quant
+        public DoubSYRELINField Quant
         {
             get { return quant; }
             set { quant = value; }
         }
-        public StrRPMField Destino
+        public StrSYRELINField Destino
         {
             get { return destino; }
             set { destino = value; }
         }
 
-        public StrRPMField Exercicio
+        public StrSYRELINField Exercicio
         {
             get { return exercicio; }
             set { exercicio = value; }
         }
-        public StrRPMField Hist1
+        public StrSYRELINField Hist1
         {
             get { return hist1; }
             set { hist1 = value; }
         }
-        public StrRPMField Hist2
+        public StrSYRELINField Hist2
         {
             get { return hist2; }
             set { hist2 = value; }
         }
-        public DateTimeRPMField Inicio
+        public DateTimeSYRELINField Inicio
         {
             get { return inicio; }
             set { inicio = value; }
         }
-        public DateTimeRPMField Final
+        public DateTimeSYRELINField Final
         {
             get { return final; }
             set { final = value; }
         }
-        public CharRPMField DeFunc
+        public CharSYRELINField DeFunc
         {
             get { return deFunc; }
             set { deFunc = value; }
         }
 
-        public IntRPMField UnidGest
+        public IntSYRELINField UnidGest
         {
             get { return unidGest; }
             set { unidGest = value; }
         }
 
-        public IntRPMField UnidOrcam
+        public IntSYRELINField UnidOrcam
         {
             get { return unidOrcam; }
             set { unidOrcam = value; }
         }
 
-        public StrRPMField NrEmpenho
+        public StrSYRELINField NrEmpenho
         {
             get { return nrEmpenho; }
             set { nrEmpenho = value; }
         }
 
-        public CharRPMField Situac
+        public CharSYRELINField Situac
         {
             get { return situac; }
             set { situac = value; }
         }
-        public CharRPMField EnvWeb
+        public CharSYRELINField EnvWeb
         {
             get { return envWeb; }
             set { envWeb = value; }
         }
-        public DateTimeRPMField DataPgto
+        public DateTimeSYRELINField DataPgto
         {
             get { return dataPgto; }
             set { dataPgto = value; }
         }
 
-        public DoubRPMField TotReceb
+        public DoubSYRELINField TotReceb
         {
             get { return totReceb; }
             set { totReceb = value; }

@@ -9,7 +9,7 @@ namespace Folha
   /// <summary>
   /// Maps RPMCARGO, a job role with a description and a single-character flag.
   /// </summary>
-  public class RPMCargo : RPMClassBD
+  public class RPMCargo : SYRELINClassBD
   {
     /* 
      * Classe que representa o Cargo da folha de pagamento
@@ -18,9 +18,9 @@ namespace Folha
     #region declaração das propriedades da classe
 
     //campos representado a classe
-    private IntRPMField chave = new IntRPMField("RPMCARGO");
-    private StrRPMField nome = new StrRPMField("RPMCARGO", "(60)");
-    private CharRPMField fundeb = new CharRPMField("RPMCARGO");
+    private IntSYRELINField chave = new IntSYRELINField("RPMCARGO");
+    private StrSYRELINField nome = new StrSYRELINField("RPMCARGO", "(60)");
+    private CharSYRELINField fundeb = new CharSYRELINField("RPMCARGO");
 
     #endregion
 
@@ -46,7 +46,7 @@ namespace Folha
 
 
       // campos da lista de campos
-      RPMField[] campos = new RPMField[] { chave, nome, fundeb };
+      SYRELINField[] campos = new SYRELINField[] { chave, nome, fundeb };
       Campos = campos;
 
       campos = null;
@@ -100,9 +100,9 @@ namespace Folha
     #endregion
 
     #region propriedades da classe
-    public IntRPMField Chave { get => chave; set => chave = value; }
-    public StrRPMField Nome { get => nome; set => nome = value; }
-    public CharRPMField Fundeb { get => fundeb; set => fundeb = value; }
+    public IntSYRELINField Chave { get => chave; set => chave = value; }
+    public StrSYRELINField Nome { get => nome; set => nome = value; }
+    public CharSYRELINField Fundeb { get => fundeb; set => fundeb = value; }
     #endregion
   }
 }

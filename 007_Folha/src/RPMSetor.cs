@@ -7,7 +7,7 @@ namespace Folha
   /// <summary>
   /// Maps RPM_SETOR, a sector identified by CODIG_SETOR with a description of up to 40 characters.
   /// </summary>
-  public class RPMSetor : RPMClassBD
+  public class RPMSetor : SYRELINClassBD
   {
     /* 
      * Classe que representa o setor da folha de pagamento
@@ -16,8 +16,8 @@ namespace Folha
     #region declaração das propriedades da classe
 
     //campos representado a classe
-    private IntRPMField chave = new IntRPMField("RPM_SETOR");
-    private StrRPMField nome = new StrRPMField("RPM_SETOR", "(40)");
+    private IntSYRELINField chave = new IntSYRELINField("RPM_SETOR");
+    private StrSYRELINField nome = new StrSYRELINField("RPM_SETOR", "(40)");
 
     #endregion
 
@@ -42,7 +42,7 @@ namespace Folha
 
 
       // campos da lista de campos
-      RPMField[] campos = new RPMField[] { chave, nome };
+      SYRELINField[] campos = new SYRELINField[] { chave, nome };
       Campos = campos;
 
       campos = null;
@@ -69,8 +69,8 @@ namespace Folha
     #endregion
 
     #region propriedades da classe
-    public IntRPMField Chave { get => chave; set => chave = value; }
-    public StrRPMField Nome { get => nome; set => nome = value; }
+    public IntSYRELINField Chave { get => chave; set => chave = value; }
+    public StrSYRELINField Nome { get => nome; set => nome = value; }
     #endregion
   }
 }

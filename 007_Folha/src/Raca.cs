@@ -7,13 +7,13 @@ namespace Folha
   /// <summary>
   /// Maps RACA, a race entry with a required description of up to 30 characters.
   /// </summary>
-  public class Raca : RPMClassBD
+  public class Raca : SYRELINClassBD
   {
     #region declaração das propriedades da classe
 
     //campos representado a classe
-    private IntRPMField chave = new IntRPMField("RACA");
-    private StrRPMField nome = new StrRPMField("RACA", "(30)");
+    private IntSYRELINField chave = new IntSYRELINField("RACA");
+    private StrSYRELINField nome = new StrSYRELINField("RACA", "(30)");
 
     #endregion
 
@@ -39,7 +39,7 @@ namespace Folha
       nome.Requerido = true;
 
       // campos da lista de campos
-      Campos = new RPMField[] { chave, nome };
+      Campos = new SYRELINField[] { chave, nome };
 
     }
 
@@ -61,8 +61,8 @@ namespace Folha
     #endregion
 
     #region propriedades da classe
-    public IntRPMField Chave { get => chave; set => chave = value; }
-    public StrRPMField Nome { get => nome; set => nome = value; }
+    public IntSYRELINField Chave { get => chave; set => chave = value; }
+    public StrSYRELINField Nome { get => nome; set => nome = value; }
     #endregion
 
   }//fim da classe Raca

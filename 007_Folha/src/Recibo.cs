@@ -10,7 +10,7 @@ namespace Folha
     /// Payment receipt keyed by year plus receipt number, with a flag for each tax that applies
     /// (INSS, IPM, IRRF, ISS).
     /// </summary>
-    public class Recibo : RPMClassBD
+    public class Recibo : SYRELINClassBD
     {
         /// <summary>
         /// These amounts live in memory only; they are not in Campos and are never saved to RECIBO.
@@ -20,21 +20,21 @@ namespace Folha
         private double vlrINSS = 0;
         private double vlrIRRF = 0;
                 
-        private StrRPMField exerc = new StrRPMField("RECIBO", "(4)");
-        private StrRPMField numer = new StrRPMField("RECIBO", "(5)");
-        private DateTimeRPMField data = new DateTimeRPMField("RECIBO");
-        private StrRPMField hist1 = new StrRPMField("RECIBO", "(80)");
-        private StrRPMField hist2 = new StrRPMField("RECIBO", "(80)");
-        private StrRPMField codVincul = new StrRPMField("RECIBO", "(15)");
-        private IntRPMField chavResum = new IntRPMField("RECIBO");
-        private CharRPMField aplicINSS = new CharRPMField("RECIBO");
-        private CharRPMField aplicIPM = new CharRPMField("RECIBO");
-        private CharRPMField aplicIRRF = new CharRPMField("RECIBO");
-        private CharRPMField aplicISS = new CharRPMField("RECIBO");
+        private StrSYRELINField exerc = new StrSYRELINField("RECIBO", "(4)");
+        private StrSYRELINField numer = new StrSYRELINField("RECIBO", "(5)");
+        private DateTimeSYRELINField data = new DateTimeSYRELINField("RECIBO");
+        private StrSYRELINField hist1 = new StrSYRELINField("RECIBO", "(80)");
+        private StrSYRELINField hist2 = new StrSYRELINField("RECIBO", "(80)");
+        private StrSYRELINField codVincul = new StrSYRELINField("RECIBO", "(15)");
+        private IntSYRELINField chavResum = new IntSYRELINField("RECIBO");
+        private CharSYRELINField aplicINSS = new CharSYRELINField("RECIBO");
+        private CharSYRELINField aplicIPM = new CharSYRELINField("RECIBO");
+        private CharSYRELINField aplicIRRF = new CharSYRELINField("RECIBO");
+        private CharSYRELINField aplicISS = new CharSYRELINField("RECIBO");
 
-        private StrRPMField catSfp = new StrRPMField("RECIBO", "(2)");
-        private StrRPMField cbo = new StrRPMField("RECIBO", "(6)");
-        private StrRPMField codRecDirf = new StrRPMField("RECIBO", "(4)");
+        private StrSYRELINField catSfp = new StrSYRELINField("RECIBO", "(2)");
+        private StrSYRELINField cbo = new StrSYRELINField("RECIBO", "(6)");
+        private StrSYRELINField codRecDirf = new StrSYRELINField("RECIBO", "(4)");
 
 
         /// <summary>
@@ -75,7 +75,7 @@ namespace Folha
 
             // Only the fields in this array are read and written; the amounts and flags above are
             // left out.
-            RPMField[] aux = { this.exerc, this.numer, this.data, this.hist1, this.hist2, this.codVincul, 
+            SYRELINField[] aux = { this.exerc, this.numer, this.data, this.hist1, this.hist2, this.codVincul, 
                                this.chavResum, this.aplicINSS, this.aplicIPM, this.aplicIRRF, this.aplicISS, 
                                this.catSfp, this.cbo, this.codRecDirf };
             this.Campos = aux;
@@ -96,7 +96,7 @@ namespace Folha
         {
             // objAux refers to this same instance, so setValueClassBD writes straight into the
             // current receipt.
-            RPMClassBD objAux =  this;
+            SYRELINClassBD objAux =  this;
             // A null key gives an empty comparison value, and any non-digit characters are dropped
             // before the key is placed in the query.
             string strSQL = "select * from RECIBO where CODIG_RESUM = '" + (chavResum == null ? "" : Funcao.soNumero(chavResum)) + "'";
@@ -142,72 +142,72 @@ namespace Folha
                 vlrIRRF = value;
             }
         }
-        public CharRPMField AplicINSS
+        public CharSYRELINField AplicINSS
         {
             get { return aplicINSS; }
             set { aplicINSS = value; }
         }
-        public CharRPMField AplicIPM
+        public CharSYRELINField AplicIPM
         {
             get { return aplicIPM; }
             set { aplicIPM = value; }
         }
-        public CharRPMField AplicIRRF
+        public CharSYRELINField AplicIRRF
         {
             get { return aplicIRRF; }
             set { aplicIRRF = value; }
         }
-        public CharRPMField AplicISS
+        public CharSYRELINField AplicISS
         {
             get { return aplicISS; }
             set { aplicISS = value; }
         }
-        public StrRPMField Exerc
+        public StrSYRELINField Exerc
         {
             get { return exerc; }
             set { exerc = value; }
         }
-        public StrRPMField Numer
+        public StrSYRELINField Numer
         {
             get { return numer; }
             set { numer = value; }
         }
-        public DateTimeRPMField Data
+        public DateTimeSYRELINField Data
         {
             get { return data; }
             set { data = value; }
         }
-        public StrRPMField Hist1
+        public StrSYRELINField Hist1
         {
             get { return hist1; }
             set { hist1 = value; }
         }
-        public StrRPMField Hist2
+        public StrSYRELINField Hist2
         {
             get { return hist2; }
             set { hist2 = value; }
         }
-        public StrRPMField CodVincul
+        public StrSYRELINField CodVincul
         {
             get { return codVincul; }
             set { codVincul = value; }
         }
-        public IntRPMField ChavResum
+        public IntSYRELINField ChavResum
         {
             get { return chavResum; }
             set { chavResum = value; }
         }
-        public StrRPMField CatSfp
+        public StrSYRELINField CatSfp
         {
             get { return catSfp; }
             set { catSfp = value; }
         }
-        public StrRPMField Cbo
+        public StrSYRELINField Cbo
         {
             get { return cbo; }
             set { cbo = value; }
         }
-        public StrRPMField CodRecDirf
+        public StrSYRELINField CodRecDirf
         {
             get { return codRecDirf; }
             set { codRecDirf = value; }

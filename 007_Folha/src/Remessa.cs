@@ -9,7 +9,7 @@ namespace Folha
   /// Maps one row of REMESSA, a month's remittance, identified by bank, agreement and remittance
   /// number together.
   /// </summary>
-  public class Remessa : RPMClassBD
+  public class Remessa : SYRELINClassBD
   {
     /* 
      * Classe que representa a remessa de um mês
@@ -18,25 +18,25 @@ namespace Folha
     #region declaração das propriedades da classe
 
     //campos representado a classe
-    private IntRPMField chavBco = new IntRPMField("REMESSA");
+    private IntSYRELINField chavBco = new IntSYRELINField("REMESSA");
     /// <summary>
     /// The length in parentheses is passed with the table name when the field is built, so it
     /// should match the column definition.
     /// </summary>
-    private StrRPMField convenio = new StrRPMField("REMESSA", "(20)");
-    private IntRPMField remes = new IntRPMField("REMESSA");
-    private IntRPMField unidCont = new IntRPMField("REMESSA");
-    private CharRPMField cartao = new CharRPMField("REMESSA");
-    private DateTimeRPMField datGerac = new DateTimeRPMField("REMESSA");
-    private DateTimeRPMField datCred = new DateTimeRPMField("REMESSA");
-    private CharRPMField ehMultBco = new CharRPMField("REMESSA");
+    private StrSYRELINField convenio = new StrSYRELINField("REMESSA", "(20)");
+    private IntSYRELINField remes = new IntSYRELINField("REMESSA");
+    private IntSYRELINField unidCont = new IntSYRELINField("REMESSA");
+    private CharSYRELINField cartao = new CharSYRELINField("REMESSA");
+    private DateTimeSYRELINField datGerac = new DateTimeSYRELINField("REMESSA");
+    private DateTimeSYRELINField datCred = new DateTimeSYRELINField("REMESSA");
+    private CharSYRELINField ehMultBco = new CharSYRELINField("REMESSA");
     /// <summary>
     /// CodSecret is a plain string and is not listed in Campos, so it is never read from or written
     /// to the table.
     /// </summary>
     private String codSecret = "";
-    private IntRPMField chavConta = new IntRPMField("REMESSA");
-    private StrRPMField titAuxil = new StrRPMField("REMESSA", "(50)");
+    private IntSYRELINField chavConta = new IntSYRELINField("REMESSA");
+    private StrSYRELINField titAuxil = new StrSYRELINField("REMESSA", "(50)");
 
     #endregion
 
@@ -73,7 +73,7 @@ namespace Folha
       titAuxil.NomField = "TITUL_AUXIL";
 
       // carga da lista
-      Campos = new RPMField[] { chavBco, convenio, remes, unidCont, cartao, datGerac, datCred
+      Campos = new SYRELINField[] { chavBco, convenio, remes, unidCont, cartao, datGerac, datCred
                                , ehMultBco,chavConta, titAuxil };
     }
 
@@ -103,17 +103,17 @@ namespace Folha
 
     #region propriedades da classe
 
-    public DateTimeRPMField DatGerac { get => datGerac; set => datGerac = value; }
-    public DateTimeRPMField DatCred { get => datCred; set => datCred = value; }
-    public IntRPMField ChavBco { get => chavBco; set => chavBco = value; }
-    public StrRPMField Convenio { get => convenio; set => convenio = value; }
-    public IntRPMField Remes { get => remes; set => remes = value; }
-    public IntRPMField UnidCont { get => unidCont; set => unidCont = value; }
-    public CharRPMField Cartao { get => cartao; set => cartao = value; }
+    public DateTimeSYRELINField DatGerac { get => datGerac; set => datGerac = value; }
+    public DateTimeSYRELINField DatCred { get => datCred; set => datCred = value; }
+    public IntSYRELINField ChavBco { get => chavBco; set => chavBco = value; }
+    public StrSYRELINField Convenio { get => convenio; set => convenio = value; }
+    public IntSYRELINField Remes { get => remes; set => remes = value; }
+    public IntSYRELINField UnidCont { get => unidCont; set => unidCont = value; }
+    public CharSYRELINField Cartao { get => cartao; set => cartao = value; }
     public string CodSecret { get => codSecret; set => codSecret = value; }
-    public CharRPMField EhMultBco { get => ehMultBco; set => ehMultBco = value; }
-    public IntRPMField ChavConta { get => chavConta; set => chavConta = value; }
-    public StrRPMField TitAuxil { get => titAuxil; set => titAuxil = value; }
+    public CharSYRELINField EhMultBco { get => ehMultBco; set => ehMultBco = value; }
+    public IntSYRELINField ChavConta { get => chavConta; set => chavConta = value; }
+    public StrSYRELINField TitAuxil { get => titAuxil; set => titAuxil = value; }
 
     #endregion
 

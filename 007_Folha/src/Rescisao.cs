@@ -5,7 +5,7 @@ using comum;
 
 using Folha.classes;
 using Componentes.SYRELIN.Bases;
-using Componentes.SYRELIN.Bases.Tipos;
+using static Componentes.SYRELIN.Bases.Tipos;
 
 namespace Folha
 {
@@ -13,32 +13,32 @@ namespace Folha
     /// Termination record of an employment link, read with the payment date of its linked payroll
     /// summary; the left join keeps terminations that have no summary.
     /// </summary>
-    public class Rescisao : RPMClassBD
+    public class Rescisao : SYRELINClassBD
     {
-        private IntRPMField chave = new IntRPMField("RESCISAO");
-        private IntRPMField deslig = new IntRPMField("RESCISAO");
-        private IntRPMField chavResum = new IntRPMField("RESCISAO");
-        private DateTimeRPMField data = new DateTimeRPMField("RESCISAO");
-        private StrRPMField observacao = new StrRPMField("RESCISAO", "(200)");
-        private StrRPMField codVincul = new StrRPMField("RESCISAO", "(15)");
-        private DoubRPMField ultRemun = new DoubRPMField("RESCISAO");
-        private DoubRPMField salBase = new DoubRPMField("RESCISAO");
-        private CharRPMField compl = new CharRPMField("RESCISAO");
-        private CharRPMField bloqResc = new CharRPMField("RESCISAO");
-        private CharRPMField averbResc = new CharRPMField("RESCISAO");
-        private DateTimeRPMField dtCriac = new DateTimeRPMField("RESCISAO");
+        private IntSYRELINField chave = new IntSYRELINField("RESCISAO");
+        private IntSYRELINField deslig = new IntSYRELINField("RESCISAO");
+        private IntSYRELINField chavResum = new IntSYRELINField("RESCISAO");
+        private DateTimeSYRELINField data = new DateTimeSYRELINField("RESCISAO");
+        private StrSYRELINField observacao = new StrSYRELINField("RESCISAO", "(200)");
+        private StrSYRELINField codVincul = new StrSYRELINField("RESCISAO", "(15)");
+        private DoubSYRELINField ultRemun = new DoubSYRELINField("RESCISAO");
+        private DoubSYRELINField salBase = new DoubSYRELINField("RESCISAO");
+        private CharSYRELINField compl = new CharSYRELINField("RESCISAO");
+        private CharSYRELINField bloqResc = new CharSYRELINField("RESCISAO");
+        private CharSYRELINField averbResc = new CharSYRELINField("RESCISAO");
+        private DateTimeSYRELINField dtCriac = new DateTimeSYRELINField("RESCISAO");
 
         //esocial
-        private StrRPMField mesAverb = new StrRPMField("RESCISAO", "(6)");
-        private StrRPMField formResci = new StrRPMField("RESCISAO", "(50)");
-        private StrRPMField compContab = new StrRPMField("RESCISAO", "(6)");
-        private StrRPMField idEnvio = new StrRPMField("RESCISAO", "(15)");
-        private StrRPMField recESocial = new StrRPMField("RESCISAO", "(30)");
+        private StrSYRELINField mesAverb = new StrSYRELINField("RESCISAO", "(6)");
+        private StrSYRELINField formResci = new StrSYRELINField("RESCISAO", "(50)");
+        private StrSYRELINField compContab = new StrSYRELINField("RESCISAO", "(6)");
+        private StrSYRELINField idEnvio = new StrSYRELINField("RESCISAO", "(15)");
+        private StrSYRELINField recESocial = new StrSYRELINField("RESCISAO", "(30)");
         /// <summary>
         /// Belongs to RESUMO_FOLHA and comes only from the default join; auxGetResc reads RESCISAO
         /// alone, so this field is not loaded there.
         /// </summary>
-        private DateTimeRPMField dataPgt = new DateTimeRPMField("RESUMO_FOLHA");
+        private DateTimeSYRELINField dataPgt = new DateTimeSYRELINField("RESUMO_FOLHA");
         ////////////////////////////////////////////////////////////////////////////
         public Rescisao()
         {
@@ -75,7 +75,7 @@ namespace Folha
 
             // The order of this array is the field order the base class works with; a new column
             // must be added here as well as named above.
-            RPMField[] c = { chave, deslig, chavResum, data, observacao, codVincul, ultRemun, salBase, 
+            SYRELINField[] c = { chave, deslig, chavResum, data, observacao, codVincul, ultRemun, salBase, 
                              compl, bloqResc, averbResc, dtCriac, mesAverb, formResci, compContab, dataPgt,
                              idEnvio, recESocial };
             this.Campos = c;
@@ -90,7 +90,7 @@ namespace Folha
         ////////////////////////////////////////////////////////////////////////////
         private Rescisao auxGetResc(string where)
         {
-            RPMClassBD objt = this;
+            SYRELINClassBD objt = this;
             string sql = "select * from RESCISAO where " + where;
             DataSet dtst = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
             if (dtst.Tables[0].Rows.Count > 0)
@@ -124,93 +124,93 @@ namespace Folha
             return auxGetResc(where);
         }
         ////////////////////////////////////////////////////////////////////////////
-        public DateTimeRPMField DtCriac
+        public DateTimeSYRELINField DtCriac
         {
             get { return this.dtCriac; }
             set { this.dtCriac = value; }
         }
-        public CharRPMField AverbResc
+        public CharSYRELINField AverbResc
         {
             get { return this.averbResc; }
             set { this.averbResc = value; }
         }
-        public CharRPMField BloqResc
+        public CharSYRELINField BloqResc
         {
             get { return this.bloqResc; }
             set { this.bloqResc = value; }
         }
-        public CharRPMField Compl
+        public CharSYRELINField Compl
         {
             get { return this.compl; }
             set { this.compl = value; }
         }
-        public IntRPMField Chave
+        public IntSYRELINField Chave
         {
             get { return this.chave; }
             set { this.chave = value; }
         }
-        public IntRPMField Deslig
+        public IntSYRELINField Deslig
         {
             get { return this.deslig; }
             set { this.deslig = value; }
         }
-        public IntRPMField ChavResum
+        public IntSYRELINField ChavResum
         {
             get { return this.chavResum; }
             set { this.chavResum = value; }
         }
-        public DateTimeRPMField Data
+        public DateTimeSYRELINField Data
         {
             get { return this.data; }
             set { this.data = value; }
         }
-        public StrRPMField Observacao
+        public StrSYRELINField Observacao
         {
             get { return this.observacao; }
             set { this.observacao = value; }
         }
-        public StrRPMField CodVincul
+        public StrSYRELINField CodVincul
         {
             get { return this.codVincul; }
             set { this.codVincul = value; }
         }
-        public DoubRPMField UltRemun
+        public DoubSYRELINField UltRemun
         {
             get { return this.ultRemun; }
             set { this.ultRemun = value; }
         }
-        public DoubRPMField SalBase
+        public DoubSYRELINField SalBase
         {
             get { return this.salBase; }
             set { this.salBase = value; }
         }
         //esocial
-        public StrRPMField MesAverb
+        public StrSYRELINField MesAverb
         {
             get { return this.mesAverb; }
             set { this.mesAverb = value; }
         }
-        public StrRPMField FormResci
+        public StrSYRELINField FormResci
         {
             get { return this.formResci; }
             set { this.formResci = value; }
         }
-        public StrRPMField CompContab
+        public StrSYRELINField CompContab
         {
             get { return this.compContab; }
             set { this.compContab = value; }
         }
-        public StrRPMField IdEnvio
+        public StrSYRELINField IdEnvio
         {
             get { return this.idEnvio; }
             set { this.idEnvio = value; }
         }
-        public StrRPMField RecESocial
+        public StrSYRELINField RecESocial
         {
             get { return this.recESocial; }
             set { this.recESocial = value; }
         }
-        public DateTimeRPMField DataPgt
+        public DateTimeSYRELINField DataPgt
         {
             get { return this.dataPgt; }
             set { this.dataPgt = value; }

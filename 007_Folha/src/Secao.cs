@@ -12,18 +12,18 @@ namespace Folha {
     /// <summary>
     /// Description of Secao.
     /// </summary>
-    public class Secao : RPMClassBD {
+    public class Secao : SYRELINClassBD {
         /// <summary>
         /// The text passed to each field is the table name; the column name is set later in
         /// atualCampos.
         /// </summary>
-        private IntRPMField chave = new IntRPMField("SECAO");
-        private CharRPMField situac = new CharRPMField("SECAO");
+        private IntSYRELINField chave = new IntSYRELINField("SECAO");
+        private CharSYRELINField situac = new CharSYRELINField("SECAO");
 
         // Variaveis
-        private StrRPMField chavAnter = new StrRPMField("SECAO", "(20)");
-        private IntRPMField chavSiope = new IntRPMField("SECAO");
-        private StrRPMField nome = new StrRPMField("SECAO", "(60)");
+        private StrSYRELINField chavAnter = new StrSYRELINField("SECAO", "(20)");
+        private IntSYRELINField chavSiope = new IntSYRELINField("SECAO");
+        private StrSYRELINField nome = new StrSYRELINField("SECAO", "(60)");
 
         public Secao() {
             ExecBco = new ExecBanco(infoBD.ObjConexao, ref infoBD.Conn);
@@ -48,7 +48,7 @@ namespace Folha {
             chavSiope.ApelidField = "Código SIOPE";
             chavAnter.NomField = "CHAVE_ANTER";
 
-            Campos = new RPMField[] {chave, nome, situac, chavSiope, chavAnter};
+            Campos = new SYRELINField[] {chave, nome, situac, chavSiope, chavAnter};
         }
 
         public override void Consultar(string wherAux) {
@@ -65,7 +65,7 @@ namespace Folha {
         /// </summary>
         public Secao getsecao(string descrSecao) {
             Secao retSecao = null;
-            RPMClassBD classBD = this;
+            SYRELINClassBD classBD = this;
             string auxSQL = "select SC.* " + "  from SECAO SC" + " where SC.DESCR_SECAO = '" +
                             descrSecao.Trim().Replace("'", "''") + "'";
             DataSet ds = ExecBco.ObjConexao.getDataSet(auxSQL, ref ExecBco.Conn);
@@ -81,27 +81,27 @@ namespace Folha {
         }
 
         // Métodos de acesso aos campos da tabela
-        public IntRPMField Chave {
+        public IntSYRELINField Chave {
             get { return chave; }
             set { chave = value; }
         }
 
-        public StrRPMField Nome {
+        public StrSYRELINField Nome {
             get { return nome; }
             set { nome = value; }
         }
 
-        public CharRPMField Situac {
+        public CharSYRELINField Situac {
             get { return situac; }
             set { situac = value; }
         }
 
-        public IntRPMField ChavSiope {
+        public IntSYRELINField ChavSiope {
             get { return chavSiope; }
             set { chavSiope = value; }
         }
 
-        public StrRPMField ChavAnter {
+        public StrSYRELINField ChavAnter {
             get { return chavAnter; }
             set { chavAnter = value; }
         }

@@ -8,7 +8,7 @@ namespace Folha
   /// <summary>
   /// Maps SEQUENCIAL, holding the last key used for each table, keyed by table name.
   /// </summary>
-  public class Sequencial : RPMClassBD
+  public class Sequencial : SYRELINClassBD
   {
     /* 
      * Classe que representa a sequencial para uma tabela
@@ -17,8 +17,8 @@ namespace Folha
     #region declaração das propriedades da classe
 
     //campos representado a classe
-    private StrRPMField tabela = new StrRPMField("SEQUENCIAL", "(30)");
-    private IntRPMField ultSequen = new IntRPMField("SEQUENCIAL");
+    private StrSYRELINField tabela = new StrSYRELINField("SEQUENCIAL", "(30)");
+    private IntSYRELINField ultSequen = new IntSYRELINField("SEQUENCIAL");
 
 
     #endregion
@@ -44,7 +44,7 @@ namespace Folha
 
 
       // campos da lista de campos
-      Campos = new RPMField[] { tabela, ultSequen };
+      Campos = new SYRELINField[] { tabela, ultSequen };
 
     }
 
@@ -92,8 +92,8 @@ namespace Folha
 
     #region propriedades da classe
 
-    public StrRPMField Tabela { get => tabela; set => tabela = value; }
-    public IntRPMField UltSequen { get => ultSequen; set => ultSequen = value; }
+    public StrSYRELINField Tabela { get => tabela; set => tabela = value; }
+    public IntSYRELINField UltSequen { get => ultSequen; set => ultSequen = value; }
 
     #endregion
 

@@ -2,18 +2,18 @@ using Componentes.SYRELIN.Bases;
 
 namespace Folha
 {
-    public class ServiCartao : RPMClassBD
+    public class ServiCartao : SYRELINClassBD
     {
         #region Atributos
         /// <summary>
         /// The tax id is the primary key, so there is at most one card row per tax id.
         /// </summary>
-        private StrRPMField cpf = new StrRPMField("SERVI_CARTAO", "(15)");
-        private StrRPMField cartao = new StrRPMField("SERVI_CARTAO", "(15)");
-        private DoubRPMField limite = new DoubRPMField("SERVI_CARTAO");
+        private StrSYRELINField cpf = new StrSYRELINField("SERVI_CARTAO", "(15)");
+        private StrSYRELINField cartao = new StrSYRELINField("SERVI_CARTAO", "(15)");
+        private DoubSYRELINField limite = new DoubSYRELINField("SERVI_CARTAO");
 
-        private CharRPMField status = new CharRPMField("SERVI_CARTAO");
-        private IntRPMField setorFunc = new IntRPMField("SERVI_CARTAO");
+        private CharSYRELINField status = new CharSYRELINField("SERVI_CARTAO");
+        private IntSYRELINField setorFunc = new IntSYRELINField("SERVI_CARTAO");
         #endregion
 
         #region Objetos/Variáveis Globais
@@ -51,7 +51,7 @@ namespace Folha
 
             // Campos holds the fields in this order: tax id, card number, limit, status,
             // department.
-            RPMField[] ace = {cpf,cartao,limite,status,setorFunc};
+            SYRELINField[] ace = {cpf,cartao,limite,status,setorFunc};
 
             Campos = ace;
             ace = null;
@@ -86,28 +86,28 @@ namespace Folha
         /// Each setter replaces the field object itself, so the new object is not in Campos unless
         /// atualCampos runs again.
         /// </summary>
-        public StrRPMField Cpf
+        public StrSYRELINField Cpf
         {
             get { return cpf; }
             set { cpf = value; }
         }
-        public StrRPMField Cartao
+        public StrSYRELINField Cartao
         {
             get { return cartao; }
             set { cartao = value; }
         }
 
-        public DoubRPMField Limite
+        public DoubSYRELINField Limite
         {
             get { return limite; }
             set { limite = value; }
         }
-        public CharRPMField Status
+        public CharSYRELINField Status
         {
             get { return status; }
             set { status = value; }
         }
-        public IntRPMField SetorFunc
+        public IntSYRELINField SetorFunc
         {
             get { return setorFunc; }
             set { setorFunc = value; }

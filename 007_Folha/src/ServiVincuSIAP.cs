@@ -6,40 +6,40 @@ namespace Folha
 	/// <summary>
 	/// Descrição resumida de ServiVincuSIAP
 	/// </summary>
-	public class ServiVincuSIAP : RPMClassBD
+	public class ServiVincuSIAP : SYRELINClassBD
 	{
 		/// <summary>
 		/// Código do vínculo
 		/// </summary>
-		private StrRPMField codVincul = new StrRPMField("SERVI_VINCU_SIAP", "(15)");		
+		private StrSYRELINField codVincul = new StrSYRELINField("SERVI_VINCU_SIAP", "(15)");		
 		/// <summary>
 		/// Utilizado quando o vínculo é invalidado por morte, exoneração a pedido ou demissão
 		/// </summary>
-		private StrRPMField motivContr = new StrRPMField("SERVI_VINCU_SIAP", "(2)");		
+		private StrSYRELINField motivContr = new StrSYRELINField("SERVI_VINCU_SIAP", "(2)");		
 		/// <summary>
 		/// Descrição adicional do contrato
 		/// </summary>
-		private StrRPMField descAdicContr = new StrRPMField("SERVI_VINCU_SIAP", "(60)");		
+		private StrSYRELINField descAdicContr = new StrSYRELINField("SERVI_VINCU_SIAP", "(60)");		
 		/// <summary>
 		/// Tipo do ato que instituiu o contrato
 		/// </summary>
-		private StrRPMField tipoAto = new StrRPMField("SERVI_VINCU_SIAP", "(2)");		
+		private StrSYRELINField tipoAto = new StrSYRELINField("SERVI_VINCU_SIAP", "(2)");		
 		/// <summary>
 		/// Tipo do ato que instituiu o contrato
 		/// </summary>
-		private IntRPMField anoAto = new IntRPMField("SERVI_VINCU_SIAP");		
+		private IntSYRELINField anoAto = new IntSYRELINField("SERVI_VINCU_SIAP");		
 		/// <summary>
 		/// Data do Ato de Designação/Nomeação/Contrato Temporário
 		/// </summary>
-		private DateTimeRPMField dataAto = new DateTimeRPMField("SERVI_VINCU_SIAP");		
+		private DateTimeSYRELINField dataAto = new DateTimeSYRELINField("SERVI_VINCU_SIAP");		
 		/// <summary>
 		/// Data de publicação do ato no veículo de publicação oficial
 		/// </summary>
-		private DateTimeRPMField dataPublAto = new DateTimeRPMField("SERVI_VINCU_SIAP");		
+		private DateTimeSYRELINField dataPublAto = new DateTimeSYRELINField("SERVI_VINCU_SIAP");		
 		/// <summary>
 		/// Veículo de publicação oficial do ato
 		/// </summary>
-		private StrRPMField veiPublAto = new StrRPMField("SERVI_VINCU_SIAP", "(2)");
+		private StrSYRELINField veiPublAto = new StrSYRELINField("SERVI_VINCU_SIAP", "(2)");
 
         /// <summary>
         /// Construtor da classe.
@@ -74,7 +74,7 @@ namespace Folha
 			veiPublAto.NomField = "VEICU_PUBLI_ATO";
 
             // The order here is the column order of the record; the key comes first.
-            Campos = new RPMField[] {    codVincul, 
+            Campos = new SYRELINField[] {    codVincul, 
 										motivContr, 
 										descAdicContr, 
 										tipoAto, 
@@ -89,7 +89,7 @@ namespace Folha
         /// <summary>
         /// Código do vínculo
         /// </summary>
-        public StrRPMField CodVincul
+        public StrSYRELINField CodVincul
 		{
 			get { return codVincul; }
 			set { codVincul = value; }
@@ -97,7 +97,7 @@ namespace Folha
 		/// <summary>
 		/// Utilizado quando o vínculo é invalidado por morte, exoneração a pedido ou demissão
 		/// </summary>
-		public StrRPMField MotivContr
+		public StrSYRELINField MotivContr
 		{
 			get { return motivContr; }
 			set { motivContr = value; }
@@ -105,7 +105,7 @@ namespace Folha
 		/// <summary>
 		/// Descrição adicional do contrato
 		/// </summary>
-		public StrRPMField DescAdicContr
+		public StrSYRELINField DescAdicContr
 		{
 			get { return descAdicContr; }
 			set { descAdicContr = value; }
@@ -113,7 +113,7 @@ namespace Folha
 		/// <summary>
 		/// Tipo do ato que instituiu o contrato
 		/// </summary>
-		public StrRPMField TipoAto
+		public StrSYRELINField TipoAto
 		{
 			get { return tipoAto; }
 			set { tipoAto = value; }
@@ -121,7 +121,7 @@ namespace Folha
 		/// <summary>
 		/// Tipo do ato que instituiu o contrato
 		/// </summary>
-		public IntRPMField AnoAto
+		public IntSYRELINField AnoAto
 		{
 			get { return anoAto; }
 			set { anoAto = value; }
@@ -129,7 +129,7 @@ namespace Folha
 		/// <summary>
 		/// Data do Ato de Designação/Nomeação/Contrato Temporário
 		/// </summary>
-		public DateTimeRPMField DataAto
+		public DateTimeSYRELINField DataAto
 		{
 			get { return dataAto; }
 			set { dataAto = value; }
@@ -137,7 +137,7 @@ namespace Folha
 		/// <summary>
 		/// Data de publicação do ato no veículo de publicação oficial
 		/// </summary>
-		public DateTimeRPMField DataPublAto
+		public DateTimeSYRELINField DataPublAto
 		{
 			get { return dataPublAto; }
 			set { dataPublAto = value; }
@@ -145,7 +145,7 @@ namespace Folha
 		/// <summary>
 		/// Veículo de publicação oficial do ato
 		/// </summary>
-		public StrRPMField VeiPublAto
+		public StrSYRELINField VeiPublAto
 		{
 			get { return veiPublAto; }
 			set { veiPublAto = value; }

@@ -6,87 +6,87 @@ namespace Folha
 	/// <summary>
 	/// Descrição resumida de ServiVinculExtra
 	/// </summary>
-	public class ServiVinculExtra : RPMClassBD
+	public class ServiVinculExtra : SYRELINClassBD
 	{
 		/// <summary>
 		/// Código do vínculo
 		/// </summary>
-		private StrRPMField codVincul = new StrRPMField("SERVI_VINCU_EX", "(15)");		
+		private StrSYRELINField codVincul = new StrSYRELINField("SERVI_VINCU_EX", "(15)");		
 		/// <summary>
 		/// Conta Bancária de Recebimento do Vínculo
 		/// </summary>
-		private StrRPMField banco = new StrRPMField("SERVI_VINCU_EX", "(3)");		
+		private StrSYRELINField banco = new StrSYRELINField("SERVI_VINCU_EX", "(3)");		
 		/// <summary>
 		/// Conta Bancária de Recebimento do Vínculo
 		/// </summary>
-		private StrRPMField agencia = new StrRPMField("SERVI_VINCU_EX", "(6)");		
+		private StrSYRELINField agencia = new StrSYRELINField("SERVI_VINCU_EX", "(6)");		
 		/// <summary>
 		/// Conta Bancária de Recebimento do Vínculo
 		/// </summary>
-		private StrRPMField conta = new StrRPMField("SERVI_VINCU_EX", "(13)");		
+		private StrSYRELINField conta = new StrSYRELINField("SERVI_VINCU_EX", "(13)");		
 		/// <summary>
 		/// Tipo de Conta(Corrente - Cheque, ou Poupança)
 		/// </summary>
-		private CharRPMField tipConta = new CharRPMField("SERVI_VINCU_EX");		
+		private CharSYRELINField tipConta = new CharSYRELINField("SERVI_VINCU_EX");		
 		/// <summary>
 		/// Conta Bancária de Recebimento do Vínculo
 		/// </summary>
-		private IntRPMField tabProgr = new IntRPMField("SERVI_VINCU_EX");		
+		private IntSYRELINField tabProgr = new IntSYRELINField("SERVI_VINCU_EX");		
 		/// <summary>
 		/// Margem de rendimento líquido deste vínculo em relação a todos os outros.
 		/// </summary>
-		private DoubRPMField margLiq = new DoubRPMField("SERVI_VINCU_EX");		
+		private DoubSYRELINField margLiq = new DoubSYRELINField("SERVI_VINCU_EX");		
 		/// <summary>
 		/// Indica se o servidor tem vínculo com a Casa Civil e deve ser informado neste movimento.
 		/// </summary>
-		private CharRPMField teveCS = new CharRPMField("SERVI_VINCU_EX");		
+		private CharSYRELINField teveCS = new CharSYRELINField("SERVI_VINCU_EX");		
 		/// <summary>
 		/// Horas do Concurso
 		/// </summary>
-		private DoubRPMField horaConcur = new DoubRPMField("SERVI_VINCU_EX");
+		private DoubSYRELINField horaConcur = new DoubSYRELINField("SERVI_VINCU_EX");
 		/// <summary>
 		/// Recibo no ESocial - Retorno do Evento de Admissão
 		/// </summary>
-		private StrRPMField codRecEsocial = new StrRPMField("SERVI_VINCU_EX", "(30)");
+		private StrSYRELINField codRecEsocial = new StrSYRELINField("SERVI_VINCU_EX", "(30)");
 		/// <summary>
 		/// The remaining fields from here on carry no summary; the column each one maps to is set
 		/// in atualCampos.
 		/// </summary>
-		private StrRPMField codVinculBanp = new StrRPMField("SERVI_VINCU_EX", "(15)");		
-		private IntRPMField segSiope = new IntRPMField("SERVI_VINCU_EX");		
-		private CharRPMField qualSiope1 = new CharRPMField("SERVI_VINCU_EX");		
-		private CharRPMField qualSiope2 = new CharRPMField("SERVI_VINCU_EX");		
-		private CharRPMField qualSiope3 = new CharRPMField("SERVI_VINCU_EX");		
-		private CharRPMField qualSiope4 = new CharRPMField("SERVI_VINCU_EX");		
-		private CharRPMField qualSiope5 = new CharRPMField("SERVI_VINCU_EX");		
-		private CharRPMField qualSiope6 = new CharRPMField("SERVI_VINCU_EX");		
-		private CharRPMField qualSiope7 = new CharRPMField("SERVI_VINCU_EX");		
-		private StrRPMField cnpjCedente = new StrRPMField("SERVI_VINCU_EX", "(15)");		
-		private CharRPMField tipoSessEsoial = new CharRPMField("SERVI_VINCU_EX");		
-		private DateTimeRPMField admisCed = new DateTimeRPMField("SERVI_VINCU_EX");		
-		private StrRPMField matricCed = new StrRPMField("SERVI_VINCU_EX", "(20)");		
-		private CharRPMField tipPrevCed = new CharRPMField("SERVI_VINCU_EX");		
-		private StrRPMField tipBenef = new StrRPMField("SERVI_VINCU_EX", "(4)");		
-		private DateTimeRPMField dtInativ = new DateTimeRPMField("SERVI_VINCU_EX");		
-		private StrRPMField cnpjOutVinc = new StrRPMField("SERVI_VINCU_EX", "(15)");		
-		private StrRPMField categOutVinc = new StrRPMField("SERVI_VINCU_EX", "(3)");		
-		private DoubRPMField baseOutVinc = new DoubRPMField("SERVI_VINCU_EX");		
-		private CharRPMField opcRemConc = new CharRPMField("SERVI_VINCU_EX");		
-		private StrRPMField cnpjAposent = new StrRPMField("SERVI_VINCU_EX", "(15)");		
-		private StrRPMField codVinculESoc = new StrRPMField("SERVI_VINCU_EX", "(15)");		
-		private CharRPMField tipoCatSiope = new CharRPMField("SERVI_VINCU_EX");		
-		private IntRPMField catProfSiope = new IntRPMField("SERVI_VINCU_EX");
+		private StrSYRELINField codVinculBanp = new StrSYRELINField("SERVI_VINCU_EX", "(15)");		
+		private IntSYRELINField segSiope = new IntSYRELINField("SERVI_VINCU_EX");		
+		private CharSYRELINField qualSiope1 = new CharSYRELINField("SERVI_VINCU_EX");		
+		private CharSYRELINField qualSiope2 = new CharSYRELINField("SERVI_VINCU_EX");		
+		private CharSYRELINField qualSiope3 = new CharSYRELINField("SERVI_VINCU_EX");		
+		private CharSYRELINField qualSiope4 = new CharSYRELINField("SERVI_VINCU_EX");		
+		private CharSYRELINField qualSiope5 = new CharSYRELINField("SERVI_VINCU_EX");		
+		private CharSYRELINField qualSiope6 = new CharSYRELINField("SERVI_VINCU_EX");		
+		private CharSYRELINField qualSiope7 = new CharSYRELINField("SERVI_VINCU_EX");		
+		private StrSYRELINField cnpjCedente = new StrSYRELINField("SERVI_VINCU_EX", "(15)");		
+		private CharSYRELINField tipoSessEsoial = new CharSYRELINField("SERVI_VINCU_EX");		
+		private DateTimeSYRELINField admisCed = new DateTimeSYRELINField("SERVI_VINCU_EX");		
+		private StrSYRELINField matricCed = new StrSYRELINField("SERVI_VINCU_EX", "(20)");		
+		private CharSYRELINField tipPrevCed = new CharSYRELINField("SERVI_VINCU_EX");		
+		private StrSYRELINField tipBenef = new StrSYRELINField("SERVI_VINCU_EX", "(4)");		
+		private DateTimeSYRELINField dtInativ = new DateTimeSYRELINField("SERVI_VINCU_EX");		
+		private StrSYRELINField cnpjOutVinc = new StrSYRELINField("SERVI_VINCU_EX", "(15)");		
+		private StrSYRELINField categOutVinc = new StrSYRELINField("SERVI_VINCU_EX", "(3)");		
+		private DoubSYRELINField baseOutVinc = new DoubSYRELINField("SERVI_VINCU_EX");		
+		private CharSYRELINField opcRemConc = new CharSYRELINField("SERVI_VINCU_EX");		
+		private StrSYRELINField cnpjAposent = new StrSYRELINField("SERVI_VINCU_EX", "(15)");		
+		private StrSYRELINField codVinculESoc = new StrSYRELINField("SERVI_VINCU_EX", "(15)");		
+		private CharSYRELINField tipoCatSiope = new CharSYRELINField("SERVI_VINCU_EX");		
+		private IntSYRELINField catProfSiope = new IntSYRELINField("SERVI_VINCU_EX");
 
         /// <summary>
         /// The internship fields (estag*) are mapped to columns and listed in Campos, but they have
         /// no public property, so they are reached only through Campos.
         /// </summary>
-        private CharRPMField estagObrig = new CharRPMField("SERVI_VINCU_EX");
-        private CharRPMField estagNivel = new CharRPMField("SERVI_VINCU_EX");
-        private StrRPMField estagAtuac = new StrRPMField("SERVI_VINCU_EX", "(60)");
-        private StrRPMField estagSegur = new StrRPMField("SERVI_VINCU_EX", "(30)");
-        private StrRPMField estagSuperv = new StrRPMField("SERVI_VINCU_EX", "(11)");
-        private StrRPMField estagLocTrab = new StrRPMField("SERVI_VINCU_EX", "(50)");
+        private CharSYRELINField estagObrig = new CharSYRELINField("SERVI_VINCU_EX");
+        private CharSYRELINField estagNivel = new CharSYRELINField("SERVI_VINCU_EX");
+        private StrSYRELINField estagAtuac = new StrSYRELINField("SERVI_VINCU_EX", "(60)");
+        private StrSYRELINField estagSegur = new StrSYRELINField("SERVI_VINCU_EX", "(30)");
+        private StrSYRELINField estagSuperv = new StrSYRELINField("SERVI_VINCU_EX", "(11)");
+        private StrSYRELINField estagLocTrab = new StrSYRELINField("SERVI_VINCU_EX", "(50)");
 
         /// <summary>
         /// Construtor da classe.
@@ -165,7 +165,7 @@ namespace Folha
 
             // Campos must list every mapped field; a field whose column is named above but which
             // is left out of this array is not part of the record's column list.
-            Campos = new RPMField[] {    codVincul, 
+            Campos = new SYRELINField[] {    codVincul, 
 										banco, 
 										agencia, 
 										conta, 
@@ -212,7 +212,7 @@ namespace Folha
         /// <summary>
         /// Código do vínculo
         /// </summary>
-        public StrRPMField CodVincul
+        public StrSYRELINField CodVincul
 		{
 			get { return codVincul; }
 			set { codVincul = value; }
@@ -220,7 +220,7 @@ namespace Folha
 		/// <summary>
 		/// Conta Bancária de Recebimento do Vínculo
 		/// </summary>
-		public StrRPMField Banco
+		public StrSYRELINField Banco
 		{
 			get { return banco; }
 			set { banco = value; }
@@ -228,7 +228,7 @@ namespace Folha
 		/// <summary>
 		/// Conta Bancária de Recebimento do Vínculo
 		/// </summary>
-		public StrRPMField Agencia
+		public StrSYRELINField Agencia
 		{
 			get { return agencia; }
 			set { agencia = value; }
@@ -236,7 +236,7 @@ namespace Folha
 		/// <summary>
 		/// Conta Bancária de Recebimento do Vínculo
 		/// </summary>
-		public StrRPMField Conta
+		public StrSYRELINField Conta
 		{
 			get { return conta; }
 			set { conta = value; }
@@ -244,7 +244,7 @@ namespace Folha
 		/// <summary>
 		/// Tipo de Conta(Corrente - Cheque, ou Poupança)
 		/// </summary>
-		public CharRPMField TipConta
+		public CharSYRELINField TipConta
 		{
 			get { return tipConta; }
 			set { tipConta = value; }
@@ -252,7 +252,7 @@ namespace Folha
 		/// <summary>
 		/// Margem de rendimento líquido deste vínculo em relação a todos os outros.
 		/// </summary>
-		public DoubRPMField MargLiq
+		public DoubSYRELINField MargLiq
 		{
 			get { return margLiq; }
 			set { margLiq = value; }
@@ -260,7 +260,7 @@ namespace Folha
 		/// <summary>
 		/// Conta Bancária de Recebimento do Vínculo
 		/// </summary>
-		public IntRPMField TabProgr
+		public IntSYRELINField TabProgr
 		{
 			get { return tabProgr; }
 			set { tabProgr = value; }
@@ -268,7 +268,7 @@ namespace Folha
 		/// <summary>
 		/// Indica se o servidor tem vínculo com a Casa Civil e deve ser informado neste movimento.
 		/// </summary>
-		public CharRPMField TeveCS
+		public CharSYRELINField TeveCS
 		{
 			get { return teveCS; }
 			set { teveCS = value; }
@@ -276,7 +276,7 @@ namespace Folha
 		/// <summary>
 		/// Horas do Concurso
 		/// </summary>
-		public DoubRPMField HoraConcur
+		public DoubSYRELINField HoraConcur
 		{
 			get { return horaConcur; }
 			set { horaConcur = value; }
@@ -284,127 +284,127 @@ namespace Folha
 		/// <summary>
 		/// Recibo no ESocial - Retorno do Evento de Admissão
 		/// </summary>
-		public StrRPMField CodRecEsocial
+		public StrSYRELINField CodRecEsocial
 		{
 			get { return codRecEsocial; }
 			set { codRecEsocial = value; }
 		}		
-		public StrRPMField CodVinculBanp
+		public StrSYRELINField CodVinculBanp
 		{
 			get { return codVinculBanp; }
 			set { codVinculBanp = value; }
 		}		
-		public IntRPMField SegSiope
+		public IntSYRELINField SegSiope
 		{
 			get { return segSiope; }
 			set { segSiope = value; }
 		}		
-		public CharRPMField QualSiope1
+		public CharSYRELINField QualSiope1
 		{
 			get { return qualSiope1; }		
 			set { qualSiope1 = value; }		
 		}		
-		public CharRPMField QualSiope2
+		public CharSYRELINField QualSiope2
 		{
 			get { return qualSiope2; }		
 			set { qualSiope2 = value; }		
 		}		
-		public CharRPMField QualSiope3
+		public CharSYRELINField QualSiope3
 		{
 			get { return qualSiope3; }		
 			set { qualSiope3 = value; }		
 		}		
-		public CharRPMField QualSiope4
+		public CharSYRELINField QualSiope4
 		{
 			get { return qualSiope4; }		
 			set { qualSiope4 = value; }		
 		}		
-		public CharRPMField QualSiope5
+		public CharSYRELINField QualSiope5
 		{
 			get { return qualSiope5; }		
 			set { qualSiope5 = value; }		
 		}		
-		public CharRPMField QualSiope6
+		public CharSYRELINField QualSiope6
 		{
 			get { return qualSiope6; }		
 			set { qualSiope6 = value; }		
 		}		
-		public CharRPMField QualSiope7
+		public CharSYRELINField QualSiope7
 		{
 			get { return qualSiope7; }		
 			set { qualSiope7 = value; }		
 		}		
-		public StrRPMField CnpjCedente
+		public StrSYRELINField CnpjCedente
 		{
 			get { return cnpjCedente; }
 			set { cnpjCedente = value; }
 		}		
-		public CharRPMField TipoSessEsoial
+		public CharSYRELINField TipoSessEsoial
 		{
 			get { return tipoSessEsoial; }		
 			set { tipoSessEsoial = value; }		
 		}		
-		public DateTimeRPMField AdmisCed
+		public DateTimeSYRELINField AdmisCed
 		{
 			get { return admisCed; }
 			set { admisCed = value; }
 		}		
-		public StrRPMField MatricCed
+		public StrSYRELINField MatricCed
 		{
 			get { return matricCed; }
 			set { matricCed = value; }
 		}		
-		public CharRPMField TipPrevCed
+		public CharSYRELINField TipPrevCed
 		{
 			get { return tipPrevCed; }		
 			set { tipPrevCed = value; }		
 		}		
-		public StrRPMField TipBenef
+		public StrSYRELINField TipBenef
 		{
 			get { return tipBenef; }
 			set { tipBenef = value; }
 		}		
-		public DateTimeRPMField DtInativ
+		public DateTimeSYRELINField DtInativ
 		{
 			get { return dtInativ; }
 			set { dtInativ = value; }
 		}		
-		public StrRPMField CnpjOutVinc
+		public StrSYRELINField CnpjOutVinc
 		{
 			get { return cnpjOutVinc; }
 			set { cnpjOutVinc = value; }
 		}		
-		public StrRPMField CategOutVinc
+		public StrSYRELINField CategOutVinc
 		{
 			get { return categOutVinc; }
 			set { categOutVinc = value; }
 		}		
-		public DoubRPMField BaseOutVinc
+		public DoubSYRELINField BaseOutVinc
 		{
 			get { return baseOutVinc; }
 			set { baseOutVinc = value; }
 		}		
-		public CharRPMField OpcRemConc
+		public CharSYRELINField OpcRemConc
 		{
 			get { return opcRemConc; }		
 			set { opcRemConc = value; }		
 		}		
-		public StrRPMField CnpjAposent
+		public StrSYRELINField CnpjAposent
 		{
 			get { return cnpjAposent; }
 			set { cnpjAposent = value; }
 		}		
-		public StrRPMField CodVinculESoc
+		public StrSYRELINField CodVinculESoc
 		{
 			get { return codVinculESoc; }
 			set { codVinculESoc = value; }
 		}		
-		public CharRPMField TipoCatSiope
+		public CharSYRELINField TipoCatSiope
 		{
 			get { return tipoCatSiope; }
 			set { tipoCatSiope = value; }
 		}		
-		public IntRPMField CatProfSiope
+		public IntSYRELINField CatProfSiope
 		{
 			get { return catProfSiope; }
 			set { catProfSiope = value; }

@@ -14,77 +14,77 @@ namespace Folha
     /// <summary>
     /// Classe da Tabela SERVIDOR
     /// </summary>
-	public class Servidor : RPMClassBD
+	public class Servidor : SYRELINClassBD
 	{
 		/// <summary>
 		/// Fields built with "SERVIDOR" map to the personal table. Those built with "SERVI_VINCU"
 		/// (matricula, codSetor, sitServ, secret) are filled from the contract columns that the
 		/// left join in the queries brings in.
 		/// </summary>
-		private IntRPMField chave = new IntRPMField("SERVIDOR");
-		private StrRPMField nome = new StrRPMField("SERVIDOR","(80)");
-		private StrRPMField matricula = new StrRPMField("SERVI_VINCU","(15)");
-		private IntRPMField codSetor = new IntRPMField("SERVI_VINCU");
-		private StrRPMField cpf = new StrRPMField("SERVIDOR","(14)");
-		private DateTimeRPMField nasc_data = new DateTimeRPMField("SERVIDOR");
-		private CharRPMField sexo = new CharRPMField("SERVIDOR");
-		private StrRPMField rg_nr = new StrRPMField("SERVIDOR","(15)");
-		private StrRPMField rg_orgao = new StrRPMField("SERVIDOR","(15)");
-		private DateTimeRPMField rg_data = new DateTimeRPMField("SERVIDOR");
-		private StrRPMField end_rua = new StrRPMField("SERVIDOR","(40)");
-		private IntRPMField end_numer = new IntRPMField("SERVIDOR");
-		private StrRPMField end_bairro = new StrRPMField("SERVIDOR","(40)");
-		private StrRPMField end_cidade = new StrRPMField("SERVIDOR","(40)");
-		private StrRPMField end_estado = new StrRPMField("SERVIDOR","(2)");
-		private StrRPMField end_cep = new StrRPMField("SERVIDOR","(8)");
-		private StrRPMField mae = new StrRPMField("SERVIDOR","(60)");
-		private StrRPMField pai = new StrRPMField("SERVIDOR","(60)");
-		private StrRPMField codNacion = new StrRPMField("SERVIDOR","(5)");
-		private DateTimeRPMField anoCheg = new DateTimeRPMField("SERVIDOR");
-		private StrRPMField tit_numer = new StrRPMField("SERVIDOR","(20)");
-		private StrRPMField tit_secao = new StrRPMField("SERVIDOR","(5)");
-		private StrRPMField tit_zona = new StrRPMField("SERVIDOR","(5)");
-		private IntRPMField ctps_numer = new IntRPMField("SERVIDOR");
-		private StrRPMField ctps_serie = new StrRPMField("SERVIDOR","(10)");
-		private StrRPMField ctps_drt = new StrRPMField("SERVIDOR","(2)");
-		private DateTimeRPMField ctps_data = new DateTimeRPMField("SERVIDOR");
-		private StrRPMField nasc_cidade = new StrRPMField("SERVIDOR","(40)");
-		private StrRPMField nasc_uf = new StrRPMField("SERVIDOR","(2)");
-		private StrRPMField telefone = new StrRPMField("SERVIDOR","(11)");
-		private StrRPMField hab_numer = new StrRPMField("SERVIDOR","(20)");
-		private StrRPMField hab_cat = new StrRPMField("SERVIDOR","(10)");
-		private DateTimeRPMField hab_valid = new DateTimeRPMField("SERVIDOR");
-		private IntRPMField regNasc_numer = new IntRPMField("SERVIDOR");
-		private StrRPMField regNasc_folha = new StrRPMField("SERVIDOR","(15)");
-		private StrRPMField regNasc_livro = new StrRPMField("SERVIDOR","(15)");
-		private StrRPMField regCons_numer = new StrRPMField("SERVIDOR","(20)");
-		private StrRPMField regCons_orgao = new StrRPMField("SERVIDOR","(15)");
-		private StrRPMField reservista = new StrRPMField("SERVIDOR","(30)");
-		private StrRPMField pasep = new StrRPMField("SERVIDOR","(11)");
-		private StrRPMField estCivil = new StrRPMField("SERVIDOR","(2)");
-		private CharRPMField tipoDefic = new CharRPMField("SERVIDOR");
-		private CharRPMField raca = new CharRPMField("SERVIDOR");
-		private CharRPMField instrucao = new CharRPMField("SERVIDOR","(2)");
-		private IntRPMField vincRais = new IntRPMField("SERVIDOR");
-		private StrRPMField observacao = new StrRPMField("SERVIDOR","(1000)");
-		private StrRPMField banco = new StrRPMField("SERVIDOR","(3)");
-		private StrRPMField agencia = new StrRPMField("SERVIDOR","(6)");
-		private StrRPMField conta = new StrRPMField("SERVIDOR","(20)");
-		private CharRPMField tipConta = new CharRPMField("SERVIDOR");
-		private CharRPMField sitServ = new CharRPMField("SERVI_VINCU");
-		private StrRPMField indicacao = new StrRPMField("SERVIDOR","(15)");
-		private StrRPMField apelido = new StrRPMField("SERVIDOR","(40)");
-		private IntRPMField secret = new IntRPMField("SERVI_VINCU");
-		private StrRPMField email = new StrRPMField("SERVIDOR","(100)");
-		private StrRPMField tit_uf = new StrRPMField("SERVIDOR","(2)");
-		private CharRPMField bloqGeral = new CharRPMField("SERVIDOR");
-		private StrRPMField tip_Sangue = new StrRPMField("SERVIDOR","(10)");
-		private StrRPMField chavAnter = new StrRPMField("SERVIDOR","(20)");
-		private CharRPMField envEmail = new CharRPMField("SERVIDOR");
-		private IntRPMField chavMunNasc = new IntRPMField("SERVIDOR");
-		private IntRPMField chavMunEnder = new IntRPMField("SERVIDOR");
-		private CharRPMField cqcOK = new CharRPMField("SERVIDOR");
-		private IntRPMField chavEsocial = new IntRPMField("SERVIDOR");
+		private IntSYRELINField chave = new IntSYRELINField("SERVIDOR");
+		private StrSYRELINField nome = new StrSYRELINField("SERVIDOR","(80)");
+		private StrSYRELINField matricula = new StrSYRELINField("SERVI_VINCU","(15)");
+		private IntSYRELINField codSetor = new IntSYRELINField("SERVI_VINCU");
+		private StrSYRELINField cpf = new StrSYRELINField("SERVIDOR","(14)");
+		private DateTimeSYRELINField nasc_data = new DateTimeSYRELINField("SERVIDOR");
+		private CharSYRELINField sexo = new CharSYRELINField("SERVIDOR");
+		private StrSYRELINField rg_nr = new StrSYRELINField("SERVIDOR","(15)");
+		private StrSYRELINField rg_orgao = new StrSYRELINField("SERVIDOR","(15)");
+		private DateTimeSYRELINField rg_data = new DateTimeSYRELINField("SERVIDOR");
+		private StrSYRELINField end_rua = new StrSYRELINField("SERVIDOR","(40)");
+		private IntSYRELINField end_numer = new IntSYRELINField("SERVIDOR");
+		private StrSYRELINField end_bairro = new StrSYRELINField("SERVIDOR","(40)");
+		private StrSYRELINField end_cidade = new StrSYRELINField("SERVIDOR","(40)");
+		private StrSYRELINField end_estado = new StrSYRELINField("SERVIDOR","(2)");
+		private StrSYRELINField end_cep = new StrSYRELINField("SERVIDOR","(8)");
+		private StrSYRELINField mae = new StrSYRELINField("SERVIDOR","(60)");
+		private StrSYRELINField pai = new StrSYRELINField("SERVIDOR","(60)");
+		private StrSYRELINField codNacion = new StrSYRELINField("SERVIDOR","(5)");
+		private DateTimeSYRELINField anoCheg = new DateTimeSYRELINField("SERVIDOR");
+		private StrSYRELINField tit_numer = new StrSYRELINField("SERVIDOR","(20)");
+		private StrSYRELINField tit_secao = new StrSYRELINField("SERVIDOR","(5)");
+		private StrSYRELINField tit_zona = new StrSYRELINField("SERVIDOR","(5)");
+		private IntSYRELINField ctps_numer = new IntSYRELINField("SERVIDOR");
+		private StrSYRELINField ctps_serie = new StrSYRELINField("SERVIDOR","(10)");
+		private StrSYRELINField ctps_drt = new StrSYRELINField("SERVIDOR","(2)");
+		private DateTimeSYRELINField ctps_data = new DateTimeSYRELINField("SERVIDOR");
+		private StrSYRELINField nasc_cidade = new StrSYRELINField("SERVIDOR","(40)");
+		private StrSYRELINField nasc_uf = new StrSYRELINField("SERVIDOR","(2)");
+		private StrSYRELINField telefone = new StrSYRELINField("SERVIDOR","(11)");
+		private StrSYRELINField hab_numer = new StrSYRELINField("SERVIDOR","(20)");
+		private StrSYRELINField hab_cat = new StrSYRELINField("SERVIDOR","(10)");
+		private DateTimeSYRELINField hab_valid = new DateTimeSYRELINField("SERVIDOR");
+		private IntSYRELINField regNasc_numer = new IntSYRELINField("SERVIDOR");
+		private StrSYRELINField regNasc_folha = new StrSYRELINField("SERVIDOR","(15)");
+		private StrSYRELINField regNasc_livro = new StrSYRELINField("SERVIDOR","(15)");
+		private StrSYRELINField regCons_numer = new StrSYRELINField("SERVIDOR","(20)");
+		private StrSYRELINField regCons_orgao = new StrSYRELINField("SERVIDOR","(15)");
+		private StrSYRELINField reservista = new StrSYRELINField("SERVIDOR","(30)");
+		private StrSYRELINField pasep = new StrSYRELINField("SERVIDOR","(11)");
+		private StrSYRELINField estCivil = new StrSYRELINField("SERVIDOR","(2)");
+		private CharSYRELINField tipoDefic = new CharSYRELINField("SERVIDOR");
+		private CharSYRELINField raca = new CharSYRELINField("SERVIDOR");
+		private CharSYRELINField instrucao = new CharSYRELINField("SERVIDOR","(2)");
+		private IntSYRELINField vincRais = new IntSYRELINField("SERVIDOR");
+		private StrSYRELINField observacao = new StrSYRELINField("SERVIDOR","(1000)");
+		private StrSYRELINField banco = new StrSYRELINField("SERVIDOR","(3)");
+		private StrSYRELINField agencia = new StrSYRELINField("SERVIDOR","(6)");
+		private StrSYRELINField conta = new StrSYRELINField("SERVIDOR","(20)");
+		private CharSYRELINField tipConta = new CharSYRELINField("SERVIDOR");
+		private CharSYRELINField sitServ = new CharSYRELINField("SERVI_VINCU");
+		private StrSYRELINField indicacao = new StrSYRELINField("SERVIDOR","(15)");
+		private StrSYRELINField apelido = new StrSYRELINField("SERVIDOR","(40)");
+		private IntSYRELINField secret = new IntSYRELINField("SERVI_VINCU");
+		private StrSYRELINField email = new StrSYRELINField("SERVIDOR","(100)");
+		private StrSYRELINField tit_uf = new StrSYRELINField("SERVIDOR","(2)");
+		private CharSYRELINField bloqGeral = new CharSYRELINField("SERVIDOR");
+		private StrSYRELINField tip_Sangue = new StrSYRELINField("SERVIDOR","(10)");
+		private StrSYRELINField chavAnter = new StrSYRELINField("SERVIDOR","(20)");
+		private CharSYRELINField envEmail = new CharSYRELINField("SERVIDOR");
+		private IntSYRELINField chavMunNasc = new IntSYRELINField("SERVIDOR");
+		private IntSYRELINField chavMunEnder = new IntSYRELINField("SERVIDOR");
+		private CharSYRELINField cqcOK = new CharSYRELINField("SERVIDOR");
+		private IntSYRELINField chavEsocial = new IntSYRELINField("SERVIDOR");
 
 		/// <summary>
 		/// Construtor da Classe.
@@ -304,7 +304,7 @@ namespace Folha
 			
 			// This array defines the field set and its order for the base class. Extra fields are
 			// appended after it by CposExtras.
-			RPMField[] camposAux = new RPMField[]
+			SYRELINField[] camposAux = new SYRELINField[]
 			{chave,matricula,codSetor,nome,cpf,nasc_data,sexo,rg_nr,rg_orgao,rg_data,end_rua,end_numer,end_bairro,end_cidade,end_estado,end_cep,
 				mae,pai,codNacion,tit_numer,tit_secao,tit_zona,ctps_numer,ctps_serie,ctps_data,ctps_drt,nasc_cidade,nasc_uf,telefone,hab_numer,
 				hab_cat,hab_valid,regNasc_numer,regNasc_folha,regNasc_livro,regCons_numer,regCons_orgao,reservista,pasep,estCivil,tipoDefic,raca,instrucao,
@@ -352,7 +352,7 @@ namespace Folha
 		/// <returns>Se encontrou ou não o registro informado.</returns>
 		public override bool setVlrObjChave()
 		{
-			RPMClassBD vret = this;
+			SYRELINClassBD vret = this;
 			int vchave;
 			// A non-numeric or empty key parses to 0, which sends the lookup to the CPF branch.
 			int.TryParse(chave.Value.ToString(), out vchave);
@@ -379,7 +379,7 @@ namespace Folha
 		{
 			Servidor vret = null;
 			
-			RPMClassBD obj = this;
+			SYRELINClassBD obj = this;
 			
 			// The filter on SV columns drops persons without a contract, so this works like an
 			// inner join. Only the first returned row is loaded into this same instance.
@@ -421,7 +421,7 @@ namespace Folha
 			
 			Servidor vret = null;
 			
-			RPMClassBD obj = this;
+			SYRELINClassBD obj = this;
 			
 			// The comparison uses the CPF text exactly as passed, formatting included, so it must
 			// match the stored format.
@@ -468,7 +468,7 @@ namespace Folha
 		{
 			Servidor vret = null;
 			
-			RPMClassBD obj = this;
+			SYRELINClassBD obj = this;
 			
 			// The integer key is written inside quotes and has no apostrophes, so it needs no
 			// escaping.
@@ -503,7 +503,7 @@ namespace Folha
 		{
 			Servidor vret = null;
 			
-			RPMClassBD obj = this;
+			SYRELINClassBD obj = this;
 			
 			// The name is compared after accents are removed, so it matches only names stored
 			// without accents. SqlAuxCons is not applied here.
@@ -534,7 +534,7 @@ namespace Folha
 		{
 			Servidor vret = null;
 			
-			RPMClassBD obj = this;
+			SYRELINClassBD obj = this;
 			
 			// SqlAuxCons is not applied here. The first row whose old key matches wins.
 			string sqlAux = "select S.*, SV.CODIG_VINCU, SV.SITUA_SERVI, SV.CODIG_EMPRE, SV.CODIG_SETOR from SERVIDOR S left join SERVI_VINCU SV on S.CODIG_SERVI = SV.CODIG_SERVI where S.CHAVE_ANTER = '"+escSql(chavAnter)+"'";
@@ -567,7 +567,7 @@ namespace Folha
 			pasep = Funcao.soNumero(pasep);
 			if (pasep.Equals("")) return null;
 			
-			RPMClassBD obj = this;
+			SYRELINClassBD obj = this;
 			
 			// After soNumero the value holds only digits, so it goes into the literal without
 			// escSql.
@@ -597,7 +597,7 @@ namespace Folha
 		{
 			Servidor vret = null;
 			
-			RPMClassBD obj = this;
+			SYRELINClassBD obj = this;
 			
 			// The where text is appended as given, so the caller must quote and escape its values.
 			// The extra join exposes SVEX columns for the filter to use.
@@ -766,199 +766,199 @@ namespace Folha
 
 		#region Custom Code
 		
-		public StrRPMField Tit_uf
+		public StrSYRELINField Tit_uf
 		{
 			get { return tit_uf; }
 			set { tit_uf = value; }
 		}
 		
-		public StrRPMField Email
+		public StrSYRELINField Email
 		{
 			get { return email; }
 			set { email = value; }
 		}
 		
-		public IntRPMField Secret
+		public IntSYRELINField Secret
 		{
 			get { return secret; }
 			set { secret = value; }
 		}
 		
-		public StrRPMField Apelido
+		public StrSYRELINField Apelido
 		{
 			get { return apelido; }
 			set { apelido = value; }
 		}
 		
-		public StrRPMField Indicacao
+		public StrSYRELINField Indicacao
 		{
 			get { return indicacao; }
 			set { indicacao = value; }
 		}
 		
-		public DateTimeRPMField AnoCheg
+		public DateTimeSYRELINField AnoCheg
 		{
 			get { return anoCheg; }
 			set { anoCheg = value; }
 		}
 		
-		public CharRPMField SitServ
+		public CharSYRELINField SitServ
 		{
 			get { return sitServ; }
 			set { sitServ = value; }
 		}
 		
-		public StrRPMField Banco
+		public StrSYRELINField Banco
 		{
 			get { return banco; }
 			set { banco = value; }
 		}
 		
-		public StrRPMField Agencia
+		public StrSYRELINField Agencia
 		{
 			get { return agencia; }
 			set { agencia = value; }
 		}
 		
-		public StrRPMField Conta
+		public StrSYRELINField Conta
 		{
 			get { return conta; }
 			set { conta = value; }
 		}
 		
-		public CharRPMField TipConta
+		public CharSYRELINField TipConta
 		{
 			get { return tipConta; }
 			set { tipConta = value; }
 		}
 		
-		public StrRPMField Observacao
+		public StrSYRELINField Observacao
 		{
 			get { return observacao; }
 			set { observacao = value; }
 		}
 		
-		public IntRPMField VincRais
+		public IntSYRELINField VincRais
 		{
 			get { return vincRais; }
 			set { vincRais = value; }
 		}
 		
-		public CharRPMField Raca
+		public CharSYRELINField Raca
 		{
 			get { return raca; }
 			set { raca = value; }
 		}
 		
-		public CharRPMField Instrucao
+		public CharSYRELINField Instrucao
 		{
 			get { return instrucao; }
 			set { instrucao = value; }
 		}
 		
-		public CharRPMField TipoDefic
+		public CharSYRELINField TipoDefic
 		{
 			get { return tipoDefic; }
 			set { tipoDefic = value; }
 		}
 		
-		public StrRPMField EstCivil
+		public StrSYRELINField EstCivil
 		{
 			get { return estCivil; }
 			set { estCivil = value; }
 		}
 		
-		public StrRPMField Pasep
+		public StrSYRELINField Pasep
 		{
 			get { return pasep; }
 			set { pasep = value; }
 		}
 		
-		public StrRPMField Reservista
+		public StrSYRELINField Reservista
 		{
 			get { return reservista; }
 			set { reservista = value; }
 		}
 		
-		public StrRPMField RegCons_numer
+		public StrSYRELINField RegCons_numer
 		{
 			get { return regCons_numer; }
 			set { regCons_numer = value; }
 		}
 		
-		public StrRPMField RegCons_orgao
+		public StrSYRELINField RegCons_orgao
 		{
 			get { return regCons_orgao; }
 			set { regCons_orgao = value; }
 		}
 		
-		public StrRPMField Ctps_drt
+		public StrSYRELINField Ctps_drt
 		{
 			get { return ctps_drt; }
 			set { ctps_drt = value; }
 		}
 		
-		public IntRPMField RegNasc_numer
+		public IntSYRELINField RegNasc_numer
 		{
 			get { return regNasc_numer; }
 			set { regNasc_numer = value; }
 		}
 		
-		public StrRPMField RegNasc_folha
+		public StrSYRELINField RegNasc_folha
 		{
 			get { return regNasc_folha; }
 			set { regNasc_folha = value; }
 		}
 		
-		public StrRPMField RegNasc_livro
+		public StrSYRELINField RegNasc_livro
 		{
 			get { return regNasc_livro; }
 			set { regNasc_livro = value; }
 		}
 		
-		public StrRPMField Hab_numer
+		public StrSYRELINField Hab_numer
 		{
 			get { return hab_numer; }
 			set { hab_numer = value; }
 		}
 		
-		public StrRPMField Hab_cat
+		public StrSYRELINField Hab_cat
 		{
 			get { return hab_cat; }
 			set { hab_cat = value; }
 		}
 		
-		public DateTimeRPMField Hab_valid
+		public DateTimeSYRELINField Hab_valid
 		{
 			get { return hab_valid; }
 			set { hab_valid = value; }
 		}
 		
-		public StrRPMField Telefone
+		public StrSYRELINField Telefone
 		{
 			get { return telefone; }
 			set { telefone = value; }
 		}
 		
-		public StrRPMField Tit_secao
+		public StrSYRELINField Tit_secao
 		{
 			get { return tit_secao; }
 			set { tit_secao = value; }
 		}
 		
-		public StrRPMField Tit_zona
+		public StrSYRELINField Tit_zona
 		{
 			get { return tit_zona; }
 			set { tit_zona = value; }
 		}
 		
-		public StrRPMField Nasc_cidade
+		public StrSYRELINField Nasc_cidade
 		{
 			get { return nasc_cidade; }
 			set { nasc_cidade = value; }
 		}
 		
-		public StrRPMField Nasc_uf
+		public StrSYRELINField Nasc_uf
 		{
 			get { return nasc_uf; }
 			set { nasc_uf = value; }
@@ -970,121 +970,121 @@ namespace Folha
 		/// Filled from SERVI_VINCU.CODIG_VINCU. It is empty for persons without a contract, and it
 		/// drives setVlrObjChave and getFichCadast.
 		/// </summary>
-		public StrRPMField Matricula
+		public StrSYRELINField Matricula
 		{
 			get { return matricula; }
 			set { matricula = value; }
 		}
 		
-		public IntRPMField CodSetor
+		public IntSYRELINField CodSetor
 		{
 			get { return codSetor; }
 			set { codSetor = value; }
 		}
 		
-		public DateTimeRPMField Nasc_data
+		public DateTimeSYRELINField Nasc_data
 		{
 			get { return nasc_data; }
 			set { nasc_data = value; }
 		}
 		
-		public CharRPMField Sexo
+		public CharSYRELINField Sexo
 		{
 			get { return sexo; }
 			set { sexo = value; }
 		}
 		
-		public StrRPMField Rg_nr
+		public StrSYRELINField Rg_nr
 		{
 			get { return rg_nr; }
 			set { rg_nr = value; }
 		}
 		
-		public StrRPMField Rg_orgao
+		public StrSYRELINField Rg_orgao
 		{
 			get { return rg_orgao; }
 			set { rg_orgao = value; }
 		}
 		
-		public DateTimeRPMField Rg_data
+		public DateTimeSYRELINField Rg_data
 		{
 			get { return rg_data; }
 			set { rg_data = value; }
 		}
 		
-		public StrRPMField End_rua
+		public StrSYRELINField End_rua
 		{
 			get { return end_rua; }
 			set { end_rua = value; }
 		}
 		
-		public IntRPMField End_numer
+		public IntSYRELINField End_numer
 		{
 			get { return end_numer; }
 			set { end_numer = value; }
 		}
 		
-		public StrRPMField End_bairro
+		public StrSYRELINField End_bairro
 		{
 			get { return end_bairro; }
 			set { end_bairro = value; }
 		}
 		
-		public StrRPMField End_cidade
+		public StrSYRELINField End_cidade
 		{
 			get { return end_cidade; }
 			set { end_cidade = value; }
 		}
 		
-		public StrRPMField End_estado
+		public StrSYRELINField End_estado
 		{
 			get { return end_estado; }
 			set { end_estado = value; }
 		}
 		
-		public StrRPMField End_cep
+		public StrSYRELINField End_cep
 		{
 			get { return end_cep; }
 			set { end_cep = value; }
 		}
 		
-		public StrRPMField Mae
+		public StrSYRELINField Mae
 		{
 			get { return mae; }
 			set { mae = value; }
 		}
 		
-		public StrRPMField Pai
+		public StrSYRELINField Pai
 		{
 			get { return pai; }
 			set { pai = value; }
 		}
 		
-		public StrRPMField CodNacion
+		public StrSYRELINField CodNacion
 		{
 			get { return codNacion; }
 			set { codNacion = value; }
 		}
 
-		public StrRPMField Tit_numer
+		public StrSYRELINField Tit_numer
 		{
 			get { return tit_numer; }
 			set { tit_numer = value; }
 		}
 		
-		public IntRPMField Ctps_numer
+		public IntSYRELINField Ctps_numer
 		{
 			get { return ctps_numer; }
 			set { ctps_numer = value; }
 		}
 		
-		public StrRPMField Ctps_serie
+		public StrSYRELINField Ctps_serie
 		{
 			get { return ctps_serie; }
 			set { ctps_serie = value; }
 		}
 		
-		public DateTimeRPMField Ctps_data
+		public DateTimeSYRELINField Ctps_data
 		{
 			get { return ctps_data; }
 			set { ctps_data = value; }
@@ -1092,17 +1092,17 @@ namespace Folha
 		
 		#endregion
 		
-		public IntRPMField Chave {
+		public IntSYRELINField Chave {
 			get { return chave; }
 			set { chave = value; }
 		}
 		
-		public StrRPMField Nome {
+		public StrSYRELINField Nome {
 			get { return nome; }
 			set { nome = value; }
 		}
 
-		public StrRPMField Cpf {
+		public StrSYRELINField Cpf {
 			get { return cpf; }
 			set { cpf = value; }
 		}
@@ -1110,42 +1110,42 @@ namespace Folha
 		/// <summary>
 		/// The value "1" means a general block, as checked in bloqueado.
 		/// </summary>
-		public CharRPMField BloqGeral {
+		public CharSYRELINField BloqGeral {
 			get { return bloqGeral; }
 			set { bloqGeral = value; }
 		}
 		
-		public StrRPMField Tip_Sangue
+		public StrSYRELINField Tip_Sangue
 		{
 			get { return tip_Sangue; }
 			set { tip_Sangue = value; }
 		}
 		
-		public StrRPMField ChavAnter
+		public StrSYRELINField ChavAnter
 		{
 			get { return chavAnter; }
 			set { chavAnter = value; }
 		}
 		
-		public CharRPMField EnvEmail
+		public CharSYRELINField EnvEmail
 		{
 			get { return envEmail; }
 			set { envEmail = value; }
 		}
 		
-		public IntRPMField ChavMunNasc
+		public IntSYRELINField ChavMunNasc
 		{
 			get { return chavMunNasc; }
 			set { chavMunNasc = value; }
 		}
 		
-		public IntRPMField ChavMunEnder
+		public IntSYRELINField ChavMunEnder
 		{
 			get { return chavMunEnder; }
 			set { chavMunEnder = value; }
 		}
 		
-		public IntRPMField ChavEsocial
+		public IntSYRELINField ChavEsocial
 		{
 			get { return chavEsocial; }
 			set { chavEsocial = value; }

@@ -5,16 +5,16 @@ using System.Data;
 
 namespace Folha
 {
-	public class Setor : RPMClassBD
+	public class Setor : SYRELINClassBD
 	{
-		IntRPMField chave = new IntRPMField("SETOR");
-		StrRPMField nome = new StrRPMField("SETOR","(40)");
-		IntRPMField setVinc = new IntRPMField("SETOR");
-		IntRPMField catSfp = new IntRPMField("SETOR");
-		CharRPMField addMarCons = new CharRPMField("SETOR");
-		StrRPMField chavAnter = new StrRPMField("SETOR","(20)");
-		CharRPMField classEsoc = new CharRPMField("SETOR");
-		StrRPMField cnpjSind = new StrRPMField("SETOR","(14)");
+		IntSYRELINField chave = new IntSYRELINField("SETOR");
+		StrSYRELINField nome = new StrSYRELINField("SETOR","(40)");
+		IntSYRELINField setVinc = new IntSYRELINField("SETOR");
+		IntSYRELINField catSfp = new IntSYRELINField("SETOR");
+		CharSYRELINField addMarCons = new CharSYRELINField("SETOR");
+		StrSYRELINField chavAnter = new StrSYRELINField("SETOR","(20)");
+		CharSYRELINField classEsoc = new CharSYRELINField("SETOR");
+		StrSYRELINField cnpjSind = new StrSYRELINField("SETOR","(14)");
 
 		public Setor()
 		{
@@ -40,7 +40,7 @@ namespace Folha
 			classEsoc.NomField = "CLASS_ESOCI";
 			cnpjSind.NomField = "CNPJ_SINDI";
 
-			base.Campos = new RPMField[]
+			base.Campos = new SYRELINField[]
 			{
 				this.chave, 
 				this.nome,
@@ -64,7 +64,7 @@ namespace Folha
 		{
 			Setor Retorno = null;
 		
-			RPMClassBD Aux = this;
+			SYRELINClassBD Aux = this;
 			string sql = "select ST.* from SETOR ST where " + where;
 			DataSet ds = base.ExecBco.ObjConexao.getDataSet(sql, ref base.ExecBco.Conn);
 		
@@ -83,7 +83,7 @@ namespace Folha
 			return Retorno;
 		}
 
-		public  IntRPMField SetVinc
+		public  IntSYRELINField SetVinc
 		{
 			get
 			{
@@ -96,7 +96,7 @@ namespace Folha
 			}
 		}
 
-		public IntRPMField Chave
+		public IntSYRELINField Chave
 		{
 			get
 			{
@@ -108,7 +108,7 @@ namespace Folha
 			}
 		}
 
-		public StrRPMField Nome
+		public StrSYRELINField Nome
 		{
 			get
 			{
@@ -120,7 +120,7 @@ namespace Folha
 			}
 		}
 
-		public IntRPMField CatSfp
+		public IntSYRELINField CatSfp
 		{
 			get
 			{
@@ -133,7 +133,7 @@ namespace Folha
 			}
 		}
 
-		public CharRPMField AddMarCons
+		public CharSYRELINField AddMarCons
 		{
 			get
 			{
@@ -145,7 +145,7 @@ namespace Folha
 			}
 		}
 
-		public StrRPMField ChavAnter
+		public StrSYRELINField ChavAnter
 		{
 			get
 			{
@@ -157,7 +157,7 @@ namespace Folha
 			}
 		}
 
-		public CharRPMField ClassEsoc
+		public CharSYRELINField ClassEsoc
 		{
 			get
 			{
@@ -169,7 +169,7 @@ namespace Folha
 			}
 		}
 
-		public StrRPMField CnpjSind
+		public StrSYRELINField CnpjSind
 		{
 			get
 			{

@@ -8,16 +8,16 @@ namespace Folha
     /// <summary>
     /// Descrição resumida de Setor Secretaria
     /// </summary>
-    public class SetorSecret : RPMClassBD
+    public class SetorSecret : SYRELINClassBD
     {
         /// <summary>
         /// Seção da Tabela
         /// </summary>
-        private IntRPMField setor = new IntRPMField("SETOR_SECRE");
+        private IntSYRELINField setor = new IntSYRELINField("SETOR_SECRE");
         /// <summary>
         /// Secretaria que pode ver o Setor
         /// </summary>
-        private IntRPMField secret = new IntRPMField("SETOR_SECRE");
+        private IntSYRELINField secret = new IntSYRELINField("SETOR_SECRE");
         /// <summary>
         /// Construtor da classe.
         /// </summary>
@@ -40,14 +40,14 @@ namespace Folha
             setor.isChavPrim = true;
             secret.NomField = "CODIG_SECRE";
             secret.isChavPrim = true;
-            Campos = new RPMField[2];
+            Campos = new SYRELINField[2];
             Campos[0] = setor;
             Campos[1] = secret;
         }        
         /// <summary>
         /// Seção da Tabela
         /// </summary>
-        public IntRPMField Setor
+        public IntSYRELINField Setor
         {
             get { return setor; }
             set { setor = value; }
@@ -55,7 +55,7 @@ namespace Folha
         /// <summary>
         /// Secretaria que pode ver o Setor
         /// </summary>
-        public IntRPMField Secret
+        public IntSYRELINField Secret
         {
             get { return secret; }
             set { secret = value; }

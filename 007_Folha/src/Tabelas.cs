@@ -12,13 +12,13 @@ namespace Folha
     /// <summary>
     /// Support table of event references. The key is composite: summary code plus event code.
     /// </summary>
-    public class Referencia : RPMClassBD
+    public class Referencia : SYRELINClassBD
     {
-        private IntRPMField chavEvto = new IntRPMField("REFER_RESUMO");
-        private IntRPMField chavResum = new IntRPMField("REFER_RESUMO");
-        private StrRPMField refer = new StrRPMField("REFER_RESUMO", "(10)");
-        private StrRPMField compet = new StrRPMField("REFER_RESUMO", "(6)");
-        private StrRPMField cplDesEvt = new StrRPMField("REFER_RESUMO", "(40)");
+        private IntSYRELINField chavEvto = new IntSYRELINField("REFER_RESUMO");
+        private IntSYRELINField chavResum = new IntSYRELINField("REFER_RESUMO");
+        private StrSYRELINField refer = new StrSYRELINField("REFER_RESUMO", "(10)");
+        private StrSYRELINField compet = new StrSYRELINField("REFER_RESUMO", "(6)");
+        private StrSYRELINField cplDesEvt = new StrSYRELINField("REFER_RESUMO", "(40)");
 
         public Referencia()
         {
@@ -41,7 +41,7 @@ namespace Folha
             cplDesEvt.NomField = "COMPL_EVENT";
 
             // Both key fields are listed first, summary before event.
-            RPMField[] ca = { chavResum, chavEvto, refer, compet, cplDesEvt };
+            SYRELINField[] ca = { chavResum, chavEvto, refer, compet, cplDesEvt };
             Campos = ca;
         }
 
@@ -52,31 +52,31 @@ namespace Folha
             cons = null;
         }
 
-        public IntRPMField ChavEvto
+        public IntSYRELINField ChavEvto
         {
             get { return chavEvto; }
             set { chavEvto = value; }
         }
 
-        public IntRPMField ChavResum
+        public IntSYRELINField ChavResum
         {
             get { return chavResum; }
             set { chavResum = value; }
         }
 
-        public StrRPMField Refer
+        public StrSYRELINField Refer
         {
             get { return refer; }
             set { refer = value; }
         }
 
-        public StrRPMField Compet
+        public StrSYRELINField Compet
         {
             get { return compet; }
             set { compet = value; }
         }
 
-        public StrRPMField CplDesEvt
+        public StrSYRELINField CplDesEvt
         {
             get { return cplDesEvt; }
             set { cplDesEvt = value; }
@@ -87,20 +87,20 @@ namespace Folha
     /// Bank account of a managing unit, holding the agreement, remittance counter and output path
     /// used for bank remittance files.
     /// </summary>
-    public class ContasUG : RPMClassBD
+    public class ContasUG : SYRELINClassBD
     {
-        private IntRPMField chave = new IntRPMField("CONTA_UG");
-        private IntRPMField chavUG = new IntRPMField("CONTA_UG");
-        private StrRPMField cnpj = new StrRPMField("CONTA_UG", "(14)");
-        private IntRPMField chavBanco = new IntRPMField("CONTA_UG");
-        private StrRPMField agencia = new StrRPMField("CONTA_UG", "(6)");
-        private StrRPMField conta = new StrRPMField("CONTA_UG", "(10)");
-        private StrRPMField convenio = new StrRPMField("CONTA_UG", "(20)");
-        private IntRPMField remessa = new IntRPMField("CONTA_UG");
-        private StrRPMField caminho = new StrRPMField("CONTA_UG", "(100)");
-        private StrRPMField convCart = new StrRPMField("CONTA_UG", "(20)");
-        private StrRPMField nrOrgao = new StrRPMField("CONTA_UG", "(10)");
-        private StrRPMField observ = new StrRPMField("CONTA_UG", "(40)");
+        private IntSYRELINField chave = new IntSYRELINField("CONTA_UG");
+        private IntSYRELINField chavUG = new IntSYRELINField("CONTA_UG");
+        private StrSYRELINField cnpj = new StrSYRELINField("CONTA_UG", "(14)");
+        private IntSYRELINField chavBanco = new IntSYRELINField("CONTA_UG");
+        private StrSYRELINField agencia = new StrSYRELINField("CONTA_UG", "(6)");
+        private StrSYRELINField conta = new StrSYRELINField("CONTA_UG", "(10)");
+        private StrSYRELINField convenio = new StrSYRELINField("CONTA_UG", "(20)");
+        private IntSYRELINField remessa = new IntSYRELINField("CONTA_UG");
+        private StrSYRELINField caminho = new StrSYRELINField("CONTA_UG", "(100)");
+        private StrSYRELINField convCart = new StrSYRELINField("CONTA_UG", "(20)");
+        private StrSYRELINField nrOrgao = new StrSYRELINField("CONTA_UG", "(10)");
+        private StrSYRELINField observ = new StrSYRELINField("CONTA_UG", "(40)");
 
         public ContasUG()
         {
@@ -126,7 +126,7 @@ namespace Folha
 
             // Every column fetched by auxGetCtaUG from CT has a field here, which lets
             // setValueClassBD fill the object straight from a query row.
-            RPMField[] ca = { chave, chavUG, cnpj, chavBanco, agencia, conta, convenio, remessa, caminho, convCart, nrOrgao, observ };
+            SYRELINField[] ca = { chave, chavUG, cnpj, chavBanco, agencia, conta, convenio, remessa, caminho, convCart, nrOrgao, observ };
             Campos = ca;
         }
 
@@ -173,7 +173,7 @@ namespace Folha
             // asked to pick one below.
             if (dsAux.Tables[0].Rows.Count > 0)
             {
-                RPMClassBD objAux = auxUG.CtaUG;
+                SYRELINClassBD objAux = auxUG.CtaUG;
                 Funcao.setValueClassBD(ref objAux, dsAux.Tables[0].Rows[0]);
                 auxUG.CtaUG = (ContasUG)objAux;
 
@@ -301,73 +301,73 @@ namespace Folha
             return remes.ToString();
         }
 
-        public IntRPMField Chave
+        public IntSYRELINField Chave
         {
             get { return chave; }
             set { chave = value; }
         }
 
-        public IntRPMField ChavUG
+        public IntSYRELINField ChavUG
         {
             get { return chavUG; }
             set { chavUG = value; }
         }
 
-        public StrRPMField Cnpj
+        public StrSYRELINField Cnpj
         {
             get { return cnpj; }
             set { cnpj = value; }
         }
 
-        public IntRPMField ChavBanco
+        public IntSYRELINField ChavBanco
         {
             get { return chavBanco; }
             set { chavBanco = value; }
         }
 
-        public StrRPMField Agencia
+        public StrSYRELINField Agencia
         {
             get { return agencia; }
             set { agencia = value; }
         }
 
-        public StrRPMField Conta
+        public StrSYRELINField Conta
         {
             get { return conta; }
             set { conta = value; }
         }
 
-        public StrRPMField Convenio
+        public StrSYRELINField Convenio
         {
             get { return convenio; }
             set { convenio = value; }
         }
 
-        public IntRPMField Remessa
+        public IntSYRELINField Remessa
         {
             get { return remessa; }
             set { remessa = value; }
         }
 
-        public StrRPMField Caminho
+        public StrSYRELINField Caminho
         {
             get { return caminho; }
             set { caminho = value; }
         }
 
-        public StrRPMField ConvCart
+        public StrSYRELINField ConvCart
         {
             get { return convCart; }
             set { convCart = value; }
         }
 
-        public StrRPMField NrOrgao
+        public StrSYRELINField NrOrgao
         {
             get { return nrOrgao; }
             set { nrOrgao = value; }
         }
 
-        public StrRPMField Observ
+        public StrSYRELINField Observ
         {
             get { return observ; }
             set { observ = value; }
@@ -378,33 +378,33 @@ namespace Folha
     /// Partner agreement. The many "CAMPO_" and "_CARGA" columns hold the names or positions of
     /// fields in the partner's import layout, all limited to 20 characters.
     /// </summary>
-    public class Conveniado : RPMClassBD
+    public class Conveniado : SYRELINClassBD
     {
-        private IntRPMField chave = new IntRPMField("CONVENIADO");
-        private CharRPMField tipConv = new CharRPMField("CONVENIADO");
-        private StrRPMField nome = new StrRPMField("CONVENIADO", "(40)");
-        private IntRPMField codEvent = new IntRPMField("CONVENIADO");
-        private CharRPMField tipIdent = new CharRPMField("CONVENIADO");
-        private StrRPMField campIDConv = new StrRPMField("CONVENIADO", "(20)");
-        private StrRPMField campVlrConv = new StrRPMField("CONVENIADO", "(20)");
-        private StrRPMField campDetConv = new StrRPMField("CONVENIADO", "(20)");
-        private StrRPMField vlrDetConv = new StrRPMField("CONVENIADO", "(10)");
-        private CharRPMField acumVlr = new CharRPMField("CONVENIADO");
-        private StrRPMField campRefConv = new StrRPMField("CONVENIADO", "(20)");
-        private IntRPMField seqRetorn = new IntRPMField("CONVENIADO");
-        private IntRPMField codInstFin = new IntRPMField("CONVENIADO");
-        private StrRPMField campIdOper = new StrRPMField("CONVENIADO", "(20)");
-        private StrRPMField matrCarga = new StrRPMField("CONVENIADO", "(20)");
-        private StrRPMField cpfCarga = new StrRPMField("CONVENIADO", "(20)");
-        private StrRPMField nomeCarga = new StrRPMField("CONVENIADO", "(20)");
-        private StrRPMField evtCarga = new StrRPMField("CONVENIADO", "(20)");
-        private StrRPMField nomEvtCarga = new StrRPMField("CONVENIADO", "(20)");
-        private StrRPMField UOCarga = new StrRPMField("CONVENIADO", "(20)");
-        private StrRPMField deptCarga = new StrRPMField("CONVENIADO", "(20)");
-        private StrRPMField parIniCarga = new StrRPMField("CONVENIADO", "(20)");
-        private StrRPMField parFimCarga = new StrRPMField("CONVENIADO", "(20)");
-        private StrRPMField valorCarga = new StrRPMField("CONVENIADO", "(20)");
-        private StrRPMField fimArqCarga = new StrRPMField("CONVENIADO", "(20)");
+        private IntSYRELINField chave = new IntSYRELINField("CONVENIADO");
+        private CharSYRELINField tipConv = new CharSYRELINField("CONVENIADO");
+        private StrSYRELINField nome = new StrSYRELINField("CONVENIADO", "(40)");
+        private IntSYRELINField codEvent = new IntSYRELINField("CONVENIADO");
+        private CharSYRELINField tipIdent = new CharSYRELINField("CONVENIADO");
+        private StrSYRELINField campIDConv = new StrSYRELINField("CONVENIADO", "(20)");
+        private StrSYRELINField campVlrConv = new StrSYRELINField("CONVENIADO", "(20)");
+        private StrSYRELINField campDetConv = new StrSYRELINField("CONVENIADO", "(20)");
+        private StrSYRELINField vlrDetConv = new StrSYRELINField("CONVENIADO", "(10)");
+        private CharSYRELINField acumVlr = new CharSYRELINField("CONVENIADO");
+        private StrSYRELINField campRefConv = new StrSYRELINField("CONVENIADO", "(20)");
+        private IntSYRELINField seqRetorn = new IntSYRELINField("CONVENIADO");
+        private IntSYRELINField codInstFin = new IntSYRELINField("CONVENIADO");
+        private StrSYRELINField campIdOper = new StrSYRELINField("CONVENIADO", "(20)");
+        private StrSYRELINField matrCarga = new StrSYRELINField("CONVENIADO", "(20)");
+        private StrSYRELINField cpfCarga = new StrSYRELINField("CONVENIADO", "(20)");
+        private StrSYRELINField nomeCarga = new StrSYRELINField("CONVENIADO", "(20)");
+        private StrSYRELINField evtCarga = new StrSYRELINField("CONVENIADO", "(20)");
+        private StrSYRELINField nomEvtCarga = new StrSYRELINField("CONVENIADO", "(20)");
+        private StrSYRELINField UOCarga = new StrSYRELINField("CONVENIADO", "(20)");
+        private StrSYRELINField deptCarga = new StrSYRELINField("CONVENIADO", "(20)");
+        private StrSYRELINField parIniCarga = new StrSYRELINField("CONVENIADO", "(20)");
+        private StrSYRELINField parFimCarga = new StrSYRELINField("CONVENIADO", "(20)");
+        private StrSYRELINField valorCarga = new StrSYRELINField("CONVENIADO", "(20)");
+        private StrSYRELINField fimArqCarga = new StrSYRELINField("CONVENIADO", "(20)");
 
         public Conveniado()
         {
@@ -445,7 +445,7 @@ namespace Folha
 
             // The key is listed first. The rest follow the column mapping above, not the
             // declaration order.
-            RPMField[] ca = { chave, nome, tipConv, codEvent, tipIdent, campIDConv, campVlrConv, campDetConv, vlrDetConv, acumVlr, campRefConv, seqRetorn, codInstFin, campIdOper, matrCarga, cpfCarga, nomeCarga, evtCarga, nomEvtCarga, UOCarga, deptCarga, parIniCarga, parFimCarga, valorCarga, fimArqCarga };
+            SYRELINField[] ca = { chave, nome, tipConv, codEvent, tipIdent, campIDConv, campVlrConv, campDetConv, vlrDetConv, acumVlr, campRefConv, seqRetorn, codInstFin, campIdOper, matrCarga, cpfCarga, nomeCarga, evtCarga, nomEvtCarga, UOCarga, deptCarga, parIniCarga, parFimCarga, valorCarga, fimArqCarga };
             Campos = ca;
         }
 
@@ -456,85 +456,85 @@ namespace Folha
             cons = null;
         }
 
-        public IntRPMField Chave
+        public IntSYRELINField Chave
         {
             get { return chave; }
             set { chave = value; }
         }
 
-        public CharRPMField TipConv
+        public CharSYRELINField TipConv
         {
             get { return tipConv; }
             set { tipConv = value; }
         }
 
-        public StrRPMField Nome
+        public StrSYRELINField Nome
         {
             get { return nome; }
             set { nome = value; }
         }
 
-        public IntRPMField CodEvent
+        public IntSYRELINField CodEvent
         {
             get { return codEvent; }
             set { codEvent = value; }
         }
 
-        public CharRPMField TipIdent
+        public CharSYRELINField TipIdent
         {
             get { return tipIdent; }
             set { tipIdent = value; }
         }
 
-        public StrRPMField CampIDConv
+        public StrSYRELINField CampIDConv
         {
             get { return campIDConv; }
             set { campIDConv = value; }
         }
 
-        public StrRPMField CampVlrConv
+        public StrSYRELINField CampVlrConv
         {
             get { return campVlrConv; }
             set { campVlrConv = value; }
         }
 
-        public StrRPMField CampDetConv
+        public StrSYRELINField CampDetConv
         {
             get { return campDetConv; }
             set { campDetConv = value; }
         }
 
-        public StrRPMField VlrDetConv
+        public StrSYRELINField VlrDetConv
         {
             get { return vlrDetConv; }
             set { vlrDetConv = value; }
         }
 
-        public CharRPMField AcumVlr
+        public CharSYRELINField AcumVlr
         {
             get { return acumVlr; }
             set { acumVlr = value; }
         }
 
-        public StrRPMField CampRefConv
+        public StrSYRELINField CampRefConv
         {
             get { return campRefConv; }
             set { campRefConv = value; }
         }
 
-        public IntRPMField SeqRetorn
+        public IntSYRELINField SeqRetorn
         {
             get { return seqRetorn; }
             set { seqRetorn = value; }
         }
 
-        public IntRPMField CodInstFin
+        public IntSYRELINField CodInstFin
         {
             get { return codInstFin; }
             set { codInstFin = value; }
         }
 
-        public StrRPMField CampIdOper
+        public StrSYRELINField CampIdOper
         {
             get { return campIdOper; }
             set { campIdOper = value; }
@@ -545,10 +545,10 @@ namespace Folha
     /// Holiday keyed only by a four-character day-and-month value, with no year column, so each
     /// entry applies to every year.
     /// </summary>
-    public class Feriado : RPMClassBD
+    public class Feriado : SYRELINClassBD
     {
-        private StrRPMField diaMes = new StrRPMField("FERIADO", "(4)");
-        private StrRPMField nome = new StrRPMField("FERIADO", "(40)");
+        private StrSYRELINField diaMes = new StrSYRELINField("FERIADO", "(4)");
+        private StrSYRELINField nome = new StrSYRELINField("FERIADO", "(40)");
 
         public Feriado()
         {
@@ -563,7 +563,7 @@ namespace Folha
             diaMes.isChavPrim = true;
             nome.NomField = "DESCR_FERIA";
 
-            RPMField[] ca = { diaMes, nome };
+            SYRELINField[] ca = { diaMes, nome };
             Campos = ca;
         }
 
@@ -571,13 +571,13 @@ namespace Folha
         {
         }
 
-        public StrRPMField DiaMes
+        public StrSYRELINField DiaMes
         {
             get { return diaMes; }
             set { diaMes = value; }
         }
 
-        public StrRPMField Nome
+        public StrSYRELINField Nome
         {
             get { return nome; }
             set { nome = value; }
@@ -587,10 +587,10 @@ namespace Folha
     /// <summary>
     /// Staff photo keyed by CPF. The 14-character limit allows a formatted or unformatted value.
     /// </summary>
-    public class Foto : RPMClassBD
+    public class Foto : SYRELINClassBD
     {
-        private StrRPMField cpf = new StrRPMField("FOTO", "(14)");
-        private BinRPMField imagFoto = new BinRPMField("FOTO");
+        private StrSYRELINField cpf = new StrSYRELINField("FOTO", "(14)");
+        private BinSYRELINField imagFoto = new BinSYRELINField("FOTO");
 
         public Foto()
         {
@@ -605,7 +605,7 @@ namespace Folha
             cpf.isChavPrim = true;
             imagFoto.NomField = "FOTO_FOTO";
 
-            RPMField[] ca = { cpf, imagFoto };
+            SYRELINField[] ca = { cpf, imagFoto };
             Campos = ca;
         }
 
@@ -616,13 +616,13 @@ namespace Folha
             cons = null;
         }
 
-        public StrRPMField Cpf
+        public StrSYRELINField Cpf
         {
             get { return cpf; }
             set { cpf = value; }
         }
 
-        public BinRPMField ImagFoto
+        public BinSYRELINField ImagFoto
         {
             get { return imagFoto; }
             set { imagFoto = value; }
@@ -632,11 +632,11 @@ namespace Folha
     /// <summary>
     /// Standard history text made of two lines of up to 80 characters each.
     /// </summary>
-    public class Historico : RPMClassBD
+    public class Historico : SYRELINClassBD
     {
-        private IntRPMField chave = new IntRPMField("HISTORICO");
-        private StrRPMField linha1 = new StrRPMField("HISTORICO", "(80)");
-        private StrRPMField linha2 = new StrRPMField("HISTORICO", "(80)");
+        private IntSYRELINField chave = new IntSYRELINField("HISTORICO");
+        private StrSYRELINField linha1 = new StrSYRELINField("HISTORICO", "(80)");
+        private StrSYRELINField linha2 = new StrSYRELINField("HISTORICO", "(80)");
 
         public Historico()
         {
@@ -654,7 +654,7 @@ namespace Folha
             linha1.NomField = "LINH1_HISTO";
             linha2.NomField = "LINH2_HISTO";
 
-            RPMField[] ca = { chave, linha1, linha2 };
+            SYRELINField[] ca = { chave, linha1, linha2 };
             Campos = ca;
         }
 
@@ -665,19 +665,19 @@ namespace Folha
             cons = null;
         }
 
-        public IntRPMField Chave
+        public IntSYRELINField Chave
         {
             get { return chave; }
             set { chave = value; }
         }
 
-        public StrRPMField Linha1
+        public StrSYRELINField Linha1
         {
             get { return linha1; }
             set { linha1 = value; }
         }
 
-        public StrRPMField Linha2
+        public StrSYRELINField Linha2
         {
             get { return linha2; }
             set { linha2 = value; }

@@ -8,34 +8,34 @@ using Folha.classes;
 namespace Folha
 {
 	#region UCTipoEvento
-	public class TipoEvento: RPMClassBD
+	public class TipoEvento: SYRELINClassBD
     {
-		private IntRPMField chave = new IntRPMField("TIPO_EVENTO");
-        private StrRPMField nome = new StrRPMField("TIPO_EVENTO", "(100)");
-        private StrRPMField apelido = new StrRPMField("TIPO_EVENTO", "(20)");
-        private CharRPMField tipo = new CharRPMField("TIPO_EVENTO");
-        private StrRPMField formEvt = new StrRPMField("TIPO_EVENTO", "(250)");
-        private StrRPMField formRPM = new StrRPMField("RPM_EVENTO", "(250)");
-        private IntRPMField evtVinc = new IntRPMField("TIPO_EVENTO");
-        private CharRPMField aplicINSS = new CharRPMField("TIPO_EVENTO");
-        private CharRPMField aplicIPM = new CharRPMField("TIPO_EVENTO");
-        private CharRPMField aplicIRRF = new CharRPMField("TIPO_EVENTO");
-        private CharRPMField aplicDecim = new CharRPMField("TIPO_EVENTO");
-        private CharRPMField aplicFeria = new CharRPMField("TIPO_EVENTO");
-        private CharRPMField aplicRais = new CharRPMField("TIPO_EVENTO");
-        private CharRPMField aplicLicPrem = new CharRPMField("TIPO_EVENTO");
-        private StrRPMField refer = new StrRPMField("TIPO_EVENTO", "(10)");
-        private CharRPMField exbRefer = new CharRPMField("TIPO_EVENTO");
-        private CharRPMField ehDeducao = new CharRPMField("TIPO_EVENTO");
-        private CharRPMField ehMarCons = new CharRPMField("TIPO_EVENTO");
-        private StrRPMField elemEfet = new StrRPMField("TIPO_EVENTO", "(10)");
-        private StrRPMField elemContr = new StrRPMField("TIPO_EVENTO", "(10)");
-        private StrRPMField chaveAnter = new StrRPMField("TIPO_EVENTO", "(20)");
-        private IntRPMField codExtra = new IntRPMField("TIPO_EVENTO");
-        private IntRPMField natEsocial = new IntRPMField("TIPO_EVENTO");
-        private CharRPMField ativo = new CharRPMField("TIPO_EVENTO");
-        private StrRPMField idEnvio = new StrRPMField("TIPO_EVENTO", "(15)");
-        private StrRPMField recESocial = new StrRPMField("TIPO_EVENTO", "(30)");
+		private IntSYRELINField chave = new IntSYRELINField("TIPO_EVENTO");
+        private StrSYRELINField nome = new StrSYRELINField("TIPO_EVENTO", "(100)");
+        private StrSYRELINField apelido = new StrSYRELINField("TIPO_EVENTO", "(20)");
+        private CharSYRELINField tipo = new CharSYRELINField("TIPO_EVENTO");
+        private StrSYRELINField formEvt = new StrSYRELINField("TIPO_EVENTO", "(250)");
+        private StrSYRELINField formRPM = new StrSYRELINField("RPM_EVENTO", "(250)");
+        private IntSYRELINField evtVinc = new IntSYRELINField("TIPO_EVENTO");
+        private CharSYRELINField aplicINSS = new CharSYRELINField("TIPO_EVENTO");
+        private CharSYRELINField aplicIPM = new CharSYRELINField("TIPO_EVENTO");
+        private CharSYRELINField aplicIRRF = new CharSYRELINField("TIPO_EVENTO");
+        private CharSYRELINField aplicDecim = new CharSYRELINField("TIPO_EVENTO");
+        private CharSYRELINField aplicFeria = new CharSYRELINField("TIPO_EVENTO");
+        private CharSYRELINField aplicRais = new CharSYRELINField("TIPO_EVENTO");
+        private CharSYRELINField aplicLicPrem = new CharSYRELINField("TIPO_EVENTO");
+        private StrSYRELINField refer = new StrSYRELINField("TIPO_EVENTO", "(10)");
+        private CharSYRELINField exbRefer = new CharSYRELINField("TIPO_EVENTO");
+        private CharSYRELINField ehDeducao = new CharSYRELINField("TIPO_EVENTO");
+        private CharSYRELINField ehMarCons = new CharSYRELINField("TIPO_EVENTO");
+        private StrSYRELINField elemEfet = new StrSYRELINField("TIPO_EVENTO", "(10)");
+        private StrSYRELINField elemContr = new StrSYRELINField("TIPO_EVENTO", "(10)");
+        private StrSYRELINField chaveAnter = new StrSYRELINField("TIPO_EVENTO", "(20)");
+        private IntSYRELINField codExtra = new IntSYRELINField("TIPO_EVENTO");
+        private IntSYRELINField natEsocial = new IntSYRELINField("TIPO_EVENTO");
+        private CharSYRELINField ativo = new CharSYRELINField("TIPO_EVENTO");
+        private StrSYRELINField idEnvio = new StrSYRELINField("TIPO_EVENTO", "(15)");
+        private StrSYRELINField recESocial = new StrSYRELINField("TIPO_EVENTO", "(30)");
 
 
         public TipoEvento()
@@ -123,7 +123,7 @@ namespace Folha
 
             recESocial.NomField = "RECIB_ESOCI";
 
-            RPMField[] campos = { chave, nome, apelido, tipo, formEvt, formRPM, evtVinc, aplicINSS, aplicIPM,
+            SYRELINField[] campos = { chave, nome, apelido, tipo, formEvt, formRPM, evtVinc, aplicINSS, aplicIPM,
                                     aplicIRRF, aplicDecim, aplicFeria, aplicRais, aplicLicPrem, refer, exbRefer,
                                     ehDeducao, ehMarCons, elemEfet, elemContr, chaveAnter, codExtra, natEsocial, ativo, idEnvio, recESocial };
             this.Campos = campos;
@@ -212,7 +212,7 @@ namespace Folha
 		#region sobreposições
 		public override bool setVlrObjChave()
 		{
-            RPMClassBD objEvt = this;
+            SYRELINClassBD objEvt = this;
             string wherAux = "CODIG_TIPEV = '" + this.Chave.Value + "'";
             DataSet auxData = infoBD.frmPrin.getDSMemor2("TIPO_EVENTO", wherAux);
             if (auxData == null)
@@ -238,157 +238,157 @@ namespace Folha
 
 		#region Propriedades
 
-		public StrRPMField Refer
+		public StrSYRELINField Refer
 		{
 			get { return refer; }
 			set { refer = value; }
 		}
 
-		public IntRPMField Chave
+		public IntSYRELINField Chave
 		{
 			get{ return chave;}
 			set {chave = value;}
 		}
 
-        public StrRPMField Nome
+        public StrSYRELINField Nome
 		{
             get { return nome; }
             set { nome = value; }
 		}
 
-        public StrRPMField Apelido
+        public StrSYRELINField Apelido
         {
             get { return apelido; }
             set { apelido = value; }
         }
 
-		public CharRPMField Tipo
+		public CharSYRELINField Tipo
 		{
 			get{ return tipo;}
 			set{ tipo = value; }
 		}
 
-		public StrRPMField FormEvt
+		public StrSYRELINField FormEvt
 		{
 			get{ return formEvt;}
 			set {formEvt = value;}
 		}
 
-		public StrRPMField FormRPM
+		public StrSYRELINField FormRPM
 		{
 			get{ return formRPM;}
 			set {formRPM = value;}
 		}
 
-		public IntRPMField EvtVinc
+		public IntSYRELINField EvtVinc
 		{
 			get{ return evtVinc;}
 			set {evtVinc = value;}
 		}
 
-		public CharRPMField AplicINSS
+		public CharSYRELINField AplicINSS
 		{
 			get{ return aplicINSS;}
 			set {aplicINSS = value;}
 		}
 
-		public CharRPMField AplicIPM
+		public CharSYRELINField AplicIPM
 		{
 			get{ return aplicIPM;}
 			set {aplicIPM = value;}
 		}
 
-		public CharRPMField AplicIRRF
+		public CharSYRELINField AplicIRRF
 		{
 			get{ return aplicIRRF;}
 			set {aplicIRRF = value;}
 		}
 
-		public CharRPMField AplicDecim
+		public CharSYRELINField AplicDecim
 		{
 			get{ return aplicDecim;}
 			set {aplicDecim = value;}
 		}
 
-		public CharRPMField AplicFeria
+		public CharSYRELINField AplicFeria
 		{
 			get{ return aplicFeria;}
 			set {aplicFeria = value;}
 		}
 
-		public CharRPMField AplicRais
+		public CharSYRELINField AplicRais
 		{
 			get{ return aplicRais;}
 			set {aplicRais = value;}
 		}
 
-		public CharRPMField AplicLicPrem
+		public CharSYRELINField AplicLicPrem
 		{
 			get{ return aplicLicPrem;}
 			set {aplicLicPrem = value;}
 		}
 
-        public CharRPMField ExbRefer
+        public CharSYRELINField ExbRefer
 		{
 			get{ return exbRefer;}
 			set {exbRefer = value;}
 		}
 
-		public CharRPMField EhDeducao
+		public CharSYRELINField EhDeducao
 		{
 			get{ return ehDeducao;}
 			set {ehDeducao = value;}
 		}
 
-		public CharRPMField EhMarCons
+		public CharSYRELINField EhMarCons
 		{
 			get{ return ehMarCons;}
 			set {ehMarCons = value;}
 		}
 
-		public StrRPMField ElemEfet
+		public StrSYRELINField ElemEfet
 		{
 			get{ return elemEfet;}
 			set { elemEfet = value;}
 		}
 
-		public StrRPMField ElemContr
+		public StrSYRELINField ElemContr
 		{
 			get{ return elemContr;}
 			set {elemContr = value;}
 		}
 
-		public StrRPMField ChaveAnter
+		public StrSYRELINField ChaveAnter
 		{
 			get {return chaveAnter;}
 			set {chaveAnter = value;}
 		}
 
-		public IntRPMField CodExtra
+		public IntSYRELINField CodExtra
 		{
 			get {return codExtra;}
 			set {codExtra = value;}
 		}
 
-        public IntRPMField NatEsocial
+        public IntSYRELINField NatEsocial
         {
             get { return natEsocial; }
             set { natEsocial = value; }
         }
 
-        public CharRPMField Ativo
+        public CharSYRELINField Ativo
         {
             get { return ativo; }
             set { ativo = value; }
         }
 
-        public StrRPMField IdEnvio
+        public StrSYRELINField IdEnvio
         {
             get { return idEnvio; }
             set { idEnvio = value; }
         }
 
-        public StrRPMField RecESocial
+        public StrSYRELINField RecESocial
         {
             get { return recESocial; }
             set { recESocial = value; }

@@ -7,11 +7,11 @@ namespace Folha
     /// Budget unit used for allowances, stored in UO_DIARIA; each unit points to a linked budget
     /// unit through SECRE_UO.
     /// </summary>
-    public class UODiaria : RPMClassBD
+    public class UODiaria : SYRELINClassBD
     {
-        private IntRPMField chave = new IntRPMField("UO_DIARIA");
-        private StrRPMField nome = new StrRPMField("UO_DIARIA", "(60)");
-        private IntRPMField unidOrcam = new IntRPMField("UO_DIARIA");
+        private IntSYRELINField chave = new IntSYRELINField("UO_DIARIA");
+        private StrSYRELINField nome = new StrSYRELINField("UO_DIARIA", "(60)");
+        private IntSYRELINField unidOrcam = new IntSYRELINField("UO_DIARIA");
 
         public UODiaria()
             : base()
@@ -33,7 +33,7 @@ namespace Folha
             this.unidOrcam.ApelidField = "UO Vinculada";
 
             // These three fields, in this order, make up the whole column mapping.
-            RPMField[] aux = { this.chave, this.nome, this.unidOrcam };
+            SYRELINField[] aux = { this.chave, this.nome, this.unidOrcam };
             this.Campos = aux;
         }
 
@@ -44,17 +44,17 @@ namespace Folha
             c.getConsulta();
         }
 
-        public IntRPMField Chave
+        public IntSYRELINField Chave
         {
             get { return chave; }
             set { chave = value; }
         }
-        public StrRPMField Nome
+        public StrSYRELINField Nome
         {
             get { return nome; }
             set { nome = value; }
         }
-        public IntRPMField UnidOrcam
+        public IntSYRELINField UnidOrcam
         {
             get { return unidOrcam; }
             set { unidOrcam = value; }

@@ -7,7 +7,7 @@ namespace Folha
   /// <summary>
   /// Maps USUAR_MENU, one row per menu granted to a user.
   /// </summary>
-  public class UsuarMenu : RPMClassBD
+  public class UsuarMenu : SYRELINClassBD
   {
     /* 
      * Classe que representa os menus de um usuário
@@ -16,8 +16,8 @@ namespace Folha
     #region declaração das propriedades da classe
 
     //campos representado a classe
-    private StrRPMField chave = new StrRPMField("USUAR_MENU", "(30)");
-    private StrRPMField menu = new StrRPMField("USUAR_MENU", "(150)");
+    private StrSYRELINField chave = new StrSYRELINField("USUAR_MENU", "(30)");
+    private StrSYRELINField menu = new StrSYRELINField("USUAR_MENU", "(150)");
 
     #endregion
 
@@ -42,7 +42,7 @@ namespace Folha
       menu.isChavPrim = true;
 
       // campos da lista de campos
-      Campos = new RPMField[] { chave, menu };
+      Campos = new SYRELINField[] { chave, menu };
 
     }
 
@@ -69,8 +69,8 @@ namespace Folha
 
     #region propriedades da classe
 
-    public StrRPMField Chave { get => chave; set => chave = value; }
-    public StrRPMField Menu { get => menu; set => menu = value; }
+    public StrSYRELINField Chave { get => chave; set => chave = value; }
+    public StrSYRELINField Menu { get => menu; set => menu = value; }
 
     #endregion
   }

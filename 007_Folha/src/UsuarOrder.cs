@@ -7,7 +7,7 @@ namespace Folha
   /// <summary>
   /// Maps USUAR_ORDFOLHA, a user's saved sort orders for the check report and the payroll.
   /// </summary>
-  public class UsuarOrder : RPMClassBD
+  public class UsuarOrder : SYRELINClassBD
   {
     /* 
      * Classe que representa a ordenação de um usuário
@@ -16,9 +16,9 @@ namespace Folha
     #region declaração das propriedades da classe
 
     //campos representado a classe
-    private IntRPMField chave = new IntRPMField("USUAR_ORDFOLHA");
-    private StrRPMField conferen = new StrRPMField("USUAR_ORDFOLHA", "(100)");
-    private StrRPMField folha = new StrRPMField("USUAR_ORDFOLHA", "(100)");
+    private IntSYRELINField chave = new IntSYRELINField("USUAR_ORDFOLHA");
+    private StrSYRELINField conferen = new StrSYRELINField("USUAR_ORDFOLHA", "(100)");
+    private StrSYRELINField folha = new StrSYRELINField("USUAR_ORDFOLHA", "(100)");
 
     #endregion
 
@@ -45,7 +45,7 @@ namespace Folha
       folha.NomField = "ORDER_FOLHA";
 
       // campos da lista de campos
-      Campos = new RPMField[] { chave, conferen, folha };
+      Campos = new SYRELINField[] { chave, conferen, folha };
 
     }
 
@@ -71,9 +71,9 @@ namespace Folha
     #endregion
 
     #region propriedades da classe
-    public IntRPMField Chave { get => chave; set => chave = value; }
-    public StrRPMField Conferen { get => conferen; set => conferen = value; }
-    public StrRPMField Folha { get => folha; set => folha = value; }
+    public IntSYRELINField Chave { get => chave; set => chave = value; }
+    public StrSYRELINField Conferen { get => conferen; set => conferen = value; }
+    public StrSYRELINField Folha { get => folha; set => folha = value; }
     #endregion
   }
 }

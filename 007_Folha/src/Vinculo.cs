@@ -7,13 +7,13 @@ namespace Folha
   /// <summary>
   /// Maps VINCULO, an employment bond type with a required description.
   /// </summary>
-  public class Vinculo : RPMClassBD
+  public class Vinculo : SYRELINClassBD
   {
     #region declaração das propriedades da classe
 
     //campos representado a classe
-    private IntRPMField chave = new IntRPMField("VINCULO");
-    private StrRPMField nome = new StrRPMField("VINCULO", "(150)");
+    private IntSYRELINField chave = new IntSYRELINField("VINCULO");
+    private StrSYRELINField nome = new StrSYRELINField("VINCULO", "(150)");
 
     #endregion
 
@@ -38,7 +38,7 @@ namespace Folha
       nome.Requerido = true;
 
       // campos da lista de campos
-      Campos = new RPMField[] { chave, nome };
+      Campos = new SYRELINField[] { chave, nome };
 
     }
 
@@ -60,8 +60,8 @@ namespace Folha
     #endregion
 
     #region propriedades da classe
-    public IntRPMField Chave { get => chave; set => chave = value; }
-    public StrRPMField Nome { get => nome; set => nome = value; }
+    public IntSYRELINField Chave { get => chave; set => chave = value; }
+    public StrSYRELINField Nome { get => nome; set => nome = value; }
     #endregion
 
   }//fim da classe Vinculo

@@ -8,12 +8,12 @@ namespace Folha
     /// Usado para guardar as informações sobre débito, valor a pagar e observação,
     /// tabela associada através do código do vínculo
     /// </summary>
-    public class WebCard : RPMClassBD
+    public class WebCard : SYRELINClassBD
     {
-        private Componentes.SYRELIN.Bases.StrRPMField codVincul = new StrRPMField("WEBCARD", "(15)");
-        private Componentes.SYRELIN.Bases.DoubRPMField debito = new DoubRPMField("WEBCARD");
-        private Componentes.SYRELIN.Bases.DoubRPMField pago = new DoubRPMField("WEBCARD");
-        private Componentes.SYRELIN.Bases.StrRPMField observac = new StrRPMField("WEBCARD", "(50)");
+        private Componentes.SYRELIN.Bases.StrSYRELINField codVincul = new StrSYRELINField("WEBCARD", "(15)");
+        private Componentes.SYRELIN.Bases.DoubSYRELINField debito = new DoubSYRELINField("WEBCARD");
+        private Componentes.SYRELIN.Bases.DoubSYRELINField pago = new DoubSYRELINField("WEBCARD");
+        private Componentes.SYRELIN.Bases.StrSYRELINField observac = new StrSYRELINField("WEBCARD", "(50)");
 
         /// <summary>
         /// Construtor padrão
@@ -41,7 +41,7 @@ namespace Folha
             // The observation is limited to 50 characters.
             this.observac.NomField = "OBSER_WEBCA";
             
-            RPMField[] arr = { this.codVincul, this.debito, this.pago, this.observac };
+            SYRELINField[] arr = { this.codVincul, this.debito, this.pago, this.observac };
             this.Campos = arr;
         }
 
@@ -73,7 +73,7 @@ namespace Folha
         /// <summary>
         /// Código de Vínculo
         /// </summary>
-        public Componentes.SYRELIN.Bases.StrRPMField CodVincul
+        public Componentes.SYRELIN.Bases.StrSYRELINField CodVincul
         {
             get { return codVincul; }
             set { codVincul = value; }
@@ -82,7 +82,7 @@ namespace Folha
         /// <summary>
         /// Valor total de débitos em aberto
         /// </summary>
-        public Componentes.SYRELIN.Bases.DoubRPMField Debito
+        public Componentes.SYRELIN.Bases.DoubSYRELINField Debito
         {
             get { return debito; }
             set { debito = value; }
@@ -91,7 +91,7 @@ namespace Folha
         /// <summary>
         /// Valor que será pago
         /// </summary>
-        public Componentes.SYRELIN.Bases.DoubRPMField Pago
+        public Componentes.SYRELIN.Bases.DoubSYRELINField Pago
         {
             get { return pago; }
             set { pago = value; }
@@ -100,7 +100,7 @@ namespace Folha
         /// <summary>
         /// Observação com os dados financeiros
         /// </summary>
-        public Componentes.SYRELIN.Bases.StrRPMField Observac
+        public Componentes.SYRELIN.Bases.StrSYRELINField Observac
         {
             get { return observac; }
             set { observac = value; }

@@ -11,12 +11,12 @@ namespace Folha
     /// do nível e progressão do servidor e da alíquota
     /// de IRRF do funcionário, tabela associada através do código do resumo da folha
     /// </summary>
-    public class WebResumo : RPMClassBD
+    public class WebResumo : SYRELINClassBD
     {
-        private Componentes.SYRELIN.Bases.IntRPMField chavResum = new IntRPMField("WEB_RESUMO");
-        private Componentes.SYRELIN.Bases.DoubRPMField salBase = new DoubRPMField("WEB_RESUMO");
-        private Componentes.SYRELIN.Bases.DoubRPMField aliqIRRF = new DoubRPMField("WEB_RESUMO");
-        private Componentes.SYRELIN.Bases.StrRPMField nivProgres = new StrRPMField("WEB_RESUMO", "(20)");
+        private Componentes.SYRELIN.Bases.IntSYRELINField chavResum = new IntSYRELINField("WEB_RESUMO");
+        private Componentes.SYRELIN.Bases.DoubSYRELINField salBase = new DoubSYRELINField("WEB_RESUMO");
+        private Componentes.SYRELIN.Bases.DoubSYRELINField aliqIRRF = new DoubSYRELINField("WEB_RESUMO");
+        private Componentes.SYRELIN.Bases.StrSYRELINField nivProgres = new StrSYRELINField("WEB_RESUMO", "(20)");
 
         /// <summary>
         /// Construtor padrão
@@ -41,7 +41,7 @@ namespace Folha
 
             this.nivProgres.NomField = "NIVEL_PROGR";
             
-            RPMField[] arr = { this.chavResum, this.salBase, this.aliqIRRF, this.nivProgres };
+            SYRELINField[] arr = { this.chavResum, this.salBase, this.aliqIRRF, this.nivProgres };
             this.Campos = arr;
         }
 
@@ -94,7 +94,7 @@ namespace Folha
             {
                 folha.cancParada(dtRF.Tables[0].Rows.Count, false);
                 oWR = new WebResumo();
-                ((RPMField)oWR.chavResum).Value = dtRw["CODIG_RESUM"].ToString();
+                ((SYRELINField)oWR.chavResum).Value = dtRw["CODIG_RESUM"].ToString();
                 // If the key is found, the record is already stored and nothing is recomputed.
                 if (!oWR.setVlrObjChave())
                 {
@@ -103,7 +103,7 @@ namespace Folha
 
                     // pega o componente matrícula do resumo
                     oVinc = new ServiVincul();
-                    ((RPMField)oVinc.CodVincul).Value = dtRw["CODIG_VINCU"].ToString();
+                    ((SYRELINField)oVinc.CodVincul).Value = dtRw["CODIG_VINCU"].ToString();
                     oVinc.setVlrObjChave();
 
                     // calcula e extrai as informação que não é armazenada ou calculada    
@@ -125,14 +125,14 @@ namespace Folha
 
                     // monta os dados e os grava
                     oWR = new WebResumo();
-                    ((RPMField)oWR.chavResum).Value = dtRw["CODIG_RESUM"].ToString();
-                    ((RPMField)oWR.salBase).Value = dSalBas.ToString();
+                    ((SYRELINField)oWR.chavResum).Value = dtRw["CODIG_RESUM"].ToString();
+                    ((SYRELINField)oWR.salBase).Value = dSalBas.ToString();
                     // A resumo with no IRRF event is saved with a rate of 0 and not left empty.
                     if (dtRwAliq != null)
-                        ((RPMField)oWR.aliqIRRF).Value = dtRwAliq["QUANT_EVENT"].ToString();
+                        ((SYRELINField)oWR.aliqIRRF).Value = dtRwAliq["QUANT_EVENT"].ToString();
                     else
-                        ((RPMField)oWR.aliqIRRF).Value = "0";
-                    ((RPMField)oWR.nivProgres).Value = sNivSer;
+                        ((SYRELINField)oWR.aliqIRRF).Value = "0";
+                    ((SYRELINField)oWR.nivProgres).Value = sNivSer;
                     oWR.inserir();
                 }
                 oWR = null;
@@ -149,7 +149,7 @@ namespace Folha
         /// <summary>
         /// Código do resumo da matrícula na folha de pagamento
         /// </summary>
-        public Componentes.SYRELIN.Bases.IntRPMField ChavResum
+        public Componentes.SYRELIN.Bases.IntSYRELINField ChavResum
         {
             get { return chavResum; }
             set { chavResum = value; }
@@ -158,7 +158,7 @@ namespace Folha
         /// <summary>
         /// Salário base da matrícula
         /// </summary>
-        public Componentes.SYRELIN.Bases.DoubRPMField SalBase
+        public Componentes.SYRELIN.Bases.DoubSYRELINField SalBase
         {
             get { return salBase; }
             set { salBase = value; }
@@ -167,7 +167,7 @@ namespace Folha
         /// <summary>
         /// Alíquota do IRRF que será informado no arquivo para geração das contigêncis
         /// </summary>
-        public Componentes.SYRELIN.Bases.DoubRPMField AliqIRRF
+        public Componentes.SYRELIN.Bases.DoubSYRELINField AliqIRRF
         {
             get { return aliqIRRF; }
             set { aliqIRRF = value; }
@@ -176,7 +176,7 @@ namespace Folha
         /// <summary>
         /// Nível e progressão do servidor
         /// </summary>
-        public Componentes.SYRELIN.Bases.StrRPMField NivProgres
+        public Componentes.SYRELIN.Bases.StrSYRELINField NivProgres
         {
             get { return nivProgres; }
             set { nivProgres = value; }

@@ -6,7 +6,7 @@ using System.Data;
 
 namespace Folha
 {
-    public partial class ESocial : RPMClassBD
+    public partial class ESocial : SYRELINClassBD
     {
 		public DataTable getS1299(ref string idEvto, string DataSeq, FechaMesESocial fechMes, bool tem1210)
 		{

@@ -14,17 +14,17 @@ namespace Folha
     /// Maps one row of FERIAS: an acquisition period (AQUIS_*) and the leave period taken for it
     /// (GOZO_*), keyed by CODIG_VINCU plus AQUIS_INICI.
     /// </summary>
-    public class Ferias : RPMClassBD
+    public class Ferias : SYRELINClassBD
     {
-        StrRPMField codVincu = new StrRPMField("FERIAS", "(15)");
-        DateTimeRPMField aquiInic = new DateTimeRPMField("FERIAS");
-        DateTimeRPMField aquiFinal = new DateTimeRPMField("FERIAS");
-        DateTimeRPMField gozoInic = new DateTimeRPMField("FERIAS");
-        DateTimeRPMField gozoFinal = new DateTimeRPMField("FERIAS");
-        IntRPMField chavResum = new IntRPMField("FERIAS");
-        CharRPMField ativo = new CharRPMField("FERIAS");
-        StrRPMField observ = new StrRPMField("FERIAS", "(500)");
-        StrRPMField recESocial = new StrRPMField("FERIAS", "(30)");
+        StrSYRELINField codVincu = new StrSYRELINField("FERIAS", "(15)");
+        DateTimeSYRELINField aquiInic = new DateTimeSYRELINField("FERIAS");
+        DateTimeSYRELINField aquiFinal = new DateTimeSYRELINField("FERIAS");
+        DateTimeSYRELINField gozoInic = new DateTimeSYRELINField("FERIAS");
+        DateTimeSYRELINField gozoFinal = new DateTimeSYRELINField("FERIAS");
+        IntSYRELINField chavResum = new IntSYRELINField("FERIAS");
+        CharSYRELINField ativo = new CharSYRELINField("FERIAS");
+        StrSYRELINField observ = new StrSYRELINField("FERIAS", "(500)");
+        StrSYRELINField recESocial = new StrSYRELINField("FERIAS", "(30)");
 
         public Ferias()
         {
@@ -67,7 +67,7 @@ namespace Folha
 
             // The order of this array is the column order used when reading and writing the row;
             // keep it in step with the fields above.
-            base.Campos = new RPMField[] { codVincu, aquiInic, aquiFinal, gozoInic, gozoFinal, chavResum, ativo, observ, recESocial };
+            base.Campos = new SYRELINField[] { codVincu, aquiInic, aquiFinal, gozoInic, gozoFinal, chavResum, ativo, observ, recESocial };
         }
 
         public override void Consultar(string wherAux)
@@ -101,7 +101,7 @@ namespace Folha
 
             DataSet ds = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
 
-            RPMClassBD obj = new Ferias();
+            SYRELINClassBD obj = new Ferias();
             DateTime dtInicComp = Funcoes.StrToDate("01/" + dtBase.ToString("MM/yyyy"));
 
             foreach (DataRow dr in ds.Tables[0].Rows)
@@ -143,7 +143,7 @@ namespace Folha
             
             DataSet ds = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
             
-            RPMClassBD obj = new Ferias();
+            SYRELINClassBD obj = new Ferias();
 
             if (ds.Tables[0].Rows.Count > 0)
                 Funcao.setValueClassBD(ref obj, ds.Tables[0].Rows[0]);
@@ -172,7 +172,7 @@ namespace Folha
 
             DataSet ds = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
 
-            RPMClassBD obj = new Ferias();
+            SYRELINClassBD obj = new Ferias();
 
             if (ds.Tables[0].Rows.Count > 0)
                 Funcao.setValueClassBD(ref obj, ds.Tables[0].Rows[0]);
@@ -194,7 +194,7 @@ namespace Folha
 
             DataSet ds = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
 
-            RPMClassBD obj = new Ferias();
+            SYRELINClassBD obj = new Ferias();
 
             if (ds.Tables[0].Rows.Count > 0)
                 Funcao.setValueClassBD(ref obj, ds.Tables[0].Rows[0]);
@@ -211,7 +211,7 @@ namespace Folha
 
             DataSet ds = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
 
-            RPMClassBD obj = new Ferias();
+            SYRELINClassBD obj = new Ferias();
 
             if (ds.Tables[0].Rows.Count > 0)
                 Funcao.setValueClassBD(ref obj, ds.Tables[0].Rows[0]);
@@ -240,7 +240,7 @@ namespace Folha
             bool isVend = cg.CarVinc.Value.ToString().Equals("6");
             cg = null;
             
-            RPMClassBD obj = new Ferias();
+            SYRELINClassBD obj = new Ferias();
             ((Ferias)obj).CodVincu.Value = vinc.CodVincul.Value;
             
             if (isVend)
@@ -327,7 +327,7 @@ namespace Folha
         /// </summary>
         public Ferias[] getFerias(ServiVincul vinc, DateTime dataBasCalc, bool forcFerias, bool noMesGozo)
         {
-            RPMClassBD obj = this;
+            SYRELINClassBD obj = this;
 
             System.Collections.ArrayList lista = new System.Collections.ArrayList();
 
@@ -452,7 +452,7 @@ namespace Folha
         /// </summary>
         public Ferias getUltFerDisp(ServiVincul vinc, DateTime dataBasCalc)
         {
-            RPMClassBD obj = null;
+            SYRELINClassBD obj = null;
 
             if (vinc.PerAquis.Value.ToString().Equals(""))
                 vinc.PerAquis.Value = vinc.Admissao.Value.ToString();
@@ -611,7 +611,7 @@ namespace Folha
         /// </summary>
         public Ferias getFerByResum(int codRes)
         {
-            RPMClassBD obj = null;
+            SYRELINClassBD obj = null;
             string sql = "select * from FERIAS FER " +
                          " where FER.CODIG_RESUM = '" + codRes.ToString() + "' order by FER.AQUIS_INICI desc";
 
@@ -629,55 +629,55 @@ namespace Folha
             return (Ferias)obj;
         }
 
-        public StrRPMField CodVincu
+        public StrSYRELINField CodVincu
         {
             get { return codVincu; }
             set { codVincu = value; }
         }
 
-        public DateTimeRPMField AquiInic
+        public DateTimeSYRELINField AquiInic
         {
             get { return aquiInic; }
             set { aquiInic = value; }
         }
 
-        public DateTimeRPMField AquiFinal
+        public DateTimeSYRELINField AquiFinal
         {
             get { return aquiFinal; }
             set { aquiFinal = value; }
         }
 
-        public DateTimeRPMField GozoInic
+        public DateTimeSYRELINField GozoInic
         {
             get { return gozoInic; }
             set { gozoInic = value; }
         }
 
-        public DateTimeRPMField GozoFinal
+        public DateTimeSYRELINField GozoFinal
         {
             get { return gozoFinal; }
             set { gozoFinal = value; }
         }
 
-        public IntRPMField ChavResum
+        public IntSYRELINField ChavResum
         {
             get { return chavResum; }
             set { chavResum = value; }
         }
 
-        public CharRPMField Ativo
+        public CharSYRELINField Ativo
         {
             get { return ativo; }
             set { ativo = value; }
         }
 
-        public StrRPMField Observ
+        public StrSYRELINField Observ
         {
             get { return observ; }
             set { observ = value; }
         }
 
-        public StrRPMField RecESocial
+        public StrSYRELINField RecESocial
         {
             get { return recESocial; }
             set { recESocial = value; }

@@ -323,7 +323,7 @@ namespace Folha {
         }
 
         private void menUserMargem_Click(object sender, EventArgs e) {
-            forms.frmListUserRPMConsig frmUsRPM = new forms.frmListUserRPMConsig();
+            forms.frmListUserSYRELINConsig frmUsRPM = new forms.frmListUserSYRELINConsig();
             frmUsRPM.ShowDialog();
             frmUsRPM.Dispose();
         }

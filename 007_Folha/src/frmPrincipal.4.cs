@@ -9,26 +9,10 @@ using System.Net.Sockets;
 using Microsoft.Win32;
 
 using comum;
-using comum.auxWS;
-using comum.auxWS.Treinam;
-using comum.auxWS.Protocolo;
-using comum.auxWS.RepInsti;
-using comum.auxWS.SisContr;
-using Bibliotecas.SYRELIN.ConectBanco;
 using Componentes.SYRELIN.Bases;
-using Componentes.SYRELIN.Border;
 using auxVB;
-using Folha.auxClasses;
 using Folha.classes;
 using Folha.forms;
-using Folha.vcl.H1;
-using Folha.vcl.auxClPreB;
-using Folha.vcl.auxClPreC2;
-using Folha.vcl.auxClPreC3;
-using Folha.vcl.auxClPreH;
-using Folha.vcl.auxClPreP;
-using Folha.vcl.auxClPreT;
-using Folha.vcl.auxClPreV;
 
 namespace Folha
 {
@@ -91,7 +75,7 @@ namespace Folha
                 string vStrIn = "|05105283000150|22980999000115|04314316000109|04873592000107|";
                 popEnvSenhaEmail.Visible = vStrIn.Contains("|" + Empresa.CnpjPrinc + "|");
 
-                SYRELINSetor vSetor = new SYRELINSetor();
+                RPMSetor vSetor = new RPMSetor();
                 vSetor.Chave.Value = "999";
                 if (vSetor.setVlrObjChave()) { //alterar o nome para o contido no checkWEBCard
                     if (!vSetor.Nome.Value.ToString().Contains("TEMPOR")) {

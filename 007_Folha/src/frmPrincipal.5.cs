@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 using comum;
 using Componentes.SYRELIN.Bases;
-using Componentes.SYRELIN.Bases.Tipos;
+using static Componentes.SYRELIN.Bases.Tipos;
 
 using Folha.classes;
 using static Folha.classes.infoBD;

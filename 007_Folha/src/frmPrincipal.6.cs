@@ -315,7 +315,7 @@ namespace Folha
 
                                     new Banco(), new Cbo(), new Desligamento(),
                                     new Municipio(), new Nacionalidade(), new NaturJurid(),
-                                    new Raca(), new SYRELINCargo(), new SYRELINEvento(), new SYRELINSetor(),
+                                    new Raca(), new RPMCargo(), new SYRELINEvento(), new RPMSetor(),
                                     new Vinculo(), new Setor(), new UnidGestor()};
 
             // Each object must have at least one entry in Campos. The table name taken from it is

@@ -42,13 +42,13 @@ namespace Folha
 
         private void menSiopListUO_Click(object sender, System.EventArgs e) {
             UnidOrcam obj = new UnidOrcam();
-            obj.Campos = new RPMField[3];
-            obj.Campos[0] = new RPMField();
+            obj.Campos = new SYRELINField[3];
+            obj.Campos[0] = new SYRELINField();
             obj.Campos[0].NomField = "CODIG_SECRE";
             obj.Campos[0].isChavPrim = true;
-            obj.Campos[1] = new RPMField();
+            obj.Campos[1] = new SYRELINField();
             obj.Campos[1].NomField = "DESCR_SECRE";
-            obj.Campos[2] = new RPMField();
+            obj.Campos[2] = new SYRELINField();
             obj.Campos[2].NomField = "SIOPE_SECRE";
             EscSiope.ajusListag(obj, "");
             obj = null;
@@ -144,7 +144,7 @@ namespace Folha
                 if (obj.rbOpcao_1.Checked) {
                     Usuario funCons = new Usuario();
                     funCons.Consultar("");
-                    if (!Funcao.chavNula(funCons)) sCodUsu = ((RPMField)funCons.Chave).Value.ToString();
+                    if (!Funcao.chavNula(funCons)) sCodUsu = ((SYRELINField)funCons.Chave).Value.ToString();
                     funCons = null;
                     if (sCodUsu.Equals(""))
                         return;

@@ -4,7 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 using Folha.classes;
 using Folha.forms;
-using classE;
 using comum;
 using conrel = Componentes.SYRELIN.Bases;
 
@@ -286,21 +285,21 @@ namespace Folha
                     if (forms.frmLog.conecBDLog(ref msgLog))
                     {
                         utils.finalParada();
-                        conrel.RPMClassBD fbBas = new LogExtra();
-                        conrel.StrRPMField cpChav = new conrel.StrRPMField("BASES", "(5)");
+                        conrel.SYRELINClassBD fbBas = new LogExtra();
+                        conrel.StrSYRELINField cpChav = new conrel.StrSYRELINField("BASES", "(5)");
                         cpChav.NomField = "COMPL_BASE"; cpChav.isChavPrim = true;
 
-                        conrel.CharRPMField cpBcoB = new conrel.CharRPMField("BASES");
+                        conrel.CharSYRELINField cpBcoB = new conrel.CharSYRELINField("BASES");
                         cpBcoB.NomField = "BANCO_BASE";
 
-                        conrel.StrRPMField cpTits = new conrel.StrRPMField("BASES", "(40)");
+                        conrel.StrSYRELINField cpTits = new conrel.StrSYRELINField("BASES", "(40)");
                         cpTits.NomField = "TITUL_BASE";
 
                         // The BASES table in the log database is created or completed with these
                         // three columns before it is read.
-                        fbBas.Campos = new conrel.RPMField[] { cpChav, cpBcoB, cpTits };
-                        infoBD.criTblAutom(new conrel.RPMClassBD[] { fbBas });
-                        infoBD.verCposAutom(new conrel.RPMClassBD[] { fbBas });
+                        fbBas.Campos = new conrel.SYRELINField[] { cpChav, cpBcoB, cpTits };
+                        infoBD.criTblAutom(new conrel.SYRELINClassBD[] { fbBas });
+                        infoBD.verCposAutom(new conrel.SYRELINClassBD[] { fbBas });
                         fbBas = null;
                         cpChav = null; cpTits = null;
 

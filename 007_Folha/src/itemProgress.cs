@@ -9,11 +9,11 @@ namespace Folha
     /// columns form the key, so the same percent and years may appear under different CODIG_PROGR
     /// values.
     /// </summary>
-    public class ItemProgress : RPMClassBD
+    public class ItemProgress : SYRELINClassBD
     {
-        IntRPMField chavProg = new IntRPMField("ITENS_PROGR");
-        DoubRPMField percent = new DoubRPMField("ITENS_PROGR");
-        DoubRPMField anos = new DoubRPMField("ITENS_PROGR");
+        IntSYRELINField chavProg = new IntSYRELINField("ITENS_PROGR");
+        DoubSYRELINField percent = new DoubSYRELINField("ITENS_PROGR");
+        DoubSYRELINField anos = new DoubSYRELINField("ITENS_PROGR");
 
         public ItemProgress()
         {
@@ -35,7 +35,7 @@ namespace Folha
             this.anos.isChavPrim = true;
             this.anos.TamField = "(6, 2)";
 
-            base.Campos = new RPMField[] { chavProg, percent, anos };
+            base.Campos = new SYRELINField[] { chavProg, percent, anos };
         }
 
         public override void Consultar(string wherAux)
@@ -44,19 +44,19 @@ namespace Folha
             c.getConsulta();
         }
 
-        public IntRPMField ChavProg
+        public IntSYRELINField ChavProg
         {
             get { return chavProg; }
             set { chavProg = value; }
         }
 
-        public DoubRPMField Percent
+        public DoubSYRELINField Percent
         {
             get { return percent; }
             set { percent = value; }
         }
 
-        public DoubRPMField Anos
+        public DoubSYRELINField Anos
         {
             get { return anos; }
             set { anos = value; }

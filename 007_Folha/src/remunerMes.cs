@@ -11,18 +11,18 @@ namespace Folha
     /// Maps one REMUNERA row; the key is institution, competence, payment competence and taxpayer
     /// ID together, so one taxpayer can have several rows per institution.
     /// </summary>
-    public class RemunerMes : RPMClassBD
+    public class RemunerMes : SYRELINClassBD
     {
         #region Atributos Privados
-        private IntRPMField chavInsti = new IntRPMField("REMUNERA");
-        private IntRPMField compet = new IntRPMField("REMUNERA");
-        private IntRPMField compPgt = new IntRPMField("REMUNERA");
-        private StrRPMField cpf = new StrRPMField("REMUNERA", "(14)");
-        private StrRPMField idEnvio1 = new StrRPMField("REMUNERA", "(15)");
-        private StrRPMField recESocial1 = new StrRPMField("REMUNERA", "(30)");
-        private CharRPMField tipoPgto = new CharRPMField("REMUNERA");
-        private StrRPMField idEnvio2 = new StrRPMField("REMUNERA", "(15)");
-        private StrRPMField recESocial2 = new StrRPMField("REMUNERA", "(30)");
+        private IntSYRELINField chavInsti = new IntSYRELINField("REMUNERA");
+        private IntSYRELINField compet = new IntSYRELINField("REMUNERA");
+        private IntSYRELINField compPgt = new IntSYRELINField("REMUNERA");
+        private StrSYRELINField cpf = new StrSYRELINField("REMUNERA", "(14)");
+        private StrSYRELINField idEnvio1 = new StrSYRELINField("REMUNERA", "(15)");
+        private StrSYRELINField recESocial1 = new StrSYRELINField("REMUNERA", "(30)");
+        private CharSYRELINField tipoPgto = new CharSYRELINField("REMUNERA");
+        private StrSYRELINField idEnvio2 = new StrSYRELINField("REMUNERA", "(15)");
+        private StrSYRELINField recESocial2 = new StrSYRELINField("REMUNERA", "(30)");
         #endregion Atributos Privados
 
         public RemunerMes()
@@ -35,7 +35,7 @@ namespace Folha
         public RemunerMes getByCptPgto(string chavInst, string cpf, string cptPgto)
         {
             RemunerMes rem = null;
-            RPMClassBD rpmRem1 = this;
+            SYRELINClassBD rpmRem1 = this;
             // Every value goes through sqlLit, so a null argument is matched as an empty string
             // rather than failing.
             string sql = "select * from REMUNERA where CODIG_INSTI = '" + sqlLit(chavInst) + "' and COMPE_PGTO = '" + sqlLit(cptPgto) + "' and CPF_REMUN = '" + sqlLit(cpf) + "'";
@@ -89,7 +89,7 @@ namespace Folha
 
             // The order here is the field order the base class works with; a field left out of
             // this array is not mapped.
-            RPMField[] arrayCampos = { chavInsti, compet, compPgt, cpf, idEnvio1, recESocial1, tipoPgto, idEnvio2, recESocial2 };
+            SYRELINField[] arrayCampos = { chavInsti, compet, compPgt, cpf, idEnvio1, recESocial1, tipoPgto, idEnvio2, recESocial2 };
             Campos = arrayCampos;
         }
         #endregion Métodos Privados

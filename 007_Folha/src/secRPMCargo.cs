@@ -11,12 +11,12 @@ namespace Folha
     /// <summary>
     /// Links a department to the job positions it is allowed to use; both columns form the key.
     /// </summary>
-    class SecRPMCargo : RPMClassBD
+    class SecRPMCargo : SYRELINClassBD
     {
         #region Atributos Privados
 
-        private IntRPMField secret = new IntRPMField("SECRERPMCARGO");
-        private IntRPMField chavRPMCarg = new IntRPMField("SECRERPMCARGO");
+        private IntSYRELINField secret = new IntSYRELINField("SECRERPMCARGO");
+        private IntSYRELINField chavRPMCarg = new IntSYRELINField("SECRERPMCARGO");
 
         #endregion Atributos Privados
 
@@ -35,7 +35,7 @@ namespace Folha
             chavRPMCarg.NomField = "CODIG_RPMCG";
             chavRPMCarg.isChavPrim = true;
 
-            RPMField[] arrayCampos = { 
+            SYRELINField[] arrayCampos = { 
                 secret, chavRPMCarg
             };
             Campos = arrayCampos;
@@ -96,9 +96,9 @@ namespace Folha
 
         #region Métodos Públicos
 
-        public IntRPMField Secret { get { return secret; } set { secret = value; } }
+        public IntSYRELINField Secret { get { return secret; } set { secret = value; } }
 
-        public IntRPMField ChavRPMCarg { get { return chavRPMCarg; } set { chavRPMCarg = value; } }
+        public IntSYRELINField ChavRPMCarg { get { return chavRPMCarg; } set { chavRPMCarg = value; } }
 
         #endregion Métodos Públicos
 

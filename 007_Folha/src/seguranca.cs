@@ -9,9 +9,9 @@ namespace Folha {
 	/// <summary>
 	/// Pairs a user with an event code; both columns make up the key, so each pair is stored once.
 	/// </summary>
-	public class UsuarEvent : RPMClassBD {
+	public class UsuarEvent : SYRELINClassBD {
 
-		private IntRPMField usuar = new IntRPMField("USUAR_EVENT"), codEvent = new IntRPMField("USUAR_EVENT");
+		private IntSYRELINField usuar = new IntSYRELINField("USUAR_EVENT"), codEvent = new IntSYRELINField("USUAR_EVENT");
 
 		public UsuarEvent() {
 			this.ExecBco = new ExecBanco(infoBD.ObjConexao, ref infoBD.Conn);
@@ -21,7 +21,7 @@ namespace Folha {
 		private void atualCampos() {
 			usuar.NomField = "CODIG_USUAR"; usuar.isChavPrim = true;
 			codEvent.NomField = "EVENT_USUAR"; codEvent.isChavPrim = true;
-			this.Campos = new RPMField[] {usuar, codEvent};
+			this.Campos = new SYRELINField[] {usuar, codEvent};
 		}
 
 		public override void Consultar(string wherAux) {
@@ -46,7 +46,7 @@ namespace Folha {
 			return ret;
 		}
 
-		public IntRPMField Usuar {
+		public IntSYRELINField Usuar {
 			get {
 				return usuar;
 			}
@@ -55,7 +55,7 @@ namespace Folha {
 			}
 		}
 
-		public IntRPMField CodEvent {
+		public IntSYRELINField CodEvent {
 			get {
 				return codEvent;
 			}
@@ -68,9 +68,9 @@ namespace Folha {
     /// <summary>
     /// Pairs a user with a sector; both columns make up the key.
     /// </summary>
-    public class UsuarSetor : RPMClassBD {
+    public class UsuarSetor : SYRELINClassBD {
 		
-		private IntRPMField usuar = new IntRPMField("USUAR_SETOR"), setor = new IntRPMField("USUAR_SETOR");
+		private IntSYRELINField usuar = new IntSYRELINField("USUAR_SETOR"), setor = new IntSYRELINField("USUAR_SETOR");
 
 		public UsuarSetor() {
 			this.ExecBco = new ExecBanco(infoBD.ObjConexao, ref infoBD.Conn);
@@ -80,7 +80,7 @@ namespace Folha {
 		private void atualCampos() {
 			usuar.NomField = "CODIG_USUAR"; usuar.isChavPrim = true;
 			setor.NomField = "SETOR_USUAR"; setor.isChavPrim = true;
-			this.Campos = new RPMField[] {usuar, setor};
+			this.Campos = new SYRELINField[] {usuar, setor};
 		}
 
 		public override void Consultar(string wherAux) {
@@ -128,7 +128,7 @@ namespace Folha {
 			return ret;
 		}
 
-		public IntRPMField Usuar {
+		public IntSYRELINField Usuar {
 			get {
 				return usuar;
 			}
@@ -137,7 +137,7 @@ namespace Folha {
 			}
 		}
 
-		public IntRPMField Setor {
+		public IntSYRELINField Setor {
 			get {
 				return setor;
 			}
@@ -148,13 +148,13 @@ namespace Folha {
 		
     }
 
-	public class Vale : RPMClassBD {
+	public class Vale : SYRELINClassBD {
 		
-		private IntRPMField chave = new IntRPMField("VALE"), chavConv = new IntRPMField("VALE");
-		private StrRPMField codVinc = new StrRPMField("VALE", "(15)");
-		private DateTimeRPMField data = new DateTimeRPMField("VALE"), datBaixa = new DateTimeRPMField("VALE");
-		private DoubRPMField valor = new DoubRPMField("VALE");
-		private CharRPMField situacao = new CharRPMField("VALE");
+		private IntSYRELINField chave = new IntSYRELINField("VALE"), chavConv = new IntSYRELINField("VALE");
+		private StrSYRELINField codVinc = new StrSYRELINField("VALE", "(15)");
+		private DateTimeSYRELINField data = new DateTimeSYRELINField("VALE"), datBaixa = new DateTimeSYRELINField("VALE");
+		private DoubSYRELINField valor = new DoubSYRELINField("VALE");
+		private CharSYRELINField situacao = new CharSYRELINField("VALE");
 
 		public Vale() {
 			this.ExecBco = new ExecBanco(infoBD.ObjConexao, ref infoBD.Conn);
@@ -169,7 +169,7 @@ namespace Folha {
 			valor.NomField = "VALOR_VALE";
 			situacao.NomField = "BAIXA_VALE";
 			datBaixa.NomField = "DATAS_BAIXA";
-			RPMField[] camp = { chave, 
+			SYRELINField[] camp = { chave, 
 								codVinc, 
 								chavConv, 
 								data, 
@@ -184,7 +184,7 @@ namespace Folha {
 			consul.getConsulta(); consul = null;
 		}
 		
-		public IntRPMField Chave {
+		public IntSYRELINField Chave {
 			get {
 				return chave;
 			}
@@ -193,7 +193,7 @@ namespace Folha {
 			}
 		}
 
-		public StrRPMField CodVinc {
+		public StrSYRELINField CodVinc {
 			get {
 				return codVinc;
 			}
@@ -202,7 +202,7 @@ namespace Folha {
 			}
 		}
 
-		public IntRPMField ChavConv {
+		public IntSYRELINField ChavConv {
 			get {
 				return chavConv;
 			}
@@ -211,7 +211,7 @@ namespace Folha {
 			}
 		}
 
-		public DateTimeRPMField Data {
+		public DateTimeSYRELINField Data {
 			get {
 				return data;
 			}
@@ -220,7 +220,7 @@ namespace Folha {
 			}
 		}
 
-		public DoubRPMField Valor {
+		public DoubSYRELINField Valor {
 			get {
 				return valor;
 			}
@@ -229,7 +229,7 @@ namespace Folha {
 			}
 		}
 
-		public CharRPMField Situacao {
+		public CharSYRELINField Situacao {
 			get {
 				return situacao;
 			}
@@ -238,7 +238,7 @@ namespace Folha {
 			}
 		}
 
-		public DateTimeRPMField DatBaixa {
+		public DateTimeSYRELINField DatBaixa {
 			get {
 				return datBaixa;
 			}
@@ -249,10 +249,10 @@ namespace Folha {
 
 	}
 
-    public class Banco : RPMClassBD {
+    public class Banco : SYRELINClassBD {
 		
-		private IntRPMField chave = new IntRPMField("BANCO");
-		private StrRPMField nome = new StrRPMField("BANCO", "(80)"), versao = new StrRPMField("BANCO", "(2)");
+		private IntSYRELINField chave = new IntSYRELINField("BANCO");
+		private StrSYRELINField nome = new StrSYRELINField("BANCO", "(80)"), versao = new StrSYRELINField("BANCO", "(2)");
 
 		public Banco() {
 			this.ExecBco = new ExecBanco(infoBD.ObjConexao, ref infoBD.Conn);
@@ -263,7 +263,7 @@ namespace Folha {
 			chave.NomField = "CODIG_BANCO"; chave.isChavPrim = true;
 			nome.NomField = "DESCR_BANCO";
 			versao.NomField = "VERSA_BANCO";
-			RPMField[] camp = { chave, 
+			SYRELINField[] camp = { chave, 
 								nome,
 								versao };
 			this.Campos = camp;
@@ -316,7 +316,7 @@ namespace Folha {
 			consul.getConsulta(); consul = null;
 		}
 
-		public IntRPMField Chave {
+		public IntSYRELINField Chave {
 			get {
 				return chave;
 			}
@@ -325,7 +325,7 @@ namespace Folha {
 			}
 		}
 
-		public StrRPMField Nome {
+		public StrSYRELINField Nome {
 			get {
 				return nome;
 			}
@@ -336,17 +336,17 @@ namespace Folha {
 
     }
 
-	public class AlterDivers : RPMClassBD {
+	public class AlterDivers : SYRELINClassBD {
 		
-		private IntRPMField chave = new IntRPMField("ALTER_DIVER");
-		private StrRPMField tabela = new StrRPMField("ALTER_DIVER", "(30)");
-		private StrRPMField chavsAlt = new StrRPMField("ALTER_DIVER", "(30)");
-		private StrRPMField campo = new StrRPMField("ALTER_DIVER", "(20)");
-		private DateTimeRPMField data = new DateTimeRPMField("ALTER_DIVER");
-		private StrRPMField hora = new StrRPMField("ALTER_DIVER", "(8)");
-		private StrRPMField vlrAnter = new StrRPMField("ALTER_DIVER", "(100)");
-		private StrRPMField usuarLog = new StrRPMField("ALTER_DIVER", "(30)");
-		private StrRPMField admLog = new StrRPMField("ALTER_DIVER", "(30)");
+		private IntSYRELINField chave = new IntSYRELINField("ALTER_DIVER");
+		private StrSYRELINField tabela = new StrSYRELINField("ALTER_DIVER", "(30)");
+		private StrSYRELINField chavsAlt = new StrSYRELINField("ALTER_DIVER", "(30)");
+		private StrSYRELINField campo = new StrSYRELINField("ALTER_DIVER", "(20)");
+		private DateTimeSYRELINField data = new DateTimeSYRELINField("ALTER_DIVER");
+		private StrSYRELINField hora = new StrSYRELINField("ALTER_DIVER", "(8)");
+		private StrSYRELINField vlrAnter = new StrSYRELINField("ALTER_DIVER", "(100)");
+		private StrSYRELINField usuarLog = new StrSYRELINField("ALTER_DIVER", "(30)");
+		private StrSYRELINField admLog = new StrSYRELINField("ALTER_DIVER", "(30)");
 
 		public AlterDivers() {
 			// Audit rows go to the separate log connection when one is open, otherwise to the main
@@ -368,14 +368,14 @@ namespace Folha {
 			vlrAnter.NomField = "VLANT_ALTER";
 			usuarLog.NomField = "USUAR_ALTER";
 			admLog.NomField = "ADM_AUTOR";
-			RPMField[] camp = { chave, tabela, chavsAlt, campo, data, hora, vlrAnter, usuarLog, admLog};
+			SYRELINField[] camp = { chave, tabela, chavsAlt, campo, data, hora, vlrAnter, usuarLog, admLog};
 			this.Campos = camp;
 		}
 
 		public override void Consultar(string wherAux) {
 		}
 		
-		public IntRPMField Chave {
+		public IntSYRELINField Chave {
 			get {
 				return chave;
 			}
@@ -384,7 +384,7 @@ namespace Folha {
 			}
 		}
 
-		public StrRPMField Tabela {
+		public StrSYRELINField Tabela {
 			get {
 				return tabela;
 			}
@@ -393,7 +393,7 @@ namespace Folha {
 			}
 		}
 
-		public StrRPMField ChavsAlt {
+		public StrSYRELINField ChavsAlt {
 			get {
 				return chavsAlt;
 			}
@@ -402,7 +402,7 @@ namespace Folha {
 			}
 		}
 
-		public StrRPMField Campo {
+		public StrSYRELINField Campo {
 			get {
 				return campo;
 			}
@@ -411,7 +411,7 @@ namespace Folha {
 			}
 		}
 
-		public DateTimeRPMField Data {
+		public DateTimeSYRELINField Data {
 			get {
 				return data;
 			}
@@ -420,7 +420,7 @@ namespace Folha {
 			}
 		}
 		
-		public StrRPMField Hora {
+		public StrSYRELINField Hora {
 			get {
 				return hora;
 			}
@@ -429,7 +429,7 @@ namespace Folha {
 			}
 		}
 
-		public StrRPMField VlrAnter {
+		public StrSYRELINField VlrAnter {
 			get {
 				return vlrAnter;
 			}
@@ -438,7 +438,7 @@ namespace Folha {
 			}
 		}
 
-		public StrRPMField UsuarLog {
+		public StrSYRELINField UsuarLog {
 			get {
 				return usuarLog;
 			}
@@ -447,7 +447,7 @@ namespace Folha {
 			}
 		}
 
-		public StrRPMField AdmLog {
+		public StrSYRELINField AdmLog {
 			get {
 				return admLog;
 			}
@@ -458,16 +458,16 @@ namespace Folha {
 
 	}
 
-    public class Usuario : RPMClassBD {
+    public class Usuario : SYRELINClassBD {
 		
-		private IntRPMField chave = new IntRPMField("USUARIO");
-		private StrRPMField nome = new StrRPMField("USUARIO", "(60)");
-		private StrRPMField senha = new StrRPMField("USUARIO", "(60)");
-		private StrRPMField nivel = new StrRPMField("USUARIO", "(60)");
-		private StrRPMField ativo = new StrRPMField("USUARIO", "(60)");
-		private StrRPMField bloqAlter = new StrRPMField("USUARIO", "(60)");
-		private IntRPMField chavFiltro = new IntRPMField("USUARIO");
-        private StrRPMField codVincul = new StrRPMField("USUARIO", "(15)");
+		private IntSYRELINField chave = new IntSYRELINField("USUARIO");
+		private StrSYRELINField nome = new StrSYRELINField("USUARIO", "(60)");
+		private StrSYRELINField senha = new StrSYRELINField("USUARIO", "(60)");
+		private StrSYRELINField nivel = new StrSYRELINField("USUARIO", "(60)");
+		private StrSYRELINField ativo = new StrSYRELINField("USUARIO", "(60)");
+		private StrSYRELINField bloqAlter = new StrSYRELINField("USUARIO", "(60)");
+		private IntSYRELINField chavFiltro = new IntSYRELINField("USUARIO");
+        private StrSYRELINField codVincul = new StrSYRELINField("USUARIO", "(15)");
 
 		public Usuario() {
 			this.ExecBco = new ExecBanco(infoBD.ObjConexao, ref infoBD.Conn);
@@ -483,7 +483,7 @@ namespace Folha {
 			bloqAlter.NomField = "BLOQU_ALTER";
 			chavFiltro.NomField = "FILTR_USUAR";
             codVincul.NomField = "CODIG_VINCU";
-			RPMField[] camp = { chave, 
+			SYRELINField[] camp = { chave, 
 								nome,
 								senha,
 								nivel,
@@ -506,7 +506,7 @@ namespace Folha {
 		/// </summary>
 		public Usuario getUsuar(string descrUsuarEncr) {
 			Usuario ret = null;
-			RPMClassBD objtmp = this;
+			SYRELINClassBD objtmp = this;
 			string sql = "select * from USUARIO where NOMES_USUAR = '" + (descrUsuarEncr ?? "").Replace("'", "''") + "'";
 			DataSet ds = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
 			if (ds.Tables[0].Rows.Count > 0)
@@ -518,7 +518,7 @@ namespace Folha {
 			return ret;
 		}
 
-		public IntRPMField Chave {
+		public IntSYRELINField Chave {
 			get {
 				return chave;
 			}
@@ -527,7 +527,7 @@ namespace Folha {
 			}
 		}
 
-		public StrRPMField Nome {
+		public StrSYRELINField Nome {
 			get {
 				return nome;
 			}
@@ -536,7 +536,7 @@ namespace Folha {
 			}
 		}
 
-		public StrRPMField Senha {
+		public StrSYRELINField Senha {
 			get {
 				return senha;
 			}
@@ -545,7 +545,7 @@ namespace Folha {
 			}
 		}
 
-		public StrRPMField Nivel {
+		public StrSYRELINField Nivel {
 			get {
 				return nivel;
 			}
@@ -554,7 +554,7 @@ namespace Folha {
 			}
 		}
 
-		public StrRPMField Ativo {
+		public StrSYRELINField Ativo {
 			get {
 				return ativo;
 			}
@@ -563,7 +563,7 @@ namespace Folha {
 			}
 		}
 		
-		public StrRPMField BloqAlter {
+		public StrSYRELINField BloqAlter {
 			get {
 				return bloqAlter;
 			}
@@ -572,7 +572,7 @@ namespace Folha {
 			}
 		}
 		
-		public IntRPMField ChavFiltro {
+		public IntSYRELINField ChavFiltro {
 			get {
 				return chavFiltro;
 			}
@@ -581,7 +581,7 @@ namespace Folha {
 			}
 		}
 
-        public StrRPMField CodVincul {
+        public StrSYRELINField CodVincul {
             get {
                 return codVincul;
             }
@@ -591,11 +591,11 @@ namespace Folha {
         }
     }
 
-	public class ConfConsul : RPMClassBD {
+	public class ConfConsul : SYRELINClassBD {
 		
-		private IntRPMField chavUsuar = new IntRPMField("CONF_CONSULTA");
-		private StrRPMField tabela = new StrRPMField("CONF_CONSULTA", "(30)");
-		private IntRPMField index = new IntRPMField("CONF_CONSULTA");
+		private IntSYRELINField chavUsuar = new IntSYRELINField("CONF_CONSULTA");
+		private StrSYRELINField tabela = new StrSYRELINField("CONF_CONSULTA", "(30)");
+		private IntSYRELINField index = new IntSYRELINField("CONF_CONSULTA");
 
 		public ConfConsul() {
 			this.ExecBco = new ExecBanco(infoBD.ObjConexao, ref infoBD.Conn);
@@ -607,14 +607,14 @@ namespace Folha {
 			chavUsuar.NomField = "USUAR_CONFI"; chavUsuar.isChavPrim = true;
 			tabela.NomField = "TABEL_CONFI"; tabela.isChavPrim = true;
 			index.NomField = "INDEX_CONFI";
-			RPMField[] camp = { chavUsuar, tabela, index };
+			SYRELINField[] camp = { chavUsuar, tabela, index };
 			this.Campos = camp;
 		}
 
 		public override void Consultar(string wherAux) {
 		}
 		
-		public IntRPMField ChavUsuar {
+		public IntSYRELINField ChavUsuar {
 			get {
 				return chavUsuar;
 			}
@@ -623,7 +623,7 @@ namespace Folha {
 			}
 		}
 
-		public StrRPMField Tabela {
+		public StrSYRELINField Tabela {
 			get {
 				return tabela;
 			}
@@ -632,7 +632,7 @@ namespace Folha {
 			}
 		}
 
-		public IntRPMField Index {
+		public IntSYRELINField Index {
 			get {
 				return index;
 			}
@@ -643,10 +643,10 @@ namespace Folha {
 
     }
 	
-	public class SalMinimo : RPMClassBD {
+	public class SalMinimo : SYRELINClassBD {
 		
-		private DateTimeRPMField inicio = new DateTimeRPMField("SAL_MINIMO");
-		private DoubRPMField valor = new DoubRPMField("SAL_MINIMO");
+		private DateTimeSYRELINField inicio = new DateTimeSYRELINField("SAL_MINIMO");
+		private DoubSYRELINField valor = new DoubSYRELINField("SAL_MINIMO");
 
 		public SalMinimo() {
 			ExecBco = new ExecBanco(infoBD.ObjConexao, ref infoBD.Conn);
@@ -657,14 +657,14 @@ namespace Folha {
 			// The start date alone is the key, so there is one value per date.
 			inicio.NomField = "INICI_SALMI"; inicio.isChavPrim = true;
 			valor.NomField = "VALOR_SALMI";
-			RPMField[] camp = { inicio, valor };
+			SYRELINField[] camp = { inicio, valor };
 			Campos = camp;
 		}
 
 		public override void Consultar(string wherAux) {
 		}
 		
-		public DateTimeRPMField Inicio {
+		public DateTimeSYRELINField Inicio {
 			get {
 				return inicio;
 			}
@@ -673,7 +673,7 @@ namespace Folha {
 			}
 		}
 
-		public DoubRPMField Valor {
+		public DoubSYRELINField Valor {
 			get {
 				return valor;
 			}
@@ -733,7 +733,7 @@ namespace Folha {
 			bool ret2 = false;
 			if (dsTmp != null) {
 				foreach (DataRow row in dsTmp.Tables[0].Rows) {
-					RPMClassBD obj = new SalMinimo();
+					SYRELINClassBD obj = new SalMinimo();
 					Funcao.setValueClassBD(ref obj, row);
 					// The object is rebuilt from the downloaded row before alterar, so the update
 					// writes the web values for that start date.
@@ -752,7 +752,7 @@ namespace Folha {
 					foreach (DataRow row in dsIncons.Tables[0].Rows) {
 						DataRow[] rows = dsTmp.Tables[0].Select("INICI_SALMI = '" + comum.Funcoes.StrToDate(row["INICI_SALMI"].ToString()).ToString("dd/MM/yyyy") + "'");
 						if (rows.Length == 0) { // verificar se sumiu da web, caso sim excluir, tb no caso do servidor está FORA
-							RPMClassBD obj = new SalMinimo();
+							SYRELINClassBD obj = new SalMinimo();
 							Funcao.setValueClassBD(ref obj, row);
 							if (obj.setVlrObjChave())
 								obj.excluir();

@@ -6,17 +6,17 @@ using Folha.classes;
 namespace Folha
 {
     //classe referente a tabela modelo
-    public class Modelo: RPMClassBD
+    public class Modelo: SYRELINClassBD
     {
         // VARIAVEIS ================================================================================
 
         #region VARIAVEIS
 
-        StrRPMField nome = new StrRPMField("MODELO", "(15)");
+        StrSYRELINField nome = new StrSYRELINField("MODELO", "(15)");
         /// <summary>
         /// Binary column that stores the template content; it is not part of the key.
         /// </summary>
-        BinRPMField modelDc = new BinRPMField("MODELO");
+        BinSYRELINField modelDc = new BinSYRELINField("MODELO");
 
         #endregion
 
@@ -45,7 +45,7 @@ namespace Folha
             
             // The order of this array sets the order in which the base class sees the columns; the
             // key comes first here.
-            RPMField[] camp = { nome,modelDc };
+            SYRELINField[] camp = { nome,modelDc };
             Campos = camp;
         }
         //realiza a consulta
@@ -62,12 +62,12 @@ namespace Folha
         #endregion
 
         // GETTERS E SETTERS ==============================================================
-        public StrRPMField Nome
+        public StrSYRELINField Nome
         {
             get { return nome; }
             set { nome = value; }
         }
-        public BinRPMField ModelDc
+        public BinSYRELINField ModelDc
         {
             get { return modelDc; }
             set { modelDc = value; }
@@ -75,14 +75,14 @@ namespace Folha
     }
 
     // classe sobre a tabela mensagem
-    public class Mensagem : RPMClassBD
+    public class Mensagem : SYRELINClassBD
     {
         // variaveis ============================================================================
-        IntRPMField chave = new IntRPMField("MENSAGEM");
+        IntSYRELINField chave = new IntSYRELINField("MENSAGEM");
         /// <summary>
         /// The message text is stored as binary, not as a sized string.
         /// </summary>
-        BinRPMField texto = new BinRPMField("MENSAGEM");
+        BinSYRELINField texto = new BinSYRELINField("MENSAGEM");
 
         public Mensagem()
         {
@@ -100,7 +100,7 @@ namespace Folha
 
             texto.NomField = "TEXTO_MENSA";
 
-            RPMField[] camp = { chave,texto };
+            SYRELINField[] camp = { chave,texto };
             Campos = camp;
         }
         //realiza a consulta
@@ -112,12 +112,12 @@ namespace Folha
            consu.getConsulta();                
         }
         #region getters e setters
-        public IntRPMField Chave
+        public IntSYRELINField Chave
         {
             get { return chave; }
             set { chave = value; }
         }
-        public BinRPMField Texto
+        public BinSYRELINField Texto
         {
             get { return texto; }
             set { texto = value; }
@@ -126,13 +126,13 @@ namespace Folha
     }
 
     // classe sobre a tabela func espec
-    public class FuncEspec : RPMClassBD
+    public class FuncEspec : SYRELINClassBD
     {
         /// <summary>
         /// The size string in parentheses becomes the column length, here 15 characters.
         /// </summary>
-        StrRPMField codVinc = new StrRPMField("FUNC_ESPEC", "(15)");
-        IntRPMField espec = new IntRPMField("FUNC_ESPEC");
+        StrSYRELINField codVinc = new StrSYRELINField("FUNC_ESPEC", "(15)");
+        IntSYRELINField espec = new IntSYRELINField("FUNC_ESPEC");
 
         public FuncEspec()
         {
@@ -151,20 +151,20 @@ namespace Folha
             // across specialties, but each pair (vinculo, specialty) appears only once.
             espec.isChavPrim = true;
 
-            RPMField[] camp = { codVinc,espec };
+            SYRELINField[] camp = { codVinc,espec };
             Campos = camp;
         }
         public override void Consultar(string wherAux)
         {
         }
         #region getters e setters
-        public StrRPMField CodVinc
+        public StrSYRELINField CodVinc
         {
             get { return codVinc; }
             set { codVinc = value; }
         }
 
-        public IntRPMField Espec
+        public IntSYRELINField Espec
         {
             get { return espec; }
             set { espec = value; }
@@ -174,23 +174,23 @@ namespace Folha
     }
 
     //classe referente a tabela convenbb
-    public class ConvenBB : RPMClassBD
+    public class ConvenBB : SYRELINClassBD
     {
         // variaveis globais
-        CharRPMField tipo = new CharRPMField("CONV_BB");
+        CharSYRELINField tipo = new CharSYRELINField("CONV_BB");
         /// <summary>
         /// The sizes below are column lengths in characters: 20 for the agreement code, 10 for the
         /// branch and 15 for the account.
         /// </summary>
-        StrRPMField convenio = new StrRPMField("CONV_BB", "(20)");
-        StrRPMField agencia = new StrRPMField("CONV_BB", "(10)");
-        StrRPMField conta = new StrRPMField("CONV_BB", "(15)");
+        StrSYRELINField convenio = new StrSYRELINField("CONV_BB", "(20)");
+        StrSYRELINField agencia = new StrSYRELINField("CONV_BB", "(10)");
+        StrSYRELINField conta = new StrSYRELINField("CONV_BB", "(15)");
         /// <summary>
         /// Integer column for the remittance number; it takes no size string.
         /// </summary>
-        IntRPMField remessa = new IntRPMField("CONV_BB");
-        StrRPMField mci = new StrRPMField("CONV_BB", "(20)");
-        StrRPMField setex = new StrRPMField("CONV_BB", "(15)");
+        IntSYRELINField remessa = new IntSYRELINField("CONV_BB");
+        StrSYRELINField mci = new StrSYRELINField("CONV_BB", "(20)");
+        StrSYRELINField setex = new StrSYRELINField("CONV_BB", "(15)");
 
         public ConvenBB()
         {
@@ -218,44 +218,44 @@ namespace Folha
 
             // The columns are listed in table order, and the type column is the only key, so the
             // table holds one agreement row per type.
-            RPMField[] camp = { tipo,convenio,agencia,conta,remessa,mci,setex};
+            SYRELINField[] camp = { tipo,convenio,agencia,conta,remessa,mci,setex};
             Campos = camp;
         }
         public override void Consultar(string wherAux)
         {
         }
         #region getters e setters
-            public CharRPMField Tipo
+            public CharSYRELINField Tipo
             {
                 get { return tipo; }
                 set { tipo = value; }
             }
-            public StrRPMField Convenio
+            public StrSYRELINField Convenio
             {
                 get { return convenio; }
                 set { convenio = value; }
             }
-            public StrRPMField Agencia
+            public StrSYRELINField Agencia
             {
                 get { return agencia; }
                 set { agencia = value; }
             }
-            public StrRPMField Conta
+            public StrSYRELINField Conta
             {
                 get { return conta; }
                 set { conta = value; }
             }
-            public IntRPMField Remessa
+            public IntSYRELINField Remessa
             {
                 get { return remessa; }
                 set { remessa = value; }
             }
-            public StrRPMField Mci
+            public StrSYRELINField Mci
             {
                 get { return mci; }
                 set { mci = value; }
             }
-            public StrRPMField Setex
+            public StrSYRELINField Setex
             {
                 get { return setex; }
                 set { setex = value; }
@@ -264,23 +264,23 @@ namespace Folha
     }
 
     // classe sobre a tabela fornecedor
-    public class Fornecedor : RPMClassBD
+    public class Fornecedor : SYRELINClassBD
     {
         // variaveis globais
-        StrRPMField cnpj = new StrRPMField("FORNECEDOR", "(14)");
-        StrRPMField razao = new StrRPMField("FORNECEDOR", "(40)");
-        StrRPMField fantasia = new StrRPMField("FORNECEDOR", "(40)");
+        StrSYRELINField cnpj = new StrSYRELINField("FORNECEDOR", "(14)");
+        StrSYRELINField razao = new StrSYRELINField("FORNECEDOR", "(40)");
+        StrSYRELINField fantasia = new StrSYRELINField("FORNECEDOR", "(40)");
         /// <summary>
         /// The phone number is limited to 10 characters, the branch to 6 and the account to 10.
         /// </summary>
-        StrRPMField fone = new StrRPMField("FORNECEDOR", "(10)");
-        IntRPMField banco = new IntRPMField("FORNECEDOR");
-        StrRPMField agenc = new StrRPMField("FORNECEDOR", "(6)");
-        StrRPMField conta = new StrRPMField("FORNECEDOR", "(10)");
+        StrSYRELINField fone = new StrSYRELINField("FORNECEDOR", "(10)");
+        IntSYRELINField banco = new IntSYRELINField("FORNECEDOR");
+        StrSYRELINField agenc = new StrSYRELINField("FORNECEDOR", "(6)");
+        StrSYRELINField conta = new StrSYRELINField("FORNECEDOR", "(10)");
         /// <summary>
         /// Decimal column; its precision and scale are set in atualCampos, not here.
         /// </summary>
-        DoubRPMField percent = new DoubRPMField("FORNECEDOR");
+        DoubSYRELINField percent = new DoubSYRELINField("FORNECEDOR");
 
         public Fornecedor()
         {
@@ -314,7 +314,7 @@ namespace Folha
 
             // The CNPJ column comes first because it is the key; keep the other columns in this
             // array in sync with the field declarations above.
-            RPMField[] camp = { cnpj,razao,fantasia,fone,banco,agenc,conta,percent};
+            SYRELINField[] camp = { cnpj,razao,fantasia,fone,banco,agenc,conta,percent};
             Campos = camp;
         }
         //realiza a consulta
@@ -326,49 +326,49 @@ namespace Folha
            consu.getConsulta(); 
         }
         #region getters e setters
-        public DoubRPMField Percent
+        public DoubSYRELINField Percent
         {
             get { return percent; }
             set { percent = value; }
         }
 
-        public StrRPMField Cnpj
+        public StrSYRELINField Cnpj
         {
             get { return cnpj; }
             set { cnpj = value; }
         }
 
-        public StrRPMField Razao
+        public StrSYRELINField Razao
         {
             get { return razao; }
             set { razao = value; }
         }
 
-        public StrRPMField Fantasia
+        public StrSYRELINField Fantasia
         {
             get { return fantasia; }
             set { fantasia = value; }
         }
 
-        public StrRPMField Fone
+        public StrSYRELINField Fone
         {
             get { return fone; }
             set { fone = value; }
         }
 
-        public IntRPMField Banco
+        public IntSYRELINField Banco
         {
             get { return banco; }
             set { banco = value; }
         }
 
-        public StrRPMField Agenc
+        public StrSYRELINField Agenc
         {
             get { return agenc; }
             set { agenc = value; }
         }
 
-        public StrRPMField Conta
+        public StrSYRELINField Conta
         {
             get { return conta; }
             set { conta = value; }

@@ -8,15 +8,15 @@ namespace Folha
     /// Mapping of TIPOAFASTAM (absence types). All fields are bound to database columns in
     /// atualCampos; the key is CODIG_TIPAF.
     /// </summary>
-    public class TipoAfastam : RPMClassBD
+    public class TipoAfastam : SYRELINClassBD
     {
-        IntRPMField chave = new IntRPMField("TIPOAFASTAM");
-        StrRPMField codTbl18 = new StrRPMField("TIPOAFASTAM", "(2)");
-        StrRPMField nome = new StrRPMField("TIPOAFASTAM", "(80)");
-        IntRPMField chavEvt = new IntRPMField("TIPOAFASTAM");
-        CharRPMField listRais = new CharRPMField("TIPOAFASTAM");
-        CharRPMField suspPgto = new CharRPMField("TIPOAFASTAM");
-        IntRPMField situacao = new IntRPMField("TIPOAFASTAM");
+        IntSYRELINField chave = new IntSYRELINField("TIPOAFASTAM");
+        StrSYRELINField codTbl18 = new StrSYRELINField("TIPOAFASTAM", "(2)");
+        StrSYRELINField nome = new StrSYRELINField("TIPOAFASTAM", "(80)");
+        IntSYRELINField chavEvt = new IntSYRELINField("TIPOAFASTAM");
+        CharSYRELINField listRais = new CharSYRELINField("TIPOAFASTAM");
+        CharSYRELINField suspPgto = new CharSYRELINField("TIPOAFASTAM");
+        IntSYRELINField situacao = new IntSYRELINField("TIPOAFASTAM");
 
         public TipoAfastam()
         {
@@ -37,7 +37,7 @@ namespace Folha
 
             // The order of this array is the field order the base class works with, so add new
             // fields here as well as to the field list.
-            RPMField[] campos = { chave, codTbl18, nome, chavEvt, listRais, suspPgto, situacao };
+            SYRELINField[] campos = { chave, codTbl18, nome, chavEvt, listRais, suspPgto, situacao };
             Campos = campos;
         }
 
@@ -54,7 +54,7 @@ namespace Folha
     /// Mapping of TIPO_EVENT_ESOCI, the initial e-Social event records. The key is made of the
     /// event code and the competence together.
     /// </summary>
-    public class TipoEventoInicEsoc : RPMClassBD
+    public class TipoEventoInicEsoc : SYRELINClassBD
     {
         private void inicClasse()
         {
@@ -62,10 +62,10 @@ namespace Folha
             atualCampos();
         }
 
-        IntRPMField codEvent = new IntRPMField("TIPO_EVENT_ESOCI");
-        IntRPMField compet = new IntRPMField("TIPO_EVENT_ESOCI");
-        StrRPMField idEnvio = new StrRPMField("TIPO_EVENT_ESOCI", "(15)");
-        StrRPMField recESocial = new StrRPMField("TIPO_EVENT_ESOCI", "(30)");
+        IntSYRELINField codEvent = new IntSYRELINField("TIPO_EVENT_ESOCI");
+        IntSYRELINField compet = new IntSYRELINField("TIPO_EVENT_ESOCI");
+        StrSYRELINField idEnvio = new StrSYRELINField("TIPO_EVENT_ESOCI", "(15)");
+        StrSYRELINField recESocial = new StrSYRELINField("TIPO_EVENT_ESOCI", "(30)");
         public TipoEventoInicEsoc() { inicClasse(); }
 
         private void atualCampos()
@@ -78,7 +78,7 @@ namespace Folha
             compet.isChavPrim = true;
             idEnvio.NomField = "IDENT_ENVIO";
             recESocial.NomField = "RECIB_ESOCI";
-            RPMField[] campos = { codEvent, compet, idEnvio, recESocial };
+            SYRELINField[] campos = { codEvent, compet, idEnvio, recESocial };
             Campos = campos;
         }
 

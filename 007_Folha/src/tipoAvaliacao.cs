@@ -8,10 +8,10 @@ namespace Folha
     /// Mapping of TIPO_AVALIACAO (evaluation types): a key and a description of up to 40
     /// characters.
     /// </summary>
-    public class TipoAvaliacao : RPMClassBD
+    public class TipoAvaliacao : SYRELINClassBD
     {
-        IntRPMField chave = new IntRPMField("TIPO_AVALIACAO");
-        StrRPMField nome = new StrRPMField("TIPO_AVALIACAO", "(40)");
+        IntSYRELINField chave = new IntSYRELINField("TIPO_AVALIACAO");
+        StrSYRELINField nome = new StrSYRELINField("TIPO_AVALIACAO", "(40)");
         
         public TipoAvaliacao()
         {
@@ -25,7 +25,7 @@ namespace Folha
             chave.isChavPrim = true;
             nome.NomField = "DESCR_TPAVA";
 
-            RPMField[] campos = { chave, nome };
+            SYRELINField[] campos = { chave, nome };
             Campos = campos;
         }
 
@@ -40,13 +40,13 @@ namespace Folha
 
         }
 
-        public IntRPMField Chave
+        public IntSYRELINField Chave
         {
             get { return chave; }
             set { chave = value; }
         }
 
-        public StrRPMField Nome
+        public StrSYRELINField Nome
         {
             get { return nome; }
             set { nome = value; }

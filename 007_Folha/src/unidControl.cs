@@ -9,12 +9,12 @@ namespace Folha
     /// Mapping of UNID_CONTROLE (control units). The ApelidField values are the column titles shown
     /// on the search screen.
     /// </summary>
-    public class UnidControl : RPMClassBD
+    public class UnidControl : SYRELINClassBD
     {
-        IntRPMField chave = new IntRPMField("UNID_CONTROLE");
-        StrRPMField nome = new StrRPMField("UNID_CONTROLE", "(60)");
-        CharRPMField tpOrdemConfer = new CharRPMField("UNID_CONTROLE");
-        CharRPMField tpOrdemFolha = new CharRPMField("UNID_CONTROLE");
+        IntSYRELINField chave = new IntSYRELINField("UNID_CONTROLE");
+        StrSYRELINField nome = new StrSYRELINField("UNID_CONTROLE", "(60)");
+        CharSYRELINField tpOrdemConfer = new CharSYRELINField("UNID_CONTROLE");
+        CharSYRELINField tpOrdemFolha = new CharSYRELINField("UNID_CONTROLE");
 
         public UnidControl()
         {
@@ -40,7 +40,7 @@ namespace Folha
             tpOrdemFolha.ApelidField = "Ordem relatórios";
 
             // The ApelidField titles follow this array order on the search screen.
-            RPMField[] campos = { chave, nome, tpOrdemConfer, tpOrdemFolha };
+            SYRELINField[] campos = { chave, nome, tpOrdemConfer, tpOrdemFolha };
             Campos = campos;
         }
 
@@ -52,25 +52,25 @@ namespace Folha
             cons = null;
         }
 
-        public IntRPMField Chave
+        public IntSYRELINField Chave
         {
             get { return chave; }
             set { chave = value; }
         }
 
-        public StrRPMField Nome
+        public StrSYRELINField Nome
         {
             get { return nome; }
             set { nome = value; }
         }
 
-        public CharRPMField TpOrdemConfer
+        public CharSYRELINField TpOrdemConfer
         {
             get { return tpOrdemConfer; }
             set { tpOrdemConfer = value; }
         }
 
-        public CharRPMField TpOrdemFolha
+        public CharSYRELINField TpOrdemFolha
         {
             get { return tpOrdemFolha; }
             set { tpOrdemFolha = value; }

@@ -11,17 +11,17 @@ namespace Folha
     /// Mapping of UN_GESTORA, the managing unit, with lookups by control unit, organisational unit,
     /// CNPJ or by picking from a list.
     /// </summary>
-    public class UnidGestor : RPMClassBD
+    public class UnidGestor : SYRELINClassBD
     {
-        IntRPMField chave = new IntRPMField("UN_GESTORA");
-        StrRPMField nome = new StrRPMField("UN_GESTORA", "(100)");
-        StrRPMField cnpj = new StrRPMField("UN_GESTORA", "(14)");
-        IntRPMField orgaoTCM = new IntRPMField("UN_GESTORA");
-        StrRPMField chavAnter = new StrRPMField("UN_GESTORA", "(20)");
-        StrRPMField matGestor = new StrRPMField("UN_GESTORA", "(15)");
-        IntRPMField chavInsti = new IntRPMField("UN_GESTORA");
-        IntRPMField limContr = new IntRPMField("UN_GESTORA");
-        StrRPMField tipoUG = new StrRPMField("UN_GESTORA", "(2)");
+        IntSYRELINField chave = new IntSYRELINField("UN_GESTORA");
+        StrSYRELINField nome = new StrSYRELINField("UN_GESTORA", "(100)");
+        StrSYRELINField cnpj = new StrSYRELINField("UN_GESTORA", "(14)");
+        IntSYRELINField orgaoTCM = new IntSYRELINField("UN_GESTORA");
+        StrSYRELINField chavAnter = new StrSYRELINField("UN_GESTORA", "(20)");
+        StrSYRELINField matGestor = new StrSYRELINField("UN_GESTORA", "(15)");
+        IntSYRELINField chavInsti = new IntSYRELINField("UN_GESTORA");
+        IntSYRELINField limContr = new IntSYRELINField("UN_GESTORA");
+        StrSYRELINField tipoUG = new StrSYRELINField("UN_GESTORA", "(2)");
 
         public UnidGestor()
         {
@@ -44,7 +44,7 @@ namespace Folha
             chavInsti.NomField = "CODIG_INSTI";
             limContr.NomField = "MAXCT_UNGES";
 
-            RPMField[] campos = { chave, nome, tipoUG, cnpj, orgaoTCM, chavAnter, matGestor, chavInsti, limContr };
+            SYRELINField[] campos = { chave, nome, tipoUG, cnpj, orgaoTCM, chavAnter, matGestor, chavInsti, limContr };
             Campos = campos;
         }
 
@@ -58,7 +58,7 @@ namespace Folha
         private UnidGestor getUG(string sqlWhere)
         {
             UnidGestor ugAux = new UnidGestor();
-            RPMClassBD ugRPM = ugAux;
+            SYRELINClassBD ugRPM = ugAux;
             // The join keeps only units linked to at least one SECRETARIA row, so an unlinked unit
             // is never found by this first query.
             string sql = "select UG.* from UN_GESTORA UG join SECRETARIA SEC on UG.CODIG_UNGES = SEC.GESTO_SECRE where " + sqlWhere;
@@ -162,49 +162,49 @@ namespace Folha
             return ugAux;
         }
 
-        public IntRPMField Chave
+        public IntSYRELINField Chave
         {
             get { return chave; }
             set { chave = value; }
         }
 
-        public StrRPMField TipoUG
+        public StrSYRELINField TipoUG
         {
             get { return tipoUG; }
             set { tipoUG = value; }
         }
 
-        public StrRPMField Nome
+        public StrSYRELINField Nome
         {
             get { return nome; }
             set { nome = value; }
         }
-        public StrRPMField Cnpj
+        public StrSYRELINField Cnpj
         {
             get { return cnpj; }
             set { cnpj = value; }
         }
-        public IntRPMField OrgaoTCM
+        public IntSYRELINField OrgaoTCM
         {
             get { return orgaoTCM; }
             set { orgaoTCM = value; }
         }
-        public StrRPMField ChavAnter
+        public StrSYRELINField ChavAnter
         {
             get { return chavAnter; }
             set { chavAnter = value; }
         }
-        public StrRPMField MatGestor
+        public StrSYRELINField MatGestor
         {
             get { return matGestor; }
             set { matGestor = value; }
         }
-        public IntRPMField ChavInsti
+        public IntSYRELINField ChavInsti
         {
             get { return chavInsti; }
             set { chavInsti = value; }
         }
-        public IntRPMField LimContr
+        public IntSYRELINField LimContr
         {
             get { return limContr; }
             set { limContr = value; }

@@ -1,5 +1,4 @@
 using Componentes.SYRELIN.Bases;
-using SYRELIN.Bases;
 using System;
 using System.Windows.Forms;
 

@@ -101,7 +101,7 @@ namespace Folha.classAuxForms
                     inst = new Instituicao();
                     inst.Chave.Value = "1";
                     inst.setVlrObjChave();
-                    RPMClassBD cfgBD = cfg;
+                    SYRELINClassBD cfgBD = cfg;
                     Funcao.setValueClassBD(ref cfgBD, dsCFG.Tables[0].Rows[0]);
                     cfg = (Configuracao)cfgBD;
                     cfgBD = null;

@@ -9,7 +9,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
-using static Folha.utils;
 
 namespace Folha.classes {
     public class Backup {

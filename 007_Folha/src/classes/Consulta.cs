@@ -407,7 +407,7 @@ namespace Folha.classes
                         campos[1].Display = "CONVENIADO";
                         campos[1].Tamanho = 300;
                         break;
-                    case "Folha.SYRELINSetor":
+                    case "Folha.RPMSetor":
                         sql = "select * from SYRELIN_SETOR";
                         campos = new campConsulta[2];
                         campos[0] = new campConsulta();
@@ -419,7 +419,7 @@ namespace Folha.classes
                         campos[1].Display = "DESCRIÇÃO";
                         campos[1].Tamanho = 300;
                         break;
-                    case "Folha.SYRELINCargo":
+                    case "Folha.RPMCargo":
                         sql = "select * from RPMCARGO";
                         campos = new campConsulta[2];
                         campos[0] = new campConsulta();

@@ -583,7 +583,7 @@ namespace Folha.classes
         public void addBASE(DataTable tbl, EventPadrao evtPadr, bool addImpFedJaDesc)
         {
             string muldiv = "1";
-            RPMClassBD objEv;
+            SYRELINClassBD objEv;
             bool bt;
             bool temColunaTipoF = comum.Funcoes.columExist(tbl, "TIPO_FOLHA");
             bool ehAtivo = false;
@@ -724,7 +724,7 @@ namespace Folha.classes
             this.tblCEvtos.AcceptChanges();
             addBASE(this.tblCEvtos, this.evtPadrao, false);
 
-            RPMClassBD objEv;
+            SYRELINClassBD objEv;
 
             if (this.evtPadrao.ResFolha != null && !this.evtPadrao.FolRecibo)
             {

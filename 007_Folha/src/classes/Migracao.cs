@@ -19,50 +19,50 @@ namespace Folha.classes
         /// Pega a classe padrão do Resumao para gerar os campos da tabela.
         /// </summary>
         /// <returns></returns>
-        public static RPMClassBD getClassResumao()
+        public static SYRELINClassBD getClassResumao()
         {
-            RPMClassBD objRPM = new Servidor();
+            SYRELINClassBD objRPM = new Servidor();
             objRPM.Campos = null;
             // cria os campos
             ArrayList campos = new ArrayList();
-            RPMField cpo = new IntRPMField("RESUMAO");
+            SYRELINField cpo = new IntSYRELINField("RESUMAO");
             cpo.NomField = "SEQUE_RESUM";         campos.Add(cpo);
-            cpo = new StrRPMField("RESUMAO", "(60)");
+            cpo = new StrSYRELINField("RESUMAO", "(60)");
             cpo.NomField = "TITUL_FOLHA";         campos.Add(cpo);
-            cpo = new CharRPMField("RESUMAO");
+            cpo = new CharSYRELINField("RESUMAO");
             cpo.NomField = "TIPO_FOLHA";          campos.Add(cpo);
-            cpo = new CharRPMField("RESUMAO");
+            cpo = new CharSYRELINField("RESUMAO");
             cpo.NomField = "SUBTP_FOLHA";         campos.Add(cpo);
-            cpo = new CharRPMField("RESUMAO");
+            cpo = new CharSYRELINField("RESUMAO");
             cpo.NomField = "COMPL_FOLHA";         campos.Add(cpo);
-            cpo = new StrRPMField("RESUMAO", "(6)");
+            cpo = new StrSYRELINField("RESUMAO", "(6)");
             cpo.NomField = "MES_FOLHA";           campos.Add(cpo);
-            cpo = new DateTimeRPMField("RESUMAO");
+            cpo = new DateTimeSYRELINField("RESUMAO");
             cpo.NomField = "DATA_PGTO";           campos.Add(cpo);
-            cpo = new StrRPMField("RESUMAO", "(15)");
+            cpo = new StrSYRELINField("RESUMAO", "(15)");
             cpo.NomField = "CODIG_VINCU";         campos.Add(cpo);
-            cpo = new IntRPMField("RESUMAO");
+            cpo = new IntSYRELINField("RESUMAO");
             cpo.NomField = "FUNCA_SERVI";         campos.Add(cpo);
-            cpo = new IntRPMField("RESUMAO");
+            cpo = new IntSYRELINField("RESUMAO");
             cpo.NomField = "SECAO_SERVI";         campos.Add(cpo);
-            cpo = new IntRPMField("RESUMAO");
+            cpo = new IntSYRELINField("RESUMAO");
             cpo.NomField = "EMPRE_SERVI";         campos.Add(cpo);
-            cpo = new IntRPMField("RESUMAO");
+            cpo = new IntSYRELINField("RESUMAO");
             cpo.NomField = "SETOR_SERVI";         campos.Add(cpo);
-            cpo = new IntRPMField("RESUMAO");
+            cpo = new IntSYRELINField("RESUMAO");
             cpo.NomField = "CODIG_EVENT";         campos.Add(cpo);
-            cpo = new CharRPMField("RESUMAO");
+            cpo = new CharSYRELINField("RESUMAO");
             cpo.NomField = "TIPO_EVENT";          campos.Add(cpo);
-            cpo = new DoubRPMField("RESUMAO");
+            cpo = new DoubSYRELINField("RESUMAO");
             cpo.NomField = "QUANT_EVENT";         cpo.TamField = "(13, 4)";
             campos.Add(cpo);
-            cpo = new DoubRPMField("RESUMAO");
+            cpo = new DoubSYRELINField("RESUMAO");
             cpo.NomField = "VALOR_EVENT";         campos.Add(cpo);
-            cpo = new CharRPMField("RESUMAO");
+            cpo = new CharSYRELINField("RESUMAO");
             cpo.NomField = "TPPRE_RESUM";         campos.Add(cpo);
 
             // cria os campos no objeto
-            objRPM.Campos = new RPMField[campos.Count];
+            objRPM.Campos = new SYRELINField[campos.Count];
             campos.CopyTo(objRPM.Campos);
             campos.Clear();
             return objRPM;
@@ -70,7 +70,7 @@ namespace Folha.classes
 
         public static void addColTblResumao(ref System.Data.DataTable tblResumao)
         {
-            RPMClassBD objRPM = getClassResumao();
+            SYRELINClassBD objRPM = getClassResumao();
             for (int i = 0; i < objRPM.Campos.Length; i++)
                 tblResumao.Columns.Add(objRPM.Campos[i].NomField);
             objRPM = null;
@@ -85,7 +85,7 @@ namespace Folha.classes
         /// before the call are kept. The literal text "NULL" from the source becomes an empty
         /// value.
         /// </summary>
-        private void assocCpoVlrDR(ref RPMClassBD objRPM, System.Data.DataRow reg)
+        private void assocCpoVlrDR(ref SYRELINClassBD objRPM, System.Data.DataRow reg)
         {
             bool campoVaziou = false;
             // Fields belonging to joined tables have a different NomTable and are skipped. The
@@ -99,11 +99,11 @@ namespace Folha.classes
                     campoVaziou = objRPM.Campos[i].Value.ToString().Trim().Equals("");
                     if (!campoVaziou)
                     {
-                        if ((frmFilAvancado.getTipoCampo(objRPM.Campos[i]).Equals("IntRPMField")) ||
-                            (frmFilAvancado.getTipoCampo(objRPM.Campos[i]).Equals("DoubRPMField")))
+                        if ((frmFilAvancado.getTipoCampo(objRPM.Campos[i]).Equals("IntSYRELINField")) ||
+                            (frmFilAvancado.getTipoCampo(objRPM.Campos[i]).Equals("DoubSYRELINField")))
                             campoVaziou = objRPM.Campos[i].Value.ToString().Trim().Equals("0");
                         else
-                            if (frmFilAvancado.getTipoCampo(objRPM.Campos[i]).Equals("DateTimeRPMField"))
+                            if (frmFilAvancado.getTipoCampo(objRPM.Campos[i]).Equals("DateTimeSYRELINField"))
                                 campoVaziou = (Funcoes.StrToDate(objRPM.Campos[i].Value.ToString()).Equals(DateTime.MinValue));
                     }
                     if (campoVaziou)
@@ -120,7 +120,7 @@ namespace Folha.classes
         /// This sets vlrPadrao when the field is blank. With ignorZero it also replaces "0", for
         /// codes where zero means "not informed".
         /// </summary>
-        private static void assocVlrPadr(ref RPMField cpo, string vlrPadrao, bool ignorZero)
+        private static void assocVlrPadr(ref SYRELINField cpo, string vlrPadrao, bool ignorZero)
         {
             if (cpo.Value.ToString().Trim().Equals(""))
                 cpo.Value = vlrPadrao;
@@ -135,7 +135,7 @@ namespace Folha.classes
         /// DEPENDENTE gets CPF_SERVI, PORTARIA gets TOTAL_DIARIA and CARGO gets INICI_SALAR.
         /// SERVI_VINCU gets MATRI_ESOCI in addition to the above.
         /// </summary>
-        public void addCposObjTbl(RPMClassBD objRPM, ref System.Data.DataTable tbl)
+        public void addCposObjTbl(SYRELINClassBD objRPM, ref System.Data.DataTable tbl)
         {
             // limpa a tabela
             tbl.Columns.Clear();
@@ -219,11 +219,11 @@ namespace Folha.classes
         /// Verifica as variáveis string - e tenta acertar menor caixa, bem como os erros gramaticais mais comuns.
         /// </summary>
         /// <param name="objRPM"></param>
-        private static void ajustTxtVarchar(RPMClassBD objRPM)
+        private static void ajustTxtVarchar(SYRELINClassBD objRPM)
         {
             for (int i = 0; i < objRPM.Campos.Length; i++)
             {
-                if (frmFilAvancado.getTipoCampo(objRPM.Campos[i]).Equals("StrRPMField"))
+                if (frmFilAvancado.getTipoCampo(objRPM.Campos[i]).Equals("StrSYRELINField"))
                     if (!objRPM.Campos[i].Value.ToString().Trim().Equals(""))
                         objRPM.Campos[i].Value = frmMigraFolli.getTxtFmt(objRPM.Campos[i].Value.ToString());
             }
@@ -278,8 +278,8 @@ namespace Folha.classes
                 utils.inicParada("AGUARDE, migrando os Servidores...");
 
             System.Data.DataSet dtsCpf = infoBD.ObjConexao.getDataSet("select CPF_SERVI from SERVIDOR", ref infoBD.Conn);
-            RPMClassBD objBD = null;
-            RPMField objCpo;
+            SYRELINClassBD objBD = null;
+            SYRELINField objCpo;
             int codServMigrar = 0;
             bool tem_CHAVE_ANTER = false;
             bool codServExist = false;
@@ -416,9 +416,9 @@ namespace Folha.classes
             if (ComProgress)
                 utils.inicParada("AGUARDE, migrando os Dependentes...");
 
-            RPMClassBD objBD = null;
+            SYRELINClassBD objBD = null;
             int countCod;
-            RPMField objCpo;
+            SYRELINField objCpo;
             string servCpf = "";
             Servidor objServ;
             object cpfServ, codiDepend;
@@ -541,7 +541,7 @@ namespace Folha.classes
             if (ComProgress)
                 utils.inicParada("AGUARDE, migrando os Afastamentos...");
 
-            RPMClassBD objClassBD = null;
+            SYRELINClassBD objClassBD = null;
             // percorre a tabela
             foreach (System.Data.DataRow reg in TblAfast.Rows)
             {
@@ -629,10 +629,10 @@ namespace Folha.classes
             if (ComProgress)
                 utils.inicParada("Migrando os Cargos/Salários");
 
-            RPMClassBD objBD;
+            SYRELINClassBD objBD;
             CargoSalario objCargSal;
             DateTime moment = DateTime.Now;
-            RPMField objCpo;
+            SYRELINField objCpo;
             bool jaTeCargo;
             foreach (System.Data.DataRow reg in TblCargo.Rows)
             {
@@ -721,7 +721,7 @@ namespace Folha.classes
             if (ComProgress)
                 utils.inicParada("Migrando as Situações funcionais");
 
-            RPMClassBD objClassBD;
+            SYRELINClassBD objClassBD;
             foreach (System.Data.DataRow reg in TblSitFunc.Rows)
             {
                 if (ComProgress)
@@ -792,8 +792,8 @@ namespace Folha.classes
             if (ComProgress)
                 utils.inicParada("Migrando as Secretarias...");
 
-            RPMClassBD objBD;
-            RPMField objCpo;
+            SYRELINClassBD objBD;
+            SYRELINField objCpo;
             bool jaTeSecre = false;
             foreach (System.Data.DataRow reg in TblUnOrc.Rows)
             {
@@ -864,7 +864,7 @@ namespace Folha.classes
             if (ComProgress)
                 utils.inicParada("Migrando as Unidades de Controle...");
 
-            RPMClassBD objBD;
+            SYRELINClassBD objBD;
             foreach (System.Data.DataRow reg in TblUnContr.Rows)
             {
                 if (ComProgress)
@@ -907,7 +907,7 @@ namespace Folha.classes
             if (ComProgress)
                 utils.inicParada("Migrando as Unidades Gestoras...");
 
-            RPMClassBD objBD;
+            SYRELINClassBD objBD;
             foreach (System.Data.DataRow reg in TblUnGest.Rows)
             {
                 if (ComProgress)
@@ -951,8 +951,8 @@ namespace Folha.classes
             if (ComProgress)
                 utils.inicParada("Migrando os Setores/Departamentos...");
 
-            RPMClassBD objBD;
-            RPMField objCpo;
+            SYRELINClassBD objBD;
+            SYRELINField objCpo;
             bool jaTeSecao;
             foreach (System.Data.DataRow reg in TblSecao.Rows)
             {
@@ -1031,7 +1031,7 @@ namespace Folha.classes
         /// <param name="reg">Registro a ser migrado</param>
         public void migraVincuIndiv(System.Data.DataRow reg)
         {
-            RPMClassBD objBD = new ServiVincul();
+            SYRELINClassBD objBD = new ServiVincul();
             ((ServiVincul)objBD).CodVincul.Value = reg["CODIG_VINCU"].ToString();
             // The servant is resolved only when the row has name, CPF and PASEP columns, or a
             // CHAVE_ANTER_S column.
@@ -1069,7 +1069,7 @@ namespace Folha.classes
                         ((ServiVincul)objBD).ChavServi.Value = servWork.Chave.Value.ToString();
 
                     // verifica os campos que estão com o conteúdo vazio, associando valores padrões
-                    RPMField objCpo;               
+                    SYRELINField objCpo;               
                     // Missing admission defaults to one year before today. Possession, triennium
                     // and acquisition dates then default to the admission date, which is why
                     // Admissao is filled first.
@@ -1175,7 +1175,7 @@ namespace Folha.classes
 
             try
             {
-                RPMClassBD objClass = null;
+                SYRELINClassBD objClass = null;
                 // percorre a tabela
                 foreach (System.Data.DataRow reg in TblServVincEx.Rows)
                 {
@@ -1218,7 +1218,7 @@ namespace Folha.classes
 
             try
             {
-                RPMClassBD objClass = null;
+                SYRELINClassBD objClass = null;
                 // percorre a tabela
                 foreach (System.Data.DataRow reg in TblEvFixos.Rows)
                 {
@@ -1251,7 +1251,7 @@ namespace Folha.classes
         /// </summary>
         /// <param name="tpEvto"></param>
         /// <param name="vlrPadrao"></param>
-        private static void forcBasCalc(ref RPMClassBD tpEvto, string vlrPadrao)
+        private static void forcBasCalc(ref SYRELINClassBD tpEvto, string vlrPadrao)
         {
             ((TipoEvento)tpEvto).AplicINSS.Value = vlrPadrao;
             ((TipoEvento)tpEvto).AplicIPM.Value = vlrPadrao;
@@ -1264,10 +1264,10 @@ namespace Folha.classes
         /// Ajusta o tipo de evento
         /// </summary>
         /// <param name="tpEvto"></param>
-        public static void ajustTpEvt(ref RPMClassBD tpEvto)
+        public static void ajustTpEvt(ref SYRELINClassBD tpEvto)
         {
             // verifica a exibição do evento - nat_renda
-            RPMField objCpo = ((TipoEvento)tpEvto).ExbRefer; assocVlrPadr(ref objCpo, "1", false);
+            SYRELINField objCpo = ((TipoEvento)tpEvto).ExbRefer; assocVlrPadr(ref objCpo, "1", false);
             // verifica se tem vinculo preenchido
             objCpo = ((TipoEvento)tpEvto).EvtVinc; assocVlrPadr(ref objCpo, "999", true);
 
@@ -1384,7 +1384,7 @@ namespace Folha.classes
             if (ComProgress)
                 utils.inicParada("Migrando os Tipos de Eventos...");
 
-            RPMClassBD objBD;
+            SYRELINClassBD objBD;
             bool jaTeEvent = false;
             foreach (System.Data.DataRow reg in TblTpEvto.Rows)
             {
@@ -1478,7 +1478,7 @@ namespace Folha.classes
                         utils.inicParada("Atenção, salvando em RESUMAO.GDB...");
             
             string mesPag;
-            RPMClassBD objResumao = null;
+            SYRELINClassBD objResumao = null;
             ExecBanco objExe = null;
             int seqResumao = 0;
             bool jaTinhaResumao = false;
@@ -2088,8 +2088,8 @@ namespace Folha.classes
 
             if (ComProgress)
                 utils.inicParada("Migrando as Instituicoes...");
-            RPMClassBD objClassBD;
-            RPMField objCpo;
+            SYRELINClassBD objClassBD;
+            SYRELINField objCpo;
             // percorre a tabela
             foreach (System.Data.DataRow reg in tblComInsti.Rows)
             {
@@ -2143,8 +2143,8 @@ namespace Folha.classes
 
             if (ComProgress)
                 utils.inicParada("Migrando as Férias...");
-            RPMClassBD objClassBD;
-            RPMField objCpo;
+            SYRELINClassBD objClassBD;
+            SYRELINField objCpo;
             // percorre a tabela
             foreach (System.Data.DataRow reg in tblComFerias.Rows)
             {
@@ -2194,8 +2194,8 @@ namespace Folha.classes
 
             if (ComProgress)
                 utils.inicParada("Migrando as Portarias de Viagens...");
-            RPMClassBD objClassBD;
-            RPMField objCpo;
+            SYRELINClassBD objClassBD;
+            SYRELINField objCpo;
             int tamCampo;
             string histr1 = "";
 

@@ -1830,8 +1830,8 @@ namespace Folha.classes
             FMsgErro = "";
             try
             {
-                RPMClassBD sv;
-                RPMClassBD ex;
+                SYRELINClassBD sv;
+                SYRELINClassBD ex;
                 ResumoFolha rf;
                 ItemFolha itf;
                 DataRow[] ItemFoCurr;

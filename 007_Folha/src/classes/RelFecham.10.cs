@@ -1,14 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using Componentes.SYRELIN.Bases.DataManager;
 using Componentes.SYRELIN.Bases;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 using System.Drawing.Text;
 
-using Reports;
-using Componentes.SYRELIN.Bases.Reports;
 using System.Data.OracleClient;
 
 using auxVB;

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Data;
 using Componentes.SYRELIN.Bases;
 using comum;
-using VBGeral;
 
 namespace Folha.classes
 {

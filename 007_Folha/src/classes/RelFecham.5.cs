@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using Componentes.SYRELIN;
 using Componentes.SYRELIN.Bases;
 using comum;
-using Folha.telas;
-using Dominio;
 
 /// <summary>
 /// 'RELATORIOS QUE OS DADOS VEM DOS CAMPOS DA TABELA "RELFUNC_FOLHA"

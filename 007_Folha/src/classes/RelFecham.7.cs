@@ -1,30 +1,14 @@
 using System;
 using System.Windows.Forms;
 using System.Data;
-using auxiliar;
-using Reports;
-using Componentes.Objetos;
-using Componentes.Bd;
-using infoBD;
 using comum;
 using auxVB;
-using R2C = reports.cClasses;
-using wCls = auxiliar.wrappers.classes;
 using Folha.forms;
-using wMain = RenbeMex.Folha.wrappers.main;
-using Folha.functions;
 using Folha.classes;
-using Folha.commun.classes;
-using Folha.forms.folha;
-using rpmEn = Folha.forms.folha.calculos.criaTblResumo;
-using Folha.forms.outros;
 using System.Data.OleDb;
-using Folha.forms.cadast;
 using System.Linq.Expressions;
-using Folha.comum;
-using Folha.relatorios;
 using Componentes.SYRELIN.Bases;
-using Componentes.SYRELIN.Bases.Tipos;
+using static Componentes.SYRELIN.Bases.Tipos;
 
 namespace Folha.classes
 {

@@ -3,15 +3,13 @@ using System.Data;
 using System.Windows.Forms;
 using Componentes.SYRELIN.Bases;
 using comum;
-using comum.database;
-using comum.relatorios;
 using Folha.forms;
 
 namespace Folha.classes
 {
     public partial class RelFecham
     {
-        private SYRELINReport report;
+        private RPMReport report;
         private string compet;
         private bool FAssFol = false;
         private double FPercPatFol = 0;
@@ -26,7 +24,7 @@ namespace Folha.classes
         private bool FDedIPM = true;
         private bool FExbMargCtChq = true;
 
-        public RelFecham(SYRELINReport report, string compet, int chavFol)
+        public RelFecham(RPMReport report, string compet, int chavFol)
         {
             FEhImpor = false;
             // Marks the run as imported when any regular payroll (TIPO_FOLHA 1) of this month has

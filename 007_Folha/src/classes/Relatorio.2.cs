@@ -18,7 +18,7 @@ namespace Folha.classes
                 " CG.DESCR_CARGO as CARGO, FC.DESCR_CARGO as FUNCAO, SV.DTADM_SERVI from SERVI_VINCU SV join SERVIDOR S on SV.CODIG_SERVI = S.CODIG_SERVI" +
                 " join SECRETARIA SEC on SV.CODIG_EMPRE = SEC.CODIG_SECRE join SECAO SC on SV.SECAO_SERVI = SC.CODIG_SECAO"+
                 " join CARGO CG on SV.CODIG_CARGO = CG.CODIG_CARGO join CARGO FC on SV.FUNCA_SERVI = FC.CODIG_CARGO" +
-                " where SV.CODIG_VINCU = '" + ((RPMField)serv.Matricula).Value.ToString() + "'";
+                " where SV.CODIG_VINCU = '" + ((SYRELINField)serv.Matricula).Value.ToString() + "'";
             DataSet dstVinc = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
             if (dstVinc.Tables[0].Rows.Count == 0)
                 return;
@@ -43,7 +43,7 @@ namespace Folha.classes
             sql = "select FER.CODIG_VINCU, FER.AQUIS_INICI, FER.AQUIS_FINAL, FER.CODIG_RESUM, FER.PERIO_ATIVO, RF.CODIG_FOLHA, FER.GOZO_INICI, FER.GOZO_FINAL, FER.OBSER_FERIA from FERIAS FER" +
                 " left join RESUMO_FOLHA RF on FER.CODIG_RESUM = RF.CODIG_RESUM" +
                 " join SERVI_VINCU SV on FER.CODIG_VINCU = SV.CODIG_VINCU join SERVIDOR S on SV.CODIG_SERVI = S.CODIG_SERVI" +
-                " where S.CODIG_SERVI = '" + ((RPMField)serv.Chave).Value.ToString() + "' order by FER.AQUIS_INICI";
+                " where S.CODIG_SERVI = '" + ((SYRELINField)serv.Chave).Value.ToString() + "' order by FER.AQUIS_INICI";
             dstVinc = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
             string txtFer = "";
             
@@ -67,7 +67,7 @@ namespace Folha.classes
             relat.linhNormal(">>>>>  LICENCAS/AFASTAMENTOS  <<<<<" + "RPMCF79-C|", "ID_ITALICID_BOLD");
             sql = "select AF.* from AFAST_MATERNIDADE AF" +
                 " join SERVI_VINCU SV on AF.CODIG_VINCU = SV.CODIG_VINCU join SERVIDOR S on SV.CODIG_SERVI = S.CODIG_SERVI" +
-                " where S.CODIG_SERVI = '" + ((RPMField)serv.Chave).Value.ToString() + "' order by AF.INICI_MATER";
+                " where S.CODIG_SERVI = '" + ((SYRELINField)serv.Chave).Value.ToString() + "' order by AF.INICI_MATER";
             dstVinc = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
             relat.linhNormal("Matricula" + "RPMCF15-L|" + "Periodo" + "RPMCF22-L|" + "Tipo" + "RPMCF42-L|", "ID_BOLD");
             TipoAfastam2 tp = new TipoAfastam2();
@@ -91,7 +91,7 @@ namespace Folha.classes
             relat.linhNormal(">>>>>  MOVIMENTACAO DE LOTACAO  <<<<<" + "RPMCF79-C|", "ID_ITALICID_BOLD");
             relat.linhNormal("Periodo" + "RPMCF16-L|" + "Unidade Orcamentaria" + "RPMCF30-L|" + "Departamento" + "RPMCF33-L|", "ID_BOLD");
             dstVinc = new DataSet();
-            dstVinc.Tables.Add(forms.frmPerfilServi.getTblMovim(((RPMField)serv.Chave).Value.ToString())); //Retorna a tabela de movimentação de lotação
+            dstVinc.Tables.Add(forms.frmPerfilServi.getTblMovim(((SYRELINField)serv.Chave).Value.ToString())); //Retorna a tabela de movimentação de lotação
             dstVinc.Tables[0].DefaultView.Sort = "SEQUENCIA";
             foreach (DataRow reg in dstVinc.Tables[0].DefaultView.ToTable().Rows)
             {
@@ -106,7 +106,7 @@ namespace Folha.classes
             relat.linhNormal(">>>>>  MOVIMENTACAO DE FUNCAO  <<<<<" + "RPMCF79-C|", "ID_ITALICID_BOLD");
             relat.linhNormal("Matricula" + "RPMCF15-L|" + "Periodo" + "RPMCF16-L|" + "Funcao" + "RPMCF48-L|", "ID_BOLD");
             dstVinc = new DataSet();
-            dstVinc.Tables.Add(forms.frmPerfilServi.getTblMovimFunc(((RPMField)serv.Chave).Value.ToString())); //Retorna a tabela de movimentação de função
+            dstVinc.Tables.Add(forms.frmPerfilServi.getTblMovimFunc(((SYRELINField)serv.Chave).Value.ToString())); //Retorna a tabela de movimentação de função
             dstVinc.Tables[0].DefaultView.Sort = "SEQUENCIA";
             foreach (DataRow reg in dstVinc.Tables[0].DefaultView.ToTable().Rows)
             {
@@ -122,7 +122,7 @@ namespace Folha.classes
             sql = "select FP.CODIG_VINCU, PEN.DESCR_PENAL, FP.DATA_PENAL from FUNC_PENAL FP" +
                 " join PENALIDADE PEN on FP.CODIG_PENAL = PEN.CODIG_PENAL" +
                 " join SERVI_VINCU SV on FP.CODIG_VINCU = SV.CODIG_VINCU join SERVIDOR S on SV.CODIG_SERVI = S.CODIG_SERVI" +
-                " where S.CODIG_SERVI = '" + ((RPMField)serv.Chave).Value.ToString() + "' order by FP.DATA_PENAL";
+                " where S.CODIG_SERVI = '" + ((SYRELINField)serv.Chave).Value.ToString() + "' order by FP.DATA_PENAL";
             dstVinc = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
             if (dstVinc.Tables[0].Rows.Count == 0)
                 relat.linhNormal("-------------  Sem movimento  -------------" + "RPMCF79-C|", "");
@@ -141,7 +141,7 @@ namespace Folha.classes
             relat.linhNormal(">>>>>  CAPACITACOES/QUALIFICACOES  <<<<<" + "RPMCF79-C|", "ID_ITALICID_BOLD");
             relat.linhNormal("Periodo" + "RPMCF22-L|" + "Descricao" + "RPMCF53-L|", "ID_BOLD");
             sql = "select Q.DESCR_CURSO, Q.INICI_CURSO, Q.FINAL_CURSO from QUALIFICACAO Q" +
-                " where Q.SERVI_CURSO = '" + ((RPMField)serv.Chave).Value.ToString() + "' order by Q.INICI_CURSO";
+                " where Q.SERVI_CURSO = '" + ((SYRELINField)serv.Chave).Value.ToString() + "' order by Q.INICI_CURSO";
             dstVinc = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
             if (dstVinc.Tables[0].Rows.Count == 0)
                 relat.linhNormal("-------------  Sem movimento  -------------" + "RPMCF79-C|", "");
@@ -161,7 +161,7 @@ namespace Folha.classes
             sql = "select AV.CODIG_VINCU, TPA.DESCR_TPAVA, AV.DATA_AVALI, AV.DTINI_AVALI, AV.DTFIM_AVALI from AVALIACAO AV" +
                 " join TIPO_AVALIACAO TPA on AV.TIPO_AVALI = TPA.CODIG_TPAVA" +
                 " join SERVI_VINCU SV on AV.CODIG_VINCU = SV.CODIG_VINCU join SERVIDOR S on SV.CODIG_SERVI = S.CODIG_SERVI" +
-                " where S.CODIG_SERVI = '" + ((RPMField)serv.Chave).Value.ToString() + "' order by AV.DATA_AVALI";
+                " where S.CODIG_SERVI = '" + ((SYRELINField)serv.Chave).Value.ToString() + "' order by AV.DATA_AVALI";
             dstVinc = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
             if (dstVinc.Tables[0].Rows.Count == 0)
                 relat.linhNormal("-------------  Sem movimento  -------------" + "RPMCF79-C|", "");

@@ -10,7 +10,6 @@ using System.IO;
 using Componentes.SYRELIN.Bases;
 using Folha.forms;
 using System.Data.OracleClient;
-using Dao_Mapeada;
 
 namespace Folha.classes
 {

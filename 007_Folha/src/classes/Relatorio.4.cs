@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using Componentes.SYRELIN.Bases;
-using Componentes.SYRELIN.Bases.Tipos;
+using static Componentes.SYRELIN.Bases.Tipos;
 using comum;
 using Folha.forms;
 

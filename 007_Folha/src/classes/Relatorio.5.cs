@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Data;
-using auxModel;
 using Componentes.SYRELIN.Bases;
 using comum;
 

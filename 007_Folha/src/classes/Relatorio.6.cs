@@ -7,8 +7,6 @@ using comum;
 using Folha.forms;
 using Componentes.SYRELIN.Bases;
 using Folha.classes;
-using Cd2Componentes;
-using auxBd;
 using auxVB;
 
 namespace Folha.classes
@@ -76,8 +74,8 @@ namespace Folha.classes
             // quantity columns.
             cr[2].ColInic = 64;
 
-            SYRELINReport relat = new SYRELINReport("", false);
-            relat.getText += new SYRELINReport.getTextEventHandler(setTextDiaFc);
+            RPMReport relat = new RPMReport("", false);
+            relat.getText += new RPMReport.getTextEventHandler(setTextDiaFc);
             relat.LinTitulo = new string[] {"RESUMO DAS DIARIAS", "Periodo: " + periodo.Data1.ToString("dd/MM/yyyy") + "-" + periodo.Data2.ToString("dd/MM/yyyy"), ""};
             relat.ContReg = true;
             // Only VALOR TOTAL is totalled; the quantity column is not.
@@ -159,7 +157,7 @@ namespace Folha.classes
                         string arquPDF = Application.StartupPath + @"\CedulaC.pdf";
                         rep.Save(arquPDF);
 
-                        SYRELINReport relPDF = new SYRELINReport("", false);
+                        RPMReport relPDF = new RPMReport("", false);
                         relPDF.TipImpr = '2';
                         relPDF.visualiza(arquPDF);
 
@@ -760,7 +758,7 @@ namespace Folha.classes
                         cr[7].AlinAbrev = 'R';
                         cr[7].Currency = true;
 
-                        SYRELINReport relat = new SYRELINReport("", false);
+                        RPMReport relat = new RPMReport("", false);
                         relat.LinTitulo = new string[] {"RELACAO DE RECIBOS",
                                                         "Periodo: " + periodo.Data1.ToString("dd/MM/yyyy") + "-" + periodo.Data2.ToString("dd/MM/yyyy"),
                                                         ""

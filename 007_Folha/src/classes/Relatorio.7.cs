@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Componentes.SYRELIN.Bases;
 using comum;
 using Folha.forms;
-using infoBD;
 
 namespace Folha.classes
 {

@@ -1,4 +1,3 @@
-using auxiliarVB;
 using comum;
 using Componentes.SYRELIN.Bases;
 using Folha.forms;

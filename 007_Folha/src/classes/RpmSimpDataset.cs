@@ -1,5 +1,4 @@
 using Componentes.SYRELIN.Bases;
-using Folha.DB.Folha;
 using System;
 using System.Collections.Generic;
 using System.Data;

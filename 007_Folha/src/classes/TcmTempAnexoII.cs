@@ -1,7 +1,5 @@
 using System;
-using Ferramentas;
 using Componentes.SYRELIN.Bases;
-using Folha.DB.Folha;
 using System.Data;
 using Root.Reports;
 using System.Drawing;

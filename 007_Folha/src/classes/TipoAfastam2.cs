@@ -1,6 +1,6 @@
 using System;
 using Componentes.SYRELIN.Bases;
-using Componentes.SYRELIN.Bases.Tipos;
+using static Componentes.SYRELIN.Bases.Tipos;
 using comum;
 
 namespace Folha.classes

@@ -9,9 +9,9 @@ namespace Folha.classes
     /// subclasses by comparing ToString() with the full type name, so renaming or moving those
     /// classes silently drops their special handling.
     /// </summary>
-    public abstract class ConsSimples : RPMConsSimples
+    public abstract class ConsSimples : SYRELINConsSimples
     {
-		public override void Consultar(RPMConsSimples[] objetos, string vlrPadr)
+		public override void Consultar(SYRELINConsSimples[] objetos, string vlrPadr)
 		{
                 // ToString() is not overridden in the classes shown, so it returns the full type
                 // name used in these comparisons.
@@ -112,14 +112,14 @@ namespace Folha.classes
         /// Looks up the name for the current Chave; returns "" when the array is null or nothing
         /// matches, and the first match wins when keys repeat.
         /// </summary>
-        public override string getNome(RPMConsSimples[] objetos)
+        public override string getNome(SYRELINConsSimples[] objetos)
         {
             if (objetos == null)//se nao passa matriz
                 return "";
             else
             {
                 string nom = "";
-                foreach (RPMConsSimples o in objetos)
+                foreach (SYRELINConsSimples o in objetos)
                 {
                     if (o.Chave == Chave)
                     {

@@ -3,7 +3,6 @@ using System.Data;
 using Root.Reports;
 using comum;
 using Componentes.SYRELIN.Bases;
-using auxiliarVB;
 using System.IO;
 
 namespace Folha.classes

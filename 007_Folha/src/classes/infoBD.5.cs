@@ -53,7 +53,7 @@ namespace Folha.classes
         /// <param name="codReserv">Códigos que estão reservados e não poderão ser usados.</param>
         /// <returns>Próximo código para ser usado.</returns>
         /// 
-        public static int getSequencial(RPMField chavPrim, int[] codReserv)
+        public static int getSequencial(SYRELINField chavPrim, int[] codReserv)
         {
             int iSeq = 0;
             string SQL;
@@ -556,7 +556,7 @@ namespace Folha.classes
         {
             EventPadrao eFixAcum = new EventFixo();
             EventPadrao eFolhAcum = new ItemFolha();
-            RPMClassBD[] objsClasse = new RPMClassBD[] { new Secao(), new Setor(), new TipoEvento(), new Instituicao(), new Progressao(), 
+            SYRELINClassBD[] objsClasse = new SYRELINClassBD[] { new Secao(), new Setor(), new TipoEvento(), new Instituicao(), new Progressao(), 
                                                          new ItemProgress(), new UnidControl(), new UnidGestor(), new UnidOrcam(), 
                                                          new Cargo(), new Nivel(), new Servidor(), new ServiVincul(), eFixAcum, 
                                                          new Dependente(), new Afastamento(), new Ferias(), new Folha(), 
@@ -573,7 +573,7 @@ namespace Folha.classes
             int iLetra1 = 0;
             int iLetra2 = 0;
 
-            foreach (RPMClassBD objClasse in objsClasse)
+            foreach (SYRELINClassBD objClasse in objsClasse)
             {
                 // Each class must have at least one field; its first field is taken as the primary
                 // key and defines the table name.
@@ -583,13 +583,13 @@ namespace Folha.classes
                 string NomTbl = objClasse.ToString().Substring(objClasse.ToString().IndexOf(".") + 1);
                 dsGeraXml.Tables.Add(NomTbl.ToUpper());
 
-                foreach (RPMField CpoCar in objClasse.Campos)
+                foreach (SYRELINField CpoCar in objClasse.Campos)
                     if (CpoCar.NomTable == NomTable)
                         dsGeraXml.Tables[NomTbl].Columns.Add(CpoCar.NomField);
 
                 DataRow RwGeraXml = dsGeraXml.Tables[NomTbl].NewRow();
 
-                foreach (RPMField CpoCar in objClasse.Campos)
+                foreach (SYRELINField CpoCar in objClasse.Campos)
                     if (CpoCar.NomTable == NomTable)
                         RwGeraXml[CpoCar.NomField] = "";
 
@@ -610,12 +610,12 @@ namespace Folha.classes
         /// </summary>
         /// <param name="nomTabela">Nome da tabela a ser pesquisada.</param>
         /// <returns>Retorna a classe de acordo com a tabela informada.</returns>
-        public static RPMClassBD classByName(String nomTabela)
+        public static SYRELINClassBD classByName(String nomTabela)
         {
-            RPMClassBD objRetorno = null;
-            RPMClassBD[] objsClasse = getAllClassBD();
+            SYRELINClassBD objRetorno = null;
+            SYRELINClassBD[] objsClasse = getAllClassBD();
 
-            foreach (RPMClassBD ObjClasse in objsClasse)
+            foreach (SYRELINClassBD ObjClasse in objsClasse)
                 if (ObjClasse.Campos[0].NomTable == nomTabela)
                 {
                     objRetorno = ObjClasse;
@@ -630,13 +630,13 @@ namespace Folha.classes
         /// </summary>
         /// <param name="nomCampo">Nome do Campo a ser pesquisado.</param>
         /// <returns>Retorna o campo de acordo com o parâmetro informado e pesquisa em todos os objetos de classe da aplicação.</returns>
-        public static RPMField campoByName(String nomCampo)
+        public static SYRELINField campoByName(String nomCampo)
         {
-            RPMField objRetorno = null;
-            RPMClassBD[] objsClasse = getAllClassBD();
+            SYRELINField objRetorno = null;
+            SYRELINClassBD[] objsClasse = getAllClassBD();
 
-            foreach (RPMClassBD ObjClasse in objsClasse)
-                foreach (RPMField CampoClasse in ObjClasse.Campos)
+            foreach (SYRELINClassBD ObjClasse in objsClasse)
+                foreach (SYRELINField CampoClasse in ObjClasse.Campos)
                     if (CampoClasse.NomField.Equals(nomCampo))
                         return CampoClasse;
 
@@ -650,7 +650,7 @@ namespace Folha.classes
         /// <param name="nomTbl">Nome da tabela que se deseja ser gerada.</param>
         public static void carrBDXmlInd(String arqXML, String nomTbl)
         {
-            RPMClassBD objClasse;
+            SYRELINClassBD objClasse;
             /*Este dataset faz a leitura do arquivo XML. O nome do arquivo deverá ser o mesmo da tabela XML para que seus
             dados sejam inseridos na respectiva tabela do SQL*/
             DataSet dsGeraXml = null;
@@ -712,7 +712,7 @@ namespace Folha.classes
         /// <param name="pastXML">A pasta onde estão os arquivos XML.</param>
         public static void carrBDComXML(string pastXML)
         {
-            RPMClassBD[] objsClasse = getAllClassBD();
+            SYRELINClassBD[] objsClasse = getAllClassBD();
             string prefTable = "*.xml";
             string[] fileEntries = Directory.GetFiles(pastXML, prefTable);
             System.Collections.ArrayList outrasTbls = new System.Collections.ArrayList();

@@ -162,8 +162,8 @@ namespace Folha.classes
                 {
                     // The field type is looked up in Servidor, then ServiVincul, then Cargo, and
                     // the first match wins. It decides whether the value is formatted as a number.
-                    RPMClassBD objClass = new Servidor();
-                    RPMField CpoBanco = objClass.fieldByName(tblTemp.Tables[0].Columns[i].ColumnName,false);
+                    SYRELINClassBD objClass = new Servidor();
+                    SYRELINField CpoBanco = objClass.fieldByName(tblTemp.Tables[0].Columns[i].ColumnName,false);
                     if (CpoBanco == null)
                     {
                         objClass = new ServiVincul();
@@ -180,7 +180,7 @@ namespace Folha.classes
                     else
                         if (CpoBanco != null)
                         {
-                            if (CpoBanco.GetType().ToString().Equals("Componentes.RPM.Bases.DoubRPMField"))
+                            if (CpoBanco.GetType().ToString().Equals("Componentes.SYRELIN.Bases.DoubSYRELINField"))
                             {
                                 Vlr = 0;
                                 Double.TryParse(vlrCpo, out Vlr);
@@ -291,12 +291,12 @@ namespace Folha.classes
         /// Lists the tables of classes whose database name differs from the first class's. It
         /// returns null when there are none or when ObjConeLog is null.
         /// </summary>
-        private static DataTable getTblClassExtr(RPMClassBD[] todObj)
+        private static DataTable getTblClassExtr(SYRELINClassBD[] todObj)
         {
             DataTable objTableClasses = null;
             if(ObjConeLog != null)
             {
-                foreach (RPMClassBD obj in todObj)
+                foreach (SYRELINClassBD obj in todObj)
                     if (obj.ExecBco.ObjConexao.NomeBD != todObj[0].ExecBco.ObjConexao.NomeBD)
                     {
                         if (objTableClasses == null)
@@ -315,7 +315,7 @@ namespace Folha.classes
         /// skipped in this pass and handled afterwards by a recursive call with only those classes.
         /// A null list means all classes.
         /// </summary>
-        public static void criTblAutom(RPMClassBD[] todObj)
+        public static void criTblAutom(SYRELINClassBD[] todObj)
         {
             if (todObj == null)
                 todObj = getAllClassBD();
@@ -331,7 +331,7 @@ namespace Folha.classes
             DataTable objTableClasses = getTblClassExtr(todObj);
             IDbCommand objCommand;
             bool extBDPrinc = false;
-            foreach (RPMClassBD objTabela in todObj)
+            foreach (SYRELINClassBD objTabela in todObj)
             {
                 if (utils.cancParada(todObj.Length, true))
                     break;
@@ -379,9 +379,9 @@ namespace Folha.classes
             utils.finalParada();
             if(objTableClasses != null)
             {
-                RPMClassBD[] todClassExt = new RPMClassBD[objTableClasses.Rows.Count];
+                SYRELINClassBD[] todClassExt = new SYRELINClassBD[objTableClasses.Rows.Count];
                 int y = 0;
-                foreach (RPMClassBD obj in todObj)
+                foreach (SYRELINClassBD obj in todObj)
                 {
                     objRow = objTableClasses.getLinhaTBL("TABELA", obj.Campos[0].NomTable);
                     if (objRow != null)
@@ -409,7 +409,7 @@ namespace Folha.classes
         /// definition. Each failure is shown together with the statement that failed, and the loop
         /// continues.
         /// </summary>
-        public static void verCposAutom(RPMClassBD[] todObj)
+        public static void verCposAutom(SYRELINClassBD[] todObj)
         {
             Metadata objMeta = null;
             if (todObj == null)
@@ -425,7 +425,7 @@ namespace Folha.classes
             DataTable objTableClasses = getTblClassExtr(todObj);
             bool extBDPrinc = false;
 
-            foreach (RPMClassBD objTabela in todObj)
+            foreach (SYRELINClassBD objTabela in todObj)
             {
                 if (utils.cancParada(todObj.Length, true))
                     break;
@@ -435,7 +435,7 @@ namespace Folha.classes
                     extBDPrinc = objTableClasses.getLinhaTBL("TABELA", tabela) != null;
                 if (!extBDPrinc)
                 {
-                    foreach (RPMField objCampo in objTabela.Campos)
+                    foreach (SYRELINField objCampo in objTabela.Campos)
                     {
                         // Only fields that belong to the class's own table are checked. Fields the
                         // class takes from joined tables are skipped.
@@ -449,9 +449,9 @@ namespace Folha.classes
                             else
                             {
                                 string tam, dec;
-                                if (objCampo.GetType().ToString().Equals("Componentes.RPM.Bases.DoubRPMField"))
+                                if (objCampo.GetType().ToString().Equals("Componentes.SYRELIN.Bases.DoubSYRELINField"))
                                 {
-                                    // For DoubRPMField, TamField is read as one leading character,
+                                    // For DoubSYRELINField, TamField is read as one leading character,
                                     // then precision, a comma and the scale. For "(10,2)", tam
                                     // becomes "10" and dec becomes "2)"; soNumero then reduces dec
                                     // to "2".
@@ -478,7 +478,7 @@ namespace Folha.classes
                                 else
                                     if (!tam.Equals("0"))
                                     {
-                                        if (objCampo.GetType().ToString().Equals("Componentes.RPM.Bases.DoubRPMField"))
+                                        if (objCampo.GetType().ToString().Equals("Componentes.SYRELIN.Bases.DoubSYRELINField"))
                                         {
                                             if (!objRow["NUMERICPRECISION"].ToString().Equals(tam))
                                                 scriptSql = objMeta.getSQLAltCpo(objCampo, tabela);

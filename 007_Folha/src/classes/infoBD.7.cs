@@ -4,7 +4,6 @@ using System.Data;
 using comum;
 using System.Windows.Forms;
 using Componentes.SYRELIN.Bases;
-using Folha.forms.utils;
 using auxVB;
 using System.IO;
 

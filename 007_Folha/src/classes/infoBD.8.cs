@@ -8,12 +8,9 @@ using comum;
 using System.Data.OleDb;
 using System.Data;
 using Componentes.SYRELIN.Bases;
-using Folha.main.config;
-using Componentes.SYRELIN.Bases.Tipos;
+using static Componentes.SYRELIN.Bases.Tipos;
 
-using Componentes.pdf;
 using System.Xml.Serialization;
-using Folha.util;
 using System.Collections;
 
 namespace Folha.classes {
@@ -109,7 +106,7 @@ namespace Folha.classes {
 
             EventPadrao outClass = new EventFixo();
 
-            RPMClassBD[] vetClass = new RPMClassBD[] {
+            SYRELINClassBD[] vetClass = new SYRELINClassBD[] {
                 new Secao(), new TipoEvento(), new RPMSetor(), new Setor(), new Instituicao(), 
                 new Progressao(), new ItemProgress(), new UnidControl(), new UnidGestor(), new UnidOrcam(),
                 new RPMCargo(), new Cargo(), new Nivel(), outClass, new Afastamento(), new Rescisao(), 
@@ -126,7 +123,7 @@ namespace Folha.classes {
             string listTBLBasic = "|INSTITUICAO|USUARIO|UN_GESTORA|UNID_CONTROLE|SECRETARIA|SECAO|SETOR|PROGRESSAO|CARGO|CARGO_SALARIO|UO_DIARIA|";
 
             bool bExig = true;
-            foreach ( RPMClassBD cls in vetClass ) {
+            foreach ( SYRELINClassBD cls in vetClass ) {
 
                 tabel = cls.Campos[0].NomTable;
                 // USUARIO is the only table added with bExig false; after the loop bExig keeps the
@@ -366,7 +363,7 @@ namespace Folha.classes {
             string ts = schema;
             //cria tablespace se não existir
             string dirTS = dir + @"\" + schema + ".DBF";
-            RPMClassBD cls = null;
+            SYRELINClassBD cls = null;
             if( !File.Exists( dirTS ) ) {
                 cls = classByName( "SERVIDOR" );
                 exe = "CREATE TABLESPACE \"" + ts + "\" DATAFILE '" + dirTS + "' SIZE 100M AUTOEXTEND ON NEXT 10M MAXSIZE UNLIMITED" +
@@ -391,10 +388,10 @@ namespace Folha.classes {
                 // Tables without a matching class are listed but not moved.
                 if( cls != null ) {
                     cls.ExecBco.alterBD( exe );
-                    foreach( RPMField cp in cls.Campos ) {
-                        // Columns of type BinRPMField are stored as LOBs, which MOVE TABLESPACE
+                    foreach( SYRELINField cp in cls.Campos ) {
+                        // Columns of type BinSYRELINField are stored as LOBs, which MOVE TABLESPACE
                         // does not relocate, so each one is moved separately.
-                        if( ( cp.GetType().ToString().Equals( "Componentes.RPM.Bases.BinRPMField" ) ) ) {
+                        if( ( cp.GetType().ToString().Equals( "Componentes.SYRELIN.Bases.BinSYRELINField" ) ) ) {
                             exe = "ALTER TABLE \"" + nomTble + "\" MOVE LOB(\"" + cp.NomField + "\") STORE AS (TABLESPACE \"" + ts + "\")";
                             cls.ExecBco.alterBD( exe );
                         }
@@ -594,7 +591,7 @@ namespace Folha.classes {
                 tblInstr.Rows.Clear(); tblInstr.AcceptChanges();
             }
         }
-        static bool auxAddRefaz( RPMClassBD classeRPM, string[] novCpoPadr, string[] vlrPadrCpo, bool ehTemp ) {
+        static bool auxAddRefaz( SYRELINClassBD classeRPM, string[] novCpoPadr, string[] vlrPadrCpo, bool ehTemp ) {
 
             bool resultado = false;
             string nomTblLeit = classeRPM.Campos[0].NomTable;
@@ -640,7 +637,7 @@ namespace Folha.classes {
             return resultado;
         }
 
-        public static bool refazTbl( RPMClassBD classeRPM, string[] novCpoPadr, string[] vlrPadrCpo, bool comMsg ) {
+        public static bool refazTbl( SYRELINClassBD classeRPM, string[] novCpoPadr, string[] vlrPadrCpo, bool comMsg ) {
             //verifica se a tabela existe
             if( tblExisteBD( classeRPM.Campos[0].NomTable ) == false ) return true;
             
@@ -656,13 +653,13 @@ namespace Folha.classes {
             string nomTblTmp = classeRPM.Campos[0].NomTable + "_TEMP";
             // The field table names are switched to the "_TEMP" name only while creating the
             // temporary table, then restored.
-            foreach( RPMField cpo in classeRPM.Campos )cpo.NomTable = nomTblTmp;
+            foreach( SYRELINField cpo in classeRPM.Campos )cpo.NomTable = nomTblTmp;
 
             //cria a TABELA TEMPORARIA
-            criTblAutom( new RPMClassBD[] { classeRPM } );
-            verCposAutom( new RPMClassBD[] { classeRPM } );
+            criTblAutom( new SYRELINClassBD[] { classeRPM } );
+            verCposAutom( new SYRELINClassBD[] { classeRPM } );
 
-            foreach( RPMField cpo in classeRPM.Campos ) cpo.NomTable = nomTbleOrig;
+            foreach( SYRELINField cpo in classeRPM.Campos ) cpo.NomTable = nomTbleOrig;
 
             //passa os registros para a tabela temporaria
             if( auxAddRefaz( classeRPM, novCpoPadr, vlrPadrCpo, true ) ) {
@@ -670,8 +667,8 @@ namespace Folha.classes {
                 if (classeRPM.ExecBco.alterBD("DROP TABLE " + nomTbleOrig))
                 {
                     //depois de remontar a tabela, passa os dados para dentro dela novamente
-                    criTblAutom(new RPMClassBD[] { classeRPM });
-                    verCposAutom(new RPMClassBD[] { classeRPM });
+                    criTblAutom(new SYRELINClassBD[] { classeRPM });
+                    verCposAutom(new SYRELINClassBD[] { classeRPM });
                     resultado = auxAddRefaz(classeRPM, null, null, false);
                     if (resultado) resultado = classeRPM.ExecBco.alterBD("DROP TABLE " + nomTblTmp);
                 }

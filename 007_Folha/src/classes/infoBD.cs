@@ -1,8 +1,6 @@
 using System.Windows.Forms;
-using auxiliar;
 using comum;
 using Componentes.SYRELIN.Bases;
-using Componentes.SYRELIN.Bases.Util;
 using Folha.forms;
 using System.Data;
 
@@ -217,13 +215,13 @@ namespace Folha.classes
         /// to come before Servidor, so a new class must be placed after any table it depends on
         /// rather than appended blindly.
         /// </summary>
-        public static RPMClassBD[] getAllClassBD()
+        public static SYRELINClassBD[] getAllClassBD()
         {
             // These two are created before the array and placed at their region positions. They
-            // are typed as EventPadrao but stored as RPMClassBD elements.
+            // are typed as EventPadrao but stored as SYRELINClassBD elements.
             EventPadrao eventFix = new EventFixo();
             EventPadrao itemFol = new ItemFolha();             
-            RPMClassBD[] clss =
+            SYRELINClassBD[] clss =
             {
                 new CposExtras(),
                 new ModelPers(),

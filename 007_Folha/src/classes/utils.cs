@@ -263,34 +263,34 @@ namespace Folha.classes
             } // End If 
         }
 
-        public static void setObjSrcRPMControl(RPMClassBD obj, Control contaner)
+        public static void setObjSrcRPMControl(SYRELINClassBD obj, Control contaner)
         {
             foreach (Control item in contaner.Controls)
             {
                 if (item.GetType().ToString() == "System.Windows.Forms.GroupBox" || item.GetType().ToString() == "System.Windows.Forms.Panel" || item.GetType().ToString() == "System.Windows.Forms.TabControl" || item.GetType().ToString() == "System.Windows.Forms.TabPage") // Se for do tipo GroupBox, Panel ou tabcontrol, chama a função recursiva.
                     setObjSrcRPMControl(obj, item);
-                else if (item.GetType().ToString() == "Componentes.RPM.Bases.Controle.JalvoTix" || item.GetType().ToString() == "Componentes.RPM.Bases.Controle.RPMMaskEdit" || item.GetType().ToString() == "Componentes.RPM.Bases.Controle.RPMLabel" || item.GetType().ToString() == "Componentes.RPM.Bases.Controle.RPMRadioButton" || item.GetType().ToString() == "Componentes.RPM.Bases.Controle.RPMCheckBox")
+                else if (item.GetType().ToString() == "Componentes.SYRELIN.Bases.Controle.JalvoTix" || item.GetType().ToString() == "Componentes.SYRELIN.Bases.Controle.SYRELINMaskEdit" || item.GetType().ToString() == "Componentes.SYRELIN.Bases.Controle.SYRELINLabel" || item.GetType().ToString() == "Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton" || item.GetType().ToString() == "Componentes.SYRELIN.Bases.Controle.SYRELINCheckBox")
                 {
                     switch (item.GetType().ToString())
                     {
-                        case "Componentes.RPM.Bases.Controle.JalvoTix":
+                        case "Componentes.SYRELIN.Bases.Controle.JalvoTix":
                             JalvoTix cpoAux = (JalvoTix)item;
                             cpoAux.ObjSource = obj;
                             break;
-                        case "Componentes.RPM.Bases.Controle.RPMMaskEdit":
-                            RPMMaskEdit cpoAux2 = (RPMMaskEdit)item;
+                        case "Componentes.SYRELIN.Bases.Controle.SYRELINMaskEdit":
+                            SYRELINMaskEdit cpoAux2 = (SYRELINMaskEdit)item;
                             cpoAux2.ObjSource = obj;
                             break;
-                        case "Componentes.RPM.Bases.Controle.RPMLabel":
-                            RPMLabel cpoAux3 = (RPMLabel)item;
+                        case "Componentes.SYRELIN.Bases.Controle.SYRELINLabel":
+                            SYRELINLabel cpoAux3 = (SYRELINLabel)item;
                             cpoAux3.ObjSource = obj;
                             break;
-                        case "Componentes.RPM.Bases.Controle.RPMRadioButton":
-                            RPMRadioButton cpoAux4 = (RPMRadioButton)item;
+                        case "Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton":
+                            SYRELINRadioButton cpoAux4 = (SYRELINRadioButton)item;
                             cpoAux4.ObjSource = obj;
                             break;
-                        case "Componentes.RPM.Bases.Controle.RPMCheckBox":
-                            RPMCheckBox cpoAux5 = (RPMCheckBox)item;
+                        case "Componentes.SYRELIN.Bases.Controle.SYRELINCheckBox":
+                            SYRELINCheckBox cpoAux5 = (SYRELINCheckBox)item;
                             cpoAux5.ObjSource = obj;
                             break;
                     } // End Select
@@ -298,7 +298,7 @@ namespace Folha.classes
             } // End Foreach 
         }
 
-        public static void setVlrObj_DataGridView(DataGridView lista, ref RPMClassBD obj)
+        public static void setVlrObj_DataGridView(DataGridView lista, ref SYRELINClassBD obj)
         {
             obj.State = Tipos.State.dsSelect;
             if (lista.Rows.Count > 0)
@@ -314,7 +314,7 @@ namespace Folha.classes
                             obj.Campos[cont].Value = vlrCpo;
                             obj.Campos[cont].OldValue = vlrCpo;
                             #region "Atualiza a variável de código binário se for binField"
-                            if (obj.Campos[cont].GetType().ToString().Equals("Componentes.RPM.Bases.BinRPMField") && obj.ToString().Equals("Folha.ModelPers"))
+                            if (obj.Campos[cont].GetType().ToString().Equals("Componentes.SYRELIN.Bases.BinSYRELINField") && obj.ToString().Equals("Folha.ModelPers"))
                                 ((ModelPers)obj).ModelDc.CodBinario = Encoding.Default.GetBytes(vlrCpo); // Usado no action da classe ModelPers para gravar lenth(cod_binario) e não o campo em si (agilizar)
                             #endregion
                             break;
@@ -330,7 +330,7 @@ namespace Folha.classes
             {
                 if (item.GetType().ToString() == "System.Windows.Forms.GroupBox" || item.GetType().ToString() == "System.Windows.Forms.Panel" || item.GetType().ToString() == "System.Windows.Forms.TabControl" || item.GetType().ToString() == "System.Windows.Forms.TabPage") // Se for do tipo GroupBox, Panel ou TabPage, chama a função recursiva.
                     setEnabCampos(item, habilita);
-                else if (item.GetType().ToString() == "Componentes.RPM.Bases.Controle.JalvoTix" || item.GetType().ToString() == "Componentes.RPM.Bases.Controle.RPMMaskEdit" || item.GetType().ToString() == "Componentes.RPM.Bases.Controle.RPMBtnCons" || item.GetType().ToString() == "Componentes.RPM.Bases.Controle.RPMCheckBox" || item.GetType().ToString() == "Componentes.RPM.Bases.Controle.RPMRadioButton")
+                else if (item.GetType().ToString() == "Componentes.SYRELIN.Bases.Controle.JalvoTix" || item.GetType().ToString() == "Componentes.SYRELIN.Bases.Controle.SYRELINMaskEdit" || item.GetType().ToString() == "Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons" || item.GetType().ToString() == "Componentes.SYRELIN.Bases.Controle.SYRELINCheckBox" || item.GetType().ToString() == "Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton")
                 {
                     // Essa proteção try/catch está sendo usada para se caso esteja alterando habilitar - Ex.: em um agilizaca FINANC, tem campos que eu não quero habilitar, mas preciso que ele inclua na lista de 
                     // controles pois estou usando o classname para ajustar alguma coisa (Só usado no caso de MaskEdit, para atribuir Mask na devida troca de status.
@@ -345,7 +345,7 @@ namespace Folha.classes
                 }
             } // End Foreach 
         }
-        public static void clicBtnConsOBJ(RPMClassBD obj, int indxCpoRet, JalvoTix cpoCod)
+        public static void clicBtnConsOBJ(SYRELINClassBD obj, int indxCpoRet, JalvoTix cpoCod)
         {
             cpoCod.Focus();
             obj.Consultar("");
@@ -666,10 +666,10 @@ namespace Folha.classes
             else return null;
         }
 
-        public static void updUltRowObj(ref DataTable tbl, RPMClassBD obj)
+        public static void updUltRowObj(ref DataTable tbl, SYRELINClassBD obj)
         {
             // Pesquisar o último de tbl e alterar o que tiver igual no obj. Caso algum campo de tbl não possua no obj, criar o campo na tbl.
-            foreach (RPMField campo in obj.Campos)
+            foreach (SYRELINField campo in obj.Campos)
             {
                 if (tbl.Columns.IndexOf(campo.NomField) < 0)
                     tbl.Columns.Add(campo.NomField);
@@ -677,10 +677,10 @@ namespace Folha.classes
             } // End for 
         }
 
-        public static void addRowTblVlrObj(DataTable tbl, RPMClassBD obj)
+        public static void addRowTblVlrObj(DataTable tbl, SYRELINClassBD obj)
         {
             DataRow linhaTbl = tbl.NewRow();
-            foreach (RPMField campo in obj.Campos)
+            foreach (SYRELINField campo in obj.Campos)
                 if (Funcoes.columExist(linhaTbl, campo.NomField))
                     linhaTbl[campo.NomField] = campo.Value.ToString();
             tbl.Rows.Add(linhaTbl);
@@ -688,10 +688,10 @@ namespace Folha.classes
             tbl.AcceptChanges();
         }
 
-        public static void addRowTblVlrObj(ref DataTable tbl, string[] cpoObrigt, string[] vlrObrig, RPMClassBD obj)
+        public static void addRowTblVlrObj(ref DataTable tbl, string[] cpoObrigt, string[] vlrObrig, SYRELINClassBD obj)
         {
             // Compara as colunas e add as inexistentes.
-            foreach (RPMField campo in obj.Campos)
+            foreach (SYRELINField campo in obj.Campos)
                 if (tbl.Columns.IndexOf(campo.NomField) < 0)
                     tbl.Columns.Add(campo.NomField);
 
@@ -699,7 +699,7 @@ namespace Folha.classes
             for (int i = 0; i < cpoObrigt.Length; i++)
                 linhaTbl[cpoObrigt[i]] = vlrObrig[i];
 
-            foreach (RPMField campo in obj.Campos)
+            foreach (SYRELINField campo in obj.Campos)
                 linhaTbl[campo.NomField] = campo.Value.ToString();
 
             tbl.Rows.Add(linhaTbl);
@@ -978,7 +978,7 @@ namespace Folha.classes
             if (usuario == 0)
                 usuario = infoBD.ObjConexao.UsuarLog;
             string retorAux = vlrPadrao;
-            bool temSyncEde = false; // So utilizado no Componentes.RPM.Bases.Funcao.getCfgExtra para evitar look entre aparelhos/servicos
+            bool temSyncEde = false; // So utilizado no Componentes.SYRELIN.Bases.Funcao.getCfgExtra para evitar look entre aparelhos/servicos
             if (!temSyncEde)
             {
                 infoBD.recupCodUsuarLog();
@@ -1543,7 +1543,7 @@ namespace Folha.classes
             return retorAux;
         }
 
-        public static void gravTBLObj(DataTable tbl, RPMClassBD obj, string[] chavPrim, ListBox listLog)
+        public static void gravTBLObj(DataTable tbl, SYRELINClassBD obj, string[] chavPrim, ListBox listLog)
         {
             bool isService = Application.ExecutablePath.ToUpper().IndexOf("SERVICO") >= 0;
             if (!isService)
@@ -1609,10 +1609,10 @@ namespace Folha.classes
                                 valorCampo = "";
 
                             #region Pontos (ponto = vírgula - db): converte o . em , para comparar com o valor do banco
-                            if (obj.fieldByName(tbl.Columns[coluna].ColumnName, true).GetType().ToString().Equals("Componentes.RPM.Bases.DoubRPMField") || linha[coluna].GetType().ToString().Equals("System.Double"))
+                            if (obj.fieldByName(tbl.Columns[coluna].ColumnName, true).GetType().ToString().Equals("Componentes.SYRELIN.Bases.DoubSYRELINField") || linha[coluna].GetType().ToString().Equals("System.Double"))
                                 cpoRPMObg = cpoRPMObg.Replace(".", ",");
                             #endregion
-                            if (obj.fieldByName(tbl.Columns[coluna].ColumnName, true).GetType().ToString().Equals("Componentes.RPM.Bases.IntRPMField")) // Para acertar o valor de 0 - já que SERVICO retorna isso quando deveria ser ""
+                            if (obj.fieldByName(tbl.Columns[coluna].ColumnName, true).GetType().ToString().Equals("Componentes.SYRELIN.Bases.IntSYRELINField")) // Para acertar o valor de 0 - já que SERVICO retorna isso quando deveria ser ""
                                 if (valorCampo.Equals("0"))
                                     valorCampo = "";
                             if (cpoRPMObg.IndexOf("00:00:00") > 0) // Para acertar o valor de horas - sem data repassada
@@ -1820,7 +1820,7 @@ namespace Folha.classes
             achou = false;
 
             // Ajustar objeto de cada campo de tblOrig, para verificar se o campo é de data/inteiro e o conteudo está vazio. Caso seja, insere-se o campo
-            RPMField[] cposOrig = new RPMField[tblOrig.Columns.Count];
+            SYRELINField[] cposOrig = new SYRELINField[tblOrig.Columns.Count];
             for (int cont = 0; cont < tblOrig.Columns.Count; cont++)
                 cposOrig[cont] = infoBD.campoByName(tblOrig.Columns[cont].ColumnName);
 
@@ -1842,9 +1842,9 @@ namespace Folha.classes
                     {
                         achou = false;
                         if (cposOrig[cont] != null)
-                            if (cposOrig[cont].ToString().Contains("DateTimeRPMField")
-                                || cposOrig[cont].ToString().Contains("IntRPMField")
-                                || cposOrig[cont].ToString().Contains("DoubRPMField"))
+                            if (cposOrig[cont].ToString().Contains("DateTimeSYRELINField")
+                                || cposOrig[cont].ToString().Contains("IntSYRELINField")
+                                || cposOrig[cont].ToString().Contains("DoubSYRELINField"))
                                 achou = linhaOrig[tblOrig.Columns[cont].ColumnName].ToString().Equals("");
                         if(!achou)
                             if (!linhaOrig[tblOrig.Columns[cont].ColumnName].ToString().Equals(""))
@@ -1873,9 +1873,9 @@ namespace Folha.classes
             auxAddLoadRowTbl(tblOrig, ref tblDestin, cpoChaveDest, cpoChavLocaliz, 999);
         }
 
-        public static void setVlrDR_obj(DataRow reg, RPMClassBD obj)
+        public static void setVlrDR_obj(DataRow reg, SYRELINClassBD obj)
         {
-            foreach (RPMField campo in obj.Campos)
+            foreach (SYRELINField campo in obj.Campos)
             {
                 if (Funcoes.columExist(reg, campo.NomField))
                     reg[campo.NomField] = campo.Value.ToString();

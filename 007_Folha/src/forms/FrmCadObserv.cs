@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Componentes.SYRELIN.Bases;
 using Componentes.SYRELIN.Bases.Controle;
-using Componentes.SYRELIN.Bases.Tipos;
+using static Componentes.SYRELIN.Bases.Tipos;
 using Folha.classes;
 
 namespace Folha.forms
@@ -39,11 +39,11 @@ namespace Folha.forms
 			this.panel2.Location = new System.Drawing.Point(3, 385);
 			this.panel2.Size = new System.Drawing.Size(556, 32);
 			this.edtObserv.BackColor = System.Drawing.Color.Yellow;
-			this.edtObserv.DataField = (RPMField)null;
+			this.edtObserv.DataField = (SYRELINField)null;
 			this.edtObserv.Location = new System.Drawing.Point(8, 27);
 			this.edtObserv.Multiline = true;
 			this.edtObserv.Name = "edtObserv";
-			this.edtObserv.ObjSource = (RPMClassBD)null;
+			this.edtObserv.ObjSource = (SYRELINClassBD)null;
 			this.edtObserv.Size = new System.Drawing.Size(542, 344);
 			this.edtObserv.TabIndex = 64;
 			this.label1.AutoSize = true;
@@ -89,7 +89,7 @@ namespace Folha.forms
 
 		private void showCadast()
 		{
-			((Obs_Servidor)Objeto).OnBeforeInsert += new RPMClassBD.OnBeforeInsertEventHandler(antInserir);
+			((Obs_Servidor)Objeto).OnBeforeInsert += new SYRELINClassBD.OnBeforeInsertEventHandler(antInserir);
 			this.BefCcSalv += new frmCadastro.BefCcSalvEventHandler(antClicSalv);
 			utils.setObjSrcRPMControl(Objeto, this);
 			this.edtObserv.DataField = ((Obs_Servidor)Objeto).Observacao;

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Componentes.SYRELIN.Bases;
 using Componentes.SYRELIN.Bases.Controle;
-using Componentes.SYRELIN.Bases.Tipos;
+using static Componentes.SYRELIN.Bases.Tipos;
 using Folha.classes;
 
 namespace Folha.forms
@@ -13,7 +13,7 @@ namespace Folha.forms
 	{
 		private IContainer components;
 
-		private RPMBtnCons btnPenal;
+		private SYRELINBtnCons btnPenal;
 
 		private TextBox edtDescPenal;
 
@@ -21,7 +21,7 @@ namespace Folha.forms
 
 		private JalvoTix edtCodPenal;
 
-		private RPMMaskEdit edtData;
+		private SYRELINMaskEdit edtData;
 
 		private Label label14;
 
@@ -29,9 +29,9 @@ namespace Folha.forms
 
 		private JalvoTix edtObserv;
 
-		private RPMMaskEdit edtBloqFinal;
+		private SYRELINMaskEdit edtBloqFinal;
 
-		private RPMMaskEdit edtBloqInic;
+		private SYRELINMaskEdit edtBloqInic;
 
 		private Label label1;
 
@@ -57,20 +57,20 @@ namespace Folha.forms
 			this.edtDescPenal = new TextBox();
 			this.label37 = new Label();
 			this.edtCodPenal = new JalvoTix();
-			this.edtData = new RPMMaskEdit();
+			this.edtData = new SYRELINMaskEdit();
 			this.label14 = new Label();
 			this.label48 = new Label();
 			this.edtObserv = new JalvoTix();
-			this.edtBloqInic = new RPMMaskEdit();
+			this.edtBloqInic = new SYRELINMaskEdit();
 			this.label1 = new Label();
-			this.edtBloqFinal = new RPMMaskEdit();
+			this.edtBloqFinal = new SYRELINMaskEdit();
 			this.label2 = new Label();
 			this.edtCausa = new JalvoTix();
 			this.label3 = new Label();
 			this.edtRegistro = new JalvoTix();
 			this.label4 = new Label();
 			this.edtAto = new JalvoTix();
-			this.btnPenal = new RPMBtnCons();
+			this.btnPenal = new SYRELINBtnCons();
 			this.panel1.SuspendLayout();
 			this.panel2.SuspendLayout();
 			this.SuspendLayout();
@@ -114,17 +114,17 @@ namespace Folha.forms
 			this.label37.Size = new System.Drawing.Size(122, 16);
 			this.label37.TabIndex = 114;
 			this.label37.Text = "Tipo de Penalidade:";
-			this.edtCodPenal.DataField = (RPMField)null;
+			this.edtCodPenal.DataField = (SYRELINField)null;
 			this.edtCodPenal.Location = new System.Drawing.Point(136, 34);
 			this.edtCodPenal.Name = "edtCodPenal";
-			this.edtCodPenal.ObjSource = (RPMClassBD)null;
+			this.edtCodPenal.ObjSource = (SYRELINClassBD)null;
 			this.edtCodPenal.Size = new System.Drawing.Size(42, 23);
 			this.edtCodPenal.TabIndex = 1;
-			this.edtData.DataField = (RPMField)null;
+			this.edtData.DataField = (SYRELINField)null;
 			this.edtData.Location = new System.Drawing.Point(12, 34);
 			this.edtData.Mask = "99/99/9999";
 			this.edtData.Name = "edtData";
-			this.edtData.ObjSource = (RPMClassBD)null;
+			this.edtData.ObjSource = (SYRELINClassBD)null;
 			this.edtData.RemMask = false;
 			this.edtData.Size = new System.Drawing.Size(74, 23);
 			this.edtData.TabIndex = 0;
@@ -141,18 +141,18 @@ namespace Folha.forms
 			this.label48.TabIndex = 120;
 			this.label48.Text = "Observação:";
 			this.edtObserv.BackColor = System.Drawing.Color.Yellow;
-			this.edtObserv.DataField = (RPMField)null;
+			this.edtObserv.DataField = (SYRELINField)null;
 			this.edtObserv.Location = new System.Drawing.Point(12, 196);
 			this.edtObserv.Multiline = true;
 			this.edtObserv.Name = "edtObserv";
-			this.edtObserv.ObjSource = (RPMClassBD)null;
+			this.edtObserv.ObjSource = (SYRELINClassBD)null;
 			this.edtObserv.Size = new System.Drawing.Size(519, 102);
 			this.edtObserv.TabIndex = 8;
-			this.edtBloqInic.DataField = (RPMField)null;
+			this.edtBloqInic.DataField = (SYRELINField)null;
 			this.edtBloqInic.Location = new System.Drawing.Point(13, 89);
 			this.edtBloqInic.Mask = "99/99/9999";
 			this.edtBloqInic.Name = "edtBloqInic";
-			this.edtBloqInic.ObjSource = (RPMClassBD)null;
+			this.edtBloqInic.ObjSource = (SYRELINClassBD)null;
 			this.edtBloqInic.RemMask = false;
 			this.edtBloqInic.Size = new System.Drawing.Size(77, 23);
 			this.edtBloqInic.TabIndex = 3;
@@ -162,11 +162,11 @@ namespace Folha.forms
 			this.label1.Size = new System.Drawing.Size(174, 16);
 			this.label1.TabIndex = 122;
 			this.label1.Text = "Período bloqueio(se houver):";
-			this.edtBloqFinal.DataField = (RPMField)null;
+			this.edtBloqFinal.DataField = (SYRELINField)null;
 			this.edtBloqFinal.Location = new System.Drawing.Point(87, 89);
 			this.edtBloqFinal.Mask = "99/99/9999";
 			this.edtBloqFinal.Name = "edtBloqFinal";
-			this.edtBloqFinal.ObjSource = (RPMClassBD)null;
+			this.edtBloqFinal.ObjSource = (SYRELINClassBD)null;
 			this.edtBloqFinal.RemMask = false;
 			this.edtBloqFinal.Size = new System.Drawing.Size(77, 23);
 			this.edtBloqFinal.TabIndex = 4;
@@ -176,10 +176,10 @@ namespace Folha.forms
 			this.label2.Size = new System.Drawing.Size(48, 16);
 			this.label2.TabIndex = 125;
 			this.label2.Text = "Causa:";
-			this.edtCausa.DataField = (RPMField)null;
+			this.edtCausa.DataField = (SYRELINField)null;
 			this.edtCausa.Location = new System.Drawing.Point(194, 89);
 			this.edtCausa.Name = "edtCausa";
-			this.edtCausa.ObjSource = (RPMClassBD)null;
+			this.edtCausa.ObjSource = (SYRELINClassBD)null;
 			this.edtCausa.Size = new System.Drawing.Size(337, 23);
 			this.edtCausa.TabIndex = 5;
 			this.label3.AutoSize = true;
@@ -188,10 +188,10 @@ namespace Folha.forms
 			this.label3.Size = new System.Drawing.Size(60, 16);
 			this.label3.TabIndex = 127;
 			this.label3.Text = "Registro:";
-			this.edtRegistro.DataField = (RPMField)null;
+			this.edtRegistro.DataField = (SYRELINField)null;
 			this.edtRegistro.Location = new System.Drawing.Point(14, 140);
 			this.edtRegistro.Name = "edtRegistro";
-			this.edtRegistro.ObjSource = (RPMClassBD)null;
+			this.edtRegistro.ObjSource = (SYRELINClassBD)null;
 			this.edtRegistro.Size = new System.Drawing.Size(233, 23);
 			this.edtRegistro.TabIndex = 6;
 			this.label4.AutoSize = true;
@@ -200,10 +200,10 @@ namespace Folha.forms
 			this.label4.Size = new System.Drawing.Size(32, 16);
 			this.label4.TabIndex = 129;
 			this.label4.Text = "Ato:";
-			this.edtAto.DataField = (RPMField)null;
+			this.edtAto.DataField = (SYRELINField)null;
 			this.edtAto.Location = new System.Drawing.Point(265, 140);
 			this.edtAto.Name = "edtAto";
-			this.edtAto.ObjSource = (RPMClassBD)null;
+			this.edtAto.ObjSource = (SYRELINClassBD)null;
 			this.edtAto.Size = new System.Drawing.Size(266, 23);
 			this.edtAto.TabIndex = 7;
 			this.btnPenal.CpoCodigo = (JalvoTix)null;
@@ -213,9 +213,9 @@ namespace Folha.forms
 			this.btnPenal.IndxCpoDescRet = 0;
 			this.btnPenal.Location = new System.Drawing.Point(251, 10);
 			this.btnPenal.Name = "btnPenal";
-			this.btnPenal.ObjConsSimples = (RPMConsSimples)null;
-			this.btnPenal.ObjConsulta = (RPMClassBD)null;
-			this.btnPenal.Objetos = (RPMConsSimples[])null;
+			this.btnPenal.ObjConsSimples = (SYRELINConsSimples)null;
+			this.btnPenal.ObjConsulta = (SYRELINClassBD)null;
+			this.btnPenal.Objetos = (SYRELINConsSimples[])null;
 			this.btnPenal.Size = new System.Drawing.Size(23, 23);
 			this.btnPenal.TabIndex = 115;
 			this.btnPenal.TabStop = false;
@@ -280,7 +280,7 @@ namespace Folha.forms
 			}
 		}
 
-		private void aposExcluir(out RPMClassBD objRet)
+		private void aposExcluir(out SYRELINClassBD objRet)
 		{
 			// The out parameter has to be set before the leave records are updated.
 			objRet = (FuncPenal)Objeto;
@@ -295,9 +295,9 @@ namespace Folha.forms
 		private void showCadast()
 		{
 			this.BefCcSalv += new frmCadastro.BefCcSalvEventHandler(antClicSalv);
-			((FuncPenal)Objeto).OnAfterLoadControl += new RPMClassBD.OnAfterLoadControlEventHandler(aoCarrObjeto);
-			((FuncPenal)Objeto).AfterPost += new RPMClassBD.AfterPostEventHandler(aposSalvar);
-			((FuncPenal)Objeto).AfterDelete += new RPMClassBD.AfterDeletEventHandler(aposExcluir);
+			((FuncPenal)Objeto).OnAfterLoadControl += new SYRELINClassBD.OnAfterLoadControlEventHandler(aoCarrObjeto);
+			((FuncPenal)Objeto).AfterPost += new SYRELINClassBD.AfterPostEventHandler(aposSalvar);
+			((FuncPenal)Objeto).AfterDelete += new SYRELINClassBD.AfterDeletEventHandler(aposExcluir);
 			utils.setObjSrcRPMControl(Objeto, this);
 			this.edtData.DataField = ((FuncPenal)Objeto).Data;
 			this.edtBloqInic.DataField = ((FuncPenal)Objeto).BloqInici;
@@ -328,7 +328,7 @@ namespace Folha.forms
 				clicNovo(null, null);
 			}
 			// Lookup results map column 0 to the code field and column 1 to the description.
-			this.btnPenal.ObjConsulta = (RPMClassBD)new Penalidade();
+			this.btnPenal.ObjConsulta = (SYRELINClassBD)new Penalidade();
 			this.btnPenal.IndxCpoCodRet = 0;
 			this.btnPenal.IndxCpoDescRet = 1;
 			this.btnPenal.CpoCodigo = this.edtCodPenal;

@@ -1,5 +1,5 @@
 using Componentes.SYRELIN.Bases;
-using Componentes.SYRELIN.Bases.Tipos;
+using static Componentes.SYRELIN.Bases.Tipos;
 using comum;
 using System;
 using System.Data;

@@ -245,7 +245,7 @@ namespace Folha.forms
             if ( !frmServiVincul.delDependVincul(edtMatricula.Text, true) ) cancel = true;
         }
 
-        private void aposExcluir(out RPMClassBD objRet)
+        private void aposExcluir(out SYRELINClassBD objRet)
         {
             objRet = (Servidor)this.Objeto;
             // A non-zero sentinel code reloads the list without forcing Consulta state and with
@@ -271,18 +271,18 @@ namespace Folha.forms
 
             // Outside the payee form, searches exclude function code '999999'.
             if ( !PerdaSalar.formTaAberto("frmFavorecido") ) WherCons = "SV.FUNCA_SERVI <> '999999'";
-            ((Servidor)this.Objeto).OnStateChange += new RPMClassBD.OnStateChangeEventHandler(localOnStateChange);
-            ((Servidor)this.Objeto).OnBeforeInsert += new RPMClassBD.OnBeforeInsertEventHandler(antInserir);
-            ((Servidor)this.Objeto).OnSetText += new RPMClassBD.OnSetTextEventHandler(limpMascaras);
-            ((Servidor)this.Objeto).OnAfterLoadControl += new RPMClassBD.OnAfterLoadControlEventHandler(aoCarrObjeto);
-            ((Servidor)this.Objeto).BeforePost += new RPMClassBD.BeforePostEventHandler(antSalvar);
+            ((Servidor)this.Objeto).OnStateChange += new SYRELINClassBD.OnStateChangeEventHandler(localOnStateChange);
+            ((Servidor)this.Objeto).OnBeforeInsert += new SYRELINClassBD.OnBeforeInsertEventHandler(antInserir);
+            ((Servidor)this.Objeto).OnSetText += new SYRELINClassBD.OnSetTextEventHandler(limpMascaras);
+            ((Servidor)this.Objeto).OnAfterLoadControl += new SYRELINClassBD.OnAfterLoadControlEventHandler(aoCarrObjeto);
+            ((Servidor)this.Objeto).BeforePost += new SYRELINClassBD.BeforePostEventHandler(antSalvar);
             btnNovo.Click += this.clicNovo;
             btnLocalizar.Click += this.clicLocalizar;
             BefCcSalv += new BefCcSalvEventHandler(antClicSalv);
             AftCcSalv += new AftCcSalvEventHandler(aposClicSalv);
             BefCliEnt += new BefCliEntEventHandler(clicEntDGV);
             BefCcExc += new BefCcExcEventHandler(antClicExcl);
-            ((Servidor)this.Objeto).AfterDelete += new RPMClassBD.AfterDeletEventHandler(aposExcluir);
+            ((Servidor)this.Objeto).AfterDelete += new SYRELINClassBD.AfterDeletEventHandler(aposExcluir);
 
             setArrayObjetos();
             // Without a user restriction the list starts on department 1.

@@ -265,7 +265,7 @@ namespace Folha.forms
                             dr["OBSERVACAO"] = "Campo CPF vazio ou com CPF incorreto!!!";
                         }
                         else if (dr["CODIG_SERVI"].ToString().Equals(""))
-                            dr["CODIG_SERVI"] = ((RPMField)objServidor.Chave).Value.ToString();
+                            dr["CODIG_SERVI"] = ((SYRELINField)objServidor.Chave).Value.ToString();
                         objServidor = null;
                     }
                     else
@@ -278,14 +278,14 @@ namespace Folha.forms
                             // For a CPF not yet registered, a new person is built from every field
                             // whose column alias is present in the row.
                             objServidor = new Servidor();
-                            foreach (RPMField objCampo in objServidor.Campos)
+                            foreach (SYRELINField objCampo in objServidor.Campos)
                             {
                                 drAux = utils.getLinhaTBL(tblAux, "NOME_CAMPO", "S." + objCampo.NomField);
                                 if (drAux != null)
                                     if (comum.Funcoes.columExist(dr, drAux["APEL_EMCOL"].ToString()))
                                         objCampo.Value = dr[drAux["APEL_EMCOL"].ToString()].ToString();
                             }
-                            if (((RPMField)objServidor.Nome).Value.ToString().Equals(""))
+                            if (((SYRELINField)objServidor.Nome).Value.ToString().Equals(""))
                             {
                                 dr["OBSERVACAO"] = "Campo Nome do servidor vazio!!!";
                                 ValidoT1_ok = false;
@@ -311,7 +311,7 @@ namespace Folha.forms
                             // clears the note.
                             dr["OBSERVACAO"] = "O CPF Já consta no sistema!!!";
                             if (dr["CODIG_SERVI"].ToString().Equals(""))
-                                dr["CODIG_SERVI"] = ((RPMField)objServidor.Chave).Value.ToString();
+                                dr["CODIG_SERVI"] = ((SYRELINField)objServidor.Chave).Value.ToString();
                         }
 
                         objServidor = null;
@@ -404,7 +404,7 @@ namespace Folha.forms
                     else
                     {
                         ServiVincul objServiVinc = new ServiVincul();
-                        ((RPMField)objServiVinc.CodVincul).Value = dr["NOVA_MATRICULA"].ToString();
+                        ((SYRELINField)objServiVinc.CodVincul).Value = dr["NOVA_MATRICULA"].ToString();
                         if (objServiVinc.setVlrObjChave())
                         {
                             dr["OBSERVACAO"] = "Essa matrícula já consta no sistema";
@@ -486,10 +486,10 @@ namespace Folha.forms
                         if (ValidoT1_ok && (!nroMaxCont.Equals("999999")))
                         {
                             Setor objVinc = new Setor();
-                            ((RPMField)objVinc.Chave).Value = dr[frmMigraPlanilha.getNovNomCpo(tblConfi, "VINCULO_CODIGO", true)].ToString();
+                            ((SYRELINField)objVinc.Chave).Value = dr[frmMigraPlanilha.getNovNomCpo(tblConfi, "VINCULO_CODIGO", true)].ToString();
                             objVinc.setVlrObjChave();
                             // Only links whose SetVinc is "3" are held to the vacancy count.
-                            if (((RPMField)objVinc.SetVinc).Value.ToString().Equals("3"))
+                            if (((SYRELINField)objVinc.SetVinc).Value.ToString().Equals("3"))
                             {
                                 if (!(nroMaxCont > 0))
                                 {
@@ -509,13 +509,13 @@ namespace Folha.forms
                             objServidor = (Servidor)objServidor.getServidor(CodigServi);
                             if (!Funcao.chavNula(objServidor))
                             {
-                                dr["CODIG_SERVI"] = ((RPMField)objServidor.Chave).Value.ToString();
+                                dr["CODIG_SERVI"] = ((SYRELINField)objServidor.Chave).Value.ToString();
                                 // Sequential numbering starts from the person's current Matricula
                                 // through getMatrSeq. Later rows add 1 and pad with zeros to the
                                 // same length, so "000123" is followed by "000124" and "000125".
                                 // If the person has no Matricula, the row keeps "SEQUENCIAL".
                                 if (dr["NOVA_MATRICULA"].ToString().ToUpper().Equals("SEQUENCIAL"))
-                                    if (!((RPMField)objServidor.Matricula).Value.ToString().Equals(""))
+                                    if (!((SYRELINField)objServidor.Matricula).Value.ToString().Equals(""))
                                     {
                                         // With MatrConsecutiva, every row asks getMatrSeq again
                                         // instead of counting locally. Without it, a result of 0
@@ -523,7 +523,7 @@ namespace Folha.forms
                                         if (MatrSeq == 0 | MatrConsecutiva)
                                         {
                                             dr["NOVA_MATRICULA"] =
-                                                frmServiVincul.getMatrSeq(((RPMField)objServidor.Matricula).Value.ToString(), null);
+                                                frmServiVincul.getMatrSeq(((SYRELINField)objServidor.Matricula).Value.ToString(), null);
                                             if (!MatrConsecutiva)
                                                 MatrSeq = comum.Funcoes.StrToIntDef(dr["NOVA_MATRICULA"].ToString(), 0);
                                             MatrQtde = dr["NOVA_MATRICULA"].ToString().Length;
@@ -631,7 +631,7 @@ namespace Folha.forms
                     classes.utils.inicParada("Aguarde, lancando os eventos fixos...");
                     DataSet tblVincAnt = null;
                     string CodVinc;
-                    RPMClassBD objAuxServi;
+                    SYRELINClassBD objAuxServi;
                     foreach (DataRow dr in objMigServ.TblServVinc.Rows)
                     {
                         classes.utils.cancParada(objMigServ.TblServVinc.Rows.Count, false);
@@ -654,7 +654,7 @@ namespace Folha.forms
                             {
                                 objAuxServi = new EventFixo();
                                 Funcao.setValueClassBD(ref objAuxServi, dr2);
-                                ((RPMField)((EventFixo)objAuxServi).Matricula).Value = dr["CODIG_VINCU"].ToString();
+                                ((SYRELINField)((EventFixo)objAuxServi).Matricula).Value = dr["CODIG_VINCU"].ToString();
                                 // An event is inserted only if none with the same key exists on
                                 // the new link. The object is rebuilt from dr2 before the insert,
                                 // so the lookup does not change the inserted values.
@@ -662,7 +662,7 @@ namespace Folha.forms
                                 {
                                     objAuxServi = new EventFixo();
                                     Funcao.setValueClassBD(ref objAuxServi, dr2);
-                                    ((RPMField)((EventFixo)objAuxServi).Matricula).Value = dr["CODIG_VINCU"].ToString();
+                                    ((SYRELINField)((EventFixo)objAuxServi).Matricula).Value = dr["CODIG_VINCU"].ToString();
                                     objAuxServi.inserir();
                                 }
                                 objAuxServi = null;

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using Componentes.SYRELIN.Bases;
-using Componentes.SYRELIN.VBTelas;
 using comum;
 using Folha.classes;
 

@@ -141,7 +141,7 @@ namespace Folha.forms
 			Servidor objServ = new Servidor();
 			// Adds the other SERVIDOR columns except name and CPF. The IndexOf test stops a column
 			// already named in the select list from being added twice.
-			foreach (RPMField oCampoAux1 in objServ.Campos)
+			foreach (SYRELINField oCampoAux1 in objServ.Campos)
 				if (oCampoAux1.NomTable.Equals("SERVIDOR") && !oCampoAux1.NomField.Equals("NOMES_SERVI") && !oCampoAux1.NomField.Equals("CPF_SERVI"))
 					if (cSql.IndexOf(oCampoAux1.NomField) < 0)
 						cSql += "S." + oCampoAux1.NomField + ", ";

@@ -10,13 +10,13 @@ using Componentes.SYRELIN.Bases;
 namespace Folha.forms
 {
 	/// <summary>
-	/// Merges duplicate records of any RPMClassBD. Every foreign key that points at its table is
+	/// Merges duplicate records of any SYRELINClassBD. Every foreign key that points at its table is
 	/// repointed to the main code, and then the checked records that are no longer referenced are
 	/// deleted.
 	/// </summary>
 	public class frmAjustDuplObj : frmDialogo
     {
-        private RPMClassBD FClasse;
+        private SYRELINClassBD FClasse;
         private Label label39;
         private TextBox edtDescprinc;
         private Label label1;
@@ -26,7 +26,7 @@ namespace Folha.forms
         private TextBox edtTblEvolv;
         private Label label2;
         public TextBox edtCodPrinc;
-        public Componentes.SYRELIN.Bases.Controle.RPMBtnCons btnRegPrinc;
+        public Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons btnRegPrinc;
 		/// <summary>
 		/// Index into Campos of the description field. Campos[0] is always used as the key.
 		/// </summary>
@@ -40,7 +40,7 @@ namespace Folha.forms
         /// The alias is part of every generated statement. Without it the merge cannot run, so OK
         /// is hidden.
         /// </summary>
-        private void verifStrApeld(RPMClassBD classe)
+        private void verifStrApeld(SYRELINClassBD classe)
         {
             if (classe.StrApelid.Equals(""))
             {
@@ -52,7 +52,7 @@ namespace Folha.forms
         /// <summary>
         /// A negative idxDescReg keeps the default 1. wherAux is ANDed into the listing query.
         /// </summary>
-        public frmAjustDuplObj(RPMClassBD classe, int idxDescReg, string wherAux, string descrFixa)
+        public frmAjustDuplObj(SYRELINClassBD classe, int idxDescReg, string wherAux, string descrFixa)
 		{
 			InitializeComponent();
             FClasse = classe;
@@ -169,7 +169,7 @@ namespace Folha.forms
                     }
                     else
                     {
-                        RPMClassBD objClasAux = infoBD.classByName(foreign.TblOrig);
+                        SYRELINClassBD objClasAux = infoBD.classByName(foreign.TblOrig);
                         string cNomField = foreign.CpoOrig[0].ToString();
                         cSql = "update " + foreign.TblOrig + " set " + cNomField + " = '" + edtCodPrinc.Text + "' where " + cNomField + " in (" + cNewCods + ")";
                         tblsUpd.Add(cSql);
@@ -249,7 +249,7 @@ namespace Folha.forms
 			this.label39 = new System.Windows.Forms.Label();
 			this.edtDescprinc = new System.Windows.Forms.TextBox();
 			this.edtCodPrinc = new System.Windows.Forms.TextBox();
-            this.btnRegPrinc = new Componentes.SYRELIN.Bases.Controle.RPMBtnCons();
+            this.btnRegPrinc = new Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons();
             this.listaRegSecund = new System.Windows.Forms.ListView();
             this.colCod = new System.Windows.Forms.ColumnHeader();
             this.colDesc = new System.Windows.Forms.ColumnHeader();

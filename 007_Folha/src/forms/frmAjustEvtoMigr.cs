@@ -4,7 +4,7 @@ using System.Data;
 using System.Security.Cryptography;
 using System.IO;
 using Componentes.SYRELIN.Bases;
-using Componentes.SYRELIN.Bases.Tipos;
+using static Componentes.SYRELIN.Bases.Tipos;
 using comum;
 using Folha.classes;
 using System.Net.Mail;
@@ -347,7 +347,7 @@ namespace Folha.forms
 			{
 				string vlChav = vlNewTpEvt.Chave.Value.ToString();
 				DataRow lin = utils.getLinhaTBL(FTblEvtFolRPM, "CODIG_TIPEV", linDGVEvtCfg.Cells["CODIGO"].Value.ToString());
-				RPMClassBD cBD = new Folha.classes.TipoEvento();
+				SYRELINClassBD cBD = new Folha.classes.TipoEvento();
 				Funcao.setValueClassBD(ref cBD, lin);
 				vlNewTpEvt = (Folha.classes.TipoEvento)cBD;
 				// Restores the key of a fresh instance so the key copied from the source row is

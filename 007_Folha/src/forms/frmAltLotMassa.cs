@@ -4,21 +4,20 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 using Folha.classes;
-using Folha.classes.infoBD;
 using Componentes.SYRELIN.Bases;
 using comum;
 
 namespace Folha.forms {
 	public class frmAltLotMassa : frmDialogo {
-        private Componentes.SYRELIN.Bases.Controle.RPMBtnCons BtnUO;
+        private Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons BtnUO;
         private TextBox edtDescUO;
         private TextBox edtCodUO;
         private Label label6;
-        private Componentes.SYRELIN.Bases.Controle.RPMBtnCons btnSecao;
+        private Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons btnSecao;
         private TextBox edtDescSecao;
         private TextBox edtCodSecao;
         private Label label1;
-        private Componentes.SYRELIN.Bases.Controle.RPMBtnCons btnSetor;
+        private Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons btnSetor;
         private TextBox edtDescSetor;
         private TextBox edtCodSetor;
         private Label label2;
@@ -267,15 +266,15 @@ namespace Folha.forms {
 
         private void InitializeComponent() {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(frmAltLotMassa));
-            this.BtnUO = new Componentes.SYRELIN.Bases.Controle.RPMBtnCons();
+            this.BtnUO = new Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons();
             this.edtDescUO = new TextBox();
             this.edtCodUO = new TextBox();
             this.label6 = new Label();
-            this.btnSecao = new Componentes.SYRELIN.Bases.Controle.RPMBtnCons();
+            this.btnSecao = new Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons();
             this.edtDescSecao = new TextBox();
             this.edtCodSecao = new TextBox();
             this.label1 = new Label();
-            this.btnSetor = new Componentes.SYRELIN.Bases.Controle.RPMBtnCons();
+            this.btnSetor = new Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons();
             this.edtDescSetor = new TextBox();
             this.edtCodSetor = new TextBox();
             this.label2 = new Label();

@@ -3,7 +3,7 @@ using System.Web;
 using System.Data;
 using System.Security.Cryptography;
 using Componentes.SYRELIN.Bases;
-using Componentes.SYRELIN.Bases.Tipos;
+using static Componentes.SYRELIN.Bases.Tipos;
 using comum;
 using Folha.classes;
 using System.Net.Mail;

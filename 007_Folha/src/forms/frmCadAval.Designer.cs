@@ -29,15 +29,15 @@ namespace Folha.forms {
             this.edtDescTpAval = new System.Windows.Forms.TextBox();
             this.edtCodTpAval = new Componentes.SYRELIN.Bases.Controle.JalvoTix();
             this.label9 = new System.Windows.Forms.Label();
-            this.btnTpAval = new Componentes.SYRELIN.Bases.Controle.RPMBtnCons();
-            this.edtDtAval = new Componentes.SYRELIN.Bases.Controle.RPMMaskEdit();
+            this.btnTpAval = new Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons();
+            this.edtDtAval = new Componentes.SYRELIN.Bases.Controle.SYRELINMaskEdit();
             this.label1 = new System.Windows.Forms.Label();
-            this.edtFinal = new Componentes.SYRELIN.Bases.Controle.RPMMaskEdit();
-            this.edtInic = new Componentes.SYRELIN.Bases.Controle.RPMMaskEdit();
+            this.edtFinal = new Componentes.SYRELIN.Bases.Controle.SYRELINMaskEdit();
+            this.edtInic = new Componentes.SYRELIN.Bases.Controle.SYRELINMaskEdit();
             this.label2 = new System.Windows.Forms.Label();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.rbPassou_Nao = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
-            this.rbPassou_Sim = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
+            this.rbPassou_Nao = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
+            this.rbPassou_Sim = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
             this.label3 = new System.Windows.Forms.Label();
             this.edtObs = new Componentes.SYRELIN.Bases.Controle.JalvoTix();
             this.btnNotAlc = new System.Windows.Forms.Button();
@@ -288,17 +288,17 @@ namespace Folha.forms {
         #endregion
 
         private System.Windows.Forms.TextBox edtDescTpAval;
-        private Componentes.SYRELIN.Bases.Controle.RPMBtnCons btnTpAval;
+        private Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons btnTpAval;
         private Componentes.SYRELIN.Bases.Controle.JalvoTix edtCodTpAval;
         private System.Windows.Forms.Label label9;
-        private Componentes.SYRELIN.Bases.Controle.RPMMaskEdit edtDtAval;
+        private Componentes.SYRELIN.Bases.Controle.SYRELINMaskEdit edtDtAval;
         private System.Windows.Forms.Label label1;
-        private Componentes.SYRELIN.Bases.Controle.RPMMaskEdit edtFinal;
-        private Componentes.SYRELIN.Bases.Controle.RPMMaskEdit edtInic;
+        private Componentes.SYRELIN.Bases.Controle.SYRELINMaskEdit edtFinal;
+        private Componentes.SYRELIN.Bases.Controle.SYRELINMaskEdit edtInic;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.GroupBox groupBox1;
-        private Componentes.SYRELIN.Bases.Controle.RPMRadioButton rbPassou_Nao;
-        private Componentes.SYRELIN.Bases.Controle.RPMRadioButton rbPassou_Sim;
+        private Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton rbPassou_Nao;
+        private Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton rbPassou_Sim;
         private System.Windows.Forms.Label label3;
         private Componentes.SYRELIN.Bases.Controle.JalvoTix edtObs;
         private System.Windows.Forms.Button btnNotAlc;

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Folha.forms.pesq;
 using Componentes.SYRELIN.Bases;
 using comum;
 using Folha.classes;
@@ -45,9 +44,9 @@ namespace Folha.forms {
         /// Evento de exibição do cadastro
         /// </summary>
         private void showCadast() {
-            ((Avaliacao)Objeto).OnBeforeInsert += new RPMClassBD.OnBeforeInsertEventHandler(antInserir);
+            ((Avaliacao)Objeto).OnBeforeInsert += new SYRELINClassBD.OnBeforeInsertEventHandler(antInserir);
             BefCcSalv += new BefCcSalvEventHandler(antClicSalv);
-            ((Avaliacao)Objeto).OnAfterLoadControl += new RPMClassBD.OnAfterLoadControlEventHandler(aoCarrObjeto);
+            ((Avaliacao)Objeto).OnAfterLoadControl += new SYRELINClassBD.OnAfterLoadControlEventHandler(aoCarrObjeto);
             utils.setObjSrcRPMControl(Objeto, this);
             edtCodTpAval.DataField = ((Avaliacao)Objeto).Tipo;
             edtDtAval.DataField = ((Avaliacao)Objeto).Data;

@@ -49,7 +49,7 @@ namespace Folha.forms
             this.btnNewUser = new System.Windows.Forms.Button();
             this.GBConfOracle = new System.Windows.Forms.GroupBox();
             this.btnEfetBack = new System.Windows.Forms.Button();
-            this.btnInsti = new Componentes.SYRELIN.Bases.Controle.RPMBtnCons();
+            this.btnInsti = new Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons();
             this.label2 = new System.Windows.Forms.Label();
             this.edtURLWC = new System.Windows.Forms.TextBox();
             this.panel2.SuspendLayout();
@@ -386,7 +386,7 @@ namespace Folha.forms
         private System.Windows.Forms.Button btnNewUser;
         private System.Windows.Forms.GroupBox GBConfOracle;
         private System.Windows.Forms.Button btnEfetBack;
-        private Componentes.SYRELIN.Bases.Controle.RPMBtnCons btnInsti;
+        private Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons btnInsti;
         private Label label2;
         public TextBox edtURLWC;
         public RadioButton rbSgdb_PG;

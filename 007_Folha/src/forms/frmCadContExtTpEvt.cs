@@ -2,7 +2,7 @@ namespace Folha.forms
 {
     using Componentes.SYRELIN.Bases;
     using Componentes.SYRELIN.Bases.Controle;
-    using Componentes.SYRELIN.Bases.Tipos;
+    using static Componentes.SYRELIN.Bases.Tipos;
     using Folha.classes;
     using System;
     using System.ComponentModel;
@@ -19,7 +19,7 @@ namespace Folha.forms
         private Label label1;
         private Label label2;
         private JalvoTix edtDescricao;
-        private RPMLabel lblCodigo;
+        private SYRELINLabel lblCodigo;
 
         public frmCadContExtTpEvt()
         {
@@ -58,7 +58,7 @@ namespace Folha.forms
 
         private void InitializeComponent()
         {
-            this.lblCodigo = new RPMLabel();
+            this.lblCodigo = new SYRELINLabel();
             this.edtDescricao = new JalvoTix();
             this.label2 = new Label();
             this.label1 = new Label();
@@ -118,7 +118,7 @@ namespace Folha.forms
         private void showCadast()
         {
             Folha.classes.utils.setObjSrcRPMControl(base.Objeto, this);
-            ((ContExtTpEvt)base.Objeto).OnBeforeInsert += new RPMClassBD.OnBeforeInsertEventHandler(this.antInserir);
+            ((ContExtTpEvt)base.Objeto).OnBeforeInsert += new SYRELINClassBD.OnBeforeInsertEventHandler(this.antInserir);
             this.lblCodigo.DataField = ((ContExtTpEvt)base.Objeto).Chave;
             this.edtDescricao.DataField = ((ContExtTpEvt)base.Objeto).Nome;
         }

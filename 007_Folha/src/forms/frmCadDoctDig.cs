@@ -1,5 +1,4 @@
 using Componentes.SYRELIN.Bases;
-using Componentes.SYRELIN.Bases.Conexao;
 using comum;
 using Folha.classes;
 using System;
@@ -8,7 +7,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using Componentes.SYRELIN.Bases.Controle;
-using DataModule;
 
 namespace Folha.forms
 {

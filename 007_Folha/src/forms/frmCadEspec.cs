@@ -4,7 +4,7 @@ namespace Folha.forms {
     using System.Windows.Forms;
 
     public class frmCadEspec : frmCadastro {
-        private Componentes.SYRELIN.Bases.Controle.RPMBtnCons btnEsp;
+        private Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons btnEsp;
         private TextBox edtDescEsp;
         private Componentes.SYRELIN.Bases.Controle.JalvoTix edtCodEsp;
         private Label label37;
@@ -18,7 +18,7 @@ namespace Folha.forms {
         }
         private void InitializeComponent() {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmCadEspec));
-            this.btnEsp = new Componentes.SYRELIN.Bases.Controle.RPMBtnCons();
+            this.btnEsp = new Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons();
             this.edtDescEsp = new System.Windows.Forms.TextBox();
             this.label37 = new System.Windows.Forms.Label();
             this.edtCodEsp = new Componentes.SYRELIN.Bases.Controle.JalvoTix();
@@ -166,7 +166,7 @@ namespace Folha.forms {
         /// cast throws.
         /// </summary>
         private void showCadast() {
-            ((FuncEspec)Objeto).OnAfterLoadControl += new Componentes.SYRELIN.Bases.RPMClassBD.OnAfterLoadControlEventHandler(aoCarrObjeto);
+            ((FuncEspec)Objeto).OnAfterLoadControl += new Componentes.SYRELIN.Bases.SYRELINClassBD.OnAfterLoadControlEventHandler(aoCarrObjeto);
 
             classes.utils.setObjSrcRPMControl(Objeto, this);
             // The code field is bound after the generic binding, so this explicit link to Espec is

@@ -1,16 +1,15 @@
 using System;
 using System.Data;
 using Componentes.SYRELIN.Bases;
-using Componentes.SYRELIN.Bases.Tipos;
+using static Componentes.SYRELIN.Bases.Tipos;
 using Folha.classes;
 using comum;
-using auxVB.Utils;
 
 namespace Folha.forms {
 	
 	public class frmCadEventPadr : frmCadastro {
 		private System.ComponentModel.IContainer components = null;
-		public Componentes.SYRELIN.Bases.Controle.RPMBtnCons btnEvento;
+		public Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons btnEvento;
 		public Componentes.SYRELIN.Bases.Controle.JalvoTix edtValor;
 		public System.Windows.Forms.TextBox edtDescEvto;
 		private System.Windows.Forms.Button btnRefPers;
@@ -539,7 +538,7 @@ namespace Folha.forms {
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmCadEventPadr));
             this.edtDescEvto = new System.Windows.Forms.TextBox();
-            this.btnEvento = new Componentes.SYRELIN.Bases.Controle.RPMBtnCons();
+            this.btnEvento = new Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons();
             this.edtCodEvto = new Componentes.SYRELIN.Bases.Controle.JalvoTix();
             this.edtRef = new Componentes.SYRELIN.Bases.Controle.JalvoTix();
             this.label2 = new System.Windows.Forms.Label();

@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Componentes.SYRELIN.Bases.Controle;
-using DataModule;
 
 namespace Folha.forms
 {
@@ -19,11 +18,11 @@ namespace Folha.forms
         private int FChavEvtOrig = 0;
         private string FMatrOrig = "";
         private IContainer components = null;
-        private RPMBtnCons btnSV;
+        private SYRELINBtnCons btnSV;
         private System.Windows.Forms.TextBox edtDescVinc;
         private System.Windows.Forms.Label label37;
         private JalvoTix edtCodVinc;
-        private RPMBtnCons btnCodEvt;
+        private SYRELINBtnCons btnCodEvt;
         private System.Windows.Forms.TextBox edtDescEvt;
         private System.Windows.Forms.Label label1;
         private JalvoTix edtCodEvt;
@@ -81,11 +80,11 @@ namespace Folha.forms
 
         private void showCadast()
         {            
-            ((Event_Dest)Objeto).OnAfterLoadControl += new RPMClassBD.OnAfterLoadControlEventHandler(aoCarrObjeto);
+            ((Event_Dest)Objeto).OnAfterLoadControl += new SYRELINClassBD.OnAfterLoadControlEventHandler(aoCarrObjeto);
             classes.utils.setObjSrcRPMControl(Objeto, this);
-            edtCodVinc.DataField = (RPMField)((Event_Dest)Objeto).CodVincDest;
-            edtCodEvt.DataField = (RPMField)((Event_Dest)Objeto).CodEvtDest;
-            edtObserv.DataField = (RPMField)((Event_Dest)Objeto).Observ;
+            edtCodVinc.DataField = (SYRELINField)((Event_Dest)Objeto).CodVincDest;
+            edtCodEvt.DataField = (SYRELINField)((Event_Dest)Objeto).CodEvtDest;
+            edtObserv.DataField = (SYRELINField)((Event_Dest)Objeto).Observ;
         }
 
         private void frmCadEvent_Dest_Shown(object sender, EventArgs e)
@@ -125,8 +124,8 @@ namespace Folha.forms
             this.edtDescVinc = new System.Windows.Forms.TextBox();
             this.label37 = new System.Windows.Forms.Label();
             this.edtCodVinc = new Componentes.SYRELIN.Bases.Controle.JalvoTix();
-            this.btnSV = new Componentes.SYRELIN.Bases.Controle.RPMBtnCons();
-            this.btnCodEvt = new Componentes.SYRELIN.Bases.Controle.RPMBtnCons();
+            this.btnSV = new Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons();
+            this.btnCodEvt = new Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons();
             this.edtDescEvt = new System.Windows.Forms.TextBox();
             this.label1 = new System.Windows.Forms.Label();
             this.edtCodEvt = new Componentes.SYRELIN.Bases.Controle.JalvoTix();

@@ -1,4 +1,3 @@
-using Folha.forms.tabelas;
 using System;
 using System.Data;
 using System.Drawing;
@@ -14,17 +13,17 @@ namespace Folha.forms
         //COMPONENTES
         private System.Windows.Forms.TextBox edtCodRPMCg;
         private System.Windows.Forms.TextBox edtDescRPMCg;
-        private Componentes.SYRELIN.Bases.Controle.RPMBtnCons btnRPMCg;
+        private Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons btnRPMCg;
         private System.Windows.Forms.Label label9;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.DataGridView listEvtADD;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.DataGridView listEvtNaoADD;
-        private Componentes.SYRELIN.Bases.Controle.RPMBtnCons btnNovEvNaoADD;
-        private Componentes.SYRELIN.Bases.Controle.RPMBtnCons btnNovEvADD;
-        private Componentes.SYRELIN.Bases.Controle.RPMBtnCons btnDelEvNaoADD;
-        private Componentes.SYRELIN.Bases.Controle.RPMBtnCons btnDelEvADD;
-        private Componentes.SYRELIN.Bases.Controle.RPMBtnCons btnListCarg;
+        private Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons btnNovEvNaoADD;
+        private Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons btnNovEvADD;
+        private Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons btnDelEvNaoADD;
+        private Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons btnDelEvADD;
+        private Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons btnListCarg;
         private System.ComponentModel.IContainer components = null;
 
         //VARIÁVEIS
@@ -415,18 +414,18 @@ namespace Folha.forms
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmCadEvent_RPMCg));
             this.edtDescRPMCg = new System.Windows.Forms.TextBox();
-            this.btnRPMCg = new Componentes.SYRELIN.Bases.Controle.RPMBtnCons();
+            this.btnRPMCg = new Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons();
             this.label9 = new System.Windows.Forms.Label();
             this.edtCodRPMCg = new System.Windows.Forms.TextBox();
             this.label1 = new System.Windows.Forms.Label();
             this.listEvtADD = new System.Windows.Forms.DataGridView();
             this.listEvtNaoADD = new System.Windows.Forms.DataGridView();
             this.label2 = new System.Windows.Forms.Label();
-            this.btnNovEvADD = new Componentes.SYRELIN.Bases.Controle.RPMBtnCons();
-            this.btnNovEvNaoADD = new Componentes.SYRELIN.Bases.Controle.RPMBtnCons();
-            this.btnDelEvADD = new Componentes.SYRELIN.Bases.Controle.RPMBtnCons();
-            this.btnDelEvNaoADD = new Componentes.SYRELIN.Bases.Controle.RPMBtnCons();
-            this.btnListCarg = new Componentes.SYRELIN.Bases.Controle.RPMBtnCons();
+            this.btnNovEvADD = new Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons();
+            this.btnNovEvNaoADD = new Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons();
+            this.btnDelEvADD = new Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons();
+            this.btnDelEvNaoADD = new Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons();
+            this.btnListCarg = new Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons();
             this.panel2.SuspendLayout();
             this.panel1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.listEvtADD)).BeginInit();

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Componentes.SYRELIN.Bases;
 using Componentes.SYRELIN.Bases.Controle;
 using System.Data.Odbc;
-using Componentes.SYRELIN.Bases.Banco;
 
 namespace Folha.forms
 {
@@ -18,7 +17,7 @@ namespace Folha.forms
         {
             // Cargo is the fallback, so both the Função and Cargo options look up Cargo. Keep this
             // choice identical in edtCod_Leave.
-            RPMClassBD c = new Cargo();
+            SYRELINClassBD c = new Cargo();
             if (rbCrit_UO.Checked) { c = new UnidOrcam(); }
             else if (rbCrit_Secao.Checked) { c = new Secao(); }
             else if (rbCrit_Setor.Checked) { c = new Setor(); }
@@ -32,7 +31,7 @@ namespace Folha.forms
         /// </summary>
         private void edtCod_Leave(object sender, EventArgs e)
         {
-            RPMClassBD c = new Cargo();
+            SYRELINClassBD c = new Cargo();
             if (rbCrit_UO.Checked) { c = new UnidOrcam(); }
             else if (rbCrit_Secao.Checked) { c = new Secao(); }
             else if (rbCrit_Setor.Checked) { c = new Setor(); }

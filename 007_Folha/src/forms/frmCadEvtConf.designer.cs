@@ -19,7 +19,7 @@ namespace Folha.forms
             }
             base.Dispose(disposing);
         }
-        private Componentes.SYRELIN.Bases.Controle.RPMBtnCons BtnLoc;
+        private Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons BtnLoc;
         private System.Windows.Forms.TextBox edtDescr;
         private System.Windows.Forms.Label label1;
         public System.Windows.Forms.GroupBox gbComposic;
@@ -46,7 +46,7 @@ namespace Folha.forms
             this.rbCrit_UO = new System.Windows.Forms.RadioButton();
             this.rbCrit_Cargo = new System.Windows.Forms.RadioButton();
             this.rbCrit_Funcao = new System.Windows.Forms.RadioButton();
-            this.BtnLoc = new Componentes.SYRELIN.Bases.Controle.RPMBtnCons();
+            this.BtnLoc = new Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons();
             this.edtDescr = new System.Windows.Forms.TextBox();
             this.edtCod = new System.Windows.Forms.TextBox();
             this.edtFormula = new System.Windows.Forms.TextBox();

@@ -16,20 +16,20 @@ namespace Folha.forms
     private void InitializeComponent()
     {
       System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmCadExMonSaude));
-      this.edtDtExame = new Componentes.SYRELIN.Bases.Controle.RPMMaskEdit();
+      this.edtDtExame = new Componentes.SYRELIN.Bases.Controle.SYRELINMaskEdit();
       this.label1 = new System.Windows.Forms.Label();
       this.edtDescrProcDiag = new System.Windows.Forms.TextBox();
-      this.btnProcDiag = new Componentes.SYRELIN.Bases.Controle.RPMBtnCons();
+      this.btnProcDiag = new Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons();
       this.label2 = new System.Windows.Forms.Label();
       this.edtCodProcDiag = new Componentes.SYRELIN.Bases.Controle.JalvoTix();
       this.groupBox1 = new System.Windows.Forms.GroupBox();
-      this.rbOrdem_Sequenc = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
-      this.rbOrdem_Inicial = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
+      this.rbOrdem_Sequenc = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
+      this.rbOrdem_Inicial = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
       this.gbIndResultado = new System.Windows.Forms.GroupBox();
-      this.rbResult_Agrav = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
-      this.rbResult_Estav = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
-      this.rbResult_Alter = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
-      this.rbResult_Normal = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
+      this.rbResult_Agrav = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
+      this.rbResult_Estav = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
+      this.rbResult_Alter = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
+      this.rbResult_Normal = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
       this.label3 = new System.Windows.Forms.Label();
       this.edtObserv = new Componentes.SYRELIN.Bases.Controle.JalvoTix();
       this.panel1.SuspendLayout();
@@ -319,19 +319,19 @@ namespace Folha.forms
     }
 
     private System.Windows.Forms.GroupBox groupBox1;
-    private Componentes.SYRELIN.Bases.Controle.RPMRadioButton rbOrdem_Sequenc;
-    private Componentes.SYRELIN.Bases.Controle.RPMRadioButton rbOrdem_Inicial;
+    private Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton rbOrdem_Sequenc;
+    private Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton rbOrdem_Inicial;
     private System.Windows.Forms.TextBox edtDescrProcDiag;
-    private Componentes.SYRELIN.Bases.Controle.RPMBtnCons btnProcDiag;
+    private Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons btnProcDiag;
     private System.Windows.Forms.Label label2;
     private Componentes.SYRELIN.Bases.Controle.JalvoTix edtCodProcDiag;
-    private Componentes.SYRELIN.Bases.Controle.RPMMaskEdit edtDtExame;
+    private Componentes.SYRELIN.Bases.Controle.SYRELINMaskEdit edtDtExame;
     private System.Windows.Forms.Label label1;
     private System.Windows.Forms.GroupBox gbIndResultado;
-    private Componentes.SYRELIN.Bases.Controle.RPMRadioButton rbResult_Agrav;
-    private Componentes.SYRELIN.Bases.Controle.RPMRadioButton rbResult_Estav;
-    private Componentes.SYRELIN.Bases.Controle.RPMRadioButton rbResult_Alter;
-    private Componentes.SYRELIN.Bases.Controle.RPMRadioButton rbResult_Normal;
+    private Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton rbResult_Agrav;
+    private Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton rbResult_Estav;
+    private Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton rbResult_Alter;
+    private Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton rbResult_Normal;
     private System.Windows.Forms.Label label3;
     private Componentes.SYRELIN.Bases.Controle.JalvoTix edtObserv;
   }

@@ -4,7 +4,7 @@ using comum;
 using System.Data;
 using Componentes.SYRELIN.Bases;
 using Folha.classes;
-using Componentes.SYRELIN.Bases.Tipos;
+using static Componentes.SYRELIN.Bases.Tipos;
 
 namespace Folha.forms
 {
@@ -75,7 +75,7 @@ namespace Folha.forms
 
     private void showCadast()
     {
-      ((ExameMonSa)Objeto).OnBeforeInsert += new RPMClassBD.OnBeforeInsertEventHandler(antInserir);
+      ((ExameMonSa)Objeto).OnBeforeInsert += new SYRELINClassBD.OnBeforeInsertEventHandler(antInserir);
       BefCcSalv += new BefCcSalvEventHandler(antClicSalv);
 
       utils.setObjSrcRPMControl(Objeto, this);

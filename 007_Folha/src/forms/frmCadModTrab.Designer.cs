@@ -45,7 +45,7 @@ namespace Folha.forms
         private void showCadast()
         {
             BefCcSalv += new BefCcSalvEventHandler(antClicSalv);
-            ((Folha.classes.FuncModTrab)Objeto).OnAfterLoadControl += new Componentes.SYRELIN.Bases.RPMClassBD.OnAfterLoadControlEventHandler(aoCarrObjeto);
+            ((Folha.classes.FuncModTrab)Objeto).OnAfterLoadControl += new Componentes.SYRELIN.Bases.SYRELINClassBD.OnAfterLoadControlEventHandler(aoCarrObjeto);
             classes.utils.setObjSrcRPMControl(Objeto, this);
 
             this.edtCodModal.DataField = ((Folha.classes.FuncModTrab)Objeto).fieldByName("CODIG_MODAL", false);
@@ -120,12 +120,12 @@ namespace Folha.forms
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmCadModTrab));
             this.label4 = new System.Windows.Forms.Label();
             this.edtAto = new Componentes.SYRELIN.Bases.Controle.JalvoTix();
-            this.edtFinalModal = new Componentes.SYRELIN.Bases.Controle.RPMMaskEdit();
-            this.edtInicModal = new Componentes.SYRELIN.Bases.Controle.RPMMaskEdit();
+            this.edtFinalModal = new Componentes.SYRELIN.Bases.Controle.SYRELINMaskEdit();
+            this.edtInicModal = new Componentes.SYRELIN.Bases.Controle.SYRELINMaskEdit();
             this.label1 = new System.Windows.Forms.Label();
             this.label48 = new System.Windows.Forms.Label();
             this.edtObserv = new Componentes.SYRELIN.Bases.Controle.JalvoTix();
-            this.btnModTrab = new Componentes.SYRELIN.Bases.Controle.RPMBtnCons();
+            this.btnModTrab = new Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons();
             this.edtDescModal = new System.Windows.Forms.TextBox();
             this.label37 = new System.Windows.Forms.Label();
             this.edtCodModal = new Componentes.SYRELIN.Bases.Controle.JalvoTix();
@@ -323,12 +323,12 @@ namespace Folha.forms
 
         private System.Windows.Forms.Label label4;
         private JalvoTix edtAto;
-        private RPMMaskEdit edtFinalModal;
-        private RPMMaskEdit edtInicModal;
+        private SYRELINMaskEdit edtFinalModal;
+        private SYRELINMaskEdit edtInicModal;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label label48;
         private JalvoTix edtObserv;
-        private RPMBtnCons btnModTrab;
+        private SYRELINBtnCons btnModTrab;
         private System.Windows.Forms.TextBox edtDescModal;
         private System.Windows.Forms.Label label37;
         private JalvoTix edtCodModal;

@@ -19,13 +19,13 @@ namespace Folha.forms
             this.edtDescFuncao = new System.Windows.Forms.TextBox();
             this.label37 = new System.Windows.Forms.Label();
             this.edtCodFuncao = new Componentes.SYRELIN.Bases.Controle.JalvoTix();
-            this.edtDataInic = new Componentes.SYRELIN.Bases.Controle.RPMMaskEdit();
+            this.edtDataInic = new Componentes.SYRELIN.Bases.Controle.SYRELINMaskEdit();
             this.label14 = new System.Windows.Forms.Label();
-            this.edtDataFim = new Componentes.SYRELIN.Bases.Controle.RPMMaskEdit();
+            this.edtDataFim = new Componentes.SYRELIN.Bases.Controle.SYRELINMaskEdit();
             this.label1 = new System.Windows.Forms.Label();
             this.label48 = new System.Windows.Forms.Label();
             this.edtObserv = new Componentes.SYRELIN.Bases.Controle.JalvoTix();
-            this.btnFuncao = new Componentes.SYRELIN.Bases.Controle.RPMBtnCons();
+            this.btnFuncao = new Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons();
             this.label2 = new System.Windows.Forms.Label();
             this.edtAto = new Componentes.SYRELIN.Bases.Controle.JalvoTix();
             this.panel1.SuspendLayout();
@@ -176,7 +176,7 @@ namespace Folha.forms
             this.btnFuncao.Name = "btnFuncao";
             this.btnFuncao.ObjConsSimples = null;
             this.btnFuncao.ObjConsulta = null;
-            this.btnFuncao.Objetos = ((Componentes.SYRELIN.Bases.RPMConsSimples[])(null));
+            this.btnFuncao.Objetos = ((Componentes.SYRELIN.Bases.SYRELINConsSimples[])(null));
             this.btnFuncao.Size = new System.Drawing.Size(23, 23);
             this.btnFuncao.TabIndex = 119;
             this.btnFuncao.TabStop = false;

@@ -9,13 +9,13 @@ namespace Folha.forms
 {
     public partial class frmCadMovFuncao : frmCadastro
     {
-        private RPMBtnCons btnFuncao;
+        private SYRELINBtnCons btnFuncao;
         private TextBox    edtDescFuncao;
         private Label      label37;
         private JalvoTix    edtCodFuncao;
-        private RPMMaskEdit edtDataFim;
+        private SYRELINMaskEdit edtDataFim;
         private Label      label1;
-        private RPMMaskEdit edtDataInic;
+        private SYRELINMaskEdit edtDataInic;
         private Label      label14;
         private Label      label48;
         private JalvoTix    edtObserv;
@@ -84,7 +84,7 @@ namespace Folha.forms
         private void showCadast()
         {
             auxUTILS.setObjSrcRPMControl(Objeto, this);
-            ((MovFuncao)Objeto).OnAfterLoadControl += new RPMClassBD.OnAfterLoadControlEventHandler(aoCarrObjeto);
+            ((MovFuncao)Objeto).OnAfterLoadControl += new SYRELINClassBD.OnAfterLoadControlEventHandler(aoCarrObjeto);
 
             edtCodFuncao.DataField = ((MovFuncao)Objeto).CodFuncao;
             edtAto.DataField = ((MovFuncao)Objeto).Ato;

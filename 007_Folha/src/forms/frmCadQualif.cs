@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Folha.classes;
 using Componentes.SYRELIN.Bases;
 using Componentes.SYRELIN.Bases.Controle;
-using Componentes.SYRELIN.Bases.RPMException;
 
 namespace Folha.forms {
     public partial class frmCadQualif: frmCadastro {
@@ -16,8 +15,8 @@ namespace Folha.forms {
 		private JalvoTix edtProm_Parc;
 		private Label label2;
 		private JalvoTix edtInstituicao;
-		private RPMMaskEdit edtFinal;
-		private RPMMaskEdit edtInic;
+		private SYRELINMaskEdit edtFinal;
+		private SYRELINMaskEdit edtInic;
 		private Label label1;
 	
 		public frmCadQualif() {
@@ -29,11 +28,11 @@ namespace Folha.forms {
         }
 
 		public GroupBox gb_TipDefic;
-        private RPMRadioButton Cert_Confer;
-        private RPMRadioButton Cert_Congres;
-        private RPMRadioButton Cert_Seminar;
-        private RPMRadioButton Cert_Treinamen;
-        private RPMRadioButton Cert_Curso;
+        private SYRELINRadioButton Cert_Confer;
+        private SYRELINRadioButton Cert_Congres;
+        private SYRELINRadioButton Cert_Seminar;
+        private SYRELINRadioButton Cert_Treinamen;
+        private SYRELINRadioButton Cert_Curso;
         private Label label8;
         private JalvoTix edtFolha;
         private Label label7;

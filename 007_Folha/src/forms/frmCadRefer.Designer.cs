@@ -23,7 +23,7 @@ namespace Folha.forms {
         /// the contents of this method with the code editor.
         /// </summary>
         private void InitializeComponent() {
-            this.edtComp = new Componentes.SYRELIN.Bases.Controle.RPMMaskEdit();
+            this.edtComp = new Componentes.SYRELIN.Bases.Controle.SYRELINMaskEdit();
             this.label4 = new System.Windows.Forms.Label();
             this.lblFormResc = new System.Windows.Forms.Label();
             this.edtRefer = new Componentes.SYRELIN.Bases.Controle.JalvoTix();

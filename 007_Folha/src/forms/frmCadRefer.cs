@@ -3,11 +3,10 @@ using System.Windows.Forms;
 using Folha.classes;
 using Componentes.SYRELIN.Bases;
 using Componentes.SYRELIN.Bases.Controle;
-using Componentes.SYRELIN.Bases.RPMException;
 
 namespace Folha.forms {
     public partial class frmCadRefer: frmCadastro {
-		private RPMMaskEdit edtComp;
+		private SYRELINMaskEdit edtComp;
 		private Label label4;
 		private Label label1;
 		private JalvoTix edtDescr;

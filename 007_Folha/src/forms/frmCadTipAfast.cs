@@ -15,12 +15,12 @@ namespace Folha.forms
         private Label label1;
         private TextBox edtDescrEvt;
         private Label label4;
-        private Componentes.SYRELIN.Bases.Controle.RPMBtnCons btnTpEvt;
+        private Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons btnTpEvt;
         private Componentes.SYRELIN.Bases.Controle.JalvoTix edtCodEvt;
-        private Componentes.SYRELIN.Bases.Controle.RPMLabel lblCodigo;
+        private Componentes.SYRELIN.Bases.Controle.SYRELINLabel lblCodigo;
         private Componentes.SYRELIN.Bases.Controle.JalvoTix edtCodTbl18;
         private Label label3;
-        private Componentes.SYRELIN.Bases.Controle.RPMBtnCons btnTb18;
+        private Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons btnTb18;
         private System.ComponentModel.IContainer components = null;
 
         public frmCadTipAfast()
@@ -70,8 +70,8 @@ namespace Folha.forms
 
         private void showCadast()
         {
-            Objeto.OnBeforeInsert += new Componentes.SYRELIN.Bases.RPMClassBD.OnBeforeInsertEventHandler(antInserir);
-            ((TipoAfastam)Objeto).OnAfterLoadControl += new Componentes.SYRELIN.Bases.RPMClassBD.OnAfterLoadControlEventHandler(aoCarrObjeto);
+            Objeto.OnBeforeInsert += new Componentes.SYRELIN.Bases.SYRELINClassBD.OnBeforeInsertEventHandler(antInserir);
+            ((TipoAfastam)Objeto).OnAfterLoadControl += new Componentes.SYRELIN.Bases.SYRELINClassBD.OnAfterLoadControlEventHandler(aoCarrObjeto);
 
             this.BefCcSalv += new frmCadastro.BefCcSalvEventHandler(antClicSalv);
             this.BefCcExc += new frmCadastro.BefCcExcEventHandler(antClicExcl);
@@ -144,12 +144,12 @@ namespace Folha.forms
             this.label1 = new System.Windows.Forms.Label();
             this.edtDescrEvt = new System.Windows.Forms.TextBox();
             this.label4 = new System.Windows.Forms.Label();
-            this.btnTpEvt = new Componentes.SYRELIN.Bases.Controle.RPMBtnCons();
+            this.btnTpEvt = new Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons();
             this.edtCodEvt = new Componentes.SYRELIN.Bases.Controle.JalvoTix();
-            this.lblCodigo = new Componentes.SYRELIN.Bases.Controle.RPMLabel();
+            this.lblCodigo = new Componentes.SYRELIN.Bases.Controle.SYRELINLabel();
             this.edtCodTbl18 = new Componentes.SYRELIN.Bases.Controle.JalvoTix();
             this.label3 = new System.Windows.Forms.Label();
-            this.btnTb18 = new Componentes.SYRELIN.Bases.Controle.RPMBtnCons();
+            this.btnTb18 = new Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons();
             this.panel1.SuspendLayout();
             this.panel2.SuspendLayout();
             this.SuspendLayout();

@@ -13,12 +13,12 @@ namespace Folha.forms
     public class frmCadUODiaria : frmCadastro
     {
         private TextBox edtDescSecret;
-        private Componentes.SYRELIN.Bases.Controle.RPMBtnCons btnSecret;
+        private Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons btnSecret;
         private Componentes.SYRELIN.Bases.Controle.JalvoTix edtCodSecret;
         private Label label11;
         private Componentes.SYRELIN.Bases.Controle.JalvoTix edtNome;
         private Label label2;
-        private Componentes.SYRELIN.Bases.Controle.RPMLabel lblCodigo;
+        private Componentes.SYRELIN.Bases.Controle.SYRELINLabel lblCodigo;
         private Label label1;
         private UODiaria uoDiar = new UODiaria();
         private System.ComponentModel.IContainer components = null;
@@ -112,8 +112,8 @@ namespace Folha.forms
         {           
             // Shown fires only the first time the form is displayed, so these handlers are
             // attached once.
-            uoDiar.OnBeforeInsert += new Componentes.SYRELIN.Bases.RPMClassBD.OnBeforeInsertEventHandler(this.antInserir);
-            uoDiar.OnAfterLoadControl += new Componentes.SYRELIN.Bases.RPMClassBD.OnAfterLoadControlEventHandler(this.aoCarrObjeto);
+            uoDiar.OnBeforeInsert += new Componentes.SYRELIN.Bases.SYRELINClassBD.OnBeforeInsertEventHandler(this.antInserir);
+            uoDiar.OnAfterLoadControl += new Componentes.SYRELIN.Bases.SYRELINClassBD.OnAfterLoadControlEventHandler(this.aoCarrObjeto);
             this.btnNovo.Click += new System.EventHandler(this.clicNovo);
             this.BefCcSalv += new frmCadastro.BefCcSalvEventHandler(this.antClicSalv);
 
@@ -140,10 +140,10 @@ namespace Folha.forms
             this.edtDescSecret = new System.Windows.Forms.TextBox();
             this.edtCodSecret = new Componentes.SYRELIN.Bases.Controle.JalvoTix();
             this.label11 = new System.Windows.Forms.Label();
-            this.btnSecret = new Componentes.SYRELIN.Bases.Controle.RPMBtnCons();
+            this.btnSecret = new Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons();
             this.edtNome = new Componentes.SYRELIN.Bases.Controle.JalvoTix();
             this.label2 = new System.Windows.Forms.Label();
-            this.lblCodigo = new Componentes.SYRELIN.Bases.Controle.RPMLabel();
+            this.lblCodigo = new Componentes.SYRELIN.Bases.Controle.SYRELINLabel();
             this.label1 = new System.Windows.Forms.Label();
             this.panel1.SuspendLayout();
             this.panel2.SuspendLayout();

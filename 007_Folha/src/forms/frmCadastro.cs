@@ -34,7 +34,7 @@ namespace Folha.forms
         /// <summary>
         /// Objeto para parametrização do form
         /// </summary>
-        private RPMClassBD objeto;
+        private SYRELINClassBD objeto;
         
         #region Campos private/public
         public Object ultCpo = null;
@@ -149,7 +149,7 @@ namespace Folha.forms
             }
         }
 
-        public RPMClassBD Objeto
+        public SYRELINClassBD Objeto
         {
             get
             {
@@ -212,11 +212,11 @@ namespace Folha.forms
         }
 
         /// <summary>
-        /// Walks the container tree depth-first and returns the first JalvoTix or RPMMaskEdit bound
+        /// Walks the container tree depth-first and returns the first JalvoTix or SYRELINMaskEdit bound
         /// to the field, or null when none is found, so the save can focus the empty required
         /// control.
         /// </summary>
-        private Control cpoObrigBrco(Control contaner, RPMField rpmField)
+        private Control cpoObrigBrco(Control contaner, SYRELINField rpmField)
         {
             Control c = null;
 
@@ -234,18 +234,18 @@ namespace Folha.forms
                 }
                 else
                 {
-                    if ((f.GetType().ToString() == "Componentes.RPM.Bases.Controle.JalvoTix") ||
-                         (f.GetType().ToString() == "Componentes.RPM.Bases.Controle.RPMMaskEdit"))
+                    if ((f.GetType().ToString() == "Componentes.SYRELIN.Bases.Controle.JalvoTix") ||
+                         (f.GetType().ToString() == "Componentes.SYRELIN.Bases.Controle.SYRELINMaskEdit"))
                     {
-                        // JalvoTix is matched by field reference, while RPMMaskEdit is matched by
-                        // field name; a mask edit bound to a different RPMField instance with the
+                        // JalvoTix is matched by field reference, while SYRELINMaskEdit is matched by
+                        // field name; a mask edit bound to a different SYRELINField instance with the
                         // same name still matches.
-                        if (f.GetType().ToString() == "Componentes.RPM.Bases.Controle.JalvoTix")
+                        if (f.GetType().ToString() == "Componentes.SYRELIN.Bases.Controle.JalvoTix")
                             if (((JalvoTix)f).DataField == rpmField)
                                 c = f;
 
-                        if (f.GetType().ToString() == "Componentes.RPM.Bases.Controle.RPMMaskEdit")
-                            if (((RPMMaskEdit)f).DataField.NomField == rpmField.NomField)
+                        if (f.GetType().ToString() == "Componentes.SYRELIN.Bases.Controle.SYRELINMaskEdit")
+                            if (((SYRELINMaskEdit)f).DataField.NomField == rpmField.NomField)
                                 c = f;
 
                         if (c != null)
@@ -300,15 +300,15 @@ namespace Folha.forms
         /// column is looked at, so ehRetif is set only when that first change is DTADM_SERVI,
         /// POSSE_SERVI or CODIG_SETOR and the stored receipt can still be rectified.
         /// </summary>
-        private bool teveAlterCpoESocial(RPMClassBD classe, ref bool ehRetif)
+        private bool teveAlterCpoESocial(SYRELINClassBD classe, ref bool ehRetif)
         {
             bool teve = false;
             ehRetif = false;
             // The table name is taken from the first field, so the object must have at least one
             // field.
-            String cpos = getCpoESocial(((RPMField) classe.Campos[0]).NomTable);
+            String cpos = getCpoESocial(((SYRELINField) classe.Campos[0]).NomTable);
             
-            foreach (RPMField f in classe.Campos)
+            foreach (SYRELINField f in classe.Campos)
             {
                 if (cpos.Contains("|"+f.NomField+"|"))
                 {
@@ -334,35 +334,35 @@ namespace Folha.forms
             {    
                 ServiVincul sv = null;
                 
-                if (((RPMField)classe.Campos[0]).NomTable.Equals("SERVIDOR"))
+                if (((SYRELINField)classe.Campos[0]).NomTable.Equals("SERVIDOR"))
                 {
                     sv = new ServiVincul();
 
-                    ((RPMField)sv.CodVincul).Value = classe.fieldByName("CODIG_VINCU", false).Value.ToString();
+                    ((SYRELINField)sv.CodVincul).Value = classe.fieldByName("CODIG_VINCU", false).Value.ToString();
                 
                     sv.setVlrObjChave();
                 }
                 else
-                    if (((RPMField)classe.Campos[0]).NomTable.Equals("DEPENDENTE"))
+                    if (((SYRELINField)classe.Campos[0]).NomTable.Equals("DEPENDENTE"))
                     {                        
                         Servidor ser = new Servidor();
                         // For a dependant, the bond is reached through the employee's registration
                         // number, found from CODIG_SERVI.
-                        ser = ser.getServidor((comum.Funcoes.StrToInt(((RPMField)classe.fieldByName("CODIG_SERVI", false)).Value.ToString())));
+                        ser = ser.getServidor((comum.Funcoes.StrToInt(((SYRELINField)classe.fieldByName("CODIG_SERVI", false)).Value.ToString())));
                         
                         sv = new ServiVincul();
 
-                        ((RPMField)sv.CodVincul).Value = ((RPMField)ser.Matricula).Value.ToString();
+                        ((SYRELINField)sv.CodVincul).Value = ((SYRELINField)ser.Matricula).Value.ToString();
 
                         sv.setVlrObjChave();
 
                         ser = null;
                     }
                     else
-                        if (((RPMField)classe.Campos[0]).NomTable.Equals("SERVI_VINCU"))
+                        if (((SYRELINField)classe.Campos[0]).NomTable.Equals("SERVI_VINCU"))
                             sv = (ServiVincul) classe;
 
-                if (!Funcao.chavNula(sv) && !((RPMField)sv.Situacao).Value.ToString().Equals("1"))
+                if (!Funcao.chavNula(sv) && !((SYRELINField)sv.Situacao).Value.ToString().Equals("1"))
                     teve = false;
 
                 
@@ -505,7 +505,7 @@ namespace Folha.forms
 
                 //antes de tudo verifica se os campos requeridos foram preenchidos           
 
-                foreach (RPMField f in objeto.Campos)
+                foreach (SYRELINField f in objeto.Campos)
                 {    
                     // eSocial columns are made required permanently on the field object, except
                     // for SERVI_VINCU_EX. Both an empty string and "0" count as missing.
@@ -574,7 +574,7 @@ namespace Folha.forms
                                             if (objeto.Campos[0].NomTable.Equals("DEPENDENTE"))
                                             {
                                                 Servidor ser = new Servidor();
-                                                ser = ser.getServidor((comum.Funcoes.StrToInt(((RPMField)objeto.fieldByName("CODIG_SERVI", false)).Value.ToString())));
+                                                ser = ser.getServidor((comum.Funcoes.StrToInt(((SYRELINField)objeto.fieldByName("CODIG_SERVI", false)).Value.ToString())));
 
                                                 frmESocial.addAlterSV(ser, false, DateTime.MinValue);
 
@@ -602,7 +602,7 @@ namespace Folha.forms
                             if ((objeto.Campos[0].NomTable.Equals("DEPENDENTE")) && teveAlterESocial)
                             {
                                 Servidor ser = new Servidor();
-                                ser = ser.getServidor((comum.Funcoes.StrToInt(((RPMField)objeto.fieldByName("CODIG_SERVI", false)).Value.ToString())));
+                                ser = ser.getServidor((comum.Funcoes.StrToInt(((SYRELINField)objeto.fieldByName("CODIG_SERVI", false)).Value.ToString())));
 
                                 frmESocial.addAlterSV(ser, false, DateTime.MinValue);
 
@@ -753,7 +753,7 @@ namespace Folha.forms
         }
 
         /// <summary>
-        /// Evento onStateChange da classe RPMClassBD
+        /// Evento onStateChange da classe SYRELINClassBD
         /// </summary>
         public void localOnStateChange()
         {
@@ -788,12 +788,12 @@ namespace Folha.forms
                 }
                 else
                 {
-                    if (f.GetType().ToString() == "Componentes.RPM.Bases.Controle.JalvoTix")
+                    if (f.GetType().ToString() == "Componentes.SYRELIN.Bases.Controle.JalvoTix")
                     {
                         JalvoTix ed = ((JalvoTix)f);
                         if (ed.DataField != null)
                         {
-                            if (ed.DataField.GetType().ToString().Equals("Componentes.RPM.Bases.StrRPMField"))
+                            if (ed.DataField.GetType().ToString().Equals("Componentes.SYRELIN.Bases.StrSYRELINField"))
                             {
                                 //este if é para que não vire letra maiúscula (campo apelido) do cadastro tabela tipo de evento
 
@@ -834,18 +834,18 @@ namespace Folha.forms
                 }
                 else
                 {
-                    if (f.GetType().ToString().StartsWith("Componentes.RPM.Bases.Controle.RPM"))
+                    if (f.GetType().ToString().StartsWith("Componentes.SYRELIN.Bases.Controle.RPM"))
                     {
                         try
                         {
-                            if (f.GetType().ToString() == "Componentes.RPM.Bases.Controle.JalvoTix")
+                            if (f.GetType().ToString() == "Componentes.SYRELIN.Bases.Controle.JalvoTix")
                                 ((JalvoTix)f).ReadOnly = true;
                             else
-                                if (f.GetType().ToString() == "Componentes.RPM.Bases.Controle.RPMMaskEdit")
-                                    ((RPMMaskEdit)f).ReadOnly = true;
+                                if (f.GetType().ToString() == "Componentes.SYRELIN.Bases.Controle.SYRELINMaskEdit")
+                                    ((SYRELINMaskEdit)f).ReadOnly = true;
                             else
-                                    if (f.GetType().ToString() == "Componentes.RPM.Bases.Controle.RPMBtnCons")
-                                ((RPMBtnCons)f).Visible = false;
+                                    if (f.GetType().ToString() == "Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons")
+                                ((SYRELINBtnCons)f).Visible = false;
                             else
                                         f.Enabled = false;
                         }
@@ -870,7 +870,7 @@ namespace Folha.forms
                 BefShowCad();
 
                 //Attache the onStateChange method to handle state changes
-                objeto.OnStateChange += new RPMClassBD.OnStateChangeEventHandler(localOnStateChange);
+                objeto.OnStateChange += new SYRELINClassBD.OnStateChangeEventHandler(localOnStateChange);
 
                 //set o estado do objeto para RPMClassDB.State.Browsing e inicializa o controle de formulario
                 objeto.State = Tipos.State.Browsing;

@@ -1,6 +1,5 @@
 using comum;
 using Folha.classes;
-using Folha.classes.infoBD;
 using System;
 using System.Data;
 using System.Windows.Forms;

@@ -1,7 +1,7 @@
 namespace Folha.forms {
     using Folha.classes;
     using System.Windows.Forms;
-    using Componentes.SYRELIN.Bases.Tipos;
+    using static Componentes.SYRELIN.Bases.Tipos;
 
     public class frmCtaConf : frmCadastro {
         private Componentes.SYRELIN.Bases.Controle.JalvoTix edtMCI;

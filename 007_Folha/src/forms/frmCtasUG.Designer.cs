@@ -3,7 +3,7 @@ namespace Folha.forms
     partial class frmCtasUG
     {
         private System.ComponentModel.IContainer components = null;
-        private Componentes.SYRELIN.Bases.Controle.RPMLabel lblCodigo;
+        private Componentes.SYRELIN.Bases.Controle.SYRELINLabel lblCodigo;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.TextBox edtDescBanco;
         private Componentes.SYRELIN.Bases.Controle.JalvoTix edtCodBco;
@@ -19,11 +19,11 @@ namespace Folha.forms
         private System.Windows.Forms.Label label5;
         private Componentes.SYRELIN.Bases.Controle.JalvoTix edtConvConta;
         private System.Windows.Forms.Label label3;
-        private Componentes.SYRELIN.Bases.Controle.RPMBtnCons btnBanco;
+        private Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons btnBanco;
         private Componentes.SYRELIN.Bases.Controle.JalvoTix edtObs;
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.Label label8;
-        private Componentes.SYRELIN.Bases.Controle.RPMMaskEdit edtCNPJ;
+        private Componentes.SYRELIN.Bases.Controle.SYRELINMaskEdit edtCNPJ;
 
         protected override void Dispose(bool disposing)
         {
@@ -37,7 +37,7 @@ namespace Folha.forms
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmCtasUG));
-            this.lblCodigo = new Componentes.SYRELIN.Bases.Controle.RPMLabel();
+            this.lblCodigo = new Componentes.SYRELIN.Bases.Controle.SYRELINLabel();
             this.label1 = new System.Windows.Forms.Label();
             this.edtDescBanco = new System.Windows.Forms.TextBox();
             this.edtCodBco = new Componentes.SYRELIN.Bases.Controle.JalvoTix();
@@ -53,11 +53,11 @@ namespace Folha.forms
             this.label6 = new System.Windows.Forms.Label();
             this.edtUltRemess = new Componentes.SYRELIN.Bases.Controle.JalvoTix();
             this.label7 = new System.Windows.Forms.Label();
-            this.btnBanco = new Componentes.SYRELIN.Bases.Controle.RPMBtnCons();
+            this.btnBanco = new Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons();
             this.edtObs = new Componentes.SYRELIN.Bases.Controle.JalvoTix();
             this.label4 = new System.Windows.Forms.Label();
             this.label8 = new System.Windows.Forms.Label();
-            this.edtCNPJ = new Componentes.SYRELIN.Bases.Controle.RPMMaskEdit();
+            this.edtCNPJ = new Componentes.SYRELIN.Bases.Controle.SYRELINMaskEdit();
             this.panel1.SuspendLayout();
             this.panel2.SuspendLayout();
             this.SuspendLayout();

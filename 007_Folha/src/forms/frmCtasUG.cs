@@ -1,6 +1,6 @@
 using Componentes.SYRELIN.Bases;
 using Componentes.SYRELIN.Bases.Controle;
-using Componentes.SYRELIN.Bases.Tipos;
+using static Componentes.SYRELIN.Bases.Tipos;
 using System;
 using System.Windows.Forms;
 using Folha.classes;
@@ -38,8 +38,8 @@ namespace Folha.forms
             this.btnBanco.IndxCpoDescRet = 1;
             this.btnBanco.CpoCodigo = this.edtCodBco;
             this.btnBanco.CpoDescricao = this.edtDescBanco;
-            (this.Objeto as ContasUG).OnAfterLoadControl += new RPMClassBD.OnAfterLoadControlEventHandler(this.aoCarrObjeto);
-            (this.Objeto as ContasUG).OnSetText += new RPMClassBD.OnSetTextEventHandler(this.limpMascaras);
+            (this.Objeto as ContasUG).OnAfterLoadControl += new SYRELINClassBD.OnAfterLoadControlEventHandler(this.aoCarrObjeto);
+            (this.Objeto as ContasUG).OnSetText += new SYRELINClassBD.OnSetTextEventHandler(this.limpMascaras);
         }
 
         private void clicNovo(object sender, EventArgs e)

@@ -4,11 +4,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using Componentes.SYRELIN.Bases;
 using comum;
-using Reports;
 using Folha.classes;
 using System.IO;
-using RpmTypes;
-using Folha.forms_basic;
 
 namespace Folha.forms {
     public partial class frmESocial : frmDialogo {

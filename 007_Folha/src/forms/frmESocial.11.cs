@@ -6,8 +6,6 @@ using System.Xml.Serialization;
 
 using Componentes.SYRELIN.Bases;
 using Folha.classes;
-using Folha.classes.infoBD;
-using Reports;
 using comum;
 
 namespace Folha.forms {
@@ -57,7 +55,7 @@ namespace Folha.forms {
               var campoBanco = "RECIB_ESOCI";
               if ("|S-2230-R|S-2231-R|".Contains("|" + codTbl + "|"))campoBanco = "RECIB_ESOCI_TERM";
               var rsAfast = ObjConexao.getDataSet("select * from AFAST_MATERNIDADE where CODIG_VINCU = '" + chav[0] + "' and INICI_ATEST = '" + FInsti.ExecBco.getFormDatSQL(comum.Funcoes.StrToDate(chav[1])) + "'", ref Conn);
-              RPMClassBD Obj = new Afastamento();
+              SYRELINClassBD Obj = new Afastamento();
               Funcao.setValueClassBD(ref Obj, rsAfast.Tables[0].Rows[0]);
               if (!Funcao.chavNula(Obj))altNrRecibMan(Obj, campoBanco);
               Obj = null;

@@ -14,7 +14,7 @@ using static comum.Funcoes;
 /* classes folha/forms */
 using Folha.classes;
 using static Folha.classes.infoBD;
-using Servidors = Folha.classes.Servidor;
+using Servidors = Folha.Servidor;
 
 namespace Folha.forms
 {

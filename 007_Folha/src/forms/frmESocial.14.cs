@@ -6,7 +6,6 @@ using System.Data;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 
-using Componentes.NFe;
 
 using comum;
 

@@ -10,7 +10,6 @@ using comum;
 using System.Xml;
 using Folha.classes;
 using System.Security.Cryptography.X509Certificates;
-using Componentes.SYRELIN.Forms;
 
 namespace Folha.forms
 {

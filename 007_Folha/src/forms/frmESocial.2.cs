@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using Folha.classes.gerais;
 using Componentes.SYRELIN.Bases;
 using System.Data.Common;
 using Folha.classes;

@@ -10,7 +10,6 @@ using comum;
 using Application = System.Windows.Forms.Application;
 using Cursor = System.Windows.Forms.Cursor;
 using Cursors = System.Windows.Forms.Cursors;
-using Folha.local;
 using System.Linq;
 using System.Data.OleDb;
 using Componentes.SYRELIN.Bases;

@@ -17,7 +17,7 @@ namespace Folha.forms {
       private Button btnGerarXML;
       private MaskedTextBox edtCNPJEFR;
       private Label lblQtdCQCErr;
-      private RPMBtnCons btnInsti;
+      private SYRELINBtnCons btnInsti;
       private TextBox edtDescInsti;
       private Button btnExibCont;
       private Button btnOpcoesExrras;

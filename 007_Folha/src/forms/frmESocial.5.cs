@@ -7,9 +7,7 @@ using comum;
 using Folha.classes;
 using static Folha.classes.infoBD;
 using Componentes.SYRELIN.Bases;
-using Reports.Geracoes;
 using System.Xml.Serialization;
-using Util = global::Folha.classes.Util;
 
 namespace Folha.forms
 {

@@ -8,11 +8,9 @@ namespace Folha.forms
     using System.Data;
 
     using comum;
-    using comum.relatorios;
     using classes;
     using Componentes.SYRELIN.Bases;
     using relatorios = global::relatorios;
-    using Reports;
     using System.Xml;
 
     public partial class frmESocial : global::Folha.forms.frmDialogo

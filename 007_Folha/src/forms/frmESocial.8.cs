@@ -3,9 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Folha.classes;
-using Folha.forms.etc;
 
-using Reports;
 
 using System.IO;
 using System.Data;
@@ -680,7 +678,7 @@ namespace Folha.forms
 									vErrArq = "O CNPJ atual " + Funcao.FmtCNPJ_CPF(FInsti.Cnpj.Value.ToString()) + ", não bate com o do arquivo de exportação: " + Funcao.FmtCNPJ_CPF(Ds.Tables[0].Rows[0]["CNPJ_INSTI"].ToString());
 								else
 								{
-									RPMClassBD ClaAux = new ESocial(FInsti);
+									SYRELINClassBD ClaAux = new ESocial(FInsti);
 									Funcao.setValueClassBD(ref ClaAux, Ds.Tables[0].Rows[0]);
 									// This looks up an existing ESOCIAL record with the same key
 									// code in this database.

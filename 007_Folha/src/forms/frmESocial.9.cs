@@ -11,7 +11,7 @@ namespace Folha.forms
 {
     public partial class frmESocial : frmDialogo
     {
-        public static bool addAlterSV(RPMClassBD classeRPM, bool forcAdd, DateTime dtAlter)
+        public static bool addAlterSV(SYRELINClassBD classeRPM, bool forcAdd, DateTime dtAlter)
         {
             bool result = false;
             bool exibAguard = false;
@@ -96,7 +96,7 @@ namespace Folha.forms
             return exBco.alterBD(strSql);
         }
 
-        public static void addPRetif(RPMClassBD classeRPM)
+        public static void addPRetif(SYRELINClassBD classeRPM)
         {
             if (classeRPM.Campos[0].NomTable.Equals("SERVI_VINCU"))
             {
@@ -118,13 +118,13 @@ namespace Folha.forms
             if (limpChaveTamb && objEsocial.fieldByName("TABEL_ESOCI", false).Value.ToString().StartsWith("S-120")) //Limpa a vinculação entre os processos moveis - 3010 e resumos de folha
                 objEsocial.ExecBco.alterBD("update RESUMO_FOLHA RF set RF.IDENT_ENVIO = null where RF.IDENT_ENVIO like '" + objEsocial.fieldByName("CODIG_ESOCI", false).Value.ToString() + "_%'");
 
-            RPMClassBD[] vetClasseBD = infoBD.getAllClassBD();
+            SYRELINClassBD[] vetClasseBD = infoBD.getAllClassBD();
             string strSql, setRecibo;
-            foreach (RPMClassBD classeBD in vetClasseBD)
+            foreach (SYRELINClassBD classeBD in vetClasseBD)
             {
                 if (!classeBD.Campos[0].NomTable.Equals(objEsocial.Campos[0].NomTable))
                 {
-                    foreach (RPMField objCampo in classeBD.Campos)
+                    foreach (SYRELINField objCampo in classeBD.Campos)
                     {
                         setRecibo = nrRecibo;
                         if (setRecibo.Equals("")) setRecibo = ESocial.getTxtProcessand(objEsocial.fieldByName("CODIG_ESOCI", false).Value.ToString());

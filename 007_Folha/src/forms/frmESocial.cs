@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using Folha.classes;
-using Folha.auxiliar;
 using Componentes.SYRELIN.Bases;
 using Componentes.SYRELIN.Bases.Controle;
 using auxVB;
@@ -40,7 +39,7 @@ namespace Folha.forms
         private System.Windows.Forms.Button btnImpProtoc;
         private System.Windows.Forms.Button btnExpImpProt;
         private System.Windows.Forms.Label label1;
-        private Componentes.SYRELIN.Bases.Controle.RPMBtnCons btnInsti;
+        private Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons btnInsti;
         private System.Windows.Forms.TextBox edtDescInsti;
         private System.Windows.Forms.Button btnExclProtoco;
         private System.Windows.Forms.Button btnExibCont;

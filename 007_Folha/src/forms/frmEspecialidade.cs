@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 using Folha.classes;
 using Componentes.SYRELIN.Bases;
-using Componentes.SYRELIN.Bases.Tipos;
+using static Componentes.SYRELIN.Bases.Tipos;
 using Componentes.SYRELIN.Bases.Controle;
 
 namespace Folha.forms
@@ -16,11 +16,11 @@ namespace Folha.forms
     /// </summary>
     public class frmEspecialidade : frmCadastro
     {
-        private RPMLabel lblCodigo;
+        private SYRELINLabel lblCodigo;
         private Label label1;
         private Label label2;
         private JalvoTix edtDescricao;
-        private RPMBtnCons btnCodSiopeEsp;
+        private SYRELINBtnCons btnCodSiopeEsp;
         private JalvoTix edtCodSiopeEspec;
         private Label label3;
 
@@ -87,7 +87,7 @@ namespace Folha.forms
         {
             // Subscribed on Shown, so a second Shown event would add a second handler and fetch
             // the sequence twice.
-            this.especial.OnBeforeInsert += new RPMClassBD.OnBeforeInsertEventHandler(antInserir);
+            this.especial.OnBeforeInsert += new SYRELINClassBD.OnBeforeInsertEventHandler(antInserir);
             todCatSiopEsp = getCatSiopEsp();
             btnCodSiopeEsp.ObjConsSimples = new CatSIOPEspec();
             btnCodSiopeEsp.Objetos = todCatSiopEsp;
@@ -111,8 +111,8 @@ namespace Folha.forms
             this.edtDescricao = new Componentes.SYRELIN.Bases.Controle.JalvoTix();
             this.label2 = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
-            this.lblCodigo = new Componentes.SYRELIN.Bases.Controle.RPMLabel();
-            this.btnCodSiopeEsp = new Componentes.SYRELIN.Bases.Controle.RPMBtnCons();
+            this.lblCodigo = new Componentes.SYRELIN.Bases.Controle.SYRELINLabel();
+            this.btnCodSiopeEsp = new Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons();
             this.edtCodSiopeEspec = new Componentes.SYRELIN.Bases.Controle.JalvoTix();
             this.label3 = new System.Windows.Forms.Label();
             this.panel1.SuspendLayout();

@@ -15,18 +15,18 @@ namespace Folha.forms
 public
 class frmEventFixo : frmCadEventPadr
 {
-    private RPMMaskEdit edtComp2;
-    private RPMMaskEdit edtComp1;
-    private RPMRadioButton rbAtivo_Sim;
-    private RPMRadioButton rbAtivo_Nao;
-    private RPMRadioButton rbAtivo_Susp;
+    private SYRELINMaskEdit edtComp2;
+    private SYRELINMaskEdit edtComp1;
+    private SYRELINRadioButton rbAtivo_Sim;
+    private SYRELINRadioButton rbAtivo_Nao;
+    private SYRELINRadioButton rbAtivo_Susp;
     private GroupBox groupBox3;
     private Label label5;
     private Label label4;
-    private RPMCheckBox chBxAddDecim;
-    private RPMCheckBox chBxAddResc;
-    private RPMCheckBox chBxAddFer;
-    private RPMCheckBox chBxAddNorm;
+    private SYRELINCheckBox chBxAddDecim;
+    private SYRELINCheckBox chBxAddResc;
+    private SYRELINCheckBox chBxAddFer;
+    private SYRELINCheckBox chBxAddNorm;
 
     protected override void Dispose(bool disposing)
     {
@@ -43,26 +43,26 @@ class frmEventFixo : frmCadEventPadr
     private void InitializeComponent()
     {
         this.edtComp1 =
-        new Componentes.SYRELIN.Bases.Controle.RPMMaskEdit();
+        new Componentes.SYRELIN.Bases.Controle.SYRELINMaskEdit();
         this.edtComp2 =
-        new Componentes.SYRELIN.Bases.Controle.RPMMaskEdit();
+        new Componentes.SYRELIN.Bases.Controle.SYRELINMaskEdit();
         this.label4 = new System.Windows.Forms.Label();
         this.label5 = new System.Windows.Forms.Label();
         this.groupBox3 = new System.Windows.Forms.GroupBox();
         this.rbAtivo_Nao =
-        new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
+        new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
         this.rbAtivo_Sim =
-        new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
+        new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
         this.rbAtivo_Susp =
-        new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
+        new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
         this.chBxAddFer =
-        new Componentes.SYRELIN.Bases.Controle.RPMCheckBox();
+        new Componentes.SYRELIN.Bases.Controle.SYRELINCheckBox();
         this.chBxAddResc =
-        new Componentes.SYRELIN.Bases.Controle.RPMCheckBox();
+        new Componentes.SYRELIN.Bases.Controle.SYRELINCheckBox();
         this.chBxAddDecim =
-        new Componentes.SYRELIN.Bases.Controle.RPMCheckBox();
+        new Componentes.SYRELIN.Bases.Controle.SYRELINCheckBox();
         this.chBxAddNorm =
-        new Componentes.SYRELIN.Bases.Controle.RPMCheckBox();
+        new Componentes.SYRELIN.Bases.Controle.SYRELINCheckBox();
         this.panel1.SuspendLayout();
         this.panel2.SuspendLayout();
         this.groupBox3.SuspendLayout();
@@ -758,7 +758,7 @@ class frmEventFixo : frmCadEventPadr
         // single month. Both the field and the text box are updated so they stay in step.
         if(s1.Equals("") && !s2.Equals(""))
         {
-            ((RPMField)this.objEvto.Comp1).Value =
+            ((SYRELINField)this.objEvto.Comp1).Value =
             Funcao.soNumero(edtComp2.Text);
             this.edtComp1.Text =
             this.edtComp2.Text;
@@ -767,7 +767,7 @@ class frmEventFixo : frmCadEventPadr
         // the item is permanent and nothing is changed.
         if(s2.Equals("") && !s1.Equals(""))
         {
-            ((RPMField)this.objEvto.Comp2).Value =
+            ((SYRELINField)this.objEvto.Comp2).Value =
             Funcao.soNumero(edtComp1.Text);
             this.edtComp2.Text =
             this.edtComp1.Text;
@@ -779,11 +779,11 @@ class frmEventFixo : frmCadEventPadr
     /// </summary>
     private void limpMascaras()
     {
-        ((RPMField)this.objEvto.Comp1).Value =
-        Funcao.soNumero(((RPMField)this.objEvto.Comp1).Value.ToString());
+        ((SYRELINField)this.objEvto.Comp1).Value =
+        Funcao.soNumero(((SYRELINField)this.objEvto.Comp1).Value.ToString());
 
-        ((RPMField)this.objEvto.Comp2).Value =
-        Funcao.soNumero(((RPMField)this.objEvto.Comp2).Value.ToString());
+        ((SYRELINField)this.objEvto.Comp2).Value =
+        Funcao.soNumero(((SYRELINField)this.objEvto.Comp2).Value.ToString());
     }
 
     /// <summary>
@@ -798,34 +798,34 @@ class frmEventFixo : frmCadEventPadr
         this.objEvto =
         (EventFixo)Objeto;
         this.objEvto.BeforePost +=
-        new RPMClassBD.BeforePostEventHandler(this.antSalvar);
+        new SYRELINClassBD.BeforePostEventHandler(this.antSalvar);
         this.objEvto.OnSetText +=
-        new RPMClassBD.OnSetTextEventHandler(this.limpMascaras);
+        new SYRELINClassBD.OnSetTextEventHandler(this.limpMascaras);
         this.BefCcSalv +=
         new frmCadastro.BefCcSalvEventHandler(this.antClicSalv);
         Folha.classes.utils.setObjSrcRPMControl(objEvto,
                                                 this);
         this.edtComp1.DataField =
-        (RPMField)this.objEvto.Comp1;
+        (SYRELINField)this.objEvto.Comp1;
         this.edtComp2.DataField =
-        (RPMField)this.objEvto.Comp2;
+        (SYRELINField)this.objEvto.Comp2;
         // All three radio buttons write the same Ativo field. The stored value is 1 for yes, 2 for
         // no and 3 for return only manually.
         this.rbAtivo_Sim.DataField =
-        (RPMField)this.objEvto.Ativo;
+        (SYRELINField)this.objEvto.Ativo;
         this.rbAtivo_Nao.DataField =
-        (RPMField)this.objEvto.Ativo;
+        (SYRELINField)this.objEvto.Ativo;
         this.rbAtivo_Susp.DataField =
-        (RPMField)this.objEvto.Ativo;
+        (SYRELINField)this.objEvto.Ativo;
         // The checkboxes store 1 when ticked and 2 when not.
         this.chBxAddNorm.DataField =
-        (RPMField)this.objEvto.AddNorm;
+        (SYRELINField)this.objEvto.AddNorm;
         this.chBxAddFer.DataField =
-        (RPMField)this.objEvto.AddFer;
+        (SYRELINField)this.objEvto.AddFer;
         this.chBxAddResc.DataField =
-        (RPMField)this.objEvto.AddResc;
+        (SYRELINField)this.objEvto.AddResc;
         this.chBxAddDecim.DataField =
-        (RPMField)this.objEvto.AddDec;
+        (SYRELINField)this.objEvto.AddDec;
         // When opened for insertion, a new record starts with defaults. In every other case, the
         // loaded record is edited directly and New is hidden.
         if(this.TpAbert ==
@@ -852,16 +852,16 @@ class frmEventFixo : frmCadEventPadr
     {
         // This handler is shared by both period boxes. An empty mask is accepted, and anything
         // else must parse as a date with day 01.
-        if(!Funcao.soNumero(((RPMMaskEdit)sender).Text).Equals(""))
+        if(!Funcao.soNumero(((SYRELINMaskEdit)sender).Text).Equals(""))
         {
             try
             {
-                Funcoes.StrToDate("01/" + ((RPMMaskEdit)sender).Text);
+                Funcoes.StrToDate("01/" + ((SYRELINMaskEdit)sender).Text);
             }
             catch
             {
                 MessageBox.Show("Competência inválida!!!");
-                ((RPMMaskEdit)sender).Focus();
+                ((SYRELINMaskEdit)sender).Focus();
             }
         }
     }

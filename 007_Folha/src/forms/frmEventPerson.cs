@@ -1,5 +1,5 @@
 using Componentes.SYRELIN.Bases;
-using Componentes.SYRELIN.Bases.Tipos;
+using static Componentes.SYRELIN.Bases.Tipos;
 using Folha.classes;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -18,7 +18,7 @@ namespace Folha.forms
 
 		private TextBox edtDescFunc;
 
-		private Componentes.SYRELIN.Bases.Controle.RPMBtnCons btnFunc;
+		private Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons btnFunc;
 
 		private Label label9;
 
@@ -42,7 +42,7 @@ namespace Folha.forms
 		private void InitializeComponent()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Folha.forms.frmEventPerson));
-			btnFunc = new Componentes.SYRELIN.Bases.Controle.RPMBtnCons();
+			btnFunc = new Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons();
 			edtDescFunc = new System.Windows.Forms.TextBox();
 			label9 = new System.Windows.Forms.Label();
 			edtFormula = new Componentes.SYRELIN.Bases.Controle.JalvoTix();

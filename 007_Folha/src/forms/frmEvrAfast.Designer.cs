@@ -31,7 +31,7 @@ namespace Folha.forms
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmEvrAfast));
             this.edtDescAfast = new System.Windows.Forms.TextBox();
             this.label37 = new System.Windows.Forms.Label();
-            this.btnAfast = new Componentes.SYRELIN.Bases.Controle.RPMBtnCons();
+            this.btnAfast = new Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons();
             this.edtCodAfast = new System.Windows.Forms.TextBox();
             this.listaEvent = new System.Windows.Forms.DataGridView();
             this.label1 = new System.Windows.Forms.Label();
@@ -445,7 +445,7 @@ namespace Folha.forms
         }
 
         #endregion
-        private Componentes.SYRELIN.Bases.Controle.RPMBtnCons btnAfast;
+        private Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons btnAfast;
         private System.Windows.Forms.TextBox edtDescAfast;
         private System.Windows.Forms.Label label37;
         private System.Windows.Forms.TextBox edtCodAfast;

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using auxiliar;
 using comum;
 using Componentes.SYRELIN.Bases;
 using Folha.classes;

@@ -80,7 +80,7 @@ namespace Folha.forms
                 Instituicao insti = new Instituicao();
                 insti.Consultar("");
                 if (!Funcao.chavNula(insti))
-                    cdInst = ((RPMField)insti.Chave).Value.ToString();
+                    cdInst = ((SYRELINField)insti.Chave).Value.ToString();
                 insti = null;
             }
             if (!cdInst.Equals(""))

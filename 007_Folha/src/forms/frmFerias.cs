@@ -6,13 +6,11 @@ using System.Windows.Forms;
 using System.Linq;
 using System.Text;
 
-using auxiliar;
-using auxiliar.forms;
 
 using comum;
 
 using Componentes.SYRELIN.Bases;
-using Componentes.SYRELIN.Bases.Tipos;
+using static Componentes.SYRELIN.Bases.Tipos;
 
 using Folha.classes;
 
@@ -372,10 +370,10 @@ namespace Folha.forms
 		/// Rewrites every date-typed field of the row to a date without time, as text. Columns that
 		/// the Ferias class does not know are left untouched.
 		/// </summary>
-		private static void ajustCposDataDS(RPMClassBD classRPM, ref DataTable tbl)
+		private static void ajustCposDataDS(SYRELINClassBD classRPM, ref DataTable tbl)
 		{
 			utils.inicParada("Aguarde, ajustando os campos data!!!");
-			RPMField FCpo;
+			SYRELINField FCpo;
 			foreach (DataRow linha in tbl.Rows)
 			{
 				utils.cancParada(tbl.Rows.Count, false);
@@ -383,7 +381,7 @@ namespace Folha.forms
 					FCpo = classRPM.fieldByName(tbl.Columns[i].ColumnName, false);
 					if (FCpo != null)
 					{
-						if (FCpo.GetType().ToString().Equals("Componentes.RPM.Bases.DateTimeRPMField"))
+						if (FCpo.GetType().ToString().Equals("Componentes.SYRELIN.Bases.DateTimeSYRELINField"))
 						{
 							linha[FCpo.NomField] = comum.Funcoes.getDatSemHor(linha[FCpo.NomField].ToString());
 						}
@@ -581,7 +579,7 @@ namespace Folha.forms
 			{
 				data = Funcoes.StrToDate(data.ToString("dd/MM") + "/" + edtExercicio.Text);
 			}
-			RPMClassBD objSVinc = new ServiVincul();
+			SYRELINClassBD objSVinc = new ServiVincul();
 			DataSet tbl = infoBD.ObjConexao.getDataSet(sqlGerEscala, ref infoBD.Conn);
 			Ferias objFerias = new Ferias();
 			foreach (DataRow row in tbl.Tables[0].Rows)
@@ -623,7 +621,7 @@ namespace Folha.forms
 
 		void BtnExcluirClick(object sender, EventArgs e)
 		{
-			RPMClassBD objFerias = new Ferias();
+			SYRELINClassBD objFerias = new Ferias();
 			if (! frmLogin.Autoriza(objFerias, 4))
 				return ;
 			listFunc.Focus();
@@ -643,7 +641,7 @@ namespace Folha.forms
 			if (MessageBox.Show(msg, "Gestão de Pessoal", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
 			{
 				utils.setVlrObj_DataGridView(listFunc, ref objFerias);
-				((RPMField) ((Ferias)objFerias).Ativo).Value = tipoOper;
+				((SYRELINField) ((Ferias)objFerias).Ativo).Value = tipoOper;
 				if (objFerias.alterar())
 				{
 					// Only the local row is updated, not reloaded. RowPrePaint then repaints it in
@@ -678,7 +676,7 @@ namespace Folha.forms
 			if (! fez) return ;
 			if (! instrucao)
 			{
-				RPMClassBD objFerias = new Ferias();
+				SYRELINClassBD objFerias = new Ferias();
 				utils.setVlrObj_DataGridView(listFunc, ref objFerias);
 				frmCadFerias frm = new frmCadFerias(utils.getLinhaTBL(tblFerias, listFunc, new string[] {"CODIG_VINCU", "AQUIS_INICI"}));
 				frm.Objeto = objFerias;
@@ -735,14 +733,14 @@ namespace Folha.forms
 							if (! linha["DESCR_SECRE"].ToString().StartsWith("ERRO:"))
 							{
 								objFerias = new Ferias();
-								((RPMField) objFerias.CodVincu).Value = linha["CODIG_VINCU"].ToString();
-								((RPMField) objFerias.AquiInic).Value = linha["AQUIS_INICI"].ToString();
+								((SYRELINField) objFerias.CodVincu).Value = linha["CODIG_VINCU"].ToString();
+								((SYRELINField) objFerias.AquiInic).Value = linha["AQUIS_INICI"].ToString();
 								// The new dates are written only when the record is found again by
 								// bond and acquisition start.
 								if (objFerias.setVlrObjChave())
 								{
-									((RPMField) objFerias.GozoInic).Value = gozoInic;
-									((RPMField) objFerias.GozoFinal).Value = gozoFinal;
+									((SYRELINField) objFerias.GozoInic).Value = gozoInic;
+									((SYRELINField) objFerias.GozoFinal).Value = gozoFinal;
 									objFerias.alterar();
 								}
 								objFerias = null;
@@ -801,10 +799,10 @@ namespace Folha.forms
 					utils.inicParada("AGUARDE, lançando 1/3 de férias...");
 					frmFolha frmF = new frmFolha(false);
 					Folha objF = new Folha();
-					((RPMField) objF.Chave).Value = codFolha.ToString();
+					((SYRELINField) objF.Chave).Value = codFolha.ToString();
 					objF.setVlrObjChave();
-					RPMClassBD objItFol;
-					RPMClassBD objFerias;
+					SYRELINClassBD objItFol;
+					SYRELINClassBD objFerias;
 					ResumoFolha objResum;
 					foreach (DataRow linha in tblCVinc.Rows)
 					{
@@ -823,8 +821,8 @@ namespace Folha.forms
 							if (! Funcao.chavNula(objResum))
 							{
 								objItFol = new ItemFolha();
-								((RPMField) ((ItemFolha)objItFol).ChavResumo).Value = ((RPMField) ((ResumoFolha)objResum).Chave).Value.ToString();
-								((RPMField) ((ItemFolha)objItFol).CodEvent).Value = codEvt.ToString();
+								((SYRELINField) ((ItemFolha)objItFol).ChavResumo).Value = ((SYRELINField) ((ResumoFolha)objResum).Chave).Value.ToString();
+								((SYRELINField) ((ItemFolha)objItFol).CodEvent).Value = codEvt.ToString();
 								// setVlrObjChave returning false means this event is not yet on
 								// the summary. The bonus is inserted only then, so running again
 								// does not duplicate it.
@@ -832,26 +830,26 @@ namespace Folha.forms
 								{
 									
 									contaEnv++;
-									((RPMField) ((ItemFolha)objItFol).ChavResumo).Value = ((RPMField) ((ResumoFolha)objResum).Chave).Value.ToString();
-									((RPMField) ((ItemFolha)objItFol).CodEvent).Value = codEvt.ToString();
-									((RPMField) ((ItemFolha)objItFol).Tipo).Value = "V";
-									((RPMField) ((ItemFolha)objItFol).Qtde).Value = "33,3333";
-									((RPMField) ((ItemFolha)objItFol).Valor).Value = "0";
+									((SYRELINField) ((ItemFolha)objItFol).ChavResumo).Value = ((SYRELINField) ((ResumoFolha)objResum).Chave).Value.ToString();
+									((SYRELINField) ((ItemFolha)objItFol).CodEvent).Value = codEvt.ToString();
+									((SYRELINField) ((ItemFolha)objItFol).Tipo).Value = "V";
+									((SYRELINField) ((ItemFolha)objItFol).Qtde).Value = "33,3333";
+									((SYRELINField) ((ItemFolha)objItFol).Valor).Value = "0";
 									if (objItFol.inserir())
 									{
 										objFerias = new Ferias();
-										((RPMField) ((Ferias)objFerias).CodVincu).Value = linha["CODIG_VINCU"].ToString();
-										((RPMField) ((Ferias)objFerias).AquiInic).Value = linha["AQUIS_INICI"].ToString();
+										((SYRELINField) ((Ferias)objFerias).CodVincu).Value = linha["CODIG_VINCU"].ToString();
+										((SYRELINField) ((Ferias)objFerias).AquiInic).Value = linha["AQUIS_INICI"].ToString();
 										if (objFerias.setVlrObjChave())
 										{
-											((RPMField) ((Ferias)objFerias).ChavResum).Value = ((RPMField) ((ResumoFolha)objResum).Chave).Value.ToString();
+											((SYRELINField) ((Ferias)objFerias).ChavResum).Value = ((SYRELINField) ((ResumoFolha)objResum).Chave).Value.ToString();
 											objFerias.alterar();
 										}
 										objFerias = null;
 										// Reloads the events of this summary and recalculates the
 										// bond so the new item takes effect in the payroll.
-										frmF.carrListEvtos(true, ((RPMField) ((ResumoFolha)objResum).Chave).Value.ToString());
-										frmF.atuaEvent(linha["CODIG_VINCU"].ToString(), ((RPMField) ((ResumoFolha)objResum).Chave).Value.ToString(), false, objF);
+										frmF.carrListEvtos(true, ((SYRELINField) ((ResumoFolha)objResum).Chave).Value.ToString());
+										frmF.atuaEvent(linha["CODIG_VINCU"].ToString(), ((SYRELINField) ((ResumoFolha)objResum).Chave).Value.ToString(), false, objF);
 									}
 								}
 								objItFol = null;
@@ -1021,18 +1019,18 @@ namespace Folha.forms
 					if (objFolha == null)
 					{
 						objFolha = new Folha();
-						((RPMField) objFolha.Chave).Value = infoBD.getSequencial((RPMField) objFolha.Chave, null);
-						((RPMField) objFolha.Tipo).Value = "4";
-						((RPMField) objFolha.SubTipo).Value = "1";
-						((RPMField) objFolha.Status).Value = "1";
-						((RPMField) objFolha.Data).Value = d;
-						((RPMField) objFolha.Compet).Value = Funcao.soNumero(comp);
-						((RPMField) objFolha.CompContab).Value = Funcao.soNumero(comp);
-						((RPMField) objFolha.Titulo).Value = "FERIAS DO MES " + comp;
+						((SYRELINField) objFolha.Chave).Value = infoBD.getSequencial((SYRELINField) objFolha.Chave, null);
+						((SYRELINField) objFolha.Tipo).Value = "4";
+						((SYRELINField) objFolha.SubTipo).Value = "1";
+						((SYRELINField) objFolha.Status).Value = "1";
+						((SYRELINField) objFolha.Data).Value = d;
+						((SYRELINField) objFolha.Compet).Value = Funcao.soNumero(comp);
+						((SYRELINField) objFolha.CompContab).Value = Funcao.soNumero(comp);
+						((SYRELINField) objFolha.Titulo).Value = "FERIAS DO MES " + comp;
 						objFolha.inserir();
 					}
 					// Apenas gera uma nova folha ou altera uma já existente.
-					if (((RPMField) objFolha.Status).Value.ToString().Equals("2"))
+					if (((SYRELINField) objFolha.Status).Value.ToString().Equals("2"))
 					{
 						MessageBox.Show("Essa folha já foi bloqueada!!!");
 					}
@@ -1053,12 +1051,12 @@ namespace Folha.forms
 								if (linha["CODIG_RESUM"].ToString().Trim().Equals(""))
 								{
 									objSVinc = new ServiVincul();
-									((RPMField) objSVinc.CodVincul).Value = linha["CODIG_VINCU"].ToString();
+									((SYRELINField) objSVinc.CodVincul).Value = linha["CODIG_VINCU"].ToString();
 									if (objSVinc.setVlrObjChave())
 									{
 										Ferias objFerias = new Ferias();
-										((RPMField) objFerias.CodVincu).Value = ((RPMField) ((ServiVincul) objSVinc).CodVincul).Value;
-										((RPMField) objFerias.AquiInic).Value = linha["AQUIS_INICI"].ToString();
+										((SYRELINField) objFerias.CodVincu).Value = ((SYRELINField) ((ServiVincul) objSVinc).CodVincul).Value;
+										((SYRELINField) objFerias.AquiInic).Value = linha["AQUIS_INICI"].ToString();
 										if (objFerias.setVlrObjChave())
 										{
 											objFolha.Processar(objSVinc, null, null, objFerias, null, false);
@@ -1121,15 +1119,15 @@ namespace Folha.forms
 			if (! btnManVinc.Enabled) return ;
 			ServiVincul objSVinc = new ServiVincul();
 			
-			((RPMField) objSVinc.CodVincul).Value = listFunc.CurrentRow.Cells["CODIG_VINCU"].Value.ToString();
+			((SYRELINField) objSVinc.CodVincul).Value = listFunc.CurrentRow.Cells["CODIG_VINCU"].Value.ToString();
 			objSVinc.setVlrObjChave();
 			// The acquisition period is saved before the bond dialog opens. A change to it makes
 			// the periods in the grid stale, so the list is rebuilt.
-			string f = Funcoes.getDatSemHor(((RPMField) objSVinc.PerAquis).Value.ToString());
+			string f = Funcoes.getDatSemHor(((SYRELINField) objSVinc.PerAquis).Value.ToString());
 			frmServiVincul frmSVinc = new frmServiVincul(objSVinc, 0, Funcao.getData(new ExecBanco(infoBD.ObjConexao, ref infoBD.Conn)), 0);
 			frmSVinc.ShowDialog();
 			frmSVinc.Dispose();
-			if (! ((RPMField) objSVinc.PerAquis).Value.ToString().Equals(f))
+			if (! ((SYRELINField) objSVinc.PerAquis).Value.ToString().Equals(f))
 			{
 				MessageBox.Show("Com a mudança do período aquisitivo do Servidor, será necessário a atualização da listagem. Clique em Ok que o sistema fará isso por você.",
 				                "Gestão de Pessoal", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -1173,7 +1171,7 @@ namespace Folha.forms
 				Sql = Sql + FWhere;
 			}
 			else
-				Sql = Sql + "where SV.CODIG_VINCU = '" + ((RPMField) objFerDirect.CodVincu).Value.ToString().Replace("'", "''") + "' and F.AQUIS_INICI = '" + objFerDirect.ExecBco.getFormDatSQL(Funcoes.StrToDate(((RPMField) objFerDirect.AquiInic).Value.ToString())) + "'";
+				Sql = Sql + "where SV.CODIG_VINCU = '" + ((SYRELINField) objFerDirect.CodVincu).Value.ToString().Replace("'", "''") + "' and F.AQUIS_INICI = '" + objFerDirect.ExecBco.getFormDatSQL(Funcoes.StrToDate(((SYRELINField) objFerDirect.AquiInic).Value.ToString())) + "'";
 			DataSet tblAux = infoBD.ObjConexao.getDataSet(Sql, ref infoBD.Conn);
 			if (objFerDirect == null)
 			{
@@ -1187,7 +1185,7 @@ namespace Folha.forms
 				if (ehMalaReq && ! (tblAux.Tables[0].Rows.Count == tbl.Rows.Count))
 				{
 					ArrayList arrFerJaEnv = new ArrayList();
-					RPMClassBD objFeJaEnv;
+					SYRELINClassBD objFeJaEnv;
 					string mtrVinc = "|";
 					foreach (DataRow linha in tblAux.Tables[0].Rows)
 					{
@@ -1196,8 +1194,8 @@ namespace Folha.forms
 						else
 						{
 							objFeJaEnv = new Ferias();
-							((RPMField) ((Ferias)objFeJaEnv).CodVincu).Value = linha["MATRI"].ToString();
-							((RPMField) ((Ferias)objFeJaEnv).AquiInic).Value = Funcoes.getDatSemHor(linha["AQUIS01"].ToString());
+							((SYRELINField) ((Ferias)objFeJaEnv).CodVincu).Value = linha["MATRI"].ToString();
+							((SYRELINField) ((Ferias)objFeJaEnv).AquiInic).Value = Funcoes.getDatSemHor(linha["AQUIS01"].ToString());
 							if (objFeJaEnv.setVlrObjChave())
 								arrFerJaEnv.Add(objFeJaEnv);
 							objFeJaEnv = null;
@@ -1346,7 +1344,7 @@ namespace Folha.forms
 			// Every time the form opens, periods whose acquisition ends after the bond's dismissal
 			// date are deleted from the database.
 			DataSet dados = infoBD.ObjConexao.getDataSet("select FER.* from FERIAS FER join SERVI_VINCU SV on FER.CODIG_VINCU = SV.CODIG_VINCU where SV.DTDEM_SERVI is not null and SV.DTDEM_SERVI < FER.AQUIS_FINAL", ref infoBD.Conn);
-			RPMClassBD objFerias = null;
+			SYRELINClassBD objFerias = null;
 			foreach (DataRow linha in dados.Tables[0].Rows)
 			{
 				utils.cancParada(dados.Tables[0].Rows.Count, false);
@@ -1446,11 +1444,11 @@ namespace Folha.forms
 						objFer = new Ferias();
 						objFer = (Ferias)listObjFer[i];
 						if (! ehDataComHora)
-							((RPMField) objFer.AquiInic).Value = Funcoes.getDatSemHor(((RPMField) objFer.AquiInic).Value.ToString());
+							((SYRELINField) objFer.AquiInic).Value = Funcoes.getDatSemHor(((SYRELINField) objFer.AquiInic).Value.ToString());
 						if (tblRem == tblFerias)
-							linha = utils.getLinhaTBL(tblRem, "CODIG_VINCU", "AQUIS_INICI", ((RPMField) objFer.CodVincu).Value.ToString(), ((RPMField) objFer.AquiInic).Value.ToString());
+							linha = utils.getLinhaTBL(tblRem, "CODIG_VINCU", "AQUIS_INICI", ((SYRELINField) objFer.CodVincu).Value.ToString(), ((SYRELINField) objFer.AquiInic).Value.ToString());
 						else
-							linha = utils.getLinhaTBL(tblRem, "MATRI", "AQUIS01", ((RPMField) objFer.CodVincu).Value.ToString(), ((RPMField) objFer.AquiInic).Value.ToString());
+							linha = utils.getLinhaTBL(tblRem, "MATRI", "AQUIS01", ((SYRELINField) objFer.CodVincu).Value.ToString(), ((SYRELINField) objFer.AquiInic).Value.ToString());
 						// Deleted rows are accepted at once so the next lookup cannot find them
 						// again. The loop then clears every duplicate of the key.
 						while (linha != null)
@@ -1458,9 +1456,9 @@ namespace Folha.forms
 							linha.Delete();
 							tblRem.AcceptChanges();
 							if (tblRem == tblFerias)
-								linha = utils.getLinhaTBL(tblRem, "CODIG_VINCU", "AQUIS_INICI", ((RPMField) objFer.CodVincu).Value.ToString(), Funcoes.getDatSemHor(((RPMField) objFer.AquiInic).Value.ToString()));
+								linha = utils.getLinhaTBL(tblRem, "CODIG_VINCU", "AQUIS_INICI", ((SYRELINField) objFer.CodVincu).Value.ToString(), Funcoes.getDatSemHor(((SYRELINField) objFer.AquiInic).Value.ToString()));
 							else
-								linha = utils.getLinhaTBL(tblRem, "MATRI", "AQUIS01", ((RPMField) objFer.CodVincu).Value.ToString(), Funcoes.getDatSemHor(((RPMField) objFer.AquiInic).Value.ToString()));
+								linha = utils.getLinhaTBL(tblRem, "MATRI", "AQUIS01", ((SYRELINField) objFer.CodVincu).Value.ToString(), Funcoes.getDatSemHor(((SYRELINField) objFer.AquiInic).Value.ToString()));
 						}
 						linha = null;
 						objFer = null;
@@ -1517,7 +1515,7 @@ namespace Folha.forms
 			foreach (DataRow linha in tblFerias.Rows)
 			{
 				utils.cancParada(tblFerias.Rows.Count, false);
-				RPMClassBD objFerias = new Ferias();
+				SYRELINClassBD objFerias = new Ferias();
 				Funcao.setValueClassBD(ref objFerias, linha);
 				
 				// Closed periods are always removed from the list, without checking leave.
@@ -1526,10 +1524,10 @@ namespace Folha.forms
 				else
 				{
 					ServiVincul objSVinc = new ServiVincul();
-					((RPMField) objSVinc.CodVincul).Value = linha["CODIG_VINCU"].ToString();
+					((SYRELINField) objSVinc.CodVincul).Value = linha["CODIG_VINCU"].ToString();
 					objSVinc.setVlrObjChave();
 					Afastamento objAfast = new Afastamento(objSVinc);
-					((RPMField) objAfast.CodVincul).Value = ((RPMField) objSVinc.CodVincul).Value.ToString();
+					((SYRELINField) objAfast.CodVincul).Value = ((SYRELINField) objSVinc.CodVincul).Value.ToString();
 					// The leave status is checked for the typed competence and then for d's month.
 					// With the default input that second month is the current one. Any non-normal
 					// status removes the row.
@@ -1572,7 +1570,7 @@ namespace Folha.forms
 						if (! colAqui.Equals(""))
 							temColAqui = Funcoes.columExist(tblImport, colAqui);
 						string matrCopiada = "";
-						RPMClassBD objFer;
+						SYRELINClassBD objFer;
 						string mtrVinc = "|";
 						foreach (DataRow rowFer in tblFerias.Rows)
 						{
@@ -1643,12 +1641,12 @@ namespace Folha.forms
 				}
 				else
 				{
-					RPMClassBD objF = new Ferias();
+					SYRELINClassBD objF = new Ferias();
 					Funcao.setValueClassBD(ref objF, linha);
 					if (objF.setVlrObjChave())
 					{
-						((RPMField) ((Ferias)objF).GozoInic).Value = "01/10/2018";
-						((RPMField) ((Ferias)objF).GozoFinal).Value = "30/10/2018";
+						((SYRELINField) ((Ferias)objF).GozoInic).Value = "01/10/2018";
+						((SYRELINField) ((Ferias)objF).GozoFinal).Value = "30/10/2018";
 						objF.ExecBco.UsuarLog = 0;
 						objF.alterar();
 					}
@@ -1843,7 +1841,7 @@ namespace Folha.forms
 			string Sql = "select S.CPF_SERVI, S.PASEP_SERVI, FC.DESCR_CARGO, UC.DESCR_CONTR, SEC.DESCR_SECRE, SC.DESCR_SECAO from SERVI_VINCU SV join SERVIDOR S on SV.CODIG_SERVI = S.CODIG_SERVI " +
 			             "join CARGO FC on SV.FUNCA_SERVI = FC.CODIG_CARGO join SECRETARIA SEC on SV.CODIG_EMPRE = SEC.CODIG_SECRE " +
 			             "join UNID_CONTROLE UC on SEC.UNCON_SECRE = UC.CODIG_CONTR " +
-			             "join SECAO SC on SV.SECAO_SERVI = SC.CODIG_SECAO where SV.CODIG_VINCU = '" + ((RPMField) objFerias.CodVincu).Value.ToString().Replace("'", "''") + "'";
+			             "join SECAO SC on SV.SECAO_SERVI = SC.CODIG_SECAO where SV.CODIG_VINCU = '" + ((SYRELINField) objFerias.CodVincu).Value.ToString().Replace("'", "''") + "'";
 			
 			DataSet tabAux = infoBD.ObjConexao.getDataSet(Sql, ref infoBD.Conn);
 			if (tabAux.Tables[0].Rows.Count > 0)
@@ -1873,10 +1871,10 @@ namespace Folha.forms
 			Servidor objServi = new Servidor();
 			
 			ServiVincul objSVinc = new ServiVincul();
-			((RPMField) objSVinc.CodVincul).Value = ((RPMField) objFerias.CodVincu).Value.ToString();
+			((SYRELINField) objSVinc.CodVincul).Value = ((SYRELINField) objFerias.CodVincu).Value.ToString();
 			objSVinc.setVlrObjChave();
 			
-			objServi = objServi.getServidor(Funcoes.StrToInt(((RPMField) objSVinc.ChavServi).Value.ToString()));
+			objServi = objServi.getServidor(Funcoes.StrToInt(((SYRELINField) objSVinc.ChavServi).Value.ToString()));
 			// The document date starts as the server date. It is replaced by the payroll date when
 			// the period is processed, or by the acquisition end for the web.
 			DateTime data = Funcao.getData(objServi.ExecBco);
@@ -1888,7 +1886,7 @@ namespace Folha.forms
 
 			// A period that is not processed has no summary. All amounts stay 0, and only the base
 			// salary appears.
-			int codResum = Funcoes.StrToIntDef(((RPMField) objFerias.ChavResum).Value.ToString(), 0);
+			int codResum = Funcoes.StrToIntDef(((SYRELINField) objFerias.ChavResum).Value.ToString(), 0);
 			double vlrVenas = 0;
 			double vlrCampo;
 			if (codResum > 0)
@@ -1928,7 +1926,7 @@ namespace Folha.forms
 				tabAux = null;
 			} else if (ehPraWeb)
 			{
-				data = Funcoes.StrToDate(((RPMField) objFerias.AquiFinal).Value.ToString());
+				data = Funcoes.StrToDate(((SYRELINField) objFerias.AquiFinal).Value.ToString());
 			}
 			vlrTotVanta = vlrVenas + vlrPeci + vlrTer;
 			vlrTotDesco = vlrInss + vlrIrrf;
@@ -1965,14 +1963,14 @@ namespace Folha.forms
 				
 				DataRow row = tblPraWeb.NewRow();
 				row["CPF_SERVI"] = Funcao.soNumero(cpfServi);
-				row["CODIG_VINCU"] =  ((RPMField) objSVinc.CodVincul).Value.ToString();
-				row["NOMES_SERVI"] = ((RPMField) objServi.Nome).Value.ToString();
+				row["CODIG_VINCU"] =  ((SYRELINField) objSVinc.CodVincul).Value.ToString();
+				row["NOMES_SERVI"] = ((SYRELINField) objServi.Nome).Value.ToString();
 				row["PASEP_SERVI"] = pasepServi;
-				row["DTADM_SERVI"] = Funcoes.StrToDate(((RPMField) objSVinc.Admissao).Value.ToString()).ToString("dd/MM/yyyy");
-				row["AQUIS_INICI"] = Funcoes.StrToDate(((RPMField) objFerias.AquiInic).Value.ToString()).ToString("dd/MM/yyyy");
-				row["AQUIS_FINAL"] = Funcoes.StrToDate(((RPMField) objFerias.AquiFinal).Value.ToString()).ToString("dd/MM/yyyy");
-				row["GOZO_INICI"] = Funcoes.StrToDate(((RPMField) objFerias.GozoInic).Value.ToString()).ToString("dd/MM/yyyy");
-				row["GOZO_FINAL"] = Funcoes.StrToDate(((RPMField) objFerias.GozoFinal).Value.ToString()).ToString("dd/MM/yyyy");
+				row["DTADM_SERVI"] = Funcoes.StrToDate(((SYRELINField) objSVinc.Admissao).Value.ToString()).ToString("dd/MM/yyyy");
+				row["AQUIS_INICI"] = Funcoes.StrToDate(((SYRELINField) objFerias.AquiInic).Value.ToString()).ToString("dd/MM/yyyy");
+				row["AQUIS_FINAL"] = Funcoes.StrToDate(((SYRELINField) objFerias.AquiFinal).Value.ToString()).ToString("dd/MM/yyyy");
+				row["GOZO_INICI"] = Funcoes.StrToDate(((SYRELINField) objFerias.GozoInic).Value.ToString()).ToString("dd/MM/yyyy");
+				row["GOZO_FINAL"] = Funcoes.StrToDate(((SYRELINField) objFerias.GozoFinal).Value.ToString()).ToString("dd/MM/yyyy");
 				row["FALTA_SERVI"] = "";
 				row["SALAR_BASE"] = FSalBase.ToString("n");
 				row["REMUN_SERVI"] = vlrVenas.ToString("n");
@@ -1989,19 +1987,19 @@ namespace Folha.forms
 			}
 			else
 			{
-				frmListModelPers frmML = new frmListModelPers("", "TIPO_MODEL = '10'", ((RPMField) objSVinc.CodVincul).Value.ToString());
+				frmListModelPers frmML = new frmListModelPers("", "TIPO_MODEL = '10'", ((SYRELINField) objSVinc.CodVincul).Value.ToString());
 				frmML.ShowDialog();
 				if (frmML.FModelPers != null)
 				{
 					string[] camposMala = null;
 					string[] conteuMala = null;
 					camposMala = getCposMalaDRecFer();
-					conteuMala = new string[] {((RPMField) objSVinc.CodVincul).Value.ToString(), ((RPMField) objServi.Nome).Value.ToString(), cpfServi, descrCargo, Funcoes.StrToDate(((RPMField) objFerias.AquiInic).Value.ToString()).ToString("dd/MM/yyyy"), Funcoes.StrToDate(((RPMField) objFerias.AquiFinal).Value.ToString()).ToString("dd/MM/yyyy"), Funcoes.StrToDate(((RPMField) objFerias.GozoInic).Value.ToString()).ToString("dd/MM/yyyy"), Funcoes.StrToDate(((RPMField) objFerias.GozoFinal).Value.ToString()).ToString("dd/MM/yyyy"), FSalBase.ToString("n"), Funcoes.StrToDate(((RPMField) objSVinc.Admissao).Value.ToString()).ToString("dd/MM/yyyy"),
+					conteuMala = new string[] {((SYRELINField) objSVinc.CodVincul).Value.ToString(), ((SYRELINField) objServi.Nome).Value.ToString(), cpfServi, descrCargo, Funcoes.StrToDate(((SYRELINField) objFerias.AquiInic).Value.ToString()).ToString("dd/MM/yyyy"), Funcoes.StrToDate(((SYRELINField) objFerias.AquiFinal).Value.ToString()).ToString("dd/MM/yyyy"), Funcoes.StrToDate(((SYRELINField) objFerias.GozoInic).Value.ToString()).ToString("dd/MM/yyyy"), Funcoes.StrToDate(((SYRELINField) objFerias.GozoFinal).Value.ToString()).ToString("dd/MM/yyyy"), FSalBase.ToString("n"), Funcoes.StrToDate(((SYRELINField) objSVinc.Admissao).Value.ToString()).ToString("dd/MM/yyyy"),
 				vlrVenas.ToString("n"), vlrPeci.ToString("n"), vlrTer.ToString("n"), vlrInss.ToString("n"), vlrIrrf.ToString("n"), vlrTotVanta.ToString("n"), vlrTotDesco.ToString("n"), totalLiqui.ToString("n"), terFExt, textExt, Funcoes.getDataExtenso(data), classes.Empresa.Nome, classes.Empresa.Cidade, descrUc, descrSecre, descrSecao};
 					// Direct-substitution models query by bond. Other models receive the field and
 					// value arrays directly.
-					if (((RPMField) frmML.FModelPers.EhSubsDirec).Value.Equals("1"))
-						frmML.FModelPers.exibMaladirPadr("where SV.CODIG_VINCU = '" + ((RPMField) objFerias.CodVincu).Value.ToString().Replace("'", "''") + "'", camposMala, conteuMala, false, false);
+					if (((SYRELINField) frmML.FModelPers.EhSubsDirec).Value.Equals("1"))
+						frmML.FModelPers.exibMaladirPadr("where SV.CODIG_VINCU = '" + ((SYRELINField) objFerias.CodVincu).Value.ToString().Replace("'", "''") + "'", camposMala, conteuMala, false, false);
 					else
 						frmML.FModelPers.gerArqMalPers(camposMala, conteuMala);
 				}

@@ -2,13 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.Data.OleDb;
 using Componentes.SYRELIN.Bases;
-using Componentes.SYRELIN.Comum;
-using Componentes.SYRELIN.Utils;
-using Componentes.SYRELIN.Datas;
 using Folha.classes;
-using Folha.formFixo;
 using Folha.forms;
-using Folha.relatorios;
 
 namespace Folha.forms
 {
@@ -145,7 +140,7 @@ namespace Folha.forms
 		
 		void BtnCarrListClick(object sender, EventArgs e)
 		{
-			RPMClassBD lobj_obj = null; 
+			SYRELINClassBD lobj_obj = null; 
 			int cpoV = 0;
 			int cpoN = 1;
 			

@@ -427,7 +427,7 @@ namespace Folha.forms
                 try
                 {
                     string sQLCtChq = getSQLCtChq();
-                    classes.SYRELINReport tRelatorio;
+                    classes.RPMReport tRelatorio;
 
                     // With several management units per CNPJ, each unit's institution data is
                     // placed in memory for the report with special characters stripped; the
@@ -447,7 +447,7 @@ namespace Folha.forms
                         dataSet1.Dispose();
                     }
 
-                    tRelatorio = new classes.SYRELINReport("", false);
+                    tRelatorio = new classes.RPMReport("", false);
                     tRelatorio.OrdConfer = FOrdConfer;
                     tRelatorio.OrdFechFol = FOrdFechFol;
                     tRelatorio.Ejeta = false;
@@ -563,7 +563,7 @@ namespace Folha.forms
                                 sQLCtChq = sQLCtChq.Replace("SEC.DESCR_SECRE", "SC.DESCR_SECAO");
                             }
 
-                            tRelatorio = new classes.SYRELINReport("", false);
+                            tRelatorio = new classes.RPMReport("", false);
                             tRelatorio.OrdConfer = FOrdConfer;
                             tRelatorio.OrdFechFol = FOrdFechFol;
                             tRelatorio.Ejeta = false;

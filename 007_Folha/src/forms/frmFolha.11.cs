@@ -47,7 +47,7 @@ namespace Folha.forms
 			dSRemess = null;
 
 			string stSql = "select RF.CODIG_RESUM, RF.CODIG_VINCU, RF.EMPRE_SERVI, SEC.DESCR_SECRE, S.NOMES_SERVI, S.CPF_SERVI, RF.AGENC_SERVI, RF.CONTA_SERVI, IT.CODIG_EVENT, IT.TIPO_EVENT, IT.QUANT_EVENT, IT.VALOR_EVENT, TP.DESCR_TIPEV, TP.APLIC_PREVI, TP.EVVIN_TIPEV, F.TIPO_FOLHA, RF.TPPRE_RESUM, RF.APOSE_ESPEC, TP.APLIC_IPMA, F.SUBTP_FOLHA from ITENS_RESUMO IT join TIPO_EVENTO TP on IT.CODIG_EVENT = TP.CODIG_TIPEV join RESUMO_FOLHA RF on IT.CODIG_RESUM = RF.CODIG_RESUM join FOLHA F on RF.CODIG_FOLHA = F.CODIG_FOLHA join SERVI_VINCU SV on RF.CODIG_VINCU = SV.CODIG_VINCU join SERVIDOR S on SV.CODIG_SERVI = S.CODIG_SERVI join SECRETARIA SEC on RF.EMPRE_SERVI = SEC.CODIG_SECRE where " + whereRemessa + " order by S.NOMES_SERVI, RF.CODIG_VINCU";
-			classes.SYRELINReport syreLinReport = new classes.SYRELINReport("", false);
+			classes.RPMReport syreLinReport = new classes.RPMReport("", false);
 			syreLinReport.OrdConfer = FOrdConfer;
 			syreLinReport.OrdFechFol = FOrdFechFol;
 			string tituloRel = "Unidade: "+descUC;
@@ -379,11 +379,11 @@ namespace Folha.forms
 			if (dlgResult == DialogResult.Cancel) return;
 			if (!this.edtCodUC.Text.Equals("")) ajustOrdFolha(this.edtCodUC.Text);
 			// Answering "No" to "view?" gives visual = true, and "Yes" gives false. The meaning
-			// depends on the SYRELINReport constructor.
+			// depends on the RPMReport constructor.
 			bool visual = (dlgResult == DialogResult.No);
 			frmOrdem frmO = new frmOrdem();
 			if ((frmO.ShowDialog() == System.Windows.Forms.DialogResult.OK)) {
-				classes.SYRELINReport syreLinReport = new classes.SYRELINReport("", visual);
+				classes.RPMReport syreLinReport = new classes.RPMReport("", visual);
 				syreLinReport.OrdConfer = FOrdConfer;
 				syreLinReport.OrdFechFol = FOrdFechFol;
 				listDetalhes.Focus(); string unidCover = ""; int totQuadUC = 0;
@@ -485,7 +485,7 @@ namespace Folha.forms
 			frmFiltVinc frmF = new frmFiltVinc(getSqlFolha(), " where SV.SITUA_SERVI = '1'", 0);
 			if (frmF.ShowDialog() == DialogResult.OK) {
 				if (!this.edtCodUC.Text.Equals("")) ajustOrdFolha(this.edtCodUC.Text);
-				classes.SYRELINReport syreLinReport = new classes.SYRELINReport("", false);
+				classes.RPMReport syreLinReport = new classes.RPMReport("", false);
 				syreLinReport.OrdConfer = FOrdConfer;
 				syreLinReport.OrdFechFol = FOrdFechFol;
 				string unidCover = "Unidade: "+edtDescUC.Text;

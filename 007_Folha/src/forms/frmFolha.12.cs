@@ -4,17 +4,9 @@ using System.Data;
 using System.Windows.Forms;
 using Componentes.SYRELIN.Bases;
 using comum;
-using CalvaDor.forms;
-using CalvaDor.classes.sqldb;
-using CalvaDor.classes.utils;
-using auxForm;
-using CCHelper;
 using System.Collections;
-using CalvaDor.classes.doforms;
-using CalvaDor.classes.db;
 using Folha.cf;
 using Folha.classes;
-using Folha.classes.sqldb;
 
 namespace Folha.forms
 {

@@ -1,7 +1,6 @@
 using Componentes.SYRELIN.Bases;
 using comum;
 using Folha.classes;
-using Folha.models;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -13,7 +12,7 @@ namespace Folha.forms
     {
         private bool checkList(bool comMSG)
         {
-            if (((RPMField)folha.FolVazia).Value.ToString().Equals("1")) return true;
+            if (((SYRELINField)folha.FolVazia).Value.ToString().Equals("1")) return true;
             if (utils.getCfgExtra("CHECK_LIST", -1, "2").Equals("2")) return true;
             bool liberContCheq = utils.getCfgExtra("ARQUNREMBCO", -1, "2").Equals("1");
             if (!liberContCheq) utils.inicParada("Check-List da UC: "+ edtDescUC.Text + "..."); else  utils.inicParada("AGUARDE, efetuando um Check-List...");
@@ -26,7 +25,7 @@ namespace Folha.forms
                 cmdSQL += "where "+ getWherResPers(false);
             else
             {
-                cmdSQL += "where RF.CODIG_FOLHA = '" + ((RPMField)folha.Chave).Value.ToString() + "'";
+                cmdSQL += "where RF.CODIG_FOLHA = '" + ((SYRELINField)folha.Chave).Value.ToString() + "'";
                 if (!liberContCheq) cmdSQL += " and SEC.UNCON_SECRE = '" + edtCodUC.Text.Replace("'", "''") + "'";
             }
             cmdSQL += " order by S.NOMES_SERVI, RF.CODIG_VINCU";
@@ -99,7 +98,7 @@ namespace Folha.forms
                 " join SERVIDOR S on SV.CODIG_SERVI=S.CODIG_SERVI " +
                 " join SECRETARIA SEC on RF.EMPRE_SERVI=SEC.CODIG_SECRE " +
                 " join SECAO SC on RF.SECAO_SERVI=SC.CODIG_SECAO " +
-                " where RF.CODIG_FOLHA = '" + ((RPMField)folha.Chave).Value.ToString() + "'"; 
+                " where RF.CODIG_FOLHA = '" + ((SYRELINField)folha.Chave).Value.ToString() + "'"; 
             if (!Empresa.Cnpj.Equals("22980999000115"))
                 cmdSQL += " and TP.EVVIN_TIPEV = '66'";
             else
@@ -156,7 +155,7 @@ namespace Folha.forms
 
         private void BtnFechWC_Click(object sender, EventArgs e)
         {
-            Conta.lancWCFolha(((RPMField)folha.Chave).Value.ToString(), false);
+            Conta.lancWCFolha(((SYRELINField)folha.Chave).Value.ToString(), false);
         }
 
         private void listDetalhes_CellClick(object sender, DataGridViewCellEventArgs e)
@@ -245,16 +244,16 @@ namespace Folha.forms
                 }
                 else if (frmRes.rbOpcao_2.Checked)
                 {
-                    string cmdSQL = "select RC.DESLI_RESCI from RESCISAO RC join RESUMO_FOLHA RF on RC.CODIG_RESUM=RF.CODIG_RESUM where RF.CODIG_FOLHA='" + ((RPMField)folha.Chave).Value.ToString() + "' group by RC.DESLI_RESCI";
+                    string cmdSQL = "select RC.DESLI_RESCI from RESCISAO RC join RESUMO_FOLHA RF on RC.CODIG_RESUM=RF.CODIG_RESUM where RF.CODIG_FOLHA='" + ((SYRELINField)folha.Chave).Value.ToString() + "' group by RC.DESLI_RESCI";
                     DataSet ds = infoBD.ObjConexao.getDataSet(cmdSQL, ref infoBD.Conn);
                     if (ds.Tables[0].Rows.Count>0)
                     {
                         Desligamento newDeslig = new Desligamento();
                         newDeslig.Consultar("");
                         if (!Funcao.chavNula(newDeslig))
-                            if (MessageBox.Show("Deseja mesmo alterar o desligamento das Rescisões do código " + ds.Tables[0].Rows[0][0].ToString() + " para o "+((RPMField)newDeslig.Chave).Value.ToString()+"?", Funcao.cCaptMsg, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                            if (MessageBox.Show("Deseja mesmo alterar o desligamento das Rescisões do código " + ds.Tables[0].Rows[0][0].ToString() + " para o "+((SYRELINField)newDeslig.Chave).Value.ToString()+"?", Funcao.cCaptMsg, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                             {
-                                cmdSQL = "update RESCISAO RC set RC.DESLI_RESCI = '"+((RPMField)newDeslig.Chave).Value.ToString()+"' where RC.CODIG_RESCI in (select RC2.CODIG_RESCI from RESCISAO RC2 join RESUMO_FOLHA RF2 on RC2.CODIG_RESUM=RF2.CODIG_RESUM where RF2.CODIG_FOLHA='" + ((RPMField)folha.Chave).Value.ToString() + "')";
+                                cmdSQL = "update RESCISAO RC set RC.DESLI_RESCI = '"+((SYRELINField)newDeslig.Chave).Value.ToString()+"' where RC.CODIG_RESCI in (select RC2.CODIG_RESCI from RESCISAO RC2 join RESUMO_FOLHA RF2 on RC2.CODIG_RESUM=RF2.CODIG_RESUM where RF2.CODIG_FOLHA='" + ((SYRELINField)folha.Chave).Value.ToString() + "')";
                                 if (infoBD.Banco.Equals(Conexao.Banco.Firebird))
                                     cmdSQL = cmdSQL.Replace("RC ", " ").Replace("RC.", "");
                                 if (newDeslig.ExecBco.alterBD(cmdSQL))
@@ -273,7 +272,7 @@ namespace Folha.forms
 
         private void btnListGPS_Click(object sender, EventArgs e)
         {
-            frmExbGPSFol frm = new frmExbGPSFol(Funcoes.StrToInt(((RPMField)folha.Chave).Value.ToString()));
+            frmExbGPSFol frm = new frmExbGPSFol(Funcoes.StrToInt(((SYRELINField)folha.Chave).Value.ToString()));
             frm.ShowDialog();
             frm.Dispose();
         }
@@ -285,7 +284,7 @@ namespace Folha.forms
 
         private void btnRecalcFolha_Click(object sender, EventArgs e)
         {
-            string wWhereFiltro = "where RF.CODIG_FOLHA = " + ((RPMField)folha.Chave).Value.ToString();
+            string wWhereFiltro = "where RF.CODIG_FOLHA = " + ((SYRELINField)folha.Chave).Value.ToString();
             int wPDV = 0;
             string wListMemor = infoBD.frmPrin.getXMLMemor(getTitMatrChec(), ref wPDV);
             DataSet dsFiltAtual = null;
@@ -296,7 +295,7 @@ namespace Folha.forms
                 if (ExeFiltAvancFol())
                 {
                     if (!infoBD.frmPrin.AuxFiltAvanc.SqlWher.Equals("")) wWhereFiltro += " and " + infoBD.frmPrin.AuxFiltAvanc.SqlWher;
-                    if (!exibFiltIndFol("", wWhereFiltro, Funcoes.StrToInt(((RPMField)folha.Chave).Value.ToString()), false)) wWhereFiltro = "";
+                    if (!exibFiltIndFol("", wWhereFiltro, Funcoes.StrToInt(((SYRELINField)folha.Chave).Value.ToString()), false)) wWhereFiltro = "";
                 }
                 else wWhereFiltro = "";
             }
@@ -346,7 +345,7 @@ namespace Folha.forms
                 if (onlyAttBases)
                 {
                     ServiVincul wVinc = new ServiVincul();
-                    ((RPMField)wVinc.CodVincul).Value = row["CODIG_VINCU"].ToString();
+                    ((SYRELINField)wVinc.CodVincul).Value = row["CODIG_VINCU"].ToString();
                     wVinc.setVlrObjChave();
                     processNEW(folha, wVinc, Funcoes.StrToInt(row["CODIG_RESUM"].ToString()), false, ref wStrDebGlosVt, false, true);
                     wVinc = null;
@@ -365,12 +364,12 @@ namespace Folha.forms
         private void btnIncWCFolResc_Click(object sender, EventArgs e)
         {
             utils.inicParada("Atualizando WEBCard...");
-            string cmdSQL = "select RF.CODIG_VINCU, RF.CODIG_RESUM from RESUMO_FOLHA RF where RF.CODIG_FOLHA = " + ((RPMField)folha.Chave).Value.ToString();
+            string cmdSQL = "select RF.CODIG_VINCU, RF.CODIG_RESUM from RESUMO_FOLHA RF where RF.CODIG_FOLHA = " + ((SYRELINField)folha.Chave).Value.ToString();
             DataSet ds = infoBD.ObjConexao.getDataSet(cmdSQL, ref infoBD.Conn);
             foreach (DataRow row in ds.Tables[0].Rows)
             {
                 utils.cancParada(ds.Tables[0].Rows.Count, false);
-                frmRescisao.incWebCard(FEvtoWebC, row["CODIG_VINCU"].ToString(), ((RPMField)folha.Compet).Value.ToString(), row["CODIG_RESUM"].ToString(), ((RPMField)folha.Tipo).Value.ToString());
+                frmRescisao.incWebCard(FEvtoWebC, row["CODIG_VINCU"].ToString(), ((SYRELINField)folha.Compet).Value.ToString(), row["CODIG_RESUM"].ToString(), ((SYRELINField)folha.Tipo).Value.ToString());
             }
             ds.Dispose();ds=null;
             utils.finalParada();
@@ -398,8 +397,8 @@ namespace Folha.forms
 
         private void BtnDefFolTrans_Click(object sender, EventArgs e)
         {
-            int.TryParse(((RPMField)folha.Chave).Value.ToString(), out FChavFolTransf);
-            if (FChavFolTransf>0) btnExcFunc.Text = "Mover para: " + ((RPMField)folha.Titulo).Value.ToString();
+            int.TryParse(((SYRELINField)folha.Chave).Value.ToString(), out FChavFolTransf);
+            if (FChavFolTransf>0) btnExcFunc.Text = "Mover para: " + ((SYRELINField)folha.Titulo).Value.ToString();
         }
 
         private void btnAssFolha_Click(object sender, EventArgs e)
@@ -431,8 +430,8 @@ namespace Folha.forms
                     if (MessageBox.Show("Confirma a mudança de "+tbPlan.Rows.Count.ToString()+" servidor(es) para a folha atual?", Funcao.cCaptMsg, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                     {
                             string cmdSQL = "select F.CODIG_FOLHA from FOLHA F " +
-                                " where F.TIPO_FOLHA = '"+((RPMField)folha.Tipo).Value.ToString()+"' and F.SUBTP_FOLHA = '1' and F.MES_FOLHA = '"+ ((RPMField)folha.Compet).Value.ToString() + "' " +
-                                " and F.CODIG_FOLHA <> "+ ((RPMField)folha.Chave).Value.ToString() +" and F.STATU_FOLHA <> '2'";
+                                " where F.TIPO_FOLHA = '"+((SYRELINField)folha.Tipo).Value.ToString()+"' and F.SUBTP_FOLHA = '1' and F.MES_FOLHA = '"+ ((SYRELINField)folha.Compet).Value.ToString() + "' " +
+                                " and F.CODIG_FOLHA <> "+ ((SYRELINField)folha.Chave).Value.ToString() +" and F.STATU_FOLHA <> '2'";
                             DataSet ds = infoBD.ObjConexao.getDataSet(cmdSQL, ref infoBD.Conn);
                             if (ds.Tables[0].Rows.Count>0)
                             {
@@ -447,7 +446,7 @@ namespace Folha.forms
                                         ResumoFolha resumo = new ResumoFolha();
                                         resumo = resumo.getResumo(Funcoes.StrToInt(ds.Tables[0].Rows[0]["CODIG_FOLHA"].ToString()), row["MATRICULA"].ToString());
                                         if (!Funcao.chavNula(resumo)) 
-                                            resumo.ExecBco.alterBD("update RESUMO_FOLHA RF set RF.CODIG_FOLHA = "+ ((RPMField)folha.Chave).Value.ToString() + " where RF.CODIG_RESUM = '"+((RPMField)resumo.Chave).Value.ToString()+"'");
+                                            resumo.ExecBco.alterBD("update RESUMO_FOLHA RF set RF.CODIG_FOLHA = "+ ((SYRELINField)folha.Chave).Value.ToString() + " where RF.CODIG_RESUM = '"+((SYRELINField)resumo.Chave).Value.ToString()+"'");
                                         resumo = null;
                                     }
                                     utils.finalParada();
@@ -473,10 +472,10 @@ namespace Folha.forms
                        " join SECRETARIA SEC on RF.EMPRE_SERVI=SEC.CODIG_SECRE " +
                        " join SECAO SC on RF.SECAO_SERVI=SC.CODIG_SECAO " +
                        " join FOLHA F on RF.CODIG_FOLHA=F.CODIG_FOLHA " +
-                       " where F.TIPO_FOLHA = '" + ((RPMField)folha.Tipo).Value.ToString() + "' and F.MES_FOLHA = '" + ((RPMField)folha.Compet).Value.ToString() + "' and F.CODIG_FOLHA <> " + ((RPMField)folha.Chave).Value.ToString() + " and F.STATU_FOLHA <> '2'";
+                       " where F.TIPO_FOLHA = '" + ((SYRELINField)folha.Tipo).Value.ToString() + "' and F.MES_FOLHA = '" + ((SYRELINField)folha.Compet).Value.ToString() + "' and F.CODIG_FOLHA <> " + ((SYRELINField)folha.Chave).Value.ToString() + " and F.STATU_FOLHA <> '2'";
                     if (!infoBD.frmPrin.AuxFiltAvanc.SqlWher.Equals("")) cmdSQL += " and " + infoBD.frmPrin.AuxFiltAvanc.SqlWher;
                     cmdSQL += " group by RF.CODIG_RESUM, RF.CODIG_VINCU, S.NOMES_SERVI, F.DATA_FOLHA, F.TITUL_FOLHA order by S.NOMES_SERVI";
-                    frmExbFuncAssocFol frm = new frmExbFuncAssocFol(cmdSQL, Funcoes.StrToInt(((RPMField)folha.Chave).Value.ToString()));
+                    frmExbFuncAssocFol frm = new frmExbFuncAssocFol(cmdSQL, Funcoes.StrToInt(((SYRELINField)folha.Chave).Value.ToString()));
                     frm.ShowDialog();
                     frm.Dispose();
                     carrListDetal();

@@ -119,7 +119,7 @@ public partial class frmFolha : frmPadrao {
          if (!lstCpf.Equals("\'")) {
             lstCpf = lstCpf.Remove(lstCpf.Length - 2);
             bool evVER = folha.Tipo.Value.ToString().Equals("3");
-            SYRELINReport impRel = new SYRELINReport("");
+            RPMReport impRel = new RPMReport("");
             impRel.OrdConfer = FOrdConfer;
             impRel.OrdFechFol = FOrdFechFol;
             string escrita = "Unidade: Relação personalizada";

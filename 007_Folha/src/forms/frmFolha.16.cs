@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using Componentes.SYRELIN.Bases;
 using comum;
 using Folha.classes;
-using Folha.classes.master;
-using Folha.classes.ajuda;
 
 namespace Folha.forms
 {
@@ -445,7 +443,7 @@ namespace Folha.forms
             {
                 string esqlfol = getSqlFolha();
                 string wher = "where " + getWherResPers(true);
-                SYRELINReport rpmrpt = new SYRELINReport("", true);
+                RPMReport rpmrpt = new RPMReport("", true);
                 RelFecham rptfecham = new RelFecham(rpmrpt, folha.Compet.Value.ToString(), Funcoes.StrToInt(folha.Chave.Value.ToString()));
                 // INTEGR_CONTAB is set only while the report data is built and is removed before
                 // the message box.

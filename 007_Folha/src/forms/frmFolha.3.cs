@@ -10,7 +10,6 @@ using Folha.classes;
 using comum;
 using auxVB;
 using Microsoft.Win32;
-using Folha.relat;
 using System.Linq;
 
 
@@ -338,7 +337,7 @@ namespace Folha.forms
             it.TpFolha = folha.Tipo.Value.ToString()[0];
             it.FolRecibo = folha.SubTipo.Value.ToString().Equals("3");
             it.AtAut = chBxAtAut.Checked;
-            RPMClassBD x = (RPMClassBD)it;
+            SYRELINClassBD x = (SYRELINClassBD)it;
             utils.setVlrObj_DataGridView(listEvent, ref x);
             it = (ItemFolha)x;
                         

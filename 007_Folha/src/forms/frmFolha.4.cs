@@ -1,6 +1,5 @@
 using Componentes.SYRELIN.Bases;
 using comum;
-using comum.Bases;
 using Folha.classes;
 using static Folha.classes.infoBD;
 using System;

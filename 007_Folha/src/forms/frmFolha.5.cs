@@ -27,7 +27,7 @@ namespace Folha.forms
 			}
 			
 			if (e.KeyCode == Keys.F11) {
-				RPMClassBD objLog = folha;
+				SYRELINClassBD objLog = folha;
 				string strTitJan = "LOG - " + folha.Titulo.Value.ToString();
 				// With no active control, F11 does nothing. With a control other than the two
 				// lists active, the log of the whole payroll is shown.

@@ -4,16 +4,11 @@ using System.Data;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
-using auxTrabFolha;
 using comum;
 using Componentes.SYRELIN.Bases;
-using Entidades;
 using Folha;
 using Folha.classes;
-using Regime;
 using Root.Reports;
-using Folha.forms.relFolha;
-using Folha.forms.regime;
 using static comum.Funcoes;
 using static Folha.classes.infoBD;
 

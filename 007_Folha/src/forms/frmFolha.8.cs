@@ -10,7 +10,6 @@ using System.IO;
 using comum;
 using static comum.Funcoes;
 using Componentes.SYRELIN.Bases;
-using Reports;
 #endregion
 
 namespace Folha.forms

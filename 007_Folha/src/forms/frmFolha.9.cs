@@ -8,7 +8,6 @@ namespace Folha.forms
 	using comum;
 	using Componentes.SYRELIN.Bases;
 	using Folha.classes;
-	using Reports;
 
 	public partial class frmFolha : Folha.forms.frmPadrao
 	{

@@ -537,7 +537,7 @@ namespace Folha.forms
 				&& this.folha.State != Tipos.State.Browser &&
 				(this.listFolhas.CurrentRow.Cells["CODIG_FOLHA"].Value.ToString() !=
 				this.folha.Chave.Value.ToString())) {
-				RPMClassBD refFolha = (RPMClassBD) this.folha;
+				SYRELINClassBD refFolha = (SYRELINClassBD) this.folha;
 				utils.setVlrObj_DataGridView(this.listFolhas, ref refFolha);
 				this.folha = (Folha) refFolha;
 				// manda para Chave o valor no campo em que é chave, neste caso CODIG_FOLHA

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Folha.classes;
 using Componentes.SYRELIN.Bases;
 using Componentes.SYRELIN.Bases.Controle;
-using Componentes.SYRELIN.Bases.Tipos;
+using static Componentes.SYRELIN.Bases.Tipos;
 
 namespace Folha.forms
 {
@@ -24,7 +24,7 @@ namespace Folha.forms
         private Label label1;
         private Label label9;
         private TextBox edtDescFunc; 
-        private RPMBtnCons btnFunc;
+        private SYRELINBtnCons btnFunc;
         public TextBox edtMatricula;
 
 
@@ -195,7 +195,7 @@ namespace Folha.forms
         private void InitializeComponent()
         {
 			ComponentResourceManager resources = new ComponentResourceManager(typeof(frmFuncEsp));
-			this.btnFunc = new RPMBtnCons();
+			this.btnFunc = new SYRELINBtnCons();
 			this.edtDescFunc = new TextBox();
 			this.label9 = new Label();
 			this.edtMatricula = new TextBox();

@@ -1,4 +1,3 @@
-using Componentes.SYRELIN.Tipos;
 using System.Windows.Forms;
 
 namespace Folha.forms

@@ -31,11 +31,11 @@ namespace Folha.forms
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmIntReman));
             this.lblUOOrigem = new System.Windows.Forms.Label();
             this.edtCodCta = new System.Windows.Forms.TextBox();
-            this.btnCta = new Componentes.SYRELIN.Bases.Controle.RPMBtnCons();
+            this.btnCta = new Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons();
             this.edtDescCta = new System.Windows.Forms.TextBox();
             this.lblCta = new System.Windows.Forms.Label();
             this.edtCodPjAtiv = new System.Windows.Forms.TextBox();
-            this.btnPjAtiv = new Componentes.SYRELIN.Bases.Controle.RPMBtnCons();
+            this.btnPjAtiv = new Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons();
             this.edtDescUODest = new System.Windows.Forms.TextBox();
             this.label1 = new System.Windows.Forms.Label();
             this.edtValor = new System.Windows.Forms.TextBox();
@@ -231,11 +231,11 @@ namespace Folha.forms
         #endregion
 
         public System.Windows.Forms.TextBox edtCodCta;
-        private Componentes.SYRELIN.Bases.Controle.RPMBtnCons btnCta;
+        private Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons btnCta;
         private System.Windows.Forms.TextBox edtDescCta;
         private System.Windows.Forms.Label lblCta;
         public System.Windows.Forms.TextBox edtCodPjAtiv;
-        private Componentes.SYRELIN.Bases.Controle.RPMBtnCons btnPjAtiv;
+        private Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons btnPjAtiv;
         private System.Windows.Forms.TextBox edtDescUODest;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label lblValor;

@@ -113,7 +113,7 @@ namespace Folha.forms {
         }
         private void btnUO_Click(object sender, EventArgs e) {
             // The origin project/activity is excluded, so the destination always differs from it.
-            RPMClassBD objTBL = FIntResum.getConsPjAtiv("PJATUO.CODIG_PJATV <> '" + this.FProjAtivOrig.ToString() + "'");
+            SYRELINClassBD objTBL = FIntResum.getConsPjAtiv("PJATUO.CODIG_PJATV <> '" + this.FProjAtivOrig.ToString() + "'");
             if (!Funcao.chavNula(objTBL)) {
                 edtCodPjAtiv.Text = objTBL.fieldByName("CODIG_PJATV", true).Value.ToString();
                 edtUODest.Text = objTBL.fieldByName("CODIG_SECRE", true).Value.ToString();

@@ -6,7 +6,6 @@ using System.Data;
 using System.Windows.Forms;
 using comum;
 using classes;
-using dal;
 
 public partial class frmIntegContab : frmDialogo
 {

@@ -1,5 +1,4 @@
 using Folha.classes;
-using Folha.modulos;
 using System;
 using System.Collections;
 using System.Data;
@@ -604,7 +603,7 @@ namespace Folha.forms
 
             if (MessageBox.Show("Deseja mesmo excluir o remanejamento selecionado?", "Norte Sistemas", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
-                Componentes.SYRELIN.Bases.RPMClassBD oTbRem = FIntResum.getClassReman(false, false);
+                Componentes.SYRELIN.Bases.SYRELINClassBD oTbRem = FIntResum.getClassReman(false, false);
 
                 oTbRem.fieldByName("CODIG_FOLHA").Value = this.FIntResum.fieldByName("CODIG_FOLHA").Value.ToString();
                 oTbRem.fieldByName("CODIG_PJATV").Value = listReman.CurrentRow.Cells["CODIG_PJATV"].Value.ToString();

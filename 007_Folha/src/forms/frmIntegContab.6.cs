@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using comum;
-using comum.relatorios;
 using Folha;
 using Componentes.SYRELIN.Bases;
 using Folha.classes;
-using Folha.relatorios;
-using Reports;
 using Microsoft.CSharp;
 
 namespace Folha.forms {

@@ -3,7 +3,6 @@ using System.Data.OleDb;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Reports;
 
 namespace Folha.forms
 {

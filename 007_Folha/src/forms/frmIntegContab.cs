@@ -30,8 +30,8 @@ namespace Folha.forms
                   return;
               }
              String Chave = "";
-             RPMClassBD classe = new Integ_Resumo(true);
-             RPMClassBD Cfg = ((Integ_Resumo)classe).getClassFolha(false);
+             SYRELINClassBD classe = new Integ_Resumo(true);
+             SYRELINClassBD Cfg = ((Integ_Resumo)classe).getClassFolha(false);
              // The stored folha key is this accounting unit's code followed by the file's folha
              // code, e.g. unit 12 and folha 345 give "12345". Two units importing the same file
              // therefore get different keys.
@@ -45,7 +45,7 @@ namespace Folha.forms
              //Integração
              string Model = "1";
              utils.inicParada("Aguarde, sincronizando as configurações...");
-             RPMClassBD Cfgs = ((Integ_Resumo)classe).getClassConfig(false);
+             SYRELINClassBD Cfgs = ((Integ_Resumo)classe).getClassConfig(false);
              foreach (DataRow Row in Ds.Tables["CONFIGURA"].Rows)   //Inclusão das Configs do resumo.
              {   utils.cancParada(Ds.Tables["CONFIGURA"].Rows.Count);
                  Funcao.setValueClassBD(Cfgs, Row);
@@ -62,7 +62,7 @@ namespace Folha.forms
             utils.finalParada();
             //UOs
             utils.inicParada("Aguarde, sincronizando as UOs...");
-             RPMClassBD UO = ((Integ_Resumo)classe).getClassUO(false);
+             SYRELINClassBD UO = ((Integ_Resumo)classe).getClassUO(false);
              foreach (DataRow Row in Ds.Tables["SECRETARIA"].Rows)                   //Inclusão de UO.
              {   utils.cancParada(Ds.Tables["SECRETARIA"].Rows.Count);
                  Funcao.setValueClassBD(UO, Row);
@@ -73,7 +73,7 @@ namespace Folha.forms
             utils.finalParada();
              //Setores
              bool TerminouReg = false;
-             RPMClassBD Setor;
+             SYRELINClassBD Setor;
              if (Model.Equals("1"))
              {
                  utils.inicParada("Aguarde, sincronizando as Subdivisões...");
@@ -109,7 +109,7 @@ namespace Folha.forms
                 // Resetting the last clicked folha makes the next CellEnter on listFol reload the
                 // detail grids, even when the same code is selected again.
                 FUltFolClic = 0;
-                RPMClassBD TipEvent = ((Integ_Resumo)classe).getClassTipEvt(false);
+                SYRELINClassBD TipEvent = ((Integ_Resumo)classe).getClassTipEvt(false);
                 utils.inicParada("Aguarde, adicionando o resumo...");
                 foreach (DataRow Row in Ds.Tables["FOLHA"].Rows)                   //Inclusão das folhas.
                 {
@@ -193,7 +193,7 @@ namespace Folha.forms
                   utils.finalParada();
                 //Previdência
                  utils.inicParada("Aguarde, sincronizando a Previdência...");
-                 RPMClassBD CfgPrev = ((Integ_Resumo)classe).getClassPrevid(false);
+                 SYRELINClassBD CfgPrev = ((Integ_Resumo)classe).getClassPrevid(false);
                  foreach (DataRow Row in Ds.Tables["PREVIDENCIA"].Rows)            //Inclusão de Previdencia.
                  {   utils.cancParada(Ds.Tables["PREVIDENCIA"].Rows.Count);
                      Funcao.setValueClassBD(CfgPrev, Row);
@@ -209,7 +209,7 @@ namespace Folha.forms
 
                 //Pensões
                 utils.inicParada("Aguarde, sincronizando as Pensões...");
-                 RPMClassBD CfgPensao = ((Integ_Resumo)classe).getClassPensao(false);
+                 SYRELINClassBD CfgPensao = ((Integ_Resumo)classe).getClassPensao(false);
                 // PENSAO is the only optional table. Every other table read here is indexed
                 // directly, and its absence throws.
                 if (Ds.Tables["PENSAO"] != null)
@@ -356,7 +356,7 @@ namespace Folha.forms
         /// </summary>
         private void addRemanej(string chavFolha, string pjAtivOrig, string uoOrig, string setOrig, string codCta, string pjAtivDest, string uoDest, string setDest, bool ehAutom, double valor) 
         { //Passa tudo como texto, verdadeiro se for automático.
-          RPMClassBD linha = FIntResum.getClassReman(false, false);
+          SYRELINClassBD linha = FIntResum.getClassReman(false, false);
           linha.fieldByName("CODIG_FOLHA", false).Value = chavFolha.ToString();
           linha.fieldByName("CODIG_PJATV", false).Value = pjAtivOrig;
           linha.fieldByName("EMPRE_SERVI", false).Value = uoOrig;
@@ -447,7 +447,7 @@ namespace Folha.forms
                                     // sides, which lancRemanAutom expands to every sector. Because
                                     // it matches an existing rule by key, it is not inserted
                                     // twice.
-                                    RPMClassBD linha = FIntResum.getClassReman(false, true);
+                                    SYRELINClassBD linha = FIntResum.getClassReman(false, true);
                                     linha.fieldByName("CODIG_PJATV", false).Value = PjAtivOrig.ToString();
                                     linha.fieldByName("EMPRE_SERVI", false).Value = UOOrig.ToString();
                                     linha.fieldByName("SETOR_SERVI", false).Value = 0;

@@ -30,7 +30,7 @@ namespace Folha.forms
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmIntegDePara));
             this.edtCodPara = new System.Windows.Forms.TextBox();
-            this.btnPara = new Componentes.SYRELIN.Bases.Controle.RPMBtnCons();
+            this.btnPara = new Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons();
             this.edtDescPara = new System.Windows.Forms.TextBox();
             this.label1 = new System.Windows.Forms.Label();
             this.edtDescAtual = new System.Windows.Forms.TextBox();
@@ -150,7 +150,7 @@ namespace Folha.forms
         #endregion
 
         public System.Windows.Forms.TextBox edtCodPara;
-        private Componentes.SYRELIN.Bases.Controle.RPMBtnCons btnPara;
+        private Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons btnPara;
         private System.Windows.Forms.TextBox edtDescPara;
         private System.Windows.Forms.Label label1;
         public System.Windows.Forms.Label lblVlrAtual;

@@ -7,12 +7,12 @@ using Folha.classes;
 namespace Folha.forms {
     public partial class frmIntegDePara : frmDialogo {
         Integ_Resumo FIntResum;
-        RPMClassBD FClassAlterar = null;
+        SYRELINClassBD FClassAlterar = null;
 
         string FCpoCodAlter = "";
         string FWherComplCons = "";
 
-        public frmIntegDePara(Integ_Resumo classIntResum, RPMClassBD classAlterar, string cpoCodAlterar, string wherCompCons) {
+        public frmIntegDePara(Integ_Resumo classIntResum, SYRELINClassBD classAlterar, string cpoCodAlterar, string wherCompCons) {
             InitializeComponent();
             FIntResum = classIntResum;
             FClassAlterar = classAlterar;
@@ -21,7 +21,7 @@ namespace Folha.forms {
         }
 
         private void btnPara_Click(object sender, EventArgs e) {
-            RPMClassBD objTBL = null;
+            SYRELINClassBD objTBL = null;
             string cpoCod = "";
             string cpoDesc = "";
             // The lookup depends on the table of the record's first field. Any other table leaves

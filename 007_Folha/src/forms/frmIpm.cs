@@ -4,8 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 using Componentes.SYRELIN.Bases;
-using Componentes.SYRELIN.Bases.Banco;
-using Componentes.SYRELIN.Bases.Tipos;
+using static Componentes.SYRELIN.Bases.Tipos;
 using Folha.classes;
 using CALC=Folha.classes.utils;
 

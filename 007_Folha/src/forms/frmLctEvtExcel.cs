@@ -7,13 +7,11 @@ namespace Folha.forms
     using System.Data;
     using System.Data.OleDb;
     using comum;
-    using comum.classes;
     using Folha.classes;
     using Folha.classes.classIntegr;
     using static Folha.classes.infoBD;
     using Componentes.SYRELIN.Bases;
-    using Componentes.SYRELIN.Componentes;
-    using Componentes.SYRELIN.Bases.Tipos;
+    using static Componentes.SYRELIN.Bases.Tipos;
     using Folha.classes.Reports;
     using System.Linq;
 

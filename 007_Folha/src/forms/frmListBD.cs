@@ -7,7 +7,6 @@ using System.Text;
 using System.Windows.Forms;
 using Folha.classes;
 using Folha.cfFolWeb;
-using Folha.bco.print;
 using System.Runtime.InteropServices;
 using System.Web;
 using System.Net;
@@ -1072,65 +1071,65 @@ namespace Folha.forms
             System.Data.DataTable dtScript = new System.Data.DataTable();
             dtScript.Columns.Add("INSTRUCAO");
 
-            RPMClassBD cbd = new Servidor();
+            SYRELINClassBD cbd = new Servidor();
 
-            StrRPMField fStr_CNPJ_DADOS = new StrRPMField("DADOS_ENVIAR", "(14)");
+            StrSYRELINField fStr_CNPJ_DADOS = new StrSYRELINField("DADOS_ENVIAR", "(14)");
             fStr_CNPJ_DADOS.NomField = "CNPJ_INSTI";
             fStr_CNPJ_DADOS.isChavPrim = true;
-            StrRPMField fStr_CODIG_VINCU = new StrRPMField("DADOS_ENVIAR", "(30)");
+            StrSYRELINField fStr_CODIG_VINCU = new StrSYRELINField("DADOS_ENVIAR", "(30)");
             fStr_CODIG_VINCU.NomField = "CODIG_VINCU";
             fStr_CODIG_VINCU.isChavPrim = true;
-            IntRPMField fInt_CODIG_FOLHA = new IntRPMField("DADOS_ENVIAR");
+            IntSYRELINField fInt_CODIG_FOLHA = new IntSYRELINField("DADOS_ENVIAR");
             fInt_CODIG_FOLHA.NomField = "CODIG_FOLHA";
             fInt_CODIG_FOLHA.isChavPrim = true;
-            StrRPMField fStr_CPF = new StrRPMField("DADOS_ENVIAR", "(14)");
+            StrSYRELINField fStr_CPF = new StrSYRELINField("DADOS_ENVIAR", "(14)");
             fStr_CPF.NomField = "CPF";
-            IntRPMField fInt_EXERC_FOLHA = new IntRPMField("DADOS_ENVIAR");
+            IntSYRELINField fInt_EXERC_FOLHA = new IntSYRELINField("DADOS_ENVIAR");
             fInt_EXERC_FOLHA.NomField = "EXERC_FOLHA";
-            StrRPMField fStrEnvioOk = new StrRPMField("DADOS_ENVIAR", "(1)");
+            StrSYRELINField fStrEnvioOk = new StrSYRELINField("DADOS_ENVIAR", "(1)");
             fStrEnvioOk.NomField = "ENVIO_OK";
-            StrRPMField fStrTIT1 = new StrRPMField("DADOS_ENVIAR", "(255)");
+            StrSYRELINField fStrTIT1 = new StrSYRELINField("DADOS_ENVIAR", "(255)");
             fStrTIT1.NomField = "TIT1";
-            StrRPMField fStrTIT2 = new StrRPMField("DADOS_ENVIAR", "(255)");
+            StrSYRELINField fStrTIT2 = new StrSYRELINField("DADOS_ENVIAR", "(255)");
             fStrTIT2.NomField = "TIT2";
-            StrRPMField fStrTIT3 = new StrRPMField("DADOS_ENVIAR", "(255)");
+            StrSYRELINField fStrTIT3 = new StrSYRELINField("DADOS_ENVIAR", "(255)");
             fStrTIT3.NomField = "TIT3";
-            StrRPMField fStrLINHA1FUNC = new StrRPMField("DADOS_ENVIAR", "(255)");
+            StrSYRELINField fStrLINHA1FUNC = new StrSYRELINField("DADOS_ENVIAR", "(255)");
             fStrLINHA1FUNC.NomField = "LINHA1FUNC";
-            StrRPMField fStrLINHA2FUNC = new StrRPMField("DADOS_ENVIAR", "(255)");
+            StrSYRELINField fStrLINHA2FUNC = new StrSYRELINField("DADOS_ENVIAR", "(255)");
             fStrLINHA2FUNC.NomField = "LINHA2FUNC";
-            StrRPMField fStrLINHA3FUNC = new StrRPMField("DADOS_ENVIAR", "(255)");
+            StrSYRELINField fStrLINHA3FUNC = new StrSYRELINField("DADOS_ENVIAR", "(255)");
             fStrLINHA3FUNC.NomField = "LINHA3FUNC";
-            StrRPMField fStrMENS1_CTCHQ = new StrRPMField("DADOS_ENVIAR", "(255)");
+            StrSYRELINField fStrMENS1_CTCHQ = new StrSYRELINField("DADOS_ENVIAR", "(255)");
             fStrMENS1_CTCHQ.NomField = "MENS1_CTCHQ";
-            StrRPMField fStrMENS2_CTCHQ = new StrRPMField("DADOS_ENVIAR", "(255)");
+            StrSYRELINField fStrMENS2_CTCHQ = new StrSYRELINField("DADOS_ENVIAR", "(255)");
             fStrMENS2_CTCHQ.NomField = "MENS2_CTCHQ";
-            StrRPMField fStrMENS_BANCO = new StrRPMField("DADOS_ENVIAR", "(255)");
+            StrSYRELINField fStrMENS_BANCO = new StrSYRELINField("DADOS_ENVIAR", "(255)");
             fStrMENS_BANCO.NomField = "MENS_BANCO";
-            StrRPMField fStrSALARBASE = new StrRPMField("DADOS_ENVIAR", "(20)");
+            StrSYRELINField fStrSALARBASE = new StrSYRELINField("DADOS_ENVIAR", "(20)");
             fStrSALARBASE.NomField = "SALARBASE";
-            StrRPMField fStrBASEINSS = new StrRPMField("DADOS_ENVIAR", "(20)");
+            StrSYRELINField fStrBASEINSS = new StrSYRELINField("DADOS_ENVIAR", "(20)");
             fStrBASEINSS.NomField = "BASEINSS";
-            StrRPMField fStrBASEIRRF = new StrRPMField("DADOS_ENVIAR", "(20)");
+            StrSYRELINField fStrBASEIRRF = new StrSYRELINField("DADOS_ENVIAR", "(20)");
             fStrBASEIRRF.NomField = "BASEIRRF";
-            StrRPMField fStrAPLIC_FGTS = new StrRPMField("DADOS_ENVIAR", "(20)");
+            StrSYRELINField fStrAPLIC_FGTS = new StrSYRELINField("DADOS_ENVIAR", "(20)");
             fStrAPLIC_FGTS.NomField = "APLIC_FGTS";
-            StrRPMField fStrVALORIRRF = new StrRPMField("DADOS_ENVIAR", "(20)");
+            StrSYRELINField fStrVALORIRRF = new StrSYRELINField("DADOS_ENVIAR", "(20)");
             fStrVALORIRRF.NomField = "VALORIRRF";
-            StrRPMField fStrALIQIRRF = new StrRPMField("DADOS_ENVIAR", "(20)");
+            StrSYRELINField fStrALIQIRRF = new StrSYRELINField("DADOS_ENVIAR", "(20)");
             fStrALIQIRRF.NomField = "ALIQIRRF";
-            StrRPMField fStrCODIG_VALID = new StrRPMField("DADOS_ENVIAR", "(50)");
+            StrSYRELINField fStrCODIG_VALID = new StrSYRELINField("DADOS_ENVIAR", "(50)");
             fStrCODIG_VALID.NomField = "CODIG_VALID";
-            StrRPMField fStrMARGEM_TOTAL = new StrRPMField("DADOS_ENVIAR", "(20)");
+            StrSYRELINField fStrMARGEM_TOTAL = new StrSYRELINField("DADOS_ENVIAR", "(20)");
             fStrMARGEM_TOTAL.NomField = "MARGEM_TOTAL";
-            StrRPMField fStrMARGEM_UTILI = new StrRPMField("DADOS_ENVIAR", "(20)");
+            StrSYRELINField fStrMARGEM_UTILI = new StrSYRELINField("DADOS_ENVIAR", "(20)");
             fStrMARGEM_UTILI.NomField = "MARGEM_UTILI";
-            StrRPMField fStrMARGEM_DISPO = new StrRPMField("DADOS_ENVIAR", "(20)");
+            StrSYRELINField fStrMARGEM_DISPO = new StrSYRELINField("DADOS_ENVIAR", "(20)");
             fStrMARGEM_DISPO.NomField = "MARGEM_DISPO";
-            StrRPMField fStrEXCED_DIARI = new StrRPMField("DADOS_ENVIAR", "(20)");
+            StrSYRELINField fStrEXCED_DIARI = new StrSYRELINField("DADOS_ENVIAR", "(20)");
             fStrEXCED_DIARI.NomField = "EXCED_DIARI";
 
-            cbd.Campos = new RPMField[] {fStr_CNPJ_DADOS, fStr_CODIG_VINCU, fInt_CODIG_FOLHA, fStr_CPF, 
+            cbd.Campos = new SYRELINField[] {fStr_CNPJ_DADOS, fStr_CODIG_VINCU, fInt_CODIG_FOLHA, fStr_CPF, 
                                         fInt_EXERC_FOLHA, fStrEnvioOk, fStrTIT1, fStrTIT2, fStrTIT3, fStrLINHA1FUNC, 
                                         fStrLINHA2FUNC, fStrLINHA3FUNC, fStrMENS1_CTCHQ, fStrMENS2_CTCHQ, fStrMENS_BANCO, 
                                         fStrSALARBASE, fStrBASEINSS, fStrBASEIRRF, fStrAPLIC_FGTS, fStrVALORIRRF, fStrALIQIRRF, 
@@ -1140,30 +1139,30 @@ namespace Folha.forms
             Metadata mtd = new Metadata(default(Componentes.SYRELIN.Bases.Conexao.Banco));
             dtScript.Rows.Add(new object[] { mtd.getSQLCriTbl(cbd, cbd.Campos[0].NomTable) });
 
-            fStr_CNPJ_DADOS = new StrRPMField("ITENS_ENVIAR", "(14)");
+            fStr_CNPJ_DADOS = new StrSYRELINField("ITENS_ENVIAR", "(14)");
             fStr_CNPJ_DADOS.NomField = "CNPJ_INSTI";
             fStr_CNPJ_DADOS.isChavPrim = true;
-            fStr_CODIG_VINCU = new StrRPMField("ITENS_ENVIAR", "(30)");
+            fStr_CODIG_VINCU = new StrSYRELINField("ITENS_ENVIAR", "(30)");
             fStr_CODIG_VINCU.NomField = "CODIG_VINCU";
             fStr_CODIG_VINCU.isChavPrim = true;
-            fInt_CODIG_FOLHA = new IntRPMField("ITENS_ENVIAR");
+            fInt_CODIG_FOLHA = new IntSYRELINField("ITENS_ENVIAR");
             fInt_CODIG_FOLHA.NomField = "CODIG_FOLHA";
             fInt_CODIG_FOLHA.isChavPrim = true;
-            IntRPMField fInt_CODEVENTO = new IntRPMField("ITENS_ENVIAR");
+            IntSYRELINField fInt_CODEVENTO = new IntSYRELINField("ITENS_ENVIAR");
             fInt_CODEVENTO.NomField = "CODEVENTO";
             fInt_CODEVENTO.isChavPrim = true;
-            fInt_EXERC_FOLHA = new IntRPMField("ITENS_ENVIAR");
+            fInt_EXERC_FOLHA = new IntSYRELINField("ITENS_ENVIAR");
             fInt_EXERC_FOLHA.NomField = "EXERC_FOLHA";
-            StrRPMField fStrDESCEVENTO = new StrRPMField("ITENS_ENVIAR", "(80)");
+            StrSYRELINField fStrDESCEVENTO = new StrSYRELINField("ITENS_ENVIAR", "(80)");
             fStrDESCEVENTO.NomField = "DESCEVENTO";
-            StrRPMField fStrREFERENCIA = new StrRPMField("ITENS_ENVIAR", "(20)");
+            StrSYRELINField fStrREFERENCIA = new StrSYRELINField("ITENS_ENVIAR", "(20)");
             fStrREFERENCIA.NomField = "REFERENCIA";
-            StrRPMField fStrVANTAGEM = new StrRPMField("ITENS_ENVIAR", "(20)");
+            StrSYRELINField fStrVANTAGEM = new StrSYRELINField("ITENS_ENVIAR", "(20)");
             fStrVANTAGEM.NomField = "VANTAGEM";
-            StrRPMField fStrDESCONTO = new StrRPMField("ITENS_ENVIAR", "(20)");
+            StrSYRELINField fStrDESCONTO = new StrSYRELINField("ITENS_ENVIAR", "(20)");
             fStrDESCONTO.NomField = "DESCONTO";
 
-            cbd.Campos = new RPMField[] { fStr_CNPJ_DADOS, fStr_CODIG_VINCU, fInt_CODIG_FOLHA, fInt_CODEVENTO, 
+            cbd.Campos = new SYRELINField[] { fStr_CNPJ_DADOS, fStr_CODIG_VINCU, fInt_CODIG_FOLHA, fInt_CODEVENTO, 
                                         fInt_EXERC_FOLHA, fStrDESCEVENTO, fStrREFERENCIA, fStrVANTAGEM, fStrDESCONTO };
 
             dtScript.Rows.Add(new object[] { mtd.getSQLCriTbl(cbd, cbd.Campos[0].NomTable) });

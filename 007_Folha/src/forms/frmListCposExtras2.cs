@@ -9,7 +9,7 @@ namespace Folha.forms
 {
     public partial class frmListCposExtras : frmDialogo
     {
-        private RPMClassBD FClasse;
+        private SYRELINClassBD FClasse;
 
         //Listar os campos Extras
         private void carrListCpo()
@@ -49,7 +49,7 @@ namespace Folha.forms
             ds.Dispose();
         }
         
-        public frmListCposExtras(RPMClassBD classe, String titulJanela ) 
+        public frmListCposExtras(SYRELINClassBD classe, String titulJanela ) 
         {
             InitializeComponent();
             FClasse = classe;
@@ -156,11 +156,11 @@ namespace Folha.forms
 
                                 // Campos is refreshed through a local copy because it is passed by
                                 // ref, so the new field reaches FClasse before verCposAutom runs.
-                                RPMField[] cpos = FClasse.Campos;
+                                SYRELINField[] cpos = FClasse.Campos;
                                 CposExtras.addCpoExtras(ref cpos);
                                 FClasse.Campos = cpos;
 
-                                infoBD.verCposAutom(new RPMClassBD[] { FClasse });
+                                infoBD.verCposAutom(new SYRELINClassBD[] { FClasse });
 
                                 carrListCpo();
                             }

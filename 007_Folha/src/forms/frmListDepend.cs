@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using Folha.classes;
 using static Folha.classes.infoBD;
 using Componentes.SYRELIN.Bases;
-using Componentes.SYRELIN.Bases.Tipos;
+using static Componentes.SYRELIN.Bases.Tipos;
 using System.Data;
 
 namespace Folha.forms

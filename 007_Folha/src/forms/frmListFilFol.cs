@@ -251,7 +251,7 @@ namespace Folha.forms
                                 MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
                 // The record's fields are filled from the current grid row before deleting.
-                RPMClassBD LFiltro = new Filtro();
+                SYRELINClassBD LFiltro = new Filtro();
                 utils.setVlrObj_DataGridView(listFilt, ref LFiltro);
                 LFiltro.excluir();
                 LFiltro = null;

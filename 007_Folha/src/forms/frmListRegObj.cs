@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using comum;
-using comum.dialogos;
-using comum.relatorios;
 using Componentes.SYRELIN.Bases;
 using Folha.classes;
 using auxVB;
@@ -11,12 +9,12 @@ using auxVB;
 namespace Folha.forms
 {
   /// <summary>
-  /// Grid that lists records of one RPMClassBD object, opens the matching edit form for the current
+  /// Grid that lists records of one SYRELINClassBD object, opens the matching edit form for the current
   /// row, sets SIOPE codes, and prints or exports the rows shown.
   /// </summary>
   public class frmListRegObj : frmDialogo
   {
-    private RPMClassBD FObj;
+    private SYRELINClassBD FObj;
     private DataGridView listRegist;
     private System.String FSqlPadr = "";
     private System.String FCpoDescr = "";
@@ -24,7 +22,7 @@ namespace Folha.forms
     private System.ComponentModel.IContainer components = null;
     private Button btnExpExcel;
 
-    public frmListRegObj(RPMClassBD objRPM, System.String sqlPadr, System.String cpoDescr, System.String titRelat)
+    public frmListRegObj(SYRELINClassBD objRPM, System.String sqlPadr, System.String cpoDescr, System.String titRelat)
     {
       InitializeComponent();
       FObj         = objRPM;
@@ -51,7 +49,7 @@ namespace Folha.forms
         if (FObj.fieldByName(listRegist.Columns[i].Name, false) == null)
           listRegist.Columns[i].Visible = false;
       // Headers are renamed only for fields of the main table that have a non-empty alias.
-      foreach (RPMField c in FObj.Campos)
+      foreach (SYRELINField c in FObj.Campos)
         if (!c.ApelidField.Equals(""))
           if (c.NomTable.Equals(FObj.Campos[0].NomTable))
             listRegist.Columns[c.NomField].HeaderText = c.ApelidField;
@@ -90,7 +88,7 @@ namespace Folha.forms
       if (formC != null)
       {
         listRegist.Focus();
-        foreach (RPMField g in formC.Objeto.Campos)
+        foreach (SYRELINField g in formC.Objeto.Campos)
           if (g.isChavPrim) g.Value = listRegist.CurrentRow.Cells[g.NomField].Value.ToString();
         formC.Objeto.setVlrObjChave();
         formC.TpAbert = Componentes.SYRELIN.Bases.Tipos.ShowFormCad.AlterRegist;
@@ -121,13 +119,13 @@ namespace Folha.forms
         // HouvAlter is set above, so the grid refresh runs even though the form was never shown.
         if (formC.HouvAlter)
         {
-          foreach (RPMField m in formC.Objeto.Campos)
+          foreach (SYRELINField m in formC.Objeto.Campos)
           {
             // Empty integers become "0" and doubles are reformatted, so the cell matches the
             // stored value. Only fields of the main table that have a grid column are copied back.
-            if (frmFilAvancado.getTipoCampo(m).Equals("IntRPMField") && m.Value.ToString().Equals(""))
+            if (frmFilAvancado.getTipoCampo(m).Equals("IntSYRELINField") && m.Value.ToString().Equals(""))
               m.Value = "0";
-            else if (frmFilAvancado.getTipoCampo(m).Equals("DoubRPMField"))
+            else if (frmFilAvancado.getTipoCampo(m).Equals("DoubSYRELINField"))
               m.Value = Funcao.fmtNum(m.Value.ToString());
             if (m.NomTable.Equals(formC.Objeto.Campos[0].NomTable))
               if (Funcoes.columExist( (DataTable)listRegist.DataSource,m.NomField))
@@ -144,7 +142,7 @@ namespace Folha.forms
       if (codPadrao.Equals(""))
       {
         CatSIOP fCons      = new CatSIOP();
-        RPMConsSimples[] c = frmUnidOrcam.getCatSiop();
+        SYRELINConsSimples[] c = frmUnidOrcam.getCatSiop();
         fCons.Consultar(c,codPadrao);
         // A key of zero or less means nothing was chosen, and then nothing is written.
         if (fCons.Chave > 0)
@@ -184,18 +182,18 @@ namespace Folha.forms
         if (formC != null)
         {
           listRegist.Focus();
-          foreach (RPMField g in formC.Objeto.Campos)
+          foreach (SYRELINField g in formC.Objeto.Campos)
             if (g.isChavPrim) g.Value = listRegist.CurrentRow.Cells[g.NomField].Value.ToString();
           formC.Objeto.setVlrObjChave();
           formC.TpAbert = Componentes.SYRELIN.Bases.Tipos.ShowFormCad.AlterRegist;
           formC.ShowDialog();
           if (formC.HouvAlter)
           {
-            foreach (RPMField m in formC.Objeto.Campos)
+            foreach (SYRELINField m in formC.Objeto.Campos)
             {
-              if (frmFilAvancado.getTipoCampo(m).Equals("IntRPMField") && m.Value.ToString().Equals(""))
+              if (frmFilAvancado.getTipoCampo(m).Equals("IntSYRELINField") && m.Value.ToString().Equals(""))
                 m.Value = "0";
-              else if (frmFilAvancado.getTipoCampo(m).Equals("DoubRPMField"))
+              else if (frmFilAvancado.getTipoCampo(m).Equals("DoubSYRELINField"))
               {
                 if (m.Value.ToString().Equals("")) m.Value = "0";
                 m.Value = Funcao.fmtNum(m.Value.ToString());

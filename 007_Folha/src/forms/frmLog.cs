@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Folha.classes;
 using Componentes.SYRELIN.Bases.Controle;
-using Folha.Properties;
 using comum;
 using Componentes.SYRELIN.Bases;
 
@@ -15,7 +14,7 @@ namespace Folha.forms
     {
         private DataGridView lista;
         public Button btnExpExcel;
-        private RPMClassBD objPrinc;
+        private SYRELINClassBD objPrinc;
 
         protected override void Dispose(bool disposing)
         {
@@ -124,7 +123,7 @@ namespace Folha.forms
         /// <summary>
         /// Shows the change history of the given record.
         /// </summary>
-        public frmLog(RPMClassBD objPrinc)
+        public frmLog(SYRELINClassBD objPrinc)
         {
             this.objPrinc = objPrinc;
             InitializeComponent();
@@ -189,14 +188,14 @@ namespace Folha.forms
 
             for (int i = 0; i < objPsq.gBSituacao.Controls.Count; i++)
             {
-                if (objPsq.gBSituacao.Controls[i].GetType().ToString().Equals("Componentes.RPM.Bases.Controle.RPMRadioButton"))
+                if (objPsq.gBSituacao.Controls[i].GetType().ToString().Equals("Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton"))
                 {
                     consAux = new ConsDivers();
-                    consAux.Chave = Funcoes.StrToInt(((RPMRadioButton)objPsq.gBSituacao.Controls[i]).VlrChecked);
+                    consAux.Chave = Funcoes.StrToInt(((SYRELINRadioButton)objPsq.gBSituacao.Controls[i]).VlrChecked);
                     if (consAux.Chave == 2)
                         ehDemit = true;
 
-                    consAux.Nome = ((RPMRadioButton)objPsq.gBSituacao.Controls[i]).Text;
+                    consAux.Nome = ((SYRELINRadioButton)objPsq.gBSituacao.Controls[i]).Text;
                     consSimpAux.Add(consAux);
                     consAux = null;
                 }
@@ -229,11 +228,11 @@ namespace Folha.forms
 
             for (int i = 0; i < objPsq.gbTpPrev.Controls.Count; i++)
             {
-                if (objPsq.gbTpPrev.Controls[i].GetType().ToString().Equals("Componentes.RPM.Bases.Controle.RPMRadioButton"))
+                if (objPsq.gbTpPrev.Controls[i].GetType().ToString().Equals("Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton"))
                 {
                     consAux = new ConsDivers();
-                    consAux.Chave = Funcoes.StrToInt(((RPMRadioButton)objPsq.gbTpPrev.Controls[i]).VlrChecked);
-                    consAux.Nome = ((RPMRadioButton)objPsq.gbTpPrev.Controls[i]).Text;
+                    consAux.Chave = Funcoes.StrToInt(((SYRELINRadioButton)objPsq.gbTpPrev.Controls[i]).VlrChecked);
+                    consAux.Nome = ((SYRELINRadioButton)objPsq.gbTpPrev.Controls[i]).Text;
                     consSimpAux.Add(consAux);
                     consAux = null;
                 }
@@ -255,11 +254,11 @@ namespace Folha.forms
 
             for (int i = 0; i < objPsq.gb_TipDefic.Controls.Count; i++)
             {
-                if (objPsq.gb_TipDefic.Controls[i].GetType().ToString().Equals("Componentes.RPM.Bases.Controle.RPMRadioButton"))
+                if (objPsq.gb_TipDefic.Controls[i].GetType().ToString().Equals("Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton"))
                 {
                     consAux = new ConsDivers();
-                    consAux.Chave = Funcoes.StrToInt(((RPMRadioButton)objPsq.gb_TipDefic.Controls[i]).VlrChecked);
-                    consAux.Nome = ((RPMRadioButton)objPsq.gb_TipDefic.Controls[i]).Text;
+                    consAux.Chave = Funcoes.StrToInt(((SYRELINRadioButton)objPsq.gb_TipDefic.Controls[i]).VlrChecked);
+                    consAux.Nome = ((SYRELINRadioButton)objPsq.gb_TipDefic.Controls[i]).Text;
                     consSimpAux.Add(consAux);
                     consAux = null;
                 }
@@ -444,16 +443,16 @@ namespace Folha.forms
         {
             ConsDivers consAux;
             IList<ConsDivers> consSimpAux = new List<ConsDivers>();
-            RPMRadioButton rdbAux;
+            SYRELINRadioButton rdbAux;
             frmServiVincuEX objPsq;
 
             objPsq = new frmServiVincuEX("", "");
             for (int i = 0; i < objPsq.gbNivEstag.Controls.Count; i++)
             {
-                if (objPsq.gbNivEstag.Controls[i].GetType().ToString().Equals("Componentes.RPM.Bases.Controle.RPMRadioButton"))
+                if (objPsq.gbNivEstag.Controls[i].GetType().ToString().Equals("Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton"))
                 {
                     consAux = new ConsDivers();
-                    rdbAux = (RPMRadioButton)objPsq.gbNivEstag.Controls[i];
+                    rdbAux = (SYRELINRadioButton)objPsq.gbNivEstag.Controls[i];
                     consAux.Chave = Funcoes.StrToInt(rdbAux.VlrChecked);
                     consAux.Nome = rdbAux.Text;
                     consSimpAux.Add(consAux);
@@ -786,7 +785,7 @@ namespace Folha.forms
             string comandoSQL;
             string logAux = "";
             bool exib;
-            RPMField cpoAux;
+            SYRELINField cpoAux;
             DataSet dstLog;
             string campAux;
 
@@ -1033,7 +1032,7 @@ namespace Folha.forms
 
         private void exibLogUser(string chavUsuar)
         {
-            RPMField cpoAux;
+            SYRELINField cpoAux;
             Periodo meuPeriodo;
             ExecBanco ExecBco;         
                    

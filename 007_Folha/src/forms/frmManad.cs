@@ -1849,7 +1849,7 @@ namespace Folha.forms
 
                         // The new CODIG_VINCU is also added to Ds1 so the K300 loop below finds
                         // it. Without this step, its lines would be listed as missing.
-                        RPMClassBD auxVinc = new ServiVincul();
+                        SYRELINClassBD auxVinc = new ServiVincul();
                         Funcao.setValueClassBD(ref auxVinc, row2);
                         utils.addRowTblVlrObj(Ds1.Tables[0], auxVinc);
                         auxVinc = null;

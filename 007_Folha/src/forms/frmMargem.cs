@@ -1698,7 +1698,7 @@ namespace Folha.forms
                 if (!Funcao.chavNula(conve))
                 {
                     string estruCarg = "";
-                    foreach (RPMField itField in conve.Campos)
+                    foreach (SYRELINField itField in conve.Campos)
                         if (itField.NomField.EndsWith("_CARGA"))
                             estruCarg += itField.Value.ToString();
                     // All *_CARGA fields empty means no layout is configured, and the export

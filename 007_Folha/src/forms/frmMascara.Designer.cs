@@ -40,7 +40,7 @@ namespace Folha.forms
             this.edtDescSetor = new System.Windows.Forms.TextBox();
             this.edtCodSetor = new global::Componentes.SYRELIN.Bases.Controle.JalvoTix();
             this.label6 = new System.Windows.Forms.Label();
-            this.btnSetor = new global::Componentes.SYRELIN.Bases.Controle.RPMBtnCons();
+            this.btnSetor = new global::Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons();
             this.edtObserv = new global::Componentes.SYRELIN.Bases.Controle.JalvoTix();
             this.label5 = new System.Windows.Forms.Label();
             this.panel1.SuspendLayout();
@@ -236,7 +236,7 @@ namespace Folha.forms
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.TextBox edtResultMatr;
         private System.Windows.Forms.TextBox edtDescSetor;
-        private global::Componentes.SYRELIN.Bases.Controle.RPMBtnCons btnSetor;
+        private global::Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons btnSetor;
         private global::Componentes.SYRELIN.Bases.Controle.JalvoTix edtCodSetor;
         private System.Windows.Forms.Label label6;
         private global::Componentes.SYRELIN.Bases.Controle.JalvoTix edtObserv;

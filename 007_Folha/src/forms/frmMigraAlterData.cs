@@ -4,9 +4,6 @@ using System.Data;
 using Componentes.SYRELIN.Bases;
 using comum;
 
-using Folha.model;
-using Folha.model.storage;
-using Componentes.CampoTexto;
 using System.IO;
 using Folha.classes;
 using Folha.forms;

@@ -177,8 +177,8 @@ namespace Folha.forms {
             utils.inicParada("AGUARDE, atualizando a Diferença de Remuneração...");
             DataSet ds = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
             DataTable dt = new DataTable();
-            RPMClassBD m = new Folha();
-            RPMClassBD rf = new ResumoFolha();
+            SYRELINClassBD m = new Folha();
+            SYRELINClassBD rf = new ResumoFolha();
             ItemFolha item = new ItemFolha();
             ServiVincul sv = new ServiVincul();
             double vlrPerda = 0;
@@ -238,13 +238,13 @@ namespace Folha.forms {
         }
 
         private void BtnGravTdXMLClick(Object sender, EventArgs e) {
-            RPMClassBD[] rpms = infoBD.getAllClassBD();
+            SYRELINClassBD[] rpms = infoBD.getAllClassBD();
             String xmlArq = ""; String sql = "";
             DataSet ds;
             bool cancel = false;
             DataSet dsXML;
             DataRow dr;
-            foreach (RPMClassBD rpm in rpms) {
+            foreach (SYRELINClassBD rpm in rpms) {
                 if (cancel)
                     break;
                 // The XML name is taken from the type name after its first dot, so it skips the

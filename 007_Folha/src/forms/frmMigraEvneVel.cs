@@ -10,7 +10,6 @@ using System.IO;
 using comum;
 using Folha.classes;
 using Componentes.SYRELIN.Bases;
-using Folha.forms.comum;
 using System.Data.OleDb;
 
 namespace Folha.forms
@@ -936,7 +935,7 @@ namespace Folha.forms
                         // that cache for later rows.
                         if (regEvt == null && CodEvto > 0)
                         {
-                            RPMClassBD objNovEvt = new TipoEvento();
+                            SYRELINClassBD objNovEvt = new TipoEvento();
 
                             ((TipoEvento)objNovEvt).Chave.Value = CodEvto.ToString();
                             ((TipoEvento)objNovEvt).Nome.Value = regFolha["DESCRICAO"].ToString() + " (NAO_ADD)";

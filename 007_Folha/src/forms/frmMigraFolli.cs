@@ -1411,7 +1411,7 @@ namespace Folha.forms {
                             if (MessageBox.Show("Deseja mesmo incluir/alterar registros do ESocial?", "Nexo Sistemas", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes) {
                                 DataSet dsAux = new DataSet();
                                 dsAux.ReadXml(ofdImpXMLEsoc.FileName);
-                                RPMClassBD eso;
+                                SYRELINClassBD eso;
                                 bool controla = false;
                                 foreach (DataRow dr in dsAux.Tables[0].Rows) {
                                     eso = new ESocial(null);
@@ -1594,7 +1594,7 @@ namespace Folha.forms {
                                 }
 
                                 if (dsExist.Tables.Count == 0) {
-                                    RPMClassBD obj = new Servidor();
+                                    SYRELINClassBD obj = new Servidor();
                                     dtsValidInst = new DataTable();
                                     dtsValidInst.Columns.Add("CNPJ_PESSO"); dtsValidInst.Columns.Add("DESCR_PESSO"); dtsValidInst.Columns.Add("FANTA_PESSO"); dtsValidInst.Columns.Add("TIPO_PESSO"); 
                                     dtsValidInst.Columns.Add("LOGRA_PESSO"); dtsValidInst.Columns.Add("NRRES_PESSO"); dtsValidInst.Columns.Add("BAIRR_PESSO");
@@ -1616,7 +1616,7 @@ namespace Folha.forms {
                                     instr = "select CNPJ_MENSA from cf_mensalidade where CNPJ_MENSA = '" + Funcao.getEncript(Funcao.soNumero(Folha.classes.Empresa.CnpjPrinc)) + "'";
                                     dsExist = utils.getDSWEB(instr, "Aguarde, validando duplicidade!");
                                     if (dsExist.Tables.Count == 0) {
-                                        RPMClassBD obj = new Servidor();
+                                        SYRELINClassBD obj = new Servidor();
                                         dtsValidInst = new DataTable();
                                         dtsValidInst.Columns.Add("CNPJ_MENSA"); dtsValidInst.Columns.Add("GRUPO_MENSA"); dtsValidInst.Columns.Add("SITUA_MENSA"); dtsValidInst.Columns.Add("VALOR_MENSA");
                                         dtsValidInst.Columns.Add("LIBER_MENSA"); dtsValidInst.Columns.Add("CNPJ_ATEND"); dtsValidInst.Columns.Add("NFMEN_MENSA"); dtsValidInst.Columns.Add("BOLRM_MENSA");
@@ -1635,7 +1635,7 @@ namespace Folha.forms {
                                     instr = "select CNPJ_MENSA from CF_MENSALIDADE where CNPJ_MENSA = '" + Funcao.getEncript(Funcao.soNumero(Folha.classes.Empresa.CnpjPrinc)) + "'";
                                     dsExist = frmCadWebMsg.getDSWEBCtChq(instr, "ADMFOLHA.mdb", "Aguarde, buscando os dados Access...");
                                     if (dsExist.Tables.Count == 0) {
-                                        RPMClassBD obj = new Servidor();
+                                        SYRELINClassBD obj = new Servidor();
                                         dtsValidInst = new DataTable();
                                         dtsValidInst.Columns.Add("CNPJ_MENSA"); dtsValidInst.Columns.Add("BLOQU_MENSA"); dtsValidInst.Columns.Add("TEM_PS"); dtsValidInst.Columns.Add("BLOQU_BACK"); dtsValidInst.Columns.Add("VSMIN_FOLHA");
                                         Conexao.addCpoClassByTbl(ref obj, "cf_mensalidade", "|CNPJ_MENSA|", dtsValidInst);

@@ -39,19 +39,19 @@ namespace Folha.forms
         public Componentes.SYRELIN.Bases.Conexao objCnxResumao = null;
         public System.Data.IDbConnection ConnResumao = null;
         private GroupBox grBxtipoEvto;
-        private RPMRadioButton rbTp_Servidor;
-        private RPMRadioButton rbTp_TipEvent;
-        private RPMRadioButton rbTp_Secao;
-        private RPMRadioButton rbTp_UnOrc;
-        private RPMRadioButton rbTp_ServVinc;
-        private RPMRadioButton rbTp_Cargo;
-        private RPMRadioButton rbTp_Resumao;
+        private SYRELINRadioButton rbTp_Servidor;
+        private SYRELINRadioButton rbTp_TipEvent;
+        private SYRELINRadioButton rbTp_Secao;
+        private SYRELINRadioButton rbTp_UnOrc;
+        private SYRELINRadioButton rbTp_ServVinc;
+        private SYRELINRadioButton rbTp_Cargo;
+        private SYRELINRadioButton rbTp_Resumao;
         private Button btnAbrirOutBD;
-        private RPMRadioButton rbTp_Depend;
-        private RPMRadioButton rbTp_Insti;
-        private RPMRadioButton rbTp_Afast;
-        private RPMRadioButton rbTp_Ferias;
-        private RPMRadioButton rbTp_Diarias;
+        private SYRELINRadioButton rbTp_Depend;
+        private SYRELINRadioButton rbTp_Insti;
+        private SYRELINRadioButton rbTp_Afast;
+        private SYRELINRadioButton rbTp_Ferias;
+        private SYRELINRadioButton rbTp_Diarias;
         private Button btnAjustFer;
         private Button btnAjustComFol;
         private Button btnSubsModel;
@@ -65,14 +65,14 @@ namespace Folha.forms
         private Label label1;
         private TextBox edtFormatData;
         private Button btnResumBase;
-        private RPMRadioButton rbTp_UnGestor;
+        private SYRELINRadioButton rbTp_UnGestor;
         public CheckBox chBxSemMsg;
         /// <summary>
         /// Set on Shown when the source is a complete RESUMAO base; it suppresses the origin tag in
         /// payroll titles.
         /// </summary>
         bool FEhResumCompl = false;
-        private RPMRadioButton rbTp_SitFunc;
+        private SYRELINRadioButton rbTp_SitFunc;
         private Button btnFatiarPlanilha;
         private Button btnAjusSecaoGrauda;
         private Button btnAjustCta;
@@ -89,7 +89,7 @@ namespace Folha.forms
         private Button btnMigraLog;
         private Button btnAjusSitFuncGrauda;
         private String FTpSistImport = "";
-        private RPMRadioButton rbTp_UnContr;
+        private SYRELINRadioButton rbTp_UnContr;
         private Button btnAlterMatric;
         #endregion
 
@@ -406,11 +406,11 @@ namespace Folha.forms
         {
             ForeignK[] fks = infoBD.getAllFK();
             ForeignK f;
-            RPMClassBD objClPar;
-            RPMField campo;
+            SYRELINClassBD objClPar;
+            SYRELINField campo;
             string sql;
             DataSet ds;
-            RPMClassBD tblOrigem = infoBD.classByName(nomTabela);
+            SYRELINClassBD tblOrigem = infoBD.classByName(nomTabela);
 
             for (int i = 0; i < fks.Length; i++)
                 if (fks[i].TblOrig.Equals(tblOrigem.Campos[0].NomTable))
@@ -491,7 +491,7 @@ namespace Folha.forms
         /// success; the caller then keeps the row for the bulk migration. A false return means the
         /// record was matched or inserted here, and the caller drops the row.
         /// </summary>
-        private bool geraNovoReg(RPMClassBD classParCol, bool sepTipTipev, DataRow reg, string nomColChave, string nomColDescr)
+        private bool geraNovoReg(SYRELINClassBD classParCol, bool sepTipTipev, DataRow reg, string nomColChave, string nomColDescr)
         {
             bool inserirReg = false;
             ExecBanco ob = new ExecBanco(infoBD.ObjConexao, ref infoBD.Conn);
@@ -910,7 +910,7 @@ namespace Folha.forms
 
                 valReplaceTabArq = diretorio + "\\";
                 DataTable tblAssocColRpm = null;
-                RPMClassBD objPasta = null;
+                SYRELINClassBD objPasta = null;
                 Migracao cadMarr = new Migracao();
                 cadMarr.ComMsgErro = !this.chBxSemMsg.Checked;
                 bool manterServUnico = true;
@@ -929,10 +929,10 @@ namespace Folha.forms
                     rbTp_TipEvent.Checked = false;
                     valReplaceTabArq += "confAjustContas.csv";
                     objPasta = new Servidor();
-                    objPasta.Campos = new RPMField[7];
+                    objPasta.Campos = new SYRELINField[7];
                     for (int i = 0; i <= 6; i++)
                     {
-                        objPasta.Campos[i] = new RPMField();
+                        objPasta.Campos[i] = new SYRELINField();
                         objPasta.Campos[i].NomTable = "AJUSTA_CONTAS";
                     }
                     objPasta.Campos[0].NomField = "CODIG_SERVI";
@@ -949,10 +949,10 @@ namespace Folha.forms
                         rbTp_TipEvent.Checked = false;
                         valReplaceTabArq += "confAjustDemiss.csv";
                         objPasta = new Servidor();
-                        objPasta.Campos = new RPMField[2];
+                        objPasta.Campos = new SYRELINField[2];
                         for (int i = 0; i <= 1; i++)
                         {
-                            objPasta.Campos[i] = new RPMField();
+                            objPasta.Campos[i] = new SYRELINField();
                             objPasta.Campos[i].NomTable = "AJUSTA_DEMISS";
                         }
                         objPasta.Campos[0].NomField = "CODIG_VINCU";
@@ -1084,7 +1084,7 @@ namespace Folha.forms
                 // existing rows become candidates for the description match in geraNovoReg.
                 if (FCodUcAddNewBase > 0 && (!rbTp_Resumao.Checked))
                 {
-                    RPMField obFld0 = objPasta.fieldByName("CHAVE_ANTER", false);
+                    SYRELINField obFld0 = objPasta.fieldByName("CHAVE_ANTER", false);
                     if (obFld0 != null)
                         objPasta.ExecBco.alterBD("update " + objPasta.Campos[0].NomTable + " set CHAVE_ANTER = null");
                     obFld0 = null;
@@ -1323,11 +1323,11 @@ namespace Folha.forms
                                     regAux[cols[a]] = reg[linAssoc["Para"].ToString()].ToString();
                                     // Index a serves both cols and objPasta.Campos, so tblComDados
                                     // must list its columns in the field order of objPasta. Dates
-                                    // are converted only for DateTimeRPMField fields with
+                                    // are converted only for DateTimeSYRELINField fields with
                                     // non-empty values, and only when the date format is
                                     // "yyyyMMdd".
                                     if ((!rbTp_Resumao.Checked))
-                                        if (objPasta.Campos[a].ToString().Contains("DateTimeRPMField") && edtFormatData.Text.Equals("yyyyMMdd") && (!reg[linAssoc["Para"].ToString()].ToString().Equals("")))
+                                        if (objPasta.Campos[a].ToString().Contains("DateTimeSYRELINField") && edtFormatData.Text.Equals("yyyyMMdd") && (!reg[linAssoc["Para"].ToString()].ToString().Equals("")))
                                             regAux[cols[a]] = frmMigraVFatec.ajusDatAoContr(regAux[cols[a]].ToString());
                                 }
 
@@ -2146,7 +2146,7 @@ namespace Folha.forms
             ds = null;
             sql = "select * from CARGO where CODIG_CARGO <> 999999 and CODIG_CARGO > " + codAju + " order by CODIG_CARGO";
             ds = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
-            RPMClassBD obPar = new Cargo();
+            SYRELINClassBD obPar = new Cargo();
 
             // Salary rows that point to no job are removed first.
             obPar.ExecBco.alterBD("delete from CARGO_SALARIO CS where CS.CODIG_CARGO not in (select C.CODIG_CARGO from CARGO C)");
@@ -2325,7 +2325,7 @@ namespace Folha.forms
             int codAlt = 1;
             string sql = "select * from SECRETARIA order by CODIG_SECRE";
             ds = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
-            RPMClassBD objClPar;
+            SYRELINClassBD objClPar;
             foreach (DataRow lin in ds.Tables[0].Rows)
             {
                 utils.inicParada("Alterando o codigo: " + lin["CODIG_SECRE"].ToString() + " para: " + codAlt.ToString());
@@ -2791,7 +2791,7 @@ namespace Folha.forms
             int codAlt = 1;
             string sql = "select * from SECAO order by CODIG_SECAO";
             ds = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
-            RPMClassBD objClPar;
+            SYRELINClassBD objClPar;
             foreach (DataRow lin in ds.Tables[0].Rows)
             {
                 utils.inicParada("Alterando o codigo: " + lin["CODIG_SECAO"].ToString() + " para: " + codAlt.ToString());
@@ -3113,7 +3113,7 @@ namespace Folha.forms
         {
             for (int a = 0; a < cposDescr.Length; a++)
                 cposDescr[a] = cposDescr[a].Trim();
-            RPMClassBD objClPar = null;
+            SYRELINClassBD objClPar = null;
             ForeignK[] fks = infoBD.getAllFK();
             int codAlt = 1;
             string sql = "", gpBusc = "";
@@ -3247,7 +3247,7 @@ namespace Folha.forms
             int codAlt = 1;
             string sql = "select * from SETOR order by CODIG_SETOR";
             ds = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
-            RPMClassBD objClPar;
+            SYRELINClassBD objClPar;
             foreach (DataRow lin in ds.Tables[0].Rows)
                 if (Funcoes.StrToInt(lin["CODIG_SETOR"].ToString()) <= 7)
                     codAlt += 1;
@@ -3348,13 +3348,13 @@ namespace Folha.forms
         {
             this.grBxtipoEvto = new System.Windows.Forms.GroupBox();
             this.btnAlterMatric = new System.Windows.Forms.Button();
-            this.rbTp_UnContr = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
+            this.rbTp_UnContr = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
             this.btnAjusSitFuncGrauda = new System.Windows.Forms.Button();
             this.btnAjustDtDemiss = new System.Windows.Forms.Button();
             this.btnAjusSecaoGrauda = new System.Windows.Forms.Button();
             this.btnFatiarPlanilha = new System.Windows.Forms.Button();
-            this.rbTp_SitFunc = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
-            this.rbTp_UnGestor = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
+            this.rbTp_SitFunc = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
+            this.rbTp_UnGestor = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
             this.btnResumBase = new System.Windows.Forms.Button();
             this.btnLocPlanilha = new System.Windows.Forms.Button();
             this.btnAjustSitFunc = new System.Windows.Forms.Button();
@@ -3366,18 +3366,18 @@ namespace Folha.forms
             this.btnSubsModel = new System.Windows.Forms.Button();
             this.btnAjustComFol = new System.Windows.Forms.Button();
             this.btnAjustFer = new System.Windows.Forms.Button();
-            this.rbTp_Diarias = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
-            this.rbTp_Ferias = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
-            this.rbTp_Afast = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
-            this.rbTp_Insti = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
-            this.rbTp_Depend = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
-            this.rbTp_Resumao = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
-            this.rbTp_ServVinc = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
-            this.rbTp_Cargo = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
-            this.rbTp_Secao = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
-            this.rbTp_UnOrc = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
-            this.rbTp_Servidor = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
-            this.rbTp_TipEvent = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
+            this.rbTp_Diarias = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
+            this.rbTp_Ferias = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
+            this.rbTp_Afast = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
+            this.rbTp_Insti = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
+            this.rbTp_Depend = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
+            this.rbTp_Resumao = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
+            this.rbTp_ServVinc = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
+            this.rbTp_Cargo = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
+            this.rbTp_Secao = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
+            this.rbTp_UnOrc = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
+            this.rbTp_Servidor = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
+            this.rbTp_TipEvent = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
             this.chBxSemMsg = new System.Windows.Forms.CheckBox();
             this.btnAbrirOutBD = new System.Windows.Forms.Button();
             this.edtFormatData = new System.Windows.Forms.TextBox();

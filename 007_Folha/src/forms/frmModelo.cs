@@ -1,12 +1,8 @@
-using auxComuns.Components;
-using auxComuns.Controller;
 using Componentes.SYRELIN.Bases;
 using System;
 using System.Data;
 using System.Text;
 using System.Windows.Forms;
-using treinam.Controller;
-using treinam.database;
 
 namespace Folha.forms
 {

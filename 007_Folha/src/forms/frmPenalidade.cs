@@ -8,7 +8,7 @@ namespace Folha.forms
 {
 	public class frmPenalidade : Folha.forms.frmCadastro
 	{
-		private Componentes.SYRELIN.Bases.Controle.RPMLabel lblCodigo;
+		private Componentes.SYRELIN.Bases.Controle.SYRELINLabel lblCodigo;
 		private Componentes.SYRELIN.Bases.Controle.JalvoTix edtDescricao;
 		private System.Windows.Forms.Label label2;
 		private System.Windows.Forms.Label label1;
@@ -45,7 +45,7 @@ namespace Folha.forms
 		/// </summary>
 		private void frmPenalidade_Shown(object sender, System.EventArgs e)
 		{
-			penal.OnBeforeInsert += new Componentes.SYRELIN.Bases.RPMClassBD.OnBeforeInsertEventHandler(antInserir);
+			penal.OnBeforeInsert += new Componentes.SYRELIN.Bases.SYRELINClassBD.OnBeforeInsertEventHandler(antInserir);
 		}
 
 		/// <summary>
@@ -70,7 +70,7 @@ namespace Folha.forms
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.lblCodigo = new Componentes.SYRELIN.Bases.Controle.RPMLabel();
+			this.lblCodigo = new Componentes.SYRELIN.Bases.Controle.SYRELINLabel();
 			this.edtDescricao = new Componentes.SYRELIN.Bases.Controle.JalvoTix();
 			this.label2 = new System.Windows.Forms.Label();
 			this.label1 = new System.Windows.Forms.Label();

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Componentes.SYRELIN.Bases;
 using Componentes.SYRELIN.Bases.Controle;
-using Componentes.SYRELIN.Bases.Tipos;
+using static Componentes.SYRELIN.Bases.Tipos;
 using Folha.classes;
 using comum;
 
@@ -14,26 +14,26 @@ namespace Folha.forms
     {
         string FMatrOrig = "";
 
-        private RPMBtnCons btnSV;
+        private SYRELINBtnCons btnSV;
         private TextBox edtDescVinc;
         private Label label37;
         private JalvoTix edtCodVincInst;
-        private RPMMaskEdit edtDtConcessPens;
+        private SYRELINMaskEdit edtDtConcessPens;
         private Label label1;
-        private RPMMaskEdit edtDtObito;
+        private SYRELINMaskEdit edtDtObito;
         private Label label17;
         private GroupBox groupBox3;
-        private RPMRadioButton rbParent_11;
-        private RPMRadioButton rbParent_10;
-        private RPMRadioButton rbParent_9;
-        private RPMRadioButton rbParent_8;
-        private RPMRadioButton rbParent_7;
-        private RPMRadioButton rbParent_6;
-        private RPMRadioButton rbParent_5;
-        private RPMRadioButton rbParent_4;
-        private RPMRadioButton rbParent_3;
-        private RPMRadioButton rbParent_2;
-        private RPMRadioButton rbParent_1;
+        private SYRELINRadioButton rbParent_11;
+        private SYRELINRadioButton rbParent_10;
+        private SYRELINRadioButton rbParent_9;
+        private SYRELINRadioButton rbParent_8;
+        private SYRELINRadioButton rbParent_7;
+        private SYRELINRadioButton rbParent_6;
+        private SYRELINRadioButton rbParent_5;
+        private SYRELINRadioButton rbParent_4;
+        private SYRELINRadioButton rbParent_3;
+        private SYRELINRadioButton rbParent_2;
+        private SYRELINRadioButton rbParent_1;
         private System.ComponentModel.IContainer components = null;
 
         public frmPens_Insti(string matrOrig)
@@ -71,7 +71,7 @@ namespace Folha.forms
 
         private void showCadast()
         {
-            ((Pens_Instituidor)Objeto).OnAfterLoadControl += new RPMClassBD.OnAfterLoadControlEventHandler(aoCarrObjeto);
+            ((Pens_Instituidor)Objeto).OnAfterLoadControl += new SYRELINClassBD.OnAfterLoadControlEventHandler(aoCarrObjeto);
             utils.setObjSrcRPMControl(Objeto, this);
 
             edtCodVincInst.DataField = ((Pens_Instituidor)Objeto).CodVincInst;
@@ -161,23 +161,23 @@ namespace Folha.forms
             this.edtDescVinc = new System.Windows.Forms.TextBox();
             this.label37 = new System.Windows.Forms.Label();
             this.edtCodVincInst = new Componentes.SYRELIN.Bases.Controle.JalvoTix();
-            this.edtDtObito = new Componentes.SYRELIN.Bases.Controle.RPMMaskEdit();
+            this.edtDtObito = new Componentes.SYRELIN.Bases.Controle.SYRELINMaskEdit();
             this.label17 = new System.Windows.Forms.Label();
-            this.edtDtConcessPens = new Componentes.SYRELIN.Bases.Controle.RPMMaskEdit();
+            this.edtDtConcessPens = new Componentes.SYRELIN.Bases.Controle.SYRELINMaskEdit();
             this.label1 = new System.Windows.Forms.Label();
-            this.btnSV = new Componentes.SYRELIN.Bases.Controle.RPMBtnCons();
+            this.btnSV = new Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons();
             this.groupBox3 = new System.Windows.Forms.GroupBox();
-            this.rbParent_11 = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
-            this.rbParent_10 = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
-            this.rbParent_9 = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
-            this.rbParent_8 = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
-            this.rbParent_7 = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
-            this.rbParent_6 = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
-            this.rbParent_5 = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
-            this.rbParent_4 = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
-            this.rbParent_3 = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
-            this.rbParent_2 = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
-            this.rbParent_1 = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
+            this.rbParent_11 = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
+            this.rbParent_10 = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
+            this.rbParent_9 = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
+            this.rbParent_8 = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
+            this.rbParent_7 = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
+            this.rbParent_6 = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
+            this.rbParent_5 = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
+            this.rbParent_4 = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
+            this.rbParent_3 = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
+            this.rbParent_2 = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
+            this.rbParent_1 = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
             panel1.SuspendLayout();
             panel2.SuspendLayout();
             this.groupBox3.SuspendLayout();

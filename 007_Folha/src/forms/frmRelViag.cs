@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Folha.classes;
 using Componentes.SYRELIN.Bases;
 using Componentes.SYRELIN.Bases.Controle;
-using Componentes.SYRELIN.Bases.Tipos;
+using static Componentes.SYRELIN.Bases.Tipos;
 
 namespace Folha.forms
 {

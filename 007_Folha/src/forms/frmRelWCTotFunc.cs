@@ -19,7 +19,7 @@ namespace Folha.forms
 		private GroupBox	  groupBox1;
 		private Label		  label9;
 		private TextBox	      edtDescFunc;
-		private RPMBtnCons    btnFunc;
+		private SYRELINBtnCons    btnFunc;
 	//==================================================	
 		System.ComponentModel.IContainer components = null;
 		
@@ -49,7 +49,7 @@ namespace Folha.forms
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmRelWCTotFunc));
 			this.label1 = new System.Windows.Forms.Label();
 			this.edtMatricula = new System.Windows.Forms.TextBox();
-			this.btnFunc = new Componentes.SYRELIN.Bases.Controle.RPMBtnCons();
+			this.btnFunc = new Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons();
 			this.edtDescFunc = new System.Windows.Forms.TextBox();
 			this.label9 = new System.Windows.Forms.Label();
 			this.groupBox1 = new System.Windows.Forms.GroupBox();

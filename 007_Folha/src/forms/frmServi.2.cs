@@ -4,7 +4,6 @@ using comum;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Componentes.SYRELIN.Bases;
-using Reports;
 using Folha.classes;
 using Folha.forms;
 using Folha;

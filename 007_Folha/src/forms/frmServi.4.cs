@@ -2,12 +2,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using Componentes.SYRELIN.Bases;
-using Componentes.SYRELIN.Campos.ControlesDB;
-using Componentes.SYRELIN.Campos.Passaporte;
-using Componentes.SYRELIN.SmartGetNumeric;
 using Folha.classes;
-using Folha.Report.Data;
-using Reports;
 using Root.Reports;
 using comum;
 
@@ -628,7 +623,7 @@ namespace Folha.forms
               fOpc.rbOpcao_3.Text = "Alteração do vínculo do servidor (2206 ou similar)";
               if (fOpc.ShowDialog() == DialogResult.OK)
               {
-                RPMClassBD classe = null;
+                SYRELINClassBD classe = null;
                 OpenFileDialog fOpen = new OpenFileDialog();
                 if (fOpen.ShowDialog() == DialogResult.OK)
                 {

@@ -3,7 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 using Componentes.SYRELIN.Bases;
 using Componentes.SYRELIN.Bases.Controle;
-using Componentes.SYRELIN.Bases.Tipos;
+using static Componentes.SYRELIN.Bases.Tipos;
 using Folha.classes;
 using comum;
 using System.Drawing;
@@ -18,7 +18,7 @@ namespace Folha.forms
 			// so the F6/F7 handling below never runs for this chord.
 			if (e.KeyData == ((Keys) (Keys.Control | Keys.Shift | Keys.L)))
 			{
-				RPMClassBD obj2 = new ServiVincul();
+				SYRELINClassBD obj2 = new ServiVincul();
 				int i = 8;
 				string corObjCham = edtMatricula.Text;
 				string str2F = "SV.CODIG_SERVI = '" + ((Servidor)Objeto).Chave.Value.ToString() + "'";

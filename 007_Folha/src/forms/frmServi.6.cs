@@ -9,10 +9,9 @@ using System.Text;
 using System.Windows.Forms;
 using Componentes.SYRELIN.Bases;
 using Componentes.SYRELIN.Bases.Controle;
-using Componentes.SYRELIN.Bases.Tipos;
+using static Componentes.SYRELIN.Bases.Tipos;
 using Componentes.SYRELIN.Bases.Tipos.NotBanco;
 using comum;
-using Componentes.SYRELIN.Bases.Classes;
 using Folha.classes;
 
 namespace Folha.forms

@@ -2,23 +2,12 @@ using System.Net.Mail;
 using System.Data.OracleClient;
 using System.Windows.Forms;
 using Folha.classes;
-using Folha.eventos;
-using Folha.relatorios;
 using Microsoft.VisualBasic;
-using Folha.funcoesBD;
 
-using comum.dialogos;
-using comum.database;
-using comum.funcoesBd;
-using comum.relatorios;
-using comum.fileIni;
-using comum.funcoes;
 
-using Componentes.SYRELIN.Bases.Dialogos;
 using Componentes.SYRELIN.Bases;
 using Componentes.SYRELIN.Bases.Controle;
 using auxVB;
-using miscelanea;
 
 namespace Folha.forms
 {

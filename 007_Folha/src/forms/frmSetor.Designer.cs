@@ -33,22 +33,22 @@ namespace Folha.forms
 			this.label1 = new global::System.Windows.Forms.Label();
 			this.label2 = new global::System.Windows.Forms.Label();
 			this.edtDescricao = new global::Componentes.SYRELIN.Bases.Controle.JalvoTix();
-			this.lblCodigo = new global::Componentes.SYRELIN.Bases.Controle.RPMLabel();
+			this.lblCodigo = new global::Componentes.SYRELIN.Bases.Controle.SYRELINLabel();
 			this.edtDescSetVc = new global::System.Windows.Forms.TextBox();
-			this.btnSetVinc = new global::Componentes.SYRELIN.Bases.Controle.RPMBtnCons();
+			this.btnSetVinc = new global::Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons();
 			this.edtCodSetVc = new global::Componentes.SYRELIN.Bases.Controle.JalvoTix();
 			this.label5 = new global::System.Windows.Forms.Label();
-			this.btnCategSfp = new global::Componentes.SYRELIN.Bases.Controle.RPMBtnCons();
+			this.btnCategSfp = new global::Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons();
 			this.edtDescCatSefip = new global::System.Windows.Forms.TextBox();
 			this.label42 = new global::System.Windows.Forms.Label();
 			this.edtCodCatSefip = new global::Componentes.SYRELIN.Bases.Controle.JalvoTix();
-			this.chBxUtMargCons = new global::Componentes.SYRELIN.Bases.Controle.RPMCheckBox();
+			this.chBxUtMargCons = new global::Componentes.SYRELIN.Bases.Controle.SYRELINCheckBox();
 			this.gbOnus = new global::System.Windows.Forms.GroupBox();
-			this.rbTipEsoc_2400 = new global::Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
-			this.rbTipEsoc_2300 = new global::Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
-			this.rbTipEsoc_2200 = new global::Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
+			this.rbTipEsoc_2400 = new global::Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
+			this.rbTipEsoc_2300 = new global::Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
+			this.rbTipEsoc_2200 = new global::Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
 			this.label4 = new global::System.Windows.Forms.Label();
-			this.edtCNPJSind = new global::Componentes.SYRELIN.Bases.Controle.RPMMaskEdit();
+			this.edtCNPJSind = new global::Componentes.SYRELIN.Bases.Controle.SYRELINMaskEdit();
 			this.panel1.SuspendLayout();
 			this.panel2.SuspendLayout();
 			this.gbOnus.SuspendLayout();
@@ -338,23 +338,23 @@ namespace Folha.forms
 		}
 		private global::System.Windows.Forms.Label label5;
 		private global::Componentes.SYRELIN.Bases.Controle.JalvoTix edtCodSetVc;
-		private global::Componentes.SYRELIN.Bases.Controle.RPMBtnCons btnSetVinc;
+		private global::Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons btnSetVinc;
 		private global::System.Windows.Forms.TextBox edtDescSetVc;
-		private global::Componentes.SYRELIN.Bases.Controle.RPMLabel lblCodigo;
+		private global::Componentes.SYRELIN.Bases.Controle.SYRELINLabel lblCodigo;
 		private global::Componentes.SYRELIN.Bases.Controle.JalvoTix edtDescricao;
 		private global::System.Windows.Forms.Label label1;
 		private global::System.Windows.Forms.Label label2;
-		private global::Componentes.SYRELIN.Bases.Controle.RPMBtnCons btnCategSfp;
+		private global::Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons btnCategSfp;
 		private global::System.Windows.Forms.TextBox edtDescCatSefip;
 		private global::System.Windows.Forms.Label label42;
 		private global::Componentes.SYRELIN.Bases.Controle.JalvoTix edtCodCatSefip;
-		private global::Componentes.SYRELIN.Bases.Controle.RPMCheckBox chBxUtMargCons;
+		private global::Componentes.SYRELIN.Bases.Controle.SYRELINCheckBox chBxUtMargCons;
 		private global::System.Windows.Forms.GroupBox gbOnus;
-		private global::Componentes.SYRELIN.Bases.Controle.RPMRadioButton rbTipEsoc_2300;
-		private global::Componentes.SYRELIN.Bases.Controle.RPMRadioButton rbTipEsoc_2200;
-		private global::Componentes.SYRELIN.Bases.Controle.RPMRadioButton rbTipEsoc_2400;
+		private global::Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton rbTipEsoc_2300;
+		private global::Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton rbTipEsoc_2200;
+		private global::Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton rbTipEsoc_2400;
 		private global::System.Windows.Forms.Label label4;
-		private global::Componentes.SYRELIN.Bases.Controle.RPMMaskEdit edtCNPJSind;
+		private global::Componentes.SYRELIN.Bases.Controle.SYRELINMaskEdit edtCNPJSind;
 		#endregion
 	}
 }

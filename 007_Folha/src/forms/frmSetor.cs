@@ -1,5 +1,4 @@
 using comum;
-using comum.frms;
 using Componentes.SYRELIN.Bases;
 using Componentes.SYRELIN.Bases.Controle;
 using Folha.classes;
@@ -112,7 +111,7 @@ namespace Folha.forms
                 // Called once per row with the total count, so the wait screen can track progress
                 // or cancel.
                 utils.cancParada(dsT.Tables[0].Rows.Count, false);
-                RPMClassBD objActFunci = new Setor();
+                SYRELINClassBD objActFunci = new Setor();
                 Funcao.setValueClassBD(ref objActFunci, dr);
                 ((Setor)objActFunci).CatSfp.Value = "20";
                 if (((Setor)objActFunci).SetVinc.Value.ToString().Equals("1"))
@@ -134,11 +133,11 @@ namespace Folha.forms
         {
             // Handlers are attached on Shown, not in the constructor, so they are added once per
             // form instance after the controls exist.
-            setor.OnBeforeInsert += new RPMClassBD.OnBeforeInsertEventHandler(antInserir);
-            setor.OnAfterLoadControl += new RPMClassBD.OnAfterLoadControlEventHandler(aoCarrObjeto);
+            setor.OnBeforeInsert += new SYRELINClassBD.OnBeforeInsertEventHandler(antInserir);
+            setor.OnAfterLoadControl += new SYRELINClassBD.OnAfterLoadControlEventHandler(aoCarrObjeto);
             BefCcNov += new frmCadastro.BefCcNovEventHandler(antClicNov);
             BefCcSalv += new frmCadastro.BefCcSalvEventHandler(antClicSalv);
-            setor.OnSetText += new RPMClassBD.OnSetTextEventHandler(limpMascaras);
+            setor.OnSetText += new SYRELINClassBD.OnSetTextEventHandler(limpMascaras);
 
             btnSetVinc.ObjConsulta = new RPMSetor();
             btnSetVinc.IndxCpoCodRet = 0;

@@ -12,7 +12,7 @@ namespace Folha.forms
 
 		public auxFiltAvanc FAuxFiltAvanc;
 
-		private Componentes.SYRELIN.Bases.Controle.RPMLabel lblCodigo;
+		private Componentes.SYRELIN.Bases.Controle.SYRELINLabel lblCodigo;
 
 		private Componentes.SYRELIN.Bases.Controle.JalvoTix edtDescricao;
 
@@ -22,19 +22,19 @@ namespace Folha.forms
 
 		private GroupBox groupBox6;
 
-		private Componentes.SYRELIN.Bases.Controle.RPMRadioButton OrdFec_UOSC;
+		private Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton OrdFec_UOSC;
 
-		private Componentes.SYRELIN.Bases.Controle.RPMRadioButton OrdFec_UO;
+		private Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton OrdFec_UO;
 
-		private Componentes.SYRELIN.Bases.Controle.RPMRadioButton OrdFec_SC;
+		private Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton OrdFec_SC;
 
 		private GroupBox groupBox1;
 
-		private Componentes.SYRELIN.Bases.Controle.RPMRadioButton OrdConf_SC;
+		private Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton OrdConf_SC;
 
-		private Componentes.SYRELIN.Bases.Controle.RPMRadioButton OrdConf_UOSC;
+		private Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton OrdConf_UOSC;
 
-		private Componentes.SYRELIN.Bases.Controle.RPMRadioButton OrdConf_UO;
+		private Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton OrdConf_UO;
 
 		private Button btnUOVincul;
 
@@ -44,9 +44,9 @@ namespace Folha.forms
 
 		private Button button1;
 
-		private Componentes.SYRELIN.Bases.Controle.RPMRadioButton OrdConf_UOST;
+		private Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton OrdConf_UOST;
 
-		private Componentes.SYRELIN.Bases.Controle.RPMRadioButton OrdFec_UOST;
+		private Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton OrdFec_UOST;
 
 		private string FUltAfastConf = "";
 
@@ -298,21 +298,21 @@ namespace Folha.forms
 			this.label1 = new System.Windows.Forms.Label();
 			this.label2 = new System.Windows.Forms.Label();
 			this.edtDescricao = new Componentes.SYRELIN.Bases.Controle.JalvoTix();
-			this.lblCodigo = new Componentes.SYRELIN.Bases.Controle.RPMLabel();
+			this.lblCodigo = new Componentes.SYRELIN.Bases.Controle.SYRELINLabel();
 			this.groupBox6 = new System.Windows.Forms.GroupBox();
-			this.OrdFec_SC = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
-			this.OrdFec_UOSC = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
-			this.OrdFec_UO = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
+			this.OrdFec_SC = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
+			this.OrdFec_UOSC = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
+			this.OrdFec_UO = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
 			this.groupBox1 = new System.Windows.Forms.GroupBox();
-			this.OrdConf_SC = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
-			this.OrdConf_UOSC = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
-			this.OrdConf_UO = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
+			this.OrdConf_SC = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
+			this.OrdConf_UOSC = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
+			this.OrdConf_UO = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
 			this.btnUOVincul = new System.Windows.Forms.Button();
 			this.btnManCargVag = new System.Windows.Forms.Button();
 			this.btnConfEvtAfastUC = new System.Windows.Forms.Button();
 			this.button1 = new System.Windows.Forms.Button();
-			this.OrdConf_UOST = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
-			this.OrdFec_UOST = new Componentes.SYRELIN.Bases.Controle.RPMRadioButton();
+			this.OrdConf_UOST = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
+			this.OrdFec_UOST = new Componentes.SYRELIN.Bases.Controle.SYRELINRadioButton();
 			this.panel1.SuspendLayout();
 			this.panel2.SuspendLayout();
 			this.groupBox6.SuspendLayout();
