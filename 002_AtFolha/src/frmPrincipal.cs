@@ -94,7 +94,7 @@ namespace AtFolha
 
 			string sErroBdLog = "";
 			// Errors from the log database are shown but do not undo the main connection.
-			Folha.forms.frmLog.conecBDLog(ref sErroBdLog, true);
+			Folha.forms.frmLog.conecBDLog(ref sErroBdLog);
 			if (!sErroBdLog.Equals(""))
 				Componentes.SYRELIN.Bases.Funcao.msgErroSimpl(sErroBdLog);
 		}
@@ -752,7 +752,7 @@ namespace AtFolha
 				{
 					case Componentes.SYRELIN.Bases.Conexao.Banco.Oracle: rbSel = rbBD_Oracle; break;
 					case Componentes.SYRELIN.Bases.Conexao.Banco.Firebird: rbSel = rbBD_Firebird; break;
-					case Componentes.SYRELIN.Bases.Conexao.Banco.MySql: rbSel = rbBD_Mysql; break;
+					case Componentes.SYRELIN.Bases.Conexao.Banco.MySQL: rbSel = rbBD_Mysql; break;
 				}
 				if (rbSel != null)
 				{

@@ -97,7 +97,7 @@ namespace Componentes.SYRELIN.Bases
             if (this.BancoDados == Banco.Oracle || this.BancoDados == Banco.PostgreSql)
             {
                 if (this.BancoDados == Banco.Oracle)
-                    this.usuario = Folha.Funcao.getDecript(novPathBD);
+                    this.usuario = Funcao.getDecript(novPathBD);
                 else
                     this.usuario = "postgres";
                 this.ajusConOcle_Pg();
@@ -129,7 +129,7 @@ namespace Componentes.SYRELIN.Bases
         public String getPathFolWeb(String pathConfig, string cnpj, string ano, string mes)
         {
             this.ajustServPort(pathConfig);
-            String retorno = this.FServPortaFB + ":" + Folha.Funcao.getDirArq(pathConfig) + "\\" + cnpj;
+            String retorno = this.FServPortaFB + ":" + Funcao.getDirArq(pathConfig) + "\\" + cnpj;
             if (ano.Equals(""))
                 retorno = retorno + "\\FOLHAWEB.GDB";
             else

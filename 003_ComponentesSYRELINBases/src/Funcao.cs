@@ -13,6 +13,9 @@ namespace Componentes.SYRELIN.Bases
 	/// </summary>
 	public class Funcao
 	{
+		// Caption of the program's message boxes.
+		public const string cCaptMsg = "SYRELIN Soluções";
+
 		public Funcao()
 		{
 		}
@@ -92,6 +95,20 @@ namespace Componentes.SYRELIN.Bases
 					c.Text = "";
 			}
 			#endregion
+		}
+
+		// Loads obj with the first row of sql; null when the query returns no row.
+		public static SYRELINClassBD getDataModelo(SYRELINClassBD obj, string sql)
+		{
+			SYRELINClassBD ret = null;
+			System.Data.DataSet ds = obj.ExecBco.ObjConexao.getDataSet(sql, ref obj.ExecBco.Conn);
+			if (ds != null && ds.Tables[0].Rows.Count > 0)
+			{
+				ret = obj;
+				setValueClassBD(ref ret, ds.Tables[0].Rows[0]);
+			}
+			if (ds != null) ds.Dispose();
+			return ret;
 		}
 
 		public static void setValueClassBD(ref SYRELINClassBD obj, System.Data.IDataReader dataRead)
@@ -247,7 +264,7 @@ namespace Componentes.SYRELIN.Bases
 		public static void mensErro(string mensSYRELIN, string mensInterna)
 		{
 			frmErro frmE = new frmErro();			
-			frmE.edtMensSYRELIN.Text = mensSYRELIN;
+			frmE.edtMensRPM.Text = mensSYRELIN;
 			frmE.edtMensInterna.Text = mensInterna;
 			frmE.ShowDialog();
 			frmE.Dispose();
@@ -1211,6 +1228,13 @@ namespace Componentes.SYRELIN.Bases
 				System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
 		}
 
+		// Yes/No question; true when the user answers Yes.
+		public static bool msgYesNo(string msg)
+		{
+			return System.Windows.Forms.MessageBox.Show(msg, "SYRELIN Soluções", 
+				System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes;
+		}
+
 		//Gera senha aleatória
 		public static string getSenhAleat(string cpf)
 		{		
@@ -1229,7 +1253,7 @@ namespace Componentes.SYRELIN.Bases
 			return (!("|22980999000115|01613321000124|".Contains("|" + cnpj + "|")));			
 		}
 
-		public static bool coloTblMinusc(Conexao.Conexao objCnx)
+		public static bool coloTblMinusc(Conexao objCnx)
 		{
 			if(objCnx.NomeBD == null)
 				return false;
@@ -1253,7 +1277,7 @@ namespace Componentes.SYRELIN.Bases
 				str = nomBco + getDecript("GPqXUj6Kxu5D1Oq/S4vj5fR8+FI6sDQ2");
 
 			ExecBanco exbco = null;
-			Conexao.Conexao conBco = new Conexao.Conexao(Conexao.Banco.MySQL, nomBco, str, nomBco, getDecript("m3nzGOHPap/AgvyZEmZS+Q=="));
+			Conexao conBco = new Conexao(Conexao.Banco.MySQL, nomBco, str, nomBco, getDecript("m3nzGOHPap/AgvyZEmZS+Q=="));
 			
 			System.Data.IDbConnection con = conBco.getConexao();
 			try

@@ -450,7 +450,7 @@ namespace Componentes.SYRELIN.Bases
         // Função que retorna as tabelas que existem no
         //  banco de dados
         //-------------------
-        public DataTable getTBLBanco(Conexao.Conexao objConexao, IDbConnection conexao)
+        public DataTable getTBLBanco(Conexao objConexao, IDbConnection conexao)
         {
             // Opens the connection if needed and leaves it open. If it cannot open, it shows a
             // message and returns null, so callers must check for null.
@@ -474,7 +474,7 @@ namespace Componentes.SYRELIN.Bases
             //busca os dados de acordo com o banco
             switch (this.FBanco)
             {
-                case Banco.MySQL:
+                case Conexao.Banco.MySQL:
                     // Names are uppercased only for MySQL; the other engines keep the case the
                     // server reports.
                     IDataReader dr = objConexao.getDR("SHOW TABLES", ref conexao);
@@ -494,7 +494,7 @@ namespace Componentes.SYRELIN.Bases
                     linha = null;
                     break;
 
-                case Banco.Firebird:
+                case Conexao.Banco.Firebird:
                     dados = new DataTable();
                     // Only rows with TABLE_TYPE "TABLE" are kept.
                     dados = ((FbConnection)conexao).GetSchema("Tables");
@@ -509,18 +509,18 @@ namespace Componentes.SYRELIN.Bases
                     dados = null;
                     break;
 
-                case Banco.PostgreSql:
+                case Conexao.Banco.PostgreSql:
                     // The table is returned as the provider builds it: every row, no TABLE_TYPE
                     // filter, and the provider's own columns in place of the single TABLE_NAME
                     // column.
                     tbls = ((NpgsqlConnection)conexao).GetSchema("Tables");
                     break;
 
-                case Banco.Oracle:
+                case Conexao.Banco.Oracle:
                     tbls = ((OracleConnection)conexao).GetSchema("Tables");
                     break;
 
-                case Banco.SqlServer:
+                case Conexao.Banco.SqlServer:
                     dados = new DataTable();
                     dados = ((SqlConnection)conexao).GetSchema("Tables");
 
@@ -535,7 +535,7 @@ namespace Componentes.SYRELIN.Bases
                     dados = null;
                     break;
 
-                case Banco.Access:
+                case Conexao.Banco.Access:
                     dados = new DataTable();
                     // Null restrictions list every table; only rows with TABLE_TYPE "TABLE" are
                     // kept below.
@@ -560,7 +560,7 @@ namespace Componentes.SYRELIN.Bases
         //---------------------------
         // Função que retorna os campos de uma tabela
         //---------------------------
-        public DataTable getCposTbl(Conexao.Conexao objConexao, IDbConnection conexao, SYRELINClassBD obj)
+        public DataTable getCposTbl(Conexao objConexao, IDbConnection conexao, SYRELINClassBD obj)
         {
             // Any exception is swallowed and this empty table is returned, so callers get no
             // columns rather than an error.

@@ -1054,7 +1054,7 @@ namespace Componentes.SYRELIN.Bases
         /// <param name="nomField">String contendo O campo a ser procurado</param>
         /// <param name="comMsg">Indica se a mensagem de erro será exibida</param>
         /// <returns>Retorna um SYRELINField quando o campo existe e null quando não existe</returns>
-        public SYRELINField fieldByName(string nomField, bool comMsg)
+        public SYRELINField fieldByName(string nomField, bool comMsg = true)
         {
             SYRELINField retCampo = null;
             foreach (SYRELINField cpo in campos)

@@ -1,4 +1,5 @@
 using System;
+using Componentes.SYRELIN.Bases;
 using System.Collections.Generic;
 using System.Text;
 using System.Data;

@@ -290,7 +290,7 @@ namespace Folha
                 compet = compet.Insert(2, "/");
 
             SitFuncional retSitFunc = new SitFuncional();
-            Componentes.SYRELIN.Bases.Tipos.SitFunc situac = Componentes.SYRELIN.Bases.Tipos.SitFunc.Ativo;
+            Componentes.SYRELIN.Bases.Tipos.SitFunc situac = Componentes.SYRELIN.Bases.Tipos.SitFunc.stAtivo;
             DateTime primDia = comum.Funcoes.StrToDate("01/" + compet);
             // Last day of the month, e.g. "02/2024" gives 29/02/2024.
             DateTime ultDia = comum.Funcoes.StrToDate(DateTime.DaysInMonth(comum.Funcoes.StrToInt(compet.Substring(3)), comum.Funcoes.StrToInt(compet.Substring(0, 2))).ToString() +
@@ -411,17 +411,17 @@ namespace Folha
                     taMens.setDesObj();
                     situac = taMens.Situacao;
                     // An active type that suspends pay is shown as Afastado.
-                    if ((situac == Componentes.SYRELIN.Bases.Tipos.SitFunc.Ativo) && (taMens.SuspPgto))
-                        situac = Componentes.SYRELIN.Bases.Tipos.SitFunc.Afastado;
+                    if ((situac == Componentes.SYRELIN.Bases.Tipos.SitFunc.stAtivo) && (taMens.SuspPgto))
+                        situac = Componentes.SYRELIN.Bases.Tipos.SitFunc.stSuspPgto;
                     retSitFunc.NoExerc = situac;
                     //esocial
-                    if (situac == Componentes.SYRELIN.Bases.Tipos.SitFunc.Aposentado)
+                    if (situac == Componentes.SYRELIN.Bases.Tipos.SitFunc.stAposInval)
                         retSitFunc.ChavEvtoAf = TipoEvento.getEvByEvVinc(85);
                     else
                         retSitFunc.ChavEvtoAf = taMens.CodEvto;
                     // Pensionista and Exonerado types with no event code still set NoExerc, but
                     // never the status for the month.
-                    if (taMens.CodEvto > 0 || (situac != Componentes.SYRELIN.Bases.Tipos.SitFunc.Pensionista && situac != Componentes.SYRELIN.Bases.Tipos.SitFunc.Exonerado))
+                    if (taMens.CodEvto > 0 || (situac != Componentes.SYRELIN.Bases.Tipos.SitFunc.stVacancia && situac != Componentes.SYRELIN.Bases.Tipos.SitFunc.stVacancia2))
                         if ((comum.Funcoes.StrToDate(auxFim) >= primDia) && (comum.Funcoes.StrToDate(auxInic) <= ultDia))
                         {
                             retSitFunc.NoMes = situac;

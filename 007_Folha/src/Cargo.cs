@@ -321,7 +321,7 @@ namespace Folha
 			System.Data.DataSet ds = infoBD.frmPrin.getDSMemor2("CARGO", "");
 			// The query keeps one row per pay period of each position, ordered by start date, and
 			// getCargo depends on that order.
-			if (ds == null) ds = Folha.classes.utils.getDsBdOuMemor("", "1", "CARGO", "select C.*, CS.INICI_SALAR, CS.VALOR_SALAR from CARGO C left join CARGO_SALARIO CS on C.CODIG_CARGO = CS.CODIG_CARGO order by CS.INICI_SALAR", base.ExecBco);
+			if (ds == null) ds = global::Folha.classes.utils.getDsBdOuMemor("", "1", "CARGO", "select C.*, CS.INICI_SALAR, CS.VALOR_SALAR from CARGO C left join CARGO_SALARIO CS on C.CODIG_CARGO = CS.CODIG_CARGO order by CS.INICI_SALAR", base.ExecBco);
 			// The pay history is rebuilt on every lookup. A position with no salary rows still
 			// adds one entry with an empty start date, which getVlrCarg skips.
 			this.cargSalar.Clear();
@@ -414,7 +414,7 @@ namespace Folha
 			return vlr;
 		}
 
-		public double getSalBasMens(ServiVincul vinc, DateTime DtBase, bool daFuncao, bool forcSalCProg, int chavEvtVinc)
+		public double getSalBasMens(ServiVincul vinc, DateTime DtBase, bool daFuncao = false, bool forcSalCProg = false, int chavEvtVinc = 0)
 		{
 			if (vinc.SetVinc.Value.ToString().Equals("9")) return 0; // evita cálculos em vínculos de ativos
 			if (chavEvtVinc > 0) if (!frmPrincipal.AddCPC) daFuncao = true;
@@ -422,7 +422,7 @@ namespace Folha
 			if (Empresa.CnpjPrinc.Equals("04873592000107")) vlrVar = "1";
 			else if (vlrVar == null)
 			{
-				vlrVar = Folha.classes.utils.getCfgExtra("SBCARGO", -1, "2");
+				vlrVar = global::Folha.classes.utils.getCfgExtra("SBCARGO", -1, "2");
 				vinc.setVlrVar("SBCARGO", vlrVar);
 			}
 			if (vlrVar.Equals("1")) daFuncao = false;
@@ -597,7 +597,7 @@ namespace Folha
 			return salBase;
 		}
 
-		public string getNivServ(string matricula, bool daFuncao, string cpt)
+		public string getNivServ(string matricula, bool daFuncao = false, string cpt = "")
 		{
 			int tabProg = 0;
 			string tabExib = "";

@@ -50,7 +50,7 @@ namespace Folha
             {
                 classes.utils.inicParada("Aguarde, ajustando as Faixas Salariais");
                 string SQL = "select N.CODIG_NIVEL, N.CARGO_NIVEL from NIVEL N";
-                DataSet dsNivel = Folha.classes.infoBD.ObjConexao.getDataSet(SQL, ref Folha.classes.infoBD.Conn);
+                DataSet dsNivel = global::Folha.classes.infoBD.ObjConexao.getDataSet(SQL, ref global::Folha.classes.infoBD.Conn);
                 CargoNivel tCargNivel;
                 foreach (DataRow r in dsNivel.Tables[0].Rows)
                 {
@@ -92,7 +92,7 @@ namespace Folha
             SYRELINClassBD classeAux = this;
 
             string wherAux = "CODIG_CARGO = '" + ChavCargo.Value.ToString() + "' and CODIG_NIVEL = '" + ChavNivel.Value.ToString() + "'";
-            DataSet dsTemp = Folha.classes.infoBD.frmPrin.getDSMemor2("CARGO_NIVEL", wherAux);
+            DataSet dsTemp = global::Folha.classes.infoBD.frmPrin.getDSMemor2("CARGO_NIVEL", wherAux);
             if (dsTemp == null)
             {
                 string SQL = "select * from CARGO_NIVEL where " + wherAux;

@@ -599,7 +599,7 @@ namespace Folha
         /// Closes any existing connection and opens the Firebird file WC&lt;exerc&gt;.FDB inside
         /// the FTP folder. On a host named ESTACAODEV the server is addressed through port 3055.
         /// </summary>
-        private static void ajustCnx(string exerc, ref Conexao objCnxAux, ref IDbConnection connAux)
+        internal static void ajustCnx(string exerc, ref Conexao objCnxAux, ref IDbConnection connAux)
         {
             string nomHost = "localhost";
             if (Dns.GetHostName().ToUpper().Contains("ESTACAODEV"))
@@ -614,7 +614,7 @@ namespace Folha
             string arqFDB = nomHost + ":" + getDiretFTP() + "\\WC" + exerc.ToString() + ".FDB";
 
 
-            objCnxAux = new Conexao(Conexao.Banco.firebird, "WECARD", arqFDB, "SYSDBA", "<senha_firebird>");
+            objCnxAux = new Conexao(Conexao.Banco.Firebird, "WECARD", arqFDB, "SYSDBA", "<senha_firebird>");
             connAux = objCnxAux.getConexao();
             connAux.Open();
         }

@@ -14,7 +14,7 @@ namespace Folha
 		/// </summary>
 		private void inicClasse()
 		{
-            base.ExecBco = new ExecBanco(Folha.classes.infoBD.ObjConexao, ref Folha.classes.infoBD.Conn);
+            base.ExecBco = new ExecBanco(global::Folha.classes.infoBD.ObjConexao, ref global::Folha.classes.infoBD.Conn);
             // The join brings in SV.CODIG_SERVI, which CAT does not hold itself, so a report whose
             // bond has no SERVI_VINCU row is left out of this query.
             base.SqlPadrao = "select CAT.*, SV.CODIG_SERVI from CAT CAT join SERVI_VINCU SV " +

@@ -10,7 +10,7 @@ namespace Folha
 	{
 		private void inicClasse()
 		{
-            base.ExecBco = new ExecBanco(Folha.classes.infoBD.ObjConexao, ref Folha.classes.infoBD.Conn);
+            base.ExecBco = new ExecBanco(global::Folha.classes.infoBD.ObjConexao, ref global::Folha.classes.infoBD.Conn);
             // Same join as Cat: SV.CODIG_SERVI is brought in through SERVI_VINCU, so rows whose
             // bond has no match there are left out.
             base.SqlPadrao = "select AGNOC.*, SV.CODIG_SERVI from CAT_AGNOCIV AGNOC join SERVI_VINCU SV " +

@@ -19,7 +19,7 @@ namespace Folha
         {
             // Unlike Cat and CatAgentNociv, neither SqlPadrao nor StrApelid is set here, and there
             // is no join.
-            ExecBco = new ExecBanco(Folha.classes.infoBD.ObjConexao, ref Folha.classes.infoBD.Conn);
+            ExecBco = new ExecBanco(global::Folha.classes.infoBD.ObjConexao, ref global::Folha.classes.infoBD.Conn);
 
             atualCampos();            
 

@@ -3,7 +3,7 @@ namespace Folha
   using System.Windows.Forms;
   using comum;
   using Componentes.SYRELIN.Bases;
-  using Folha.classes;
+  using global::Folha.classes;
 
   /// <summary>
   /// Register of extra-event types, keyed by an integer code with a required description.

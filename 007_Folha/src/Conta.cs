@@ -96,7 +96,7 @@ namespace Folha
             diretorio += getNomGDB(exercic);
             try
             {
-                objCnxConta = new Conexao(Conexao.Banco.WC, "CONTA", diretorio, "SYSDBA", "masterkey");
+                objCnxConta = new Conexao(Conexao.Banco.Firebird, "CONTA", diretorio, "SYSDBA", "masterkey");
                 connConta = objCnxConta.getConexao();
                 connConta.Open();
                 retorno = true;

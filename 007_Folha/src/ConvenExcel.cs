@@ -3,7 +3,7 @@ namespace Folha
   using System.Windows.Forms;
   using comum;
   using Componentes.SYRELIN.Bases;
-  using Folha.classes;
+  using global::Folha.classes;
 
   /// <summary>
   /// Layout settings for one agreement spreadsheet import: which sheet and columns hold the key,

@@ -32,7 +32,7 @@ namespace Folha
       }
 
       // tc stays false if either the constructor or getConexao throws.
-      try { infoBD.ObjConeDig = new Conexao(Conexao.Banco.FireBird, "DIGITAL", pathBanco, "SYSDBA", "<password>"); infoBD.ConnDig = infoBD.ObjConeDig.getConexao(); tc = true; }
+      try { infoBD.ObjConeDig = new Conexao(Conexao.Banco.Firebird, "DIGITAL", pathBanco, "SYSDBA", "<password>"); infoBD.ConnDig = infoBD.ObjConeDig.getConexao(); tc = true; }
       catch { System.Windows.Forms.MessageBox.Show("O módulo de Digitalização de Documentos não está configurado corretamente.", "Contoso Sistemas", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error); }
       return tc;
     }
@@ -53,7 +53,7 @@ namespace Folha
     private static void addParam(IDbCommand cmd, Conexao.Banco bcoDados, string nome, string valor)
     {
       IDbDataParameter p = cmd.CreateParameter();
-      p.ParameterName = (bcoDados == Conexao.Banco.MySql ? "?" : "@") + nome;
+      p.ParameterName = (bcoDados == Conexao.Banco.MySQL ? "?" : "@") + nome;
       p.Value = valor;
       cmd.Parameters.Add(p);
     }
@@ -92,7 +92,7 @@ namespace Folha
         IDbCommand cmdSel = infoBD.ObjConeDig.getCommand();
         cmdSel.Connection = infoBD.ConnDig;
         cmdSel.CommandText = "select * from COPIA_DOCTO " + whrDcto;
-        if (bcoDados == Conexao.Banco.MySql)
+        if (bcoDados == Conexao.Banco.MySQL)
           cmdSel.CommandText = cmdSel.CommandText.Replace("@", "?");
         addParam(cmdSel, bcoDados, "ant", antDcto);
         using (IDataReader rd = cmdSel.ExecuteReader()) achou = rd.Read();
@@ -133,7 +133,7 @@ namespace Folha
       }
       else
       {
-        if (bcoDados == Conexao.Banco.MySql)
+        if (bcoDados == Conexao.Banco.MySQL)
           cmd.CommandText = cmd.CommandText.Replace("@", "?");
         addParam(cmd, bcoDados, "nov", novDcto);
         addParam(cmd, bcoDados, "fis", fisDcto);
@@ -141,7 +141,7 @@ namespace Folha
           addParam(cmd, bcoDados, "ant", antDcto);
 
         IDbDataParameter param = infoBD.ObjConeDig.getParam();
-        if (bcoDados == Conexao.Banco.MySql)
+        if (bcoDados == Conexao.Banco.MySQL)
         {
           param.ParameterName = "?mod";
           // MySql receives the bytes as text decoded with the system default code page, not as a

@@ -26,7 +26,7 @@ namespace Folha
             if (compet.Equals("")) compet = FCompet;
             if (!ehInclus) indRetif = "alteracao";
             DataTable tRetorno = new System.Data.DataTable();
-            this.addCabec(ref tRetorno);
+            addCabec(ref tRetorno);
             addTagDirect(ref tRetorno, "eSocial", "xmlns=\"http://www.esocial.gov.br/schema/evt/evtInfoEmpregador/" + getVersEsoc() + "\"", "", "");
             addTagDirect(ref tRetorno, "evtInfoEmpregador", idEvto, "eSocial", "");
             addIdeEvento(ref tRetorno, "evtInfoEmpregador", false, "");
@@ -54,7 +54,7 @@ namespace Folha
             classes.utils.inicParada("Aguarde, gerando o arquivo S-1005");
             idEvto = getID(DataSeq);
             DataTable tRetorno = new System.Data.DataTable();
-            this.addCabec(ref tRetorno);
+            addCabec(ref tRetorno);
             addTagDirect(ref tRetorno, "eSocial", "xmlns=\"http://www.esocial.gov.br/schema/evt/evtTabEstab/" + getVersEsoc() + "\"", "", "");
             addTagDirect(ref tRetorno, "evtTabEstab", idEvto, "eSocial", "");
             addIdeEvento(ref tRetorno, "evtTabEstab", false, "");
@@ -81,7 +81,7 @@ namespace Folha
         {
             idEvto = getID(DataSeq);
             DataTable tRetorno = new System.Data.DataTable();
-            this.addCabec(ref tRetorno);
+            addCabec(ref tRetorno);
             addTagDirect(ref tRetorno, "eSocial", "xmlns=\"http://www.esocial.gov.br/schema/evt/evtTabRubrica/" + getVersEsoc() + "\"", "", "");
             addTagDirect(ref tRetorno, "evtTabRubrica", idEvto, "eSocial", "");
             addIdeEvento(ref tRetorno, "evtTabRubrica", false, "");
@@ -268,7 +268,7 @@ namespace Folha
             classes.utils.inicParada("Aguarde, gerando o arquivo S-1020");
             idEvto = getID(DataSeq);
             DataTable tRetorno = new System.Data.DataTable();
-            this.addCabec(ref tRetorno);
+            addCabec(ref tRetorno);
             addTagDirect(ref tRetorno, "eSocial", "xmlns=\"http://www.esocial.gov.br/schema/evt/evtTabLotacao/" + getVersEsoc() + "\"", "", "");
             addTagDirect(ref tRetorno, "evtTabLotacao", idEvto, "eSocial", "");
             addIdeEvento(ref tRetorno, "evtTabLotacao", false, "");
@@ -294,7 +294,7 @@ namespace Folha
             string sRetorno = "";
             string idEvto = getID(DataSeq);
             DataTable tRetorno = new System.Data.DataTable();
-            this.addCabec(ref tRetorno);
+            addCabec(ref tRetorno);
             addTagDirect(ref tRetorno, "eSocial", "xmlns=\"http://www.esocial.gov.br/schema/evt/evtTabCargo/v02_02_02\"", "", "");
             addTagDirect(ref tRetorno, "evtTabCargo", idEvto, "eSocial", "");
             addIdeEvento(ref tRetorno, "evtTabCargo", false, "");

@@ -576,19 +576,19 @@ namespace Folha
                             // A leave that ended before the fixed cut-off date counts as active,
                             // so no leave group is written for it.
                             if (Funcoes.StrToDate(oAfast.Fim.Value.ToString()) < Funcoes.StrToDate("22/11/2021"))
-                                objSitF.NoMes = Componentes.SYRELIN.Bases.Tipos.SitFunc.isAtiv;
+                                objSitF.NoMes = Componentes.SYRELIN.Bases.Tipos.SitFunc.stAtivo;
                             else if (oAfast.Tipo.Value.ToString().Equals("50"))
                             {
                                 DateTime dtAux = objSitF.InicAfast;
                                 DateTime dt120Af = dtAux.AddDays(120);
                                 if (Funcoes.StrToDate(oAfast.Fim.Value.ToString()) > dt120Af)
-                                    objSitF.NoMes = Componentes.SYRELIN.Bases.Tipos.SitFunc.isAtiv;
+                                    objSitF.NoMes = Componentes.SYRELIN.Bases.Tipos.SitFunc.stAtivo;
                             }
 
                             // A leave is reported only if it has a start date, the start is before
                             // the fixed cut-off date, and either the situation is not active or
                             // the leave type is 83 or 84.
-                            if ((objSitF.NoMes != Componentes.SYRELIN.Bases.Tipos.SitFunc.isAtiv 
+                            if ((objSitF.NoMes != Componentes.SYRELIN.Bases.Tipos.SitFunc.stAtivo 
                                 || "|83|84|".Contains("|"+objSitF.TipoAfast.ToString()+"|")) 
                                 && !objSitF.InicAfast.Equals(DateTime.MinValue))
                                 if (objSitF.InicAfast < Funcoes.StrToDate("22/11/2021"))

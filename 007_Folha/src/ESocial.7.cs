@@ -21,7 +21,7 @@ namespace Folha
 
             // Only a record whose IDENT_ENVIO equals the rectification code sends its stored
             // receipt. Any other record goes out with an empty receipt.
-            bool ehRetific = objCatAgNoc.fieldByName("IDENT_ENVIO", false).Value.ToString().Equals(Folha.forms.frmESocial.getCodRetif());
+            bool ehRetific = objCatAgNoc.fieldByName("IDENT_ENVIO", false).Value.ToString().Equals(global::Folha.forms.frmESocial.getCodRetif());
 
             string recibESoc = "";
             if (ehRetific)
@@ -176,7 +176,7 @@ namespace Folha
             addTagDirect(ref tbl, "eSocial", "xmlns=\"http://www.esocial.gov.br/schema/evt/evtReintegr/" + getVersEsoc() + "\"", "", "");
             addTagDirect(ref tbl, "evtReintegr", idEvto, "eSocial", "");
             string recibESocial = "";
-            if (objReint.fieldByName("IDENT_ENVIO", false).Value.ToString().Equals(Folha.forms.frmESocial.getCodRetif()))
+            if (objReint.fieldByName("IDENT_ENVIO", false).Value.ToString().Equals(global::Folha.forms.frmESocial.getCodRetif()))
                 recibESocial = objReint.fieldByName("RECIB_ESOCI", false).Value.ToString();
             addIdeEvento(ref tbl, "evtReintegr", true, recibESocial);
             addIdeEmpregador(ref tbl, "evtReintegr");
@@ -234,7 +234,7 @@ namespace Folha
                 addTagDirect(ref tbl, "eSocial", "xmlns=\"http://www.esocial.gov.br/schema/evt/evtDeslig/" + getVersEsoc() + "\"", "", "");
                 addTagDirect(ref tbl, "evtDeslig", idEvto, "eSocial", "");
                 string recibESocial = "";
-                if (objRescisao.IdEnvio.Value.ToString().Equals(Folha.forms.frmESocial.getCodRetif()))
+                if (objRescisao.IdEnvio.Value.ToString().Equals(global::Folha.forms.frmESocial.getCodRetif()))
                     recibESocial = objRescisao.RecESocial.Value.ToString();
                 addIdeEvento(ref tbl, "evtDeslig", true, recibESocial);
                 addIdeEmpregador(ref tbl, "evtDeslig");
@@ -289,7 +289,7 @@ namespace Folha
                 addTagDirect(ref tbl, "eSocial", "xmlns=\"http://www.esocial.gov.br/schema/evt/evtTSVTermino/" + getVersEsoc() + "\"", "", "");
                 addTagDirect(ref tbl, "evtTSVTermino", idEvto, "eSocial", "");
                 string recibESocial = "";
-                if (objRescisao.IdEnvio.Value.ToString().Equals(Folha.forms.frmESocial.getCodRetif()))
+                if (objRescisao.IdEnvio.Value.ToString().Equals(global::Folha.forms.frmESocial.getCodRetif()))
                     recibESocial = objRescisao.RecESocial.Value.ToString();
                 addIdeEvento(ref tbl, "evtTSVTermino", true, recibESocial);
                 addIdeEmpregador(ref tbl, "evtTSVTermino");

@@ -8,7 +8,7 @@ using Folha.classes;
 using Folha.forms;
 
 using comum;
-using static Folha.classes.utils;
+using static global::Folha.classes.utils;
 
 using System.Windows.Forms;
 using System.Text;
@@ -36,6 +36,11 @@ namespace Folha
         private CharSYRELINField ehRetif = new CharSYRELINField("ESOCIAL"); //1-normal()/2-retificação
 
         private StrSYRELINField wherExtra = new StrSYRELINField("ESOCIAL", "(300)");
+
+        /// <summary>
+        /// SITUA_ESOCI of a batch the government accepted (shown as "Finalizado").
+        /// </summary>
+        public const string cstSituOk = "2";
 
         private Instituicao FInsti = null;
 

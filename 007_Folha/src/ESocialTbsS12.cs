@@ -405,7 +405,7 @@ public partial class ESocial : Componentes.SYRELIN.Bases.SYRELINClassBD
             else if (comum.Funcoes.StrToInt(regDep["TIPO_ESOCI"].ToString()) == 7)
                 result = "06";
             else
-                result = Componentes.SYRELIN.Bases.Funcao.inserCarac(Componentes.SYRELIN.Bases.Tipos.Align.Right,
+                result = Componentes.SYRELIN.Bases.Funcao.inserCarac(Componentes.SYRELIN.Bases.Tipos.Align.left,
                     regDep["TIPO_ESOCI"].ToString(), 2, '0');
         }
         else if (regDep["PAREN_DEPEN"].ToString().Equals("1")) result = "03";

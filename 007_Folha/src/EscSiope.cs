@@ -1,8 +1,8 @@
 namespace Folha
 {
     using Componentes.SYRELIN.Bases;
-    using Folha.classes;
-    using Folha.forms;
+    using global::Folha.classes;
+    using global::Folha.forms;
     using System;
     using System.Collections;
     using System.Collections.Generic;

@@ -108,13 +108,13 @@ namespace Folha
 			int.TryParse(CodEvent.Value.ToString(), out wCodEvt);
 			if (wCodEvt > 0)
 			{
-				frmEvt.TpAbert = Componentes.SYRELIN.Bases.Tipos.ShowFormCad.Alterar;
+				frmEvt.TpAbert = Componentes.SYRELIN.Bases.Tipos.ShowFormCad.tpAlterar;
 				double wVlr = 0;
 				double.TryParse(this.Valor.Value.ToString(), out wVlr);
 				frmEvt.VlrAntEv = wVlr;
 			}
 			else
-				frmEvt.TpAbert = Componentes.SYRELIN.Bases.Tipos.ShowFormCad.Cadastrar;
+				frmEvt.TpAbert = Componentes.SYRELIN.Bases.Tipos.ShowFormCad.tpInserir;
 			frmEvt.ShowDialog();
 			bool houvAlter = frmEvt.HouvAlter;
 			frmEvt.Dispose();
@@ -317,7 +317,7 @@ namespace Folha
 			if (sv.TipPrevid.Value.ToString().Equals("2"))
 				PensaoAl = 64;
 			ArrayList vRetorno = null;
-			TipoAfastam2[] wVetTpAfast = Folha.forms.frmAfastamento.getArrTipAfast();
+			TipoAfastam2[] wVetTpAfast = global::Folha.forms.frmAfastamento.getArrTipAfast();
 			ArrayList wListEvi = new ArrayList();
 			vRetorno = new ArrayList();
 			wListEvi.Add(7);
@@ -444,12 +444,12 @@ namespace Folha
 				DateTime wFimFolh = Funcoes.StrToDate(DateTime.DaysInMonth(
 					Funcoes.StrToInt(this.Compet.Substring(3)), Funcoes.StrToInt(this.Compet.Substring(0, 2)))
 					.ToString() + "/" + this.Compet);
-				Folha.classes.SitFuncional sitF;
-				Folha.classes.SitFuncional sitOutrF = null;
+				global::Folha.classes.SitFuncional sitF;
+				global::Folha.classes.SitFuncional sitOutrF = null;
 				// Auxiliary configuration and role-based items must be in place before the select
 				// below, or the loaded table would miss them.
 				setAuxEventConf(true);
-				Folha.forms.frmCadEvent_RPMCg.addRemEvto(Funcoes.StrToInt(this.Vincul.CarVinc.Value.ToString()), this.Vincul.CodVincul.Value.ToString());
+				global::Folha.forms.frmCadEvent_RPMCg.addRemEvto(Funcoes.StrToInt(this.Vincul.CarVinc.Value.ToString()), this.Vincul.CodVincul.Value.ToString());
 				//Buscando os Eventos Fixos:
 				string wComSql = "select TP.*, EV.*, RPM.FORMU_RPMEV from EVEN_FIXO EV join TIPO_EVENTO TP "
 				+ "on EV.CODIG_EVENT = TP.CODIG_TIPEV left join RPM_EVENTO RPM on TP.EVVIN_TIPEV = RPM.CODIG_RPMEV where EV.CODIG_VINCU = '"
@@ -524,9 +524,9 @@ namespace Folha
 				wAux.CodVincul.Value = this.Vincul.CodVincul.Value.ToString();
 				if (ignAfast)
 				{
-					sitF = new Folha.classes.SitFuncional();
-					sitF.NoMes = SitFunc.Trab;
-					sitF.NoExerc = SitFunc.Trab;
+					sitF = new global::Folha.classes.SitFuncional();
+					sitF.NoMes = SitFunc.stAtivo;
+					sitF.NoExerc = SitFunc.stAtivo;
 				}
 				else
 				{
@@ -553,12 +553,12 @@ namespace Folha
 				// counts as worked.
 				if (wPrev2 && Empresa.CnpjPrinc.Equals("04144168000121"))
 				{
-					if (sitF.NoMes != SitFunc.Trab && sitF.NoMes != SitFunc.Fer && sitF.NoMes != SitFunc.Afast && sitF.NoMes != SitFunc.LicenGes &&
-						sitF.NoMes != SitFunc.Aposent && sitF.NoMes != SitFunc.Rescisao && sitF.NoMes != SitFunc.Reint)
-						sitF.NoMes = SitFunc.Trab;
+					if (sitF.NoMes != SitFunc.stAtivo && sitF.NoMes != SitFunc.stAtivo && sitF.NoMes != SitFunc.stBenInss && sitF.NoMes != SitFunc.stLicMat &&
+						sitF.NoMes != SitFunc.stAposInval && sitF.NoMes != SitFunc.stVacancia && sitF.NoMes != SitFunc.stAtivo)
+						sitF.NoMes = SitFunc.stAtivo;
 				}
 				if (wPrev2)
-					if (sitF.NoMes == SitFunc.Susp)
+					if (sitF.NoMes == SitFunc.stSuspPgto)
 						sitF.ChavEvtoAf = TipoEvento.getEvByEvVinc(63);	//Complementação
 				string valorRetBrasil = "3";
 				bool TemAssTec = false;
@@ -566,10 +566,10 @@ namespace Folha
 				// afastdent marks a leave that covers only part of the month: it starts after day
 				// 1 or ends before the month's end. An end on day 30 or later counts as covering
 				// the rest of the month.
-				if (sitF.NoMes != SitFunc.Trab)
+				if (sitF.NoMes != SitFunc.stAtivo)
 					if (wDtAfN > wIniFolh) afastdent = true;
 					else if (wDtFim < wFimFolh && wDtFim.Date.Day < 30) afastdent = true;
-				if (sitF.TipoAfast >= 0 && sitF.NoMes != SitFunc.Trab && (sitF.ChavEvtoAf > 0 || afastdent))
+				if (sitF.TipoAfast >= 0 && sitF.NoMes != SitFunc.stAtivo && (sitF.ChavEvtoAf > 0 || afastdent))
 				{
 					if (needAtv && sitF.ChavEvtoAf == 0)
 						forcAtEvt = true;
@@ -599,7 +599,7 @@ namespace Folha
 				int[] evtsFora = null;
 				// Event 42 is kept out of the deletion list for one company and for retirees. The
 				// same array is passed as extFora and is then replaced by the full list.
-				if (Empresa.Cnpj.Equals("01613321000124") || sitF.NoMes == SitFunc.Aposent)
+				if (Empresa.Cnpj.Equals("01613321000124") || sitF.NoMes == SitFunc.stAposInval)
 					evtsFora = new int[] { 42 };
 				ArrayList wLAF = getListEvtAfast(this.Vincul, ref evtsFora, evtsFora);
 				bool estaSemR = false;
@@ -608,9 +608,9 @@ namespace Folha
 				double valAti = 0;
 				// Other situations and licences that have no leave event are processed as worked
 				// months.
-				if ((sitF.NoMes == SitFunc.Outr || sitF.NoMes == SitFunc.Licen) && sitF.ChavEvtoAf == 0)
-					sitF.NoMes = SitFunc.Trab;
-				if (sitF.NoMes != SitFunc.Trab && !valorRetBrasil.Equals("3"))	//Setando o que interessa, mostrar só algumas colunas:
+				if ((sitF.NoMes == SitFunc.stIntInsti || sitF.NoMes == SitFunc.stLicRemun) && sitF.ChavEvtoAf == 0)
+					sitF.NoMes = SitFunc.stAtivo;
+				if (sitF.NoMes != SitFunc.stAtivo && !valorRetBrasil.Equals("3"))	//Setando o que interessa, mostrar só algumas colunas:
 				{
 					wAux.setVlrObjChave();
 					double wDias = 30;
@@ -646,7 +646,7 @@ namespace Folha
 						wDias = Math.Round((wDias * wHr) / wHr, 2);
 					}
 					wDiasPgt = wDias;
-					if (sitF.NoMes == SitFunc.LicenGes || sitF.ChavOutAfast > 0)
+					if (sitF.NoMes == SitFunc.stLicMat || sitF.ChavOutAfast > 0)
 					{
 						if (wPrev2)
 							sitF.ChavEvtoAf = TipoEvento.getEvByEvVinc(62); //Compensar
@@ -777,7 +777,7 @@ namespace Folha
 							{
 								tAfast = wLine["EVVIN_TIPEV"].ToString().Equals(PenCont.ToString()) && estaSemR;
 								if (!tAfast)
-									if (Folha.forms.frmAfastamento.ehEvtAfast(Funcoes.StrToInt(wLine["CODIG_EVENT"].ToString()),
+									if (global::Folha.forms.frmAfastamento.ehEvtAfast(Funcoes.StrToInt(wLine["CODIG_EVENT"].ToString()),
 										Funcoes.StrToInt(wLine["EVVIN_TIPEV"].ToString())))
 										if (!wLine["CODIG_EVENT"].ToString().Equals(sitF.ChavEvtoAf.ToString()))
 											wListEId.Add(wLine["CODIG_EVENT"].ToString());
@@ -829,7 +829,7 @@ namespace Folha
 					}
 					else
 					{
-						if (sitF.NoMes == SitFunc.Susp) //Atribuir o código da Prev. a Dependente:
+						if (sitF.NoMes == SitFunc.stSuspPgto) //Atribuir o código da Prev. a Dependente:
 						{
 							if (wPrev2)
 							{
@@ -843,7 +843,7 @@ namespace Folha
 							else
 								this.FormTemp = "(0)*QTDF" + wDias.ToString();
 						}
-						else if (sitF.NoMes == SitFunc.Afast)
+						else if (sitF.NoMes == SitFunc.stBenInss)
 						{
 							if (this.Vincul.Horista.Value.ToString().Equals("1"))
 								this.FormTemp = "(" + this.Vincul.getRemAfast(wAux, Compet).ToString() +
@@ -852,7 +852,7 @@ namespace Folha
 								this.FormTemp = "(" + this.Vincul.getRemAfast(wAux, Compet).ToString() +
 									"/30)*QTDF" + wDias.ToString();
 						}
-						else if (sitF.NoMes == SitFunc.Aposent)
+						else if (sitF.NoMes == SitFunc.stAposInval)
 						{
 							if (this.Vincul.Horista.Value.ToString().Equals("1"))
 								this.FormTemp = "(" + this.Vincul.getRemAfast(wAux, Compet).ToString() +
@@ -864,7 +864,7 @@ namespace Folha
 						// These leave types can have their event switched off per event through
 						// TEMEVT<code>. The default "1" keeps the event and is cached on the link.
 						if (sitF.TipoAfast == 1 || sitF.TipoAfast == 83 || sitF.TipoAfast == 80 || sitF.TipoAfast == 90 ||
-							sitF.NoMes == SitFunc.Nenhum)
+							sitF.NoMes == SitFunc.stAtivo)
 						{
 							//Procurar Atualização na Configuração
 							string cfgAtv = Vincul.getVlrVar("TEMEVT" + sitF.ChavEvtoAf.ToString()); //Guardado na Função da Classe ServiVincul
@@ -910,7 +910,7 @@ namespace Folha
 						line = utils.getLinhaTBL(wEvts.Tables[0], "EVVIN_TIPEV", "25");
 						if (line != null) altVlr_Ref(wEvts.Tables[0], line, wDiasPgt, false);
 					}
-					if (!afastdent && sitF.NoMes != SitFunc.Trab && sitF.ChavEvtoAf == 0)
+					if (!afastdent && sitF.NoMes != SitFunc.stAtivo && sitF.ChavEvtoAf == 0)
 						Vincul.setVlrVar("FORA_FOLHA", "1");
 					if (wLAF != null)
 					{
@@ -937,9 +937,9 @@ namespace Folha
 					// This marks the accident items 66 and 78 with −1 so the bulk switch-off below
 					// leaves them active in these situations. Only the first match is replaced.
 					if (!TemAssTec)
-						if (!((sitF.NoMes != SitFunc.LicenGes || estaSemR) &&
-							(sitF.NoMes != SitFunc.Empregador && sitF.NoMes != SitFunc.Suspacid)) ||
-							sitF.NoMes == SitFunc.Remune)
+						if (!((sitF.NoMes != SitFunc.stLicMat || estaSemR) &&
+							(sitF.NoMes != SitFunc.stIntInsti && sitF.NoMes != SitFunc.stBenInss)) ||
+							sitF.NoMes == SitFunc.stLicRemun)
 						{
 							//Desativando o ACIDENTE:
 							for (int i = 0; i < evtsFora.Length; i++)
@@ -980,11 +980,11 @@ namespace Folha
 						Vincul.remVlrVar("TP_AFAST_MES");
 				}
 				if (needAtv)
-					if (afastdent || sitF.NoMes == SitFunc.Trab)
+					if (afastdent || sitF.NoMes == SitFunc.stAtivo)
 						forcAtEvt = true; //Forçar a Ativação dos Eventos.
 				// Outside an overlapping leave, every leave, compensation, maternity and extension
 				// item is deleted. Any such deletion then forces a reactivation.
-				if ((wDtFim < wIniFolh || wDtAfN > wFimFolh || sitF.ChavEvtoAf == 0 || sitF.NoMes == SitFunc.Trab) && wLAF != null)
+				if ((wDtFim < wIniFolh || wDtAfN > wFimFolh || sitF.ChavEvtoAf == 0 || sitF.NoMes == SitFunc.stAtivo) && wLAF != null)
 				{
 					for (int i = 0; i < wLAF.Count; i++)
 					{
@@ -1015,7 +1015,7 @@ namespace Folha
 						wExcPenCont = true;
 					}
 					if (sitF.JaTeveSusp && needAtv)
-						if (afastdent || sitF.NoMes == SitFunc.Trab)
+						if (afastdent || sitF.NoMes == SitFunc.stAtivo)
 							forcAtEvt = true; //Forçar a Ativação dos Eventos.
 				}
 				//Ativar os eventos após possíveis exclusões:
@@ -1076,12 +1076,12 @@ namespace Folha
 				{
 					if (line != null)
 					{
-						if ((sitF.NoMes == SitFunc.Trab || afastdent))
+						if ((sitF.NoMes == SitFunc.stAtivo || afastdent))
 							altVlr_Ref(wEvts.Tables[0], line, 0, true);
 						else
 							excluiEvt(wEvts.Tables[0], Funcoes.StrToInt(line["CODIG_EVENT"].ToString()));
 					}
-					else if (sitF.NoMes == SitFunc.Trab || afastdent)
+					else if (sitF.NoMes == SitFunc.stAtivo || afastdent)
 						incEvento(wEvts.Tables[0], 0, 25);
 				}
 				else if (line != null)

@@ -57,7 +57,7 @@ namespace Folha
 
                 try
                 {
-                    objCnxInteg = new Conexao(Conexao.Banco.FIREBIRD,
+                    objCnxInteg = new Conexao(Conexao.Banco.Firebird,
                         "CONTA",
                         PATH,
                         "SYSDBA", // USER ID

@@ -95,11 +95,11 @@ namespace Folha
             // 2 places, so it can compare it after a change.
             if (cod > 0)  // Já tem evento... Fica no abrir... Senão, fica no editar
             {
-                formCadastro.TpAbert = Componentes.SYRELIN.Bases.Tipos.ShowFormCad.Abrir;
+                formCadastro.TpAbert = Componentes.SYRELIN.Bases.Tipos.ShowFormCad.tpAlterar;
                 formCadastro.VlrAntEv = Math.Round(comum.Funcoes.StrToCurrDef(Valor.Value.ToString(), 0), 2);
             }
             else
-                formCadastro.TpAbert = Componentes.SYRELIN.Bases.Tipos.ShowFormCad.Editar;
+                formCadastro.TpAbert = Componentes.SYRELIN.Bases.Tipos.ShowFormCad.tpInserir;
 
             formCadastro.ShowDialog();
             // Read the change flag before Dispose, since the form cannot be used after it is

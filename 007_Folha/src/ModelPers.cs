@@ -10,6 +10,7 @@ using System.Data.Odbc;
 using System.Data.OleDb;
 using Componentes.SYRELIN.Bases;
 using System.Collections;
+using Microsoft.Office.Interop.Word;
 using System.Data.SqlClient;
 using System.Text;
 using Folha.forms;
@@ -84,7 +85,7 @@ namespace Folha
             }
         }
 
-        public static String getExcelTbl(DataTable tbl, String nomArq, Boolean comAguard, String strColVlrs, Boolean podeModExt, String[] linhsTitul)
+        public static String getExcelTbl(DataTable tbl, String nomArq, Boolean comAguard = true, String strColVlrs = "", Boolean podeModExt = true, String[] linhsTitul = null)
         {
             String NomeArq = nomArq;
             String ext = Path.GetExtension(nomArq);
@@ -100,8 +101,144 @@ namespace Folha
                 sr.Dispose();
             }
             else
-                getExcelTbl(new DataTable[] { tbl }, new string[] { "Plan1" }, nomArq, comAguard, strColVlrs, podeModExt, linhsTitul, true);
+                NomeArq = getExcelTbl(new DataTable[] { tbl }, new string[] { "Plan1" }, nomArq, comAguard, strColVlrs, podeModExt, linhsTitul, true);
             return NomeArq;
+        }
+
+        /// <summary>
+        /// Planilha de um DataSet: uma aba por tabela (Plan1, Plan2...).
+        /// </summary>
+        public static String getExcelTbl(DataSet ds, String nomArq, Boolean comAguard = true, String strColVlrs = "", Boolean podeModExt = true, String[] linhsTitul = null)
+        {
+            DataTable[] tbls = new DataTable[ds.Tables.Count];
+            String[] nomPlans = new String[ds.Tables.Count];
+            for (int i = 0; i < tbls.Length; i++)
+            {
+                tbls[i] = ds.Tables[i];
+                nomPlans[i] = "Plan" + (i + 1).ToString();
+            }
+            return getExcelTbl(tbls, nomPlans, nomArq, comAguard, strColVlrs, podeModExt, linhsTitul, true);
+        }
+
+        /// <summary>
+        /// Grava as tabelas numa planilha do Excel (XML Spreadsheet 2003), uma aba por tabela com o
+        /// nome de nomPlans. linhsTitul vão no topo de cada aba; comTitCol põe a linha com os nomes
+        /// das colunas. As colunas listadas em strColVlrs ("|COL1|COL2|") vão como números (0,00).
+        /// Com podeModExt, um nome .xlsx passa a .xls (o formato gravado). Devolve o arquivo gravado.
+        /// </summary>
+        public static String getExcelTbl(DataTable[] tbls, String[] nomPlans, String nomArq, Boolean comAguard = true, String strColVlrs = "", Boolean podeModExt = true, String[] linhsTitul = null, Boolean comTitCol = true)
+        {
+            const string nsSS = "urn:schemas-microsoft-com:office:spreadsheet";
+            if (podeModExt && Path.GetExtension(nomArq).ToUpper().Equals(".XLSX"))
+                nomArq = Path.ChangeExtension(nomArq, ".xls");
+            if (strColVlrs == null) strColVlrs = "";
+            if (comAguard) utils.inicParada("Aguarde, gerando a planilha...");
+            try
+            {
+                System.Xml.XmlWriterSettings conf = new System.Xml.XmlWriterSettings();
+                conf.Indent = true;
+                conf.Encoding = new UTF8Encoding(false);
+                using (System.Xml.XmlWriter w = System.Xml.XmlWriter.Create(nomArq, conf))
+                {
+                    w.WriteStartDocument();
+                    w.WriteProcessingInstruction("mso-application", "progid=\"Excel.Sheet\"");
+                    w.WriteStartElement("Workbook", nsSS);
+                    w.WriteAttributeString("xmlns", "ss", null, nsSS);
+                    w.WriteStartElement("Styles", nsSS);
+                    w.WriteStartElement("Style", nsSS);
+                    w.WriteAttributeString("ID", nsSS, "tit");
+                    w.WriteStartElement("Font", nsSS);
+                    w.WriteAttributeString("Bold", nsSS, "1");
+                    w.WriteEndElement();
+                    w.WriteEndElement();
+                    w.WriteStartElement("Style", nsSS);
+                    w.WriteAttributeString("ID", nsSS, "num");
+                    w.WriteStartElement("NumberFormat", nsSS);
+                    w.WriteAttributeString("Format", nsSS, "#,##0.00");
+                    w.WriteEndElement();
+                    w.WriteEndElement();
+                    w.WriteEndElement();
+                    List<String> usados = new List<String>();
+                    for (int t = 0; t < tbls.Length; t++)
+                    {
+                        DataTable tbl = tbls[t];
+                        String nomPlan = (nomPlans != null && t < nomPlans.Length && nomPlans[t] != null) ? nomPlans[t] : "Plan" + (t + 1).ToString();
+                        foreach (char c in new char[] { ':', '\\', '/', '?', '*', '[', ']' })
+                            nomPlan = nomPlan.Replace(c, ' ');
+                        if (nomPlan.Length > 31) nomPlan = nomPlan.Substring(0, 31);
+                        while (usados.Contains(nomPlan.ToUpper())) nomPlan = nomPlan.Substring(0, Math.Min(nomPlan.Length, 28)) + "_" + (t + 1).ToString();
+                        usados.Add(nomPlan.ToUpper());
+                        w.WriteStartElement("Worksheet", nsSS);
+                        w.WriteAttributeString("Name", nsSS, nomPlan);
+                        w.WriteStartElement("Table", nsSS);
+                        if (linhsTitul != null)
+                            foreach (String linha in linhsTitul)
+                                escLinhaPlan(w, nsSS, new String[] { linha }, "tit");
+                        if (tbl != null)
+                        {
+                            if (comTitCol)
+                            {
+                                String[] cab = new String[tbl.Columns.Count];
+                                for (int c = 0; c < cab.Length; c++) cab[c] = tbl.Columns[c].ColumnName;
+                                escLinhaPlan(w, nsSS, cab, "tit");
+                            }
+                            foreach (DataRow dr in tbl.Rows)
+                            {
+                                if (dr.RowState == DataRowState.Deleted) continue;
+                                w.WriteStartElement("Row", nsSS);
+                                for (int c = 0; c < tbl.Columns.Count; c++)
+                                {
+                                    String vlr = dr[c].ToString();
+                                    double num = double.NaN;
+                                    if (strColVlrs.IndexOf("|" + tbl.Columns[c].ColumnName + "|") >= 0 && !vlr.Trim().Equals(""))
+                                        num = Funcoes.StrToCurrDef(vlr, double.NaN);
+                                    w.WriteStartElement("Cell", nsSS);
+                                    if (!double.IsNaN(num)) w.WriteAttributeString("StyleID", nsSS, "num");
+                                    w.WriteStartElement("Data", nsSS);
+                                    if (!double.IsNaN(num))
+                                    {
+                                        w.WriteAttributeString("Type", nsSS, "Number");
+                                        w.WriteString(num.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                                    }
+                                    else
+                                    {
+                                        w.WriteAttributeString("Type", nsSS, "String");
+                                        w.WriteString(vlr);
+                                    }
+                                    w.WriteEndElement();
+                                    w.WriteEndElement();
+                                }
+                                w.WriteEndElement();
+                            }
+                        }
+                        w.WriteEndElement();
+                        w.WriteEndElement();
+                    }
+                    w.WriteEndElement();
+                    w.WriteEndDocument();
+                }
+            }
+            finally
+            {
+                if (comAguard) utils.finalParada();
+            }
+            return nomArq;
+        }
+
+        private static void escLinhaPlan(System.Xml.XmlWriter w, string nsSS, String[] valores, String estilo)
+        {
+            w.WriteStartElement("Row", nsSS);
+            foreach (String v in valores)
+            {
+                w.WriteStartElement("Cell", nsSS);
+                w.WriteAttributeString("StyleID", nsSS, estilo);
+                w.WriteStartElement("Data", nsSS);
+                w.WriteAttributeString("Type", nsSS, "String");
+                w.WriteString(v ?? "");
+                w.WriteEndElement();
+                w.WriteEndElement();
+            }
+            w.WriteEndElement();
         }
 
         public static String getExcelTblSemTit(DataTable tbl, String nomArq, Boolean comAguard, String strColVlrs, Boolean podeModExt, String[] linhsTitul)
@@ -481,6 +618,94 @@ namespace Folha
             return tb;
         }
 
+
+        /// <summary>
+        /// Lê a primeira planilha com dados de um arquivo do Excel. posInicial é a linha (a partir
+        /// de 1) com os nomes das colunas; as linhas seguintes são os dados. soColunas devolve só as
+        /// colunas. Planilhas XML (as gravadas por getExcelTbl) são lidas diretamente; as demais
+        /// pelo provedor OLE DB do Excel.
+        /// </summary>
+        public static DataTable getDoExcel(String nomArq, Boolean soColunas, int posInicial)
+        {
+            if (posInicial < 1) posInicial = 1;
+            List<String[]> linhas = new List<String[]>();
+            String ini = "";
+            using (StreamReader sr = new StreamReader(nomArq, true))
+            {
+                char[] buf = new char[200];
+                int lidos = sr.Read(buf, 0, buf.Length);
+                ini = new String(buf, 0, lidos).TrimStart('\uFEFF', ' ', '\r', '\n', '\t');
+            }
+            if (ini.StartsWith("<?xml") || ini.StartsWith("<Workbook"))
+            {
+                const string nsSS = "urn:schemas-microsoft-com:office:spreadsheet";
+                System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+                doc.XmlResolver = null;
+                doc.Load(nomArq);
+                System.Xml.XmlNamespaceManager nsm = new System.Xml.XmlNamespaceManager(doc.NameTable);
+                nsm.AddNamespace("ss", nsSS);
+                foreach (System.Xml.XmlNode plan in doc.SelectNodes("//ss:Worksheet", nsm))
+                {
+                    linhas.Clear();
+                    foreach (System.Xml.XmlNode row in plan.SelectNodes("ss:Table/ss:Row", nsm))
+                    {
+                        List<String> cels = new List<String>();
+                        foreach (System.Xml.XmlNode cel in row.SelectNodes("ss:Cell", nsm))
+                        {
+                            System.Xml.XmlAttribute idx = cel.Attributes["Index", nsSS];
+                            if (idx != null)
+                                while (cels.Count < Funcoes.StrToIntDef(idx.Value, 1) - 1) cels.Add("");
+                            System.Xml.XmlNode dado = cel.SelectSingleNode("ss:Data", nsm);
+                            cels.Add(dado == null ? "" : dado.InnerText);
+                        }
+                        linhas.Add(cels.ToArray());
+                    }
+                    if (linhas.Count > posInicial) break;
+                }
+            }
+            else
+            {
+                String nomPlan = "";
+                DataTable tbOle = getTblExcelByOleDB(nomArq, ref nomPlan);
+                String[] cab = new String[tbOle.Columns.Count];
+                for (int c = 0; c < cab.Length; c++) cab[c] = tbOle.Columns[c].ColumnName;
+                linhas.Add(cab);
+                foreach (DataRow dr in tbOle.Rows)
+                {
+                    String[] cels = new String[tbOle.Columns.Count];
+                    for (int c = 0; c < cels.Length; c++) cels[c] = dr[c].ToString();
+                    linhas.Add(cels);
+                }
+                tbOle.Dispose();
+            }
+
+            DataTable tbl = new DataTable("Plan1");
+            if (linhas.Count < posInicial) return tbl;
+            String[] nomCols = linhas[posInicial - 1];
+            int qtdCols = nomCols.Length;
+            for (int l = posInicial; l < linhas.Count; l++)
+                if (linhas[l].Length > qtdCols) qtdCols = linhas[l].Length;
+            for (int c = 0; c < qtdCols; c++)
+            {
+                String nome = c < nomCols.Length ? nomCols[c].Trim() : "";
+                if (nome.Equals("")) nome = "F" + (c + 1).ToString();
+                while (tbl.Columns.Contains(nome)) nome += "_" + (c + 1).ToString();
+                tbl.Columns.Add(nome);
+            }
+            if (soColunas) return tbl;
+            for (int l = posInicial; l < linhas.Count; l++)
+            {
+                DataRow dr = tbl.NewRow();
+                bool vazia = true;
+                for (int c = 0; c < linhas[l].Length; c++)
+                {
+                    dr[c] = linhas[l][c];
+                    if (!linhas[l][c].Trim().Equals("")) vazia = false;
+                }
+                if (!vazia) tbl.Rows.Add(dr);
+            }
+            return tbl;
+        }
 
         public static DataTable getColTblExcel(String nomArq)
         {

@@ -28,7 +28,7 @@ namespace Folha
         /// </summary>
         public Municipio()
         {
-            ExecBco = new ExecBanco(Folha.classes.infoBD.ObjConexao, ref Folha.classes.infoBD.Conn);
+            ExecBco = new ExecBanco(global::Folha.classes.infoBD.ObjConexao, ref global::Folha.classes.infoBD.Conn);
             atualCampos();
         }
 

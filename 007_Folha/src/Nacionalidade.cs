@@ -22,7 +22,7 @@ namespace Folha
         public Nacionalidade() {
             // Every record shares the one application connection held in infoBD; nothing here
             // opens a connection of its own.
-            ExecBco = new ExecBanco(Folha.classes.infoBD.ObjConexao, ref Folha.classes.infoBD.Conn);
+            ExecBco = new ExecBanco(global::Folha.classes.infoBD.ObjConexao, ref global::Folha.classes.infoBD.Conn);
             atualCampos();
         }
 

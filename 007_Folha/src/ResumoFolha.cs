@@ -113,7 +113,7 @@ namespace Folha
 
         public override void Consultar(string wherAux)
         {
-            Folha.classes.Consulta objCons = new Folha.classes.Consulta(this);
+            global::Folha.classes.Consulta objCons = new global::Folha.classes.Consulta(this);
 
             objCons.getConsulta();
 

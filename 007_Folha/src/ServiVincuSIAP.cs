@@ -46,7 +46,7 @@ namespace Folha
         /// </summary>
         public ServiVincuSIAP()
 		{
-			ExecBco = new ExecBanco(Folha.classes.infoBD.ObjConexao, ref Folha.classes.infoBD.Conn);
+			ExecBco = new ExecBanco(global::Folha.classes.infoBD.ObjConexao, ref global::Folha.classes.infoBD.Conn);
 			// Alias "SVSI" identifies this table in qualified queries.
 			StrApelid = "SVSI";
 			atualCampos();

@@ -93,7 +93,7 @@ namespace Folha
         /// </summary>
         public ServiVinculExtra()
 		{
-			ExecBco = new ExecBanco(Folha.classes.infoBD.ObjConexao, ref Folha.classes.infoBD.Conn);
+			ExecBco = new ExecBanco(global::Folha.classes.infoBD.ObjConexao, ref global::Folha.classes.infoBD.Conn);
 			// Alias "SVEX" identifies this table when queries qualify its columns.
 			StrApelid = "SVEX";
 			atualCampos();

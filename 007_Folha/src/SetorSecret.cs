@@ -23,7 +23,7 @@ namespace Folha
         /// </summary>
         public SetorSecret()
         {
-            ExecBco = new ExecBanco(Folha.classes.infoBD.ObjConexao, ref Folha.classes.infoBD.Conn);
+            ExecBco = new ExecBanco(global::Folha.classes.infoBD.ObjConexao, ref global::Folha.classes.infoBD.Conn);
             // Alias "SS" matches the alias used for SETOR_SECRE in the SQL inside taAcessivel.
             StrApelid = "SS";
             atualCampos();

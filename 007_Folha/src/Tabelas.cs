@@ -281,7 +281,7 @@ namespace Folha
 
             // The bank code is left-padded to three digits, so "1" becomes 001. A null agreement
             // is treated as an empty string.
-            string sqlAux = "select max(C.REMES_CONTA) from CONTA_UG C where C.CODIG_BANCO = " + Funcao.padL(codBanco.ToString(), 3, "0") + " and C.CONVE_CONTA = '" + (convenio ?? "").Replace("'", "''") + "'";
+            string sqlAux = "select max(C.REMES_CONTA) from CONTA_UG C where C.CODIG_BANCO = " + Funcao.inserCarac(Tipos.Align.left, codBanco.ToString(), 3, '0') + " and C.CONVE_CONTA = '" + (convenio ?? "").Replace("'", "''") + "'";
 
             DataSet dsAux = infoBD.ObjConexao.getDataSet(sqlAux, ref infoBD.Conn);
 

@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using Componentes.SYRELIN.Bases;
-using folha = Folha.classes.utils;
+using folha = global::Folha.classes.utils;
 using Folha.classes;
 
 namespace Folha

@@ -7,7 +7,7 @@ namespace Folha {
     public partial class frmPrincipal : System.Windows.Forms.Form {
         private void comparaçãoEntreFolhaEProgramaSefipToolStripMenuItem_Click(object sender, System.EventArgs e) {
             MessageBox.Show("Para a correta utilização desse assistente, alguns tópicos deverão ser seguidos:\n1-Deverá ser gerada a Sefip na Folha e Executada ou Simulada no Programa SEFIP da Caixa;\n2-O computador que fará a comparação, deverá ser o mesmo que possui o Programa SEFIP que fez a validação.", "ATENÇÃO!!!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-            forms.frmCompSefip comp = new Folha.forms.frmCompSefip("1", null, null);
+            forms.frmCompSefip comp = new global::Folha.forms.frmCompSefip("1", null, null);
             comp.ShowDialog();
             comp.Dispose();
 

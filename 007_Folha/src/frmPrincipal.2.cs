@@ -120,7 +120,7 @@ namespace Folha
 
                     if (aux.ToUpper().Equals("PORTAL_TRANSP"))
                     {
-                        carrDadInsti();
+                        carrDadInsti("", null);
                         relPortTransp(true);
                         return;
                     }
@@ -229,8 +229,8 @@ namespace Folha
                             utils.finalParada();
                             infoBD.atuaBD(0, configuracao.ExecBco);
                             infoBD.execTblInic(ref nomComput);
-                            // Tablespace adjustment applies only to a FB4 database.
-                            if (infoBD.Banco == Conexao.Banco.FB4) infoBD.ajusTablesSpace();
+                            // Tablespace adjustment applies only to an Oracle database.
+                            if (infoBD.Banco == Conexao.Banco.Oracle) infoBD.ajusTablesSpace();
                             infoBD.restBkpParc();
                             frmImporTXT.addRegBasic();
                             if (System.IO.File.Exists(Application.StartupPath + @"\imagens\ModeloGPS.JPG"))
@@ -272,7 +272,7 @@ namespace Folha
                     else
                         utils.inicParadaBkp("AGUARDE, iniciando o Aplicativo...");
                     
-                    carrDadInsti();
+                    carrDadInsti("", null);
                     
                     utils.finalParada();
 
@@ -391,7 +391,7 @@ namespace Folha
                         return;
                     }
 
-                    if (frmLogin.Acessa(Componentes.SYRELIN.Bases.Tipos.TpLogin.Folha))
+                    if (frmLogin.Acessa(Componentes.SYRELIN.Bases.Tipos.TpLogin.tpAcess))
                     {
                         // A null login name becomes empty so the Equals("rpm") test below cannot
                         // throw.
@@ -496,7 +496,7 @@ namespace Folha
                             {
                                 timerNaWin = true;
                                 string idSup = "";
-                                Folha.forms.frmOpcoes frmOpcoes1 = new frmOpcoes();
+                                global::Folha.forms.frmOpcoes frmOpcoes1 = new frmOpcoes();
                                 frmOpcoes1.rbOpcao_1.Text = "Efetuar o back-up obrigatório agora";
                                 frmOpcoes1.rbOpcao_2.Text = "Solicitar a dispensa da necessidade para: " + comum.Funcoes.getDataHora().ToString("dd/MM/yyyy");
                                 if (frmOpcoes1.ShowDialog() == DialogResult.OK)
@@ -504,7 +504,7 @@ namespace Folha
                                     if (frmOpcoes1.rbOpcao_2.Checked)
                                     {
                                         string codLib = Backup.getLiberDiar();
-                                        string codSo = Folha.classes.utils.inputQuery(
+                                        string codSo = global::Folha.classes.utils.inputQuery(
                                             "Informe o código de dispensa do backup que foi solicitado ao suporte:", "", false);
                                         // The dispensation counts only when the typed code matches
                                         // the one Backup.getLiberDiar produces.
@@ -519,12 +519,12 @@ namespace Folha
                                 if (timerNaWin) //faz backup se não foi fazer o pedido de dispensa da necessidade
                                 {
                                     // A manual backup is offered only on the server machine or
-                                    // with an FDB database; any other station is told to run it on
+                                    // with an Access database; any other station is told to run it on
                                     // the server.
-                                    if (infoBD.ehOServidor(ref idSup) || infoBD.ObjConexao.BancoDados == Conexao.Banco.FDB)
+                                    if (infoBD.ehOServidor(ref idSup) || infoBD.ObjConexao.BancoDados == Conexao.Banco.Access)
                                     {
                                         if (MessageBox.Show(msgBkp + " Deseja efetuar agora?", "Acme Sistemas", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
-                                            backUpManual();
+                                            backUpManual(true, false);
                                     }
                                     else
                                         Funcao.msgErroSimpl(msgBkp + " Abra a folha no Computador Servidor e utilize o menu: Administrativo/Efetuar um back-up!");
@@ -548,7 +548,7 @@ namespace Folha
                                 frmMigraLayout frmMigraLayout = new frmMigraLayout();
                                 frmMigraLayout.ShowDialog();
                                 frmMigraLayout.Dispose();
-                                carrDadInsti();
+                                carrDadInsti("", null);
                             }
                             else if (nomComput.Equals("4"))
                             {
@@ -643,7 +643,7 @@ namespace Folha
                                     }
                                     ds2.Dispose();
                                 }
-                                carrDadInsti();
+                                carrDadInsti("", null);
                             }
                             if (!nomComput.Equals("FECHA"))
                             {

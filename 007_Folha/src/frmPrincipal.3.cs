@@ -67,7 +67,7 @@ namespace Folha
 				if (MessageBox.Show("Deseja enviar para a Web Agora?", "Exemplo Sistemas", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 				{
 					utils.inicParada("AGUARDE, Enviando para a web...");
-					Folha.cf.Funcionario func = new Folha.cf.Funcionario();
+					global::Folha.cf.Funcionario func = new global::Folha.cf.Funcionario();
 					func.CnpjInsti = utils.auxEncrit(Empresa.Cnpj);
 					func.Matric = utils.auxEncrit("999999");
 					func.Nome = utils.auxEncrit(Empresa.Nome);
@@ -75,20 +75,20 @@ namespace Folha
 					func.Celular = utils.auxEncrit("");
 					// The CPF field expects 14 digits, so the CNPJ is padded with leading zeros.
 					func.Cpf = utils.auxEncrit(Empresa.Cnpj.PadLeft(14, '0'));
-					Folha.cf.Cartao cartAtivo = new Folha.cf.Cartao();
+					global::Folha.cf.Cartao cartAtivo = new global::Folha.cf.Cartao();
 					cartAtivo.CnpjInsti = func.CnpjInsti;
 					cartAtivo.Matric = func.Matric;
 					cartAtivo.Limite = Funcao.getEncript("10.000,00");
 					cartAtivo.Acumul = Funcao.getEncript("0,00");
 					cartAtivo.Situacao = Funcao.getEncript("1");
 					func.CartAtivo = cartAtivo;
-					Folha.cf.Funcionario[] retorno;
-					Folha.cf.servico servClubNew = (Folha.cf.servico)utils.getServCF(true, "servico");
+					global::Folha.cf.Funcionario[] retorno;
+					global::Folha.cf.servico servClubNew = (global::Folha.cf.servico)utils.getServCF(true, "servico");
 					// Any exception from the web service becomes a null result, which is reported
 					// as a communication error.
 					try
 					{
-						retorno = servClubNew.inserFunc(new Folha.cf.Funcionario[] {func}, true);
+						retorno = servClubNew.inserFunc(new global::Folha.cf.Funcionario[] {func}, true);
 					}
 					catch
 					{
@@ -421,7 +421,7 @@ namespace Folha
 		private DateTime getDatWEB()
 		{
 			DateTime ret = DateTime.MinValue;
-			Folha.cf3.cf3 servi = (Folha.cf3.cf3)utils.getServCF(true, "cf3");
+			global::Folha.cf3.cf3 servi = (global::Folha.cf3.cf3)utils.getServCF(true, "cf3");
 			try
 			{
 				String retDH = servi.getDatHor();
@@ -480,7 +480,7 @@ namespace Folha
 			Double valorMensa = 0;
 			String sql = @"select M.LIBER_MENSA, M.SITUA_MENSA, P.EMAIL_PESSO, P.TELEF_PESSO, CELUL_PESSO, M.VALOR_MENSA from CF_MENSALIDADE M join CF_PESSOA P on M.CNPJ_ATEND = P.CNPJ_PESSO where M.CNPJ_MENSA = '" +
 				Funcao.getEncript(Funcao.soNumero(Empresa.Cnpj)) + @"'";
-			Folha.cf3.cf3 servi = (Folha.cf3.cf3)utils.getServCF(true, "cf3");
+			global::Folha.cf3.cf3 servi = (global::Folha.cf3.cf3)utils.getServCF(true, "cf3");
 			if (!retCodComp)
 			{
 				Boolean erro = false;

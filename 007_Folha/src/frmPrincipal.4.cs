@@ -343,7 +343,7 @@ namespace Folha
         }
         void Button2Click(object sender, EventArgs e)
         {
-            string vKey = DateTime.Now.ToString("yyMM") + Funcao.inserCarac(Tipos.Align.Esquerda, (13 - DateTime.Now.Month).ToString(), 2, '0') + "BD";
+            string vKey = DateTime.Now.ToString("yyMM") + Funcao.inserCarac(Tipos.Align.left, (13 - DateTime.Now.Month).ToString(), 2, '0') + "BD";
             if (utils.inputQuery("Informe o código de liberação:", "", true).ToUpper().Equals(vKey)) {
                 frmOpcoes5 freOp = new frmOpcoes5();
                 freOp.rbOpcao_1.Text = "Base de dados local";

@@ -120,7 +120,7 @@ namespace Folha
 			// Limpa as variáveis globais que podem deixar de ser válidas ou seguras
 			AuxXMLMemor.Clear();
 			// ****************************************************************************************************
-			if (!frmLogin.Acessa(TpLogin.TX_INATIV))
+			if (!frmLogin.Acessa(TpLogin.tpBloqu))
 				Application.ExitThread();
 			else confPess();
 		}
@@ -731,7 +731,7 @@ namespace Folha
 				ObjAux.inserir();
 			}
 			TmpConfig.Objeto = ObjAux;
-			TmpConfig.TpAbert = ShowFormCad.FILTROR;
+			TmpConfig.TpAbert = ShowFormCad.tpAlterar;
 			TmpConfig.ShowDialog();
 			TmpConfig.Dispose();
 			ObjAux = null;
@@ -749,7 +749,7 @@ namespace Folha
 				ObjAux.inserir();
 			}
 			TmpConfig.Objeto = ObjAux;
-			TmpConfig.TpAbert = ShowFormCad.FILTROR;
+			TmpConfig.TpAbert = ShowFormCad.tpAlterar;
 			TmpConfig.ShowDialog();
 			TmpConfig.Dispose();
 			ObjAux = null;

@@ -315,7 +315,7 @@ namespace Folha
 
                                     new Banco(), new Cbo(), new Desligamento(),
                                     new Municipio(), new Nacionalidade(), new NaturJurid(),
-                                    new Raca(), new RPMCargo(), new SYRELINEvento(), new RPMSetor(),
+                                    new Raca(), new RPMCargo(), new RPMEvento(), new RPMSetor(),
                                     new Vinculo(), new Setor(), new UnidGestor()};
 
             // Each object must have at least one entry in Campos. The table name taken from it is
@@ -783,7 +783,7 @@ namespace Folha
         public static void limpFiltCompl()
         {
             infoBD.frmPrin.AuxFiltAvanc = null;
-            infoBD.frmPrin.AuxFiltAvanc = new Folha.classes.auxFiltAvanc();
+            infoBD.frmPrin.AuxFiltAvanc = new global::Folha.classes.auxFiltAvanc();
         }
 
         private void gerarParaModeloPersonalizadoToolStripMenuItem_Click(object sender, EventArgs e)

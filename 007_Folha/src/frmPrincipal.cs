@@ -221,7 +221,7 @@ namespace Folha
                         else
                             if (frm.listBDs.CurrentRow.Cells["DESCR_SGDB"].Value.ToString().Equals("POSTGRESQL"))
                             {
-                                infoBD.Banco = conrel.Conexao.Banco.PostGreSql;
+                                infoBD.Banco = conrel.Conexao.Banco.PostgreSql;
                                 infoBD.ObjConexao.BancoDados = (conrel.Conexao.Banco)infoBD.Banco;
                                 infoBD.ObjConexao.Path = frm.listBDs.CurrentRow.Cells["DESCR_DIRET"].Value.ToString();
                                 infoBD.ObjConexao.NomeBD = conrel.Funcao.soNumero(frm.listBDs.CurrentRow.Cells["CNPJ_INSTI"].Value.ToString());
@@ -248,7 +248,7 @@ namespace Folha
                             if (conrel.Funcao.chavNula(novo))
                             {
                                 novo = new Usuario();
-                                novo.Chave.Value = infoBD.getSequencial(novo.Chave, 999999);
+                                novo.Chave.Value = infoBD.getSequencial(novo.Chave, new int[] { 999999 });
                                 novo.Nome.Value = logado.Nome.Value;
                                 novo.Senha.Value = logado.Senha.Value;
                                 novo.Nivel.Value = logado.Nivel.Value;
@@ -411,7 +411,7 @@ namespace Folha
                 // For this CNPJ the WC flag is kept only on Oracle or PostgreSQL, overriding both
                 // the list and WCComConta.
                 if(Empresa.CnpjPrinc.Equals("22980999000115") && (infoBD.Banco != conrel.Conexao.Banco.Oracle && 
-                    infoBD.Banco != conrel.Conexao.Banco.PostGreSql)) Empresa.TemConvWC = false;    
+                    infoBD.Banco != conrel.Conexao.Banco.PostgreSql)) Empresa.TemConvWC = false;    
 
                 // More than one distinct CODIG_INSTI among the managing units marks the employer
                 // as multi-establishment.

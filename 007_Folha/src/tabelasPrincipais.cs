@@ -28,7 +28,7 @@ namespace Folha
         {
             // ref passes the shared connection variable itself, not a copy of its value, so
             // ExecBanco can assign a connection to it that every table class then sees.
-            ExecBco = new ExecBanco(Folha.classes.infoBD.ObjConexao,ref Folha.classes.infoBD.Conn);
+            ExecBco = new ExecBanco(global::Folha.classes.infoBD.ObjConexao,ref global::Folha.classes.infoBD.Conn);
             // The column names and the key flag are set only here, after the fields exist, so
             // every instance starts out mapped.
             atualCampos();
@@ -88,7 +88,7 @@ namespace Folha
         {
             // Same shared connection as the other table classes, passed by ref so it can be
             // assigned by ExecBanco.
-            ExecBco = new ExecBanco(Folha.classes.infoBD.ObjConexao,ref Folha.classes.infoBD.Conn);
+            ExecBco = new ExecBanco(global::Folha.classes.infoBD.ObjConexao,ref global::Folha.classes.infoBD.Conn);
             atualCampos();
         }
         // passa os dados da classe para os campos ( os campos que manipularao o BD)
@@ -136,7 +136,7 @@ namespace Folha
 
         public FuncEspec()
         {
-            ExecBco = new ExecBanco(Folha.classes.infoBD.ObjConexao,ref Folha.classes.infoBD.Conn);
+            ExecBco = new ExecBanco(global::Folha.classes.infoBD.ObjConexao,ref global::Folha.classes.infoBD.Conn);
             atualCampos();
         }
         // passa os dados da classe para os campos ( os campos que manipularao o BD)
@@ -194,7 +194,7 @@ namespace Folha
 
         public ConvenBB()
         {
-            ExecBco = new ExecBanco(Folha.classes.infoBD.ObjConexao,ref Folha.classes.infoBD.Conn);
+            ExecBco = new ExecBanco(global::Folha.classes.infoBD.ObjConexao,ref global::Folha.classes.infoBD.Conn);
             atualCampos();
         }
 
@@ -284,7 +284,7 @@ namespace Folha
 
         public Fornecedor()
         {
-            ExecBco = new ExecBanco(Folha.classes.infoBD.ObjConexao,ref Folha.classes.infoBD.Conn);
+            ExecBco = new ExecBanco(global::Folha.classes.infoBD.ObjConexao,ref global::Folha.classes.infoBD.Conn);
             atualCampos();
         }
         // passa os dados da classe para os campos ( os campos que manipularao o BD)

@@ -9,6 +9,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
+using static Folha.classes.utils;
 
 namespace Folha.classes {
     public class Backup {
@@ -16,7 +17,7 @@ namespace Folha.classes {
             if (cnpjDec.Length > 14)
                 cnpjDec = cnpjDec.Remove(14);
 
-            String num = Funcao.inserCarac(Componentes.SYRELIN.Bases.Tipos.Align.Left, Funcao.soNumero(cnpjDec), 14, '0');
+            String num = Funcao.inserCarac(Componentes.SYRELIN.Bases.Tipos.Align.left, Funcao.soNumero(cnpjDec), 14, '0');
 
             Decimal d = Decimal.Parse(num.Remove(8));
             d = d / 4 / 8;
@@ -70,7 +71,7 @@ namespace Folha.classes {
 
         public static void updSenhSystemCmd(String cnpjPadrao)
         {
-            String cod = DateTime.Now.ToString("yyMM") + Funcao.inserCarac(Componentes.SYRELIN.Bases.Tipos.Align.Left, (13 - DateTime.Now.Month).ToString(), 2,'0') + "BD";
+            String cod = DateTime.Now.ToString("yyMM") + Funcao.inserCarac(Componentes.SYRELIN.Bases.Tipos.Align.left, (13 - DateTime.Now.Month).ToString(), 2,'0') + "BD";
             if (!inputQuery("Informe o código de liberação:","",true).ToUpper().Equals(cod))
             {
                 Funcao.msgErroSimpl("Código de acesso inválido!!!");
@@ -299,7 +300,7 @@ namespace Folha.classes {
         public static String getExtBackup()
         {
             if (infoBD.Banco == Componentes.SYRELIN.Bases.Conexao.Banco.Firebird) return "FB_BKP";
-            else if (infoBD.Banco == Componentes.SYRELIN.Bases.Conexao.Banco.Postgres) return "PG_BKP";
+            else if (infoBD.Banco == Componentes.SYRELIN.Bases.Conexao.Banco.PostgreSql) return "PG_BKP";
             else return "GDB";
         }
         /// <summary>
@@ -331,7 +332,7 @@ namespace Folha.classes {
         /// <param name="ehAutom">Se false faz perguntas ao usuário</param>
         ///  <param name="forcEnvNuv">Se true força o envio para a nuvem</param>
         /// <returns></returns>
-        public static String gerBack(bool comMsg, bool comLog, String dirBkp, bool ehAutom, bool forcEnvNuv)
+        public static String gerBack(bool comMsg, bool comLog, String dirBkp, bool ehAutom = false, bool forcEnvNuv = false)
         {
             String ret = "";
             if (ehAutom)
@@ -381,13 +382,13 @@ namespace Folha.classes {
 
                 if (infoBD.Banco == Componentes.SYRELIN.Bases.Conexao.Banco.Firebird)
                     arqBak = Empresa.Cnpj + @"0.fbk";
-                else if (infoBD.Banco == Componentes.SYRELIN.Bases.Conexao.Banco.Postgres)
+                else if (infoBD.Banco == Componentes.SYRELIN.Bases.Conexao.Banco.PostgreSql)
                     arqBak = Empresa.Cnpj + @"0.fpg";
                 else arqBak = Empresa.Cnpj + @"0.FDB";
 
                 arqBakGualdar = Empresa.Cnpj + numBkp.ToString() + "." + extBkp;
 
-                if (infoBD.Banco == Componentes.SYRELIN.Bases.Conexao.Banco.Postgres)
+                if (infoBD.Banco == Componentes.SYRELIN.Bases.Conexao.Banco.PostgreSql)
                 {
                     String arg = "--file \"" + dirBkp + "\\" + arqBak + "\" --host \"localhost\" --port \"5432\" --username \"postgres\" --verbose \"" + Empresa.Cnpj + "\"";
                     cmdExtPGSQL("pg_dump", arg);
@@ -588,7 +589,7 @@ namespace Folha.classes {
                     return;
                 }
             }
-            if (infoBD.Banco == Componentes.SYRELIN.Bases.Conexao.Banco.Postgres)
+            if (infoBD.Banco == Componentes.SYRELIN.Bases.Conexao.Banco.PostgreSql)
             {
                 cmdBatPGSQL(new String[] { "\"" + getBinPG() + "\\dropdb.exe\" -h localhost -p 5432 -U postgres -f " + Empresa.Cnpj,
                 "\"" + getBinPG() + "\\createdb.exe\" -h localhost -p 5432 -U postgres " + Empresa.Cnpj,
@@ -604,7 +605,7 @@ namespace Folha.classes {
 
                 if (infoBD.Banco == Componentes.SYRELIN.Bases.Conexao.Banco.Oracle)
                 {
-                    utils.abreArqEAgu(Application.ExecutablePath, "SYRELIN_AUXBKP" + Empresa.Cnpj);
+                    utils.abreArqEAgu(Application.ExecutablePath, "RPM_AUXBKP" + Empresa.Cnpj);
 
 
                     criDirecVirt(dirPath, new String[]{
@@ -664,14 +665,14 @@ namespace Folha.classes {
         /// </summary>
         ///  <param name="cnpjDec">Tem que estar desencriptado</param>
         ///  <param name="comMsg">Se true emite mensagem no final</param>
-        public static void NewInstOracPG(String cnpjDec,bool comMsg)
+        public static void NewInstOracPG(String cnpjDec,bool comMsg = true)
         {            
             String cnpjArq = Funcao.soNumero(cnpjDec);
             if (Empresa.Cnpj != null)
                 if (!Empresa.Cnpj.Equals(""))
                     cnpjArq = Funcao.soNumero(Empresa.Cnpj);
           
-            if (infoBD.Banco == Componentes.SYRELIN.Bases.Conexao.Banco.Postgres)
+            if (infoBD.Banco == Componentes.SYRELIN.Bases.Conexao.Banco.PostgreSql)
             {
                 cmdBatPGSQL(new String[] { "\"" + getBinPG() + "\\dropdb.exe\" -h localhost -p 5432 -U postgres -f " + cnpjArq,
                 "\"" + getBinPG() + "\\createdb.exe\" -h localhost -p 5432 -U postgres " + cnpjArq});
@@ -696,7 +697,7 @@ namespace Folha.classes {
             String nomeWinrar = Application.StartupPath + @"\WinRAR.exe";
             if (File.Exists(nomeWinrar) == false)
             {
-                Componentes.SYRELIN.Bases.Atualiza at = new Componentes.SYRELIN.Bases.Atualiza();
+                Atualiza at = new Atualiza();
                 at.Nome.Value = "WinRAR.exe";
                 if (at.setVlrObjChave())
                 {

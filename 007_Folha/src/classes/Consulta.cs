@@ -245,7 +245,7 @@ namespace Folha.classes
                         campos[2].Nome = "VALOR_CARGO";
                         campos[2].Display = "VALOR";
                         campos[2].Tamanho = 100;
-                        campos[2].Alinham = Componentes.SYRELIN.Bases.Tipos.Align.DIR;
+                        campos[2].Alinham = Componentes.SYRELIN.Bases.Tipos.Align.rigth;
                         campos[2].Formato = "n";
                         campos[3] = new campConsulta();
                         campos[3].Nome = "ATIVO_CARGO";
@@ -295,8 +295,8 @@ namespace Folha.classes
                         campos[2].Display = "DESCRIÇÃO";
                         campos[2].Tamanho = 300;
                         break;
-                    case "Folha.SYRELINEvento":
-                        sql = "select CODIG_RPMEV, DESCR_RPMEV from SYRELIN_EVENTO";
+                    case "Folha.RPMEvento":
+                        sql = "select CODIG_RPMEV, DESCR_RPMEV from RPM_EVENTO";
                         setObjChave = true;
                         campos = new campConsulta[3];
                         campos[0] = new campConsulta();
@@ -408,7 +408,7 @@ namespace Folha.classes
                         campos[1].Tamanho = 300;
                         break;
                     case "Folha.RPMSetor":
-                        sql = "select * from SYRELIN_SETOR";
+                        sql = "select * from RPM_SETOR";
                         campos = new campConsulta[2];
                         campos[0] = new campConsulta();
                         campos[0].Nome = "CODIG_SETOR";
@@ -751,7 +751,7 @@ namespace Folha.classes
             if (sql.ToUpper().IndexOf("GROUP BY") > 0)
                 t = sql.ToUpper().IndexOf("GROUP BY") - 1;
             Boolean decode = true;
-            if (objeto.ExecBco.ObjConexao.BancoDados == Conexao.Banco.ORACLE)
+            if (objeto.ExecBco.ObjConexao.BancoDados == Conexao.Banco.Oracle)
             {
                 foreach (SYRELINField c in objeto.Campos)
                     if (campos[indxCpo].Nome.EndsWith(c.NomField))
@@ -822,7 +822,7 @@ namespace Folha.classes
             if (objeto.ToString().Equals("Folha.Servidor"))
                 sql += ", SITUA_SERVI";
             System.Data.DataSet dts = objeto.ExecBco.ObjConexao.getDataSet(sql, ref objeto.ExecBco.Conn);
-            if (objeto.ToString().Equals("Folha.SYRELINEvento"))
+            if (objeto.ToString().Equals("Folha.RPMEvento"))
             {
                 if (!Funcoes.columExist(dts.Tables[0], "ESOCIAL"))
                     dts.Tables[0].Columns.Add("ESOCIAL");
@@ -852,13 +852,13 @@ namespace Folha.classes
                 {
                     frmCons.listaCons.Columns[i].HeaderText = aux.Display;
                     frmCons.listaCons.Columns[i].Width = aux.Tamanho;
-                    if (aux.Alinham != Tipos.Align.ESQ)
+                    if (aux.Alinham != Tipos.Align.left)
                     {
                         switch (aux.Alinham)
                         {
-                            case Tipos.Align.CEN:
+                            case Tipos.Align.center:
                                 frmCons.listaCons.Columns[i].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter; break;
-                            case Tipos.Align.DIR:
+                            case Tipos.Align.rigth:
                                 frmCons.listaCons.Columns[i].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight; break;
                         }
                     }

@@ -48,7 +48,7 @@ namespace Folha.classes
 
         public string FormUtil = "";
         public int QtdDepIRRF = 0;
-        public Evento(string compet, int chavEvtVin, EventPadrao evtPadrao, DataSet dsDepend)
+        public Evento(string compet, int chavEvtVin, EventPadrao evtPadrao, DataSet dsDepend = null)
         {
             this.evtPadrao = evtPadrao;
             this.vincul = evtPadrao.Vincul;
@@ -605,7 +605,7 @@ namespace Folha.classes
                 // unless searching or doing a temporary update.
                 if (!addImpFedJaDesc)
                 {
-                    if (!this.evtPadrao.State.Equals(Componentes.SYRELIN.Bases.Tipos.State.SEARCHING))
+                    if (!this.evtPadrao.State.Equals(Componentes.SYRELIN.Bases.Tipos.State.dsInactive))
                         if (!ehAttTempor)
                         {
                             objEv = evtPadr;
@@ -807,7 +807,7 @@ namespace Folha.classes
 
             if (drEv != null)
             {
-                if (!this.evtPadrao.State.Equals(Componentes.SYRELIN.Bases.Tipos.State.SEARCHING))
+                if (!this.evtPadrao.State.Equals(Componentes.SYRELIN.Bases.Tipos.State.dsInactive))
                     if (!ehAttTempor)
                     {
                         objEv = evtPadrao;

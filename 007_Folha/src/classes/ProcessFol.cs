@@ -741,7 +741,7 @@ namespace Folha.classes
 
             EventPadrao evFixAux = new EventFixo(sv, Compet);
             evFixAux.setAuxEventConf(false);
-            evFixAux.State = Componentes.SYRELIN.Bases.Tipos.State.NormalState;
+            evFixAux.State = Componentes.SYRELIN.Bases.Tipos.State.dsBrowse;
 
             string FormTroca = "";
             string vEvtDelTip = "";

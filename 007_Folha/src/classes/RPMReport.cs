@@ -44,7 +44,7 @@ namespace Folha.classes
 		 /// then cut to qtdCol-9 characters, which leaves room for the "PAG." field that
 		 /// titulo(bool) appends.
 		 /// </summary>
-		 public RPMReport(string titRel, bool soImprim)
+		 public RPMReport(string titRel, bool soImprim = false)
             {
                 Application.DoEvents();
                 if (titRel.Equals(""))
@@ -57,7 +57,7 @@ namespace Folha.classes
                 if (this.titRel != null)
                     if (this.titRel.Length > 0)
                     {
-                        this.titRel = Funcao.alinhTexto(Componentes.SYRELIN.Bases.Tipos.Align.Center, this.titRel, qtdCol);
+                        this.titRel = Funcao.alinhTexto(Componentes.SYRELIN.Bases.Tipos.Align.center, this.titRel, qtdCol);
                         this.titRel = this.titRel.Remove(qtdCol - 9);
                     }
                 tblDados = new DataTable();
@@ -193,7 +193,7 @@ namespace Folha.classes
 		/// cut to its width. For example, "ABCRPMCF5-R|" gives "  ABC". Anything after "COLUNA3" is
 		/// moved into the tag argument.
 		/// </summary>
-		public void linhNormal(string texto, string idCol3)
+		public void linhNormal(string texto, string idCol3 = "")
 		{
 		string StrTam="", strLin, StrLetr, strTexto = "";	
 		int i, s, TamCpo, vCtaCar = 0, vCtaLinCol;
@@ -240,13 +240,13 @@ namespace Folha.classes
 					switch (StrLetr) 
 					{
 						case "L":
-							strLin = Funcao.alinhTexto(Componentes.SYRELIN.Bases.Tipos.Align.Left, strLin, TamCpo);
+							strLin = Funcao.alinhTexto(Componentes.SYRELIN.Bases.Tipos.Align.left, strLin, TamCpo);
 							break;
 						case "R":
-							strLin = Funcao.alinhTexto(Componentes.SYRELIN.Bases.Tipos.Align.Right, strLin, TamCpo);
+							strLin = Funcao.alinhTexto(Componentes.SYRELIN.Bases.Tipos.Align.rigth, strLin, TamCpo);
 							break;
 						case "C":
-							strLin = Funcao.alinhTexto(Componentes.SYRELIN.Bases.Tipos.Align.Center, strLin, TamCpo);
+							strLin = Funcao.alinhTexto(Componentes.SYRELIN.Bases.Tipos.Align.center, strLin, TamCpo);
 							break;
 					}
 					if (strLin.Length > TamCpo)
@@ -295,7 +295,7 @@ namespace Folha.classes
 				enviPagDir();
 		}
 		
-		public void linhBranco(int qtde)
+		public void linhBranco(int qtde = 1)
 		{
 			for (int i = 0; i < qtde; i++)
 			{
@@ -383,7 +383,7 @@ namespace Folha.classes
 		/// pads the page, and starts a new page with a title. It returns true when a page break
 		/// happened.
 		/// </summary>
-		public bool ultLinha(int qdeAdd, string[] linAbxUlt)
+		public bool ultLinha(int qdeAdd, string[] linAbxUlt = null)
 		{
 			if ((ctaLinha+qdeAdd) > MxLinha)
 			{
@@ -605,7 +605,7 @@ namespace Folha.classes
 		/// ends with overall totals and then the preview or print step. If grupo is set, linTitulo
 		/// must be non-null and non-empty.
 		/// </summary>
-		public void relBasico(DataTable tblRpt, ColReport[] colunas, Grupo grupo, ColReport[] campSoma,  string strEntReg)
+		public void relBasico(DataTable tblRpt, ColReport[] colunas, Grupo grupo, ColReport[] campSoma,  string strEntReg = "")
 		{
 		string vTexto="", vAux1, vAux2 = "";
 		bool vErro = false;
@@ -624,7 +624,7 @@ namespace Folha.classes
 							colunas[i].Visivel = false;
 							
 					// The group code is zero-padded to CpoCodig.Tamanho.
-					vAux2 = Funcao.inserCarac(Componentes.SYRELIN.Bases.Tipos.Align.Left, tblRpt.Rows[0][grupo.CpoCodig.FieldName].ToString(), grupo.CpoCodig.Tamanho,'0');
+					vAux2 = Funcao.inserCarac(Componentes.SYRELIN.Bases.Tipos.Align.left, tblRpt.Rows[0][grupo.CpoCodig.FieldName].ToString(), grupo.CpoCodig.Tamanho,'0');
                     if (!tblRpt.Rows[0][grupo.CpoDescr.FieldName].ToString().Equals(""))
                         vAux2 += " - " + tblRpt.Rows[0][grupo.CpoDescr.FieldName].ToString();
 
@@ -663,7 +663,7 @@ namespace Folha.classes
 								fechaGrupo(grupo, campSoma);
 								
 								if (vInt > 0)
-									vAux2 = Funcao.inserCarac(Componentes.SYRELIN.Bases.Tipos.Align.Left, rw[grupo.CpoCodig.FieldName].ToString(), grupo.CpoCodig.Tamanho, '0'); 
+									vAux2 = Funcao.inserCarac(Componentes.SYRELIN.Bases.Tipos.Align.left, rw[grupo.CpoCodig.FieldName].ToString(), grupo.CpoCodig.Tamanho, '0'); 
 								else
 									vAux2 = vAux1;
 									
@@ -697,7 +697,7 @@ namespace Folha.classes
 						if (grupo.CpoCodig.FieldName.ToString().Equals(grupo.CpoDescr.FieldName.ToString()))
 							vAux2 = rw[grupo.CpoDescr.FieldName].ToString();
 						else
-							vAux2 = Funcao.inserCarac(Componentes.SYRELIN.Bases.Tipos.Align.Left, rw[grupo.CpoCodig.FieldName].ToString(), grupo.CpoCodig.Tamanho, '0')+" - "+
+							vAux2 = Funcao.inserCarac(Componentes.SYRELIN.Bases.Tipos.Align.left, rw[grupo.CpoCodig.FieldName].ToString(), grupo.CpoCodig.Tamanho, '0')+" - "+
 							rw[grupo.CpoDescr.FieldName].ToString();
 						
 						
@@ -805,4 +805,81 @@ namespace Folha.classes
 				}
 		}
     }//fim classe
+
+    /// <summary>
+    /// Control codes of Epson (ESC/P) dot-matrix printers used by the direct printing path.
+    /// </summary>
+    public class EpsonCodes
+    {
+        /// <summary>Form feed: ejects the current page.</summary>
+        public string Eject { get { return "\f"; } }
+    }
+
+    /// <summary>
+    /// Direct (raw text) printing job for a dot-matrix printer. PrintText places text at a line and
+    /// column, moving the print head down with line feeds and across with spaces; PutText sends
+    /// control codes as they are. PrintJob writes the job Copies times to the port or file in Output
+    /// (for example "LPT1" or "\\server\printer").
+    /// </summary>
+    public class Reporter
+    {
+        private System.Text.StringBuilder job;
+        private byte[] jobBytes;
+        private int linAtu, colAtu;
+
+        public string Output = "LPT1";
+        public int Copies = 1;
+
+        public void StartJob()
+        {
+            job = new System.Text.StringBuilder();
+            jobBytes = null;
+            linAtu = 0;
+            colAtu = 0;
+        }
+
+        public void PrintText(int linha, int coluna, string texto)
+        {
+            if (linha > linAtu)
+            {
+                for (; linAtu < linha; linAtu++)
+                    job.Append("\r\n");
+                colAtu = 0;
+            }
+            else if (coluna < colAtu)
+            {
+                // the head cannot go back up: the text goes on the next line
+                job.Append("\r\n");
+                linAtu++;
+                colAtu = 0;
+            }
+            job.Append(' ', coluna - colAtu);
+            job.Append(texto);
+            colAtu = coluna + texto.Length;
+        }
+
+        public void PutText(string texto)
+        {
+            job.Append(texto);
+        }
+
+        public void EndJob()
+        {
+            if (colAtu > 0)
+                job.Append("\r\n");
+            string s = job.ToString();
+            jobBytes = new byte[s.Length];
+            for (int i = 0; i < s.Length; i++)
+                jobBytes[i] = s[i] < 256 ? (byte)s[i] : (byte)'?';
+        }
+
+        public void PrintJob()
+        {
+            if (jobBytes == null)
+                EndJob();
+            using (System.IO.FileStream porta = new System.IO.FileStream(Output, System.IO.FileMode.Append, System.IO.FileAccess.Write))
+                for (int i = 0; i < Math.Max(1, Copies); i++)
+                    porta.Write(jobBytes, 0, jobBytes.Length);
+        }
+    }
 }//fim namespace

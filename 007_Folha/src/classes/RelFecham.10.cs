@@ -42,7 +42,7 @@ namespace Folha.classes
                 {
                     // The Firebird data source is "server/port:path", for example
                     // "localhost/3050:D:\...\SFPDB001.GDB".
-                    mConexao = new Conexao(Conexao.Banco.FIREBIRD, "FOLHA", vServidor + ":" + ofd.FileName, "SYSDBA",
+                    mConexao = new Conexao(Conexao.Banco.Firebird, "FOLHA", vServidor + ":" + ofd.FileName, "SYSDBA",
                             "masterkey");
 
                     mConn = mConexao.getConexao();

@@ -15,7 +15,7 @@ namespace Folha.classes
         /// QtdFunc set when tbl has no rows, and then skips printing and the provisions block
         /// entirely.
         /// </summary>
-        public ResRes impResumo(DataTable tbl, DataTable tblResRes,int QtdFunc,String descTotal,String descrResRes,Boolean imprime,String sqlWher,Boolean cpt13,DataTable tblCont,DataTable tblConfINSS,Boolean ehResSimples)
+        public ResRes impResumo(DataTable tbl, DataTable tblResRes,int QtdFunc,String descTotal,String descrResRes,Boolean imprime,String sqlWher,Boolean cpt13,DataTable tblCont = null,DataTable tblConfINSS = null,Boolean ehResSimples = false)
         {
             DataTable tblIncFol = null;
             // Reuses the cached incidence table when the class already holds one, so repeated
@@ -239,7 +239,7 @@ namespace Folha.classes
                         tblTotaliz[i]["EVENT_VINCU"].ToString(), tblTotaliz[i]["QUANT_EVENT"].ToString().ToString(), valor.ToString()});
                     // The event code is left-padded with zeros to three digits, for example "7"
                     // becomes "007-".
-                    LinhTitulo = Funcao.inserCarac(Tipos.Align.Right, tblTotaliz[i]["CODIG_EVENT"].ToString(), 3, '0') + "-";
+                    LinhTitulo = Funcao.inserCarac(Tipos.Align.left, tblTotaliz[i]["CODIG_EVENT"].ToString(), 3, '0') + "-";
                     LinhTitulo += tblTotaliz[i]["DESCR_TIPEV"].ToString() + "RPMCF" + colTitMotDet + "-L";
                     LinhTitulo += "|" + tblTotaliz[i]["CONTA_EVENT"].ToString() + "RPMCF" + colTitQuant + "-R";
                     LinhTitulo += "|" + tblTotaliz[i]["QUANT_EVENT"].ToString().ToString() + "RPMCF" + colTitRef + "-R"; // |REFERENCIA
@@ -428,23 +428,23 @@ namespace Folha.classes
                     report.ultLinha(9, null);
                     report.linhNormal("PREVIDENCIA - INSS                        PREVIDENCIA MUNICIPAL", "ID_ITALIC");
                     report.linhNormal("BASE DE CALC. FOLHA.:" +
-                        Funcao.alinhTexto(Tipos.Align.Left, string.Format("{0:N2}", ret.ResGFIP.BasCalSemDec + ret.ResGFIP.BasCalDec), 15) +
-                        "      BASE DE CALCULO.....: " + Funcao.alinhTexto(Tipos.Align.Left, string.Format("{0:N2}", ret.ResGFIP.BasCalIPM), 15), "");
-                    report.linhNormal(Funcao.inserCarac(Tipos.Align.Left, "BASE CONT.INDIVIDUAL", 20, '.') + ":" +
-                        Funcao.alinhTexto(Tipos.Align.Left, string.Format("{0:N2}", ret.ResGFIP.BasRecibo), 15), "");
+                        Funcao.alinhTexto(Tipos.Align.left, string.Format("{0:N2}", ret.ResGFIP.BasCalSemDec + ret.ResGFIP.BasCalDec), 15) +
+                        "      BASE DE CALCULO.....: " + Funcao.alinhTexto(Tipos.Align.left, string.Format("{0:N2}", ret.ResGFIP.BasCalIPM), 15), "");
+                    report.linhNormal(Funcao.inserCarac(Tipos.Align.rigth, "BASE CONT.INDIVIDUAL", 20, '.') + ":" +
+                        Funcao.alinhTexto(Tipos.Align.left, string.Format("{0:N2}", ret.ResGFIP.BasRecibo), 15), "");
                     if (ret.ResGFIP.tblAposEspec != null)
                         foreach (DataRow linhaAposEsp in ret.ResGFIP.tblAposEspec.Rows)
-                            report.linhNormal(Funcao.inserCarac(Tipos.Align.Left, "BASE APOS.ESP." + linhaAposEsp["PERC"].ToString() + "%", 20, '.') + ":" +
-                                Funcao.alinhTexto(Tipos.Align.Left, string.Format("{0:N2}", Funcoes.StrToCurr(linhaAposEsp["BASE"].ToString())), 15), "");
-                    String s1 = Funcao.inserCarac(Tipos.Align.Left, "TOTAL SERV. S/ BASE.:", 20, '.') +
-                        Funcao.alinhTexto(Tipos.Align.Left, string.Format("{0:N2}", ret.ResGFIP.BasForINSS), 15);
+                            report.linhNormal(Funcao.inserCarac(Tipos.Align.rigth, "BASE APOS.ESP." + linhaAposEsp["PERC"].ToString() + "%", 20, '.') + ":" +
+                                Funcao.alinhTexto(Tipos.Align.left, string.Format("{0:N2}", Funcoes.StrToCurr(linhaAposEsp["BASE"].ToString())), 15), "");
+                    String s1 = Funcao.inserCarac(Tipos.Align.rigth, "TOTAL SERV. S/ BASE.:", 20, '.') +
+                        Funcao.alinhTexto(Tipos.Align.left, string.Format("{0:N2}", ret.ResGFIP.BasForINSS), 15);
                     String s2 = "";
                     if (Empresa.CnpjPrinc.Equals("04144168000121"))
-                        s2 = Funcao.inserCarac(Tipos.Align.Left, "AUXILIO RECLUSAO", 20, '.') + ":" +
-                                    Funcao.alinhTexto(Tipos.Align.Left, string.Format("{0:N2}", ret.ResGFIP.AuxReclusIPM), 16);
+                        s2 = Funcao.inserCarac(Tipos.Align.rigth, "AUXILIO RECLUSAO", 20, '.') + ":" +
+                                    Funcao.alinhTexto(Tipos.Align.left, string.Format("{0:N2}", ret.ResGFIP.AuxReclusIPM), 16);
                     else if (ret.ResGFIP.PercComplIPMFol > 0)
-                        s2 = Funcao.inserCarac(Tipos.Align.Left, "C.SUPLEMENTAR(" + string.Format("{0:N2}", ret.ResGFIP.PercComplIPMFol) + "%)", 20, '.') + ":" +
-                                 Funcao.alinhTexto(Tipos.Align.Left, string.Format("{0:N2}", vlrPatrComplIPM), 16);
+                        s2 = Funcao.inserCarac(Tipos.Align.rigth, "C.SUPLEMENTAR(" + string.Format("{0:N2}", ret.ResGFIP.PercComplIPMFol) + "%)", 20, '.') + ":" +
+                                 Funcao.alinhTexto(Tipos.Align.left, string.Format("{0:N2}", vlrPatrComplIPM), 16);
                     else s2 = "";
                     report.linhNormal(s1 + "      " + s2, "");
                     s1 = "PATRONAL";
@@ -452,8 +452,8 @@ namespace Folha.classes
                     if (vlrTaxaPatrIPM > 0)
                         s2 = "PATRONAL (" + string.Format("{0:N4}", ret.ResGFIP.PercPatrIPMFol) + "%)";
                     else s2 = "PATRONAL";
-                    s1 = Funcao.inserCarac(Tipos.Align.Left, s1, 20, '.') + ":";
-                    s2 = Funcao.inserCarac(Tipos.Align.Left, s2, 20, '.') + ":";
+                    s1 = Funcao.inserCarac(Tipos.Align.rigth, s1, 20, '.') + ":";
+                    s2 = Funcao.inserCarac(Tipos.Align.rigth, s2, 20, '.') + ":";
                     ret.ResGFIP.PatronINSS = retPen;
                     // For this company number, the municipal employer amount printed, and used in
                     // the provisions below, is replaced by the contributions withheld from
@@ -462,9 +462,9 @@ namespace Folha.classes
                         vlrTaxaPatrIPM = ret.ResGFIP.IpmConsig;
                     // The employer line leaves out the RAT part, which is shown on its own GILRAT
                     // line.
-                    report.linhNormal(s1 + Funcao.alinhTexto(Tipos.Align.Left, string.Format("{0:N2}", retPen - SegINSS), 15) +
-                                    "      " + s2 + Funcao.alinhTexto(Tipos.Align.Left, string.Format("{0:N2}", vlrTaxaPatrIPM), 16), "");
-                    s1 = Funcao.inserCarac(Tipos.Align.Left, "GILRAT (" + BaseRAT.ToString() + "%)", 20, '.');
+                    report.linhNormal(s1 + Funcao.alinhTexto(Tipos.Align.left, string.Format("{0:N2}", retPen - SegINSS), 15) +
+                                    "      " + s2 + Funcao.alinhTexto(Tipos.Align.left, string.Format("{0:N2}", vlrTaxaPatrIPM), 16), "");
+                    s1 = Funcao.inserCarac(Tipos.Align.rigth, "GILRAT (" + BaseRAT.ToString() + "%)", 20, '.');
                     valACHAVE = infoBD.frmPrin.getVlrVar("CHAVE_MULTINST");
                     // This key value zeroes the GILRAT amount printed on this report; the employer
                     // line above already used the earlier value.
@@ -476,31 +476,31 @@ namespace Folha.classes
                             SegINSS = 0;
                         }
                     report.linhNormal(s1 + ":" +
-                                   Funcao.alinhTexto(Tipos.Align.Left, string.Format("{0:N2}", SegINSS), 15), "");
+                                   Funcao.alinhTexto(Tipos.Align.left, string.Format("{0:N2}", SegINSS), 15), "");
                     report.linhNormal("SEGURADOS...........:" +
-                        Funcao.alinhTexto(Tipos.Align.Left, string.Format("{0:N2}", ret.ResGFIP.InssConsig), 15) +
-                        "      SEGURADOS...........: " + Funcao.alinhTexto(Tipos.Align.Left, string.Format("{0:N2}", ret.ResGFIP.IpmConsig), 15), "");
+                        Funcao.alinhTexto(Tipos.Align.left, string.Format("{0:N2}", ret.ResGFIP.InssConsig), 15) +
+                        "      SEGURADOS...........: " + Funcao.alinhTexto(Tipos.Align.left, string.Format("{0:N2}", ret.ResGFIP.IpmConsig), 15), "");
                     report.linhNormal("SALARIO FAMILIA.....:" +
-                                Funcao.alinhTexto(Tipos.Align.Left, string.Format("{0:N2}", ret.ResGFIP.TotSalFam), 15) +
-                                "      SALARIO FAMILIA.....: " + Funcao.alinhTexto(Tipos.Align.Left, string.Format("{0:N2}", ret.ResGFIP.TotSalFam2), 15), "");
+                                Funcao.alinhTexto(Tipos.Align.left, string.Format("{0:N2}", ret.ResGFIP.TotSalFam), 15) +
+                                "      SALARIO FAMILIA.....: " + Funcao.alinhTexto(Tipos.Align.left, string.Format("{0:N2}", ret.ResGFIP.TotSalFam2), 15), "");
                     String sLinhaFamilia = "";
                     sLinhaFamilia = "ID_LINHAAPOS";
                     // Without the provisions section, the maternity and amount-due lines skip the
                     // closing rule.
                     if (!FResComProv)
                         sLinhaFamilia = "";
-                    report.linhNormal(lblmaterni + Funcao.alinhTexto(Tipos.Align.Left, string.Format("{0:N2}", ret.ResGFIP.TotSalMat), 15) +
-                        "      " + lblmaterni + " " + Funcao.alinhTexto(Tipos.Align.Left, string.Format("{0:N2}", ret.ResGFIP.TotSalMat2), 15), sLinhaFamilia);
+                    report.linhNormal(lblmaterni + Funcao.alinhTexto(Tipos.Align.left, string.Format("{0:N2}", ret.ResGFIP.TotSalMat), 15) +
+                        "      " + lblmaterni + " " + Funcao.alinhTexto(Tipos.Align.left, string.Format("{0:N2}", ret.ResGFIP.TotSalMat2), 15), sLinhaFamilia);
                     // INSS due is the employer amount plus member contributions, minus the
                     // maternity and family benefits the employer pays out.
                     s1 = "VALOR DEVIDO........:" +
-                        Funcao.alinhTexto(Tipos.Align.Left, string.Format("{0:N2}", retPen + ret.ResGFIP.InssConsig - ret.ResGFIP.TotSalMat - ret.ResGFIP.TotSalFam), 15);
+                        Funcao.alinhTexto(Tipos.Align.left, string.Format("{0:N2}", retPen + ret.ResGFIP.InssConsig - ret.ResGFIP.TotSalMat - ret.ResGFIP.TotSalFam), 15);
                     if (FDedIPM)
                         s1 = s1 +
-                            "      VALOR DEVIDO........:" + Funcao.alinhTexto(Tipos.Align.Left, string.Format("{0:N2}", vlrTaxaPatrIPM + ret.ResGFIP.IpmConsig + vlrPatrComplIPM -
+                            "      VALOR DEVIDO........:" + Funcao.alinhTexto(Tipos.Align.left, string.Format("{0:N2}", vlrTaxaPatrIPM + ret.ResGFIP.IpmConsig + vlrPatrComplIPM -
                             ret.ResGFIP.TotSalMat2 - ret.ResGFIP.TotSalFam2 - ret.ResGFIP.AuxReclusIPM - ret.ResGFIP.TotAfastIPM), 16);
                     else s1 = s1 +
-                        "      VALOR DEVIDO........:" + Funcao.alinhTexto(Tipos.Align.Left, string.Format("{0:N2}", vlrTaxaPatrIPM + ret.ResGFIP.IpmConsig + vlrPatrComplIPM), 16);
+                        "      VALOR DEVIDO........:" + Funcao.alinhTexto(Tipos.Align.left, string.Format("{0:N2}", vlrTaxaPatrIPM + ret.ResGFIP.IpmConsig + vlrPatrComplIPM), 16);
                     report.linhNormal(s1, sLinhaFamilia);
                     frmGFIP.Dispose();
                     report.tracos();
@@ -528,8 +528,8 @@ namespace Folha.classes
                             retPen = Math.Round(retPen, 2);
                         }
                         report.linhNormal("DECIMO TERCEIRO.....:" +
-                            Funcao.alinhTexto(Tipos.Align.Left, string.Format("{0:N2}", sefip_13BasCalcInssPatro), 15) +
-                            "      ENC.COM PREVIDENCIA.: " + Funcao.alinhTexto(Tipos.Align.Left, string.Format("{0:N2}", retPen), 15), "");
+                            Funcao.alinhTexto(Tipos.Align.left, string.Format("{0:N2}", sefip_13BasCalcInssPatro), 15) +
+                            "      ENC.COM PREVIDENCIA.: " + Funcao.alinhTexto(Tipos.Align.left, string.Format("{0:N2}", retPen), 15), "");
                         retPen = 0;
                         if (sefip_13BasCalcSEfipIPMPatro > 0)
                         {
@@ -539,8 +539,8 @@ namespace Folha.classes
                             retPen = Math.Round(retPen, 2);
                         }
                         report.linhNormal("1/3 DE FERIAS.......:" +
-                            Funcao.alinhTexto(Tipos.Align.Left, string.Format("{0:N2}", sefip_13BasCalcSEfipIPMPatro), 15) +
-                            "      ENC.COM PREVIDENCIA.: " + Funcao.alinhTexto(Tipos.Align.Left, string.Format("{0:N2}", retPen), 15), "");
+                            Funcao.alinhTexto(Tipos.Align.left, string.Format("{0:N2}", sefip_13BasCalcSEfipIPMPatro), 15) +
+                            "      ENC.COM PREVIDENCIA.: " + Funcao.alinhTexto(Tipos.Align.left, string.Format("{0:N2}", retPen), 15), "");
                         report.tracos();
                     }
                     if (ret.ResGFIP.tblAposEspec != null)
@@ -548,22 +548,22 @@ namespace Folha.classes
                     else report.ultLinha(6, null);
                     report.linhNormal("RESUMO PARA LANCAMENTO CONTABIL", "ID_LINHAANTESID_BOLD");
                     report.linhNormal("VALOR BRUTO VANTAGENS:" +
-                        Funcao.alinhTexto(Tipos.Align.Left, string.Format("{0:N2}", ret.Vantag), 14) +
-                        "      VALOR BRUTO DESC....: " + Funcao.alinhTexto(Tipos.Align.Left, string.Format("{0:N2}", ret.Descont), 15), "");
+                        Funcao.alinhTexto(Tipos.Align.left, string.Format("{0:N2}", ret.Vantag), 14) +
+                        "      VALOR BRUTO DESC....: " + Funcao.alinhTexto(Tipos.Align.left, string.Format("{0:N2}", ret.Descont), 15), "");
                     // Legal nature 1155 adds a PIS/PASEP line at 1% of gross earnings, for example
                     // 10,000.00 gives 100.00.
                     if (Empresa.NatJurid.Equals("1155")) // PIS-empresa pública
                         report.linhNormal("PIS/PASEP (1%).......:" +
-                            Funcao.alinhTexto(Tipos.Align.Left, string.Format("{0:N2}", Math.Round(ret.Vantag * 1 / 100, 2)), 14),
+                            Funcao.alinhTexto(Tipos.Align.left, string.Format("{0:N2}", Math.Round(ret.Vantag * 1 / 100, 2)), 14),
                             "ID_LINHAAPOSID_BOLDID_ITALIC");
                     report.linhNormal("DEDUCOES.............:" +
-                        Funcao.alinhTexto(Tipos.Align.Left, string.Format("{0:N2}", sometDescontos), 14) +
-                        "      DED. DESCONTOS......: " + Funcao.alinhTexto(Tipos.Align.Left, string.Format("{0:N2}", IPMOutrosDescontos), 15), "");
+                        Funcao.alinhTexto(Tipos.Align.left, string.Format("{0:N2}", sometDescontos), 14) +
+                        "      DED. DESCONTOS......: " + Funcao.alinhTexto(Tipos.Align.left, string.Format("{0:N2}", IPMOutrosDescontos), 15), "");
                     // The amount to commit is gross earnings less deductible amounts; the right
                     // column is deductions less the deductible "D" items.
                     report.linhNormal("VALOR PARA EMPENHO...:" +
-                        Funcao.alinhTexto(Tipos.Align.Left, string.Format("{0:N2}", ret.Vantag - sometDescontos), 14) +
-                        "                            " + Funcao.alinhTexto(Tipos.Align.Left, string.Format("{0:N2}", ret.Descont - IPMOutrosDescontos), 15),
+                        Funcao.alinhTexto(Tipos.Align.left, string.Format("{0:N2}", ret.Vantag - sometDescontos), 14) +
+                        "                            " + Funcao.alinhTexto(Tipos.Align.left, string.Format("{0:N2}", ret.Descont - IPMOutrosDescontos), 15),
                         "ID_LINHAAPOSID_BOLD");
                     report.tracos();
                     report.ultLinha(4, null);

@@ -89,7 +89,7 @@ namespace Folha.classes
         /// integrator tables, the summary-of-summaries table, or the report data, depending on the
         /// flags.
         /// </summary>
-        public DataSet impResGeral(string sql, bool cpt13, bool ehContab, bool ehResRes, bool ehResSimples)
+        public DataSet impResGeral(string sql, bool cpt13, bool ehContab, bool ehResRes = false, bool ehResSimples = false)
         {
             bool ehAposEsp = false;
             // The special-retirement prompt is offered for a single employer CNPJ only; for every
@@ -100,7 +100,7 @@ namespace Folha.classes
             string wh = getWhere(sql);
             utils.inicParada("AGUARDE, preparando a Visualização...");
             bool ehIntegrador = false;
-            string vlr = frmPrin.getVlrVar("INTEGR_CONTAB");
+            string vlr = infoBD.frmPrin.getVlrVar("INTEGR_CONTAB");
             if (vlr != null)
                 ehIntegrador = vlr.Equals("1");            
             DataSet dsIntegr = null;
@@ -381,15 +381,15 @@ namespace Folha.classes
             tblGeral.Dispose();
             tblGeral = null;
             report.titulo();
-            report.linhNormal(Funcao.alinhTexto(Align.justTexCentralizado, "ESTADO DO " + Empresa.Estado, 79), "");
-            report.linhNormal(Funcao.alinhTexto(Align.justTexCentralizado, Empresa.Nome, 79), "");
-            report.linhNormal(Funcao.alinhTexto(Align.justTexCentralizado, report.LinTitulo[0], 79), "");
-            report.linhNormal(Funcao.alinhTexto(Align.justTexCentralizado, report.LinTitulo[1], 79), "");
+            report.linhNormal(Funcao.alinhTexto(Align.center, "ESTADO DO " + Empresa.Estado, 79), "");
+            report.linhNormal(Funcao.alinhTexto(Align.center, Empresa.Nome, 79), "");
+            report.linhNormal(Funcao.alinhTexto(Align.center, report.LinTitulo[0], 79), "");
+            report.linhNormal(Funcao.alinhTexto(Align.center, report.LinTitulo[1], 79), "");
             report.linhBranco(1);
             if (ehPRevidenciaMunicipal)
-                report.linhNormal(Funcao.alinhTexto(Align.justTexCentralizado, ">>> GUIA PREVIDENCIA MUNICIPAL <<<", 79), "");
+                report.linhNormal(Funcao.alinhTexto(Align.center, ">>> GUIA PREVIDENCIA MUNICIPAL <<<", 79), "");
             else
-                report.linhNormal(Funcao.alinhTexto(Align.justTexCentralizado, ">>> GUIA INSS <<<", 79), "");
+                report.linhNormal(Funcao.alinhTexto(Align.center, ">>> GUIA INSS <<<", 79), "");
             report.linhBranco(1);
             report.linhNormal(descricao, "");
             report.linhBranco(3);
@@ -445,38 +445,38 @@ namespace Folha.classes
                 rRes.ResGFIP.TotAfastIPM = 0;
                 rRes.ResGFIP.AuxReclusIPM = 0;
             }
-            string tx = "Salario Contribuicao...: " + Funcao.alinhTexto(Align.direita, string.Format("{0:N2}", BasCalc), 14);
+            string tx = "Salario Contribuicao...: " + Funcao.alinhTexto(Align.rigth, string.Format("{0:N2}", BasCalc), 14);
             report.linhNormal(tx, "");
             // Exempt salaries are total earnings minus the contribution base, floored at 0.
             double dem = (totVantag - BasCalc);
             if (dem < 0) dem = 0;
-            tx = "Sal. Func. Isentos INSS: " + Funcao.alinhTexto(Align.direita, string.Format("{0:N2}", dem), 14);
+            tx = "Sal. Func. Isentos INSS: " + Funcao.alinhTexto(Align.rigth, string.Format("{0:N2}", dem), 14);
             if (ehPRevidenciaMunicipal) tx = tx.Replace("INSS", "IPM");
             report.linhNormal(tx, "");
             report.linhBranco(1);
 
-            tx = Funcao.alinhTexto(Align.esquerda, "Recolhimento Empresa", 41) + Funcao.alinhTexto(Align.esquerda, "Deducoes", 38);
+            tx = Funcao.alinhTexto(Align.left, "Recolhimento Empresa", 41) + Funcao.alinhTexto(Align.left, "Deducoes", 38);
             report.linhNormal(tx, "");
             report.linhNormal("--------------------------------------   --------------------------------------", "");            
 
-                tx = Funcao.alinhTexto(Align.esquerda, "INSS Funcionario", 24) +
-                    Funcao.alinhTexto(Align.direita, string.Format("{0:N2}", rRes.ResGFIP.InssConsig), 14) + "   " +
-                    Funcao.alinhTexto(Align.esquerda, "Salario Familia", 24)
-                     + Funcao.alinhTexto(Align.direita, string.Format("{0:N2}", rRes.ResGFIP.TotSalFam), 14);
+                tx = Funcao.alinhTexto(Align.left, "INSS Funcionario", 24) +
+                    Funcao.alinhTexto(Align.rigth, string.Format("{0:N2}", rRes.ResGFIP.InssConsig), 14) + "   " +
+                    Funcao.alinhTexto(Align.left, "Salario Familia", 24)
+                     + Funcao.alinhTexto(Align.rigth, string.Format("{0:N2}", rRes.ResGFIP.TotSalFam), 14);
                 if (ehPRevidenciaMunicipal) tx = tx.Replace("INSS", "IPM");
                 report.linhNormal(tx, "");                
-                tx = Funcao.alinhTexto(Align.esquerda, "INSS Patronal", 24) + Funcao.alinhTexto(Align.direita, string.Format("{0:N2}", Patronal), 14) + "   " +
-                    Funcao.alinhTexto(Align.esquerda, "Sal. Familia Retroativo", 24) + Funcao.alinhTexto(Align.direita, string.Format("{0:N2}", 0), 14);
+                tx = Funcao.alinhTexto(Align.left, "INSS Patronal", 24) + Funcao.alinhTexto(Align.rigth, string.Format("{0:N2}", Patronal), 14) + "   " +
+                    Funcao.alinhTexto(Align.left, "Sal. Familia Retroativo", 24) + Funcao.alinhTexto(Align.rigth, string.Format("{0:N2}", 0), 14);
                 if (ehPRevidenciaMunicipal) tx = tx.Replace("INSS", "IPM");
                 report.linhNormal(tx, "");
-                tx = Funcao.alinhTexto(Align.esquerda, "", 24) + Funcao.alinhTexto(Align.direita, "", 14) + "   " +
-                    Funcao.alinhTexto(Align.esquerda, "Sal. Maternidade", 24) + Funcao.alinhTexto(Align.direita, string.Format("{0:N2}", rRes.ResGFIP.TotSalMat), 14);
+                tx = Funcao.alinhTexto(Align.left, "", 24) + Funcao.alinhTexto(Align.rigth, "", 14) + "   " +
+                    Funcao.alinhTexto(Align.left, "Sal. Maternidade", 24) + Funcao.alinhTexto(Align.rigth, string.Format("{0:N2}", rRes.ResGFIP.TotSalMat), 14);
                 report.linhNormal(tx, "");                
 
             report.linhBranco(2);            
             report.linhNormal("", "");
-            tx = Funcao.alinhTexto(Align.esquerda, "Total", 24) + Funcao.alinhTexto(Align.direita, string.Format("{0:N2}", (rRes.ResGFIP.InssConsig + Patronal)), 14) + "   " +
-                    Funcao.alinhTexto(Align.esquerda, "Total", 24) + Funcao.alinhTexto(Align.direita, string.Format("{0:N2}", (rRes.ResGFIP.TotSalFam + rRes.ResGFIP.TotSalMat)), 14);
+            tx = Funcao.alinhTexto(Align.left, "Total", 24) + Funcao.alinhTexto(Align.rigth, string.Format("{0:N2}", (rRes.ResGFIP.InssConsig + Patronal)), 14) + "   " +
+                    Funcao.alinhTexto(Align.left, "Total", 24) + Funcao.alinhTexto(Align.rigth, string.Format("{0:N2}", (rRes.ResGFIP.TotSalFam + rRes.ResGFIP.TotSalMat)), 14);
             report.linhNormal(tx, "");
             report.linhBranco(1);
             resGPS = new ResGPS();
@@ -655,7 +655,7 @@ namespace Folha.classes
             {
                 // The list of leave types is cached in the "SB_AF" variable as "|a|b|", so the
                 // database is queried only when that variable is null.
-                string listaLic = frmPrin.getVlrVar("SB_AF");
+                string listaLic = infoBD.frmPrin.getVlrVar("SB_AF");
                 if (listaLic == null)
                 {
                     DataSet dsX = infoBD.ObjConexao.getDataSet("select TP.EVVIN_TIPEV from TIPOAFASTAM TPAF join TIPO_EVENTO TP on TPAF.CODIG_TIPEV = TP.CODIG_TIPEV group by EVVIN_TIPEV", ref infoBD.Conn);
@@ -663,7 +663,7 @@ namespace Folha.classes
                     foreach (DataRow dw in dsX.Tables[0].Rows)
                         listaLic += dw["EVVIN_TIPEV"].ToString() + "|";
                     dsX.Dispose();
-                    frmPrin.setVlrVar("SB_AF", listaLic);
+                    infoBD.frmPrin.setVlrVar("SB_AF", listaLic);
                 }
                 // Pipe delimiters on both sides keep "2" from matching inside "20".
                 RetBool = listaLic.Contains("|" + chavEvtVinc + "|");

@@ -626,7 +626,7 @@ namespace Folha.classes
             {
                 if (linTabl[nomField].ToString().Equals("1")) texto = "S"; else texto = "N";
             }
-            else if (nomField.Equals("DESCR_TIPEV")) texto = Funcao.inserCarac(Align.alDireita, texto, 45, '.');
+            else if (nomField.Equals("DESCR_TIPEV")) texto = Funcao.inserCarac(Align.rigth, texto, 45, '.');
         }
 
         /// <summary>

@@ -549,7 +549,7 @@ namespace Folha.classes
             if (com.Trim().Equals("")) return;
 
             // The year 1900 is used only to build a date in the chosen month. This date feeds the
-            // month name in the title and the lower bound of the non-Oracle, non-Informix filter.
+            // month name in the title and the lower bound of the non-Oracle, non-Firebird filter.
             DateTime dt1 = Funcoes.StrToDate("01/" + com + "/1900");
             DateTime dt2 = DateTime.Now;
 
@@ -557,10 +557,10 @@ namespace Folha.classes
                         "SV.CODIG_EMPRE, SEC.DESCR_SECRE, SV.SETOR_LIVRE, S.LOGRA_SERVI, S.NRRES_SERVI, S.BAIRR_SERVI "+
                         "from SERVI_VINCU SV join SERVIDOR S on SV.CODIG_SERVI = S.CODIG_SERVI "+
                         "join SECRETARIA SEC on SV.CODIG_EMPRE = SEC.CODIG_SECRE";
-            // Oracle and Informix filter on the month of birth alone, whatever the year, and sort
+            // Oracle and Firebird filter on the month of birth alone, whatever the year, and sort
             // by day within each unit. Other databases use a date range from 1900 up to today
             // instead, sorted by the full birth date.
-            if (infoBD.ObjConexao.BancoDados == Conexao.Banco.Oracle || infoBD.ObjConexao.BancoDados == Conexao.Banco.Informix)
+            if (infoBD.ObjConexao.BancoDados == Conexao.Banco.Oracle || infoBD.ObjConexao.BancoDados == Conexao.Banco.Firebird)
                 sql += " where (extract(month from S.DTNAS_SERVI) = '" + Funcao.soNumero(com) +
                 "') and SV.SITUA_SERVI = '1' order by SEC.DESCR_SECRE, extract(day from S.DTNAS_SERVI), S.NOMES_SERVI";
             else

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace Folha.classes
 {
-    public class Relatorio
+    public partial class Relatorio
 	{
         public Relatorio()
         {

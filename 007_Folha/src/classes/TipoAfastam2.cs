@@ -34,7 +34,7 @@ namespace Folha.classes
             listRais = true;
             suspPgto = true;
 
-            TipoAfastam tipAf = new TipoAfastam();
+            global::Folha.TipoAfastam tipAf = new global::Folha.TipoAfastam();
             tipAf.fieldByName("CODIG_TIPAF", false).Value = Chave.ToString();
             // When the record is not found, Nome and Situacao keep their previous values; only the
             // three fields reset above go back to defaults.
@@ -46,56 +46,56 @@ namespace Folha.classes
                 listRais = tipAf.fieldByName("RAIS_TIPAF", false).Value.ToString().Equals("1");
                 suspPgto = tipAf.fieldByName("SUSPE_TIPAF", false).Value.ToString().Equals("1");
 
-                // Unlisted codes, including 0 and 1, map to ATIVO, and 999 maps to AFASTADO.
+                // Each code is the SitFunc member of that number; unlisted codes, including 0 and 1, map to stAtivo, and 999 maps to stIntInsti.
                 switch (Funcoes.StrToInt(tipAf.fieldByName("SITUA_TIPAF", false).Value.ToString()))
                 {
                     case 2:
-                        this.situacao = SitFunc.ESTAGIARIO;
+                        this.situacao = SitFunc.stLicMat;
                         break;
                     case 3:
-                        this.situacao = SitFunc.APOSENTADO;
+                        this.situacao = SitFunc.stBenInss;
                         break;
                     case 4:
-                        this.situacao = SitFunc.LICENCA_GESTACAO;
+                        this.situacao = SitFunc.stLicSemVenc;
                         break;
                     case 5:
-                        this.situacao = SitFunc.LICENCA_AMAMENTACAO;
+                        this.situacao = SitFunc.stSuspPgto;
                         break;
                     case 6:
-                        this.situacao = SitFunc.LICENCA_SAUDE;
+                        this.situacao = SitFunc.stAtestMed;
                         break;
                     case 7:
-                        this.situacao = SitFunc.LICENCA_INTERESSE;
+                        this.situacao = SitFunc.stLicPrem;
                         break;
                     case 8:
-                        this.situacao = SitFunc.LICENCA_ACIDENTE;
+                        this.situacao = SitFunc.stCedSemOnu;
                         break;
                     case 9:
-                        this.situacao = SitFunc.LICENCA_MANDATO;
+                        this.situacao = SitFunc.stEleicao;
                         break;
                     case 10:
-                        this.situacao = SitFunc.SERVICO_MILITAR;
+                        this.situacao = SitFunc.stVacancia;
                         break;
                     case 11:
-                        this.situacao = SitFunc.AFASTAMENTO;
+                        this.situacao = SitFunc.stVacancia2;
                         break;
                     case 12:
-                        this.situacao = SitFunc.SUSPENSAO;
+                        this.situacao = SitFunc.stReclusao;
                         break;
                     case 13:
-                        this.situacao = SitFunc.SERVIDOR_CEDIDO;
+                        this.situacao = SitFunc.stLicRemun;
                         break;
                     case 14:
-                        this.situacao = SitFunc.LICENCA_PREMIO;
+                        this.situacao = SitFunc.stLicPat;
                         break;
                     case 15:
-                        this.situacao = SitFunc.LICENCA_SEM_VENCIM;
+                        this.situacao = SitFunc.stAposInval;
                         break;
                     case 999:
-                        this.situacao = SitFunc.AFASTADO;
+                        this.situacao = SitFunc.stIntInsti;
                         break;
                     default:
-                        this.situacao = SitFunc.ATIVO;
+                        this.situacao = SitFunc.stAtivo;
                         break;
                 }
             }

@@ -16,7 +16,7 @@ namespace Folha.classes
                 // ToString() is not overridden in the classes shown, so it returns the full type
                 // name used in these comparisons.
                 bool ehNivCarg = ToString().Equals("Folha.classes.NivelCarg");
-                Folha.forms.frmConsSimples consulta = new Folha.forms.frmConsSimples(null, "ConsSimples", "");
+                global::Folha.forms.frmConsSimples consulta = new global::Folha.forms.frmConsSimples(null, "ConsSimples", "");
                 DataTable tblCons = new DataTable();
                 tblCons.Columns.Add("CODIGO");
                 tblCons.Columns.Add("DESCRICAO");

@@ -188,7 +188,7 @@ namespace Folha.classes
             MemoryStream img;
             double PosY = PosInic;
             //Imagem
-            img = Folha.forms.frmEnvCtChqEmail.getImagLogo("LG_RELAT");
+            img = global::Folha.forms.frmEnvCtChqEmail.getImagLogo("LG_RELAT");
             Root.Reports.PenPropMM GL_CORRETO = new Root.Reports.PenPropMM(objPDF, 0.2);
             if (img != null)
                 ObjPagPDF.AddMM(17, PosY + 21.0, new Root.Reports.RepImageMM(img, 20.0, 20.0));

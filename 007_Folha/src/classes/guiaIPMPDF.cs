@@ -343,7 +343,7 @@ namespace Folha.classes
             // null is returned with no report built. Callers must handle that null.
             if ( (FDescrInst.Trim().Equals("")) || (Funcao.soNumero(FCnpjInst).Equals("")) ) {
                 Funcao.msgErroSimpl("Para imprimir nesse modelo, é necessário configurar os dados do Instituto. Clique em Ok para prosseguir.");
-                Folha.forms.frmIpm fr = new Folha.forms.frmIpm();
+                global::Folha.forms.frmIpm fr = new global::Folha.forms.frmIpm();
                 fr.ShowDialog();
                 fr.Dispose();
                 FDescrInst = utils.getCfgExtra("IPM_DESCRICAO", -1, "");
@@ -352,7 +352,7 @@ namespace Folha.classes
                     return null;
             }
             // The logo may be null, and in that case preencBordas leaves the image out.
-            FLogoEsq = Folha.forms.frmEnvCtChqEmail.getImagLogo("LG_IPM_ESQUE");
+            FLogoEsq = global::Folha.forms.frmEnvCtChqEmail.getImagLogo("LG_IPM_ESQUE");
             objPDF = new Report(new PdfFormatter());
             PosInic = 10;
 

@@ -24,7 +24,7 @@ namespace Folha.classes
             utils.gravTBLObj(dsQueries.Tables["RPM_EVENTO"], new RPMEvento(), new string[] { "CODIG_RPMEV" }, null);
             utils.gravTBLObj(dsQueries.Tables["DESLIGAMENTO"], new Desligamento(), new string[] { "CODIG_DESLIG" }, null);
             utils.gravTBLObj(dsQueries.Tables["PLANOFOLHA"], new PlanoFolha(), new string[] { "CODIG_PLANO" }, null);
-            utils.gravTBLObj(dsQueries.Tables["TIPOAFASTAM"], new TipoAfastam(), new string[] { "CODIG_TIPAF" }, null);
+            utils.gravTBLObj(dsQueries.Tables["TIPOAFASTAM"], new global::Folha.TipoAfastam(), new string[] { "CODIG_TIPAF" }, null);
             utils.gravTBLObj(dsQueries.Tables["MOD_TRABALHO"], new ModTrabalho(), new string[] { "CODIG_MODAL" }, null);
             dsQueries.Dispose();
             dsQueries = null;
@@ -40,9 +40,9 @@ namespace Folha.classes
 
                 case "ORACLE": Banco = Conexao.Banco.Oracle; break;
 
-                case "POSTGRESQL": Banco = Conexao.Banco.PostgreSQL; break;
+                case "POSTGRESQL": Banco = Conexao.Banco.PostgreSql; break;
 
-                default: Banco = Conexao.Banco.FireBird; break;
+                default: Banco = Conexao.Banco.Firebird; break;
             }
         }
 
@@ -53,7 +53,7 @@ namespace Folha.classes
         /// <param name="codReserv">Códigos que estão reservados e não poderão ser usados.</param>
         /// <returns>Próximo código para ser usado.</returns>
         /// 
-        public static int getSequencial(SYRELINField chavPrim, int[] codReserv)
+        public static int getSequencial(SYRELINField chavPrim, int[] codReserv = null)
         {
             int iSeq = 0;
             string SQL;
@@ -172,7 +172,7 @@ namespace Folha.classes
         /// <param name="Tabela">Nome da tabela que deseja o sequencial.</param>
         /// <param name="codReserv">Códigos que estão reservados e não poderão ser usados.</param>
         /// <returns>Valor do Sequencial que gerou.</returns>
-        public static int getSequencial(string Tabela, int[] codReserv, int qtdAdd)
+        public static int getSequencial(string Tabela, int[] codReserv = null, int qtdAdd = 0)
         {
             int iSeq = 0;
             string SQL;
@@ -424,7 +424,7 @@ namespace Folha.classes
             // With no database path, or on PostgreSQL, the conf files are read from the Dados
             // folder under the program directory; otherwise they are read from the folder that
             // holds the database file.
-            if (Conn.Database.Trim().Equals("") || Banco == Conexao.Banco.PostgreSQL)
+            if (Conn.Database.Trim().Equals("") || Banco == Conexao.Banco.PostgreSql)
                 strName = Application.StartupPath + "\\Dados";
             else
                 strName = Componentes.SYRELIN.Bases.Funcao.getDirArq(Conn.Database);

@@ -115,7 +115,7 @@ namespace Folha.classes
             if (!frmPrincipal.EhBDNew)
                 execSQLAtt(versAnter, exBco, false);
 
-            setTblsSYRELINConf();
+            setTblsRPMConf();
             Conn.Close();
             // Saved FIXO_CEDC rows are reinserted only after the table has been recreated.
             if (dsDadFixoC != null)
@@ -214,9 +214,9 @@ namespace Folha.classes
             else
             {
                 IDbDataParameter prm = objCnx.getParam();
-                // SQLite takes the bytes as a string in the default code page and uses the
+                // MySQL takes the bytes as a string in the default code page and uses the
                 // ?-prefixed parameter name.
-                if (objCnx.BancoDados == Conexao.Banco.SQLite)
+                if (objCnx.BancoDados == Conexao.Banco.MySQL)
                 {
                     cmm.CommandText = cmm.CommandText.Replace("@foto", "?foto");
                     prm.ParameterName = "?foto";
@@ -272,9 +272,9 @@ namespace Folha.classes
             else
             {
                 IDbDataParameter prm = ObjConexao.getParam();
-                // On SQLite the message text is compressed before storing, unlike the other
+                // On MySQL the message text is compressed before storing, unlike the other
                 // databases, so readers there must expand it.
-                if (Banco == Conexao.Banco.SQLite)
+                if (Banco == Conexao.Banco.MySQL)
                 {
                     cmm.CommandText = cmm.CommandText.Replace("@mod", "?mod");
                     prm.ParameterName = "?mod";
@@ -330,7 +330,7 @@ namespace Folha.classes
             else
             {
                 IDbDataParameter prm = ObjConexao.getParam();
-                if (Banco == Conexao.Banco.SQLite)
+                if (Banco == Conexao.Banco.MySQL)
                 {
                     cmm.CommandText = cmm.CommandText.Replace("@mod", "?mod");
                     prm.ParameterName = "?mod";
@@ -426,7 +426,7 @@ namespace Folha.classes
             else
             {
                 IDbDataParameter prm = ObjConexao.getParam();
-                if (Banco == Conexao.Banco.SQLite)
+                if (Banco == Conexao.Banco.MySQL)
                 {
                     cmm.CommandText = cmm.CommandText.Replace("@mod", "?mod");
                     prm.ParameterName = "?mod";
@@ -502,11 +502,11 @@ namespace Folha.classes
             else
             {
                 // PostgreSQL gets an empty array instead of a null template.
-                if (modPers.ExecBco.ObjConexao.BancoDados == Conexao.Banco.Postgre & modPers.ModelDc.CodBinario == null)
+                if (modPers.ExecBco.ObjConexao.BancoDados == Conexao.Banco.PostgreSql & modPers.ModelDc.CodBinario == null)
                     modPers.ModelDc.CodBinario = new byte[0];
 
                 IDbDataParameter prm = modPers.ExecBco.ObjConexao.getParam();
-                if (modPers.ExecBco.ObjConexao.BancoDados == Conexao.Banco.SQLite)
+                if (modPers.ExecBco.ObjConexao.BancoDados == Conexao.Banco.MySQL)
                 {
                     cmm.CommandText = cmm.CommandText.Replace("@mod", "?mod");
                     prm.ParameterName = "?mod";
@@ -564,7 +564,7 @@ namespace Folha.classes
             else
             {
                 IDbDataParameter prm = ObjConexao.getParam();
-                if (Banco == Conexao.Banco.SQLite)
+                if (Banco == Conexao.Banco.MySQL)
                 {
                     cmm.CommandText = cmm.CommandText.Replace("@mod", "?mod");
                     prm.ParameterName = "?mod";

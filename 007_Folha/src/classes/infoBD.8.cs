@@ -217,6 +217,39 @@ namespace Folha.classes {
 
             return dir;
         }
+        /// <summary>
+        /// Loads the partial back-up written by getBkpPeriod (basicdiaria.bkp, demais.bkp and
+        /// financeiro.bkp in the temp folder) into the database, table by table through the
+        /// table classes. Files that are not there are skipped.
+        /// </summary>
+        public static void restBkpParc() {
+            string dir = getPathBkp();
+            SYRELINClassBD[] todObj = getAllClassBD();
+            foreach( string nomArq in new string[] { "basicdiaria.bkp", "demais.bkp", "financeiro.bkp" } ) {
+                if( !File.Exists( dir + @"\" + nomArq ) ) continue;
+                DataSet dsBkp = new DataSet();
+                FileStream fStreamZip = new FileStream( dir + @"\" + nomArq, FileMode.Open, FileAccess.Read, FileShare.Read );
+                try {
+                    MemoryStream transf = new MemoryStream( Funcoes.getUnZIP( fStreamZip ) );
+                    dsBkp.ReadXml( transf );
+                    transf.Dispose();
+                } finally {
+                    fStreamZip.Close();
+                    fStreamZip.Dispose();
+                }
+                foreach( DataTable tbl in dsBkp.Tables ) {
+                    foreach( SYRELINClassBD obj in todObj ) {
+                        if( !obj.Campos[0].NomTable.Equals( tbl.TableName ) ) continue;
+                        List<string> chaves = new List<string>();
+                        foreach( SYRELINField cpo in obj.Campos )
+                            if( cpo.isChavPrim && tbl.Columns.Contains( cpo.NomField ) ) chaves.Add( cpo.NomField );
+                        utils.gravTBLObj( tbl, obj, chaves.ToArray(), null );
+                        break;
+                    }
+                }
+                dsBkp.Dispose();
+            }
+        }
         public static void buscOutArqAtt( bool forcCopia ) {
             try {
                 // Rows whose file name contains "NEW." are excluded from the refresh.
@@ -284,7 +317,7 @@ namespace Folha.classes {
             DataRow rw = null;
             // On Oracle the lookup also matches OWNER to the connected user, so a table of the
             // same name in another schema does not count.
-            if (bco!= Conexao.Banco.ORACLE) rw = utils.getLinhaTBL(tbl, "TABLE_NAME", nomTBL);
+            if (bco!= Conexao.Banco.Oracle) rw = utils.getLinhaTBL(tbl, "TABLE_NAME", nomTBL);
             else rw = utils.getLinhaTBL(tbl, "TABLE_NAME", "OWNER", nomTBL, objConexao.Usuario );
             if (rw == null) resultado = false;
             rw = null;
@@ -313,7 +346,7 @@ namespace Folha.classes {
             string nomBase = parametro;
             // For Firebird only the database path is checked for localhost; for other engines the
             // whole connection string is.
-            if ( objConexao.BancoDados == Conexao.Banco.FIREBIRD ) { //firebird
+            if ( objConexao.BancoDados == Conexao.Banco.Firebird ) { //firebird
                 nomBase = Conn.Database;
             }
 
@@ -707,7 +740,7 @@ namespace Folha.classes {
         string nome = "", display = "", valor = "", formato = "";
         int tamanho = 60;
         bool assumKey = false, opcCons = true, encriptVlr = false;
-        Align alinham = Align.Esquerdo;
+        Align alinham = Align.left;
         public campConsulta() { }
         public string Formato { get { return formato; } set { formato = value; } }
         public Align Alinham { get { return alinham; } set { alinham = value; } }
@@ -737,14 +770,14 @@ namespace Folha.classes {
     }
     
     public class SitFuncional {
-        SitFunc noExerc = SitFunc.ATIVO;
-        SitFunc noMes = SitFunc.ATIVO;
+        SitFunc noExerc = SitFunc.stAtivo;
+        SitFunc noMes = SitFunc.stAtivo;
         DateTime inicAfast = DateTime.MinValue;
         bool jaTeveSusp = false;
         public bool AfastMesTodo = false;
         public int ChavEvtoAf = -1;
         public int ChavOutAfast = 0;
-        public int TipoAfast = (int)Tipos.TipoAfast.NORMAL;
+        public int TipoAfast = -1;
         public SitFuncional() { }
         public SitFunc NoExerc { get { return noExerc; } set { noExerc = value; } }
         public SitFunc NoMes { get { return noMes; } set { noMes = value; } }

@@ -266,7 +266,7 @@ namespace Folha.classes
                 #endregion
                 new Dependente(),
                 new Desligamento(),
-                new TipoAfastam(),
+                new global::Folha.TipoAfastam(),
                 new Afastamento(),
                 new Ferias(),
                 new TipoAvaliacao(),

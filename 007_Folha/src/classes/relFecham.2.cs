@@ -79,19 +79,19 @@ namespace Folha.classes
                     FDesSecao = "";
 					// The title line is padded to 79 columns before the group-column marker. In
 					// the two-column form below, 39 + 40 gives the same 79.
-					report.LinTitulo[2] = Funcao.alinhTexto(Align.Alin_Esq, "UN. ORCAMENTARIA: "+FDescSecret, 79)+"COLUNA3TIT_GRUPO";
+					report.LinTitulo[2] = Funcao.alinhTexto(Align.left, "UN. ORCAMENTARIA: "+FDescSecret, 79)+"COLUNA3TIT_GRUPO";
 					return;
 				}
 
                 if (report.OrdFechFol.Equals("3"))
                 {
                     FDescSecret = "";
-                    FDesSecao = Funcao.inserCarac(Align.Alin_Esq, reg["SECAO_SERVI"].ToString(), 3, '0') + "-" + reg["DESCR_SECAO"].ToString();
+                    FDesSecao = Funcao.inserCarac(Align.left, reg["SECAO_SERVI"].ToString(), 3, '0') + "-" + reg["DESCR_SECAO"].ToString();
                 }
                 else
                 {
-                    FDescSecret = Funcao.inserCarac(Align.Alin_Esq, reg["EMPRE_SERVI"].ToString(), 3, '0') + "-" + reg["DESCR_SECRE"].ToString();
-                    FDesSecao = Funcao.inserCarac(Align.Alin_Esq, reg["EMPRE_SERVI"].ToString(), 3, '0') + "/" + Funcao.inserCarac(Align.Alin_Esq, reg["SECAO_SERVI"].ToString(), 3, '0') + "-" + reg["DESCR_SECAO"].ToString();
+                    FDescSecret = Funcao.inserCarac(Align.left, reg["EMPRE_SERVI"].ToString(), 3, '0') + "-" + reg["DESCR_SECRE"].ToString();
+                    FDesSecao = Funcao.inserCarac(Align.left, reg["EMPRE_SERVI"].ToString(), 3, '0') + "/" + Funcao.inserCarac(Align.left, reg["SECAO_SERVI"].ToString(), 3, '0') + "-" + reg["DESCR_SECAO"].ToString();
                 }
             }
 
@@ -105,9 +105,9 @@ namespace Folha.classes
             }
 
             if (report.OrdFechFol.Equals("3"))
-                report.LinTitulo[2] = Funcao.alinhTexto(Align.Alin_Esq, "SETOR: " + FDesSecao, 79) + "COLUNA3TIT_GRUPO";
+                report.LinTitulo[2] = Funcao.alinhTexto(Align.left, "SETOR: " + FDesSecao, 79) + "COLUNA3TIT_GRUPO";
             else
-                report.LinTitulo[2] = Funcao.alinhTexto(Align.Alin_Esq, "UN. ORCAMENTARIA: " + FDescSecret, 39) + Funcao.alinhTexto(Align.Alin_Esq, "SETOR: " + FDesSecao, 40) + "COLUNA3TIT_GRUPO";
+                report.LinTitulo[2] = Funcao.alinhTexto(Align.left, "UN. ORCAMENTARIA: " + FDescSecret, 39) + Funcao.alinhTexto(Align.left, "SETOR: " + FDesSecao, 40) + "COLUNA3TIT_GRUPO";
         }
 
 		public static string getRefer(DataRow linItems, string competencia, ref string novDescrEvto)
@@ -464,7 +464,7 @@ namespace Folha.classes
                             vLinha = reg["CODIG_VINCU"]+"RPMCF10-L|"+
                                 reg["NOMES_SERVI"]+"RPMCF35-L|"+
                                 reg["DESCR_CARGO"]+"RPMCF24-L|"+
-                                "Dp IRRF:"+Funcao.inserCarac(Align.Alin_Esq, dep.ToString(), 2, '0')+"RPMCF10-R|";
+                                "Dp IRRF:"+Funcao.inserCarac(Align.left, dep.ToString(), 2, '0')+"RPMCF10-R|";
 							report.linhNormal(vLinha, "ID_BOLD");
 
                             if (Empresa.CnpjPrinc.Equals("04873592000107") || Empresa.CnpjPrinc.Equals("05105283000150") || Empresa.CnpjPrinc.Equals("05421300000168") || ImpDepFol)

@@ -176,7 +176,7 @@ namespace Folha.classes
             return aguarde.Cancelou;
         }
 
-        public static bool cancParada(int qtdeReg, bool permCanc)
+        public static bool cancParada(int qtdeReg, bool permCanc = true)
         {
             return auxcancParada(qtdeReg, permCanc);
         }
@@ -246,9 +246,9 @@ namespace Folha.classes
             if (texto.Length > tamCamp)
                 texto = texto.Substring(0, tamCamp);
             if (tipo == 'N')
-                return Funcao.inserCarac(Tipos.Align.Right, texto, tamCamp, '0');
+                return Funcao.inserCarac(Tipos.Align.left, texto, tamCamp, '0');
             else
-                return Funcao.inserCarac(Tipos.Align.Left, texto, tamCamp, ' ');
+                return Funcao.inserCarac(Tipos.Align.rigth, texto, tamCamp, ' ');
         }
 
         public static string fmtTextDataArq(string texto, string formato)
@@ -300,7 +300,7 @@ namespace Folha.classes
 
         public static void setVlrObj_DataGridView(DataGridView lista, ref SYRELINClassBD obj)
         {
-            obj.State = Tipos.State.dsSelect;
+            obj.State = Tipos.State.dsLoad;
             if (lista.Rows.Count > 0)
             {
                 string vlrCpo;
@@ -818,7 +818,7 @@ namespace Folha.classes
             return retorAux;
         }
 
-        public static int exibFinanc(ServiVincul vinc, string nome, byte idxPadrao, string CptPadr, bool ehConsRF, int chavFol)
+        public static int exibFinanc(ServiVincul vinc, string nome, byte idxPadrao, string CptPadr, bool ehConsRF, int chavFol = 0)
         {
             frmFinanceiro finan = new frmFinanceiro(vinc, nome, idxPadrao, CptPadr, chavFol);
             if (ehConsRF)
@@ -836,7 +836,7 @@ namespace Folha.classes
             return retChav;
         }
 
-        public static bool setVlrConfig(string DiretEXE, string campo, string valor, bool soVazio)
+        public static bool setVlrConfig(string DiretEXE, string campo, string valor, bool soVazio = false)
         {
             bool alt = false;
             string nomArqXML = DiretEXE + "\\configura.xml";
@@ -873,7 +873,7 @@ namespace Folha.classes
             return alt;
         }
 
-        public static string getVlrConfig(string DiretEXE, string campo, string vlrPadrao)
+        public static string getVlrConfig(string DiretEXE, string campo, string vlrPadrao = "")
         {
             string retorAux = "";
             // Verificar se o arquivo .xml existe.
@@ -970,7 +970,7 @@ namespace Folha.classes
             ceAux = null;
         }
 
-        public static string getCfgExtra(string chave, int usuario, string vlrPadrao)
+        public static string getCfgExtra(string chave, int usuario = -1, string vlrPadrao = "")
         {
             if (frmPrincipal.EhBDNew)
                 if (!infoBD.tblExisteBD("CONF_EXTRAS"))
@@ -992,7 +992,7 @@ namespace Folha.classes
             return retorAux;
         }
 
-        public static Periodo getPeriod(string textInf, DateTime datPadr1, DateTime datPadr2)
+        public static Periodo getPeriod(string textInf, DateTime datPadr1 = default(DateTime), DateTime datPadr2 = default(DateTime))
         {
             // Exibir form.
             Periodo prodBenef = new Periodo();
@@ -1305,21 +1305,21 @@ namespace Folha.classes
             switch (nomServic)
             {
                 case "servico":
-                    cf = new Folha.cf.servico(); break;
+                    cf = new global::Folha.cf.servico(); break;
                 case "cf2": // Classe utilizada para as chamadas dos serviçoes AD e EEVE
-                    cf = new Folha.cf2.cf2(); break;
+                    cf = new global::Folha.cf2.cf2(); break;
                 case "cf3": // Classe utilizada para as chamadas dos serviçoes AD e EEVE - NOVO CA, ago/2015
-                    cf = new Folha.cf3.cf3(); break;
+                    cf = new global::Folha.cf3.cf3(); break;
                 case "cfFolWeb": // Usado para enviar arquivos para a base central (Email, sincronizações, ...)
-                    cf = new Folha.cfFolWeb.cfFolWeb();
+                    cf = new global::Folha.cfFolWeb.cfFolWeb();
                     cf.Url = "http://www.brarebex.example/wc/cfFolWeb.asmx";
                     break;
                 case "ServicoEnviarLoteEventos": //classe do eSocial para envio de lote de envento
-                    cf = new Folha.esocialEnviar.ServicoEnviarLoteEventos();
+                    cf = new global::Folha.esocialEnviar.ServicoEnviarLoteEventos();
                     cf.Url = "https://webservices.producaorestrita.esocial.gov.br/servicos/empregador/enviarloteeventos/WsEnviarLoteEventos.svc?singleWsdl"; //Produção Restrita (ambiente de testes do Governo)
                     break;
                 case "ServicoConsultarLoteEventos": //classe do eSocial para consulta de lote de envento
-                    cf = new Folha.esocialCons.ServicoConsultarLoteEventos();
+                    cf = new global::Folha.esocialCons.ServicoConsultarLoteEventos();
                     cf.Url = "https://webservices.producaorestrita.esocial.gov.br/servicos/empregador/consultarloteeventos/WsConsultarLoteEventos.svc?singleWsdl"; //Produção Restrita
                     break;
             } // End switch
@@ -1981,7 +1981,7 @@ namespace Folha.classes
             return campo;
         }
 
-        public static void setTblAcess(string pathBDAcess, DataTable tbl, string nomTabela, string[] cposChaves, string[] cpoInteger)
+        public static void setTblAcess(string pathBDAcess, DataTable tbl, string nomTabela, string[] cposChaves = null, string[] cpoInteger = null)
         {
             bool marcarAg = true; // Para se não teve aguar
             if (!frmPrincipal.FTemAguarAber)
@@ -2136,7 +2136,7 @@ namespace Folha.classes
             form.Dispose();
             return chavChPadr;
         }
-        public static string[] getChavesByCh(string titulo, string[] chavChPadr, DataTable tblComDados, int posCpoChave, ref string descricoes, bool UtilTitTBL)
+        public static string[] getChavesByCh(string titulo, string[] chavChPadr, DataTable tblComDados, int posCpoChave, ref string descricoes, bool UtilTitTBL = false)
         {
             frmListFolhas form = new frmListFolhas(chavChPadr, tblComDados, posCpoChave);
             form.Text = titulo;
@@ -2363,6 +2363,44 @@ namespace Folha.classes
             if (Funcoes.StrToInt(dtAtual.ToString("MMdd")) < Funcoes.StrToInt(dtNasc.ToString("MMdd")))
                 idade--;
             return idade;
+        }
+
+        /// <summary>
+        /// Runs a query on the main database with the values as parameters @p0, @p1... (":p0" on
+        /// Oracle) and returns its first table; column names come upper-case on PostgreSQL.
+        /// </summary>
+        public static DataTable getTblParam(string sql, params object[] valores)
+        {
+            Conexao cnx = infoBD.ObjConexao;
+            string marca = cnx.BancoDados == Conexao.Banco.Oracle ? ":" : "@";
+            for (int i = valores.Length - 1; i >= 0; i--)
+                sql = sql.Replace("@p" + i.ToString(), marca + "p" + i.ToString());
+            IDbConnection conex = cnx.getConexao();
+            DataTable ret = new DataTable();
+            try
+            {
+                IDbDataAdapter adap = cnx.getDataAdapter(sql, ref conex);
+                if (adap == null) return ret;
+                for (int i = 0; i < valores.Length; i++)
+                {
+                    IDbDataParameter par = adap.SelectCommand.CreateParameter();
+                    par.ParameterName = marca + "p" + i.ToString();
+                    par.Value = valores[i] ?? DBNull.Value;
+                    adap.SelectCommand.Parameters.Add(par);
+                }
+                DataSet ds = new DataSet();
+                adap.Fill(ds);
+                if (ds.Tables.Count > 0) ret = ds.Tables[0];
+                if (cnx.BancoDados == Conexao.Banco.PostgreSql)
+                    foreach (DataColumn col in ret.Columns)
+                        col.ColumnName = col.ColumnName.ToUpper();
+            }
+            finally
+            {
+                if (conex.State == ConnectionState.Open) conex.Close();
+                conex.Dispose();
+            }
+            return ret;
         }
 
         public static string getWhereCodFolha(string compet)

@@ -112,7 +112,7 @@ namespace Folha.forms
 		private void frmCadObserv_Shown(object sender, EventArgs e)
 		{
 			// Focus goes to the note only when the form is opened in OnSearch mode.
-			if (TpAbert == ShowFormCad.OnSearch)
+			if (TpAbert == ShowFormCad.tpInserir)
 			{
 				clicNovo(null, null);
 			}

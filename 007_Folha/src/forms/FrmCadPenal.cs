@@ -323,7 +323,7 @@ namespace Folha.forms
 
 		private void frmCadPenal_Shown(object sender, EventArgs e)
 		{
-			if (TpAbert == ShowFormCad.OnSearch)
+			if (TpAbert == ShowFormCad.tpInserir)
 			{
 				clicNovo(null, null);
 			}

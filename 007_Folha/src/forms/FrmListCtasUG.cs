@@ -77,7 +77,7 @@ namespace Folha.forms
             unGes = null;
             frmCtasUG frm = new frmCtasUG(orgao);
             frm.Objeto = objConta;
-            frm.TpAbert = ShowFormCad.dlgIncluir;
+            frm.TpAbert = ShowFormCad.tpInserir;
             frm.ShowDialog();
             frm.Dispose();
             objConta = null;
@@ -105,7 +105,7 @@ namespace Folha.forms
                 unGes = null;
             }
             frm.Objeto = objCta;
-            frm.TpAbert = ShowFormCad.dlgProcura;
+            frm.TpAbert = ShowFormCad.tpAlterar;
             frm.ShowDialog();
             frm.Dispose();
             objCta = null;

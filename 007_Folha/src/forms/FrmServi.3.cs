@@ -30,7 +30,7 @@ namespace Folha.forms
 
             // A loaded record that is neither being edited nor inserted is switched to editing so
             // the save goes through as an update.
-            if ( Objeto.State != Tipos.State.Alterar && Objeto.State != Tipos.State.Inserir && !Funcao.chavNula(Objeto) ) Objeto.State = Tipos.State.Alterar;
+            if ( Objeto.State != Tipos.State.dsEdit && Objeto.State != Tipos.State.dsInsert && !Funcao.chavNula(Objeto) ) Objeto.State = Tipos.State.dsEdit;
 
             if ( !FPermCPFVazio ) 
             {
@@ -344,7 +344,7 @@ namespace Folha.forms
 
             btnImpVinc.Visible = global::Folha.classes.Empresa.Cnpj.Equals("22980999000115");
 
-            if ( listaServ.Rows.Count == 0 ) ((Servidor)this.Objeto).State = Tipos.State.Navegar;
+            if ( listaServ.Rows.Count == 0 ) ((Servidor)this.Objeto).State = Tipos.State.dsBrowse;
 
             if ( !PerdaSalar.formTaAberto( "frmFavorecido") )
             {
@@ -363,7 +363,7 @@ namespace Folha.forms
             if (!trazPresServ && FMatriInic.StartsWith("REC")) trazPresServ = true;
             // Only a non-zero code (such as the -999999999 used after a delete) leaves the
             // object's state untouched; zero switches it to Consulta so the query can run.
-            if (codServPadr == 0) ((Servidor)this.Objeto).State = Tipos.State.Consulta; //Para entrar na select
+            if (codServPadr == 0) ((Servidor)this.Objeto).State = Tipos.State.dsInactive; //Para entrar na select
 
             this.Cursor = Cursors.WaitCursor;
 
@@ -422,7 +422,7 @@ namespace Folha.forms
 
             if ( listaServ.Rows.Count > 0 )
             {
-                ((Servidor)this.Objeto).State = Tipos.State.Navegar;
+                ((Servidor)this.Objeto).State = Tipos.State.dsBrowse;
                 utils.setEnabCampos(this, true);
                 listaServ.Focus();
             }
@@ -435,7 +435,7 @@ namespace Folha.forms
 
         private void forcAjustDadFrm()
         {
-            ((Servidor)this.Objeto).State = Tipos.State.Consulta;
+            ((Servidor)this.Objeto).State = Tipos.State.dsInactive;
 
             ((Servidor)this.Objeto).setControlObjeto(this);
             edtSecret.Text = ((Servidor)this.Objeto).Secret.Value.ToString();
@@ -447,7 +447,7 @@ namespace Folha.forms
             if ( tabControlVincul.SelectedTab == tabAfast ) carrListAfast();
             if ( tabControlServ.SelectedTab == tabVinc ) utils.posDGV(listVinculos, "CODIG_VINCU", FMatriLoc);
 
-            ((Servidor)this.Objeto).State = Tipos.State.Navegar;
+            ((Servidor)this.Objeto).State = Tipos.State.dsBrowse;
             utils.setObjSrcRPMControl((Servidor)this.Objeto, this);
         }
 
@@ -456,11 +456,11 @@ namespace Folha.forms
             // The form's object state is synced to the typed object before the Consulta check, so
             // both agree during reloads.
             if ( ((Servidor)this.Objeto).State != Objeto.State ) Objeto.State = ((Servidor)this.Objeto).State;
-            if ( ((Servidor)this.Objeto).State == Tipos.State.Consulta ) return;
+            if ( ((Servidor)this.Objeto).State == Tipos.State.dsInactive ) return;
 
             // Reloading happens only when the selected code differs from the loaded one, avoiding
             // repeated loads as the cursor moves within a row.
-            if ( !listaServ.CurrentRow.Cells["CODIG_SERVI"].Value.ToString().Equals("") && ((Servidor)this.Objeto).State != Tipos.State.Consulta && autSetServ &&
+            if ( !listaServ.CurrentRow.Cells["CODIG_SERVI"].Value.ToString().Equals("") && ((Servidor)this.Objeto).State != Tipos.State.dsInactive && autSetServ &&
                 listaServ.CurrentRow.Cells["CODIG_SERVI"].Value.ToString() != ((Servidor)this.Objeto).Chave.Value.ToString())
             {
                 ((Servidor)this.Objeto).Matricula.Value = "";

@@ -122,7 +122,7 @@ namespace Folha.forms
             // non-empty CNPJ_INSTI. If neither yields one, FCNPJ keeps its previous value.
             if (FEhFolOld)
             {
-                Folha.classes.Instituicao classInsti = new global::Folha.classes.Instituicao();
+                global::Folha.classes.Instituicao classInsti = new global::Folha.classes.Instituicao();
                 classInsti.Chave.Value = "1";
                 if (classInsti.setVlrObjChave())
                 {
@@ -224,7 +224,7 @@ namespace Folha.forms
             string ret = "";
             // CF2 is obtained outside the try, so the finally block disposes it only once it
             // exists.
-            global::Folha.cf2.cf2 CF2 = (global::Folha.cf2.cf2)Folha.classes.utils.getServCF(true, "cf2");
+            global::Folha.cf2.cf2 CF2 = (global::Folha.cf2.cf2)global::Folha.classes.utils.getServCF(true, "cf2");
             try
             {
                 try
@@ -250,7 +250,7 @@ namespace Folha.forms
 
                     // The first argument is the zipped MD5 of getIDWeb for now. The second is the
                     // zipped XML of the one-row table built above.
-                    byte[] a = CF2.getCodCPTFol(Funcoes.StrToByteArr(Funcoes.getZIP2(Componentes.SYRELIN.Bases.Funcao.getMD5(Folha.classes.utils.getIDWeb(DateTime.Now, 0)))), Funcoes.StrToByteArr(Funcoes.getZIP2(paramWork)));
+                    byte[] a = CF2.getCodCPTFol(Funcoes.StrToByteArr(Funcoes.getZIP2(Componentes.SYRELIN.Bases.Funcao.getMD5(global::Folha.classes.utils.getIDWeb(DateTime.Now, 0)))), Funcoes.StrToByteArr(Funcoes.getZIP2(paramWork)));
                     if (!Funcoes.ByteArrToStr(a).Trim().Equals(""))
                     {
                         try

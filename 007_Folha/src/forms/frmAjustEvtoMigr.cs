@@ -46,7 +46,7 @@ namespace Folha.forms
             if (!tpExib.Equals("1"))
             {
                 btnIncDirec.Visible = false;
-                int[] vlec = Folha.classes.infoBD.getEvVcCrit();
+                int[] vlec = global::Folha.classes.infoBD.getEvVcCrit();
                 // Codes are joined as "|a|b|" so that searching for "|code|" matches whole codes
                 // only, e.g. "|12|" is not found in "|112|". FEvtVcCrit stays null in mode "1",
                 // where it is never read.
@@ -69,7 +69,7 @@ namespace Folha.forms
             }
             else
             {
-                int[] vlec = Folha.classes.infoBD.getEvVcObr();
+                int[] vlec = global::Folha.classes.infoBD.getEvVcObr();
                 string vls = "";
                 for (int i = 0; i < vlec.Length; i++)
                     vls += vlec[i].ToString() + ",";
@@ -77,7 +77,7 @@ namespace Folha.forms
                 // one code: with none, Remove(-1) throws.
                 vls = vls.Remove(vls.Length - 1);
                 string sSQL = "select TP.CODIG_TIPEV, TP.DESCR_TIPEV, RPMEVT.CODIG_RPMEV, RPMEVT.DESCR_RPMEV, RPMEVT.TIPO_RPMEV from RPM_EVENTO RPMEVT left join TIPO_EVENTO TP on RPMEVT.CODIG_RPMEV = TP.EVVIN_TIPEV where RPMEVT.CODIG_RPMEV in (" + vls + ")";
-                DataSet tmpStatusDS = Folha.classes.infoBD.ObjConexao.getDataSet(sSQL, ref Folha.classes.infoBD.Conn);
+                DataSet tmpStatusDS = global::Folha.classes.infoBD.ObjConexao.getDataSet(sSQL, ref global::Folha.classes.infoBD.Conn);
                 FDs.Tables.Add("ITENS");
                 FDs.Tables[0].Columns.Add("CODIGO");
                 FDs.Tables[0].Columns.Add("DESCRICAO");
@@ -292,13 +292,13 @@ namespace Folha.forms
             {
                 if (!FTpExib.Equals("1"))
                 {
-                    vlMpEvt = new Folha.classes.TipoEvento();
+                    vlMpEvt = new global::Folha.classes.TipoEvento();
                     // temTpEvt is true here, so the type comes from the row's TIPO_EVENT cell,
                     // which holds TIPO_RPMEV in this mode.
                     carrTpEvto(ref vlMpEvt, listEvt.CurrentRow, null, true);
                     frmTipoEvento frmAtE = new frmTipoEvento(vlMpEvt);
                     frmAtE.Objeto = vlMpEvt;
-                    frmAtE.TpAbert = ShowFormCad.Incluir;
+                    frmAtE.TpAbert = ShowFormCad.tpInserir;
                     frmAtE.ShowDialog();
                     vlcodC = Funcoes.StrToInt(((TipoEvento)frmAtE.Objeto).Chave.Value.ToString());
                     if (vlcodC > 0)
@@ -326,15 +326,15 @@ namespace Folha.forms
 			// draw from EVENTOCRED and all others from EVENTODEB. The insert runs in either case.
 			if (Funcoes.StrToIntDef(tp.Chave.Value.ToString(), 0) == 0)
 			{
-				bool vlEvtSepar = Folha.classes.utils.getCfgExtra("SEPCREDDEB", -1, "2").Equals("1");
+				bool vlEvtSepar = global::Folha.classes.utils.getCfgExtra("SEPCREDDEB", -1, "2").Equals("1");
                 if (!vlEvtSepar)
-					tp.Chave.Value = Folha.classes.infoBD.getSequencial(tp.Chave);
+					tp.Chave.Value = global::Folha.classes.infoBD.getSequencial(tp.Chave);
 				else
 				{
 					if (tp.Tipo.Value.ToString().Equals("V"))
-						tp.Chave.Value = Folha.classes.infoBD.getSequencial("EVENTOCRED");
+						tp.Chave.Value = global::Folha.classes.infoBD.getSequencial("EVENTOCRED");
 					else
-						tp.Chave.Value = Folha.classes.infoBD.getSequencial("EVENTODEB");
+						tp.Chave.Value = global::Folha.classes.infoBD.getSequencial("EVENTODEB");
 				}
 			}
             tp.inserir();
@@ -342,14 +342,14 @@ namespace Folha.forms
 		//Metodo que pega uma nova instancia de um TipoEvento e cria o mesmo no BD direto
 		public TipoEvento getNewEvtDirect(DataGridViewRow linDGVEvtCfg, DataRow linComItem, bool TemTpEvtTbl)
 		{
-			classes.TipoEvento vlNewTpEvt = new Folha.classes.TipoEvento();
+			classes.TipoEvento vlNewTpEvt = new global::Folha.classes.TipoEvento();
 			if ((FTblEvtFolRPM != null))
 			{
 				string vlChav = vlNewTpEvt.Chave.Value.ToString();
 				DataRow lin = utils.getLinhaTBL(FTblEvtFolRPM, "CODIG_TIPEV", linDGVEvtCfg.Cells["CODIGO"].Value.ToString());
-				SYRELINClassBD cBD = new Folha.classes.TipoEvento();
+				SYRELINClassBD cBD = new global::Folha.classes.TipoEvento();
 				Funcao.setValueClassBD(ref cBD, lin);
-				vlNewTpEvt = (Folha.classes.TipoEvento)cBD;
+				vlNewTpEvt = (global::Folha.classes.TipoEvento)cBD;
 				// Restores the key of a fresh instance so the key copied from the source row is
 				// not reused. auxNewEvtDirect then allocates a key if it is zero.
 				vlNewTpEvt.Chave.Value = vlChav;

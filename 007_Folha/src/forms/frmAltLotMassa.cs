@@ -32,7 +32,7 @@ namespace Folha.forms {
             FsqlWhere = sqlWhere;
 
             int lin = 0;
-            String xml = frmPrin.getXMLMemor(Folha.forms.frmFolha.getTitMatrFora(), ref lin);
+            String xml = frmPrin.getXMLMemor(global::Folha.forms.frmFolha.getTitMatrFora(), ref lin);
             if (!xml.Equals("")) {
                 System.Data.DataSet ds = comum.Funcoes.getDsXML(xml);
                 // Builds a quoted list: rows A and B give 'A','B',' and dropping the last two

@@ -46,8 +46,8 @@ namespace Folha.forms
 			// Looks up the logged-in user by encrypted name and encrypted current password, with
 			// quotes doubled for the SQL literals. If nothing matches, vlrec stays 0 and nothing
 			// more happens.
-			string vls = "select CODIG_USUAR from USUARIO where NOMES_USUAR = '" + Funcao.getEncript(Folha.classes.infoBD.ObjConexao.NomUsLog).Replace("'", "''") + "' and SENHA_USUAR = '" + Funcao.encripSenha(edtSenhaAtual.Text).Replace("'", "''") + "'";
-			DataSet tmpStatusDS = Folha.classes.infoBD.ObjConexao.getDataSet(vls, ref Folha.classes.infoBD.Conn);
+			string vls = "select CODIG_USUAR from USUARIO where NOMES_USUAR = '" + Funcao.getEncript(global::Folha.classes.infoBD.ObjConexao.NomUsLog).Replace("'", "''") + "' and SENHA_USUAR = '" + Funcao.encripSenha(edtSenhaAtual.Text).Replace("'", "''") + "'";
+			DataSet tmpStatusDS = global::Folha.classes.infoBD.ObjConexao.getDataSet(vls, ref global::Folha.classes.infoBD.Conn);
 
 			int vlrec = 0;
 			if (tmpStatusDS.Tables[0].Rows.Count > 0)
@@ -73,7 +73,7 @@ namespace Folha.forms
 				}
 				else
 				{
-					Usuario vlobj = new Folha.classes.Usuario();
+					Usuario vlobj = new global::Folha.classes.Usuario();
 					vlobj.Chave.Value = vlrec;
 					// The form closes only when the user record loads; otherwise it stays open
 					// with no message.

@@ -24,7 +24,7 @@ namespace Folha.forms {
         /// Evento de antes de inserir
         /// </summary>
         private void antInserir() {
-            ((Avaliacao)Objeto).Chave.Value = Folha.classes.infoBD.getSequencial(((Avaliacao)Objeto).Chave);
+            ((Avaliacao)Objeto).Chave.Value = global::Folha.classes.infoBD.getSequencial(((Avaliacao)Objeto).Chave);
         }
 
         /// <summary>
@@ -116,7 +116,7 @@ namespace Folha.forms {
 
         private void frmCadAval_Shown(object sender, EventArgs e) {
             // Defaults are applied only when the form is opened for inclusion.
-            if (TpAbert == Tipos.ShowFormCad.Incluindo) clicNovo(null, null);
+            if (TpAbert == Tipos.ShowFormCad.tpInserir) clicNovo(null, null);
         }
 
         private void btnNotAlc_Click(object sender, EventArgs e) {
@@ -124,7 +124,7 @@ namespace Folha.forms {
             form.Objeto = (Avaliacao)Objeto;
             // The scores dialog is read-only only when this form is; in every other mode,
             // including inclusion, it opens for editing.
-            form.TpAbert = TpAbert == Tipos.ShowFormCad.Consulta ? Tipos.ShowFormCad.Consulta : Tipos.ShowFormCad.Alterando;
+            form.TpAbert = TpAbert == Tipos.ShowFormCad.tpConsultar ? Tipos.ShowFormCad.tpConsultar : Tipos.ShowFormCad.tpAlterar;
             form.ShowDialog();
             form.Dispose();
         }

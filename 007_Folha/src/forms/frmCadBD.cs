@@ -190,7 +190,7 @@ namespace Folha.forms
             if (rbSgdb_FB.Checked)
                 infoBD.Banco = Conexao.Banco.Firebird;
             else
-                infoBD.Banco = Conexao.Banco.Postgres;
+                infoBD.Banco = Conexao.Banco.PostgreSql;
             var ofd = new OpenFileDialog();
             if (ofd.ShowDialog() == DialogResult.OK) frmListBD.restOracle(ofd.FileName);
             ofd.Dispose();
@@ -244,8 +244,8 @@ namespace Folha.forms
             else
             {
                 // This always targets PostgreSQL on localhost, whatever type is selected.
-                infoBD.Banco = Conexao.Banco.Postgres;
-                infoBD.ObjConexao.BancoDados = Conexao.Banco.Postgres;
+                infoBD.Banco = Conexao.Banco.PostgreSql;
+                infoBD.ObjConexao.BancoDados = Conexao.Banco.PostgreSql;
                 infoBD.ObjConexao.Path = "localhost";
 
                 // The connection is switched to the encrypted CNPJ user and then reopened; Usuario

@@ -97,8 +97,8 @@ namespace Folha.forms
             int index = 0;
             DataSet set = new DataSet();
             string path = @"certidoes\rpm";
-            Folha.classes.utils.inicParada("Aguarde, todos arquivos na Web...");
-            Folha.cfFolWeb.cfFolWeb ws = (Folha.cfFolWeb.cfFolWeb)Folha.classes.utils.getServCF(true, "cfFolWeb");
+            global::Folha.classes.utils.inicParada("Aguarde, todos arquivos na Web...");
+            Folha.cfFolWeb.cfFolWeb ws = (Folha.cfFolWeb.cfFolWeb)global::Folha.classes.utils.getServCF(true, "cfFolWeb");
             ws.Url = "http://servicos.example/wc/cfFolWeb.asmx";
             string msgErro = "";
             string strSQL = "select SEQUE_CERTI, ARQUI_CERTI from CERTIDOES";
@@ -107,12 +107,12 @@ namespace Folha.forms
                 string path_bd = path + @"\Certidoes.mdb";
                 // The credential and the SQL are zipped into bytes, and the reply comes back
                 // zipped the same way.
-                byte[] bDS = ws.getDSAcess(comum.Funcoes.StrToByteArr(comum.Funcoes.getZIP2(Funcao.getMD5(Folha.classes.utils.getIDWeb(DateTime.Now, 0)))),
+                byte[] bDS = ws.getDSAcess(comum.Funcoes.StrToByteArr(comum.Funcoes.getZIP2(Funcao.getMD5(global::Folha.classes.utils.getIDWeb(DateTime.Now, 0)))),
                                            comum.Funcoes.StrToByteArr(comum.Funcoes.getZIP2(strSQL)),
                                            path_bd);
                 // Closes the wait message before any message box is shown. The catch block does
                 // the same.
-                Folha.classes.utils.finalParada();
+                global::Folha.classes.utils.finalParada();
                 if (bDS != null)
                 {
                     msgErro = comum.Funcoes.getUnZIP2(comum.Funcoes.ByteArrToStr(bDS));
@@ -149,7 +149,7 @@ namespace Folha.forms
             catch (Exception exc)
             {
                 msgErro = "Houve excessão: " + exc.Message.ToString();
-                Folha.classes.utils.finalParada();
+                global::Folha.classes.utils.finalParada();
                 MessageBox.Show(msgErro);
             }
             finally
@@ -165,7 +165,7 @@ namespace Folha.forms
             // progress text.
             foreach (FileInfo f in di.GetFiles())
             {
-                DataRow linhaTbl = Folha.classes.utils.getLinhaTBL(set.Tables[0], "ARQUI_CERTI", f.Name.ToLower());
+                DataRow linhaTbl = global::Folha.classes.utils.getLinhaTBL(set.Tables[0], "ARQUI_CERTI", f.Name.ToLower());
                 if (linhaTbl == null)
                     if (f.Name.ToLower().StartsWith("certid"))
                         qtdArq++;
@@ -187,7 +187,7 @@ namespace Folha.forms
             int totOk = 0;
             foreach (FileInfo f in di.GetFiles())
             {
-                DataRow linhaTbl = Folha.classes.utils.getLinhaTBL(set.Tables[0], "ARQUI_CERTI", f.Name.ToLower());
+                DataRow linhaTbl = global::Folha.classes.utils.getLinhaTBL(set.Tables[0], "ARQUI_CERTI", f.Name.ToLower());
                 if (linhaTbl == null)
                 {
                     if (f.Name.ToLower().StartsWith("certid"))

@@ -109,7 +109,7 @@ namespace Folha.forms
 
         private void FrmCadEspecShown(object sender, EventArgs e)
         {
-            if (this.TpAbert == ShowFormCad.Novo)
+            if (this.TpAbert == ShowFormCad.tpInserir)
             {
                 this.clicNovo(null, null);
             }
@@ -117,7 +117,7 @@ namespace Folha.forms
 
         private void showCadast()
         {
-            Folha.classes.utils.setObjSrcRPMControl(base.Objeto, this);
+            global::Folha.classes.utils.setObjSrcRPMControl(base.Objeto, this);
             ((ContExtTpEvt)base.Objeto).OnBeforeInsert += new SYRELINClassBD.OnBeforeInsertEventHandler(this.antInserir);
             this.lblCodigo.DataField = ((ContExtTpEvt)base.Objeto).Chave;
             this.edtDescricao.DataField = ((ContExtTpEvt)base.Objeto).Nome;

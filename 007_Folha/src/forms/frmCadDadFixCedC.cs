@@ -129,7 +129,7 @@ namespace Folha.forms
         {
             // Defaults are filled only for a new record. An existing record keeps its stored date
             // and year.
-            if (TpAbert == Tipos.ShowFormCad.tpcad_new)
+            if (TpAbert == Tipos.ShowFormCad.tpInserir)
             {
                 this.clicNovo(null, null);
 

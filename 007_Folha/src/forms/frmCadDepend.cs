@@ -586,7 +586,7 @@ namespace Folha.forms
 
   private void FrmCadDependShown(object sender, EventArgs e)
     {
-    if (TpAbert == ShowFormCad.ModInc)
+    if (TpAbert == ShowFormCad.tpInserir)
       clicNovo(null, null);
     else
       {
@@ -611,7 +611,7 @@ namespace Folha.forms
       return;
     // The CPF is checked only while inserting or altering, and focus is returned to the field when
     // it is invalid.
-    if (((Dependente)Objeto).State == State.Insert || ((Dependente)Objeto).State == State.Alter)
+    if (((Dependente)Objeto).State == State.dsInsert || ((Dependente)Objeto).State == State.dsEdit)
       {
       if (!Funcao.cpf_cnpjOK(edtCPF.Text))
         {

@@ -192,7 +192,7 @@ namespace Folha.forms
                         lCop.DescrDcto.OldValue = edtDescDocto.Text;
                 }
 
-                CopiaDocto.gravCopDcto(Banco.Principal, lCop, ehArqPdf);
+                CopiaDocto.gravCopDcto(infoBD.ObjConeDig.BancoDados, lCop, ehArqPdf);
                 lCop = null;
                 Close();
             }

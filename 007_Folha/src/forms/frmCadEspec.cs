@@ -176,7 +176,7 @@ namespace Folha.forms {
         private void FrmCadEspecShown(object sender, System.EventArgs e) {
             // In search mode the cursor starts in the code field, as if a new entry were being
             // made.
-            if (TpAbert == Componentes.SYRELIN.Bases.Tipos.ShowFormCad.Procura) clicNovo(null, null);
+            if (TpAbert == Componentes.SYRELIN.Bases.Tipos.ShowFormCad.tpInserir) clicNovo(null, null);
 
             btnEsp.ObjConsulta = new Especialidade();
             // Column 0 of the lookup result goes into the code field and column 1 into the

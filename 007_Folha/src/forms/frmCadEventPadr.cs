@@ -85,7 +85,7 @@ namespace Folha.forms {
 		/// </summary>
 		private void aposSalvar(){
 			double vVlrEvt;
-			if (TpAbert == Componentes.SYRELIN.Bases.Tipos.ShowFormCad.Incluir){
+			if (TpAbert == Componentes.SYRELIN.Bases.Tipos.ShowFormCad.tpInserir){
 				DataRow	objLin = tblCEvtos.NewRow();
 				//ajusta valor nulo
 				if(tipEvto.CodExtra.Value.ToString().Equals("")) tipEvto.CodExtra.Value = "0";
@@ -136,7 +136,7 @@ namespace Folha.forms {
 		}
 
 		void aposClicSalvCad(){
-			if (TpAbert == Componentes.SYRELIN.Bases.Tipos.ShowFormCad.Incluir){
+			if (TpAbert == Componentes.SYRELIN.Bases.Tipos.ShowFormCad.tpInserir){
 				BtnNovoClick(null,null);
 				clicNovo(null,null);
 			}
@@ -189,7 +189,7 @@ namespace Folha.forms {
 								                       objEvtPadr.TpFolha.ToString()); 
 								
 								cancel = true;
-								objEvtPadr.State = Componentes.SYRELIN.Bases.Tipos.State.Delete;
+								objEvtPadr.State = Componentes.SYRELIN.Bases.Tipos.State.dsInactive;
 								((ItemFolha)objEvtPadr).InfCompl.Value = "41";
 								
 								HouvAlter = true;
@@ -241,7 +241,7 @@ namespace Folha.forms {
 					// (added back for a discount "D", subtracted otherwise) so the new value is
 					// not counted twice. Example: net 1000.00, old discount 100.00, new discount
 					// 150.00 gives 1000 + 100 - 150 = 950.00.
-					if (TpAbert == Componentes.SYRELIN.Bases.Tipos.ShowFormCad.Alterar){
+					if (TpAbert == Componentes.SYRELIN.Bases.Tipos.ShowFormCad.tpAlterar){
 						if(tipEvto.Tipo.Value.ToString().Equals("D")) vVlrLiq += vlrAntEv; else vVlrLiq -= vlrAntEv;
 					}
 					
@@ -308,7 +308,7 @@ namespace Folha.forms {
 			AftCcSalv += this.aposClicSalvCad;
 			btnAbreEvto.Enabled = global::Folha.classes.infoBD.frmPrin.menTipEvent.Enabled;
 			
-			if (TpAbert == Componentes.SYRELIN.Bases.Tipos.ShowFormCad.Incluir){
+			if (TpAbert == Componentes.SYRELIN.Bases.Tipos.ShowFormCad.tpInserir){
 				btnAbreEvto.Top = btnEvento.Top;
 				btnAbreEvto.Left = btnEvento.Left + btnEvento.Width;
 				BtnNovoClick(null,null);
@@ -324,7 +324,7 @@ namespace Folha.forms {
 				objEvtPadr.setControlObjeto(this);
 				// In edit mode the object is put in the Delete state right after loading, which
 				// also makes EdtRefLeave skip recalculation.
-				objEvtPadr.State = Componentes.SYRELIN.Bases.Tipos.State.Delete;
+				objEvtPadr.State = Componentes.SYRELIN.Bases.Tipos.State.dsInactive;
                 utils.setEnabCampos(this, true);
 				
 				edtRef.Focus();
@@ -341,7 +341,7 @@ namespace Folha.forms {
 			// The starting net is taken from the whole event table and rounded to two decimals; it
 			// is the base for every negative-net check.
 			FVlrLiq = Math.Round(ResumoFolha.getLiquido(tblCEvtos, false, null),2);
-			btnRefPers.Visible = (((objEvtPadr.ToString().Equals("Folha.ItemFolha")) && (TpAbert != Componentes.SYRELIN.Bases.Tipos.ShowFormCad.Incluir)) || (objEvtPadr.ToString().Equals("Folha.EventFixo")));
+			btnRefPers.Visible = (((objEvtPadr.ToString().Equals("Folha.ItemFolha")) && (TpAbert != Componentes.SYRELIN.Bases.Tipos.ShowFormCad.tpInserir)) || (objEvtPadr.ToString().Equals("Folha.EventFixo")));
 			if(objEvtPadr.ToString().Equals("Folha.EventFixo")) btnRefPers.Text = "Obs.";
 		}
 		
@@ -359,7 +359,7 @@ namespace Folha.forms {
 		private void EdtRefLeave(object sender, System.EventArgs e){
 			// Recalculation is skipped when no event code is entered or the object is in the
 			// Delete state.
-			if(!(edtCodEvto.Text.Equals("") || (objEvtPadr.State == State.Delete))){
+			if(!(edtCodEvto.Text.Equals("") || (objEvtPadr.State == State.dsInactive))){
 				bool vCalcEvto = true;
 				Evento vCalcular = new Evento(objEvtPadr.Compet, comum.Funcoes.StrToInt(tipEvto.EvtVinc.Value.ToString()), objEvtPadr, null);
 				vCalcular.Chave = Convert.ToInt32(edtCodEvto.Text);
@@ -407,7 +407,7 @@ namespace Folha.forms {
 		private bool evtJaExist(string codEvto){
 			bool result = false;
 			// Duplicates are checked only when adding; in edit mode this always returns false.
-			if (TpAbert == Componentes.SYRELIN.Bases.Tipos.ShowFormCad.Incluir){
+			if (TpAbert == Componentes.SYRELIN.Bases.Tipos.ShowFormCad.tpInserir){
 				DataRow[] vLinhas = tblCEvtos.Select("CODIG_VINCU = '" + vincul.CodVincul.Value.ToString() +
 				                                     "' and CODIG_EVENT = '" + codEvto + "'");
 				result = !(vLinhas.Length == 0);
@@ -425,7 +425,7 @@ namespace Folha.forms {
 				bool ok = tipEvto.setVlrObjChave();
 				// When the code changes during an edit, the table row still holding the old code
 				// is renamed to the new one; the row must exist.
-				if(ok && TpAbert == Componentes.SYRELIN.Bases.Tipos.ShowFormCad.Alterar){
+				if(ok && TpAbert == Componentes.SYRELIN.Bases.Tipos.ShowFormCad.tpAlterar){
 					if(!(codigo == comum.Funcoes.StrToInt(objEvtPadr.CodEvent.OldValue.ToString()))){
 						DataRow[] vLinhas = tblCEvtos.Select("CODIG_VINCU = '" + vincul.CodVincul.Value.ToString() +
 						                                     "' and CODIG_EVENT = '" + objEvtPadr.CodEvent.OldValue.ToString() + "'");
@@ -435,7 +435,7 @@ namespace Folha.forms {
 				}
 				if(!ok) {
 					edtCodEvto.Focus();
-				}else if(TpAbert == Componentes.SYRELIN.Bases.Tipos.ShowFormCad.Incluir){
+				}else if(TpAbert == Componentes.SYRELIN.Bases.Tipos.ShowFormCad.tpInserir){
 					if(evtJaExist(codigo.ToString())){
 						System.Windows.Forms.MessageBox.Show("Esse evento já consta cadastrado para esse servidor!!!","Folha de Pagamento", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Stop);
 						edtCodEvto.Focus();
@@ -483,9 +483,9 @@ namespace Folha.forms {
 				bool vCanOp = false;
 				// An unsaved or already-editing fixed event can take a note; a saved one is
 				// switched to Edit first, and one with an empty key is rejected.
-				if((((EventFixo)objEvtPadr).State == Componentes.SYRELIN.Bases.Tipos.State.Edit) || (((EventFixo)objEvtPadr).State == Componentes.SYRELIN.Bases.Tipos.State.Insert)) vCanOp =true;
+				if((((EventFixo)objEvtPadr).State == Componentes.SYRELIN.Bases.Tipos.State.dsEdit) || (((EventFixo)objEvtPadr).State == Componentes.SYRELIN.Bases.Tipos.State.dsInsert)) vCanOp =true;
 				else if(!Funcao.chavNula((EventFixo)objEvtPadr)){
-					((EventFixo)objEvtPadr).State = Componentes.SYRELIN.Bases.Tipos.State.Edit;
+					((EventFixo)objEvtPadr).State = Componentes.SYRELIN.Bases.Tipos.State.dsEdit;
 					vCanOp =true;
 				}
 				if(vCanOp){
@@ -505,12 +505,12 @@ namespace Folha.forms {
 				frmCadRefer vForm = new frmCadRefer();
 				// Opens the reference form in edit mode when a reference exists for this summary
 				// and event, otherwise in insert mode with a fresh object.
-				if (vTFer.setVlrObjChave())	vForm.TpAbert = Componentes.SYRELIN.Bases.Tipos.ShowFormCad.Alterar;
+				if (vTFer.setVlrObjChave())	vForm.TpAbert = Componentes.SYRELIN.Bases.Tipos.ShowFormCad.tpAlterar;
 				else{
 					vTFer = new Referencia();
 					vTFer.ChavResum.Value = ((ItemFolha)objEvtPadr).ChavResumo.Value.ToString();
 					vTFer.ChavEvto.Value = edtCodEvto.Text;
-					vForm.TpAbert = Componentes.SYRELIN.Bases.Tipos.ShowFormCad.Incluir;
+					vForm.TpAbert = Componentes.SYRELIN.Bases.Tipos.ShowFormCad.tpInserir;
 				}
 				vForm.Objeto = vTFer;
 				vForm.ShowDialog();

@@ -91,7 +91,7 @@ namespace Folha.forms
         {
             // Runs before the lookup buttons are configured, so the origin keys are in place even
             // if the user never uses a lookup.
-            if (TpAbert == Tipos.ShowFormCad.Insert)
+            if (TpAbert == Tipos.ShowFormCad.tpInserir)
                 clicNovo(null, null);
             btnSV.ObjConsulta = new Servidor();
             btnSV.IndxCpoCodRet = 1;

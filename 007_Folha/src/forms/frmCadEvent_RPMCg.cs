@@ -69,7 +69,7 @@ namespace Folha.forms
             String strSql = "select EVRPMCG.CODIG_EVENT, TP.DESCR_TIPEV from EVENT_RPMCARGO EVRPMCG " +
                             "join TIPO_EVENTO TP on EVRPMCG.CODIG_EVENT = TP.CODIG_TIPEV where " +
                             "EVRPMCG.TIPO_CONFI = '" + sqlTxt(tipo) + "' and EVRPMCG.CODIG_RPMCG = '" + sqlTxt(cargVinc) + "'";
-            DataSet ds = Folha.classes.infoBD.ObjConexao.getDataSet(strSql, ref Folha.classes.infoBD.Conn);
+            DataSet ds = global::Folha.classes.infoBD.ObjConexao.getDataSet(strSql, ref global::Folha.classes.infoBD.Conn);
             return ds;
         }
 
@@ -122,14 +122,14 @@ namespace Folha.forms
 
             // When the FOL_GERAL_MEM variable is set, the employee's fixed events are read through
             // getDsBdOuMemor. Otherwise they are read straight from the database.
-            if (Folha.classes.infoBD.frmPrin.getVlrVar("FOL_GERAL_MEM") != null)
-                dsEvFixoMat = Folha.classes.utils.getDsBdOuMemor(matric, matric, "EVEN_FIXO", "select CODIG_EVENT from EVEN_FIXO where CODIG_VINCU = '" + sqlTxt(matric) + "'", eventFixo.ExecBco);
+            if (global::Folha.classes.infoBD.frmPrin.getVlrVar("FOL_GERAL_MEM") != null)
+                dsEvFixoMat = global::Folha.classes.utils.getDsBdOuMemor(matric, matric, "EVEN_FIXO", "select CODIG_EVENT from EVEN_FIXO where CODIG_VINCU = '" + sqlTxt(matric) + "'", eventFixo.ExecBco);
             else
-                dsEvFixoMat = Folha.classes.infoBD.ObjConexao.getDataSet("select CODIG_EVENT from EVEN_FIXO where CODIG_VINCU = '" + sqlTxt(matric) + "'", ref Folha.classes.infoBD.Conn);
+                dsEvFixoMat = global::Folha.classes.infoBD.ObjConexao.getDataSet("select CODIG_EVENT from EVEN_FIXO where CODIG_VINCU = '" + sqlTxt(matric) + "'", ref global::Folha.classes.infoBD.Conn);
 
             foreach (DataRow dtRw in dsAdEvFixo.Tables[0].Rows)
             {
-                DataRow dtRwLoc = Folha.classes.utils.getLinhaTBL(dsEvFixoMat.Tables[0], "CODIG_EVENT", dtRw["CODIG_EVENT"].ToString());
+                DataRow dtRwLoc = global::Folha.classes.utils.getLinhaTBL(dsEvFixoMat.Tables[0], "CODIG_EVENT", dtRw["CODIG_EVENT"].ToString());
 
                 // Inserts only events missing from the employee's list, so running this twice adds
                 // no duplicates.
@@ -151,7 +151,7 @@ namespace Folha.forms
 
             foreach (DataRow dtRw in dsAdEvFixo.Tables[0].Rows)
             {
-                DataRow dtRwLoc = Folha.classes.utils.getLinhaTBL(dsEvFixoMat.Tables[0], "CODIG_EVENT", dtRw["CODIG_EVENT"].ToString());
+                DataRow dtRwLoc = global::Folha.classes.utils.getLinhaTBL(dsEvFixoMat.Tables[0], "CODIG_EVENT", dtRw["CODIG_EVENT"].ToString());
 
                 if (dtRwLoc != null)
                 {
@@ -304,7 +304,7 @@ namespace Folha.forms
                         // Set before the query, so the grid is refreshed even when no event type
                         // matches.
                         atuaLst = true;
-                        DataSet ds = Folha.classes.infoBD.ObjConexao.getDataSet("select CODIG_TIPEV from TIPO_EVENTO where EVVIN_TIPEV = '" + sqlTxt(rpmEv.Chave.Value.ToString()) + "'", ref Folha.classes.infoBD.Conn);
+                        DataSet ds = global::Folha.classes.infoBD.ObjConexao.getDataSet("select CODIG_TIPEV from TIPO_EVENTO where EVVIN_TIPEV = '" + sqlTxt(rpmEv.Chave.Value.ToString()) + "'", ref global::Folha.classes.infoBD.Conn);
                         foreach (DataRow dtRw in ds.Tables[0].Rows)
                             manutEvto(comum.Funcoes.StrToInt(dtRw["CODIG_TIPEV"].ToString()), tipo, true);
                         ds.Dispose();
@@ -390,7 +390,7 @@ namespace Folha.forms
         {
             // The code is converted to int and back so the query holds a number rather than the
             // typed text.
-            DataSet dsCargos = Folha.classes.infoBD.ObjConexao.getDataSet("select CODIG_CARGO as CODIGO, DESCR_CARGO as DESCRICAO from CARGO where CODIG_RPMCG = '" + comum.Funcoes.StrToInt(edtCodRPMCg.Text).ToString() + "' order by DESCR_CARGO", ref Folha.classes.infoBD.Conn);
+            DataSet dsCargos = global::Folha.classes.infoBD.ObjConexao.getDataSet("select CODIG_CARGO as CODIGO, DESCR_CARGO as DESCRICAO from CARGO where CODIG_RPMCG = '" + comum.Funcoes.StrToInt(edtCodRPMCg.Text).ToString() + "' order by DESCR_CARGO", ref global::Folha.classes.infoBD.Conn);
             frmCargo.exbRelFunc(dsCargos.Tables[0], "Cargos vinculado a " + edtDescRPMCg.Text);
             dsCargos.Dispose();
         }

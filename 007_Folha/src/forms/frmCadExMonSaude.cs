@@ -95,7 +95,7 @@ namespace Folha.forms
     private void frmCadExMonSaude_Shown(object sender, EventArgs e)
     {      
       // btnNovo is hidden, so insert mode runs the new-record defaults from here.
-      if (TpAbert == ShowFormCad.shwInserir)
+      if (TpAbert == ShowFormCad.tpInserir)
         clicNovo(null, null);
       else
       {

@@ -91,14 +91,14 @@ namespace Folha.forms
             }
 
             // Only inserts draw a new key; an edit keeps the existing ChavMod.
-            if (modPers.State != Tipos.State.edt) modPers.ChavMod.Value = getSequenc();
+            if (modPers.State != Tipos.State.dsEdit) modPers.ChavMod.Value = getSequenc();
             modPers.Descr.Value = edtDescricao.Text;
             modPers.TpModel.Value = edtCodtpMalaDir.Text;
             infoBD.gravModPers(modPers, false, true);
             // cancel is set on success too. The record has already been written by gravModPers
             // here, and the state is set back to nav by hand.
             cancel = true;
-            modPers.State = Tipos.State.nav;
+            modPers.State = Tipos.State.dsBrowse;
         }
 
         private void localOnStateChange()
@@ -566,7 +566,7 @@ namespace Folha.forms
                 // true skips the confirmation and the upload inside altArqWord.
                 String vpathArqNvo = altArqWord(true);
                 int vCodMd = Funcoes.StrToInt(modPers.ChavMod.Value.ToString());
-                modPers.State = Tipos.State.ins;
+                modPers.State = Tipos.State.dsInsert;
                 //troca o cod do modelo e a descricao, adiciona ao bd e depois salva o arquivo
                 modPers.ChavMod.Value = "";
                 edtDescricao.Text = vNovDescr;

@@ -86,7 +86,7 @@ namespace Folha.forms
 
         private void frmCadModTrab_Shown(object sender, EventArgs e)
         {
-            if (TpAbert == Componentes.SYRELIN.Bases.Tipos.ShowFormCad.prmInclusao)
+            if (TpAbert == Componentes.SYRELIN.Bases.Tipos.ShowFormCad.tpInserir)
                 clicNovo(null, null);
 
             btnModTrab.ObjConsulta = new Folha.classes.ModTrabalho();

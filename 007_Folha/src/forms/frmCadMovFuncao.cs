@@ -96,7 +96,7 @@ namespace Folha.forms
         private void frmCadMovFuncao_Shown(object sender, EventArgs e)
         {
             // New entries get today's date here, since the New button is hidden.
-            if (TpAbert == Tipos.ShowFormCad.Novo) 
+            if (TpAbert == Tipos.ShowFormCad.tpInserir) 
                 clicNovo(null,null);
 
             btnFuncao.ObjConsulta = new Cargo();

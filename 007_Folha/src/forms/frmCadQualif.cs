@@ -45,7 +45,7 @@ namespace Folha.forms {
         /// the database.
         /// </summary>
         private void antInserir() {
-            ((Qualificacao)Objeto).Chave.Value = Folha.classes.
+            ((Qualificacao)Objeto).Chave.Value = global::Folha.classes.
 				infoBD.getSequencial(((Qualificacao)Objeto).Chave, null);
         }
 
@@ -105,7 +105,7 @@ namespace Folha.forms {
 		/// btnNovo is hidden, so new records get their defaults here instead.
 		/// </summary>
 		private void frmCadQualif_Shown(object sender, EventArgs e) {
-			if (base.TpAbert == Componentes.SYRELIN.Bases.Tipos.ShowFormCad.NEW) clicNovo(null,null);
+			if (base.TpAbert == Componentes.SYRELIN.Bases.Tipos.ShowFormCad.tpInserir) clicNovo(null,null);
 		}
 	}
 }

@@ -107,7 +107,7 @@ namespace Folha.forms
 
         private void frmCadTipAfast_Shown(object sender, EventArgs e)
         {
-            if (TpAbert == Tipos.ShowFormCad.Inserir)
+            if (TpAbert == Tipos.ShowFormCad.tpInserir)
                 clicNovo(null, null);
 
             // Lookup result column 0 fills the event code and column 1 its description.

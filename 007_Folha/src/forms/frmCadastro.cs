@@ -16,7 +16,7 @@ namespace Folha.forms
         /// Mode the form was opened in; FrmCadastroShown reads it to load, lock or start an insert,
         /// and BtnNovoClick refuses new records when it is Consulta.
         /// </summary>
-        private Tipos.ShowFormCad tpAbert = Tipos.ShowFormCad.Normal;
+        private Tipos.ShowFormCad tpAbert = Tipos.ShowFormCad.tpNulo;
         public delegate void BefShowCadEventHandler();
         public delegate void AftCcSalvEventHandler();
         /// <summary>
@@ -183,7 +183,7 @@ namespace Folha.forms
         {
             // A form opened only for viewing cancels any pending state before warning, so the
             // buttons return to browsing.
-            if (tpAbert == Tipos.ShowFormCad.Consulta)
+            if (tpAbert == Tipos.ShowFormCad.tpConsultar)
             {
                 BtnCancelarClick(null, null);
 
@@ -193,7 +193,7 @@ namespace Folha.forms
             {
                 // In Insercao mode the object is not cleared, so values the caller loaded before
                 // showing the form survive into the new record.
-                if (tpAbert != Tipos.ShowFormCad.Insercao)
+                if (tpAbert != Tipos.ShowFormCad.tpInserir)
                     objeto.Clear();
                
                 //habilitar campos
@@ -207,7 +207,7 @@ namespace Folha.forms
 
                 // The state change comes last because the object's state handler
                 // (localOnStateChange) toggles the buttons based on it.
-                objeto.State = Tipos.State.Inserting;
+                objeto.State = Tipos.State.dsInsert;
             }
         }
 
@@ -497,10 +497,10 @@ namespace Folha.forms
                 bool eh_retifS2205o206 = false;
                 // A newly inserted dependant always counts as an eSocial change. Other tables are
                 // compared only while editing and only when the list is not empty.
-                if (objeto.Campos[0].NomTable.Equals("DEPENDENTE") && objeto.State == Tipos.State.Inserting)
+                if (objeto.Campos[0].NomTable.Equals("DEPENDENTE") && objeto.State == Tipos.State.dsInsert)
                     teveAlterESocial = true;
                 else 
-                    if ((objeto.State == Tipos.State.Editing) && !eSocialCampos.Equals(""))  
+                    if ((objeto.State == Tipos.State.dsEdit) && !eSocialCampos.Equals(""))  
                     teveAlterESocial = teveAlterCpoESocial(objeto, ref eh_retifS2205o206);
 
                 //antes de tudo verifica se os campos requeridos foram preenchidos           
@@ -542,7 +542,7 @@ namespace Folha.forms
                 }
                 
                 // ALTERAÇÃO
-               if (objeto.State == Tipos.State.Editing)
+               if (objeto.State == Tipos.State.dsEdit)
                {
                     // Level 3 is the edit permission, 2 the insert permission and 4 the delete
                     // permission passed to frmLogin.Autoriza.
@@ -588,7 +588,7 @@ namespace Folha.forms
                         }
                         // The state returns to browsing and the old values are reset even when
                         // alterar fails, as long as authorisation succeeded.
-                        objeto.State = Tipos.State.Browsing;
+                        objeto.State = Tipos.State.dsBrowse;
                         objeto.setOldValue(true);
                     }
                 }
@@ -610,7 +610,7 @@ namespace Folha.forms
                             }
                         }
                         objeto.setControlObjeto(this);
-                        objeto.State = Tipos.State.Browsing;
+                        objeto.State = Tipos.State.dsBrowse;
                         
                     }
             
@@ -631,7 +631,7 @@ namespace Folha.forms
 
             this.ActiveControl = null;
 
-            objeto.State = Tipos.State.Browsing;
+            objeto.State = Tipos.State.dsBrowse;
 
             // The fields are disabled only when no record is loaded; AftCcCanc runs last so
             // handlers see the final state.
@@ -714,7 +714,7 @@ namespace Folha.forms
                 return;
             
             //mudando o estado para buscando
-            objeto.State = Tipos.State.Searching;
+            objeto.State = Tipos.State.dsInactive;
 
             //setando o objeto na consultar
             objeto.Consultar(wherCons);
@@ -730,7 +730,7 @@ namespace Folha.forms
             objeto.setControlObjeto(this); //setando os campos do objeto nos campos do formulario
 
             //voltando o objeto para o estado inicial
-            objeto.State = Tipos.State.Browsing;
+            objeto.State = Tipos.State.dsBrowse;
         
             // The fields are enabled only when the search loaded a key.
             if (!objeto.Campos[0].Value.ToString().Equals(""))
@@ -758,14 +758,14 @@ namespace Folha.forms
         public void localOnStateChange()
         {
             //Activate the New button when browsing (2)
-            btnNovo.Enabled = (objeto.State == Tipos.State.Browsing);
+            btnNovo.Enabled = (objeto.State == Tipos.State.dsBrowse);
 
             //Activate the Excluir button when eather browsing (2) and the key is not null
             btnExcluir.Enabled = (btnNovo.Enabled && (!Funcao.chavNula(objeto)));
             btnLocalizar.Enabled = btnNovo.Enabled;
             btnFechar.Enabled = btnNovo.Enabled;
             //Activate the Salvar button when inserting (0) or editing (1)
-            btnSalvar.Enabled = (objeto.State == Tipos.State.Editing || objeto.State == Tipos.State.Inserting);
+            btnSalvar.Enabled = (objeto.State == Tipos.State.dsEdit || objeto.State == Tipos.State.dsInsert);
             btnCancelar.Enabled = btnSalvar.Enabled;
 
         }
@@ -872,8 +872,8 @@ namespace Folha.forms
                 //Attache the onStateChange method to handle state changes
                 objeto.OnStateChange += new SYRELINClassBD.OnStateChangeEventHandler(localOnStateChange);
 
-                //set o estado do objeto para RPMClassDB.State.Browsing e inicializa o controle de formulario
-                objeto.State = Tipos.State.Browsing;
+                //set o estado do objeto para RPMClassDB.State.dsBrowse e inicializa o controle de formulario
+                objeto.State = Tipos.State.dsBrowse;
 
                 utils.setEnabCampos(this, false);
 
@@ -886,29 +886,29 @@ namespace Folha.forms
                 /*Consulta*/
                 switch (tpAbert)
                 {
-                    case Tipos.ShowFormCad.Consulta:
-                        objeto.State = Tipos.State.Loading;
+                    case Tipos.ShowFormCad.tpConsultar:
+                        objeto.State = Tipos.State.dsLoad;
 
                         objeto.setControlObjeto(this); //setando os campos do objeto nos campos do formulario
 
                         //voltando o objeto para o estado inicial
-                        objeto.State = Tipos.State.Browsing;
+                        objeto.State = Tipos.State.dsBrowse;
 
                         utils.setEnabCampos(this, false);
                         break;
                     /*Alteração*/
-                    case Tipos.ShowFormCad.Alteracao:
-                        objeto.State = Tipos.State.Loading;
+                    case Tipos.ShowFormCad.tpAlterar:
+                        objeto.State = Tipos.State.dsLoad;
 
                         objeto.setControlObjeto(this); //setando os campos do objeto nos campos do formulario
 
                         //voltando o objeto para o estado inicial
-                        objeto.State = Tipos.State.Browsing;
+                        objeto.State = Tipos.State.dsBrowse;
 
                         utils.setEnabCampos(this, true);
                         break;
                     /*Inserção*/
-                    case Tipos.ShowFormCad.Insercao:
+                    case Tipos.ShowFormCad.tpInserir:
                         BtnNovoClick(null, null);
                         break;
                 }
@@ -935,7 +935,7 @@ namespace Folha.forms
 
         private void msgUltCpo()
         {
-            if ((objeto.State == Tipos.State.Editing) || (objeto.State == Tipos.State.Inserting))
+            if ((objeto.State == Tipos.State.dsEdit) || (objeto.State == Tipos.State.dsInsert))
             {
                 switch (MessageBox.Show("Gostaria de salvar as alterações?", "Exemplo Sistemas", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question))
                 {
@@ -985,7 +985,7 @@ namespace Folha.forms
             string cDescr = "";
             string complem = "a alteração?";
 
-            if (objeto.State == Tipos.State.Inserting)
+            if (objeto.State == Tipos.State.dsInsert)
                 complem = "a inclusão?";
 
             if (cpoDescr != null)
@@ -995,7 +995,7 @@ namespace Folha.forms
             // The prompt appears for any edit, but for an insert only when the description has
             // text; a blank new record is dropped silently.
             if (!frmPrincipal.BloqAltUs)
-                if ((objeto.State == Tipos.State.Editing) || (objeto.State == Tipos.State.Inserting && !cDescr.Trim().Equals("")))
+                if ((objeto.State == Tipos.State.dsEdit) || (objeto.State == Tipos.State.dsInsert && !cDescr.Trim().Equals("")))
                     if (MessageBox.Show("Gostaria de salvar " + complem, "Exemplo Sistemas", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                         BtnSalvarClick(null, null);
                     else

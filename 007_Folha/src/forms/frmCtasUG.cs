@@ -77,14 +77,14 @@ namespace Folha.forms
         {
             // Codes shorter than three characters are left-padded with '0' to three, so "1"
             // becomes "001".
-            if (this.edtCodBco.Text.Length < 3) this.edtCodBco.Text = Funcao.inserCarac(Align.toRight, this.edtCodBco.Text, 3, '0');
+            if (this.edtCodBco.Text.Length < 3) this.edtCodBco.Text = Funcao.inserCarac(Align.left, this.edtCodBco.Text, 3, '0');
         }
 
         private void frmCtasUG_Shown(object sender, EventArgs e)
         {
             // The New button is hidden, so include mode runs clicNovo here; it ignores sender and
             // e, so nulls are passed.
-            if (this.TpAbert == ShowFormCad.incluir) this.clicNovo(null, null);
+            if (this.TpAbert == ShowFormCad.tpInserir) this.clicNovo(null, null);
         }
     }
 }

@@ -10,22 +10,7 @@ using System.IO;
 namespace Folha.forms {
     public partial class frmESocial : frmDialogo {
 
-        private TabControl tabControl1;
-        private TabPage tabMonitor;
-        private DataGridView listEnviados;
-        private Button btnLerRetorn;
-        private RadioButton rbCQC7;
-        private RadioButton rbCQC4;
-        private Button btnLetRetCQC;
-        private TextBox edtArqRetCQC;
-        private DataGridView listServCQCErr;
-        private Button btnCorrCQC;
-        private Label lblQtdCQCErr;
-        private DataGridView listFiltErrCQC;
-        private Button btnExpCQC;
 
-        private Instituicao FInsti;
-        private DataTable FTblListServCQC;
 
         private void btnLerRetorn_Click(object sender, EventArgs e) {
             listEnviados.Focus();

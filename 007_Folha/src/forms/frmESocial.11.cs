@@ -6,12 +6,13 @@ using System.Xml.Serialization;
 
 using Componentes.SYRELIN.Bases;
 using Folha.classes;
+using static Folha.classes.infoBD;
 using comum;
 
 namespace Folha.forms {
   public partial class frmESocial: frmDialogo {
 
-    private void sincrXML(string codTbl, bool ehDirect) {
+    private void sincrXML(string codTbl, bool ehDirect = false) {
       bool resp = true;
       bool existS3000 = false;
       string qualTabel = "1";

@@ -20,12 +20,8 @@ namespace Folha.forms
 {
     public partial class frmESocial : frmDialogo
     {
-        private MaskedTextBox edtMes1210;
         /* 1200 == MENSAIS, 13 == FOLHA 13*/
-        public  MaskedTextBox edtMes1200;
 
-        private Instituicao FInsti;
-        private string FDirDownl;
 
         private void addRegtblRecibDownl(ref DataTable tbl, string nomNodPrinc, string nomArquiv)
         {

@@ -42,7 +42,7 @@ namespace Folha.forms
 
                     DataSet ds;
 
-                    ds = infoBD.ObjConexao.getDataSet("select CODIG_REINT from REINTEGRA where CODIG_VINCU = '" + lSerVin.CodVincul.Value.ToString().Replace("'", "''") + "' and DATA_REINT = '" + FInsti.ExecBco.getFormDatSQL(Funcoes.StrToDate(lDatRein)) + "'", ref Folha.classes.infoBD.Conn);
+                    ds = infoBD.ObjConexao.getDataSet("select CODIG_REINT from REINTEGRA where CODIG_VINCU = '" + lSerVin.CodVincul.Value.ToString().Replace("'", "''") + "' and DATA_REINT = '" + FInsti.ExecBco.getFormDatSQL(Funcoes.StrToDate(lDatRein)) + "'", ref global::Folha.classes.infoBD.Conn);
                     if (ds.Tables[0].Rows.Count > 0)
                         if (!ds.Tables[0].Rows[0][0].ToString().Equals(""))
                         {

@@ -12,8 +12,8 @@ using comum;
 using Folha.classes;
 
 using static Componentes.SYRELIN.Bases.Funcao;
-using static Folha.classes.infoBD;
-using static Folha.classes.utils;
+using static global::Folha.classes.infoBD;
+using static global::Folha.classes.utils;
 
 namespace Folha.forms;
 
@@ -100,14 +100,14 @@ public partial class frmESocial : frmDialogo {
 
                     /* DATA_ESOCI, TABEL_ESOCI, PROTO_ESOCI, CODIG_ESOCI, RECIB_ESOCI, 
 					 * AMBIE_ESOCI, SITUA_ESOCI, AVULS_ESOCI  */
-                    _ = utils.inicParada("Aguarde, buscando os arquivos XMLs...");
+                    utils.inicParada("Aguarde, buscando os arquivos XMLs...");
                     string sSql = "select ES.DATA_ESOCI, ES.TABEL_ESOCI, ES.PROTO_ESOCI, ES.CODIG_ESOCI, ES.RECIB_ESOCI, " +
                         "ES.AMBIE_ESOCI, ES.SITUA_ESOCI, ES.AVULS_ESOCI from ESOCIAL ES where ES.CODIG_INSTI = " +
                         "'" + FInsti.Chave.Value.ToString() + "' and ES.SITUA_ESOCI = '2' and ES.TABEL_ESOCI = '" + sCodTabEsoc + "'";
                     if (!wClausAdic.Equals("")) sSql += " and " + wClausAdic;
                     sSql += " order by DATA_ESOCI desc, CODIG_ESOCI desc";
 
-                    DataSet ds = ObjConexao.getDataSet(sSql, ref Folha.classes.infoBD.Conn);
+                    DataSet ds = ObjConexao.getDataSet(sSql, ref global::Folha.classes.infoBD.Conn);
                     DataTable tblXMLEnvRet;
                     string sErro = "", matricula;
                     DataTable tblRel = new();
@@ -299,7 +299,7 @@ public partial class frmESocial : frmDialogo {
                                 string sSql = "select SV.CODIG_VINCU, S.NOMES_SERVI, SEC.DESCR_SECRE from SERVI_VINCU SV left join SERVI_VINCU_EX SVEX on SV.CODIG_VINCU = " +
                                     "SVEX.CODIG_VINEX join SERVIDOR S on SV.CODIG_SERVI = S.CODIG_SERVI join SETOR ST on SV.CODIG_SETOR = ST.CODIG_SETOR " +
                                     "join SECRETARIA SEC on SV.CODIG_EMPRE = SEC.CODIG_SECRE";
-                                if (Folha.classes.Empresa.EhMultESoc) sSql += " join UN_GESTORA UG on SEC.GESTO_SECRE = UG.CODIG_UNGES";
+                                if (global::Folha.classes.Empresa.EhMultESoc) sSql += " join UN_GESTORA UG on SEC.GESTO_SECRE = UG.CODIG_UNGES";
                                 string wFiltroData = "";
                                 if (bIsTermSem) {
                                     sSql = sSql.Replace("from SERVI_VINCU SV", "from SERVI_VINCU SV join RESCISAO RC on SV.CODIG_VINCU = RC.CODIG_VINCU");
@@ -324,7 +324,7 @@ public partial class frmESocial : frmDialogo {
                                     }
 
                                     if (addMatrMemoria(sSql)) {
-                                        DataSet ds = ObjConexao.getDataSet(sSql, ref Folha.classes.infoBD.Conn);
+                                        DataSet ds = ObjConexao.getDataSet(sSql, ref global::Folha.classes.infoBD.Conn);
                                         remNaoChecado(ref ds, "CODIG_VINCU");
 
                                         wTblFilt = ds.Tables[0].DefaultView.ToTable();
@@ -349,7 +349,7 @@ public partial class frmESocial : frmDialogo {
                             }
 
                             if (wTblFilt != null) {
-                                _ = utils.inicParada("Aguarde, gerando registros para inclusão...");
+                                utils.inicParada("Aguarde, gerando registros para inclusão...");
                                 DataTable tbErros = new();
                                 tbErros.Columns.Add("CPF");
                                 tbErros.Columns.Add("NOME");
@@ -417,7 +417,7 @@ public partial class frmESocial : frmDialogo {
                             string sSql = "select SV.CODIG_VINCU, S.NOMES_SERVI, SEC.DESCR_SECRE from SERVI_VINCU SV left join SERVI_VINCU_EX SVEX on SV.CODIG_VINCU = " +
                                 "SVEX.CODIG_VINEX join SERVIDOR S on SV.CODIG_SERVI = S.CODIG_SERVI join SETOR ST on SV.CODIG_SETOR = ST.CODIG_SETOR " +
                                 "join SECRETARIA SEC on SV.CODIG_EMPRE = SEC.CODIG_SECRE";
-                            if (Folha.classes.Empresa.EhMultESoc) sSql += " join UN_GESTORA UG on SEC.GESTO_SECRE = UG.CODIG_UNGES";
+                            if (global::Folha.classes.Empresa.EhMultESoc) sSql += " join UN_GESTORA UG on SEC.GESTO_SECRE = UG.CODIG_UNGES";
 
                             frmFilAvancado fFiltro = new(frmPrin.AuxFiltAvanc);
                             fFiltro.ChBxApenAtiv.Visible = false;
@@ -427,7 +427,7 @@ public partial class frmESocial : frmDialogo {
                                 else sSql += " where SV.SITUA_SERVI <> '2'";
 
                                 if (addMatrMemoria(sSql)) {
-                                    DataSet ds = ObjConexao.getDataSet(sSql, ref Folha.classes.infoBD.Conn);
+                                    DataSet ds = ObjConexao.getDataSet(sSql, ref global::Folha.classes.infoBD.Conn);
                                     remNaoChecado(ref ds, "CODIG_VINCU");
 
                                     wTblFilt = ds.Tables[0].DefaultView.ToTable();
@@ -480,7 +480,7 @@ public partial class frmESocial : frmDialogo {
                             sServidor = null;
                         } else {
                             if (wTblFilt != null) {
-                                _ = utils.inicParada("Aguarde, gerando registros para retificação...");
+                                utils.inicParada("Aguarde, gerando registros para retificação...");
                                 DataTable tbErros = new();
                                 tbErros.Columns.Add("CPF");
                                 tbErros.Columns.Add("NOME");
@@ -568,7 +568,7 @@ public partial class frmESocial : frmDialogo {
                     Servidor sServidor = new();
 
                     if (wTblFilt != null) {
-                        _ = utils.inicParada("Aguarde, gerando registros para retificação...");
+                        utils.inicParada("Aguarde, gerando registros para retificação...");
                         DataTable tbErros = new();
                         tbErros.Columns.Add("CPF");
                         tbErros.Columns.Add("NOME");
@@ -681,7 +681,7 @@ public partial class frmESocial : frmDialogo {
                     }
                     sServidor = null;
                 } else if (sCodTabEsoc.Equals("S-2410")) {
-                    DataSet ds = ObjConexao.getDataSet("select * from ESOCIAL_AVUL where CHAVE_AVULS like 'S-2410%' and RECIB_ESOCI is null", ref Folha.classes.infoBD.Conn);
+                    DataSet ds = ObjConexao.getDataSet("select * from ESOCIAL_AVUL where CHAVE_AVULS like 'S-2410%' and RECIB_ESOCI is null", ref global::Folha.classes.infoBD.Conn);
                     string sCodvlinc;
                     ServiVincul eServidor;
 
@@ -751,7 +751,7 @@ public partial class frmESocial : frmDialogo {
                                     string sSql = "select SV.CODIG_VINCU, S.NOMES_SERVI, SEC.DESCR_SECRE from SERVI_VINCU SV left join SERVI_VINCU_EX SVEX on SV.CODIG_VINCU = " +
                                         "SVEX.CODIG_VINEX join SERVIDOR S on SV.CODIG_SERVI = S.CODIG_SERVI join SETOR ST on SV.CODIG_SETOR = ST.CODIG_SETOR " +
                                         "join SECRETARIA SEC on SV.CODIG_EMPRE = SEC.CODIG_SECRE";
-                                    if (Folha.classes.Empresa.EhMultESoc) sSql += " join UN_GESTORA UG on SEC.GESTO_SECRE = UG.CODIG_UNGES";
+                                    if (global::Folha.classes.Empresa.EhMultESoc) sSql += " join UN_GESTORA UG on SEC.GESTO_SECRE = UG.CODIG_UNGES";
 
                                     frmFilAvancado fFiltro = new(frmPrin.AuxFiltAvanc);
                                     fFiltro.ChBxApenAtiv.Visible = false;
@@ -762,7 +762,7 @@ public partial class frmESocial : frmDialogo {
                                         else sSql += " where SV.SITUA_SERVI <> '2'";
 
                                         if (addMatrMemoria(sSql)) {
-                                            DataSet ds = ObjConexao.getDataSet(sSql, ref Folha.classes.infoBD.Conn);
+                                            DataSet ds = ObjConexao.getDataSet(sSql, ref global::Folha.classes.infoBD.Conn);
                                             remNaoChecado(ref ds, "CODIG_VINCU");
                                             wTblFilt = ds.Tables[0].DefaultView.ToTable();
                                             ds.Dispose();
@@ -786,7 +786,7 @@ public partial class frmESocial : frmDialogo {
                                 }
 
                                 if (wTblFilt != null) {
-                                    _ = utils.inicParada("Aguarde, gerando registros para exclusão...");
+                                    utils.inicParada("Aguarde, gerando registros para exclusão...");
                                     DataTable tbErros = new();
                                     tbErros.Columns.Add("CPF");
                                     tbErros.Columns.Add("NOME");
@@ -882,7 +882,7 @@ public partial class frmESocial : frmDialogo {
                         if (foOpcoes4.rbOpcao_1.Checked) {
                             if (bJaEnciados) {
                                 DataTable tblExib = getTblExib();
-                                _ = utils.inicParada("Aguarde, removendo retificação...");
+                                utils.inicParada("Aguarde, removendo retificação...");
                                 foreach (DataRow row in tblExib.Rows) {
                                     _ = cancParada(tblExib.Rows.Count, false);
                                     removRetif(row["CPF"].ToString(), sCodTabEsoc);

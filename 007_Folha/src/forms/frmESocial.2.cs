@@ -5,7 +5,6 @@ using Componentes.SYRELIN.Bases;
 using System.Data.Common;
 using Folha.classes;
 using comum;
-using auxVB;
 
 namespace Folha.forms
 {
@@ -89,7 +88,7 @@ namespace Folha.forms
             // type "1".
             if (this.edtMes1200.Text.StartsWith("13"))
                 tptFolh = "2";
-            string cptoFechamento = this.getCptNumeric(this.edtMes1200.Text);
+            string cptoFechamento = getCptNumeric(this.edtMes1200.Text);
 
             // On the first closing, order 1 is used without querying FECHA_FOLHA.
             int ordenNumber = 1;

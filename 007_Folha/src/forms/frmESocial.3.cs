@@ -21,22 +21,15 @@ namespace Folha.forms
     /// Dialog that lists the events the employer still has to report, with one grid row per event,
     /// per correction batch or per reopened or closed competence.
     /// </summary>
-    public class frmESocial : frmDialogo
+    public partial class frmESocial : frmDialogo
     {
-        DataGridView listTbl;
-        TabControl tabControl1;
-        Button btnGerarXML;
-        Label lblTotQFalt;
-        public MaskedTextBox edtMes1200;
-        private  Instituicao FInsti;
-        private bool FNecesAtt = false;
 
         /// <summary>
         /// Rebuilds the grid of pending events and keeps the previously selected event code
         /// selected. Each row's SQL is stored with its _CAMPOS_ placeholder left in. Any exception
         /// is handled here, and the last statement built is copied to the clipboard.
         /// </summary>
-        private void carrList(string tblPosic)
+        private void carrList(string tblPosic = "")
         {
             string cSqlErro = "";
             // Set to false on every reload. Nothing in this method sets it back to true.

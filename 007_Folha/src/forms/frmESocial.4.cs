@@ -13,25 +13,8 @@ using Folha.forms;
 
 namespace Folha.forms {
    public partial class frmESocial : frmDialogo {
-      private DataGridView listTbl;
-      private Button btnGerarXML;
-      private MaskedTextBox edtCNPJEFR;
-      private Label lblQtdCQCErr;
-      private SYRELINBtnCons btnInsti;
-      private TextBox edtDescInsti;
-      private Button btnExibCont;
-      private Button btnOpcoesExrras;
-      private MaskedTextBox edtMes1210;
-      private MaskedTextBox edtCNPJInsti;
-      public MaskedTextBox edtMes1200;
 
-      private Instituicao FInsti;
-      private DataTable FTblRetCQC;
-      private DataTable FTblListServCQC;
-      private DataTable FTblListPend;
 
-      private string FDctTransmissor;
-      private Boolean FEhSuporte;
 
       private void setInsti(String cnpj) {
          FInsti = new Instituicao();

@@ -13,11 +13,7 @@ namespace Folha.forms
 {
     public partial class frmESocial : frmDialogo
     {
-        private MaskedTextBox edtMes1210;
-        public MaskedTextBox edtMes1200;
 
-        private Instituicao FInsti;
-        private String FTpAmbien = "";
         /// <summary>
         /// Builds Dados\ESocial\&lt;CNPJ&gt;[\Cod_&lt;codEsoc&gt;] under the startup folder. With
         /// forcCriaDir false, the first missing level returns "" instead of a partial path.

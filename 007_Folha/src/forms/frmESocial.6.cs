@@ -10,7 +10,6 @@ namespace Folha.forms
     using comum;
     using classes;
     using Componentes.SYRELIN.Bases;
-    using relatorios = global::relatorios;
     using System.Xml;
 
     public partial class frmESocial : global::Folha.forms.frmDialogo

@@ -340,7 +340,7 @@ namespace Folha.forms
 
         //==============================================================
         public DataTable getTblEnvRetorn(string chavEsocial, string codTbl, bool comOcorrenc,
-                                         ref string statProcess, bool addBaseInss)
+                                         ref string statProcess, bool addBaseInss = false)
         {
             DataTable tblRetorno = new DataTable();
             string dirGravad = getDirEnvESocial(chavEsocial, false);

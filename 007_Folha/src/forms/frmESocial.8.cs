@@ -494,7 +494,7 @@ namespace Folha.forms
 					utils.finalParada();
 				}
 
-				ModelPers.getExcelTbl(Ds.Tables[0].DefaultView.ToTable(), Sfd.FileName);
+				ModelPers.getExcelTbl(Ds.Tables[0].DefaultView.ToTable(), Sfd.FileName, true, "", true, null);
 				Ds.Dispose();
 				utils.abreArquiv(Sfd.FileName);
 			}
@@ -592,7 +592,7 @@ namespace Folha.forms
 		{
 			// Imported archives are unpacked here before their files are copied to the send
 			// folder.
-			string StPath = frmFolha.getPathTemp() + @"\eSocial";
+			string StPath = frmFolha.getPathTemp("") + @"\eSocial";
 
 			// Verifica se existe o diretorio, caso contrario cria
 			if (!Directory.Exists(StPath))
@@ -645,7 +645,7 @@ namespace Folha.forms
 					// The archive holds every XML in the send folder, including the record file
 					// written above.
 					StDirArq = StDirEnv + @"\" + FInsti.Cnpj.Value.ToString() + "_eSocial.exp";
-					Folha.classes.Backup.compWinrar(StDirEnv + @"\*.xml", StDirArq);
+					global::Folha.classes.Backup.compWinrar(StDirEnv + @"\*.xml", StDirArq, false);
 
 					if (MessageBox.Show("Arquivo criado em: " + StDirArq + ". Deseja abrir a pasta que o arquivo foi criada?", "Contoso Sistemas", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 						System.Diagnostics.Process.Start("Explorer", StDirEnv);
@@ -659,7 +659,7 @@ namespace Folha.forms
 					{
 						string StErr = "";
 						string StPath = getPathTempEsocial();
-						Folha.classes.Backup.desCompWinRar(OpenFile.FileName, StPath, ref StErr);
+						global::Folha.classes.Backup.desCompWinRar(OpenFile.FileName, StPath, ref StErr);
 
 						if (!StErr.Equals(""))
 						{

@@ -479,7 +479,7 @@ namespace Folha.forms
             return result;
         }
 
-        private void forcarChavExtra(string codTbl, bool ehRetif)
+        private void forcarChavExtra(string codTbl, bool ehRetif = false)
         {
             Usuario objUsuario = new Usuario();
             if (frmLogin.Autoriza(objUsuario, 6))

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Folha.classes;
 using Componentes.SYRELIN.Bases;
 using Componentes.SYRELIN.Bases.Controle;
-using auxVB;
 using comum;
 
 namespace Folha.forms
@@ -286,7 +285,7 @@ namespace Folha.forms
                 sql = sql.Replace("and RM.RECIB_ESOCI_1210 is null", "and (RM.RECIB_ESOCI_1210 is null or (F.MES_FOLHA = '" + Funcao.soNumero(edtMes1200.Text) + "' and F.TIPO_FOLHA = '4'))");
         }
 
-        public string getWereRemuner(string tabela, bool ehPgto, bool ehRetif)
+        public string getWereRemuner(string tabela, bool ehPgto = false, bool ehRetif = false)
         {
             string wereRemuner = "where UG.CODIG_INSTI = '" + FInsti.Chave.Value.ToString() + "'";
             // A period typed with a leading "13" selects the type '3' payrolls. Substring(2) on
@@ -409,7 +408,7 @@ namespace Folha.forms
             return sql;
         }
 
-        private string getWhereAgNociv(bool ehRetif)
+        private string getWhereAgNociv(bool ehRetif = false)
         {
             string sql = "where UG.CODIG_INSTI = '" + FInsti.Chave.Value.ToString() + "'";
             if (ehRetif)
@@ -552,6 +551,87 @@ namespace Folha.forms
             if ((qtd > 0) || (!ehREtif))
                 tblList.Rows.Add(ordemExib, codTbl, descRegra, qtd.ToString(), "2", sql, "", st);            
             utils.finalParada();
+        }
+            /// <summary>
+        /// Reads RetornoEnvio.xml in a batch folder. Returns the send protocol, or "" when the
+        /// folder has no reply or the batch was refused; for a refusal descrRetorno gets
+        /// "code - text". temRetProcess tells whether the processing reply (RetornoProtocolo.xml)
+        /// is already in the folder.
+        /// </summary>
+        public static string getProtocDiret(string dirEnvio, ref string descrRetorno, ref bool temRetProcess)
+        {
+            string protoc = "";
+            temRetProcess = false;
+            if (dirEnvio == null || dirEnvio.Equals(""))
+                return protoc;
+            if (System.IO.File.Exists(dirEnvio + "\\RetornoEnvio.xml"))
+            {
+                System.IO.StreamReader sr = new System.IO.StreamReader(dirEnvio + "\\RetornoEnvio.xml", System.Text.Encoding.Default);
+                string xml = sr.ReadToEnd();
+                sr.Close();
+                sr.Dispose();
+                string cdResp = Funcoes.getVlrTag("cdResposta", xml);
+                if (cdResp.Equals("201"))
+                    protoc = Funcoes.getVlrTag("protocoloEnvio", xml);
+                else if (!cdResp.Equals(""))
+                    descrRetorno = cdResp + " - " + Funcoes.getVlrTag("descResposta", xml);
+            }
+            temRetProcess = System.IO.File.Exists(dirEnvio + "\\RetornoProtocolo.xml");
+            return protoc;
+        }
+
+        /// <summary>
+        /// Adds one batch to the table handed to AssinadorXML (the columns it reads: file, batch
+        /// code, send protocol and environment).
+        /// </summary>
+        private void addRegEnvAssinad(ref DataTable tbl, string nomArquivo, string codEsocial, string protocolo)
+        {
+            if (tbl.Columns.Count == 0)
+            {
+                tbl.Columns.Add("NOME_ARQUI");
+                tbl.Columns.Add("CODIG_ESOCI");
+                tbl.Columns.Add("PROTO_ENVIO");
+                tbl.Columns.Add("TIPO_AMBIE");
+            }
+            tbl.Rows.Add(nomArquivo, codEsocial, protocolo, FTpAmbien);
+        }
+
+        /// <summary>
+        /// Queues an S-3000 (exclusion) of the receipt nrRecibo of event codTbl for the CPF; remun
+        /// gives the payroll period for S-1200/S-1210 receipts. chavEsocial, when given, is the
+        /// batch the excluded event came from.
+        /// </summary>
+        private void addEvtExclusao(string codTbl, string cpf, string nrRecibo, string chavEsocial, RemunerMes remun)
+        {
+            ESocial esoc = new ESocial(FInsti);
+            esoc.fieldByName("AMBIE_ESOCI").Value = FTpAmbien;
+            if (!chavEsocial.Equals(""))
+                esoc.fieldByName("CODIG_ESOCI").Value = chavEsocial;
+            string idEvto = "";
+            DataTable tbl = esoc.getS3000(ref idEvto, "", Funcao.soNumero(cpf), nrRecibo, codTbl, remun);
+            if (tbl != null)
+                tbl.Dispose();
+            esoc = null;
+        }
+
+        /// <summary>
+        /// For an occurrence that means the event already exists in eSocial (code 106) the
+        /// "receipt" becomes OCORRENCIA_&lt;code&gt;, which the return processing treats apart;
+        /// any other occurrence leaves the receipt empty.
+        /// </summary>
+        private static string getRecibDuplOuIndevid(string codOcorr)
+        {
+            if ("|106|".Contains("|" + codOcorr.Trim() + "|"))
+                return "OCORRENCIA_" + codOcorr.Trim();
+            return "";
+        }
+
+        /// <summary>
+        /// Shows the pending messages (column MENSAGEM) in a list window.
+        /// </summary>
+        private void exibRelPend(DataTable tbl, string titulo)
+        {
+            frmCargo.exbRelFunc(tbl, titulo, true, new ColReport[] { new ColReport() { FieldName = "MENSAGEM", Display = "Pendência", Tamanho = 900 } });
         }
     }
 }

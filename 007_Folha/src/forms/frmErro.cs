@@ -173,7 +173,7 @@ class frmErro : frmDialogo
         _message.Body =
         this.edtMensInterna.Text;
         _message.Subject =
-        Folha.classes.Empresa.Nome;
+        global::Folha.classes.Empresa.Nome;
 
         System.Net.NetworkCredential _id =
         new System.Net.NetworkCredential("erros.folha@contoso.example",
@@ -227,7 +227,7 @@ class frmErro : frmDialogo
         new DataTable();
 
         tblArmazErro.Columns.Add("MENSA_RPM");
-        Folha.classes.infoBD.frmPrin.addXMLMemor(getTitErrMass(),
+        global::Folha.classes.infoBD.frmPrin.addXMLMemor(getTitErrMass(),
                             Funcoes.getXMLTblSemAjust(tblArmazErro));
         tblArmazErro.Dispose();
     }
@@ -237,7 +237,7 @@ class frmErro : frmDialogo
     /// </summary>
     public static void finalArmazErro()
     {
-        Folha.classes.infoBD.frmPrin.addXMLMemor(getTitErrMass(),
+        global::Folha.classes.infoBD.frmPrin.addXMLMemor(getTitErrMass(),
                             "");
     }
 
@@ -249,9 +249,9 @@ class frmErro : frmDialogo
 
         System.String xmlBdds = "";
         // With no main form there is no store, so the dialog is always shown normally.
-        if (Folha.classes.infoBD.frmPrin != null)
+        if (global::Folha.classes.infoBD.frmPrin != null)
         xmlBdds =
-        Folha.classes.infoBD.frmPrin.getXMLMemor(getTitErrMass(),
+        global::Folha.classes.infoBD.frmPrin.getXMLMemor(getTitErrMass(),
                             ref pvlrBuscTam);
         // While bulk collection is active, the message is appended as a new row, the table is
         // saved back, and the dialog closes at once.
@@ -263,7 +263,7 @@ class frmErro : frmDialogo
             {
                 edtMensRPM.Text
             });
-            Folha.classes.infoBD.frmPrin.addXMLMemor(getTitErrMass(),
+            global::Folha.classes.infoBD.frmPrin.addXMLMemor(getTitErrMass(),
                                 Funcoes.getXMLTblSemAjust(dsTabela.Tables[0]));
             dsTabela.Dispose();
             this.Close();

@@ -803,7 +803,7 @@ class frmEventFixo : frmCadEventPadr
         new SYRELINClassBD.OnSetTextEventHandler(this.limpMascaras);
         this.BefCcSalv +=
         new frmCadastro.BefCcSalvEventHandler(this.antClicSalv);
-        Folha.classes.utils.setObjSrcRPMControl(objEvto,
+        global::Folha.classes.utils.setObjSrcRPMControl(objEvto,
                                                 this);
         this.edtComp1.DataField =
         (SYRELINField)this.objEvto.Comp1;
@@ -829,7 +829,7 @@ class frmEventFixo : frmCadEventPadr
         // When opened for insertion, a new record starts with defaults. In every other case, the
         // loaded record is edited directly and New is hidden.
         if(this.TpAbert ==
-           Tipos.ShowFormCad.tpIncAbas)
+           Tipos.ShowFormCad.tpInserir)
         {
             this.BtnNovoClick(null, null);
             this.clicNovo(null, null);
@@ -840,8 +840,8 @@ class frmEventFixo : frmCadEventPadr
             false;
             this.objEvto.setControlObjeto(this);
             this.objEvto.State =
-            Tipos.State.stsEdit;
-            Folha.classes.utils.setEnabCampos(this,
+            Tipos.State.dsEdit;
+            global::Folha.classes.utils.setEnabCampos(this,
                                               true);
         }
     }

@@ -159,7 +159,7 @@ namespace Folha.forms
 			btnFunc.IndxCpoDescRet = 3;
 			btnFunc.CpoCodigo = edtMatricula;
 			btnFunc.CpoDescricao = edtDescFunc;
-			if (TpAbert == ShowFormCad.ALTERAR)
+			if (TpAbert == ShowFormCad.tpAlterar)
 			{
 				edtMatricula.Focus();
 			}

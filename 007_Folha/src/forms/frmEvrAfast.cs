@@ -455,7 +455,7 @@ namespace Folha.forms
             if (tpAfast.fieldByName("TBL18_TIPAF").Value.ToString().Equals(""))
                 tpAfast.fieldByName("TBL18_TIPAF").Value = auxiliar.ESocial.getCodAfastEsoc(Funcoes.StrToInt(tpAfast.fieldByName("CODIG_TIPAF").Value.ToString())).ToString().Trim();
             frm.Objeto = tpAfast;
-            frm.TpAbert = Componentes.SYRELIN.Bases.Tipos.ShowFormCad.Alterar;
+            frm.TpAbert = Componentes.SYRELIN.Bases.Tipos.ShowFormCad.tpAlterar;
             frm.ShowDialog();
 
             // The picker data is reloaded only when the edit form reports a change.

@@ -171,6 +171,7 @@ namespace Folha.forms
                 strVlr = lista.CurrentRow.Cells["VALOR"].Value.ToString();
 
             frmBaixa.edtData1.Text = strData;
+            frmBaixa.edtVlrBaixa.Text = strVlr;
 
             double dblJuro = 0;
             // The opening interest is kept so a change to it can be detected after the dialog

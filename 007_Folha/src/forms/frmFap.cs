@@ -88,7 +88,7 @@ namespace Folha.forms
                 Fap fap = new Fap();
                 frmCadFap frmC = new frmCadFap(comum.Funcoes.StrToInt(cdInst));
                 frmC.Objeto = fap;
-                frmC.TpAbert = Tipos.ShowFormCad.CadastroNovo;
+                frmC.TpAbert = Tipos.ShowFormCad.tpInserir;
                 frmC.ShowDialog();
                 frmC.Dispose();
                 if (frmC.HouvAlter)
@@ -119,7 +119,7 @@ namespace Folha.forms
                 {
                     frmCadFap frmC = new frmCadFap(comum.Funcoes.StrToInt(fap.ChavInsti.Value.ToString()));
                     frmC.Objeto = fap;
-                    frmC.TpAbert = Tipos.ShowFormCad.EditarExcluir;
+                    frmC.TpAbert = Tipos.ShowFormCad.tpAlterar;
                     frmC.ShowDialog();
                     frmC.Dispose();
                     if (frmC.HouvAlter)

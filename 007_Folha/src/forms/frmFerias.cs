@@ -680,7 +680,7 @@ namespace Folha.forms
 				utils.setVlrObj_DataGridView(listFunc, ref objFerias);
 				frmCadFerias frm = new frmCadFerias(utils.getLinhaTBL(tblFerias, listFunc, new string[] {"CODIG_VINCU", "AQUIS_INICI"}));
 				frm.Objeto = objFerias;
-				frm.TpAbert = ShowFormCad.CONSULTAR;
+				frm.TpAbert = ShowFormCad.tpConsultar;
 				frm.ShowDialog();
 				frm.Dispose();
 				listFunc.Focus();
@@ -1291,11 +1291,11 @@ namespace Folha.forms
 			{
 				// Only the report is opened for the user. The mail-merge file is written for the
 				// model step that follows.
-				ModelPers.getExcelTbl(tblR, auxArq, false, "", true);
+				ModelPers.getExcelTbl(tblR, auxArq, false, "", true, null);
 				utils.abreArquiv(auxArq);
 			}
 			else
-				ModelPers.getExcelTbl(tblR, auxArq, false, "", true);
+				ModelPers.getExcelTbl(tblR, auxArq, false, "", true, null);
 		}
 		
 		public void getMalaReqFer(Ferias objFer)
@@ -1369,7 +1369,7 @@ namespace Folha.forms
 
 		void btnListFilt_Click(object sender, EventArgs e)
 		{
-			frmFilAvancado frmFilAva = new frmFilAvancado(FAuxFiltAvanc, "1", new Ferias(), false);
+			frmFilAvancado frmFilAva = new frmFilAvancado(FAuxFiltAvanc, "1", new Ferias() { StrApelid = "F" }, false);
 			if (frmFilAva.ShowDialog() == DialogResult.OK)
 			{
 				FSqlUtl = "select F.*, S.NOMES_SERVI, SV.DTADM_SERVI, SV.AQUIS_SERVI from FERIAS F join SERVI_VINCU SV on F.CODIG_VINCU = SV.CODIG_VINCU join SERVIDOR S on " +
@@ -1532,9 +1532,9 @@ namespace Folha.forms
 					// With the default input that second month is the current one. Any non-normal
 					// status removes the row.
 					SitFuncional objSitF = objAfast.getSitVinc(comp, null, 0);
-					if (objSitF.NoMes == SitFunc.NORMAL)
+					if (objSitF.NoMes == SitFunc.stAtivo)
 						objSitF = objAfast.getSitVinc(compVal, null, 0);
-					if (objSitF.NoMes != SitFunc.NORMAL)
+					if (objSitF.NoMes != SitFunc.stAtivo)
 						arrFerias.Add(objFerias);
 					objAfast = null;
 					objSitF = null;

@@ -51,7 +51,7 @@ namespace Folha.forms
             novaFolha = new Folha();
             frmCFolh = new frmCadFolha();
             frmCFolh.Objeto = novaFolha;
-            frmCFolh.TpAbert = Tipos.ShowFormCad.Inserir;
+            frmCFolh.TpAbert = Tipos.ShowFormCad.tpInserir;
             frmCFolh.ShowDialog();
             frmCFolh.Dispose();
 
@@ -73,7 +73,7 @@ namespace Folha.forms
             listFolhas.Focus();
             frmCadFolha frmCFolh = new frmCadFolha();
             frmCFolh.Objeto = folha;
-            frmCFolh.TpAbert = Tipos.ShowFormCad.Alterar;
+            frmCFolh.TpAbert = Tipos.ShowFormCad.tpAlterar;
             frmCFolh.ShowDialog();
             frmCFolh.Dispose();
             carrListFolha();

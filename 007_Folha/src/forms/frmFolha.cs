@@ -14,7 +14,7 @@ namespace Folha.forms
 		public void carrListEvtos(bool doBD, string codResum)
 		{
 			this.btnEnvFixo.Enabled = false;
-			this.folha.State = Tipos.State.Browser;
+			this.folha.State = Tipos.State.dsBrowse;
 			// A non-null tblAtuaEvt marks a background refresh. In that case the cursor and the
 			// focus are left alone, so the user's work is not interrupted.
 			if (this.tblAtuaEvt == null) {
@@ -103,7 +103,7 @@ namespace Folha.forms
 			GC.Collect(); // forca a coleta de lixo de memoria
 			// The state is set to Load only after the grid is rebound. The CellEnter handlers skip
 			// their work while the state is Browser, so binding does not fire them again.
-			this.folha.State = Tipos.State.Load;
+			this.folha.State = Tipos.State.dsLoad;
 			atuaEdits(); // funcao que atualiza os campos da folha como DAT_GERAC, DAT_CREDT, CODIG_BCO, AGENC_FOLHA, N_CONTA_FOLHA, OBS_PAGTO
 			// caso existam funcionarios, bloqueia ou libera os itens conforme a pendencia de conferencia
 			if (this.listFunc.Rows.Count > 0) {
@@ -534,7 +534,7 @@ namespace Folha.forms
 			// Nothing reloads while the state is Browser, or when the same sheet is entered again.
 			// Rebinding the grids inside carrListDetal would otherwise start this handler again.
 			if (!this.listFolhas.CurrentRow.Cells["CODIG_FOLHA"].Value.ToString().Equals("")
-				&& this.folha.State != Tipos.State.Browser &&
+				&& this.folha.State != Tipos.State.dsBrowse &&
 				(this.listFolhas.CurrentRow.Cells["CODIG_FOLHA"].Value.ToString() !=
 				this.folha.Chave.Value.ToString())) {
 				SYRELINClassBD refFolha = (SYRELINClassBD) this.folha;
@@ -586,7 +586,7 @@ namespace Folha.forms
 			}
 			// The selected detail is loaded only when the clicked code differs from the current
 			// one. For UO/Set, detAtu stays empty, so every entry of a non-empty row reloads.
-			if (!this.listDetalhes.CurrentRow.Cells[0].Value.ToString().Equals("") && this.folha.State != Tipos.State.Browser &&
+			if (!this.listDetalhes.CurrentRow.Cells[0].Value.ToString().Equals("") && this.folha.State != Tipos.State.dsBrowse &&
 				(this.listDetalhes.CurrentRow.Cells[0].Value.ToString() != detAtu)) {
 				if (this.rbDet_UC.Checked) {
 					this.edtCodUC.Text = this.listDetalhes.CurrentRow.Cells[0].Value.ToString();
@@ -647,7 +647,7 @@ namespace Folha.forms
 				resumDiferente = this.listEvent.Rows[0].Cells["CODIG_RESUM"].Value.ToString();
 			}
 			if (this.listFunc.Rows.Count > 0 && this.listFunc.CurrentRow.Cells["CODIG_RESUM"].Value.ToString() != "" &&
-				this.folha.State != Tipos.State.Browser &&
+				this.folha.State != Tipos.State.dsBrowse &&
 				(this.listFunc.CurrentRow.Cells["CODIG_RESUM"].Value.ToString() != resumDiferente)) {
 				this.atuInfFunc();
 				// carrega a lista de eventos da folha

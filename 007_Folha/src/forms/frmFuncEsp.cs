@@ -91,7 +91,7 @@ namespace Folha.forms
 
             frmCadEspec frm = new frmCadEspec();
             frm.Objeto = fe;
-            frm.TpAbert = ShowFormCad.Incluir;
+            frm.TpAbert = ShowFormCad.tpInserir;
             frm.ShowDialog();
             frm.Dispose();
 
@@ -110,7 +110,7 @@ namespace Folha.forms
 
             frmCadEspec frm = new frmCadEspec();
             frm.Objeto = fe;
-            frm.TpAbert = ShowFormCad.Alterar;
+            frm.TpAbert = ShowFormCad.tpAlterar;
             frm.ShowDialog();
             frm.Dispose();
 

@@ -44,7 +44,7 @@ namespace Folha.forms
 		/*=================================================================
          *              GetPosConsult
          *  ==============================================================*/
-		public static int getPosConsult(string txtCapt, int ultPosic, string[] linhas, int Largura ) {
+		public static int getPosConsult(string txtCapt, int ultPosic, string[] linhas, int Largura = 0) {
             frmFuncoes cons = new frmFuncoes(ultPosic);
 			
 			cons.Text = txtCapt;    // Texto de Captura do Form.

@@ -8,7 +8,7 @@ using Folha.classes;
 
 namespace Folha.forms
 {
-	public class frmInss : Folha.classes.frmDialogo
+	public class frmInss : frmDialogo
 	{
         string FUltcomp = "";
 
@@ -259,7 +259,7 @@ namespace Folha.forms
                     xEvFix.Vincul = xVinc;
                     xEvFix.TblComEvt = new DataTable();
 
-                    Folha.classes.Evento ev = new Folha.classes.Evento(xAAAAMM, 0, xEvFix, null);
+                    global::Folha.classes.Evento ev = new global::Folha.classes.Evento(xAAAAMM, 0, xEvFix, null);
                     xRetu = ev.calcINSS(xLimite);
                     xVinc = null;
                     ev = null;
@@ -417,7 +417,7 @@ namespace Folha.forms
 
             frmCadInss frm = new frmCadInss();
             frm.Objeto = xInss;
-            frm.TpAbert = Componentes.SYRELIN.Bases.Tipos.ShowFormCad.ShowFormCad_Inserir;
+            frm.TpAbert = Componentes.SYRELIN.Bases.Tipos.ShowFormCad.tpInserir;
             frm.ShowDialog();
             frm.Dispose();
 
@@ -449,7 +449,7 @@ namespace Folha.forms
             {
                 frmCadInss frm = new frmCadInss();
                 frm.Objeto = xInss;
-                frm.TpAbert = Componentes.SYRELIN.Bases.Tipos.ShowFormCad.ShowFormCad_Alterar;
+                frm.TpAbert = Componentes.SYRELIN.Bases.Tipos.ShowFormCad.tpAlterar;
                 frm.ShowDialog();
                 frm.Dispose();
 

@@ -298,7 +298,7 @@ namespace Folha.forms
                             if (Dr["CODIGO"].ToString().Equals("3") || Dr["CODIGO"].ToString().Equals("4")) // 3 - Previdência principal, 4 - Previdência Complementar
                                 lin["ELEMENTO"] = Funcoes.FmtElement_8(Dr["CODIGO"].ToString());
                             else
-                                lin["ELEMENTO"] = Funcoes.FmtElement_8(FIntResum.getElem_SetCta(codSetor.ToString(), Dr["CODIGO"].ToString()).fieldByName("CODIG_ELEME").Value.ToString());
+                                lin["ELEMENTO"] = Funcoes.FmtElement_8(FIntResum.getElem_SetCta(codSetor.ToString(), Dr["CODIGO"].ToString(), false).fieldByName("CODIG_ELEME").Value.ToString());
                         }
                         lin["DESCRICAO"] = Dr["DESCRICAO"].ToString();
                         lin["VALOR"] = ValTemp.ToString();

@@ -9,7 +9,7 @@ using Folha.classes;
 
 namespace Folha.forms
 {
-	public partial class frmIntegContab : Folha.forms.frmDialogo
+	public partial class frmIntegContab : frmDialogo
 	{
 		private void btnProjAtiv_Click(object sender, EventArgs e)
 		{
@@ -582,7 +582,7 @@ namespace Folha.forms
 						frmListModelPers.fecharAppNaMarra("EXCEL");
 						frmListModelPers frmLMP = new frmListModelPers("", "TIPO_MODEL = '12'", "");
 						frmLMP.ShowDialog();
-						if (frmLMP.FModelPers != null) frmLMP.FModelPers.exibMaladirPadr("");
+						if (frmLMP.FModelPers != null) frmLMP.FModelPers.exibMaladirPadr("", null, null, false, false);
 						frmLMP.FModelPers = null;
 						frmLMP.Dispose();
 					}

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace Folha.forms
 {
-    public partial class frmIntegContab : Folha.forms.frmDialogo
+    public partial class frmIntegContab : frmDialogo
     {
         private void InitializeComponent()
         {
@@ -1130,5 +1130,81 @@ namespace Folha.forms
             ((System.ComponentModel.ISupportInitialize)logoRel).EndInit();
             ResumeLayout(false);
         }
+
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.Button btnAddCta;
+        private System.Windows.Forms.Button btnAddEvt;
+        private System.Windows.Forms.Button btnAjustCodCt;
+        private System.Windows.Forms.Button btnAttFopag;
+        private System.Windows.Forms.Button btnBloqResum;
+        private System.Windows.Forms.Button btnDelLogRel;
+        private System.Windows.Forms.Button btnDelReman;
+        private System.Windows.Forms.Button btnExcResum;
+        private System.Windows.Forms.Button btnExpDescont;
+        private System.Windows.Forms.Button btnImpFicha;
+        private System.Windows.Forms.Button btnManMalaDir;
+        private System.Windows.Forms.Button btnNovReman;
+        private System.Windows.Forms.Button btnNovResum;
+        private System.Windows.Forms.Button btnNovUC;
+        private System.Windows.Forms.Button btnPlanTotExerc;
+        private System.Windows.Forms.Button btnProjAtiv;
+        private System.Windows.Forms.Button btnRelEmpen;
+        private System.Windows.Forms.Button btnRemEvt;
+        private System.Windows.Forms.Button btnSavLogRel;
+        private System.Windows.Forms.Button btnUC_UO;
+        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.GroupBox gbTpExibPgEmp;
+        private System.Windows.Forms.GroupBox groupBox1;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label label10;
+        private System.Windows.Forms.Label label11;
+        private System.Windows.Forms.Label label12;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label label21;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.Label label6;
+        private System.Windows.Forms.Label label7;
+        private System.Windows.Forms.Label label8;
+        private System.Windows.Forms.Label label9;
+        private System.Windows.Forms.Label lblFolha;
+        private System.Windows.Forms.Label lblOrigBrut;
+        private System.Windows.Forms.Label lblOrigFalt;
+        private System.Windows.Forms.Label lblOrigLiq;
+        private System.Windows.Forms.Label lblOrigOutDesc;
+        private System.Windows.Forms.DataGridView listCtaConfig;
+        private System.Windows.Forms.DataGridView listDescEmpen;
+        private System.Windows.Forms.DataGridView listEvtCfg;
+        private System.Windows.Forms.DataGridView listEvtCfgCta;
+        private System.Windows.Forms.DataGridView listEvtos;
+        private System.Windows.Forms.DataGridView listFol;
+        private System.Windows.Forms.DataGridView listPjtAtv_UO;
+        private System.Windows.Forms.DataGridView listPrevid;
+        private System.Windows.Forms.DataGridView listRPMLctoAtual;
+        private System.Windows.Forms.DataGridView listReman;
+        private System.Windows.Forms.DataGridView listResPgtoUC;
+        private System.Windows.Forms.DataGridView listTotUOVinc;
+        private System.Windows.Forms.DataGridView listUCConf;
+        private System.Windows.Forms.DataGridView listUOConf;
+        private System.Windows.Forms.DataGridView listUnEmpen;
+        private System.Windows.Forms.DataGridView listUnPgto;
+        private System.Windows.Forms.DataGridView listVantEmpen;
+        private System.Windows.Forms.DataGridView listVantPgto;
+        private System.Windows.Forms.PictureBox logoRel;
+        private System.Windows.Forms.RadioButton rbEmpenAgrUO;
+        private System.Windows.Forms.RadioButton rbEmpenUOSt;
+        private System.Windows.Forms.RadioButton rbRem_Temp;
+        private System.Windows.Forms.RadioButton rbRem_Tod;
+        private System.Windows.Forms.TabPage tbConfCtaEvt;
+        private System.Windows.Forms.TabPage tbConfOutConf;
+        private System.Windows.Forms.TabPage tbConfUC_UO;
+        private System.Windows.Forms.TabPage tbConfig;
+        private System.Windows.Forms.TabControl tbCtConfig;
+        private System.Windows.Forms.TabControl tbCtPrincipal;
+        private System.Windows.Forms.TabPage tbInicial;
+        private System.Windows.Forms.TabPage tbReman;
+        private System.Windows.Forms.TabPage tbResEmpen;
+        private System.Windows.Forms.TabPage tbResPgto;
     }
 }

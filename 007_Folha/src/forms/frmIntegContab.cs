@@ -11,6 +11,242 @@ namespace Folha.forms
 {
     public partial class frmIntegContab : frmDialogo
     {
+        // Integration base (PATH_INTEG_CONTAB) used by every tab.
+        private Integ_Resumo FIntResum;
+        // Code of this accounting installation; it prefixes the folha codes imported here
+        // (setting COD_DA_CONTAB of the local configuration, 0 when absent).
+        private int FCodDaContab = 0;
+        // Folha whose details are on screen; 0 forces a reload on the next click.
+        private int FUltFolClic = 0;
+        // Grouping of the last payment/commitment build: "0" UO and subdivision, "1" grouped by UO.
+        private string FUltOpcPgt = "0";
+        private string FUltOpcEmp = "0";
+        // Closing differences of the accounts, kept while the same folha is shown.
+        private DataTable FTblEmpDif = null;
+
+        public frmIntegContab()
+        {
+            InitializeComponent();
+            FIntResum = new Integ_Resumo(true);
+            int.TryParse(utils.getVlrConfig(Application.StartupPath, "COD_DA_CONTAB", "0"), out FCodDaContab);
+        }
+
+        /// <summary>
+        /// Creates the tables of the integration base that are missing, fixes the main
+        /// project/activity of each UO and lists the folhas, going back to the last one used.
+        /// </summary>
+        private void frmIntegContab_Shown(object sender, EventArgs e)
+        {
+            if (FIntResum.ExecBco == null)
+            {
+                Close();
+                return;
+            }
+            utils.inicParada("Aguarde, verificando a base da integração...");
+            FIntResum.getClassCta(true);
+            FIntResum.getClassTipEvt(true);
+            FIntResum.getClassSetor(true);
+            FIntResum.getClassFolha(true);
+            FIntResum.getClassUC(true);
+            FIntResum.getClassUO(true);
+            FIntResum.getClassPjAtvUO(true);
+            FIntResum.getClassPrevid(true);
+            FIntResum.getClassConfig(true);
+            FIntResum.getClassReman(true, false);
+            FIntResum.getClassReman(true, true);
+            FIntResum.getClassElemCta(true);
+            FIntResum.getClassAmarrCta_Elem(true);
+            FIntResum.getClassCta_FechDif(true);
+            FIntResum.getClassPensao(true);
+            infoBD.criTblAutom(new SYRELINClassBD[] { FIntResum });
+            infoBD.verCposAutom(new SYRELINClassBD[] { FIntResum });
+            FIntResum.ajustCadPjAtvUO();
+            utils.finalParada();
+
+            listFolhas();
+            string ultFol = utils.getVlrConfig(Application.StartupPath, "UltFolha", "");
+            if (!ultFol.Equals("") && listFol.Rows.Count > 1)
+                utils.posDGV(listFol, "CODIG_FOLHA", ultFol);
+        }
+
+        /// <summary>
+        /// Lists the folhas of the integration base, newest competence first.
+        /// </summary>
+        private void listFolhas()
+        {
+            FUltFolClic = 0;
+            limpConsultas();
+            listTotUOVinc.DataSource = null;
+            listEvtos.DataSource = null;
+            listPrevid.DataSource = null;
+            DataSet ds = FIntResum.getDataSet("select CODIG_FOLHA, TITUL_FOLHA, COMPE_FOLHA, COMPE_CONTA, TIPO_FOLHA, STATU_FOLHA from INTEG_FOLHA order by COMPE_FOLHA desc, CODIG_FOLHA desc");
+            listFol.DataSource = ds.Tables[0];
+            listFol.Columns["CODIG_FOLHA"].HeaderText = "Código";
+            listFol.Columns["CODIG_FOLHA"].Width = 80;
+            listFol.Columns["TITUL_FOLHA"].HeaderText = "Título da folha";
+            listFol.Columns["TITUL_FOLHA"].Width = 480;
+            listFol.Columns["COMPE_FOLHA"].HeaderText = "Competência";
+            listFol.Columns["COMPE_FOLHA"].Width = 100;
+            listFol.Columns["COMPE_CONTA"].HeaderText = "Contabilização";
+            listFol.Columns["COMPE_CONTA"].Width = 110;
+            listFol.Columns["TIPO_FOLHA"].Visible = false;
+            listFol.Columns["STATU_FOLHA"].Visible = false;
+            btnExcResum.Enabled = listFol.Rows.Count > 0;
+            btnBloqResum.Enabled = listFol.Rows.Count > 0;
+            ds.Dispose();
+        }
+
+        /// <summary>
+        /// Totals of the clicked folha per UO and subdivision, with a total line (no UO
+        /// description) for each subdivision and one for the whole folha; also fills the
+        /// previdence bases.
+        /// </summary>
+        private void exibUOVinc()
+        {
+            FTblEmpDif = null;
+            utils.inicParada("Aguarde, montando os totais...");
+            string sql = "select RF.SETOR_SERVI, ST.DESCR_SETOR, RF.EMPRE_SERVI, SEC.DESCR_SECRE, RF.TIPO_EVENT, sum(RF.TOTAL_EVENT) as TOTAL " +
+                         "from INTEG_RESUMO RF left join INTEG_SECRETARIA SEC on RF.EMPRE_SERVI = SEC.CODIG_SECRE " +
+                         "left join INTEG_SETOR ST on RF.SETOR_SERVI = ST.CODIG_SETOR where RF.CODIG_FOLHA = '" + FUltFolClic.ToString() + "' " +
+                         "group by RF.SETOR_SERVI, ST.DESCR_SETOR, RF.EMPRE_SERVI, SEC.DESCR_SECRE, RF.TIPO_EVENT " +
+                         "order by RF.SETOR_SERVI, RF.EMPRE_SERVI";
+            DataSet ds = FIntResum.getDataSet(sql);
+            DataTable tbl = new DataTable();
+            tbl.Columns.Add("SETOR_SERVI");
+            tbl.Columns.Add("DESCR_SETOR");
+            tbl.Columns.Add("EMPRE_SERVI");
+            tbl.Columns.Add("DESCR_SECRE");
+            tbl.Columns.Add("VANTAGEM", typeof(double));
+            tbl.Columns.Add("DESCONTO", typeof(double));
+            tbl.Columns.Add("LIQUIDO", typeof(double));
+            DataRow lin = null;
+            DataRow linSet = null;
+            double totVant = 0, totDesc = 0;
+            foreach (DataRow dr in ds.Tables[0].Rows)
+            {
+                if (linSet == null || !linSet["SETOR_SERVI"].ToString().Equals(dr["SETOR_SERVI"].ToString()))
+                {
+                    linSet = tbl.NewRow();
+                    linSet["SETOR_SERVI"] = dr["SETOR_SERVI"].ToString();
+                    linSet["DESCR_SETOR"] = "TOTAL " + dr["DESCR_SETOR"].ToString();
+                    linSet["EMPRE_SERVI"] = "";
+                    linSet["DESCR_SECRE"] = "";
+                    linSet["VANTAGEM"] = 0;
+                    linSet["DESCONTO"] = 0;
+                    linSet["LIQUIDO"] = 0;
+                    tbl.Rows.Add(linSet);
+                    lin = null;
+                }
+                if (lin == null || !lin["EMPRE_SERVI"].ToString().Equals(dr["EMPRE_SERVI"].ToString()))
+                {
+                    lin = tbl.NewRow();
+                    lin["SETOR_SERVI"] = dr["SETOR_SERVI"].ToString();
+                    lin["DESCR_SETOR"] = dr["DESCR_SETOR"].ToString();
+                    lin["EMPRE_SERVI"] = dr["EMPRE_SERVI"].ToString();
+                    lin["DESCR_SECRE"] = dr["DESCR_SECRE"].ToString().Equals("") ? "UO " + dr["EMPRE_SERVI"].ToString() : dr["DESCR_SECRE"].ToString();
+                    lin["VANTAGEM"] = 0;
+                    lin["DESCONTO"] = 0;
+                    lin["LIQUIDO"] = 0;
+                    // Detail rows go before the subdivision total.
+                    tbl.Rows.InsertAt(lin, tbl.Rows.IndexOf(linSet));
+                }
+                double vlr = Funcoes.StrToCurr(dr["TOTAL"].ToString());
+                string cpo = dr["TIPO_EVENT"].ToString().Equals("D") ? "DESCONTO" : "VANTAGEM";
+                lin[cpo] = (double)lin[cpo] + vlr;
+                linSet[cpo] = (double)linSet[cpo] + vlr;
+                if (cpo.Equals("DESCONTO")) totDesc += vlr; else totVant += vlr;
+            }
+            ds.Dispose();
+            foreach (DataRow dr in tbl.Rows)
+                dr["LIQUIDO"] = (double)dr["VANTAGEM"] - (double)dr["DESCONTO"];
+            if (tbl.Rows.Count > 0)
+                tbl.Rows.Add("", "TOTAL GERAL", "", "", totVant, totDesc, totVant - totDesc);
+
+            listTotUOVinc.DataSource = tbl;
+            listTotUOVinc.Columns["SETOR_SERVI"].Visible = false;
+            listTotUOVinc.Columns["EMPRE_SERVI"].HeaderText = "Cód.UO";
+            listTotUOVinc.Columns["EMPRE_SERVI"].Width = 60;
+            listTotUOVinc.Columns["DESCR_SECRE"].HeaderText = "Unidade Orçamentária";
+            listTotUOVinc.Columns["DESCR_SECRE"].Width = 330;
+            listTotUOVinc.Columns["DESCR_SETOR"].HeaderText = "Subdivisão";
+            listTotUOVinc.Columns["DESCR_SETOR"].Width = 230;
+            foreach (string col in new string[] { "VANTAGEM", "DESCONTO", "LIQUIDO" })
+            {
+                listTotUOVinc.Columns[col].DefaultCellStyle.Format = "N2";
+                listTotUOVinc.Columns[col].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+                listTotUOVinc.Columns[col].Width = 110;
+            }
+            listTotUOVinc.Columns["VANTAGEM"].HeaderText = "Vantagens";
+            listTotUOVinc.Columns["DESCONTO"].HeaderText = "Descontos";
+            listTotUOVinc.Columns["LIQUIDO"].HeaderText = "Líquido";
+
+            sql = "select PR.TIPO_GPS, sum(PR.BASE_CALCU) as BASE_CALCU, sum(PR.VALOR_PATRO) as VALOR_PATRO from INTEG_PREVIDENCIA PR " +
+                  "where PR.CODIG_FOLHA = '" + FUltFolClic.ToString() + "' group by PR.TIPO_GPS order by PR.TIPO_GPS";
+            ds = FIntResum.getDataSet(sql);
+            listPrevid.DataSource = ds.Tables[0];
+            listPrevid.Columns["TIPO_GPS"].HeaderText = "Guia";
+            listPrevid.Columns["TIPO_GPS"].Width = 45;
+            listPrevid.Columns["BASE_CALCU"].HeaderText = "Base";
+            listPrevid.Columns["BASE_CALCU"].DefaultCellStyle.Format = "N2";
+            listPrevid.Columns["BASE_CALCU"].Width = 105;
+            listPrevid.Columns["VALOR_PATRO"].HeaderText = "Patronal";
+            listPrevid.Columns["VALOR_PATRO"].DefaultCellStyle.Format = "N2";
+            listPrevid.Columns["VALOR_PATRO"].Width = 100;
+            ds.Dispose();
+            utils.finalParada();
+            exibEvent();
+        }
+
+        /// <summary>
+        /// Events of the UO and subdivision of the current totals line (a subdivision total shows
+        /// all its UOs, the general total the whole folha). Discounts have no VANTAGEM value.
+        /// </summary>
+        private void exibEvent()
+        {
+            if (listTotUOVinc.CurrentRow == null)
+            {
+                listEvtos.DataSource = null;
+                return;
+            }
+            string setor = listTotUOVinc.CurrentRow.Cells["SETOR_SERVI"].Value.ToString();
+            string uo = listTotUOVinc.CurrentRow.Cells["EMPRE_SERVI"].Value.ToString();
+            string sql = "select RF.CODIG_EVENT, EV.DESCR_TIPEV, EV.CONTA_EVENT, RF.TIPO_EVENT, sum(RF.TOTAL_EVENT) as TOTAL from INTEG_RESUMO RF " +
+                         "left join INTEG_EVENTO EV on RF.CODIG_EVENT = EV.CODIG_TIPEV where RF.CODIG_FOLHA = '" + FUltFolClic.ToString() + "'";
+            if (!setor.Equals(""))
+                sql += " and RF.SETOR_SERVI = '" + setor.Replace("'", "''") + "'";
+            if (!uo.Equals(""))
+                sql += " and RF.EMPRE_SERVI = '" + uo.Replace("'", "''") + "'";
+            sql += " group by RF.CODIG_EVENT, EV.DESCR_TIPEV, EV.CONTA_EVENT, RF.TIPO_EVENT order by RF.TIPO_EVENT desc, RF.CODIG_EVENT";
+            DataSet ds = FIntResum.getDataSet(sql);
+            DataTable tbl = new DataTable();
+            tbl.Columns.Add("CODIG_EVENT");
+            tbl.Columns.Add("DESCR_TIPEV");
+            tbl.Columns.Add("CONTA_EVENT");
+            tbl.Columns.Add("VANTAGEM");
+            tbl.Columns.Add("DESCONTO");
+            foreach (DataRow dr in ds.Tables[0].Rows)
+            {
+                string vlr = Funcoes.StrToCurr(dr["TOTAL"].ToString()).ToString("N2");
+                bool ehDesc = dr["TIPO_EVENT"].ToString().Equals("D");
+                tbl.Rows.Add(dr["CODIG_EVENT"].ToString(), dr["DESCR_TIPEV"].ToString(), dr["CONTA_EVENT"].ToString(),
+                             ehDesc ? "" : vlr, ehDesc ? vlr : "");
+            }
+            ds.Dispose();
+            listEvtos.DataSource = tbl;
+            listEvtos.Columns["CODIG_EVENT"].HeaderText = "Evento";
+            listEvtos.Columns["CODIG_EVENT"].Width = 60;
+            listEvtos.Columns["DESCR_TIPEV"].HeaderText = "Descrição";
+            listEvtos.Columns["DESCR_TIPEV"].Width = 300;
+            listEvtos.Columns["CONTA_EVENT"].HeaderText = "Conta";
+            listEvtos.Columns["CONTA_EVENT"].Width = 60;
+            listEvtos.Columns["VANTAGEM"].HeaderText = "Vantagem";
+            listEvtos.Columns["VANTAGEM"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            listEvtos.Columns["VANTAGEM"].Width = 110;
+            listEvtos.Columns["DESCONTO"].HeaderText = "Desconto";
+            listEvtos.Columns["DESCONTO"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            listEvtos.Columns["DESCONTO"].Width = 110;
+        }
+
         private void btnNovResum_Click(object sender, EventArgs e)
         {
            DialogResult resp = DialogResult.Cancel;

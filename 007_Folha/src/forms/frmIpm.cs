@@ -138,7 +138,7 @@ namespace Folha.forms {
             Ipm vObj = new Ipm();
             frmCadIpm frm = new frmCadIpm();
             frm.Objeto = vObj;
-            frm.TpAbert = ShowFormCad.Incluir;
+            frm.TpAbert = ShowFormCad.tpInserir;
             frm.ShowDialog();frm.Dispose();
             // FUltcomp is cleared before reloading so the newest start month is read again from
             // the fresh data.
@@ -159,7 +159,7 @@ namespace Folha.forms {
             if (vObj.setVlrObjChave()) {
                 frmCadIpm frm = new frmCadIpm();
                 frm.Objeto = vObj;
-                frm.TpAbert = ShowFormCad.Alterar;
+                frm.TpAbert = ShowFormCad.tpAlterar;
                 frm.ShowDialog();frm.Dispose();
                 if (frm.HouvAlter) {
                     FUltcomp = "";

@@ -263,7 +263,7 @@ namespace Folha.forms
             Irrf objeto = new Irrf();
             frmCadIrrf objFrm = new frmCadIrrf();
             objFrm.Objeto = objeto;
-            objFrm.TpAbert = Tipos.ShowFormCad.Create;
+            objFrm.TpAbert = Tipos.ShowFormCad.tpInserir;
             objFrm.ShowDialog();
             objFrm.Dispose();
             // HouvAlter is read after Dispose, so it must remain readable on a disposed form.
@@ -293,7 +293,7 @@ namespace Folha.forms
             if(objeto.setVlrObjChave()){
             	frmCadIrrf objFrm = new frmCadIrrf();
             	objFrm.Objeto = objeto;
-            	objFrm.TpAbert = Tipos.ShowFormCad.Edit;
+            	objFrm.TpAbert = Tipos.ShowFormCad.tpAlterar;
                 objFrm.ShowDialog();
                 objFrm.Dispose();
                 if(objFrm.HouvAlter ){

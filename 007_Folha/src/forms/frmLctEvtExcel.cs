@@ -924,11 +924,11 @@ namespace Folha.forms
                                             Afastamento afast = new Afastamento();
                                             afast.CodVincul.Value = codVincDep;
                                             SitFuncional sitServ = afast.getSitVinc(compRF, null, 0);
-                                            if (sitServ.NoMes != SitFunc.Ativo &&
-                                               sitServ.NoMes != SitFunc.Licença &&
-                                               sitServ.NoMes != SitFunc.AfastDoenç &&
-                                               sitServ.NoMes != SitFunc.LicençaPrêmio &&
-                                               sitServ.NoMes != SitFunc.LicenSindicl)
+                                            if (sitServ.NoMes != SitFunc.stAtivo &&
+                                               sitServ.NoMes != SitFunc.stLicRemun &&
+                                               sitServ.NoMes != SitFunc.stBenInss &&
+                                               sitServ.NoMes != SitFunc.stLicPrem &&
+                                               sitServ.NoMes != SitFunc.stEleicao)
                                                 colRetOrig = "3";
                                             afast = null;
                                             sitServ = null;

@@ -144,12 +144,12 @@ namespace Folha.forms
                 string str = "ORACLE";
                 string str2 = infoBD.ObjConexao.Path;
                 string str3 = str2;
-                if (infoBD.ObjConexao.BancoDados == Conexao.Banco.FIREBIRD)
+                if (infoBD.ObjConexao.BancoDados == Conexao.Banco.Firebird)
                 {
                     str3 = infoBD.Conn.Database;
                     str = "FIREBIRD";
                 }
-                else if (infoBD.ObjConexao.BancoDados == Conexao.Banco.POSTGRESQL)
+                else if (infoBD.ObjConexao.BancoDados == Conexao.Banco.PostgreSql)
                 {
                     str3 = infoBD.Conn.Database;
                     str = "POSTGRESQL";
@@ -381,12 +381,12 @@ namespace Folha.forms
                 FPathBD = "";
                 ajustExibBbnRest();
                 if (listBDs.CurrentRow.Cells["DESCR_SGDB"].Value.ToString().Equals("ORACLE"))
-                    infoBD.Banco = Conexao.Banco.ORACLE;
+                    infoBD.Banco = Conexao.Banco.Oracle;
                 else if (listBDs.CurrentRow.Cells["DESCR_SGDB"].Value.ToString().Equals("POSTGRESQL"))
-                    infoBD.Banco = Conexao.Banco.POSTGRESQL;
+                    infoBD.Banco = Conexao.Banco.PostgreSql;
                 else
                 {
-                    infoBD.Banco = Conexao.Banco.FIREBIRD;
+                    infoBD.Banco = Conexao.Banco.Firebird;
                     FPathBD = listBDs.CurrentRow.Cells["DESCR_DIRET"].Value.ToString();
                 }
             }
@@ -414,14 +414,14 @@ namespace Folha.forms
                 // The extracted file is expected at temp\<cnpj>0 with extension .FDB for Oracle,
                 // .FBK for Firebird and .FPG for PostgreSQL.
                 string arqGDB = tmp + "\\" + Empresa.Cnpj + "0.FDB";
-                if (infoBD.Banco == Conexao.Banco.FIREBIRD)
+                if (infoBD.Banco == Conexao.Banco.Firebird)
                 {
                     // FPathBD is static so this static method can reach it. It is set only while a
                     // Firebird row is selected.
                     infoBD.ObjConexao.Path = FPathBD;
                     arqGDB = arqGDB.Replace(".FDB", ".FBK");
                 }
-                else if (infoBD.Banco == Conexao.Banco.POSTGRESQL)
+                else if (infoBD.Banco == Conexao.Banco.PostgreSql)
                     arqGDB = arqGDB.Replace(".FDB", ".FPG");
 
                 bool houvArqTmp = false;
@@ -443,17 +443,17 @@ namespace Folha.forms
                 else
                     Backup.desCompWinRar(arquivoBkp, tmp, ref nomArqDes);
                 
-                if (infoBD.Banco == Conexao.Banco.POSTGRESQL)
+                if (infoBD.Banco == Conexao.Banco.PostgreSql)
                 {
                 }
                 // An empty name from desCompWinRar means extraction failed.
                 if (nomArqDes.Equals(""))
                     Funcao.msgErroSimpl("Não foi possível descompactar o arquivo de Backup!\nComo sugestão, renomeie a extensão do arquivo de Back-up para .rar e tente extrair o arquivo manualmente. Se conseguir extrair, copie o arquivo extraído para o diretório "+tmp+" e repita a restauração apontando para esse arquivo que foi copiado para o diretorio temporário.");
                 else
-                    if (Path.GetExtension(nomArqDes).ToLower().Equals(".fbk") && infoBD.Banco == Conexao.Banco.ORACLE)
+                    if (Path.GetExtension(nomArqDes).ToLower().Equals(".fbk") && infoBD.Banco == Conexao.Banco.Oracle)
                         Funcao.msgErroSimpl("Esse arquivo descompactado é Firebird e o Banco Solicitado Oracle!!!");
                     else
-                        if (Path.GetExtension(nomArqDes).ToUpper().Equals(".FDB") && infoBD.Banco == Conexao.Banco.FIREBIRD)
+                        if (Path.GetExtension(nomArqDes).ToUpper().Equals(".FDB") && infoBD.Banco == Conexao.Banco.Firebird)
                             Funcao.msgErroSimpl("Esse arquivo descompactado é Oracle e o Banco Solicitado Firebird!!!");
                         else
                         {
@@ -461,7 +461,7 @@ namespace Folha.forms
                             // name returned by the extraction.
                             Backup.restBack(arqGDB, true);
                             // After any restore, the global DBMS selection is left as Firebird.
-                            infoBD.Banco = Conexao.Banco.FIREBIRD;
+                            infoBD.Banco = Conexao.Banco.Firebird;
                             // A temp file that already existed before the restore is kept. Only a
                             // freshly extracted one is removed.
                             if (!houvArqTmp)
@@ -482,7 +482,7 @@ namespace Folha.forms
             string cnpj = Funcao.soNumero(listBDs.CurrentRow.Cells["CNPJ_INSTI"].Value.ToString());
             if (cnpj.Equals(""))
             {
-                Conexao conn = new Conexao(Conexao.Banco.FIREBIRD, "FOLHA", true, listBDs.CurrentRow.Cells["DESCR_DIRET"].Value.ToString(), "SYSDBA", "masterkey");
+                Conexao conn = new Conexao(Conexao.Banco.Firebird, "FOLHA", listBDs.CurrentRow.Cells["DESCR_DIRET"].Value.ToString(), "SYSDBA", "masterkey");
                 IDbConnection conexao = conn.getConexao();
                 try
                 {

@@ -273,7 +273,7 @@ namespace Folha.forms
                         // use plain DROP.
                         if (cpo.ExecBco.alterBD(sql))
                         {
-                            if (cpo.ExecBco.ObjConexao.BancoDados == Conexao.Banco.FireBird)
+                            if (cpo.ExecBco.ObjConexao.BancoDados == Conexao.Banco.Firebird)
                                 sql = "ALTER TABLE " + cpo.Tabela.Value.ToString() + " DROP COLUMN " + cpo.Campo.Value.ToString();
                             else
                                 sql = "ALTER TABLE " + cpo.Tabela.Value.ToString() + " DROP " + cpo.Campo.Value.ToString();

@@ -99,7 +99,7 @@ namespace Folha.forms
             frmCadDepend frmDep = new frmCadDepend(codServi);
 
             frmDep.Objeto = dep;
-            frmDep.TpAbert = ShowFormCad.Inserir;
+            frmDep.TpAbert = ShowFormCad.tpInserir;
             frmDep.ShowDialog();
 
             // Holds only the outcome of the latest add, edit or delete, not an accumulation.
@@ -121,7 +121,7 @@ namespace Folha.forms
 			
 			frmCadDepend frmDep = new frmCadDepend(codServi);
             frmDep.Objeto = dep;
-            frmDep.TpAbert = ShowFormCad.Alterar;
+            frmDep.TpAbert = ShowFormCad.tpAlterar;
             frmDep.ShowDialog();
 
             altDepen = (frmDep.HouvAlter);

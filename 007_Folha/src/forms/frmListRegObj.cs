@@ -91,7 +91,7 @@ namespace Folha.forms
         foreach (SYRELINField g in formC.Objeto.Campos)
           if (g.isChavPrim) g.Value = listRegist.CurrentRow.Cells[g.NomField].Value.ToString();
         formC.Objeto.setVlrObjChave();
-        formC.TpAbert = Componentes.SYRELIN.Bases.Tipos.ShowFormCad.AlterRegist;
+        formC.TpAbert = Componentes.SYRELIN.Bases.Tipos.ShowFormCad.tpAlterar;
         if (codPadrao.Equals(""))
         {
           EscSiope fCons   = new EscSiope();
@@ -185,7 +185,7 @@ namespace Folha.forms
           foreach (SYRELINField g in formC.Objeto.Campos)
             if (g.isChavPrim) g.Value = listRegist.CurrentRow.Cells[g.NomField].Value.ToString();
           formC.Objeto.setVlrObjChave();
-          formC.TpAbert = Componentes.SYRELIN.Bases.Tipos.ShowFormCad.AlterRegist;
+          formC.TpAbert = Componentes.SYRELIN.Bases.Tipos.ShowFormCad.tpAlterar;
           formC.ShowDialog();
           if (formC.HouvAlter)
           {

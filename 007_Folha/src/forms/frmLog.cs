@@ -1390,7 +1390,7 @@ namespace Folha.forms
                     }
                     else
                     {
-                        infoBD.ObjConeLog = new Conexao(Conexao.Banco.FBird, "LOG", pathLog, "SYSDBA", "PLACEHOLDER_SENHA");
+                        infoBD.ObjConeLog = new Conexao(Conexao.Banco.Firebird, "LOG", pathLog, "SYSDBA", "PLACEHOLDER_SENHA");
                         infoBD.ConnLog = infoBD.ObjConeLog.getConexao();
                         infoBD.ConnLog.Open();
                         pChekPlus = true;

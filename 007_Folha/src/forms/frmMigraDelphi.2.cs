@@ -589,7 +589,7 @@ namespace Folha.forms {
                         arq.WriteLine(utils.fmtTextArq('A', dr["CODIG_VINCU"].ToString(), 15) +
                             utils.fmtTextArq('A', dr["CPF_SERVI"].ToString(), 15) +
                             utils.fmtTextArq('A', dr["NOMES_SERVI"].ToString(), 50) +
-                            Funcao.inserCarac(Tipos.Align.Right, vlrPerd.ToString("n"), 13, Convert.ToChar(" ")));
+                            Funcao.inserCarac(Tipos.Align.left, vlrPerd.ToString("n"), 13, Convert.ToChar(" ")));
                         totVlrPerd += vlrPerd;
                     }
                 }

@@ -127,7 +127,7 @@ namespace Folha.forms
 
             // A new connection object is built on every click from whatever text the user left in
             // edtBDDirf.
-            objConexaoAntigo = new Componentes.SYRELIN.Bases.Conexao(Componentes.SYRELIN.Bases.Conexao.Banco.FBIRD_2_1, "FOLHA", edtBDDirf.Text, "SYSDBA", "masterkey");
+            objConexaoAntigo = new Componentes.SYRELIN.Bases.Conexao(Componentes.SYRELIN.Bases.Conexao.Banco.Firebird, "FOLHA", edtBDDirf.Text, "SYSDBA", "masterkey");
             ConnAntigo = objConexaoAntigo.getConexao();
             try
             {

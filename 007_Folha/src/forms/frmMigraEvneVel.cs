@@ -19,7 +19,7 @@ namespace Folha.forms
     /// DIARIAS and AVALIA come from the last-exercise folder, and the financial step asks for the
     /// parent folder of all exercises.
     /// </summary>
-    public class frmMigraEvneVel : Folha.forms.comum.frmDialogo
+    public class frmMigraEvneVel : Folha.forms.frmDialogo
     {
         private System.Windows.Forms.CheckBox chBxSemMsg;
         private System.Windows.Forms.Label label1;

@@ -1350,9 +1350,7 @@ namespace Folha.forms {
                             Sequencial seq = new Sequencial();
                             seq.Tabela.Value = "ESOCIAL";
                             bool tem = false;
-                            if (seq.setVlrObjChave(
-                                    new int[]{(int) Funcao.EnumTipoValObjBD.CHAVEPRINCIP}
-                                )) {
+                            if (seq.setVlrObjChave()) {
                                 pLastLot = seq.UltSequen.Value.ToString();
                                 tem = true;
                             }

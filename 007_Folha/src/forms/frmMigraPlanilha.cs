@@ -688,7 +688,7 @@ namespace Folha.forms
             string diretorio = Componentes.SYRELIN.Bases.Funcao.getDirArq(frmMigraAssPub.getPathConfTpEvt(""));
             bool ehDBF = false;
             if (ObjCnx != null)
-                ehDBF = (ObjCnx.BancoDados == Componentes.SYRELIN.Bases.Conexao.Banco.MSAccess);
+                ehDBF = (ObjCnx.BancoDados == Componentes.SYRELIN.Bases.Conexao.Banco.Access);
             // A file is requested only when there is no source connection. With Conn set, or with
             // an Access connection, ObjCnx must be set. The config files are then looked up next
             // to its path when that file exists.
@@ -879,7 +879,7 @@ namespace Folha.forms
                         DataSet dsFiltro;
                         utils.inicParada("Aguarde, abrindo a tabela...");
                         Application.DoEvents();
-                        if (ObjCnx.BancoDados == Componentes.SYRELIN.Bases.Conexao.Banco.MSAccess)
+                        if (ObjCnx.BancoDados == Componentes.SYRELIN.Bases.Conexao.Banco.Access)
                             dsFiltro = frmMigraEvneVel.getDSDbase(sSql, ObjCnx.Path);
                         else
                             dsFiltro = ObjCnx.getDataSet(sSql, ref Conn);

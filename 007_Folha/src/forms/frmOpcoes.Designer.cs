@@ -35,6 +35,7 @@ namespace Folha.forms
             this.panel2.SuspendLayout();
             this.panel1.SuspendLayout();
             this.SuspendLayout();
+            this.ClientSize = new System.Drawing.Size(428, 127);
             // 
             // btnOk
             // 
@@ -42,23 +43,20 @@ namespace Folha.forms
             // 
             // panel2
             // 
-            this.panel2.Location = new System.Drawing.Point(5, 112);
-            this.panel2.Margin = new System.Windows.Forms.Padding(5);
+            this.panel2.Location = new System.Drawing.Point(4, 91);
             // 
             // panel1
             // 
             this.panel1.Controls.Add(this.rbOpcao_2);
             this.panel1.Controls.Add(this.rbOpcao_1);
-            this.panel1.Margin = new System.Windows.Forms.Padding(5);
-            this.panel1.Size = new System.Drawing.Size(533, 99);
+            this.panel1.Size = new System.Drawing.Size(420, 81);
             // 
             // rbOpcao_2
             // 
             this.rbOpcao_2.AutoSize = true;
-            this.rbOpcao_2.Location = new System.Drawing.Point(15, 54);
-            this.rbOpcao_2.Margin = new System.Windows.Forms.Padding(4);
+            this.rbOpcao_2.Location = new System.Drawing.Point(15, 40);
             this.rbOpcao_2.Name = "rbOpcao_2";
-            this.rbOpcao_2.Size = new System.Drawing.Size(159, 25);
+            this.rbOpcao_2.Size = new System.Drawing.Size(130, 20);
             this.rbOpcao_2.TabIndex = 6;
             this.rbOpcao_2.Text = "Texto da opção 2";
             this.rbOpcao_2.UseVisualStyleBackColor = true;
@@ -67,10 +65,9 @@ namespace Folha.forms
             // 
             this.rbOpcao_1.AutoSize = true;
             this.rbOpcao_1.Checked = true;
-            this.rbOpcao_1.Location = new System.Drawing.Point(15, 19);
-            this.rbOpcao_1.Margin = new System.Windows.Forms.Padding(4);
+            this.rbOpcao_1.Location = new System.Drawing.Point(15, 12);
             this.rbOpcao_1.Name = "rbOpcao_1";
-            this.rbOpcao_1.Size = new System.Drawing.Size(159, 25);
+            this.rbOpcao_1.Size = new System.Drawing.Size(130, 20);
             this.rbOpcao_1.TabIndex = 5;
             this.rbOpcao_1.TabStop = true;
             this.rbOpcao_1.Text = "Texto da opção 1";
@@ -78,10 +75,8 @@ namespace Folha.forms
             // 
             // frmOpcoes
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(9F, 19F);
+            this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 16F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(544, 154);
-            this.Margin = new System.Windows.Forms.Padding(5, 6, 5, 6);
             this.Name = "frmOpcoes";
             this.Text = "Selecione uma opção:";
             this.panel2.ResumeLayout(false);

@@ -37,6 +37,7 @@ namespace Folha.forms
             this.panel2.SuspendLayout();
             this.panel1.SuspendLayout();
             this.SuspendLayout();
+            this.ClientSize = new System.Drawing.Size(428, 155);
             // 
             // btnOk
             // 
@@ -44,24 +45,21 @@ namespace Folha.forms
             // 
             // panel2
             // 
-            this.panel2.Location = new System.Drawing.Point(5, 147);
-            this.panel2.Margin = new System.Windows.Forms.Padding(5);
+            this.panel2.Location = new System.Drawing.Point(4, 119);
             // 
             // panel1
             // 
             this.panel1.Controls.Add(this.rbOpcao_3);
             this.panel1.Controls.Add(this.rbOpcao_2);
             this.panel1.Controls.Add(this.rbOpcao_1);
-            this.panel1.Margin = new System.Windows.Forms.Padding(5);
-            this.panel1.Size = new System.Drawing.Size(533, 134);
+            this.panel1.Size = new System.Drawing.Size(420, 109);
             // 
             // rbOpcao_3
             // 
             this.rbOpcao_3.AutoSize = true;
-            this.rbOpcao_3.Location = new System.Drawing.Point(15, 89);
-            this.rbOpcao_3.Margin = new System.Windows.Forms.Padding(4);
+            this.rbOpcao_3.Location = new System.Drawing.Point(15, 68);
             this.rbOpcao_3.Name = "rbOpcao_3";
-            this.rbOpcao_3.Size = new System.Drawing.Size(159, 25);
+            this.rbOpcao_3.Size = new System.Drawing.Size(130, 20);
             this.rbOpcao_3.TabIndex = 7;
             this.rbOpcao_3.Text = "Texto da opção 3";
             this.rbOpcao_3.UseVisualStyleBackColor = true;
@@ -69,10 +67,9 @@ namespace Folha.forms
             // rbOpcao_2
             // 
             this.rbOpcao_2.AutoSize = true;
-            this.rbOpcao_2.Location = new System.Drawing.Point(15, 54);
-            this.rbOpcao_2.Margin = new System.Windows.Forms.Padding(4);
+            this.rbOpcao_2.Location = new System.Drawing.Point(15, 40);
             this.rbOpcao_2.Name = "rbOpcao_2";
-            this.rbOpcao_2.Size = new System.Drawing.Size(159, 25);
+            this.rbOpcao_2.Size = new System.Drawing.Size(130, 20);
             this.rbOpcao_2.TabIndex = 6;
             this.rbOpcao_2.Text = "Texto da opção 2";
             this.rbOpcao_2.UseVisualStyleBackColor = true;
@@ -81,10 +78,9 @@ namespace Folha.forms
             // 
             this.rbOpcao_1.AutoSize = true;
             this.rbOpcao_1.Checked = true;
-            this.rbOpcao_1.Location = new System.Drawing.Point(15, 19);
-            this.rbOpcao_1.Margin = new System.Windows.Forms.Padding(4);
+            this.rbOpcao_1.Location = new System.Drawing.Point(15, 12);
             this.rbOpcao_1.Name = "rbOpcao_1";
-            this.rbOpcao_1.Size = new System.Drawing.Size(159, 25);
+            this.rbOpcao_1.Size = new System.Drawing.Size(130, 20);
             this.rbOpcao_1.TabIndex = 5;
             this.rbOpcao_1.TabStop = true;
             this.rbOpcao_1.Text = "Texto da opção 1";
@@ -92,10 +88,8 @@ namespace Folha.forms
             // 
             // frmOpcoes3
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(9F, 19F);
+            this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 16F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(544, 189);
-            this.Margin = new System.Windows.Forms.Padding(5, 6, 5, 6);
             this.Name = "frmOpcoes3";
             this.Text = "Selecione uma opção:";
             this.panel2.ResumeLayout(false);

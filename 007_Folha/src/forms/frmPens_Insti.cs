@@ -130,7 +130,7 @@ namespace Folha.forms
         private void frmPens_Insti_Shown(object sender, EventArgs e)
         {
             // The New button is hidden, so a form opened only for a new record starts it here.
-            if (TpAbert == ShowFormCad.SomenteNovo) clicNovo(null, null);
+            if (TpAbert == ShowFormCad.tpInserir) clicNovo(null, null);
 
             BefCcSalv += new frmCadastro.BefCcSalvEventHandler(antClicSalv);
 

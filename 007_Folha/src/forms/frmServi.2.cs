@@ -413,7 +413,7 @@ namespace Folha.forms
 			// A filled marital status is left-padded with zeros to two characters before saving,
 			// so "3" is stored as "03".
 			if (!((Servidor)Objeto).EstCivil.Value.ToString().Equals("")) //Valida se EsCivil do Servidor esta preenchido...
-				((Servidor)Objeto).EstCivil.Value = Funcao.inserCarac(Componentes.SYRELIN.Bases.Tipos.Align.ALRight, ((Servidor)Objeto).EstCivil.Value.ToString(), 2, Convert.ToChar("0"));
+				((Servidor)Objeto).EstCivil.Value = Funcao.inserCarac(Componentes.SYRELIN.Bases.Tipos.Align.left, ((Servidor)Objeto).EstCivil.Value.ToString(), 2, Convert.ToChar("0"));
 		}
 
 		/// <summary>

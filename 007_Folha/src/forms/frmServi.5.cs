@@ -112,10 +112,10 @@ namespace Folha.forms
 			
 			carrListServ(true, "", -999999999);
 			
-			if (((Servidor) Objeto).State != State.seIdle)
+			if (((Servidor) Objeto).State != State.dsBrowse)
 			{
-				Objeto.State = State.seIdle;
-				((Servidor) Objeto).State = State.seIdle;
+				Objeto.State = State.dsBrowse;
+				((Servidor) Objeto).State = State.dsBrowse;
 			}
 			
 			rbDefic_Nenhum.Checked = true;

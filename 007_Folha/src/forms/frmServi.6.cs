@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using Componentes.SYRELIN.Bases;
 using Componentes.SYRELIN.Bases.Controle;
 using static Componentes.SYRELIN.Bases.Tipos;
-using Componentes.SYRELIN.Bases.Tipos.NotBanco;
 using comum;
 using Folha.classes;
 
@@ -155,7 +154,7 @@ namespace Folha.forms
 
             frmAfastamento frm = new frmAfastamento(servV);
             frm.Objeto = afast;
-            frm.TpAbert = ShowFormCad.showModal;
+            frm.TpAbert = ShowFormCad.tpInserir;
             frm.ShowDialog();
             // The payroll summary is adjusted only when the leave form reports that fixed events
             // were changed.
@@ -179,7 +178,7 @@ namespace Folha.forms
 
             frmAfastamento frm = new frmAfastamento(servV);
             frm.Objeto = afast;
-            frm.TpAbert = ShowFormCad.showEdit;
+            frm.TpAbert = ShowFormCad.tpAlterar;
             frm.ShowDialog();
             if (frm.AttEfFixo) ajustEvtAfast(servV, this.getResFolMes(edtMatricula.Text));
             frm.Dispose();
@@ -340,7 +339,7 @@ namespace Folha.forms
             // stays out of Select state.
             if (!utils.posDGV(listaServ, "CODIG_SERVI", chavServidor.ToString()))
                 MessageBox.Show("Não foi posicionado corretamente no servidor!!!");
-            else ((Servidor)Objeto).State = State.Select;
+            else ((Servidor)Objeto).State = State.dsBrowse;
             forcAjustDadFrm();
             // Adjustment runs a second time when the name is still blank after the first pass.
             if (edtNome.Text.Trim().Equals("")) forcAjustDadFrm();
@@ -349,7 +348,7 @@ namespace Folha.forms
         private void EdtCPFLeave(object sender, EventArgs e)
         {
             if (taCancelando()) return;
-            if (((Servidor)Objeto).State == State.Insert || ((Servidor)Objeto).State == State.Update)
+            if (((Servidor)Objeto).State == State.dsInsert || ((Servidor)Objeto).State == State.dsEdit)
             {
                 // The 11-digit CPF check is skipped when empty CPFs are allowed; the duplicate
                 // lookup below runs either way.
@@ -366,7 +365,7 @@ namespace Folha.forms
                 servAux.Cpf.Value = Funcao.soNumero(edtCPF.Text);
                 if (servAux.setVlrObjChave())
                 {
-                    if (((Servidor)Objeto).State == State.Insert)
+                    if (((Servidor)Objeto).State == State.dsInsert)
                     {
                         if (MessageBox.Show("Esse documento já existe. Deseja posicionar no Funcionario?", "SYRELIN Soluções",
                          MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -394,7 +393,7 @@ namespace Folha.forms
                             if (MessageBox.Show("Esse documento já existe. Deseja posicionar no Funcionario?", "SYRELIN Soluções",
                                 MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                             {
-                                ((Servidor)Objeto).State = State.Select;
+                                ((Servidor)Objeto).State = State.dsBrowse;
                                 forcPosChave(Funcoes.StrToInt(servAux.Chave.Value.ToString()));
                             }
                             else edtCPF.Focus();
@@ -408,7 +407,7 @@ namespace Folha.forms
         {
             if (taCancelando()) return;
             // An empty PIS/PASEP is not validated or checked for duplicates.
-            if ((((Servidor)Objeto).State == State.Insert || ((Servidor)Objeto).State == State.Update) &&
+            if ((((Servidor)Objeto).State == State.dsInsert || ((Servidor)Objeto).State == State.dsEdit) &&
                      !Funcao.soNumero(edtPasep.Text).Equals(""))
             {
                 if (!Funcao.PisOK(edtPasep.Text))
@@ -422,15 +421,15 @@ namespace Folha.forms
                     servAux = servAux.getServByPsp(edtPasep.Text);
                     if (!Funcao.chavNula(servAux))
                     {
-                        if (((Servidor)Objeto).State == State.Insert)
+                        if (((Servidor)Objeto).State == State.dsInsert)
                         {
                             if (MessageBox.Show("Esse PASEP já existe. Deseja posicionar no Funcionario?", "SYRELIN Soluções",
                              MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                             {
                                 forcPosChave(Funcoes.StrToInt(servAux.Chave.Value.ToString()));
-                                ((Servidor)Objeto).State = State.Delete;
+                                ((Servidor)Objeto).State = State.dsInactive;
                                 ((Servidor)Objeto).setControlObjeto(this);
-                                ((Servidor)Objeto).State = State.Select;
+                                ((Servidor)Objeto).State = State.dsBrowse;
                             }
                             else edtPasep.Focus();
                         }
@@ -440,7 +439,7 @@ namespace Folha.forms
                                 MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                             {
                                 forcPosChave(Funcoes.StrToInt(servAux.Chave.Value.ToString()));
-                                ((Servidor)Objeto).State = State.Select;
+                                ((Servidor)Objeto).State = State.dsBrowse;
                             }
                             else edtPasep.Focus();
                         }
@@ -455,7 +454,7 @@ namespace Folha.forms
             if (taCancelando()) return;
             auxVB.auxVB FuncVB = new auxVB.auxVB();
 
-            if (((Servidor)Objeto).State == State.Insert || ((Servidor)Objeto).State == State.Update)
+            if (((Servidor)Objeto).State == State.dsInsert || ((Servidor)Objeto).State == State.dsEdit)
             {
                 // A title that fails validation is still accepted when its digits are empty or
                 // just "0".
@@ -525,7 +524,7 @@ namespace Folha.forms
                 afas.setDesObj();
                 // The leave type code is left-padded to two digits with '0', e.g. "5" becomes
                 // "05-" plus the type name.
-                Texto.WriteLine(Ini.ToString("dd/MM/yyyy") + "|" + Fim.ToString("dd/MM/yyyy") + "|" + Funcao.inserCarac(Align.Left, dr["TIPOS_AFAST"].ToString(),2,'0') + "-" + afas.Nome + "|" + dr["OBSER_AFAST"].ToString());
+                Texto.WriteLine(Ini.ToString("dd/MM/yyyy") + "|" + Fim.ToString("dd/MM/yyyy") + "|" + Funcao.inserCarac(Align.left, dr["TIPOS_AFAST"].ToString(),2,'0') + "-" + afas.Nome + "|" + dr["OBSER_AFAST"].ToString());
                 trabVez++;
             }
             while (trabVez < 25) { Texto.WriteLine("||||"); trabVez++; } Texto.Close(); Texto.Dispose();

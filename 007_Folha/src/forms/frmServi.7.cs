@@ -47,7 +47,7 @@ namespace Folha.forms
                         Objeto2 = new Event_Dest();
                         frmCadEvent_Dest frm2 = new frmCadEvent_Dest(vCodVinc, vCodEvt);
                         frm2.Objeto = Objeto2;
-                        frm2.TpAbert = ShowFormCad.Novo;
+                        frm2.TpAbert = ShowFormCad.tpInserir;
                         frm2.ShowDialog();
                         frm2.Dispose();
                     } else {
@@ -58,7 +58,7 @@ namespace Folha.forms
                             if(op2.rbOpcao_1.Checked) {
                                 frmCadEvent_Dest frm2 = new frmCadEvent_Dest(vCodVinc, vCodEvt);
                                 frm2.Objeto = Objeto2;
-                                frm2.TpAbert = ShowFormCad.Alterar;
+                                frm2.TpAbert = ShowFormCad.tpAlterar;
                                 frm2.ShowDialog();
                                 frm2.Dispose();
                             } else {
@@ -101,7 +101,7 @@ namespace Folha.forms
             Objeto.ChavServi.Value = ((Servidor)this.Objeto).Chave.Value.ToString();
             frmCadObserv frm = new frmCadObserv();
             frm.Objeto = Objeto;
-            frm.TpAbert = ShowFormCad.Novo;
+            frm.TpAbert = ShowFormCad.tpInserir;
             frm.ShowDialog();
             frm.Dispose();
             Objeto = null;
@@ -116,7 +116,7 @@ namespace Folha.forms
             utils.setVlrObj_DataGridView(listObs, ref Objeto);
             frmCadObserv frm = new frmCadObserv();
             frm.Objeto = Objeto;
-            frm.TpAbert = ShowFormCad.Alterar;
+            frm.TpAbert = ShowFormCad.tpAlterar;
             frm.ShowDialog();
             frm.Dispose();
             Objeto = null;

@@ -114,7 +114,7 @@ namespace Folha.forms
 		{
 			// Linked units are shown only for a record in the downs state with a key; the other
 			// two buttons need only a key.
-			btnUOVincul.Enabled = (unidControl.State == Componentes.SYRELIN.Bases.Tipos.State.downs && !Componentes.SYRELIN.Bases.Funcao.chavNula(unidControl));
+			btnUOVincul.Enabled = (unidControl.State == Componentes.SYRELIN.Bases.Tipos.State.dsEdit && !Componentes.SYRELIN.Bases.Funcao.chavNula(unidControl));
 			btnManCargVag.Enabled = !Componentes.SYRELIN.Bases.Funcao.chavNula(unidControl);
 			btnConfEvtAfastUC.Enabled = !Componentes.SYRELIN.Bases.Funcao.chavNula(unidControl);
 		}
@@ -132,7 +132,7 @@ namespace Folha.forms
 			if (!Componentes.SYRELIN.Bases.Funcao.chavNula(unidControl))
 			{
 				unidControl.setControlObjeto(this);
-				unidControl.State = Componentes.SYRELIN.Bases.Tipos.State.downs;
+				unidControl.State = Componentes.SYRELIN.Bases.Tipos.State.dsEdit;
 				utils.setEnabCampos(this, true);
 			}
 		}
