@@ -409,9 +409,9 @@ namespace Componentes.SYRELIN.Bases
 
         /// <summary>
         /// Replaces senha with a value derived from the digits of the user name, or from the
-        /// database name for PostgreSql. The value is right-padded with zeros to 14 characters. The
-        /// first 8 characters are then divided by 32 and cut at the comma. Example: "12345678"
-        /// padded gives 12345678, and 12345678/32 = 385802.4375, so "385802".
+        /// database name for PostgreSql. The value is left-padded with zeros to 14 characters (inserCarac
+        /// with Align.left fills on the left). The first 8 characters are then divided by 32 and cut at
+        /// the comma. Example: "12345678901234" gives 12345678/32 = 385802.4375, so "385802".
         /// </summary>
         private void ajusConOcle_Pg()
         {//deriva a senha a partir dos numeros do usuario (ou do nome do banco no PostgreSql)

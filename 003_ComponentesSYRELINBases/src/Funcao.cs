@@ -44,6 +44,15 @@ namespace Componentes.SYRELIN.Bases
 			return num;
 		}
 
+		// Digits only; the leading minus sign is kept only when comSinal is true.
+		public static string soNumero(string texto, bool comSinal)
+		{
+			string num = soNumero(texto);
+			if (!comSinal && num.StartsWith("-"))
+				num = num.Substring(1);
+			return num;
+		}
+
 		public static string soNumLet(string texto)
 		{
 			string num = "";		
@@ -1227,6 +1236,76 @@ namespace Componentes.SYRELIN.Bases
 			System.Windows.Forms.MessageBox.Show(msg, "SYRELIN Soluções", 
 				System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
 		}
+
+		#region Sistema de cartão convênio (Util.dll)
+		// IN-list of the encrypted dates (dd/MM/yyyy, as stored in CF_VENDA.DATA_VENDA) from dat1 to dat2.
+		public static string getBetwCript(DateTime dat1, DateTime dat2)
+		{
+			string ret = "";
+			for (DateTime d = dat1.Date; d <= dat2.Date; d = d.AddDays(1))
+				ret += (ret.Equals("") ? "" : ", ") + "'" + getEncript(d.ToString("dd/MM/yyyy")) + "'";
+			if (ret.Equals(""))
+				ret = "''";
+			return ret;
+		}
+
+		// Company card: the card number starts with the type digit 2 (the numbers "1" and "2" alone stand for every card of the type).
+		public static bool valCartEmpr(string numCart)
+		{
+			string nr = soNumero(numCart);
+			return nr.Length > 1 && nr[0] == '2';
+		}
+
+		// Identification made by comum.Funcoes.getIDWeb(now, codAdd), accepted for five minutes either side.
+		private static bool idWebOK(string id, decimal codAdd, bool comMD5)
+		{
+			if (id == null || id.Trim().Equals(""))
+				return false;
+			DateTime agora = DateTime.Now;
+			for (int m = -5; m <= 5; m++)
+			{
+				string idAux = comum.Funcoes.getIDWeb(agora.AddMinutes(m), codAdd);
+				if (comMD5)
+					idAux = getMD5(idAux);
+				if (idAux.Equals(id))
+					return true;
+			}
+			return false;
+		}
+
+		public static bool idOK(string id)
+		{
+			return idWebOK(id, 0, false);
+		}
+
+		// The same identification sent as its MD5, as Folha sends it to the web services.
+		public static bool idOK2(string id)
+		{
+			return idWebOK(id, 0, true);
+		}
+
+		// Identification with the additional code 3.
+		public static bool idOK3(string id3)
+		{
+			return idWebOK(id3, 3, false);
+		}
+
+		// Writable folder of the card system; its txtWebCard subfolder holds the deduction files.
+		public static string getDirLivre()
+		{
+			string dir = System.IO.Path.GetTempPath();
+			if (!dir.EndsWith("\\") && !dir.EndsWith("/"))
+				dir += "\\";
+			System.IO.Directory.CreateDirectory(dir + "txtWebCard");
+			return dir;
+		}
+
+		// Deduction file of a competence for an institution.
+		public static string getNomTxtDeb(string compet, string cnpj)
+		{
+			return getDirLivre() + "txtWebCard\\" + soNumero(cnpj) + "_" + soNumero(compet) + ".txt";
+		}
+		#endregion
 
 		// Yes/No question; true when the user answers Yes.
 		public static bool msgYesNo(string msg)

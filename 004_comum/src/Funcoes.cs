@@ -927,10 +927,10 @@ namespace comum
         #endregion
 
         #region Arquivos, discos e bancos
-        /// <summary>Espaço livre da unidade em MB.</summary>
+        /// <summary>Espaço livre em MB do disco que tem a raiz da unidade (C:\ no Windows; "/" no Mono).</summary>
         public static double getUnLivre(char unidade)
         {
-            DriveInfo drv = new DriveInfo(unidade.ToString());
+            DriveInfo drv = new DriveInfo(Path.GetPathRoot(Path.GetFullPath(unidade + ":\\")));
             return drv.AvailableFreeSpace / 1048576.0;
         }
 

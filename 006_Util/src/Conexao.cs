@@ -54,7 +54,7 @@ namespace Util
 
         public IDbDataAdapter getDataAdapter(string sql, ref IDbConnection conexao)
         {
-            sql = Funcao.ajusSQL(sql);
+            sql = comum.Funcoes.ajusSQL(sql);
 
             if (conexao.State == ConnectionState.Closed)
                 conexao.Open();
@@ -96,7 +96,7 @@ namespace Util
         {
             try
             {
-                sql = Funcao.ajusSQL(sql);
+                sql = comum.Funcoes.ajusSQL(sql);
 
                 if (conexao.State == ConnectionState.Closed)
                     conexao.Open();
@@ -139,7 +139,7 @@ namespace Util
             try
             {
                 instSQL = comum.Funcoes.ajusEncrSQL(instSQL);
-                instSQL = Funcao.ajusSQL(instSQL);
+                instSQL = comum.Funcoes.ajusSQL(instSQL);
 
                 if (conexao.State == ConnectionState.Closed)
                     conexao.Open();
@@ -226,7 +226,7 @@ namespace Util
             {
                 IDbCommand cmdStatus = getCommand();
                 cmdStatus.Connection = conexao;
-                cmdStatus.CommandText = Funcao.ajusSQL(sqlStatus);
+                cmdStatus.CommandText = comum.Funcoes.ajusSQL(sqlStatus);
                 addParam(cmdStatus, "@nrcartao", nrCartao);
                 IDataReader dr = cmdStatus.ExecuteReader();
                 cmdStatus = null;
@@ -1127,7 +1127,7 @@ namespace Util
                     sql = comum.Funcoes.ajusEncrSQL(sql);
                     conexao.Open();
                     IDbCommand comando = conexao.CreateCommand();
-                    comando.CommandText = Funcao.ajusSQL(sql);
+                    comando.CommandText = comum.Funcoes.ajusSQL(sql);
                     retorno = comando.ExecuteNonQuery() > 0;
                     comando = null;
 

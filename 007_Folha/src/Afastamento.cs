@@ -452,7 +452,7 @@ namespace Folha
             return retSitFunc;
         }
         //--------------------------------------------------------
-        public SitFuncional getSitVinc(string compet, DataTable tblCAfast, int chaveServi)
+        public SitFuncional getSitVinc(string compet, DataTable tblCAfast, int chaveServi = 0)
         {
             return auxgetSitVinc(compet, tblCAfast, chaveServi, 0);
         }

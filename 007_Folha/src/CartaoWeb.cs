@@ -5,6 +5,7 @@ using Componentes.SYRELIN.Bases;
 using System.Collections;
 using comum;
 using Folha.classes;
+using Folha.algorixAtend;
 using System.IO;
 using System.Net;
 using System.Windows.Forms;

@@ -396,7 +396,7 @@ namespace Folha
 		/// </summary>
 		/// <param name="codRPMCargo">Código do Cargo no RPM a ser Verificado.</param>
 		/// <param name="igConf">Esse parametro Vai ignorar a Configuração indicando que Sempre Mudará o Evento.</param>
-		public static bool EhAgPolit(string codRPMCargo, ServiVincul sv, bool igConf)
+		public static bool EhAgPolit(string codRPMCargo, ServiVincul sv = null, bool igConf = false)
 		{
 			if (sv != null && !igConf)
 			{

@@ -1529,7 +1529,7 @@ namespace Folha
             return tbl;
         }
 
-        public void exibMaladirPadr(String sqlWhere, String[] cpoExt, String[] vlrExt, Boolean temMalaPronta, Boolean ehSoExibCpos)
+        public void exibMaladirPadr(String sqlWhere, String[] cpoExt = null, String[] vlrExt = null, Boolean temMalaPronta = false, Boolean ehSoExibCpos = false)
         {
             Boolean erro = false;
             FileStream fs = null;

@@ -531,6 +531,18 @@ namespace Folha
             FVerWeb = 0;
         }
 
+        //obs: executa as instruções enviadas pela tela gerencial para esta instituição (tabela inst_direta do servidor WEB)
+        private void verInstrSolic(bool comMsg)
+        {
+            if (Empresa.CnpjPrinc == null || Empresa.CnpjPrinc.Equals("")) return;
+            string vStrSql = "select SQL_INSTR from inst_direta where CNPJ_INSTR = '" + Funcao.soNumero(Empresa.CnpjPrinc) + "' and SQL_INSTR not like 'select%' order by TITUL_INSTR";
+            DataSet vDstRet = utils.getDSWEB(vStrSql, "");
+            if (vDstRet != null) {
+                if (vDstRet.Tables.Count > 0) execSQLPront(vDstRet.Tables[0], null, comMsg);
+                vDstRet.Dispose();
+            }
+        }
+
         //obs: verifica mensalidade ou avisos enviados pela tela gerencial
         private void getThreadBloqDesb()
         {

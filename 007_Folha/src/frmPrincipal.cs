@@ -335,7 +335,7 @@ namespace Folha
             return ehOK;
         }
 
-        public static void carrDadInsti(string cnpj, DataRow reg)
+        public static void carrDadInsti(string cnpj, DataRow reg = null)
         {
             DataSet dsInst;
             if (reg == null)

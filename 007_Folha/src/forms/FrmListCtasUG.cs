@@ -73,7 +73,7 @@ namespace Folha.forms
             // The unit's own CNPJ is used when filled in; otherwise the company CNPJ from Empresa
             // is passed to the dialog.
             if (!unGes.Cnpj.Value.ToString().Equals("")) orgao = unGes.Cnpj.Value.ToString();
-            else orgao = Folha.classes.Empresa.Cnpj;
+            else orgao = global::Folha.classes.Empresa.Cnpj;
             unGes = null;
             frmCtasUG frm = new frmCtasUG(orgao);
             frm.Objeto = objConta;
@@ -101,7 +101,7 @@ namespace Folha.forms
                 unGes.Chave.Value = ((ContasUG)objCta).ChavUG.Value.ToString();
                 unGes.setVlrObjChave();
                 if (!unGes.Cnpj.Value.ToString().Equals("")) ((ContasUG)objCta).Cnpj.Value = unGes.Cnpj.Value.ToString();
-                else ((ContasUG)objCta).Cnpj.Value = Folha.classes.Empresa.Cnpj;
+                else ((ContasUG)objCta).Cnpj.Value = global::Folha.classes.Empresa.Cnpj;
                 unGes = null;
             }
             frm.Objeto = objCta;

@@ -53,7 +53,7 @@ namespace Folha.forms
                     // Under 18 is accepted silently only when permitMenor18 allows it; otherwise
                     // the user must confirm an intern, and a refusal shows the message that call
                     // filled in.
-                    if ( !this.permitMenor18(ref msgErro) )
+                    if ( !permitMenor18(ref msgErro) )
                     {
                         // The default button is No, so pressing Enter cancels the save.
                         if ( System.Windows.Forms.MessageBox.Show("O Servidor foi cadastrado com menos de 18 anos. Trata-se de um Estagiário?", "Contoso Sistemas", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button2) == System.Windows.Forms.DialogResult.No )
@@ -529,7 +529,7 @@ namespace Folha.forms
             if ( responOK )
             {
                 utils.inicParada("Aguarde, atualizando a folha do servidor...");
-                global::Folha.classes.Folha fol = new global::Folha.classes.Folha();
+                global::Folha.Folha fol = new global::Folha.Folha();
                 fol.Chave.Value = res.ChavFol.Value;
                 if ( fol.setVlrObjChave() ) 
                 {

@@ -122,7 +122,7 @@ namespace Folha.forms
             // non-empty CNPJ_INSTI. If neither yields one, FCNPJ keeps its previous value.
             if (FEhFolOld)
             {
-                global::Folha.classes.Instituicao classInsti = new global::Folha.classes.Instituicao();
+                global::Folha.Instituicao classInsti = new global::Folha.Instituicao();
                 classInsti.Chave.Value = "1";
                 if (classInsti.setVlrObjChave())
                 {

@@ -157,7 +157,7 @@ namespace Folha.forms
 
         }
 
-		private void carrTpEvto(ref classes.TipoEvento tpEvto, System.Windows.Forms.DataGridViewRow linDGVEvtCfg, DataRow linComItem, bool temTpEvt)
+		private void carrTpEvto(ref TipoEvento tpEvto, System.Windows.Forms.DataGridViewRow linDGVEvtCfg, DataRow linComItem, bool temTpEvt)
 		{
 			string vltpEvt;
 			int vlCod = 0;
@@ -292,7 +292,7 @@ namespace Folha.forms
             {
                 if (!FTpExib.Equals("1"))
                 {
-                    vlMpEvt = new global::Folha.classes.TipoEvento();
+                    vlMpEvt = new global::Folha.TipoEvento();
                     // temTpEvt is true here, so the type comes from the row's TIPO_EVENT cell,
                     // which holds TIPO_RPMEV in this mode.
                     carrTpEvto(ref vlMpEvt, listEvt.CurrentRow, null, true);
@@ -320,7 +320,7 @@ namespace Folha.forms
 		{
 		}
 		//Metodo que pode ser usado onde auxiliar na inclusao de eventos direta
-		private static void auxNewEvtDirect(ref classes.TipoEvento tp)
+		private static void auxNewEvtDirect(ref TipoEvento tp)
 		{
 			// A key is allocated only when none is set. With SEPCREDDEB equal to "1", "V" events
 			// draw from EVENTOCRED and all others from EVENTODEB. The insert runs in either case.
@@ -342,14 +342,14 @@ namespace Folha.forms
 		//Metodo que pega uma nova instancia de um TipoEvento e cria o mesmo no BD direto
 		public TipoEvento getNewEvtDirect(DataGridViewRow linDGVEvtCfg, DataRow linComItem, bool TemTpEvtTbl)
 		{
-			classes.TipoEvento vlNewTpEvt = new global::Folha.classes.TipoEvento();
+			TipoEvento vlNewTpEvt = new global::Folha.TipoEvento();
 			if ((FTblEvtFolRPM != null))
 			{
 				string vlChav = vlNewTpEvt.Chave.Value.ToString();
 				DataRow lin = utils.getLinhaTBL(FTblEvtFolRPM, "CODIG_TIPEV", linDGVEvtCfg.Cells["CODIGO"].Value.ToString());
-				SYRELINClassBD cBD = new global::Folha.classes.TipoEvento();
+				SYRELINClassBD cBD = new global::Folha.TipoEvento();
 				Funcao.setValueClassBD(ref cBD, lin);
-				vlNewTpEvt = (global::Folha.classes.TipoEvento)cBD;
+				vlNewTpEvt = (global::Folha.TipoEvento)cBD;
 				// Restores the key of a fresh instance so the key copied from the source row is
 				// not reused. auxNewEvtDirect then allocates a key if it is zero.
 				vlNewTpEvt.Chave.Value = vlChav;

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 using Folha.classes;
+using static Folha.classes.infoBD;
 using Componentes.SYRELIN.Bases;
 using comum;
 
@@ -64,7 +65,7 @@ namespace Folha.forms {
             // Only open regular payrolls (subtype 1, status 1) are listed, and the same rows
             // decide which summaries get updated on confirm.
             String sql = "select F.* from FOLHA F where F.SUBTP_FOLHA = '1' and F.STATU_FOLHA = '1' order by F.DATA_FOLHA desc";
-            System.Data.DataSet ds = ObjConexao.getDataSet(sql, ref GlbVar.Conn);
+            System.Data.DataSet ds = ObjConexao.getDataSet(sql, ref infoBD.Conn);
             TipoFolha objTipoFolha = new TipoFolha();
             // The display columns must exist before the loop writes into them.
             ds.Tables[0].Columns.Add("DESCR_TIPO");

@@ -73,7 +73,7 @@ namespace Folha.forms
 				}
 				else
 				{
-					Usuario vlobj = new global::Folha.classes.Usuario();
+					Usuario vlobj = new global::Folha.Usuario();
 					vlobj.Chave.Value = vlrec;
 					// The form closes only when the user record loads; otherwise it stays open
 					// with no message.

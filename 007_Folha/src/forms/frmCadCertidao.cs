@@ -1,8 +1,8 @@
 namespace Folha.forms
 {
     using Componentes.SYRELIN.Bases;
-    using Folha.cfFolWeb;
-    using Folha.classes;
+    using global::Folha.cfFolWeb;
+    using global::Folha.classes;
     using System;
     using System.ComponentModel;
     using System.Data;
@@ -98,7 +98,7 @@ namespace Folha.forms
             DataSet set = new DataSet();
             string path = @"certidoes\rpm";
             global::Folha.classes.utils.inicParada("Aguarde, todos arquivos na Web...");
-            Folha.cfFolWeb.cfFolWeb ws = (Folha.cfFolWeb.cfFolWeb)global::Folha.classes.utils.getServCF(true, "cfFolWeb");
+            global::Folha.cfFolWeb.cfFolWeb ws = (global::Folha.cfFolWeb.cfFolWeb)global::Folha.classes.utils.getServCF(true, "cfFolWeb");
             ws.Url = "http://servicos.example/wc/cfFolWeb.asmx";
             string msgErro = "";
             string strSQL = "select SEQUE_CERTI, ARQUI_CERTI from CERTIDOES";

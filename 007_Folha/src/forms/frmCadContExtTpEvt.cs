@@ -3,7 +3,7 @@ namespace Folha.forms
     using Componentes.SYRELIN.Bases;
     using Componentes.SYRELIN.Bases.Controle;
     using static Componentes.SYRELIN.Bases.Tipos;
-    using Folha.classes;
+    using global::Folha.classes;
     using System;
     using System.ComponentModel;
     using System.Drawing;

@@ -61,7 +61,7 @@ namespace Folha.forms
             this.ultCpo = edtCpoInf8;
             this.cpoDescr = edtRespo;
 
-            this.BefShowCad += new Folha.forms.frmCadastro.BefShowCadEventHandler(showCadast);
+            this.BefShowCad += new global::Folha.forms.frmCadastro.BefShowCadEventHandler(showCadast);
         }
 
         private void clicNovo(object sender, System.EventArgs e)
@@ -74,10 +74,10 @@ namespace Folha.forms
 
         private void showCadast()
         {
-            BefCcSalv += new Folha.forms.frmCadastro.BefCcSalvEventHandler(antClicSalv);
+            BefCcSalv += new global::Folha.forms.frmCadastro.BefCcSalvEventHandler(antClicSalv);
 
             // The object source is attached before the fields are mapped to its properties.
-            utils.setObjSrcSYRELINControl(Objeto, this);
+            utils.setObjSrcRPMControl(Objeto, this);
 
             lblAnoCalend.DataField = ((DadFixoCedC)Objeto).AnoCalend;
             edtData.DataField = ((DadFixoCedC)Objeto).DatCed;

@@ -1,5 +1,5 @@
 namespace Folha.forms {
-    using Folha.classes;
+    using global::Folha.classes;
     using System;
     using System.Windows.Forms;
 

@@ -25,7 +25,7 @@ namespace Folha.forms
             this.Objeto = modPers;
             this.ultCpo = edtDescricao;
             this.cpoDescr = edtDescricao;
-            utils.setObjSrcSYRELINControl(modPers, this);
+            utils.setObjSrcRPMControl(modPers, this);
 
             lblCodigo.DataField = modPers.ChavMod;
             edtCodtpMalaDir.DataField = modPers.TpModel;

@@ -24,10 +24,10 @@ namespace Folha.forms
 
         private void aoCarrObjeto()
         {
-            if (!((Folha.classes.FuncModTrab)Objeto).fieldByName("CODIG_MODAL", false).ToString().Equals(""))
+            if (!((global::Folha.FuncModTrab)Objeto).fieldByName("CODIG_MODAL", false).ToString().Equals(""))
             {
-                Folha.classes.ModTrabalho lModTrab = new Folha.classes.ModTrabalho();
-                lModTrab.Chave.Value = ((Folha.classes.FuncModTrab)Objeto).fieldByName("CODIG_MODAL", false).Value;
+                global::Folha.ModTrabalho lModTrab = new global::Folha.ModTrabalho();
+                lModTrab.Chave.Value = ((global::Folha.FuncModTrab)Objeto).fieldByName("CODIG_MODAL", false).Value;
                 lModTrab.setVlrObjChave();
                 edtDescModal.Text = lModTrab.Nome.Value.ToString();
                 lModTrab = null;
@@ -39,20 +39,20 @@ namespace Folha.forms
         private void clicNovo(object sender, EventArgs e)
         {
             this.edtCodModal.Focus();
-            this.edtInicModal.Text = Componentes.SYRELIN.Bases.Funcao.getData(((Folha.classes.FuncModTrab)Objeto).ExecBco).ToString("dd/MM/yyyy");
+            this.edtInicModal.Text = Componentes.SYRELIN.Bases.Funcao.getData(((global::Folha.FuncModTrab)Objeto).ExecBco).ToString("dd/MM/yyyy");
         }
 
         private void showCadast()
         {
             BefCcSalv += new BefCcSalvEventHandler(antClicSalv);
-            ((Folha.classes.FuncModTrab)Objeto).OnAfterLoadControl += new Componentes.SYRELIN.Bases.SYRELINClassBD.OnAfterLoadControlEventHandler(aoCarrObjeto);
+            ((global::Folha.FuncModTrab)Objeto).OnAfterLoadControl += new Componentes.SYRELIN.Bases.SYRELINClassBD.OnAfterLoadControlEventHandler(aoCarrObjeto);
             classes.utils.setObjSrcRPMControl(Objeto, this);
 
-            this.edtCodModal.DataField = ((Folha.classes.FuncModTrab)Objeto).fieldByName("CODIG_MODAL", false);
-            this.edtInicModal.DataField = ((Folha.classes.FuncModTrab)Objeto).fieldByName("INICI_MODAL", false);
-            this.edtFinalModal.DataField = ((Folha.classes.FuncModTrab)Objeto).fieldByName("FINAL_MODAL", false);
-            this.edtAto.DataField = ((Folha.classes.FuncModTrab)Objeto).fieldByName("ATO_MODAL", false);
-            this.edtObserv.DataField = ((Folha.classes.FuncModTrab)Objeto).fieldByName("OBSER_MODAL", false);
+            this.edtCodModal.DataField = ((global::Folha.FuncModTrab)Objeto).fieldByName("CODIG_MODAL", false);
+            this.edtInicModal.DataField = ((global::Folha.FuncModTrab)Objeto).fieldByName("INICI_MODAL", false);
+            this.edtFinalModal.DataField = ((global::Folha.FuncModTrab)Objeto).fieldByName("FINAL_MODAL", false);
+            this.edtAto.DataField = ((global::Folha.FuncModTrab)Objeto).fieldByName("ATO_MODAL", false);
+            this.edtObserv.DataField = ((global::Folha.FuncModTrab)Objeto).fieldByName("OBSER_MODAL", false);
         }
 
         private void antClicSalv(ref bool cancel)
@@ -89,7 +89,7 @@ namespace Folha.forms
             if (TpAbert == Componentes.SYRELIN.Bases.Tipos.ShowFormCad.tpInserir)
                 clicNovo(null, null);
 
-            btnModTrab.ObjConsulta = new Folha.classes.ModTrabalho();
+            btnModTrab.ObjConsulta = new global::Folha.ModTrabalho();
             btnModTrab.IndxCpoCodRet = 0;
             btnModTrab.IndxCpoDescRet = 1;
             btnModTrab.CpoCodigo = edtCodModal;

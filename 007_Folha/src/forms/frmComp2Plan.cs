@@ -1,5 +1,6 @@
 using comum;
 using Folha.classes;
+using static Folha.classes.infoBD;
 using System;
 using System.Data;
 using System.Windows.Forms;

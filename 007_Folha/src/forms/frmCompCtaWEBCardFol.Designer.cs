@@ -898,7 +898,7 @@ namespace Folha.forms
                     if (!Componentes.SYRELIN.Bases.Funcao.chavNula(resumoFolha))
                     {
                         dataRow2["CHAVE_FOLHA"] = resumoFolha.ChavFol.Value.ToString();
-                        global::Folha.classes.Folha folha = new global::Folha.classes.Folha();
+                        global::Folha.Folha folha = new global::Folha.Folha();
                         folha.Chave.Value = resumoFolha.Chave.Value.ToString();
                         folha.setVlrObjChave();
                         dataRow2["OBSERVACAO"] = " Folha Tipo: " + folha.Tipo.Value + " Status: " + folha.Status.Value + " Titulo: " + folha.Titulo.Value;
@@ -932,7 +932,7 @@ namespace Folha.forms
                 dataRow2["DIFERENCA"] = Math.Round(comum.Funcoes.StrToCurr(dataRow2["LCTO_FOLHA"].ToString()) - comum.Funcoes.StrToCurr(dataRow2["DEB_ORIGINAL"].ToString()), 2);
                 if (!comum.Funcoes.StrToCurr(dataRow2["DIFERENCA"].ToString()).Equals(0.0) && !text2.Contains("|"))
                 {
-                    global::Folha.classes.Folha folha2 = new global::Folha.classes.Folha();
+                    global::Folha.Folha folha2 = new global::Folha.Folha();
                     folha2.Chave.Value = text2;
                     folha2.setVlrObjChave();
                     dataRow2["OBSERVACAO"] = " Folha Tipo: " + folha2.Tipo.Value + " Status: " + folha2.Status.Value + " Titulo: " + folha2.Titulo.Value;
@@ -1137,7 +1137,7 @@ namespace Folha.forms
                 return;
             }
             global::Folha.classes.utils.inicParada("Aguarde, atualizando os cálculos...");
-            global::Folha.classes.Folha folha = new global::Folha.classes.Folha();
+            global::Folha.Folha folha = new global::Folha.Folha();
             ResumoFolha resumoFolha = new ResumoFolha();
             int evByEvVinc = TipoEvento.getEvByEvVinc(41);
             foreach (DataRow dataRow in tblDGV.Rows)
@@ -1150,7 +1150,7 @@ namespace Folha.forms
                 {
                     if (!dataRow["CHAVE_FOLHA"].ToString().Equals(folha.Chave.Value.ToString()))
                     {
-                        folha = new global::Folha.classes.Folha();
+                        folha = new global::Folha.Folha();
                         folha.Chave.Value = dataRow["CHAVE_FOLHA"].ToString();
                         folha.setVlrObjChave();
                     }

@@ -13,7 +13,7 @@ namespace Folha.forms
     /// Adds a control unit code, with a lookup and a read-only description, in front of the
     /// inherited month field.
     /// </summary>
-    public class frmCompUC : Folha.forms.frmCompet
+    public class frmCompUC : global::Folha.forms.frmCompet
     {
         private System.Windows.Forms.Label label6;
         public System.Windows.Forms.TextBox edtCodUCImp;

@@ -12,7 +12,7 @@ namespace Folha.forms
     /// Dialog asking for a reference month in MM/yyyy form; frmCompUC inherits from it and reuses
     /// edtCompet.
     /// </summary>
-    public class frmCompet : Folha.forms.frmDialogo
+    public class frmCompet : global::Folha.forms.frmDialogo
     {
         public System.Windows.Forms.MaskedTextBox edtCompet;
         public System.Windows.Forms.Label lblInform;

@@ -7,7 +7,7 @@ using Folha.classes;
 
 namespace Folha.forms
 {
-    public partial class frmCtasUG : Folha.forms.frmCadastro
+    public partial class frmCtasUG : global::Folha.forms.frmCadastro
     {
         public frmCtasUG(string cnpjPadrao)
         {

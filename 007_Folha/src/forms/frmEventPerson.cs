@@ -41,7 +41,7 @@ namespace Folha.forms
 
 		private void InitializeComponent()
 		{
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Folha.forms.frmEventPerson));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(global::Folha.forms.frmEventPerson));
 			btnFunc = new Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons();
 			edtDescFunc = new System.Windows.Forms.TextBox();
 			label9 = new System.Windows.Forms.Label();

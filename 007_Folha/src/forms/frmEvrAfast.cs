@@ -5,6 +5,7 @@ using comum;
 using Componentes.SYRELIN.Bases;
 using Folha.classes;
 using Componentes.SYRELIN.Bases.Controle;
+using auxiliar = Folha;
 
 namespace Folha.forms
 {

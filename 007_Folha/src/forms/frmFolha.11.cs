@@ -177,7 +177,7 @@ namespace Folha.forms
 		public static void atuaEvtFixo(ServiVincul sv, string compt, ref System.Data.DataTable tblCEvtFx, bool soConsult)
 		{
 			EventFixo evtFixo = new EventFixo(sv, compt);
-			string stSql = "select EV.CODIG_VINCU, EV.CODIG_EVENT, TP.*, EV.QUANT_EVENT, EV.VALOR_EVENT, EV.ATIVO_EVENT, SYRELIN.FORMU_RPMEV from EVEN_FIXO EV join TIPO_EVENTO TP on EV.CODIG_EVENT = TP.CODIG_TIPEV left join SYRELIN_EVENTO SYRELIN on TP.EVVIN_TIPEV = SYRELIN.CODIG_RPMEV where EV.CODIG_VINCU = '"+sv.CodVincul.Value.ToString().Replace("'", "''")+"' order by TP.TIPO_TIPEV desc, EV.CODIG_EVENT";
+			string stSql = "select EV.CODIG_VINCU, EV.CODIG_EVENT, TP.*, EV.QUANT_EVENT, EV.VALOR_EVENT, EV.ATIVO_EVENT, SYRELIN.FORMU_RPMEV from EVEN_FIXO EV join TIPO_EVENTO TP on EV.CODIG_EVENT = TP.CODIG_TIPEV left join RPM_EVENTO SYRELIN on TP.EVVIN_TIPEV = SYRELIN.CODIG_RPMEV where EV.CODIG_VINCU = '"+sv.CodVincul.Value.ToString().Replace("'", "''")+"' order by TP.TIPO_TIPEV desc, EV.CODIG_EVENT";
 			System.Data.DataSet dSCEvtF = classes.infoBD.ObjConexao.getDataSet(stSql, ref classes.infoBD.Conn);
 			evtFixo.TblComEvt = dSCEvtF.Tables[0];
 			evtFixo.Atualiza(true, true);
@@ -216,7 +216,7 @@ namespace Folha.forms
 				{
 					eZz = true;
 					string sWar = "";
-					this.processNEW(folha, sv, 0, false, ref sWar, false, false);
+					processNEW(folha, sv, 0, false, ref sWar, false, false);
 				} else {
 					
 					sv.iniciaTblVar();
@@ -264,7 +264,7 @@ namespace Folha.forms
 			int nForm = 0;
 			// A saved selection comes before a filter, and a filter comes before the single
 			// confirm.
-			string stXmlMemor = classes.infoBD.frmPrin.getXMLMemor(this.getTitMatrChec(), ref nForm);
+			string stXmlMemor = classes.infoBD.frmPrin.getXMLMemor(getTitMatrChec(), ref nForm);
 			this.folha.setTblOutVinc();
 			if (!stXmlMemor.Equals("")) {
 				if (MessageBox.Show("Existe uma seleção salva na memória. Deseja utilizá-la para essa atualização?", "SYRELIN Soluções", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
@@ -459,12 +459,12 @@ namespace Folha.forms
 			else
 				classes.utils.setCfgExtra("EXB_SITFC_GUIA", -1, "2");
 			classes.utils.setCfgPess("UltExerc", this.edtExercicio.Value.ToString());
-			classes.infoBD.frmPrin.addXMLMemor(this.getTitMatrFora(), "");
+			classes.infoBD.frmPrin.addXMLMemor(getTitMatrFora(), "");
 			int nForm = 0;
-			string stXmlMemor = classes.infoBD.frmPrin.getXMLMemor(this.getTitMatrChec(), ref nForm);
+			string stXmlMemor = classes.infoBD.frmPrin.getXMLMemor(getTitMatrChec(), ref nForm);
 			if (!stXmlMemor.Equals(""))
 				if (MessageBox.Show("Existe um filtro salvo na memória. Deseja removê-lo?", "SYRELIN Soluções", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
-					classes.infoBD.frmPrin.addXMLMemor(this.getTitMatrChec(), "");
+					classes.infoBD.frmPrin.addXMLMemor(getTitMatrChec(), "");
 			classes.infoBD.frmPrin.remVlrVar("DTULTREAJ");
 			classes.infoBD.frmPrin.remVlrVar("margCt");
 			if (this.timer1.Enabled) this.timer1.Enabled = false; 

@@ -475,9 +475,9 @@ namespace Folha.forms
                        " where F.TIPO_FOLHA = '" + ((SYRELINField)folha.Tipo).Value.ToString() + "' and F.MES_FOLHA = '" + ((SYRELINField)folha.Compet).Value.ToString() + "' and F.CODIG_FOLHA <> " + ((SYRELINField)folha.Chave).Value.ToString() + " and F.STATU_FOLHA <> '2'";
                     if (!infoBD.frmPrin.AuxFiltAvanc.SqlWher.Equals("")) cmdSQL += " and " + infoBD.frmPrin.AuxFiltAvanc.SqlWher;
                     cmdSQL += " group by RF.CODIG_RESUM, RF.CODIG_VINCU, S.NOMES_SERVI, F.DATA_FOLHA, F.TITUL_FOLHA order by S.NOMES_SERVI";
-                    frmExbFuncAssocFol frm = new frmExbFuncAssocFol(cmdSQL, Funcoes.StrToInt(((SYRELINField)folha.Chave).Value.ToString()));
-                    frm.ShowDialog();
-                    frm.Dispose();
+                    frmExbFuncAssocFol frmAssoc = new frmExbFuncAssocFol(cmdSQL, Funcoes.StrToInt(((SYRELINField)folha.Chave).Value.ToString()));
+                    frmAssoc.ShowDialog();
+                    frmAssoc.Dispose();
                     carrListDetal();
                 }
             }

@@ -278,7 +278,7 @@ namespace Folha.forms
 
             if (!pathS.Equals(""))
             {
-                if (MessageBox.Show("Arquivos gerados em: " + this.getPathTemp(folha.Compet.Value.ToString()) + ". Deseja enviar o e-mail à Contabilidade agora?", "Contoso Sistemas",
+                if (MessageBox.Show("Arquivos gerados em: " + getPathTemp(folha.Compet.Value.ToString()) + ". Deseja enviar o e-mail à Contabilidade agora?", "Contoso Sistemas",
                     MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
                 {
                     btnArqIntegr.Enabled = true;

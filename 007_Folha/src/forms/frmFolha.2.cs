@@ -544,7 +544,7 @@ namespace Folha.forms
                                     "select IT.*, P.COMPO_PROGR from ITENS_PROGR IT join PROGRESSAO P on IT.CODIG_PROGR = P.CHAVE_PROGR order by IT.CODIG_PROGR, IT.ANOS_PROGR",
                                     "select IT.* from ITENS_PROGR IT join PROGRESSAO P on IT.CODIG_PROGR = P.CHAVE_PROGR order by IT.CODIG_PROGR, IT.ANOS_PROGR",
                                     "select N.*, NS.INICI_SALAR, NS.VALOR_SALAR from NIVEL N join NIVEL_SALARIO NS on N.CODIG_NIVEL = NS.CODIG_NIVEL order by NS.INICI_SALAR",
-                                    "select TP.*, SYRELIN.FORMU_RPMEV from TIPO_EVENTO TP join SYRELIN_EVENTO SYRELIN on TP.EVVIN_TIPEV = SYRELIN.CODIG_RPMEV order by TP.CODIG_TIPEV",
+                                    "select TP.*, SYRELIN.FORMU_RPMEV from TIPO_EVENTO TP join RPM_EVENTO SYRELIN on TP.EVVIN_TIPEV = SYRELIN.CODIG_RPMEV order by TP.CODIG_TIPEV",
                                     "select SV.CODIG_SERVI, SV.CODIG_VINCU, SV.VINCU_PRINC from SERVI_VINCU SV "+
                                     "where SV.SITUA_SERVI = '1' and SV.FUNCA_SERVI <> 999999 "+
                                     "and SV.CODIG_SERVI in (select SV2.CODIG_SERVI from SERVI_VINCU SV2 where SV2.SITUA_SERVI = '1' and SV2.FUNCA_SERVI <> 999999 group by SV2.CODIG_SERVI having count(SV2.CODIG_VINCU) > 1) order by SV.CODIG_SERVI"};

@@ -442,7 +442,7 @@ namespace Folha.forms
             te.setVlrObjChave();
             if (te.Tipo.Value.ToString().Equals("V") && !te.EvtVinc.Value.ToString().Equals("1"))
             {
-                double totFolha = ResumoFolha.getLiquido(dsItemRes.Tables[0],false);
+                double totFolha = ResumoFolha.getLiquido(dsItemRes.Tables[0],false, null);
                 double valDesc = 0;
                 double.TryParse(listEvent.CurrentRow.Cells["VALOR_EVENT"].Value.ToString(), out valDesc);
                 totFolha -= valDesc;

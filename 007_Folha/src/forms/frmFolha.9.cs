@@ -7,15 +7,15 @@ namespace Folha.forms
 	using auxVB;
 	using comum;
 	using Componentes.SYRELIN.Bases;
-	using Folha.classes;
+	using global::Folha.classes;
 
-	public partial class frmFolha : Folha.forms.frmPadrao
+	public partial class frmFolha : frmPadrao
 	{
 	    private void escDetal(StreamWriter arqTxt, StreamWriter arqCad, bool cartao, ref int seq, DadBcFunc dadFunc, DataSet dsPers)
 		{
 			string text;
-			string text2 = Funcao.soNumLet(dadFunc.Agencia, false);
-			string text3 = Funcao.soNumLet(dadFunc.Conta, false);
+			string text2 = Funcao.soNumLet(dadFunc.Agencia);
+			string text3 = Funcao.soNumLet(dadFunc.Conta);
 			string text4;
 			// "n" formatting gives two decimals, and keeping only the digits turns the amount into
 			// cents, e.g. 1234.5 becomes "1,234.50", which becomes "123450".
@@ -206,8 +206,8 @@ namespace Folha.forms
 				string text16 = "";
 				servidor = new Servidor();
 				servidor = servidor.getServidor(dadFunc.Matricula);
-				text = utils.fmtTextArq('A', servidor.Nome.Value.ToString(), 30) + "1" + utils.fmtTextArq('N', servidor.Cpf.Value.ToString(), 14) + Funcoes.StrToDate(edtDatCredt.Text).ToString("ddMMyyyy") + utils.fmtTextArq('N', text15, 15) + utils.fmtTextArq('N', "0", 20) + text10 + text11 + text12 + Funcao.soNumLet(dadFunc.Banco, false).PadLeft(3, '0') + utils.fmtTextArq('N', text2, 5) + utils.fmtTextArq('N', text3, 12) + text13 + utils.fmtTextArq('A', servidor.End_rua.Value.ToString(), 30) + utils.fmtTextArq('A', servidor.End_cidade.Value.ToString(), 20) + utils.fmtTextArq('N', servidor.End_cep.Value.ToString(), 8) + utils.fmtTextArq('A', servidor.End_estado.Value.ToString(), 2) + text14 + text16;
-				string value7 = utils.fmtTextArq('A', servidor.Nome.Value.ToString(), 30) + "1" + utils.fmtTextArq('N', servidor.Cpf.Value.ToString(), 14) + Funcao.soNumLet(dadFunc.Banco, false).PadLeft(3, '0') + utils.fmtTextArq('N', text2, 5) + utils.fmtTextArq('N', text3, 12) + utils.fmtTextArq('A', servidor.End_rua.Value.ToString(), 30) + utils.fmtTextArq('A', servidor.End_cidade.Value.ToString(), 20) + utils.fmtTextArq('N', servidor.End_cep.Value.ToString(), 8) + utils.fmtTextArq('A', servidor.End_estado.Value.ToString(), 2) + text16;
+				text = utils.fmtTextArq('A', servidor.Nome.Value.ToString(), 30) + "1" + utils.fmtTextArq('N', servidor.Cpf.Value.ToString(), 14) + Funcoes.StrToDate(edtDatCredt.Text).ToString("ddMMyyyy") + utils.fmtTextArq('N', text15, 15) + utils.fmtTextArq('N', "0", 20) + text10 + text11 + text12 + Funcao.soNumLet(dadFunc.Banco).PadLeft(3, '0') + utils.fmtTextArq('N', text2, 5) + utils.fmtTextArq('N', text3, 12) + text13 + utils.fmtTextArq('A', servidor.End_rua.Value.ToString(), 30) + utils.fmtTextArq('A', servidor.End_cidade.Value.ToString(), 20) + utils.fmtTextArq('N', servidor.End_cep.Value.ToString(), 8) + utils.fmtTextArq('A', servidor.End_estado.Value.ToString(), 2) + text14 + text16;
+				string value7 = utils.fmtTextArq('A', servidor.Nome.Value.ToString(), 30) + "1" + utils.fmtTextArq('N', servidor.Cpf.Value.ToString(), 14) + Funcao.soNumLet(dadFunc.Banco).PadLeft(3, '0') + utils.fmtTextArq('N', text2, 5) + utils.fmtTextArq('N', text3, 12) + utils.fmtTextArq('A', servidor.End_rua.Value.ToString(), 30) + utils.fmtTextArq('A', servidor.End_cidade.Value.ToString(), 20) + utils.fmtTextArq('N', servidor.End_cep.Value.ToString(), 8) + utils.fmtTextArq('A', servidor.End_estado.Value.ToString(), 2) + text16;
 				// Each payee here is also written to the register file, using the same bank,
 				// agency and account as the payment line.
 				arqCad.WriteLine(value7);

@@ -666,5 +666,761 @@ namespace Folha.forms
 				}
 			}
 		}
+
+		#region Campos do formulário
+		// Payroll selected in listFolhas; the pieces read and change it.
+		private Folha folha = new Folha();
+		// Employees (RESUMO_FOLHA rows) listed in listFunc and items of the current one in listEvent.
+		private DataSet dsFunc = null;
+		private DataSet dsItemRes = null;
+		// Queue of summaries waiting for the threaded recalculation (timer1).
+		private RpmSimpTbl tblAtuaEvt = null;
+		// Exercise whose payrolls are listed in listFolhas.
+		private int ultExerc = 0;
+		// Form opened by the "contracheque direto" menu: starts on the payslip tab.
+		private bool FCtChqDireto = false;
+		private bool FCadPend = false;
+		private bool FCancProcFol = false;
+		private int FChavFolTransf = 0;
+		private int FChavUsuarLog = 0;
+		private string FCodOrgBco = "";
+		private string[] FCodsUCs = null;
+		private string[] FCodsUOs = null;
+		private string FCpoRodapExt = "";
+		private int FCtaThread = 0;
+		private bool FCxSICOV = false;
+		private string FDescrUCs = "";
+		private string FDescrUOs = "";
+		private DateTime FDtInicGer = DateTime.MinValue;
+		private bool FEhProcessN = false;
+		private int FEvtoWebC = 0;
+		private DateTime FHorInicProc = DateTime.MinValue;
+		private bool FLayouForne = false;
+		private bool FLibAgSemCta = false;
+		private bool FMudTela1 = true;
+		private bool FNiv6PendConf = false;
+		private string FOpcMatr037 = "2";
+		private string FOrdConfer = "";
+		private string FOrdFechFol = "";
+		private int FQtdProcess = 0;
+		private int FQtdRegOrig = 0;
+		private string FRfnaFila = "";
+		private string FSelecao = "";
+		private DataTable FTblFolha = null;
+		private DataTable FTblSeq037 = null;
+		private DataTable FTblSitFunc = null;
+		private bool FTemESocEnv = false;
+		private bool FTemIPM = false;
+		private bool FThreadAtt = false;
+		private string FTitFiltro = "";
+		private int FUltUC = 0;
+		private double FVlrTed = 0;
+		private string FWherAux = "";
+		private string FrfAtt = "";
+		#endregion
+
+		/// <param name="ctChqDireto">true opens the form on the payslip tab (menu "contracheque direto")</param>
+		public frmFolha(bool ctChqDireto)
+		{
+			InitializeComponent();
+			FCtChqDireto = ctChqDireto;
+			if (FCtChqDireto)
+				this.tabControl1.SelectedTab = this.tabCtChq;
+		}
+
+		#region Listas
+		/// <summary>
+		/// Lists the payrolls of the exercise in edtExercicio (termination payrolls only when
+		/// chBxExibResc is ticked) and loads the current one.
+		/// </summary>
+		private void carrListFolha()
+		{
+			this.ultExerc = comum.Funcoes.StrToInt(this.edtExercicio.Value.ToString());
+			ExecBanco exBco = new ExecBanco(infoBD.ObjConexao, ref infoBD.Conn);
+			string sql = "select F.* from FOLHA F where F.DATA_FOLHA between '" + exBco.getFormDatSQL(new DateTime(this.ultExerc, 1, 1)) +
+				"' and '" + exBco.getFormDatSQL(new DateTime(this.ultExerc, 12, 31)) + "'";
+			if (!this.chBxExibResc.Checked)
+				sql += " and F.TIPO_FOLHA <> '5'";
+			sql += " order by F.DATA_FOLHA desc, F.CODIG_FOLHA desc";
+			DataSet ds = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
+			// Binding moves the current row; the Browser state keeps ListFolhasCellEnter quiet.
+			this.folha.State = Tipos.State.dsBrowse;
+			this.listFolhas.DataSource = ds.Tables[0];
+			foreach (DataGridViewColumn col in this.listFolhas.Columns)
+				col.Visible = false;
+			this.listFolhas.Columns["CODIG_FOLHA"].Visible = true;
+			this.listFolhas.Columns["CODIG_FOLHA"].HeaderText = "CÓD.";
+			this.listFolhas.Columns["CODIG_FOLHA"].Width = 55;
+			this.listFolhas.Columns["TITUL_FOLHA"].Visible = true;
+			this.listFolhas.Columns["TITUL_FOLHA"].HeaderText = "TÍTULO DA FOLHA";
+			this.listFolhas.Columns["TITUL_FOLHA"].Width = 370;
+			this.listFolhas.Columns["DATA_FOLHA"].Visible = true;
+			this.listFolhas.Columns["DATA_FOLHA"].HeaderText = "DATA";
+			this.listFolhas.Columns["DATA_FOLHA"].Width = 80;
+			this.listFolhas.Columns["DATA_FOLHA"].DefaultCellStyle.Format = "dd/MM/yyyy";
+			this.listFolhas.Columns["STATU_FOLHA"].Visible = true;
+			this.listFolhas.Columns["STATU_FOLHA"].HeaderText = "ST";
+			this.listFolhas.Columns["STATU_FOLHA"].Width = 30;
+			this.folha.State = Tipos.State.dsLoad;
+			bool temFolha = this.listFolhas.Rows.Count > 0;
+			this.btnAltfolha.Enabled = temFolha;
+			this.btnExcFolha.Enabled = temFolha;
+			this.btnBloqFol.Enabled = temFolha;
+			this.btnProcess.Enabled = temFolha;
+			if (!temFolha) {
+				this.folha = new Folha();
+				this.listDetalhes.DataSource = null;
+				this.listFunc.DataSource = null;
+				this.listEvent.DataSource = null;
+				this.dsFunc = null;
+				this.dsItemRes = null;
+			} else {
+				// The key is cleared so the current row loads even when it is the same payroll.
+				this.folha.Chave.Value = "";
+				this.ListFolhasCellEnter(null, null);
+			}
+		}
+
+		/// <summary>
+		/// Lists the detail of the current payroll as chosen in gbDetal: control units, budget
+		/// units, departments, budget unit with employment situation, or employment situations. The
+		/// last column (OPC) marks the lines chosen for printing and filtering.
+		/// </summary>
+		private void carrListDetal()
+		{
+			string chavFol = comum.Funcoes.StrToInt(this.folha.Chave.Value.ToString()).ToString();
+			string sql;
+			if (this.rbDet_UC.Checked) {
+				sql = "select UC.CODIG_CONTR, UC.DESCR_CONTR from RESUMO_FOLHA RF join SECRETARIA SEC on RF.EMPRE_SERVI = SEC.CODIG_SECRE " +
+					"join UNID_CONTROLE UC on SEC.UNCON_SECRE = UC.CODIG_CONTR where RF.CODIG_FOLHA = " + chavFol +
+					" group by UC.CODIG_CONTR, UC.DESCR_CONTR order by UC.CODIG_CONTR";
+			} else if (this.rbDet_Secret.Checked) {
+				sql = "select SEC.CODIG_SECRE, SEC.DESCR_SECRE from RESUMO_FOLHA RF join SECRETARIA SEC on RF.EMPRE_SERVI = SEC.CODIG_SECRE " +
+					"where RF.CODIG_FOLHA = " + chavFol;
+				if (comum.Funcoes.StrToInt(this.edtCodUC.Text) > 0)
+					sql += " and SEC.UNCON_SECRE = " + comum.Funcoes.StrToInt(this.edtCodUC.Text).ToString();
+				sql += " group by SEC.CODIG_SECRE, SEC.DESCR_SECRE order by SEC.CODIG_SECRE";
+			} else if (this.rbDet_Secao.Checked) {
+				sql = "select SC.CODIG_SECAO, SC.DESCR_SECAO from RESUMO_FOLHA RF join SECAO SC on RF.SECAO_SERVI = SC.CODIG_SECAO " +
+					"where RF.CODIG_FOLHA = " + chavFol + " and RF.EMPRE_SERVI = " + comum.Funcoes.StrToInt(this.edtCodSecret.Text).ToString() +
+					" group by SC.CODIG_SECAO, SC.DESCR_SECAO order by SC.CODIG_SECAO";
+			} else if (this.rbDet_UOSet.Checked) {
+				sql = "select RF.EMPRE_SERVI, SEC.DESCR_SECRE, RF.SETOR_SERVI, ST.DESCR_SETOR from RESUMO_FOLHA RF " +
+					"join SECRETARIA SEC on RF.EMPRE_SERVI = SEC.CODIG_SECRE join SETOR ST on RF.SETOR_SERVI = ST.CODIG_SETOR " +
+					"where RF.CODIG_FOLHA = " + chavFol + " group by RF.EMPRE_SERVI, SEC.DESCR_SECRE, RF.SETOR_SERVI, ST.DESCR_SETOR " +
+					"order by RF.EMPRE_SERVI, RF.SETOR_SERVI";
+			} else {
+				sql = "select ST.CODIG_SETOR, ST.DESCR_SETOR from RESUMO_FOLHA RF join SETOR ST on RF.SETOR_SERVI = ST.CODIG_SETOR " +
+					"where RF.CODIG_FOLHA = " + chavFol + " group by ST.CODIG_SETOR, ST.DESCR_SETOR order by ST.CODIG_SETOR";
+			}
+			DataSet ds = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
+			DataTable tbl = ds.Tables[0];
+			tbl.Columns.Add("OPC", typeof(bool));
+			foreach (DataRow dr in tbl.Rows)
+				dr["OPC"] = false;
+			Tipos.State estAnt = this.folha.State;
+			this.folha.State = Tipos.State.dsBrowse;
+			this.listDetalhes.DataSource = tbl;
+			this.listDetalhes.ReadOnly = false;
+			foreach (DataGridViewColumn col in this.listDetalhes.Columns)
+				col.ReadOnly = true;
+			this.listDetalhes.Columns[0].HeaderText = "CÓD.";
+			this.listDetalhes.Columns[0].Width = 55;
+			this.listDetalhes.Columns[1].HeaderText = "DESCRIÇÃO";
+			this.listDetalhes.Columns[1].Width = this.rbDet_UOSet.Checked ? 120 : 260;
+			if (this.rbDet_UOSet.Checked) {
+				this.listDetalhes.Columns[2].HeaderText = "SIT.";
+				this.listDetalhes.Columns[2].Width = 40;
+				this.listDetalhes.Columns[3].HeaderText = "SITUAÇÃO FUNCIONAL";
+				this.listDetalhes.Columns[3].Width = 100;
+			}
+			this.listDetalhes.Columns["OPC"].HeaderText = "";
+			this.listDetalhes.Columns["OPC"].Width = 25;
+			this.folha.State = estAnt == Tipos.State.dsBrowse ? Tipos.State.dsLoad : estAnt;
+			if (tbl.Rows.Count > 0) {
+				if (this.rbDet_UC.Checked && this.FUltUC > 0)
+					utils.posDGV(this.listDetalhes, 0, this.FUltUC.ToString());
+				// The detail fields follow the current line even when its code did not change.
+				if (this.rbDet_UC.Checked) {
+					this.edtCodUC.Text = "";
+				} else if (this.rbDet_Secret.Checked || this.rbDet_UOSet.Checked) {
+					this.edtCodSecret.Text = "";
+				} else if (this.rbDet_Secao.Checked) {
+					this.edtCodSecao.Text = "";
+				}
+				this.ListDetalhesCellEnter(this.listDetalhes, null);
+			}
+			this.ajustRB_UC_Vinc();
+			this.bloqDesbFol(this.folha.Status.Value.ToString().Equals("2"));
+			this.FMudTela1 = true;
+			if (this.tabControl1.SelectedTab == this.tabAlterfolha)
+				this.carrListFunc(null);
+		}
+
+		/// <summary>
+		/// Lists the employees of the payroll: the advanced filter when there is one, otherwise the
+		/// detail chosen on the first tab. dsFiltro (rows with CODIG_VINCU) limits the list to
+		/// those registrations.
+		/// </summary>
+		private void carrListFunc(DataSet dsFiltro)
+		{
+			string cpos = "RF.CODIG_RESUM, RF.CODIG_VINCU, S.NOMES_SERVI, RF.PENDE_SERVI, FC.DESCR_CARGO, SEC.DESCR_SECRE, SC.DESCR_SECAO, ST.DESCR_SETOR, RF.EMPRE_SERVI, RF.SECAO_SERVI, RF.SETOR_SERVI";
+			string sql = "select " + cpos + " from RESUMO_FOLHA RF left join ITENS_RESUMO IT on RF.CODIG_RESUM = IT.CODIG_RESUM " +
+				"left join TIPO_EVENTO TP on IT.CODIG_EVENT = TP.CODIG_TIPEV join FOLHA F on RF.CODIG_FOLHA = F.CODIG_FOLHA " +
+				"join SERVI_VINCU SV on RF.CODIG_VINCU = SV.CODIG_VINCU join SERVIDOR S on SV.CODIG_SERVI = S.CODIG_SERVI " +
+				"join CARGO FC on RF.FUNCA_SERVI = FC.CODIG_CARGO join SECRETARIA SEC on RF.EMPRE_SERVI = SEC.CODIG_SECRE " +
+				"join SECAO SC on RF.SECAO_SERVI = SC.CODIG_SECAO join SETOR ST on RF.SETOR_SERVI = ST.CODIG_SETOR where ";
+			if (this.taFiltrado())
+				sql += "RF.CODIG_FOLHA = " + comum.Funcoes.StrToInt(this.folha.Chave.Value.ToString()).ToString() + " and " + this.FWherAux;
+			else
+				sql += this.getWherResPers(true);
+			if (dsFiltro != null && dsFiltro.Tables.Count > 0) {
+				string lst = "";
+				foreach (DataRow dr in dsFiltro.Tables[0].Rows)
+					lst += (lst.Equals("") ? "" : ", ") + "'" + dr["CODIG_VINCU"].ToString().Replace("'", "''") + "'";
+				if (!lst.Equals(""))
+					sql += " and RF.CODIG_VINCU in (" + lst + ")";
+			}
+			sql += " group by " + cpos + " order by S.NOMES_SERVI, RF.CODIG_VINCU";
+			DataSet ds = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
+			if (this.dsFunc != null)
+				this.dsFunc.Dispose();
+			this.dsFunc = ds;
+			Tipos.State estAnt = this.folha.State;
+			this.folha.State = Tipos.State.dsBrowse;
+			this.listFunc.DataSource = this.dsFunc.Tables[0];
+			foreach (DataGridViewColumn col in this.listFunc.Columns)
+				col.Visible = false;
+			this.listFunc.Columns["CODIG_VINCU"].Visible = true;
+			this.listFunc.Columns["CODIG_VINCU"].HeaderText = "MATRÍCULA";
+			this.listFunc.Columns["CODIG_VINCU"].Width = 80;
+			this.listFunc.Columns["NOMES_SERVI"].Visible = true;
+			this.listFunc.Columns["NOMES_SERVI"].HeaderText = "NOME";
+			this.listFunc.Columns["NOMES_SERVI"].Width = 250;
+			this.listFunc.Columns["DESCR_CARGO"].Visible = true;
+			this.listFunc.Columns["DESCR_CARGO"].HeaderText = "FUNÇÃO";
+			this.listFunc.Columns["DESCR_CARGO"].Width = 150;
+			this.folha.State = estAnt == Tipos.State.dsBrowse ? Tipos.State.dsLoad : estAnt;
+			this.FMudTela1 = false;
+			this.btnExcFunc.Enabled = this.btnIncFunc.Enabled && this.listFunc.Rows.Count > 0;
+			this.btnDadCad.Enabled = this.listFunc.Rows.Count > 0;
+			this.btnManVinc.Enabled = this.listFunc.Rows.Count > 0;
+			this.btnAtuaFunc.Enabled = this.btnIncFunc.Enabled && this.listFunc.Rows.Count > 0;
+			if (this.listFunc.Rows.Count > 0) {
+				this.listEvent.DataSource = null;
+				this.ListFuncCellEnter(null, null);
+			} else {
+				this.listEvent.DataSource = null;
+				this.dsItemRes = null;
+				this.lblLetPainFolha.Text = "";
+				this.lblTotais.Text = "";
+			}
+		}
+
+		private void TabControl1SelectedIndexChanged(object sender, EventArgs e)
+		{
+			// The employee list is rebuilt only when something on the first tab changed it.
+			if (this.tabControl1.SelectedTab == this.tabAlterfolha && (this.FMudTela1 || this.listFunc.DataSource == null))
+				this.carrListFunc(null);
+		}
+
+		/// <summary>
+		/// Puts the employee list on the registration; the list is loaded first when needed.
+		/// </summary>
+		private void posFunc(string matric)
+		{
+			if (this.FMudTela1 || this.listFunc.DataSource == null)
+				this.carrListFunc(null);
+			if (utils.posDGV(this.listFunc, "CODIG_VINCU", matric))
+				this.ListFuncCellEnter(null, null);
+		}
+
+		/// <summary>
+		/// Grid that receives the focus is painted yellow and the other lists white.
+		/// </summary>
+		private void ListFuncEnter(object sender, EventArgs e)
+		{
+			foreach (DataGridView lst in new DataGridView[] { this.listFolhas, this.listDetalhes, this.listFunc, this.listEvent })
+				lst.DefaultCellStyle.BackColor = (lst == sender) ? Color.LightYellow : Color.White;
+		}
+		#endregion
+
+		#region Situação da folha e do servidor
+		/// <summary>
+		/// Shows the totals of the current employee's items and enables the item buttons by the
+		/// number of items.
+		/// </summary>
+		private void atuaEdits()
+		{
+			double vant = 0, desc = 0;
+			if (this.dsItemRes != null && this.dsItemRes.Tables.Count > 0)
+				foreach (DataRow dr in this.dsItemRes.Tables[0].Rows) {
+					double vlr = comum.Funcoes.StrToCurr(dr["VALOR_EVENT"].ToString());
+					if (dr["TIPO_EVENT"].ToString().Equals("V"))
+						vant += vlr;
+					else if (dr["TIPO_EVENT"].ToString().Equals("D"))
+						desc += vlr;
+				}
+			this.lblTotais.Text = "Vantagens: " + vant.ToString("n") + "    Descontos: " + desc.ToString("n") + "    Líquido: " + (vant - desc).ToString("n");
+			this.lblTotais.ForeColor = (vant - desc) < 0 ? Color.Red : SystemColors.ControlText;
+			bool temItem = this.listEvent.Rows.Count > 0;
+			this.btnAltEvent.Enabled = temItem && this.btnNovEvent.Enabled;
+			this.btnExcEvent.Enabled = temItem && this.btnNovEvent.Enabled;
+		}
+
+		/// <summary>
+		/// Locks (true) or frees the item buttons of the current employee; a summary pending
+		/// confirmation ("2") or a locked payroll cannot be changed.
+		/// </summary>
+		private void bloqDesbItem(bool bloq)
+		{
+			this.btnNovEvent.Enabled = !bloq;
+			this.btnAltEvent.Enabled = !bloq && this.listEvent.Rows.Count > 0;
+			this.btnExcEvent.Enabled = !bloq && this.listEvent.Rows.Count > 0;
+			if (bloq)
+				this.btnEnvFixo.Enabled = false;
+		}
+
+		/// <summary>
+		/// Locks (true) or frees everything that changes the payroll; a locked payroll (status
+		/// "2") can still be printed and sent to the bank.
+		/// </summary>
+		private void bloqDesbFol(bool bloq)
+		{
+			foreach (Button btn in new Button[] { this.btnProcess, this.btnExcFolha, this.btnRecalcFolha, this.btnAssFolha, this.btnIncFunc,
+				this.btnExcFunc, this.btnAtuaFunc, this.btnNovEvent, this.btnAltEvent, this.btnExcEvent, this.btnLancEvtEmMassa,
+				this.btnExcRegGeral, this.btnExcAttSimult, this.btnLancContSind, this.btnLancContSind2, this.btnIncFcEmMassa, this.btnBloq })
+				btn.Enabled = !bloq;
+			if (bloq)
+				this.btnEnvFixo.Enabled = false;
+			// Charges payrolls (type "4") are not processed.
+			if (this.folha.Tipo.Value.ToString().Equals("4"))
+				this.btnProcess.Enabled = false;
+			this.btnBloqFol.Text = bloq ? "&Desbloquear" : "&Bloquear";
+			this.listFunc.Invalidate();
+		}
+
+		/// <summary>
+		/// Takes the report orders (conference and payroll) of the control unit.
+		/// </summary>
+		private void ajustOrdFolha(string codUC)
+		{
+			UnidControl uc = new UnidControl();
+			uc.Chave.Value = comum.Funcoes.StrToInt(codUC);
+			if (uc.setVlrObjChave()) {
+				this.FOrdConfer = uc.TpOrdemConfer.Value.ToString();
+				this.FOrdFechFol = uc.TpOrdemFolha.Value.ToString();
+			}
+			uc = null;
+		}
+
+		/// <summary>
+		/// Condition (without "where", alias RF) for the current payroll and the detail chosen on
+		/// the first tab: the lines marked in OPC, or the current line. The situation selections
+		/// (by situation, or budget unit and situation) are always applied; control unit, budget
+		/// unit and department only when comDetalhe is true. FSelecao gets the descriptions of the
+		/// marked lines for report titles.
+		/// </summary>
+		private string getWherResPers(bool comDetalhe)
+		{
+			string wher = "RF.CODIG_FOLHA = " + comum.Funcoes.StrToInt(this.folha.Chave.Value.ToString()).ToString();
+			this.FSelecao = "";
+			bool ehSitFunc = this.rbDet_Setor.Checked || this.rbDet_UOSet.Checked;
+			if ((!comDetalhe && !ehSitFunc) || this.listDetalhes.DataSource == null || this.listDetalhes.Rows.Count == 0)
+				return wher;
+			int qtdChec = 0;
+			bool usaMarc = this.temDetChecado(ref qtdChec) || qtdChec == 1;
+			string cond = "";
+			string lst = "";
+			for (int i = 0; i < this.listDetalhes.RowCount; i++) {
+				DataGridViewRow lin = this.listDetalhes.Rows[i];
+				bool marc = usaMarc ? (!lin.Cells["OPC"].Value.ToString().Equals("") && (bool)lin.Cells["OPC"].Value) : (lin == this.listDetalhes.CurrentRow);
+				if (!marc)
+					continue;
+				string cod = comum.Funcoes.StrToInt(lin.Cells[0].Value.ToString()).ToString();
+				if (this.rbDet_UOSet.Checked)
+					cond += (cond.Equals("") ? "" : " or ") + "(RF.EMPRE_SERVI = " + cod + " and RF.SETOR_SERVI = " + comum.Funcoes.StrToInt(lin.Cells[2].Value.ToString()).ToString() + ")";
+				else
+					lst += (lst.Equals("") ? "" : ", ") + cod;
+				if (usaMarc && qtdChec > 1)
+					this.FSelecao += (this.FSelecao.Equals("") ? " - " : ", ") + lin.Cells[this.rbDet_UOSet.Checked ? 3 : 1].Value.ToString();
+			}
+			if (this.rbDet_UC.Checked && !lst.Equals(""))
+				cond = "RF.EMPRE_SERVI in (select SECUC.CODIG_SECRE from SECRETARIA SECUC where SECUC.UNCON_SECRE in (" + lst + "))";
+			else if (this.rbDet_Secret.Checked && !lst.Equals(""))
+				cond = "RF.EMPRE_SERVI in (" + lst + ")";
+			else if (this.rbDet_Secao.Checked && !lst.Equals(""))
+				cond = "RF.EMPRE_SERVI = " + comum.Funcoes.StrToInt(this.edtCodSecret.Text).ToString() + " and RF.SECAO_SERVI in (" + lst + ")";
+			else if (this.rbDet_Setor.Checked && !lst.Equals(""))
+				cond = "RF.SETOR_SERVI in (" + lst + ")";
+			if (!cond.Equals(""))
+				wher += " and (" + cond + ")";
+			return wher;
+		}
+
+		/// <summary>
+		/// With a filter applied the unit fields of the printing tab are locked and the filter is
+		/// shown in place of the situation options; without one they follow the detail chosen.
+		/// </summary>
+		private void habDesbCpoFiltr()
+		{
+			bool filt = this.taFiltrado();
+			this.edtCodUCImp.Enabled = !filt;
+			this.edtDescUCImp.Enabled = !filt;
+			this.BtnUC.Enabled = !filt;
+			foreach (Control c in this.gbSitFuncImpr.Controls)
+				if (c is RadioButton)
+					c.Visible = !filt;
+			this.lblExibFilImpr.Visible = filt;
+			if (filt) {
+				this.gbSitFuncImpr.Text = "Filtro aplicado:";
+				this.lblExibFilImpr.Text = this.FTitFiltro.Equals("") ? "Filtro personalizado" : this.FTitFiltro;
+			} else {
+				this.gbSitFuncImpr.Text = "Selecione a Situação Funcional:";
+				this.ajustRB_UC_Vinc();
+			}
+		}
+
+		/// <summary>
+		/// Where pending confirmation is reserved to level 6, automatic updating is too.
+		/// </summary>
+		private bool bloqAttNiv6()
+		{
+			return this.FNiv6PendConf;
+		}
+
+		/// <summary>
+		/// The INSS slip (GPS) is issued only up to competence 09/2022; later the contributions
+		/// go through the DCTFWeb.
+		/// </summary>
+		private bool bloqGuia(bool comMsg)
+		{
+			int cpt = comum.Funcoes.StrToInt(frmESocial.getCptNumeric(this.folha.Compet.Value.ToString()));
+			bool bloq = cpt > 202209;
+			if (bloq && comMsg)
+				Funcao.msgErroSimpl("A Guia do INSS (GPS) só é emitida até a competência 09/2022. A partir de 10/2022 o recolhimento é feito pela DCTFWeb!");
+			return bloq;
+		}
+
+		/// <summary>
+		/// Lists the employees whose net pay in the payroll is negative (or zero, when the button
+		/// asks for it).
+		/// </summary>
+		private void verNegativ()
+		{
+			bool comZerado = this.btnVerNegat.Text.Contains("zerado");
+			string wher = this.taFiltrado() ? "RF.CODIG_FOLHA = " + comum.Funcoes.StrToInt(this.folha.Chave.Value.ToString()).ToString() + " and " + this.FWherAux : this.getWherResPers(true);
+			string sql = "select RF.CODIG_VINCU, S.NOMES_SERVI, IT.TIPO_EVENT, sum(IT.VALOR_EVENT) as TOTAL from ITENS_RESUMO IT " +
+				"join TIPO_EVENTO TP on IT.CODIG_EVENT = TP.CODIG_TIPEV join RESUMO_FOLHA RF on IT.CODIG_RESUM = RF.CODIG_RESUM " +
+				"join FOLHA F on RF.CODIG_FOLHA = F.CODIG_FOLHA join SERVI_VINCU SV on RF.CODIG_VINCU = SV.CODIG_VINCU " +
+				"join SERVIDOR S on SV.CODIG_SERVI = S.CODIG_SERVI join CARGO FC on RF.FUNCA_SERVI = FC.CODIG_CARGO " +
+				"join SECRETARIA SEC on RF.EMPRE_SERVI = SEC.CODIG_SECRE join SECAO SC on RF.SECAO_SERVI = SC.CODIG_SECAO " +
+				"join SETOR ST on RF.SETOR_SERVI = ST.CODIG_SETOR where " + wher +
+				" group by RF.CODIG_VINCU, S.NOMES_SERVI, IT.TIPO_EVENT order by S.NOMES_SERVI, RF.CODIG_VINCU";
+			utils.inicParada("AGUARDE, verificando os valores líquidos...");
+			DataSet ds = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
+			DataTable tblNegat = new DataTable();
+			tblNegat.Columns.Add("MATRICULA");
+			tblNegat.Columns.Add("NOME");
+			tblNegat.Columns.Add("VALOR");
+			string matrAnt = "", nomeAnt = "";
+			double liq = 0;
+			foreach (DataRow dr in ds.Tables[0].Rows) {
+				if (!matrAnt.Equals("") && !matrAnt.Equals(dr["CODIG_VINCU"].ToString())) {
+					if (liq < 0 || (comZerado && Math.Round(liq, 2) == 0))
+						tblNegat.Rows.Add(matrAnt, nomeAnt, liq.ToString("n"));
+					liq = 0;
+				}
+				double vlr = comum.Funcoes.StrToCurr(dr["TOTAL"].ToString());
+				liq += dr["TIPO_EVENT"].ToString().Equals("V") ? vlr : -vlr;
+				matrAnt = dr["CODIG_VINCU"].ToString();
+				nomeAnt = dr["NOMES_SERVI"].ToString();
+			}
+			if (!matrAnt.Equals("") && (liq < 0 || (comZerado && Math.Round(liq, 2) == 0)))
+				tblNegat.Rows.Add(matrAnt, nomeAnt, liq.ToString("n"));
+			ds.Dispose();
+			utils.finalParada();
+			if (tblNegat.Rows.Count > 0) {
+				frmExibCons frm = new frmExibCons(comZerado ? "Valores negativos ou zerados" : "Valores Negativos", tblNegat, 570, new int[] { 20, 40, 19 });
+				frm.ShowDialog();
+				frm.Dispose();
+			} else
+				MessageBox.Show("Não foi encontrado funcionário com valor líquido negativo" + (comZerado ? " ou zerado" : "") + "!!!", "Folha de Pagamento");
+			tblNegat.Dispose();
+		}
+		#endregion
+
+		#region Servidores da folha
+		private void BtnIncFuncClick(object sender, EventArgs e)
+		{
+			if (!this.btnIncFunc.Enabled || Funcao.chavNula(this.folha))
+				return;
+			Servidor objServ = new Servidor();
+			objServ.Consultar("");
+			string matric = objServ.Matricula.Value.ToString();
+			objServ = null;
+			if (matric.Equals(""))
+				return;
+			DataSet ds = infoBD.ObjConexao.getDataSet("select CODIG_RESUM from RESUMO_FOLHA where CODIG_FOLHA = " + comum.Funcoes.StrToInt(this.folha.Chave.Value.ToString()).ToString() +
+				" and CODIG_VINCU = '" + matric.Replace("'", "''") + "'", ref infoBD.Conn);
+			bool jaTem = ds.Tables[0].Rows.Count > 0;
+			ds.Dispose();
+			if (jaTem) {
+				Funcao.msgErroSimpl("A matrícula " + matric + " já consta nessa folha!");
+				this.posFunc(matric);
+				return;
+			}
+			ServiVincul sv = new ServiVincul();
+			sv.CodVincul.Value = matric;
+			if (!sv.setVlrObjChave())
+				return;
+			if (!sv.Situacao.Value.ToString().Equals("1"))
+				if (MessageBox.Show("A matrícula " + matric + " não está ativa. Deseja incluí-la na folha assim mesmo?", "Folha de Pagamento",
+					MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
+					return;
+			this.lblLivre.ForeColor = Color.Red;
+			Application.DoEvents();
+			this.limpTempProcFol();
+			if (this.taLiberProcNew(0)) {
+				string msgErro = "";
+				processNEW(this.folha, sv, 0, false, ref msgErro, false, false);
+				if (!msgErro.Equals(""))
+					Funcao.msgErroSimpl("Erro no processamento da matrícula " + matric + ": " + msgErro);
+			} else {
+				sv.iniciaTblVar();
+				this.folha.Processar(sv, null, null, null, null, true);
+				this.ajustMultVincIndiv(matric);
+			}
+			this.limpTempProcFol();
+			this.lblLivre.ForeColor = Color.Green;
+			this.FMudTela1 = true;
+			this.posFunc(matric);
+		}
+
+		/// <summary>
+		/// Removes the current employee from the payroll or, with a transfer payroll defined
+		/// (BtnDefFolTrans), moves the summary to it.
+		/// </summary>
+		private void BtnExcFuncClick(object sender, EventArgs e)
+		{
+			if (!this.btnExcFunc.Enabled || this.listFunc.CurrentRow == null)
+				return;
+			this.listFunc.Focus();
+			string matric = this.listFunc.CurrentRow.Cells["CODIG_VINCU"].Value.ToString();
+			ResumoFolha res = new ResumoFolha();
+			res.Chave.Value = this.listFunc.CurrentRow.Cells["CODIG_RESUM"].Value.ToString();
+			if (!res.setVlrObjChave())
+				return;
+			if (this.FChavFolTransf > 0 && !this.folha.Chave.Value.ToString().Equals(this.FChavFolTransf.ToString())) {
+				DataSet ds = infoBD.ObjConexao.getDataSet("select CODIG_RESUM from RESUMO_FOLHA where CODIG_FOLHA = " + this.FChavFolTransf.ToString() +
+					" and CODIG_VINCU = '" + matric.Replace("'", "''") + "'", ref infoBD.Conn);
+				bool jaTem = ds.Tables[0].Rows.Count > 0;
+				ds.Dispose();
+				if (jaTem) {
+					Funcao.msgErroSimpl("A matrícula " + matric + " já consta na folha de destino!");
+					return;
+				}
+				if (MessageBox.Show("Deseja mesmo mover o servidor " + this.listFunc.CurrentRow.Cells["NOMES_SERVI"].Value.ToString() + " para a folha de destino?",
+					"Folha de Pagamento", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes) {
+					res.ChavFol.Value = this.FChavFolTransf.ToString();
+					res.alterar();
+					this.carrListFunc(null);
+				}
+			} else {
+				if (!frmLogin.Autoriza(res, 4))
+					return;
+				if (MessageBox.Show("Deseja mesmo excluir o servidor " + this.listFunc.CurrentRow.Cells["NOMES_SERVI"].Value.ToString() + " da folha?",
+					"Folha de Pagamento", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes) {
+					bool temWC = false, temFerias = false;
+					if (this.dsItemRes != null) {
+						temWC = utils.getLinhaTBL(this.dsItemRes.Tables[0], "EVVIN_TIPEV", "41") != null;
+						temFerias = utils.getLinhaTBL(this.dsItemRes.Tables[0], "EVVIN_TIPEV", "18") != null ||
+							utils.getLinhaTBL(this.dsItemRes.Tables[0], "EVVIN_TIPEV", "23") != null;
+					}
+					this.folha.exclResFolha(res, temWC, temFerias, this.FCadPend);
+					this.carrListFunc(null);
+				}
+			}
+			res = null;
+		}
+
+		/// <summary>
+		/// Finds an employee in the list by registration or part of the name.
+		/// </summary>
+		private void BtnLocFuncClick(object sender, EventArgs e)
+		{
+			this.tabControl1.SelectedTab = this.tabAlterfolha;
+			if (this.listFunc.Rows.Count == 0)
+				return;
+			string txt = utils.inputQuery("Informe a matrícula ou parte do nome:", "", false).Trim().ToUpper();
+			if (txt.Equals(""))
+				return;
+			int ini = this.listFunc.CurrentRow == null ? 0 : this.listFunc.CurrentRow.Index + 1;
+			for (int n = 0; n < this.listFunc.Rows.Count; n++) {
+				DataGridViewRow lin = this.listFunc.Rows[(ini + n) % this.listFunc.Rows.Count];
+				if (lin.Cells["CODIG_VINCU"].Value.ToString().ToUpper().Equals(txt) ||
+					lin.Cells["NOMES_SERVI"].Value.ToString().ToUpper().Contains(txt)) {
+					this.listFunc.CurrentCell = lin.Cells["NOMES_SERVI"];
+					this.listFunc.Focus();
+					return;
+				}
+			}
+			MessageBox.Show("Servidor não localizado na listagem!!!", "Folha de Pagamento");
+		}
+
+		/// <summary>
+		/// Opens the current employee's link (fixed events, position, bank) and reloads the items.
+		/// </summary>
+		private void BtnManVincClick(object sender, EventArgs e)
+		{
+			if (this.listFunc.CurrentRow == null)
+				return;
+			ServiVincul sv = new ServiVincul();
+			sv.CodVincul.Value = this.listFunc.CurrentRow.Cells["CODIG_VINCU"].Value.ToString();
+			if (!sv.setVlrObjChave())
+				return;
+			frmServiVincul frm = new frmServiVincul(sv, comum.Funcoes.StrToInt(sv.ChavServi.Value.ToString()),
+				comum.Funcoes.StrToDate(this.folha.Data.Value.ToString()), comum.Funcoes.StrToInt(this.folha.Chave.Value.ToString()));
+			frm.ShowDialog();
+			frm.Dispose();
+			sv = null;
+			this.FMudTela1 = true;
+			this.carrListEvtos(true, "-1");
+		}
+
+		/// <summary>
+		/// After an employee is recalculated the old way, his other active links in the payroll
+		/// are recalculated too, as in the payroll processing.
+		/// </summary>
+		private void ajustMultVincIndiv(string matric)
+		{
+			ServiVincul sv = new ServiVincul();
+			sv.CodVincul.Value = matric;
+			if (!sv.setVlrObjChave())
+				return;
+			this.folha.setTblOutVinc();
+			sv.remVlrVar("TEM2VINCU");
+			if (EventPadrao.tem2Vinc(sv)) {
+				frmServiVincul.procOutVinc(comum.Funcoes.StrToInt(sv.ChavServi.Value.ToString()), comum.Funcoes.StrToInt(this.folha.Chave.Value.ToString()), sv.CodVincul.Value.ToString(), false);
+				frmServiVincul.procOutVinc(comum.Funcoes.StrToInt(sv.ChavServi.Value.ToString()), comum.Funcoes.StrToInt(this.folha.Chave.Value.ToString()), sv.CodVincul.Value.ToString(), false);
+			}
+			sv = null;
+		}
+
+		/// <summary>
+		/// Opens the termination register of the current employee.
+		/// </summary>
+		private void abreRescisao()
+		{
+			if (this.listFunc.CurrentRow == null)
+				return;
+			Rescisao resc = new Rescisao();
+			resc = resc.getRescisao(this.listFunc.CurrentRow.Cells["CODIG_RESUM"].Value.ToString(), false);
+			frmRescisao frm = new frmRescisao(resc, false);
+			frm.ShowDialog();
+			frm.Dispose();
+			resc = null;
+			this.carrListEvtos(true, "-1");
+		}
+		#endregion
+
+		#region Cópia e log
+		/// <summary>
+		/// Copies the payroll, with its summaries and items, to a new payroll with another date.
+		/// </summary>
+		private void efetCopiFolha()
+		{
+			string dtTxt = utils.inputQuery("Informe a data da nova folha:", Funcao.getData(this.folha.ExecBco).ToString("dd/MM/yyyy"), false);
+			if (!Funcao.valData(dtTxt))
+				return;
+			DateTime dtNova = comum.Funcoes.StrToDate(dtTxt);
+			if (MessageBox.Show("Deseja mesmo criar uma cópia da folha \"" + this.folha.Titulo.Value.ToString() + "\" com a data " + dtNova.ToString("dd/MM/yyyy") + "?",
+				"Folha de Pagamento", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
+				return;
+			SYRELINClassBD novaFol = new Folha();
+			Folha folAtu = new Folha();
+			folAtu.Chave.Value = this.folha.Chave.Value.ToString();
+			if (!folAtu.setVlrObjChave())
+				return;
+			for (int i = 0; i < folAtu.Campos.Length; i++)
+				novaFol.Campos[i].Value = folAtu.Campos[i].Value;
+			int chavNova = infoBD.getSequencial(((Folha)novaFol).Chave);
+			((Folha)novaFol).Chave.Value = chavNova;
+			((Folha)novaFol).Data.Value = dtNova.ToString("dd/MM/yyyy");
+			((Folha)novaFol).Compet.Value = dtNova.ToString("MMyyyy");
+			((Folha)novaFol).Status.Value = "1";
+			((Folha)novaFol).DtPgto.Value = "";
+			((Folha)novaFol).Titulo.Value = frmCadFolha.getTitFolha(dtNova, folAtu.Tipo.Value.ToString());
+			if (!novaFol.inserir())
+				return;
+			utils.inicParada("AGUARDE, copiando a folha...");
+			int temUsuLog = this.folha.ExecBco.UsuarLog;
+			DataSet dsRes = infoBD.ObjConexao.getDataSet("select * from RESUMO_FOLHA where CODIG_FOLHA = " + comum.Funcoes.StrToInt(folAtu.Chave.Value.ToString()).ToString(), ref infoBD.Conn);
+			foreach (DataRow linRes in dsRes.Tables[0].Rows) {
+				if (utils.cancParada(dsRes.Tables[0].Rows.Count, true))
+					break;
+				SYRELINClassBD res = new ResumoFolha();
+				Funcao.setValueClassBD(ref res, linRes);
+				int chavResNova = infoBD.getSequencial(((ResumoFolha)res).Chave);
+				((ResumoFolha)res).Chave.Value = chavResNova;
+				((ResumoFolha)res).ChavFol.Value = chavNova;
+				res.State = Tipos.State.dsInsert;
+				if (!res.inserir())
+					continue;
+				DataSet dsIt = infoBD.ObjConexao.getDataSet("select * from ITENS_RESUMO where CODIG_RESUM = " + comum.Funcoes.StrToInt(linRes["CODIG_RESUM"].ToString()).ToString(), ref infoBD.Conn);
+				foreach (DataRow linIt in dsIt.Tables[0].Rows) {
+					SYRELINClassBD it = new ItemFolha();
+					Funcao.setValueClassBD(ref it, linIt);
+					((ItemFolha)it).ChavResumo.Value = chavResNova;
+					it.State = Tipos.State.dsInsert;
+					it.inserir();
+				}
+				dsIt.Dispose();
+			}
+			dsRes.Dispose();
+			this.folha.ExecBco.UsuarLog = temUsuLog;
+			utils.finalParada();
+			if (dtNova.Year != this.edtExercicio.Value)
+				this.edtExercicio.Value = dtNova.Year;
+			this.carrListFolha();
+			utils.posDGV(this.listFolhas, "CODIG_FOLHA", chavNova.ToString());
+		}
+
+		/// <summary>
+		/// Starts the calculation log of the registration: the log kept in memory is cleared and
+		/// an empty table is returned for it.
+		/// </summary>
+		private DataTable getInicTblLog(string matric)
+		{
+			infoBD.frmPrin.addXMLMemor(Folha.getTitLog13(), "");
+			DataTable tbl = new DataTable();
+			tbl.TableName = "LOG_" + matric;
+			return tbl;
+		}
+
+		/// <summary>
+		/// Shows the calculation log of the 13th salary or of the vacation.
+		/// </summary>
+		private void exibTblLog(DataTable tabLog, bool ehFerias)
+		{
+			if (tabLog == null || tabLog.Rows.Count == 0) {
+				MessageBox.Show("Não há log de cálculo para o servidor!!!", "Folha de Pagamento");
+				return;
+			}
+			string titulo = ehFerias ? "LOG DE CÁLCULO DE FÉRIAS" : "LOG DE CÁLCULO DO 13º";
+			if (this.listFunc.CurrentRow != null)
+				titulo += " - " + this.listFunc.CurrentRow.Cells["NOMES_SERVI"].Value.ToString();
+			frmCargo.exbRelFunc(tabLog, titulo);
+		}
+
+		/// <summary>
+		/// Number with a dot as decimal separator and no thousands separator ("1.234,5" gives
+		/// "1234.50"), for text files.
+		/// </summary>
+		private static string getNrSoPonto(string numero)
+		{
+			return comum.Funcoes.StrToCurr(numero).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
+		}
+		#endregion
 	} // fim da classe 
 } // fim da namespace 

@@ -7,12 +7,10 @@ namespace Folha.forms
     using System.Data;
     using System.Data.OleDb;
     using comum;
-    using Folha.classes;
-    using Folha.classes.classIntegr;
-    using static Folha.classes.infoBD;
+    using global::Folha.classes;
+    using static global::Folha.classes.infoBD;
     using Componentes.SYRELIN.Bases;
     using static Componentes.SYRELIN.Bases.Tipos;
-    using Folha.classes.Reports;
     using System.Linq;
 
     /// <summary>

@@ -664,7 +664,7 @@ namespace Folha.forms
             
             if (!temComp)
             {
-                serv = new Folha.classes.auxFolWeb(true);
+                serv = new global::Folha.classes.auxFolWeb(true);
                 serv.UrlCtChq = listBDs.CurrentRow.Cells["URL_PORTAL"].Value.ToString();
                 if (serv.UrlCtChq.Equals(""))
                 {
@@ -932,7 +932,7 @@ namespace Folha.forms
             if (Funcao.soNumero(cnpj).Equals(""))
                 return;
 
-            Folha.cfFolWeb.cfFolWeb servWeb = (Folha.cfFolWeb.cfFolWeb)utils.getServCF(true, "cfFolWeb");
+            global::Folha.cfFolWeb.cfFolWeb servWeb = (global::Folha.cfFolWeb.cfFolWeb)utils.getServCF(true, "cfFolWeb");
             servWeb.Url = "http://www.folhaweb.example/wc/cfFolWeb.asmx";
 
             // Scales the timeout set by getServCF by 1000.

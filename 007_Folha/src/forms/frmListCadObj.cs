@@ -36,6 +36,15 @@ namespace Folha.forms
         /// <summary>Defaults of a new row (key of the employee, dates...); false drops the row.</summary>
         protected virtual bool valPadrNovo(DataRow row) { return true; }
 
+        /// <summary>
+        /// True when the class has its own register form (abreFrmCad): new records and changes
+        /// go through it instead of the grid.
+        /// </summary>
+        protected virtual bool temFrmCad { get { return false; } }
+
+        /// <summary>Opens the register form for the row (null: a new record).</summary>
+        protected virtual void abreFrmCad(DataRow row) { }
+
         /// <summary>Runs after a record was written (ehExclusao: after it was deleted).</summary>
         protected virtual void aposGravar(SYRELINClassBD obj, bool ehExclusao) { }
 
@@ -100,7 +109,7 @@ namespace Folha.forms
                 else if (f.GetType().ToString().Equals("Componentes.SYRELIN.Bases.DoubSYRELINField"))
                     col.DefaultCellStyle.Format = "n";
             }
-            lista.ReadOnly = EhSelecao;
+            lista.ReadOnly = EhSelecao || temFrmCad;
             ajustColunas();
             btnExcluir.Enabled = !EhSelecao && lista.Rows.Count > 0;
             btnOk.Enabled = !EhSelecao || lista.Rows.Count > 0;
@@ -109,7 +118,7 @@ namespace Folha.forms
         protected virtual void frmListCadObj_Shown(object sender, EventArgs e)
         {
             btnNovo.Visible = !EhSelecao;
-            btnSalvar.Visible = !EhSelecao;
+            btnSalvar.Visible = !EhSelecao && !temFrmCad;
             btnExcluir.Visible = !EhSelecao;
             btnOk.Visible = EhSelecao;
             if (infoBD.ObjConexao.NivUsuar == 1)
@@ -126,6 +135,12 @@ namespace Folha.forms
         private void btnNovo_Click(object sender, EventArgs e)
         {
             if (FTbl == null) return;
+            if (temFrmCad)
+            {
+                abreFrmCad(null);
+                carrLista();
+                return;
+            }
             DataRow row = FTbl.NewRow();
             if (!valPadrNovo(row)) return;
             FTbl.Rows.Add(row);
@@ -195,9 +210,13 @@ namespace Folha.forms
 
         private void lista_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (EhSelecao && e.RowIndex >= 0)
-            {
+            if (e.RowIndex < 0) return;
+            if (EhSelecao)
                 this.DialogResult = DialogResult.OK;
+            else if (temFrmCad && lista.Rows[e.RowIndex].DataBoundItem != null)
+            {
+                abreFrmCad(((DataRowView)lista.Rows[e.RowIndex].DataBoundItem).Row);
+                carrLista();
             }
         }
     }

@@ -10,7 +10,7 @@ namespace Folha.forms
 	/// <summary>
 	/// Descrição resumida de frmListFolhas.
 	/// </summary>
-	public class frmListFolhas : Folha.forms.frmDialogo
+	public class frmListFolhas : global::Folha.forms.frmDialogo
 	{
 		public string[] CodsCheck ;
 
@@ -69,7 +69,7 @@ namespace Folha.forms
             
 			// The query runs only when no table was supplied.
 			if (FTblDados == null) {
-                ds = Folha.classes.infoBD.ObjConexao.getDataSet(FSql, ref Folha.classes.infoBD.Conn);
+                ds = global::Folha.classes.infoBD.ObjConexao.getDataSet(FSql, ref global::Folha.classes.infoBD.Conn);
                 FTblDados = ds.Tables[0];
 			}
 
@@ -250,7 +250,7 @@ namespace Folha.forms
 
         private void chBxTudo_Click(object sender, EventArgs e)
         {
-            Folha.classes.utils.checkListView(lista, ((CheckBox)sender).Checked);
+            global::Folha.classes.utils.checkListView(lista, ((CheckBox)sender).Checked);
         }
     }
 

@@ -7,7 +7,7 @@ using Folha.classes;
 namespace Folha.forms
 {
     /// <summary>
-    /// History of the functions (nominations) of one bond (MOV_FUNCAO: start, function, end, act), or of all when matricula is empty.
+    /// History of the functions (nominations) of one bond (MOV_FUNCAO: start, function, end, act), or of all when matricula is empty; each one is kept in frmCadMovFuncao (double click or Novo).
     /// </summary>
     public partial class frmListMovFuncao : frmListCadObj
     {
@@ -40,6 +40,30 @@ namespace Folha.forms
         protected override void ajustColunas()
         {
             if (lista.Columns.Contains("NOMES_SERVI")) lista.Columns["NOMES_SERVI"].HeaderText = "Nome";
+        }
+
+        protected override bool temFrmCad { get { return true; } }
+
+        protected override void abreFrmCad(DataRow row)
+        {
+            MovFuncao mov = new MovFuncao();
+            frmCadMovFuncao frm = new frmCadMovFuncao();
+            if (row == null)
+            {
+                string matr = FMatricula.Trim().Equals("") ? pedeMatricula() : FMatricula;
+                if (matr.Equals("")) return;
+                mov.CodVincul.Value = matr;
+                frm.TpAbert = Tipos.ShowFormCad.tpInserir;
+            }
+            else
+            {
+                copiaValores(mov, row, DataRowVersion.Current);
+                if (!mov.setVlrObjChave()) return;
+                frm.TpAbert = Tipos.ShowFormCad.tpAlterar;
+            }
+            frm.Objeto = mov;
+            frm.ShowDialog();
+            frm.Dispose();
         }
     }
 }

@@ -809,7 +809,7 @@ namespace Folha.forms
             if (FTblComLog == null)
             {
                 cpoAux = null;
-                for (i = 0; i < objPrinc.Campos.Count; i++)
+                for (i = 0; i < objPrinc.Campos.Length; i++)
                 {
                     exib = objPrinc.Campos[i].isChavPrim;
                     // For this class CODIG_VINCU joins the primary-key fields in the log key, so

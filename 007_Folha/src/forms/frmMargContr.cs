@@ -5,11 +5,11 @@ using System.Windows.Forms;
 using comum;
 using Folha.classes;
 using Componentes.SYRELIN.Bases;
-using static Folha.classes.infoBD;
+using static global::Folha.classes.infoBD;
 
 namespace Folha.forms
 {
-    public partial class frmMargContr : Folha.forms.frmDialogo
+    public partial class frmMargContr : global::Folha.forms.frmDialogo
     {
         /// <summary>
         /// Path of the Access file on the web service, under the main company's CNPJ. Both the

@@ -1612,7 +1612,7 @@ namespace Folha.forms
             DataTable objDS = null;
             var SQLString = "" + "where F.TIPO_FOLHA = '1' and F.SUBTP_FOLHA = '1' and F.MES_FOLHA = '" + FCompet.soNumero() + "' and IT.TIPO_EVENT = 'D'";
             var SQLSelec = "select TP.CODIG_TIPEV, TP.DESCR_TIPEV from RESUMO_FOLHA RF join FOLHA F on RF.CODIG_FOLHA = F.CODIG_FOLHA join ITENS_RESUMO IT on RF.CODIG_RESUM = IT.CODIG_RESUM join TIPO_EVENTO TP on IT.CODIG_EVENT = TP.CODIG_TIPEV ";
-            var frmFun = new Folha.forms.frmListEvent(SQLSelec + SQLString + " and TP.EVVIN_TIPEV <> '6' and TP.EVVIN_TIPEV <> '8' and TP.EVVIN_TIPEV <> '9' and TP.EVVIN_TIPEV <> '10' group by TP.CODIG_TIPEV, TP.DESCR_TIPEV order by TP.DESCR_TIPEV", "", false);
+            var frmFun = new global::Folha.forms.frmListEvent(SQLSelec + SQLString + " and TP.EVVIN_TIPEV <> '6' and TP.EVVIN_TIPEV <> '8' and TP.EVVIN_TIPEV <> '9' and TP.EVVIN_TIPEV <> '10' group by TP.CODIG_TIPEV, TP.DESCR_TIPEV order by TP.DESCR_TIPEV", "", false);
             var strEvts = frmFun.getEvtos();
             frmFun.Dispose();
             if (strEvts.Equals(""))

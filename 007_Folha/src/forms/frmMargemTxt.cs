@@ -9,7 +9,7 @@ using System.IO;
 
 namespace Folha.forms
 {
-    public partial class frmMargemTxt : Folha.forms.frmCompet
+    public partial class frmMargemTxt : global::Folha.forms.frmCompet
     {
         public frmMargemTxt()
             : base()

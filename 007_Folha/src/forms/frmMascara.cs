@@ -27,7 +27,7 @@ namespace Folha.forms
         private void antInserir()
         {
             // The key is assigned from the next sequential value right before insert.
-            mask.Chave.Value = Folha.classes.infoBD.getSequencial(mask.Chave);
+            mask.Chave.Value = global::Folha.classes.infoBD.getSequencial(mask.Chave);
         }
 
         private void aoCarrObjeto()

@@ -19,7 +19,7 @@ namespace Folha.forms
     /// DIARIAS and AVALIA come from the last-exercise folder, and the financial step asks for the
     /// parent folder of all exercises.
     /// </summary>
-    public class frmMigraEvneVel : Folha.forms.frmDialogo
+    public class frmMigraEvneVel : global::Folha.forms.frmDialogo
     {
         private System.Windows.Forms.CheckBox chBxSemMsg;
         private System.Windows.Forms.Label label1;
@@ -50,7 +50,7 @@ namespace Folha.forms
         public static System.Data.DataSet getDSDbase(string sql, string diretDBF)
         {
             System.Data.DataSet _result = new System.Data.DataSet();
-            System.Data.OleDb.OleDbConnection conn = Folha.classes.infoBD.getConDBASE(diretDBF);
+            System.Data.OleDb.OleDbConnection conn = global::Folha.classes.infoBD.getConDBASE(diretDBF);
             System.Data.OleDb.OleDbDataAdapter dsRet = new System.Data.OleDb.OleDbDataAdapter(sql, conn);
             dsRet.Fill(_result);
             conn.Close();
@@ -67,7 +67,7 @@ namespace Folha.forms
         public static bool alterBdDbase(string sql, string diretDBF)
         {
             bool _result = false;
-            System.Data.OleDb.OleDbConnection conn = Folha.classes.infoBD.getConDBASE(diretDBF);
+            System.Data.OleDb.OleDbConnection conn = global::Folha.classes.infoBD.getConDBASE(diretDBF);
             System.Data.OleDb.OleDbCommand comm = new System.Data.OleDb.OleDbCommand(sql, conn);
             _result = comm.ExecuteNonQuery() > 0;
             conn.Close();
@@ -82,7 +82,7 @@ namespace Folha.forms
         {
             utils.inicParada("AGUARDE, ajustando os Tipos de Eventos...");
             DataTable _result = new DataTable();
-            objMigrac.addCposObjTbl(new Folha.classes.TipoEvento(), ref _result);
+            objMigrac.addCposObjTbl(new TipoEvento(), ref _result);
 
             DataRow regE;
             string SQL = "select * from EVENTOS";
@@ -150,7 +150,7 @@ namespace Folha.forms
             DataSet dsSServ = frmMigraEvneVel.getDSDbase(SQL, edtDirUltPgto.Text);
 
             DataTable _result = new DataTable();
-            objMigrac.addCposObjTbl(new Folha.classes.Servidor(), ref _result);
+            objMigrac.addCposObjTbl(new Servidor(), ref _result);
 
             DataRow regServ, regBanco;
             DataSet dsBanco = frmMigraEvneVel.getDSDbase("select * from BANCO", edtDirUltExerc.Text);
@@ -278,7 +278,7 @@ namespace Folha.forms
             DataTable _result = new DataTable();
             DataSet dsSecr = frmMigraEvneVel.getDSDbase("select * from DEPTO", edtDirUltPgto.Text);
 
-            objMigrac.addCposObjTbl(new Folha.classes.UnidOrcam(), ref _result);
+            objMigrac.addCposObjTbl(new UnidOrcam(), ref _result);
             
             DataRow reg;
             foreach (DataRow regS in dsSecr.Tables[0].Rows)
@@ -337,7 +337,7 @@ namespace Folha.forms
             DataTable _result = new DataTable();
             DataSet dsSet = frmMigraEvneVel.getDSDbase("select [LOCAL], [DESCRICAO] from LOCTRAB", edtDirUltPgto.Text);
 
-            objMigrac.addCposObjTbl(new Folha.classes.Secao(), ref _result);
+            objMigrac.addCposObjTbl(new Secao(), ref _result);
 
             DataRow reg;
             string SQL;
@@ -395,7 +395,7 @@ namespace Folha.forms
             DataTable _result = new DataTable();
             DataSet dsCargo = frmMigraEvneVel.getDSDbase("select * from CARGO", edtDirUltPgto.Text);
 
-            objMigrac.addCposObjTbl(new Folha.classes.Cargo(), ref _result);
+            objMigrac.addCposObjTbl(new Cargo(), ref _result);
             
             DataRow reg;
             foreach (DataRow regC in dsCargo.Tables[0].Rows)
@@ -482,7 +482,7 @@ namespace Folha.forms
 
 
             DataTable _result = new DataTable();
-            objMigrac.addCposObjTbl(new Folha.classes.ServiVincul(), ref _result);
+            objMigrac.addCposObjTbl(new ServiVincul(), ref _result);
 
             // These columns are not fields of ServiVincul. They carry the employee's name, CPF,
             // PIS and old key with each link row.
@@ -630,7 +630,7 @@ namespace Folha.forms
                     {
                         DataRow regConfig = dsConfig.Tables[0].Rows[0];
 
-                        objInstit = new Folha.classes.Instituicao();
+                        objInstit = new Instituicao();
                         objInstit.Chave.Value = "1";
                         objInstit.Nome.Value = regConfig["RAZAO"].ToString();
                         objInstit.Cnpj.Value = Funcao.soNumero(regConfig["CNPJ"].ToString());
@@ -740,12 +740,12 @@ namespace Folha.forms
         /// returned. A cancel returns null in both modes, but in month-by-month mode the months
         /// finished before the cancel have already been migrated.
         /// </summary>
-        private System.Data.DataTable getTblResumao(string dirExerc, int Exerc, Folha.classes.Migracao objMig, int apenMes)
+        private System.Data.DataTable getTblResumao(string dirExerc, int Exerc, global::Folha.classes.Migracao objMig, int apenMes)
         {
             lblStatus.Text = "Pasta: " + dirExerc; 
             Application.DoEvents();
             DataTable _result = new DataTable();
-            Folha.classes.Migracao.addColTblResumao(ref _result);
+            global::Folha.classes.Migracao.addColTblResumao(ref _result);
 
             string TipFol = "1";
             string SubTipFol = "1";
@@ -759,18 +759,18 @@ namespace Folha.forms
             DataSet dsFol = null;
             DataSet dsDepto = null;
             DataSet dsLot = null;
-            DataSet dsTodosLotNum = Folha.classes.infoBD.ObjConexao.getDataSet("select * from TIPO_EVENTO", ref Folha.classes.infoBD.Conn);
+            DataSet dsTodosLotNum = global::Folha.classes.infoBD.ObjConexao.getDataSet("select * from TIPO_EVENTO", ref global::Folha.classes.infoBD.Conn);
 
             DataRow regLot, regLotDTComputado; 
 
-            DataSet dsVinculos = Folha.classes.infoBD.ObjConexao.getDataSet(
-                "select SV.CODIG_VINCU, SV.CHAVE_ANTER, SV.CODIG_EMPRE, SECAO_SERVI, FUNCA_SERVI from SERVI_VINCU SV", ref Folha.classes.infoBD.Conn);
-            DataSet dsSecret = Folha.classes.infoBD.ObjConexao.getDataSet(
-                "select SEC.CODIG_SECRE from SECRETARIA SEC", ref Folha.classes.infoBD.Conn);
-            DataSet dsCargAtu = Folha.classes.infoBD.ObjConexao.getDataSet(
-                "select CG.CODIG_CARGO from CARGO CG", ref Folha.classes.infoBD.Conn);
-            DataSet dsSecao = Folha.classes.infoBD.ObjConexao.getDataSet(
-                "select SC.CODIG_SECAO from SECAO SC", ref Folha.classes.infoBD.Conn);
+            DataSet dsVinculos = global::Folha.classes.infoBD.ObjConexao.getDataSet(
+                "select SV.CODIG_VINCU, SV.CHAVE_ANTER, SV.CODIG_EMPRE, SECAO_SERVI, FUNCA_SERVI from SERVI_VINCU SV", ref global::Folha.classes.infoBD.Conn);
+            DataSet dsSecret = global::Folha.classes.infoBD.ObjConexao.getDataSet(
+                "select SEC.CODIG_SECRE from SECRETARIA SEC", ref global::Folha.classes.infoBD.Conn);
+            DataSet dsCargAtu = global::Folha.classes.infoBD.ObjConexao.getDataSet(
+                "select CG.CODIG_CARGO from CARGO CG", ref global::Folha.classes.infoBD.Conn);
+            DataSet dsSecao = global::Folha.classes.infoBD.ObjConexao.getDataSet(
+                "select SC.CODIG_SECAO from SECAO SC", ref global::Folha.classes.infoBD.Conn);
             
             double vlrCalc, refCalc;
             int CodEvto;
@@ -1005,13 +1005,13 @@ namespace Folha.forms
                         _result.Dispose();
                         _result = null;
                         _result = new DataTable();
-                        Folha.classes.Migracao.addColTblResumao(ref _result);
+                        global::Folha.classes.Migracao.addColTblResumao(ref _result);
                     }
                     else
                         utils.finalParada();
 
-                    if (Folha.classes.infoBD.Conn.State == ConnectionState.Open)
-                        Folha.classes.infoBD.Conn.Close();
+                    if (global::Folha.classes.infoBD.Conn.State == ConnectionState.Open)
+                        global::Folha.classes.infoBD.Conn.Close();
 
                     // The target connection is closed and memory is collected after every month.
                     GC.Collect();
@@ -1093,7 +1093,7 @@ namespace Folha.forms
                     string dirExerc = getDirByExerc(dirExercs, ano.ToString());
                     if (!dirExerc.Equals(""))
                     {
-                        Folha.classes.Migracao objMigrac = new Migracao();
+                        global::Folha.classes.Migracao objMigrac = new Migracao();
                         objMigrac.ComMsgErro = !chBxSemMsg.Checked;
                         objMigrac.TblFinanc = getTblResumao(dirExerc, ano, objMigrac, Funcoes.StrToInt(apenMes));
                         
@@ -1117,7 +1117,7 @@ namespace Folha.forms
                     string dirExerc = getDirByExerc(dirExercs, ano.ToString());
                     if (!dirExerc.Equals(""))
                     {
-                        Folha.classes.Migracao objMigrac = new Migracao();
+                        global::Folha.classes.Migracao objMigrac = new Migracao();
                         objMigrac.ComMsgErro = !chBxSemMsg.Checked;
                         objMigrac.TblFinanc = getTblResumao(dirExerc, ano, null, Funcoes.StrToInt(apenMes));
 
@@ -1147,7 +1147,7 @@ namespace Folha.forms
         {
             utils.inicParada("AGUARDE, ajustando os Afastamentos...");
             DataTable _result = new DataTable();
-            objMigrac.addCposObjTbl(new Folha.classes.Afastamento(), ref _result);
+            objMigrac.addCposObjTbl(new Afastamento(), ref _result);
                         
             DataRow reg;
             
@@ -1216,9 +1216,9 @@ namespace Folha.forms
         {
             utils.inicParada("Aguarde, ajustando...");
             string SQL = "select SV.* from SERVI_VINCU SV where SV.FUNCA_SERVI in (select C.CODIG_CARGO from CARGO C where C.TABEL_PROGR > 0) and SV.DTADM_SERVI <= '31/12/2008'";
-            System.Data.DataSet dsJ = Folha.classes.infoBD.ObjConexao.getDataSet(SQL, ref Folha.classes.infoBD.Conn);
+            System.Data.DataSet dsJ = global::Folha.classes.infoBD.ObjConexao.getDataSet(SQL, ref global::Folha.classes.infoBD.Conn);
             int tabLev;
-            ExecBanco banco = new ExecBanco(Folha.classes.infoBD.ObjConexao, ref Folha.classes.infoBD.Conn);
+            ExecBanco banco = new ExecBanco(global::Folha.classes.infoBD.ObjConexao, ref global::Folha.classes.infoBD.Conn);
             foreach (DataRow reg in dsJ.Tables[0].Rows)
             {
                 // The cancel result is ignored, so this loop always runs to the end.
@@ -1292,7 +1292,7 @@ namespace Folha.forms
             if (caixaDia.ShowDialog() == DialogResult.OK)
             {
                 string SQL = "select SV.CODIG_VINCU, S.NOMES_SERVI, S.CPF_SERVI, S.AGENC_SERVI, S.CONTA_SERVI, SEC.UNCON_SECRE from SERVIDOR S join SERVI_VINCU SV on S.CODIG_SERVI = SV.CODIG_SERVI join SECRETARIA SEC on SV.CODIG_EMPRE = SEC.CODIG_SECRE where SV.SITUA_SERVI <> '2'";
-                DataSet dsDadosBase = Folha.classes.infoBD.ObjConexao.getDataSet(SQL, ref Folha.classes.infoBD.Conn);
+                DataSet dsDadosBase = global::Folha.classes.infoBD.ObjConexao.getDataSet(SQL, ref global::Folha.classes.infoBD.Conn);
                 string[] colunasBase;
                 string[] colunasPlanilha;
                 DataTable dadosPlanilha = ModelPers.getTblExcel(caixaDia.FileName);
@@ -1664,10 +1664,10 @@ namespace Folha.forms
                     // The evaluation date is the day after the quarter ends: 31/03/2014 gives
                     // 01/04/2014, and the fourth quarter gives 01/01 of the next year.
                     venc = finalVigen.AddDays(1);
-                    objNovAv = new Folha.classes.Avaliacao();
+                    objNovAv = new Avaliacao();
                     // Each evaluation takes a new sequential key per insert, so running this step
                     // twice duplicates every evaluation.
-                    objNovAv.Chave.Value = Folha.classes.infoBD.getSequencial(objNovAv.Chave);
+                    objNovAv.Chave.Value = global::Folha.classes.infoBD.getSequencial(objNovAv.Chave);
                     objNovAv.CodVinc.Value = MatPrefixo.Trim() + reg["CODFUNC"].ToString();
                     objNovAv.Tipo.Value = "1";
                     objNovAv.Data.Value = venc.ToString("dd/MM/yyyy");

@@ -74,7 +74,7 @@ namespace Folha.forms {
         void criaCarg(ref Cargo cargo, string codigo, string descricao, string nrCbo) {
             cargo = new Cargo();
             if (codigo.Equals(""))
-                cargo.Chave.Value = infoBD.getSequencial(cargo.Chave, 999999);
+                cargo.Chave.Value = infoBD.getSequencial(cargo.Chave, new int[] { 999999 });
             else
                 cargo.Chave.Value = codigo;
             cargo.CarVinc.Value = "999";
@@ -717,7 +717,7 @@ namespace Folha.forms {
             da.Fill(dtsLan);
             FConLan.Close();
             string comp;
-            Folha.classes.Folha fol;
+            global::Folha.Folha fol;
             ResumoFolha resum;
             ServiVincul vincul;
             ItemFolha itenFol;
@@ -765,10 +765,10 @@ namespace Folha.forms {
                         break;
                 } //switch
 
-                fol = new Folha.classes.Folha();
+                fol = new global::Folha.Folha();
                 fol = fol.getFolha(Funcao.soNumero(comp), Tipo[0], '1');
                 if (Funcao.chavNula(fol)) {
-                    fol = new Folha.classes.Folha();
+                    fol = new global::Folha.Folha();
                     fol.Chave.Value = infoBD.getSequencial(fol.Chave);
                     fol.FolVinc.Value = fol.Chave.Value;
                     fol.Tipo.Value = Tipo;
@@ -1565,26 +1565,26 @@ namespace Folha.forms {
                         }
                         frmOpcoes5 fopc5 = new frmOpcoes5();
                         fopc5.rbOpcao_1.Text = "Abrir relação de clientes para Bloqueio/Desbloqueio";
-                        fopc5.rbOpcao_2.Text = "Adicionar cad. parcial de: " + Funcao.FmtCNPJ_CPF(Folha.classes.Empresa.CnpjPrinc) + " na WEB";
-                        fopc5.rbOpcao_3.Text = "Alterar o CNPJ principal que atualmente é: " + Funcao.FmtCNPJ_CPF(Folha.classes.Empresa.CnpjPrinc) + ".";
+                        fopc5.rbOpcao_2.Text = "Adicionar cad. parcial de: " + Funcao.FmtCNPJ_CPF(global::Folha.classes.Empresa.CnpjPrinc) + " na WEB";
+                        fopc5.rbOpcao_3.Text = "Alterar o CNPJ principal que atualmente é: " + Funcao.FmtCNPJ_CPF(global::Folha.classes.Empresa.CnpjPrinc) + ".";
                         fopc5.rbOpcao_4.Text = "Administrar Certidões disponíveis ao cliente";
                         fopc5.rbOpcao_5.Text = "Obter o código diário de dispensa de backup";
                         if (fopc5.ShowDialog() == DialogResult.OK) {
                             if (fopc5.rbOpcao_2.Checked) { //Orgão existe?
                                 bool conect = false;
-                                instr = "select FANTA_PESSO from cf_pessoa where CNPJ_PESSO = '" + Funcao.getEncript(Funcao.soNumero(Folha.classes.Empresa.CnpjPrinc))+"'";
+                                instr = "select FANTA_PESSO from cf_pessoa where CNPJ_PESSO = '" + Funcao.getEncript(Funcao.soNumero(global::Folha.classes.Empresa.CnpjPrinc))+"'";
                                 DataSet dsExist = utils.getDSWEB(instr, "Aguarde, verificando se existe!");
 
                                 if (dsExist.Tables.Count > 0) {
-                                    instr = "select P.DESCR_PESSO from CF_PESSOA P where P.CNPJ_PESSO = '" + Funcao.getEncript(Funcao.soNumero(Folha.classes.Empresa.CnpjPrinc)) + "'";
-                                    DataSet dsDescr = frmCadWebMsg.getDSWEBCtChq(instr, Folha.classes.Empresa.CnpjPrinc + "\\FOLHAWEB.mdb", "Buscando a descricao na Base Access...");
+                                    instr = "select P.DESCR_PESSO from CF_PESSOA P where P.CNPJ_PESSO = '" + Funcao.getEncript(Funcao.soNumero(global::Folha.classes.Empresa.CnpjPrinc)) + "'";
+                                    DataSet dsDescr = frmCadWebMsg.getDSWEBCtChq(instr, global::Folha.classes.Empresa.CnpjPrinc + "\\FOLHAWEB.mdb", "Buscando a descricao na Base Access...");
                                     if (dsDescr.Tables.Count>0)
                                     if (dsDescr.Tables[0].Rows.Count > 0)
-                                    if (!Funcao.getDecript(dsDescr.Tables[0].Rows[0]["DESCR_PESSO"].ToString()).Equals(Folha.classes.Empresa.Nome))
-                                    if (MessageBox.Show("O Órgão " + Folha.classes.Empresa.Nome + ", consta como cadastrado! Deseja alterar o nome que atualmente é: " + Funcao.getDecript(dsDescr.Tables[0].Rows[0]["DESCR_PESSO"].ToString()) + "?",
+                                    if (!Funcao.getDecript(dsDescr.Tables[0].Rows[0]["DESCR_PESSO"].ToString()).Equals(global::Folha.classes.Empresa.Nome))
+                                    if (MessageBox.Show("O Órgão " + global::Folha.classes.Empresa.Nome + ", consta como cadastrado! Deseja alterar o nome que atualmente é: " + Funcao.getDecript(dsDescr.Tables[0].Rows[0]["DESCR_PESSO"].ToString()) + "?",
                                           "Nexo Sistemas", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
-                                            instr = "update CF_PESSOA set DESCR_PESSO ='" + Funcao.getEncript(Folha.classes.Empresa.Nome) + "' where CNPJ_PESSO = '" + Funcao.getEncript(Funcao.soNumero(Folha.classes.Empresa.CnpjPrinc)) + "'";
-                                            if (frmCadWebMsg.execSQLCtChq(instr, Folha.classes.Empresa.CnpjPrinc + "\\FOLHAWEB.mdb")) Funcao.msgInfoSimpl("Nome da instituição alterado com sucesso!");else Funcao.msgErroSimpl("Erro ao tentar alterar o dado da instituição");
+                                            instr = "update CF_PESSOA set DESCR_PESSO ='" + Funcao.getEncript(global::Folha.classes.Empresa.Nome) + "' where CNPJ_PESSO = '" + Funcao.getEncript(Funcao.soNumero(global::Folha.classes.Empresa.CnpjPrinc)) + "'";
+                                            if (frmCadWebMsg.execSQLCtChq(instr, global::Folha.classes.Empresa.CnpjPrinc + "\\FOLHAWEB.mdb")) Funcao.msgInfoSimpl("Nome da instituição alterado com sucesso!");else Funcao.msgErroSimpl("Erro ao tentar alterar o dado da instituição");
                                             dsExist.Dispose();
                                             return;
                                         }
@@ -1598,8 +1598,8 @@ namespace Folha.forms {
                                     dtsValidInst.Columns.Add("LOGRA_PESSO"); dtsValidInst.Columns.Add("NRRES_PESSO"); dtsValidInst.Columns.Add("BAIRR_PESSO");
                                     dtsValidInst.Columns.Add("TELEF_PESSO"); dtsValidInst.Columns.Add("CHAVE_MUNIC"); 
                                     Conexao.addCpoClassByTbl(ref obj, "cf_pessoa", "|CNPJ_PESSO|", dtsValidInst);
-                                    Instituicao inst = new Instituicao();inst = inst.getInstit(Funcao.soNumero(Folha.classes.Empresa.CnpjPrinc));
-                                    obj.fieldByName("CNPJ_PESSO").Value = Funcao.getEncript(Funcao.soNumero(Folha.classes.Empresa.CnpjPrinc));obj.fieldByName("DESCR_PESSO").Value = Funcao.getEncript(inst.Nome.Value.ToString());obj.fieldByName("FANTA_PESSO").Value = Funcao.getEncript(inst.Nome.Value.ToString());obj.fieldByName("TIPO_PESSO").Value = Funcao.getEncript("2"); 
+                                    Instituicao inst = new Instituicao();inst = inst.getInstit(Funcao.soNumero(global::Folha.classes.Empresa.CnpjPrinc));
+                                    obj.fieldByName("CNPJ_PESSO").Value = Funcao.getEncript(Funcao.soNumero(global::Folha.classes.Empresa.CnpjPrinc));obj.fieldByName("DESCR_PESSO").Value = Funcao.getEncript(inst.Nome.Value.ToString());obj.fieldByName("FANTA_PESSO").Value = Funcao.getEncript(inst.Nome.Value.ToString());obj.fieldByName("TIPO_PESSO").Value = Funcao.getEncript("2"); 
                                     obj.fieldByName("LOGRA_PESSO").Value = Funcao.getEncript(inst.End_rua.Value.ToString());obj.fieldByName("NRRES_PESSO").Value = Funcao.getEncript(inst.End_numer.Value.ToString());obj.fieldByName("BAIRR_PESSO").Value = Funcao.getEncript(inst.End_bairro.Value.ToString());
                                     obj.fieldByName("TELEF_PESSO").Value = Funcao.getEncript(Funcao.soNumero(inst.Telefone.Value.ToString()));
                                     obj.fieldByName("CHAVE_MUNIC").Value = Funcao.getEncript("0");
@@ -1611,7 +1611,7 @@ namespace Folha.forms {
                                 dsExist.Dispose();
 
                                 if (conect) {
-                                    instr = "select CNPJ_MENSA from cf_mensalidade where CNPJ_MENSA = '" + Funcao.getEncript(Funcao.soNumero(Folha.classes.Empresa.CnpjPrinc)) + "'";
+                                    instr = "select CNPJ_MENSA from cf_mensalidade where CNPJ_MENSA = '" + Funcao.getEncript(Funcao.soNumero(global::Folha.classes.Empresa.CnpjPrinc)) + "'";
                                     dsExist = utils.getDSWEB(instr, "Aguarde, validando duplicidade!");
                                     if (dsExist.Tables.Count == 0) {
                                         SYRELINClassBD obj = new Servidor();
@@ -1620,7 +1620,7 @@ namespace Folha.forms {
                                         dtsValidInst.Columns.Add("LIBER_MENSA"); dtsValidInst.Columns.Add("CNPJ_ATEND"); dtsValidInst.Columns.Add("NFMEN_MENSA"); dtsValidInst.Columns.Add("BOLRM_MENSA");
                                         dtsValidInst.Columns.Add("VLRNF_MENSA"); dtsValidInst.Columns.Add("NFRET_MENSA");
                                         Conexao.addCpoClassByTbl(ref obj, "cf_mensalidade", "|CNPJ_MENSA|", dtsValidInst);
-                                        obj.fieldByName("CNPJ_MENSA").Value = Funcao.getEncript(Funcao.soNumero(Folha.classes.Empresa.CnpjPrinc));obj.fieldByName("GRUPO_MENSA").Value = Funcao.getEncript("1");obj.fieldByName("SITUA_MENSA").Value = Funcao.getEncript("1");obj.fieldByName("VALOR_MENSA").Value = Funcao.getEncript("0");obj.fieldByName("LIBER_MENSA").Value = Funcao.getEncript("1"); 
+                                        obj.fieldByName("CNPJ_MENSA").Value = Funcao.getEncript(Funcao.soNumero(global::Folha.classes.Empresa.CnpjPrinc));obj.fieldByName("GRUPO_MENSA").Value = Funcao.getEncript("1");obj.fieldByName("SITUA_MENSA").Value = Funcao.getEncript("1");obj.fieldByName("VALOR_MENSA").Value = Funcao.getEncript("0");obj.fieldByName("LIBER_MENSA").Value = Funcao.getEncript("1"); 
                                         obj.fieldByName("CNPJ_ATEND").Value = Funcao.getEncript(Funcao.soNumero(codCnpj)); 
                                         obj.fieldByName("NFMEN_MENSA").Value = "2"; obj.fieldByName("BOLRM_MENSA").Value = "2";obj.fieldByName("VLRNF_MENSA").Value = Funcao.getEncript("0");obj.fieldByName("NFRET_MENSA").Value = Funcao.getEncript("2");
                                         instr = obj.montSQLInsercObj(obj, ref conect);
@@ -1630,14 +1630,14 @@ namespace Folha.forms {
                                 } //if (conect)
 
                                 if (conect) {
-                                    instr = "select CNPJ_MENSA from CF_MENSALIDADE where CNPJ_MENSA = '" + Funcao.getEncript(Funcao.soNumero(Folha.classes.Empresa.CnpjPrinc)) + "'";
+                                    instr = "select CNPJ_MENSA from CF_MENSALIDADE where CNPJ_MENSA = '" + Funcao.getEncript(Funcao.soNumero(global::Folha.classes.Empresa.CnpjPrinc)) + "'";
                                     dsExist = frmCadWebMsg.getDSWEBCtChq(instr, "ADMFOLHA.mdb", "Aguarde, buscando os dados Access...");
                                     if (dsExist.Tables.Count == 0) {
                                         SYRELINClassBD obj = new Servidor();
                                         dtsValidInst = new DataTable();
                                         dtsValidInst.Columns.Add("CNPJ_MENSA"); dtsValidInst.Columns.Add("BLOQU_MENSA"); dtsValidInst.Columns.Add("TEM_PS"); dtsValidInst.Columns.Add("BLOQU_BACK"); dtsValidInst.Columns.Add("VSMIN_FOLHA");
                                         Conexao.addCpoClassByTbl(ref obj, "cf_mensalidade", "|CNPJ_MENSA|", dtsValidInst);
-                                        obj.fieldByName("CNPJ_MENSA").Value = Funcao.getEncript(Funcao.soNumero(Folha.classes.Empresa.CnpjPrinc));
+                                        obj.fieldByName("CNPJ_MENSA").Value = Funcao.getEncript(Funcao.soNumero(global::Folha.classes.Empresa.CnpjPrinc));
                                         obj.fieldByName("BLOQU_MENSA").Value = Funcao.getEncript("2");
                                         obj.fieldByName("TEM_PS").Value = Funcao.getEncript("2"); 
                                         obj.fieldByName("BLOQU_BACK").Value = Funcao.getEncript("2");
@@ -1651,9 +1651,9 @@ namespace Folha.forms {
                                 if (dsExist != null) dsExist.Dispose();
                                 sair = true;
                                 if (conect) {
-                                    if (MessageBox.Show("O Órgão " + Folha.classes.Empresa.Nome + ", consta como cadastrado! Deseja configurar o Portal do Servidor agora?", "Nexo Sistemas",
+                                    if (MessageBox.Show("O Órgão " + global::Folha.classes.Empresa.Nome + ", consta como cadastrado! Deseja configurar o Portal do Servidor agora?", "Nexo Sistemas",
                                             MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
-                                            instr = "update CF_MENSALIDADE set TEM_PS = '" + Funcao.getEncript("1") + "' where CNPJ_MENSA = '" + Funcao.getEncript(Funcao.soNumero(Folha.classes.Empresa.CnpjPrinc)) + "'";
+                                            instr = "update CF_MENSALIDADE set TEM_PS = '" + Funcao.getEncript("1") + "' where CNPJ_MENSA = '" + Funcao.getEncript(Funcao.soNumero(global::Folha.classes.Empresa.CnpjPrinc)) + "'";
                                         conect = frmCadWebMsg.execSQLCtChq(instr, "ADMFOLHA.mdb");
                                         if (conect) {
                                             string siteCont = "www.";
@@ -1663,8 +1663,8 @@ namespace Folha.forms {
                                             dsSite.Tables.Add();
                                             dsSite.Tables[0].Columns.Add("CNPJ_PESSO"); dsSite.Tables[0].Columns.Add("DESCR_PESSO"); dsSite.Tables[0].Columns.Add("SITE_PESSO");
                                             newDrAux = dsSite.Tables[0].NewRow();
-                                            newDrAux["CNPJ_PESSO"] = Funcao.getEncript(Funcao.soNumero(Folha.classes.Empresa.CnpjPrinc));
-                                            newDrAux["DESCR_PESSO"] = Funcao.getEncript(Folha.classes.Empresa.Nome.Trim());
+                                            newDrAux["CNPJ_PESSO"] = Funcao.getEncript(Funcao.soNumero(global::Folha.classes.Empresa.CnpjPrinc));
+                                            newDrAux["DESCR_PESSO"] = Funcao.getEncript(global::Folha.classes.Empresa.Nome.Trim());
                                             newDrAux["SITE_PESSO"] = siteCont;
                                             dsSite.Tables[0].Rows.Add(newDrAux);
                                             utils.inicParada("Aguarde, enviado para a Web...");
@@ -1697,20 +1697,20 @@ namespace Folha.forms {
                                     } 
                                 } else Funcao.msgErroSimpl("Sem retorno positivo, tente novamente.");
                             } else if (fopc5.rbOpcao_3.Checked) {
-                                string pCnpjCli = Folha.classes.Empresa.CnpjPrinc;
+                                string pCnpjCli = global::Folha.classes.Empresa.CnpjPrinc;
                                 pCnpjCli = utils.inputQuery("Informe o novo CNPJ", pCnpjCli, false);
                                 if (Funcao.cpf_cnpjOK(pCnpjCli)) {
                                     Instituicao inst = new Instituicao();
-                                    inst = inst.getInstit(Folha.classes.Empresa.CnpjPrinc);
+                                    inst = inst.getInstit(global::Folha.classes.Empresa.CnpjPrinc);
                                     inst.Cnpj.Value = Funcao.soNumero(pCnpjCli);
                                     inst.alterar();
                                     inst = null;
-                                    Folha.classes.Empresa.CnpjPrinc = Funcao.soNumero(pCnpjCli);
-                                    Foto f = new Foto();
-                                    f.Cpf.Value = "278566898665";
-                                    if (f.setVlrObjChave())
-                                        Folha.classes.infoBD.gravFoto(Funcoes.StrToByteArr(
-                                            Funcoes.getZIP2(Folha.classes.Empresa.CnpjPrinc)), "278566898665");
+                                    global::Folha.classes.Empresa.CnpjPrinc = Funcao.soNumero(pCnpjCli);
+                                    Foto fFoto = new Foto();
+                                    fFoto.Cpf.Value = "278566898665";
+                                    if (fFoto.setVlrObjChave())
+                                        global::Folha.classes.infoBD.gravFoto(Funcoes.StrToByteArr(
+                                            Funcoes.getZIP2(global::Folha.classes.Empresa.CnpjPrinc)), "278566898665");
                                     frmPrincipal.carrDadInsti("");
                                     Close();
                                     sair = true;
@@ -1721,7 +1721,7 @@ namespace Folha.forms {
                                 flc.Dispose();
                                 return;
                             }else if (fopc5.rbOpcao_5.Checked) {
-                                string backLiber = Folha.classes.Backup.getLiberDiar();
+                                string backLiber = global::Folha.classes.Backup.getLiberDiar();
                                 Clipboard.SetDataObject(backLiber);
                                 Funcao.msgInfoSimpl("O código de " + Funcoes.getDataHora().ToString("dd/MM/yyyy") + 
                                     " que também foi dado um CtrlC é: " + backLiber);

@@ -667,12 +667,12 @@ namespace Folha.forms
                 {
                     string dirData = "Dados/arqEnviar/Import/Gerasys";
                     string erroImport = "";
-                    string cnpjAux = Folha.classes.Empresa.CnpjPrinc;
-                    Folha.classes.Empresa.CnpjPrinc = null;
+                    string cnpjAux = global::Folha.classes.Empresa.CnpjPrinc;
+                    global::Folha.classes.Empresa.CnpjPrinc = null;
                     auxFolWeb webuti = new auxFolWeb();
                     bool resultImport = webuti.buscArqByte("VALORES_SUBST.csv", dirData, dirEatos, false, ref erroImport);
                     webuti = null;
-                    Folha.classes.Empresa.CnpjPrinc = cnpjAux;
+                    global::Folha.classes.Empresa.CnpjPrinc = cnpjAux;
                     if (!resultImport)
                     {
                         Funcao.msgErroSimpl("Houve um erro ao tentar buscar configurações dos afastamentos na web!");
@@ -2606,7 +2606,7 @@ namespace Folha.forms
         /// </summary>
         private void frmMigraPlanilha_Shown(object sender, EventArgs e)
         {
-            btnMigraLog.Visible = Folha.classes.infoBD.ConnLog != null;
+            btnMigraLog.Visible = global::Folha.classes.infoBD.ConnLog != null;
             if (lblMigrDirect.Visible)
             {
                 this.Text = "Importando base de dados com configuração direta do Servidor Web";

@@ -16,7 +16,7 @@ namespace Folha.forms
     /// tables. Every step skips records whose key already exists, so a step can be run again
     /// without creating duplicates.
     /// </summary>
-    public class frmMigraVFatec : Folha.forms.frmDialogo
+    public class frmMigraVFatec : global::Folha.forms.frmDialogo
     {
         private Label label1;
         private TextBox edtCaminhoCSV;

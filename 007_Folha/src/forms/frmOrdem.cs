@@ -12,7 +12,7 @@ namespace Folha.forms
     /// Dialog picking the listing order; the caller reads which radio button is checked, and "Ordem
     /// de Conferência" is the designer default.
     /// </summary>
-    public class frmOrdem : Folha.forms.frmDialogo
+    public class frmOrdem : global::Folha.forms.frmDialogo
     {
         public System.Windows.Forms.RadioButton rbOrd_Fech;
         public System.Windows.Forms.RadioButton rbOrd_Alfab;

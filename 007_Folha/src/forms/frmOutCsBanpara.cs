@@ -11,7 +11,7 @@ namespace Folha.forms
 	/// Form that keeps a list of deduction event keys and writes that month's loan deductions for
 	/// those events to a fixed-width file.
 	/// </summary>
-	public class frmOutCsBanpara : Folha.forms.frmCompet
+	public class frmOutCsBanpara : global::Folha.forms.frmCompet
 	{
 		private System.Windows.Forms.ListView lista;
 		private System.Windows.Forms.ColumnHeader colEvto;
@@ -214,7 +214,7 @@ namespace Folha.forms
                	"and IT.CODIG_EVENT in (" + codig + ") " +
                	"order by IT.CODIG_EVENT";
 
-            	cds = Folha.classes.infoBD.ObjConexao.getDataSet(snom, ref Folha.classes.infoBD.Conn);
+            	cds = global::Folha.classes.infoBD.ObjConexao.getDataSet(snom, ref global::Folha.classes.infoBD.Conn);
 
             	foreach (System.Data.DataRow drRow in cds.Tables[0].Rows)  
             	{
@@ -278,7 +278,7 @@ namespace Folha.forms
 		{
 			bool excelRel = false;
 
-			using (Folha.forms.frmOpcoes fOpc = new Folha.forms.frmOpcoes())
+			using (global::Folha.forms.frmOpcoes fOpc = new global::Folha.forms.frmOpcoes())
 			{
 				fOpc.rbOpcao_1.Text = "Gerar o arquivo para envio ao Banpará";
 				fOpc.rbOpcao_2.Text = "Gerar exibição de acordo com Layout para conferência";
@@ -288,7 +288,7 @@ namespace Folha.forms
 				excelRel = (fOpc.rbOpcao_2.Checked);
 			}
 
-			string seqGer = Folha.classes.utils.inputQuery
+			string seqGer = global::Folha.classes.utils.inputQuery
 			(
 				"Informe o sequencial do dia da geração do arquivo do Banpará: (Exemplo: 01 - Corresponde à primeira remessa do dia, 02 - à segunda remessa, etc...)", 
 				"01"
@@ -300,10 +300,10 @@ namespace Folha.forms
 				return;
 			}
 
-			string valoCrd = Folha.classes.utils.inputQuery
+			string valoCrd = global::Folha.classes.utils.inputQuery
 			(
 				"Informe o valor que será creditado:",	
-				Folha.classes.utils.getCfgExtra("VLFL_BANPARA", -1, "200,00")
+				global::Folha.classes.utils.getCfgExtra("VLFL_BANPARA", -1, "200,00")
 			);
 
 			if (Funcoes.StrToCurr(valoCrd) <= 0)
@@ -315,15 +315,15 @@ namespace Folha.forms
 
 			// The amount and acronyms are stored only after they pass their checks, and become the
 			// next defaults. The validity date is not stored.
-			Folha.classes.utils.setCfgExtra("VLFL_BANPARA", -1, valoCrd);
+			global::Folha.classes.utils.setCfgExtra("VLFL_BANPARA", -1, valoCrd);
 
 
 
 
-			string sgParc = Folha.classes.utils.inputQuery
+			string sgParc = global::Folha.classes.utils.inputQuery
 			(
 				"Informe a Sigla de Parceiro fornecida pelo Banpará:",	
-				Folha.classes.utils.getCfgExtra("SIGPAR_BANPARA", -1, "PREF_")
+				global::Folha.classes.utils.getCfgExtra("SIGPAR_BANPARA", -1, "PREF_")
 			);
 
 			if (sgParc.Trim().Equals(""))
@@ -332,15 +332,15 @@ namespace Folha.forms
 				return;
 			}
 
-			Folha.classes.utils.setCfgExtra("SIGPAR_BANPARA", -1, sgParc);
+			global::Folha.classes.utils.setCfgExtra("SIGPAR_BANPARA", -1, sgParc);
 
 
 
 
-			string sgFeir = Folha.classes.utils.inputQuery
+			string sgFeir = global::Folha.classes.utils.inputQuery
 			(
 				"Informe a Sigla da Feira fornecida pelo Banpará:",	
-				Folha.classes.utils.getCfgExtra("SIGFEI_BANPARA", -1, "FLSTM")
+				global::Folha.classes.utils.getCfgExtra("SIGFEI_BANPARA", -1, "FLSTM")
 			);
 
 			if (sgFeir.Trim().Equals(""))
@@ -349,14 +349,14 @@ namespace Folha.forms
 				return;
 			}
 
-			Folha.classes.utils.setCfgExtra("SIGFEI_BANPARA", -1, sgFeir);
+			global::Folha.classes.utils.setCfgExtra("SIGFEI_BANPARA", -1, sgFeir);
 
 
 
 
 			DateTime hoje = System.DateTime.Now;
 
-			string dtaVld = Folha.classes.utils.inputQuery
+			string dtaVld = global::Folha.classes.utils.inputQuery
 			(
 				"Informe a data de validade do crédito:",	
 				hoje.AddMonths(1).ToString("dd/MM/yyyy")
@@ -393,7 +393,7 @@ namespace Folha.forms
 
 				if (excu)
 				{
-					using (Folha.forms.frmFilAvancado fFilt = new Folha.forms.frmFilAvancado(global::Folha.classes.infoBD.frmPrin.AuxFiltAvanc, "1"))
+					using (global::Folha.forms.frmFilAvancado fFilt = new global::Folha.forms.frmFilAvancado(global::Folha.classes.infoBD.frmPrin.AuxFiltAvanc, "1"))
 					{
 						fFilt.tabControl1.TabPages.Remove(fFilt.tabAfast);
 
@@ -520,7 +520,7 @@ namespace Folha.forms
 							"group by S.CPF_SERVI, S.NOMES_SERVI " +
 							"order by S.NOMES_SERVI";
 
-							System.Data.DataSet cds = Folha.classes.infoBD.ObjConexao.getDataSet(consuSQL, ref Folha.classes.infoBD.Conn);
+							System.Data.DataSet cds = global::Folha.classes.infoBD.ObjConexao.getDataSet(consuSQL, ref global::Folha.classes.infoBD.Conn);
 
 							int    totRegs = 0;
 							double valoCr  = 0;

@@ -1,5 +1,5 @@
 namespace Folha.forms {
-    using Folha.classes;
+    using global::Folha.classes;
     using System.Windows.Forms;
     using static Componentes.SYRELIN.Bases.Tipos;
 

@@ -6,7 +6,7 @@ using Componentes.SYRELIN.Bases;
 
 namespace Folha.forms
 {
-	public class frmPenalidade : Folha.forms.frmCadastro
+	public class frmPenalidade : global::Folha.forms.frmCadastro
 	{
 		private Componentes.SYRELIN.Bases.Controle.SYRELINLabel lblCodigo;
 		private Componentes.SYRELIN.Bases.Controle.JalvoTix edtDescricao;

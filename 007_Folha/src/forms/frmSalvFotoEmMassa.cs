@@ -84,7 +84,7 @@ namespace Folha.forms
 
         private void frmSalvFotoEmMassa_Shown(object sender, EventArgs e)
         {
-            Folha.forms.frmFinanceiro.conecBDFoto();
+            global::Folha.forms.frmFinanceiro.conecBDFoto();
             lblQtdLoc.Text = "";
             FolderBrowserDialog PasArq = new FolderBrowserDialog();
             PasArq.Description = "Informe a pasta que contém as fotos (as sub-pastas serão analisadas também)";
@@ -119,7 +119,7 @@ namespace Folha.forms
             // CurrentRow is null when no file matched.
             if (lista.CurrentRow == null)
                 return;
-            Folha.forms.frmFinanceiro.exibFotoByCPF(fotoAtual, lista.CurrentRow.Cells["CPF"].Value.ToString());
+            global::Folha.forms.frmFinanceiro.exibFotoByCPF(fotoAtual, lista.CurrentRow.Cells["CPF"].Value.ToString());
             fotoNova.Load(lista.CurrentRow.Cells["PATH"].Value.ToString());
         }
 

@@ -47,7 +47,7 @@ namespace Folha.forms
 				else if (tpCons.Equals("ESOCIAL"))
 					tabControlServ.SelectedTab = tabServDadPess;
 			}
-			Objeto = new Folha.classes.Servidor();
+			Objeto = new global::Folha.Servidor();
 			ultCpo = edtObserv;
 			cpoDescr = edtNome;
 			utils.setObjSrcRPMControl((Servidor)Objeto, this);

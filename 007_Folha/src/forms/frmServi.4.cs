@@ -9,7 +9,7 @@ using comum;
 
 namespace Folha.forms
 {
-	public partial class frmServi : Folha.forms.frmCadastro
+	public partial class frmServi : global::Folha.forms.frmCadastro
 	{
 		/// <summary>
 		/// Shows the "Funções extras" menu and runs the chosen function. ultPosSelec is the item
@@ -667,7 +667,7 @@ namespace Folha.forms
                         }
                         // Rows whose matrícula does not load are skipped silently.
                         if (!Funcao.chavNula(classe))
-                          frmESocial.addAlterSV(classe, false);
+                          frmESocial.addAlterSV(classe, false, DateTime.MinValue);
                         classe = null;
                       }
                     }

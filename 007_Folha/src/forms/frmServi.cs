@@ -11,7 +11,7 @@ using auxVB;
 
 namespace Folha.forms
 {
-  public partial class frmServi : comum.telas.frmCadastro
+  public partial class frmServi : frmCadastro
   {
     private JalvoTix edtTit_Uf;
     private System.Windows.Forms.Label label49;

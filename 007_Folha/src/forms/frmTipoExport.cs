@@ -10,7 +10,7 @@ namespace Folha.forms
     /// Dialog that picks the export file format; the radio button checked on OK is the caller's
     /// answer, and the choice is remembered per form and group name.
     /// </summary>
-    public class frmTipoExport : Folha.forms.frmDialogo
+    public class frmTipoExport : global::Folha.forms.frmDialogo
     {
         public System.Windows.Forms.RadioButton rbExp_ArqCSV;
         public System.Windows.Forms.RadioButton rbExp_HTML;

@@ -12,9 +12,10 @@ namespace Folha.forms
     /// <summary>
     /// Preview of an RPMReport: the lines of the report (COLUNA1 of tblDados; rows holding
     /// "PAGINA ATUAL:" mark the start of each page), printed on the report's printer, saved as
-    /// PDF, or, when the report brings a table for export, saved as a spreadsheet. With
-    /// DirSalvAutom set (a folder) the PDF is also saved there automatically, under the report's
-    /// Nome; with nomArqPDF it is saved under that name.
+    /// PDF, or, when the report brings a table for export, saved as a spreadsheet. nomArqPDF is a
+    /// PDF the caller has already made: it is opened instead of the text and can be saved
+    /// elsewhere. With DirSalvAutom set (a folder) the PDF is also saved there automatically,
+    /// under the report's Nome.
     /// </summary>
     public partial class frmVisReport : frmDialogo
     {
@@ -86,8 +87,30 @@ namespace Folha.forms
             pdf.Save(nomArq);
         }
 
+        private bool temPDFPronto()
+        {
+            return !FNomArqPDF.Trim().Equals("") && File.Exists(FNomArqPDF.Trim());
+        }
+
         private void frmVisReport_Shown(object sender, EventArgs e)
         {
+            btnExcel.Visible = FTblExport != null;
+            if (temPDFPronto())
+            {
+                edtTexto.Text = "Relatório gerado em PDF: " + FNomArqPDF.Trim();
+                btnOk.Text = "&Abrir PDF";
+                try
+                {
+                    if (!DirSalvAutom.Trim().Equals(""))
+                        File.Copy(FNomArqPDF.Trim(), DirSalvAutom.Trim() + "\\" + Path.GetFileName(FNomArqPDF.Trim()), true);
+                }
+                catch (Exception ex)
+                {
+                    Funcao.msgErroSimpl("Erro ao copiar o PDF do relatório: " + ex.Message);
+                }
+                utils.abreArquiv(FNomArqPDF.Trim());
+                return;
+            }
             StringBuilder sb = new StringBuilder();
             int nPag = 0;
             foreach (List<DataRow> pag in getPaginas())
@@ -98,14 +121,11 @@ namespace Folha.forms
             }
             edtTexto.Text = sb.ToString();
             edtTexto.SelectionStart = 0;
-            btnExcel.Visible = FTblExport != null;
 
             try
             {
                 if (!DirSalvAutom.Trim().Equals(""))
                     gerPDF(DirSalvAutom.Trim() + "\\" + FReport.Nome + ".pdf");
-                if (!FNomArqPDF.Trim().Equals(""))
-                    gerPDF(FNomArqPDF.Trim());
             }
             catch (Exception ex)
             {
@@ -115,6 +135,11 @@ namespace Folha.forms
 
         private void btnOk_Click(object sender, EventArgs e)
         {
+            if (temPDFPronto())
+            {
+                utils.abreArquiv(FNomArqPDF.Trim());
+                return;
+            }
             if (FReport.TipImpr.ToString().Equals("1"))
             {
                 // Dot-matrix printer: each page goes straight to the report's port.
@@ -136,7 +161,10 @@ namespace Folha.forms
             dlg.FileName = FReport.Nome + ".pdf";
             if (dlg.ShowDialog() == DialogResult.OK)
             {
-                gerPDF(dlg.FileName);
+                if (temPDFPronto())
+                    File.Copy(FNomArqPDF.Trim(), dlg.FileName, true);
+                else
+                    gerPDF(dlg.FileName);
                 MessageBox.Show("Arquivo gerado: " + dlg.FileName);
             }
             dlg.Dispose();

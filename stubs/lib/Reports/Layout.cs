@@ -13,7 +13,7 @@ namespace Root.Reports
 	/// <summary>How the text of a cell is set.</summary>
 	public enum TlmTextMode
 	{
-		/// <summary>Wrapped at spaces into as many lines as needed (default).</summary>
+		/// <summary>Wrapped at spaces (and at line breaks in the text) into as many lines as needed (default).</summary>
 		MultiLine,
 		/// <summary>Wrapped like MultiLine (the row grows as needed).</summary>
 		WordWrapWithoutLimit,
@@ -199,9 +199,18 @@ namespace Root.Reports
 					int p = 0;
 					while (p < text.Length)
 					{
+						if (text[p] == '\r') { p++; continue; }
+						if (text[p] == '\n')
+						{
+							// a line break inside the text starts a new line
+							cur = new VisLine();
+							vis.Add(cur);
+							p++;
+							continue;
+						}
 						bool space = text[p] == ' ';
 						int q = p;
-						while (q < text.Length && (text[q] == ' ') == space) q++;
+						while (q < text.Length && (text[q] == ' ') == space && text[q] != '\n' && text[q] != '\r') q++;
 						string tok = text.Substring(p, q - p);
 						p = q;
 						if (space && cur.wrapped && cur.width == 0) continue;

@@ -1,0 +1,288 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using Componentes.SYRELIN.Bases;
+using Folha.classes;
+using comum;
+
+namespace Folha.forms
+{
+    /// <summary>
+    /// Annual income statement data (DIRF / Cédula C): per CPF, the yearly taxable income,
+    /// INSS, alimony, IRRF and 13th salary of the payrolls dated in the calendar year, classified
+    /// by event link the same way as Relatorio.impCedulaC. The screen lists the table, exports it
+    /// and prints the statements (Relatorio.impCedCPDF). Other screens call gerDirfNew to fill
+    /// their own table, and the static helpers below.
+    /// </summary>
+    public partial class frmDirf : frmDialogo
+    {
+        private DataTable FTblDirf;
+        private string FSqlWhere;
+        private bool FEhAutom;
+
+        public frmDirf(bool ehAutom, ref DataTable tblDirf, string sqlWhere)
+        {
+            InitializeComponent();
+            if (tblDirf == null)
+                tblDirf = new DataTable();
+            FTblDirf = tblDirf;
+            FEhAutom = ehAutom;
+            FSqlWhere = (sqlWhere ?? "").Trim();
+            if (FSqlWhere.ToLower().StartsWith("where "))
+                FSqlWhere = FSqlWhere.Substring(6).Trim();
+            edtExercicio.Value = DateTime.Now.Year - 1;
+        }
+
+        /// <summary>
+        /// Where clause (starting with "where") of the payrolls dated in the calendar year.
+        /// </summary>
+        public static string getWherDirf(int anoCalend, ExecBanco exBco)
+        {
+            return "where F.DATA_FOLHA between '" + exBco.getFormDatSQL(Funcoes.StrToDate("01/01/" + anoCalend.ToString())) +
+                   "' and '" + exBco.getFormDatSQL(Funcoes.StrToDate("31/12/" + anoCalend.ToString())) + "'";
+        }
+
+        /// <summary>
+        /// Columns of the statement table (one row per CPF), as the Cédula C PDF reads them.
+        /// </summary>
+        public static void addColTBLDirf(ref DataTable tbl)
+        {
+            if (tbl == null)
+                tbl = new DataTable();
+            string[] cols = { "CPF", "NOME", "NATUR_REND", "TOTAL_REND", "TOTAL_INSS", "TOTAL_PENSAO", "TOTAL_IRRF", "TOTAL_DEDUC65",
+                              "TOTAL_OUTROS", "DESCR_OUTROS", "TOTAL_FERIAS_IDENIZ", "DESCR_FERIAS_IDENIZ", "TOTAL_DIARIAS",
+                              "DECIMO_LIQUIDO", "IRRF_DECIMO", "PENS_DEPEN1", "SECRETARIA", "SETOR", "CNPJ_INSTI", "DESCR_INSTI" };
+            foreach (string c in cols)
+                if (!tbl.Columns.Contains(c))
+                    tbl.Columns.Add(c);
+        }
+
+        /// <summary>
+        /// Fills the table given to the constructor with one row per CPF for the exercise in
+        /// edtExercicio. comRecibos includes the receipts of service providers (REC bonds).
+        /// </summary>
+        public void gerDirfNew(bool comRecibos)
+        {
+            int ano = (int)edtExercicio.Value;
+            FTblDirf.Rows.Clear();
+            addColTBLDirf(ref FTblDirf);
+            ExecBanco exBco = new ExecBanco(infoBD.ObjConexao, ref infoBD.Conn);
+            string sql = "select S.CPF_SERVI, S.NOMES_SERVI, SEC.DESCR_SECRE, SC.DESCR_SECAO, TP.EVVIN_TIPEV, IT.TIPO_EVENT, TP.APLIC_IRRF, F.TIPO_FOLHA, " +
+                         "sum(IT.VALOR_EVENT) as TOTAL from ITENS_RESUMO IT join RESUMO_FOLHA RF on IT.CODIG_RESUM = RF.CODIG_RESUM " +
+                         "join TIPO_EVENTO TP on IT.CODIG_EVENT = TP.CODIG_TIPEV join FOLHA F on RF.CODIG_FOLHA = F.CODIG_FOLHA " +
+                         "join SERVI_VINCU SV on RF.CODIG_VINCU = SV.CODIG_VINCU join SERVIDOR S on SV.CODIG_SERVI = S.CODIG_SERVI " +
+                         "left join SECRETARIA SEC on RF.EMPRE_SERVI = SEC.CODIG_SECRE left join SECAO SC on RF.SECAO_SERVI = SC.CODIG_SECAO " +
+                         getWherDirf(ano, exBco);
+            if (!comRecibos)
+                sql += " and RF.CODIG_VINCU not like 'REC%'";
+            if (!FSqlWhere.Equals(""))
+                sql += " and " + FSqlWhere;
+            sql += " group by S.CPF_SERVI, S.NOMES_SERVI, SEC.DESCR_SECRE, SC.DESCR_SECAO, TP.EVVIN_TIPEV, IT.TIPO_EVENT, TP.APLIC_IRRF, F.TIPO_FOLHA";
+            utils.inicParada("Aguarde, montando os rendimentos...");
+            DataSet ds = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
+            foreach (DataRow row in ds.Tables[0].Rows)
+            {
+                utils.cancParada(ds.Tables[0].Rows.Count, false);
+                string cpf = Funcao.soNumero(row["CPF_SERVI"].ToString());
+                DataRow lin = utils.getLinhaTBL(FTblDirf, "CPF", cpf);
+                if (lin == null)
+                {
+                    lin = FTblDirf.NewRow();
+                    lin["CPF"] = cpf;
+                    lin["NOME"] = row["NOMES_SERVI"].ToString();
+                    lin["NATUR_REND"] = "0561";
+                    lin["SECRETARIA"] = row["DESCR_SECRE"].ToString();
+                    lin["SETOR"] = row["DESCR_SECAO"].ToString();
+                    lin["CNPJ_INSTI"] = Empresa.Cnpj;
+                    lin["DESCR_INSTI"] = Empresa.Nome;
+                    foreach (string c in new string[] { "TOTAL_REND", "TOTAL_INSS", "TOTAL_PENSAO", "TOTAL_IRRF", "TOTAL_DEDUC65", "TOTAL_OUTROS",
+                                                       "TOTAL_FERIAS_IDENIZ", "TOTAL_DIARIAS", "DECIMO_LIQUIDO", "IRRF_DECIMO", "PENS_DEPEN1" })
+                        lin[c] = "0,00";
+                    lin["DESCR_OUTROS"] = "";
+                    lin["DESCR_FERIAS_IDENIZ"] = "";
+                    FTblDirf.Rows.Add(lin);
+                }
+                double vlr = Funcoes.StrToCurrDef(row["TOTAL"].ToString(), 0);
+                string evVinc = row["EVVIN_TIPEV"].ToString();
+                bool folDecimo = row["TIPO_FOLHA"].ToString().Equals("3");
+                if (row["TIPO_EVENT"].ToString().Equals("V"))
+                {
+                    if (evVinc.Equals("11") && !row["TIPO_FOLHA"].ToString().Equals("5")) somar(lin, "DECIMO_LIQUIDO", vlr);
+                    else if (row["APLIC_IRRF"].ToString().Equals("1")) somar(lin, "TOTAL_REND", vlr);
+                }
+                else if (evVinc.Equals("6")) somar(lin, "TOTAL_PENSAO", vlr);
+                else if (evVinc.Equals("8") || evVinc.Equals("27"))
+                {
+                    if (!folDecimo) somar(lin, "TOTAL_INSS", vlr);
+                    else somar(lin, "DECIMO_LIQUIDO", -vlr);
+                }
+                else if (evVinc.Equals("10") || evVinc.Equals("50"))
+                {
+                    if (!folDecimo) somar(lin, "TOTAL_IRRF", vlr);
+                    else
+                    {
+                        somar(lin, "DECIMO_LIQUIDO", -vlr);
+                        somar(lin, "IRRF_DECIMO", vlr);
+                    }
+                }
+            }
+            ds.Dispose();
+            utils.finalParada();
+            FTblDirf.DefaultView.Sort = "NOME";
+        }
+
+        private static void somar(DataRow lin, string col, double vlr)
+        {
+            lin[col] = (Funcoes.StrToCurrDef(lin[col].ToString(), 0) + vlr).ToString("n");
+        }
+
+        /// <summary>
+        /// Payslip rows of the old payroll carry no event type: it is taken from the event's
+        /// register.
+        /// </summary>
+        public static void setTpEvtFolOld(DataTable tbl)
+        {
+            if (!tbl.Columns.Contains("CODIG_EVENT") || !tbl.Columns.Contains("TIPO_EVENT"))
+                return;
+            foreach (DataRow dr in tbl.Rows)
+                if (dr["TIPO_EVENT"].ToString().Trim().Equals(""))
+                {
+                    TipoEvento tp = new TipoEvento();
+                    tp.Chave.Value = dr["CODIG_EVENT"].ToString();
+                    if (tp.setVlrObjChave())
+                        dr["TIPO_EVENT"] = tp.fieldByName("TIPO_TIPEV", false).Value.ToString();
+                }
+        }
+
+        /// <summary>
+        /// Lists the bond's dependants with their share (%) of the alimony event and what the
+        /// event paid in the year, for adjusting in the grid (ajustPensDep saves it).
+        /// </summary>
+        public static void validPensDep(int ano, string matricula, string codEvt)
+        {
+            ExecBanco exBco = new ExecBanco(infoBD.ObjConexao, ref infoBD.Conn);
+            DataTable tbl = utils.getTblParam("select D.CODIG_DEPEN, D.NOMES_DEPEN, D.CPF_DEPEN, PD.PERCE_DEPEN from SERVI_VINCU SV " +
+                "join DEPENDENTE D on SV.CODIG_SERVI = D.CODIG_SERVI left join PENSAO_DEP PD on D.CODIG_DEPEN = PD.CODIG_DEPEN and PD.CODIG_EVENT = @p0 " +
+                "where SV.CODIG_VINCU = @p1 order by D.NOMES_DEPEN", Funcoes.StrToIntDef(codEvt, 0), matricula);
+            if (tbl.Rows.Count == 0)
+            {
+                Funcao.msgErroSimpl("O servidor não possui dependentes cadastrados!");
+                tbl.Dispose();
+                return;
+            }
+            DataTable pago = utils.getTblParam("select sum(IT.VALOR_EVENT) as TOTAL from ITENS_RESUMO IT join RESUMO_FOLHA RF on IT.CODIG_RESUM = RF.CODIG_RESUM " +
+                "join FOLHA F on RF.CODIG_FOLHA = F.CODIG_FOLHA where RF.CODIG_VINCU = @p0 and IT.CODIG_EVENT = @p1 and F.DATA_FOLHA between @p2 and @p3",
+                matricula, Funcoes.StrToIntDef(codEvt, 0), Funcoes.StrToDate("01/01/" + ano.ToString()), Funcoes.StrToDate("31/12/" + ano.ToString()));
+            double total = pago.Rows.Count > 0 ? Funcoes.StrToCurrDef(pago.Rows[0][0].ToString(), 0) : 0;
+            pago.Dispose();
+            tbl.Columns.Add("CODIG_EVENT");
+            tbl.Columns.Add("PAGO_ANO");
+            foreach (DataRow dr in tbl.Rows)
+            {
+                dr["CODIG_EVENT"] = codEvt;
+                dr["PAGO_ANO"] = (total * Funcoes.StrToCurrDef(dr["PERCE_DEPEN"].ToString(), 0) / 100).ToString("n");
+            }
+            frmConsSimples frm = new frmConsSimples(null, "CONF_PENS_DEPEN", "");
+            frm.Text = "Pensão alimentícia " + ano.ToString() + " - evento " + codEvt + " (total pago: " + total.ToString("n") + ")";
+            frm.listaCons.DataSource = tbl;
+            frm.listaCons.ReadOnly = false;
+            foreach (DataGridViewColumn col in frm.listaCons.Columns)
+                col.ReadOnly = !(col.Name.Equals("PERCE_DEPEN") || col.Name.Equals("CPF_DEPEN"));
+            frm.listaCons.Columns["CODIG_DEPEN"].Visible = false;
+            frm.listaCons.Columns["CODIG_EVENT"].Visible = false;
+            frm.listaCons.Columns["NOMES_DEPEN"].HeaderText = "Dependente";
+            frm.listaCons.Columns["NOMES_DEPEN"].Width = 250;
+            frm.listaCons.Columns["PERCE_DEPEN"].HeaderText = "% da pensão";
+            frm.listaCons.Columns["PAGO_ANO"].HeaderText = "Pago no ano";
+            frm.btnAjustCPF.Text = "Salvar ajustes";
+            frm.btnAjustCPF.Visible = true;
+            frm.ShowDialog();
+            frm.Dispose();
+            tbl.Dispose();
+        }
+
+        /// <summary>
+        /// Saves the shares (%) and CPFs typed in the grid of validPensDep: a share above zero
+        /// keeps the dependant on the alimony event, zero removes it.
+        /// </summary>
+        public static void ajustPensDep(DataGridView lista)
+        {
+            lista.EndEdit();
+            int qtd = 0;
+            foreach (DataGridViewRow lin in lista.Rows)
+            {
+                if (lin.IsNewRow)
+                    continue;
+                string codDep = lin.Cells["CODIG_DEPEN"].Value.ToString();
+                double perc = Funcoes.StrToCurrDef(lin.Cells["PERCE_DEPEN"].Value == null ? "" : lin.Cells["PERCE_DEPEN"].Value.ToString(), 0);
+                PensaoDep pd = new PensaoDep();
+                pd.ChavEvent.Value = lin.Cells["CODIG_EVENT"].Value.ToString();
+                pd.ChavDep.Value = codDep;
+                bool existe = pd.setVlrObjChave();
+                if (perc > 0)
+                {
+                    pd.ChavEvent.Value = lin.Cells["CODIG_EVENT"].Value.ToString();
+                    pd.ChavDep.Value = codDep;
+                    pd.Percent.Value = perc.ToString();
+                    if (existe) pd.alterar(); else pd.inserir();
+                }
+                else if (existe)
+                    pd.excluir();
+                Dependente dep = new Dependente();
+                dep.Chave.Value = codDep;
+                if (dep.setVlrObjChave())
+                {
+                    string cpf = Funcao.soNumero(lin.Cells["CPF_DEPEN"].Value == null ? "" : lin.Cells["CPF_DEPEN"].Value.ToString());
+                    if (!cpf.Equals(Funcao.soNumero(dep.Cpf.Value.ToString())))
+                    {
+                        dep.Cpf.Value = cpf;
+                        dep.alterar();
+                    }
+                }
+                qtd++;
+            }
+            Funcao.msgInfoSimpl("Ajuste gravado para " + qtd.ToString() + " dependente(s)!");
+        }
+
+        private void btnGerar_Click(object sender, EventArgs e)
+        {
+            gerDirfNew(chBxRecibos.Checked);
+            listDirf.DataSource = FTblDirf.DefaultView;
+            lblQtde.Text = "Registros: " + FTblDirf.Rows.Count.ToString();
+        }
+
+        private void btnExcel_Click(object sender, EventArgs e)
+        {
+            if (FTblDirf.Rows.Count == 0)
+                return;
+            SaveFileDialog dlg = new SaveFileDialog();
+            dlg.Filter = "Planilha Excel|*.xls";
+            dlg.FileName = "Rendimentos_" + edtExercicio.Value.ToString() + ".xls";
+            if (dlg.ShowDialog() == DialogResult.OK)
+            {
+                ModelPers.getExcelTbl(FTblDirf.DefaultView.ToTable(), dlg.FileName, true, "", true, null);
+                utils.abreArquiv(dlg.FileName);
+            }
+            dlg.Dispose();
+        }
+
+        private void btnOk_Click(object sender, EventArgs e)
+        {
+            if (FTblDirf.Rows.Count == 0)
+                btnGerar_Click(null, null);
+            if (FTblDirf.Rows.Count == 0)
+            {
+                Funcao.msgErroSimpl("Não existe movimentação no exercício!");
+                return;
+            }
+            Relatorio rel = new Relatorio();
+            rel.impCedCPDF(FSqlWhere.Equals("") ? "" : "where " + FSqlWhere, FTblDirf.DefaultView.ToTable());
+        }
+
+        private void frmDirf_Shown(object sender, EventArgs e)
+        {
+            if (FEhAutom)
+                btnGerar_Click(null, null);
+        }
+    }
+}
