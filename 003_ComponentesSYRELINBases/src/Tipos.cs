@@ -35,7 +35,11 @@ namespace Componentes.SYRELIN.Bases
           stReclusao,
           stLicRemun,
           stLicPat,
-          stAposInval
+          stAposInval,
+          // 0..15 above are the TIPOAFASTAM.SITUA_TIPAF codes; the states below have no leave-type code.
+          Fer,
+          Reint,
+          Nenhum
         }
         public enum TpLogin
         {

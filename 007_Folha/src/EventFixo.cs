@@ -553,8 +553,8 @@ namespace Folha
 				// counts as worked.
 				if (wPrev2 && Empresa.CnpjPrinc.Equals("04144168000121"))
 				{
-					if (sitF.NoMes != SitFunc.stAtivo && sitF.NoMes != SitFunc.stAtivo && sitF.NoMes != SitFunc.stBenInss && sitF.NoMes != SitFunc.stLicMat &&
-						sitF.NoMes != SitFunc.stAposInval && sitF.NoMes != SitFunc.stVacancia && sitF.NoMes != SitFunc.stAtivo)
+					if (sitF.NoMes != SitFunc.stAtivo && sitF.NoMes != SitFunc.Fer && sitF.NoMes != SitFunc.stBenInss && sitF.NoMes != SitFunc.stLicMat &&
+						sitF.NoMes != SitFunc.stAposInval && sitF.NoMes != SitFunc.stVacancia && sitF.NoMes != SitFunc.Reint)
 						sitF.NoMes = SitFunc.stAtivo;
 				}
 				if (wPrev2)
@@ -864,7 +864,7 @@ namespace Folha
 						// These leave types can have their event switched off per event through
 						// TEMEVT<code>. The default "1" keeps the event and is cached on the link.
 						if (sitF.TipoAfast == 1 || sitF.TipoAfast == 83 || sitF.TipoAfast == 80 || sitF.TipoAfast == 90 ||
-							sitF.NoMes == SitFunc.stAtivo)
+							sitF.NoMes == SitFunc.Nenhum)
 						{
 							//Procurar Atualização na Configuração
 							string cfgAtv = Vincul.getVlrVar("TEMEVT" + sitF.ChavEvtoAf.ToString()); //Guardado na Função da Classe ServiVincul

@@ -12,7 +12,7 @@ namespace Folha
 	{
 		private IntSYRELINField chavUO = new IntSYRELINField("PLANOUO");
 		private StrSYRELINField chavElem = new StrSYRELINField("PLANOUO", "(10)");
-		private IntSYRELINField projAtiv = new IntSYRELINField("PLANOUO");
+		private StrSYRELINField projAtiv = new StrSYRELINField("PLANOUO", "(10)");
 		private StrSYRELINField elemExib = new StrSYRELINField("PLANOUO", "(10)");
 
 		public PlanoUO()
@@ -74,7 +74,7 @@ namespace Folha
 
 		public IntSYRELINField ChavUO { get { return chavUO; } set { chavUO = value; } }
 		public StrSYRELINField ChavElem { get { return chavElem; } set { chavElem = value; } }
-		public IntSYRELINField ProjAtiv { get { return projAtiv; } set { projAtiv = value; } }
+		public StrSYRELINField ProjAtiv { get { return projAtiv; } set { projAtiv = value; } }
 		public StrSYRELINField ElemExib { get { return elemExib; } set { elemExib = value; } }
 	}
 }

@@ -21,7 +21,7 @@ namespace Folha
 		private StrSYRELINField funcao = new StrSYRELINField("SECRETARIA", "(2)");
 		private StrSYRELINField subFuncao = new StrSYRELINField("SECRETARIA", "(3)");
 		private StrSYRELINField programa = new StrSYRELINField("SECRETARIA", "(4)");
-		private IntSYRELINField projAtiv = new IntSYRELINField("SECRETARIA");
+		private StrSYRELINField projAtiv = new StrSYRELINField("SECRETARIA", "(10)");
 		private IntSYRELINField lotacao = new IntSYRELINField("SECRETARIA");
 		private CharSYRELINField catSiop = new CharSYRELINField("SECRETARIA");
 		private CharSYRELINField fundeb = new CharSYRELINField("SECRETARIA");
@@ -161,7 +161,7 @@ namespace Folha
 		public StrSYRELINField Funcao { get { return funcao; } set { funcao = value; } }
 		public StrSYRELINField SubFuncao { get { return subFuncao; } set { subFuncao = value; } }
 		public StrSYRELINField Programa { get { return programa; } set { programa = value; } }
-		public IntSYRELINField ProjAtiv { get { return projAtiv; } set { projAtiv = value; } }
+		public StrSYRELINField ProjAtiv { get { return projAtiv; } set { projAtiv = value; } }
 		public CharSYRELINField CatSiop { get { return catSiop; } set { catSiop = value; } }
 		public StrSYRELINField ChavAnter { get { return chavAnter; } set { chavAnter = value; } }
 	}

@@ -82,6 +82,7 @@ namespace Folha.forms
             chBxCompl.DataField = fol.EhCompl;
             chBxVazia.DataField = fol.FolVazia;
             chBxAverb.DataField = fol.AverbFol;
+            fol.OnBeforeInsert += new SYRELINClassBD.OnBeforeInsertEventHandler(antInserir);
         }
 
         private void clicNovo(object sender, EventArgs e)
@@ -132,11 +133,13 @@ namespace Folha.forms
                 edtTitulo.Text = getTitFolha(Funcoes.StrToDate(edtData.Text), getTipoMarcado());
                 fol.Titulo.Value = edtTitulo.Text;
             }
-            if (fol.State == Tipos.State.dsInsert)
-            {
-                fol.Chave.Value = infoBD.getSequencial(fol.Chave, null);
-                fol.Status.Value = "1";
-            }
+        }
+
+        private void antInserir()
+        {
+            Folha fol = (Folha)Objeto;
+            fol.Chave.Value = infoBD.getSequencial(fol.Chave, null);
+            fol.Status.Value = "1";
         }
 
         private void edtCompet_Leave(object sender, EventArgs e)

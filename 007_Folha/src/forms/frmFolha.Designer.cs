@@ -564,7 +564,7 @@ namespace Folha.forms
             this.gbDetal.Controls.AddRange(new System.Windows.Forms.Control[] { this.rbDet_UC, this.rbDet_Setor, this.rbDet_Secret, this.rbDet_UOSet, this.rbDet_Secao, this.lblUC, this.edtCodUC, this.edtDescUC, this.lblSecret, this.edtCodSecret, this.edtDescSecret, this.lblSetDep, this.edtCodSecao, this.edtDescSecao });
             this.gbDetal.TabIndex = 5;
             this.gbDetal.Location = new System.Drawing.Point(600, 4);
-            this.gbDetal.Size = new System.Drawing.Size(380, 190);
+            this.gbDetal.Size = new System.Drawing.Size(380, 212);
             this.gbDetal.Name = "gbDetal";
             this.gbDetal.Text = "Detalhamento";
             this.gbDetal.TabStop = false;
@@ -604,7 +604,7 @@ namespace Folha.forms
             // rbDet_UOSet
             // 
             this.rbDet_UOSet.TabIndex = 3;
-            this.rbDet_UOSet.Location = new System.Drawing.Point(200, 40);
+            this.rbDet_UOSet.Location = new System.Drawing.Point(10, 84);
             this.rbDet_UOSet.Name = "rbDet_UOSet";
             this.rbDet_UOSet.Text = "UO e Situação Funcional";
             this.rbDet_UOSet.AutoSize = true;
@@ -623,7 +623,7 @@ namespace Folha.forms
             // 
             // lblUC
             // 
-            this.lblUC.Location = new System.Drawing.Point(8, 92);
+            this.lblUC.Location = new System.Drawing.Point(8, 114);
             this.lblUC.Name = "lblUC";
             this.lblUC.Text = "U. de Controle:";
             this.lblUC.AutoSize = true;
@@ -631,7 +631,7 @@ namespace Folha.forms
             // edtCodUC
             // 
             this.edtCodUC.TabIndex = 6;
-            this.edtCodUC.Location = new System.Drawing.Point(120, 88);
+            this.edtCodUC.Location = new System.Drawing.Point(120, 110);
             this.edtCodUC.Size = new System.Drawing.Size(50, 23);
             this.edtCodUC.Name = "edtCodUC";
             this.edtCodUC.ReadOnly = true;
@@ -640,7 +640,7 @@ namespace Folha.forms
             // edtDescUC
             // 
             this.edtDescUC.TabIndex = 7;
-            this.edtDescUC.Location = new System.Drawing.Point(172, 88);
+            this.edtDescUC.Location = new System.Drawing.Point(172, 110);
             this.edtDescUC.Size = new System.Drawing.Size(200, 23);
             this.edtDescUC.Name = "edtDescUC";
             this.edtDescUC.ReadOnly = true;
@@ -648,7 +648,7 @@ namespace Folha.forms
             // 
             // lblSecret
             // 
-            this.lblSecret.Location = new System.Drawing.Point(8, 122);
+            this.lblSecret.Location = new System.Drawing.Point(8, 142);
             this.lblSecret.Name = "lblSecret";
             this.lblSecret.Text = "U. Orçamentária:";
             this.lblSecret.AutoSize = true;
@@ -656,7 +656,7 @@ namespace Folha.forms
             // edtCodSecret
             // 
             this.edtCodSecret.TabIndex = 9;
-            this.edtCodSecret.Location = new System.Drawing.Point(120, 118);
+            this.edtCodSecret.Location = new System.Drawing.Point(120, 138);
             this.edtCodSecret.Size = new System.Drawing.Size(50, 23);
             this.edtCodSecret.Name = "edtCodSecret";
             this.edtCodSecret.ReadOnly = true;
@@ -665,7 +665,7 @@ namespace Folha.forms
             // edtDescSecret
             // 
             this.edtDescSecret.TabIndex = 10;
-            this.edtDescSecret.Location = new System.Drawing.Point(172, 118);
+            this.edtDescSecret.Location = new System.Drawing.Point(172, 138);
             this.edtDescSecret.Size = new System.Drawing.Size(200, 23);
             this.edtDescSecret.Name = "edtDescSecret";
             this.edtDescSecret.ReadOnly = true;
@@ -673,7 +673,7 @@ namespace Folha.forms
             // 
             // lblSetDep
             // 
-            this.lblSetDep.Location = new System.Drawing.Point(8, 146);
+            this.lblSetDep.Location = new System.Drawing.Point(8, 166);
             this.lblSetDep.Name = "lblSetDep";
             this.lblSetDep.Text = "Setor/Departamento atual:";
             this.lblSetDep.AutoSize = true;
@@ -681,7 +681,7 @@ namespace Folha.forms
             // edtCodSecao
             // 
             this.edtCodSecao.TabIndex = 12;
-            this.edtCodSecao.Location = new System.Drawing.Point(8, 162);
+            this.edtCodSecao.Location = new System.Drawing.Point(8, 184);
             this.edtCodSecao.Size = new System.Drawing.Size(50, 23);
             this.edtCodSecao.Name = "edtCodSecao";
             this.edtCodSecao.ReadOnly = true;
@@ -690,7 +690,7 @@ namespace Folha.forms
             // edtDescSecao
             // 
             this.edtDescSecao.TabIndex = 13;
-            this.edtDescSecao.Location = new System.Drawing.Point(60, 162);
+            this.edtDescSecao.Location = new System.Drawing.Point(60, 184);
             this.edtDescSecao.Size = new System.Drawing.Size(312, 23);
             this.edtDescSecao.Name = "edtDescSecao";
             this.edtDescSecao.ReadOnly = true;
@@ -699,8 +699,8 @@ namespace Folha.forms
             // listDetalhes
             // 
             this.listDetalhes.TabIndex = 6;
-            this.listDetalhes.Location = new System.Drawing.Point(600, 200);
-            this.listDetalhes.Size = new System.Drawing.Size(380, 300);
+            this.listDetalhes.Location = new System.Drawing.Point(600, 220);
+            this.listDetalhes.Size = new System.Drawing.Size(380, 280);
             this.listDetalhes.Name = "listDetalhes";
             this.listDetalhes.AllowUserToAddRows = false;
             this.listDetalhes.AllowUserToDeleteRows = false;

@@ -724,8 +724,12 @@ namespace Folha.forms
 		{
 			InitializeComponent();
 			FCtChqDireto = ctChqDireto;
-			if (FCtChqDireto)
-				this.tabControl1.SelectedTab = this.tabCtChq;
+			// Runs after FrmFolhaShown has loaded the payrolls, so the payslip tab opens on the
+			// last payroll used.
+			this.Shown += delegate(object sender, EventArgs e) {
+				if (FCtChqDireto)
+					this.tabControl1.SelectedTab = this.tabCtChq;
+			};
 		}
 
 		#region Listas
@@ -777,7 +781,8 @@ namespace Folha.forms
 			} else {
 				// The key is cleared so the current row loads even when it is the same payroll.
 				this.folha.Chave.Value = "";
-				this.ListFolhasCellEnter(null, null);
+				if (this.listFolhas.CurrentRow != null)
+					this.ListFolhasCellEnter(null, null);
 			}
 		}
 
@@ -848,7 +853,8 @@ namespace Folha.forms
 				} else if (this.rbDet_Secao.Checked) {
 					this.edtCodSecao.Text = "";
 				}
-				this.ListDetalhesCellEnter(this.listDetalhes, null);
+				if (this.listDetalhes.CurrentRow != null)
+					this.ListDetalhesCellEnter(this.listDetalhes, null);
 			}
 			this.ajustRB_UC_Vinc();
 			this.bloqDesbFol(this.folha.Status.Value.ToString().Equals("2"));
@@ -906,7 +912,7 @@ namespace Folha.forms
 			this.btnDadCad.Enabled = this.listFunc.Rows.Count > 0;
 			this.btnManVinc.Enabled = this.listFunc.Rows.Count > 0;
 			this.btnAtuaFunc.Enabled = this.btnIncFunc.Enabled && this.listFunc.Rows.Count > 0;
-			if (this.listFunc.Rows.Count > 0) {
+			if (this.listFunc.Rows.Count > 0 && this.listFunc.CurrentRow != null) {
 				this.listEvent.DataSource = null;
 				this.ListFuncCellEnter(null, null);
 			} else {
@@ -929,6 +935,9 @@ namespace Folha.forms
 		/// </summary>
 		private void posFunc(string matric)
 		{
+			// The list is on the second tab; it is shown first so the grid has its rows.
+			if (this.tabControl1.SelectedTab != this.tabAlterfolha)
+				this.tabControl1.SelectedTab = this.tabAlterfolha;
 			if (this.FMudTela1 || this.listFunc.DataSource == null)
 				this.carrListFunc(null);
 			if (utils.posDGV(this.listFunc, "CODIG_VINCU", matric))

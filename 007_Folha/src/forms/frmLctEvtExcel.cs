@@ -924,9 +924,9 @@ namespace Folha.forms
                                             SitFuncional sitServ = afast.getSitVinc(compRF, null, 0);
                                             if (sitServ.NoMes != SitFunc.stAtivo &&
                                                sitServ.NoMes != SitFunc.stLicRemun &&
-                                               sitServ.NoMes != SitFunc.stBenInss &&
+                                               sitServ.NoMes != SitFunc.stAtestMed &&
                                                sitServ.NoMes != SitFunc.stLicPrem &&
-                                               sitServ.NoMes != SitFunc.stEleicao)
+                                               sitServ.NoMes != SitFunc.stBenInss)
                                                 colRetOrig = "3";
                                             afast = null;
                                             sitServ = null;

@@ -4,7 +4,7 @@ namespace Folha.forms {
     using System.Windows.Forms;
     using Componentes.SYRELIN.Bases;
     using comum;
-    using Folha.classes;
+    using global::Folha.classes;
     using System.IO;
 
     public partial class frmMigraDelphi : frmPadrao {
@@ -583,8 +583,8 @@ namespace Folha.forms {
                     sv = new ServiVincul();
                     sv.CodVincul.Value = dr["CODIG_VINCU"].ToString();
                     sv.setVlrObjChave();
-                    // A null summary is passed so that PerdaSalar works from the date range alone.
-                    vlrPerd = ps.getPerda(sv, d1, d2, (ResumoFolha)null);
+                    // No events table is passed, so PerdaSalar works from the date range alone.
+                    vlrPerd = ps.getPerda(sv, d1, d2, (DataTable)null);
                     if (vlrPerd > 0) {
                         arq.WriteLine(utils.fmtTextArq('A', dr["CODIG_VINCU"].ToString(), 15) +
                             utils.fmtTextArq('A', dr["CPF_SERVI"].ToString(), 15) +

@@ -24,7 +24,7 @@ namespace Folha.forms
 			DataSet dsVinculos = infoBD.ObjConexao.getDataSet(comando, ref infoBD.Conn);
 			foreach (DataRow linDadFunc in dsVinculos.Tables[0].Rows)
 			{
-				if (utils.cancParada(dsVinculos.Tables[0].Rows.Count, bCanc: true))
+				if (utils.cancParada(dsVinculos.Tables[0].Rows.Count, true))
 				{
 					break;
 				}
@@ -78,7 +78,7 @@ namespace Folha.forms
 			}
 			foreach (DataRow linhaReg in bdAnt.Tables[0].Rows)
 			{
-				if (utils.cancParada(bdAnt.Tables[0].Rows.Count, bCanc: true))
+				if (utils.cancParada(bdAnt.Tables[0].Rows.Count, true))
 				{
 					break;
 				}
@@ -330,7 +330,7 @@ namespace Folha.forms
 				int codServ = 0;
 				foreach (DataRow linhaReg in tblVinc.Rows)
 				{
-					if (utils.cancParada(tblVinc.Rows.Count, bCanc: true))
+					if (utils.cancParada(tblVinc.Rows.Count, true))
 					{
 						break;
 					}
@@ -422,7 +422,7 @@ namespace Folha.forms
 				DataTable tblVinc = Funcoes.getTblCsv(ofd.FileName, ';');
 				foreach (DataRow linhaReg in tblVinc.Rows)
 				{
-					if (utils.cancParada(tblVinc.Rows.Count, bCanc: true))
+					if (utils.cancParada(tblVinc.Rows.Count, true))
 					{
 						break;
 					}
@@ -465,7 +465,7 @@ namespace Folha.forms
 				DataTable tblVinc = Funcoes.getTblCsv(ofd.FileName, ';');
 				foreach (DataRow linhaReg in tblVinc.Rows)
 				{
-					if (utils.cancParada(tblVinc.Rows.Count, bCanc: true))
+					if (utils.cancParada(tblVinc.Rows.Count, true))
 					{
 						break;
 					}
@@ -505,7 +505,7 @@ namespace Folha.forms
 			DataSet ds = infoBD.ObjConexao.getDataSet(comando, ref infoBD.Conn);
 			foreach (DataRow linhaReg in ds.Tables[0].Rows)
 			{
-				utils.cancParada(ds.Tables[0].Rows.Count, bCanc: false);
+				utils.cancParada(ds.Tables[0].Rows.Count, false);
 				ItemFolha itemFolha = new ItemFolha();
 				itemFolha.CodEvent.Value = 8;
 				itemFolha.ChavResumo.Value = linhaReg["CODIG_RESUM"].ToString();
@@ -555,7 +555,7 @@ namespace Folha.forms
 			ExecBanco objExeComando = new ExecBanco(infoBD.ObjConexao, ref infoBD.Conn);
 			foreach (DataRow linhaReg in ds.Tables[0].Rows)
 			{
-				utils.cancParada(ds.Tables[0].Rows.Count, bCanc: false);
+				utils.cancParada(ds.Tables[0].Rows.Count, false);
 				if (tevFolhNoMes(linhaReg["MES_FOLHA"].ToString(), linhaReg["CPF_SERVI"].ToString()))
 				{
 					Folha folha = new Folha();

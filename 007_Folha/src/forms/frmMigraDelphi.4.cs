@@ -578,7 +578,7 @@ namespace Folha.forms
             }
             vDS.Dispose();
             vDS = null;
-            execBco = null;
+            vExecBco = null;
             utils.finalParada();
         }
 

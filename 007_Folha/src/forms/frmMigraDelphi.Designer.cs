@@ -806,7 +806,7 @@ namespace Folha.forms
             this.btnSinteppAngelica.TabIndex = 62;
             this.btnSinteppAngelica.Text = "Gerar Relatório do Sintepp (Carla)";
             this.btnSinteppAngelica.UseVisualStyleBackColor = true;
-            this.btnSinteppAngelica.Click += new System.EventHandler(this.btnSinteppAngelica_Click);
+            this.btnSinteppAngelica.Click += new System.EventHandler(this.btnFentazaAngelica_Click);
             // 
             // button6
             // 
@@ -971,5 +971,78 @@ namespace Folha.forms
             this.ResumeLayout(false);
             this.PerformLayout();
         }
+        private System.Windows.Forms.Button btnSecoes;
+        private System.Windows.Forms.Button btnSetores;
+        private System.Windows.Forms.Button btnCargo;
+        private System.Windows.Forms.Button btnProgressao;
+        private System.Windows.Forms.Button btnItemProgres;
+        private System.Windows.Forms.Button btnTipoEvent;
+        private System.Windows.Forms.Button btnEvFixo;
+        private System.Windows.Forms.Button btnInsti;
+        private System.Windows.Forms.Button btnUC;
+        private System.Windows.Forms.Button btnUG;
+        private System.Windows.Forms.Button btnSecret;
+        private System.Windows.Forms.Button btnGerXML;
+        private System.Windows.Forms.Button btnInsScript;
+        private System.Windows.Forms.Button btnGravRegXML;
+        private System.Windows.Forms.Button btnNivel;
+        private System.Windows.Forms.Button btnServidor;
+        private System.Windows.Forms.Button btnVinculo;
+        private System.Windows.Forms.Button btnXMLIndiv;
+        private System.Windows.Forms.Button btnDepent;
+        private System.Windows.Forms.Button btnAfast;
+        private System.Windows.Forms.Button btnFerias;
+        private System.Windows.Forms.Button btnFolha;
+        private System.Windows.Forms.Button btnItemFol;
+        private System.Windows.Forms.Button btnResumFol;
+        private System.Windows.Forms.MaskedTextBox edtData1;
+        private System.Windows.Forms.MaskedTextBox edtData2;
+        private System.Windows.Forms.TextBox edtCamBDAntigo;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Button btnAltConex;
+        private System.Windows.Forms.Button btnVincul2;
+        private System.Windows.Forms.Button btnRescisao;
+        private System.Windows.Forms.TextBox textBox1;
+        private System.Windows.Forms.Button btnContUG;
+        private System.Windows.Forms.Button btnConven;
+        private System.Windows.Forms.Button btnConf;
+        private System.Windows.Forms.Button btnUsuar;
+        private System.Windows.Forms.Button btnUsuarSecret;
+        private System.Windows.Forms.Button btnVinc3;
+        private System.Windows.Forms.Button btnEvPeriod;
+        private System.Windows.Forms.Button btnAtestado;
+        private System.Windows.Forms.Button btnResFolFer;
+        private System.Windows.Forms.Button btnADDDifRem;
+        private System.Windows.Forms.GroupBox groupBox1;
+        private System.Windows.Forms.Button button9;
+        private System.Windows.Forms.Button btnGravTdXML;
+        private System.Windows.Forms.Button btnGerTdXML;
+        private System.Windows.Forms.Button btnAux;
+        private System.Windows.Forms.ListBox listVoid;
+        private System.Windows.Forms.Button btnMonVoid;
+        private System.Windows.Forms.TextBox edtVoid;
+        private System.Windows.Forms.Button btnPortaria;
+        private System.Windows.Forms.Button btnAjuSeqPort;
+        private System.Windows.Forms.Button btnAtEvFixo;
+        private System.Windows.Forms.Button btnAppReaj;
+        private System.Windows.Forms.Button btnDifRemun2;
+        private System.Windows.Forms.Button btnGravPerd;
+        private System.Windows.Forms.Button btnEvFixRem;
+        private System.Windows.Forms.Button btnServOutBase;
+        private System.Windows.Forms.Button btnMigraJulio;
+        private System.Windows.Forms.Button button2;
+        private System.Windows.Forms.Button button3;
+        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button button4;
+        private System.Windows.Forms.Button button5;
+        private System.Windows.Forms.Button btnSinteppAngelica;
+        private System.Windows.Forms.Button button6;
+        private System.Windows.Forms.Button button7;
+        private System.Windows.Forms.Button button8;
+        private System.Windows.Forms.Button button10;
+        private System.Windows.Forms.Button btnDifHorMassa;
+        private System.Windows.Forms.Button button11;
+        private System.Windows.Forms.Button btnDirf2012;
+        private System.Windows.Forms.Button btnAjustProgr;
     }
 }

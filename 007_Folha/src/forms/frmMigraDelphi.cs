@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 using Folha.classes;
 using System.Data;
@@ -9,6 +10,357 @@ namespace Folha.forms
 {
 	public partial class frmMigraDelphi : frmPadrao
 	{
+		/// <summary>
+		/// Old Delphi base (Firebird), opened by BtnAltConexClick from the path in edtCamBDAntigo;
+		/// execBco formats its dates. Each button copies one table of it into its XML file.
+		/// </summary>
+		private Conexao objConexaoAntigo;
+		private System.Data.IDbConnection ConnAntigo;
+		private ExecBanco execBco;
+		/// <summary>
+		/// Year offered by the yearly reports (btnFentazaAngelica_Click, button6_Click); each
+		/// finished report moves it to the next year.
+		/// </summary>
+		private int FExerc = DateTime.Now.Year;
+		/// <summary>
+		/// Folder of the XML files, one per table, that infoBD.monXMLVazio writes ("Gerar XML
+		/// Vazio") with a two-letter order prefix and that infoBD.carrBDComXML loads ("Inserir
+		/// registro dos Arq. XMLs").
+		/// </summary>
+		private string FDirXML = "D:\\C#\\Folha\\bd vazio\\";
+
+		public frmMigraDelphi()
+		{
+			InitializeComponent();
+		}
+
+		/// <summary>
+		/// XML file of the table whose class is named nomXml (without namespace, any case): the
+		/// file of FDirXML whose name, after the two-letter order prefix, is nomXml (or ends with
+		/// "." + nomXml, for classes whose name keeps part of their namespace). "" when there is
+		/// none.
+		/// </summary>
+		private string xmlByName(string nomXml)
+		{
+			if (!Directory.Exists(FDirXML))
+				return "";
+			string[] arquivos = Directory.GetFiles(FDirXML, "*.xml");
+			Array.Sort(arquivos);
+			foreach (string arq in arquivos)
+			{
+				string nomArq = Path.GetFileNameWithoutExtension(arq);
+				if (nomArq.Length > 2)
+					nomArq = nomArq.Substring(2);
+				if (nomArq.Equals(nomXml, StringComparison.OrdinalIgnoreCase) ||
+					nomArq.EndsWith("." + nomXml, StringComparison.OrdinalIgnoreCase))
+					return arq;
+			}
+			return "";
+		}
+
+		/// <summary>
+		/// Payroll type of the new base (TipoFolha: 1 competence, 2 13th advance, 3 13th final,
+		/// 4 vacation, 5 termination) for an old TIPOS_FOLHA: 1 normal and 2 complementary are
+		/// competence payrolls (the title marks the complementary one), 3 is the 13th salary,
+		/// 4 its advance, 5 the termination and 6 the vacation payroll, dated in the month before
+		/// the one it pays (the "B" payrolls the summaries move one month forward).
+		/// </summary>
+		private int getTpFolha(int tpFolhaAntiga)
+		{
+			switch (tpFolhaAntiga)
+			{
+				case 3: return 3;
+				case 4: return 2;
+				case 5: return 5;
+				case 6: return 4;
+				default: return 1;
+			}
+		}
+
+		/// <summary>
+		/// Copies the rows of sqlAntigo (old base) into the XML file of nomXml column by column of
+		/// the same name, replacing what the file held, as the other buttons do; ajusta, when
+		/// given, sets the columns that change name or meaning and returns false for a row to be
+		/// left out.
+		/// </summary>
+		private void copiaTabela(string msgAguarde, string sqlAntigo, string nomXml, Func<DataRow, DataRow, bool> ajusta)
+		{
+			utils.inicParada(msgAguarde);
+			DataSet objDSAntigo=objConexaoAntigo.getDataSet(sqlAntigo, ref ConnAntigo);
+			DataRow objLinhaDestino;
+			DataSet objDSDestino=new DataSet();
+			string xml=xmlByName(nomXml);
+			objDSDestino.ReadXml(xml);
+			while(objDSDestino.Tables[0].Rows.Count>0)
+				objDSDestino.Tables[0].Rows[0].Delete();
+			foreach(DataRow objLinhaAntiga in objDSAntigo.Tables[0].Rows) {
+				if(utils.cancParada(objDSAntigo.Tables[0].Rows.Count,true))
+					break;
+				objLinhaDestino=objDSDestino.Tables[0].NewRow();
+				for(int i=0;i<objDSAntigo.Tables[0].Columns.Count;i++) {
+					try {
+						objLinhaDestino[objDSAntigo.Tables[0].Columns[i].ToString()]=objLinhaAntiga[i].ToString();
+					}
+					catch {}
+				}
+				if(ajusta==null || ajusta(objLinhaAntiga, objLinhaDestino))
+					objDSDestino.Tables[0].Rows.Add(objLinhaDestino);
+			}
+			if(objDSDestino.Tables[0].Rows.Count>0)
+				objDSDestino.WriteXml(xml);
+			objDSDestino=null;
+			GC.Collect();
+			utils.finalParada();
+		}
+
+		/// <summary>
+		/// Servant key in the new base for a row of the old base that carries CPF_SERVI and the old
+		/// CODIG_SERVI: the servant of that CPF in the new base or, when there is none, the old
+		/// key (the rule of BtnVincul2Click).
+		/// </summary>
+		private static string getChavServNova(DataTable tblServNovos, DataRow linhaAntiga)
+		{
+			DataRow rowServidor=utils.getLinhaTBL(tblServNovos,"CPF_SERVI",linhaAntiga["CPF_SERVI"].ToString());
+			int serv=0;
+			if(rowServidor!=null)
+				int.TryParse(rowServidor["CODIG_SERVI"].ToString(), out serv);
+			if(serv==0)
+				serv=Funcoes.StrToInt(linhaAntiga["CODIG_SERVI"].ToString());
+			return serv.ToString();
+		}
+
+		/// <summary>
+		/// Opens the old base given in edtCamBDAntigo (the connection is only opened by the first
+		/// query).
+		/// </summary>
+		void FrmMigraDelphiShown(object sender, EventArgs e)
+		{
+			BtnAltConexClick(sender, e);
+		}
+
+		void Button1Click(object sender, EventArgs e)
+		{
+			copiaTabela("AGUARDE, migrando as Seções...", "select * from SECAO", "secao", null);
+		}
+
+		void Button2Click(object sender, EventArgs e)
+		{
+			copiaTabela("AGUARDE, migrando os Setores...", "select * from SETOR", "setor", null);
+		}
+
+		void Button3Click(object sender, EventArgs e)
+		{
+			copiaTabela("AGUARDE, migrando os Cargos...", "select * from CARGO", "cargo", null);
+		}
+
+		void Button4Click(object sender, EventArgs e)
+		{
+			copiaTabela("AGUARDE, migrando as Progressões...", "select * from PROGRESSAO", "progressao", null);
+		}
+
+		void Button5Click(object sender, EventArgs e)
+		{
+			copiaTabela("AGUARDE, migrando os Ítens de Progressão...", "select * from ITENS_PROGR", "itemprogress", null);
+		}
+
+		void Button6Click(object sender, EventArgs e)
+		{
+			copiaTabela("AGUARDE, migrando os Tipos de Eventos...", "select * from TIPO_EVENTO", "tipoevento", null);
+		}
+
+		void Button8Click(object sender, EventArgs e)
+		{
+			copiaTabela("AGUARDE, migrando a Instituição...", "select * from INSTITUICAO", "instituicao", null);
+		}
+
+		void Button9Click(object sender, EventArgs e)
+		{
+			copiaTabela("AGUARDE, migrando as Unidades de Controle...", "select * from UNID_CONTROLE", "unidcontrol", null);
+		}
+
+		void Button10Click(object sender, EventArgs e)
+		{
+			copiaTabela("AGUARDE, migrando as Unidades Gestoras...", "select * from UN_GESTORA", "unidgestor", null);
+		}
+
+		/// <summary>
+		/// The old base keeps the secretariats as EMPRESA (CODIG_EMPRE, DESCR_EMPRE), the code its
+		/// links and payrolls call EMPRE_SERVI; the new table is SECRETARIA.
+		/// </summary>
+		void Button11Click(object sender, EventArgs e)
+		{
+			copiaTabela("AGUARDE, migrando as Secretarias...", "select * from EMPRESA", "unidorcam", (orig, dest) => {
+				if(orig.Table.Columns.Contains("CODIG_EMPRE"))
+					dest["CODIG_SECRE"]=orig["CODIG_EMPRE"].ToString();
+				if(orig.Table.Columns.Contains("DESCR_EMPRE"))
+					dest["DESCR_SECRE"]=orig["DESCR_EMPRE"].ToString();
+				if(dest["SITUA_SECRE"].ToString().Equals(""))
+					dest["SITUA_SECRE"]="1";
+				return true;
+			});
+		}
+
+		void BtnNivelClick(object sender, EventArgs e)
+		{
+			copiaTabela("AGUARDE, migrando os Níveis...", "select * from NIVEL", "nivel", null);
+		}
+
+		/// <summary>
+		/// Fixed events of each link: the old key of the servant gives way to its matricula, the
+		/// event columns take their new names. Run before BtnEvPeriodClick, which adds the
+		/// scheduled events to the same file.
+		/// </summary>
+		void BtnEvFixoClick(object sender, EventArgs e)
+		{
+			copiaTabela("AGUARDE, migrando os Eventos Fixos...",
+				"select EV.*, S.MATRI_SERVI from EVEN_FIXO EV join SERVIDOR S on EV.CODIG_SERVI = S.CODIG_SERVI", "eventfixo", (orig, dest) => {
+				dest["CODIG_EVENT"]=orig["CODIG_EVENTO"].ToString();
+				dest["QUANT_EVENT"]=orig["QTDE_EVENTO"].ToString();
+				dest["VALOR_EVENT"]=orig["VALOR_EVENTO"].ToString();
+				dest["ATIVO_EVENT"]="1";
+				dest["CODIG_VINCU"]=orig["MATRI_SERVI"].ToString();
+				return true;
+			});
+		}
+
+		/// <summary>
+		/// Servants of the old base not yet in the new one (by CPF); on a new base that is every
+		/// servant, as "Servidor de Outra Bs" does.
+		/// </summary>
+		void BtnServidorClick(object sender, EventArgs e)
+		{
+			btnServOutBase_Click(sender, e);
+		}
+
+		/// <summary>
+		/// Links of an old base without SERVI_VINCU: each old SERVIDOR row is one link (MATRI_SERVI),
+		/// mapped as BtnVincul2Click maps it; links already in the new base are left out.
+		/// </summary>
+		void BtnVinculoClick(object sender, EventArgs e)
+		{
+			DataSet dsVinculosNovo=infoBD.ObjConexao.getDataSet("select CODIG_VINCU from SERVI_VINCU",ref infoBD.Conn);
+			DataSet dsServidores=infoBD.ObjConexao.getDataSet("select S.CODIG_SERVI, S.CPF_SERVI from servidor S",ref infoBD.Conn);
+			copiaTabela("AGUARDE, migrando os Vínculos...", "select S.* from servidor S order by PARTI_SERVI", "servivincul", (orig, dest) => {
+				if(utils.getLinhaTBL(dsVinculosNovo.Tables[0],"CODIG_VINCU",orig["MATRI_SERVI"].ToString())!=null)
+					return false;
+				double hrtrab;
+				dest["CODIG_SERVI"]=getChavServNova(dsServidores.Tables[0], orig);
+				dest["CODIG_VINCU"]=orig["MATRI_SERVI"].ToString();
+				dest["CODIG_EMPRE"]=orig["EMPRE_SERVI"].ToString();
+				dest["CODIG_SETOR"]=orig["SETOR_SERVI"].ToString();
+				dest["SECAO_SERVI"]=orig["SECAO_SERVI"].ToString();
+				dest["CODIG_CARGO"]=orig["CARGO_SERVI"].ToString();
+				dest["FUNCA_SERVI"]=orig["FUNCAO_SERVI"].ToString();
+				dest["HORIS_SERVI"]=orig["SABAS_HORAS"].ToString();
+				dest["TPPRE_VINCU"]=orig["TPPRV_SERVI"].ToString();
+				dest["VALE_DIARI"]=orig["QTDE_PASSE"].ToString();
+				dest["DESCO_SABAS"]=orig["DESC_SABAS"].ToString();
+				dest["FERIA_MANUA"]=orig["PERIO_AQUIS_MANUA"].ToString();
+				dest["QTPRO_SERVI"]=orig["PROGR_SERVI"].ToString();
+				double.TryParse(orig["HRTRA_SERVI"].ToString(),out hrtrab);
+				dest["QTHOR_MES"]=(hrtrab*4);
+				return true;
+			});
+			dsVinculosNovo.Dispose();
+			dsServidores.Dispose();
+		}
+
+		void BtnDepentClick(object sender, EventArgs e)
+		{
+			DataSet dsServidores=infoBD.ObjConexao.getDataSet("select S.CODIG_SERVI, S.CPF_SERVI from servidor S",ref infoBD.Conn);
+			copiaTabela("AGUARDE, migrando os Dependentes...",
+				"select D.*, S.CPF_SERVI from DEPENDENTE D join SERVIDOR S on D.CODIG_SERVI = S.CODIG_SERVI", "dependente", (orig, dest) => {
+				dest["CODIG_SERVI"]=getChavServNova(dsServidores.Tables[0], orig);
+				return true;
+			});
+			dsServidores.Dispose();
+		}
+
+		void BtnAfastClick(object sender, EventArgs e)
+		{
+			DataSet dsServidores=infoBD.ObjConexao.getDataSet("select S.CODIG_SERVI, S.CPF_SERVI from servidor S",ref infoBD.Conn);
+			copiaTabela("AGUARDE, migrando os Afastamentos...",
+				"select A.*, S.MATRI_SERVI, S.CPF_SERVI from AFAST_MATERNIDADE A join SERVIDOR S on A.CODIG_SERVI = S.CODIG_SERVI", "afastamento", (orig, dest) => {
+				dest["CODIG_VINCU"]=orig["MATRI_SERVI"].ToString();
+				dest["CODIG_SERVI"]=getChavServNova(dsServidores.Tables[0], orig);
+				return true;
+			});
+			dsServidores.Dispose();
+		}
+
+		/// <summary>
+		/// Vacations of each link; the summary key is set afterwards by "At. Cod.Resumo Ferias"
+		/// (BtnResFolFerClick), once the payrolls are migrated.
+		/// </summary>
+		void BtnFeriasClick(object sender, EventArgs e)
+		{
+			copiaTabela("AGUARDE, migrando as Férias...",
+				"select F.*, S.MATRI_SERVI from FERIAS F join SERVIDOR S on F.CODIG_SERVI = S.CODIG_SERVI", "ferias", (orig, dest) => {
+				dest["CODIG_VINCU"]=orig["MATRI_SERVI"].ToString();
+				dest["CODIG_RESUM"]="";
+				return true;
+			});
+		}
+
+		void BtnGerXMLClick(object sender, EventArgs e)
+		{
+			infoBD.monXMLVazio(false);
+		}
+
+		/// <summary>
+		/// Runs a SQL script file (statements ended by ";") on the new base.
+		/// </summary>
+		void BtnInsScriptClick(object sender, EventArgs e)
+		{
+			OpenFileDialog openDialog=new OpenFileDialog();
+			openDialog.Title="Selecione o Script";
+			openDialog.Filter="Scripts SQL (*.sql)|*.sql|Todos os arquivos (*.*)|*.*";
+			if(openDialog.ShowDialog()==DialogResult.OK)
+				infoBD.aplicScript(openDialog.FileName);
+			openDialog.Dispose();
+		}
+
+		/// <summary>
+		/// Loads every XML file of FDirXML into the new base, in the order of their prefixes.
+		/// </summary>
+		void BtnGravRegXMLClick(object sender, EventArgs e)
+		{
+			infoBD.carrBDComXML(FDirXML);
+			MessageBox.Show("Finalmente!!!");
+		}
+
+		/// <summary>
+		/// Loads one XML file, chosen by the user, into the new base.
+		/// </summary>
+		void BtnXMLIndivClick(object sender, EventArgs e)
+		{
+			OpenFileDialog openDialog=new OpenFileDialog();
+			openDialog.Title="Selecione o arquivo XML";
+			openDialog.Filter="Arquivos XML (*.xml)|*.xml";
+			if(Directory.Exists(FDirXML))
+				openDialog.InitialDirectory=FDirXML;
+			if(openDialog.ShowDialog()==DialogResult.OK)
+				infoBD.carrBDXmlInd(openDialog.FileName, "");
+			openDialog.Dispose();
+		}
+
+		/// <summary>
+		/// Rebuilds the progression count of the summaries (ajustProgInd) for every link whose
+		/// QTPRO_SERVI was changed, as logged in ALTER_DIVER.
+		/// </summary>
+		private void btnAjustProgr_Click(object sender, EventArgs e)
+		{
+			DataSet vDS=infoBD.ObjConexao.getDataSet("select distinct CHVS_ALTER from ALTER_DIVER where TABEL_ALTER = 'SERVI_VINCU' and CAMPO_ALTER = 'QTPRO_SERVI'", ref infoBD.Conn);
+			utils.inicParada("AGUARDE, ajustando as progressões...");
+			foreach(DataRow linha in vDS.Tables[0].Rows) {
+				if(utils.cancParada(vDS.Tables[0].Rows.Count,true))
+					break;
+				ajustProgInd(linha["CHVS_ALTER"].ToString());
+			}
+			vDS.Dispose();
+			utils.finalParada();
+		}
+
 		/// <summary>
 		/// Copies the distinct payroll runs into the "folha" XML table, giving each one a new
 		/// sequential key and status "2".

@@ -18,6 +18,7 @@ namespace Folha.forms
         {
             InitializeComponent();
             FTabPagManter = tabPagManter ?? "";
+            FMatricula = matricula ?? "";
             if (!(matricula ?? "").Equals(""))
             {
                 servivinculextra.CodVincul.Value = matricula;
@@ -83,8 +84,8 @@ namespace Folha.forms
 
         private void antInserir()
         {
-            // The key is taken when the record is saved, as in frmSetor/frmEspecialidade.
-            // The key is the bond's matrícula, set when the form opens.
+            // The key is the bond's matrícula.
+            servivinculextra.CodVincul.Value = FMatricula;
         }
 
         private void frmServiVincuEX_Shown(object sender, EventArgs e)
@@ -96,6 +97,9 @@ namespace Folha.forms
             btnTabProgr.IndxCpoDescRet = 1;
             btnTabProgr.CpoCodigo = edtTabProgr;
             btnTabProgr.CpoDescricao = edtDescTabProgr;
+            // The record belongs to one bond: no new ones and no search.
+            btnNovo.Visible = false;
+            btnLocalizar.Visible = false;
             if (!FTabPagManter.Equals(""))
                 for (int i = tabControl1.TabPages.Count - 1; i >= 0; i--)
                     if (!tabControl1.TabPages[i].Name.Equals(FTabPagManter))
@@ -110,5 +114,6 @@ namespace Folha.forms
         }
 
         private string FTabPagManter = "";
+        private string FMatricula = "";
     }
 }
