@@ -357,7 +357,7 @@ namespace Folha
 
         private void popMigrarFolDelphi_Click(object sender, EventArgs e)
         {
-            frmMigraFolDf frmMigrDelphi = new frmMigraFolDf();
+            frmMigraDelphi frmMigrDelphi = new frmMigraDelphi();
             frmMigrDelphi.ShowDialog();
             frmMigrDelphi.Dispose();
         }

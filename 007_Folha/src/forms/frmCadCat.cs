@@ -38,8 +38,15 @@ namespace Folha.forms
             edtTipoAcid.DataField = obj.fieldByName("TPACI_CAT", false);
             edtNrCat.DataField = obj.fieldByName("NUMER_CAT", false);
             edtObs.DataField = obj.fieldByName("OBSER_CAT", false);
+            obj.OnBeforeInsert += new SYRELINClassBD.OnBeforeInsertEventHandler(antInserir);
 
 
+        }
+
+        private void antInserir()
+        {
+            SYRELINField chave = Objeto.fieldByName("CODIG_CAT", false);
+            chave.Value = infoBD.getSequencial(chave, null);
         }
 
         private void clicNovo(object sender, EventArgs e)

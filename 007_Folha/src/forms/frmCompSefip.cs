@@ -54,6 +54,25 @@ namespace Folha.forms
         }
 
         /// <summary>
+        /// Adds a special-retirement base to the row of its rate (columns PERC and BASE),
+        /// creating the table on first use.
+        /// </summary>
+        public static void addRowAposEspec(ref DataTable tbl, double valor, string perc)
+        {
+            if (tbl == null)
+            {
+                tbl = new DataTable("APOS_ESPEC");
+                tbl.Columns.Add("PERC");
+                tbl.Columns.Add("BASE");
+            }
+            DataRow lin = utils.getLinhaTBL(tbl, "PERC", perc);
+            if (lin == null)
+                tbl.Rows.Add(perc, valor.ToString());
+            else
+                lin["BASE"] = (Funcoes.StrToCurrDef(lin["BASE"].ToString(), 0) + valor).ToString();
+        }
+
+        /// <summary>
         /// True when some maternity leave (leave type situation 2) runs in the competence, so the
         /// maternity pay event is deducted as maternity pay.
         /// </summary>

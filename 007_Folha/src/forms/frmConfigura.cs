@@ -62,7 +62,13 @@ namespace Folha.forms
 
         private void carrLogo(PictureBox pic, string chave, Button btnDel)
         {
-            Image img = frmEnvCtChqEmail.getImagLogo(chave);
+            MemoryStream ms = frmEnvCtChqEmail.getImagLogo(chave);
+            Image img = null;
+            if (ms != null)
+            {
+                try { img = Image.FromStream(ms); }
+                catch { img = null; }
+            }
             pic.Image = img == null ? null : AjustTamImg(pic.Height, img);
             btnDel.Enabled = img != null;
         }

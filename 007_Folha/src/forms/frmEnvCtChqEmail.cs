@@ -32,26 +32,15 @@ namespace Folha.forms
         }
 
         /// <summary>
-        /// The image stored in table FOTO under the key (logos, signature), or null.
+        /// The image stored in table FOTO under the key (logos, signature) as a stream, or null.
         /// </summary>
-        public static Image getImagLogo(string chave)
+        public static MemoryStream getImagLogo(string chave)
         {
             Foto foto = new Foto();
             foto.Cpf.Value = chave;
-            Image img = null;
-            try
-            {
-                if (foto.setVlrObjChave() && foto.ImagFoto.CodBinario != null && foto.ImagFoto.CodBinario.Length > 0)
-                {
-                    MemoryStream ms = new MemoryStream(foto.ImagFoto.CodBinario);
-                    img = Image.FromStream(ms);
-                }
-            }
-            catch
-            {
-                img = null;
-            }
-            return img;
+            if (foto.setVlrObjChave() && foto.ImagFoto.CodBinario != null && foto.ImagFoto.CodBinario.Length > 0)
+                return new MemoryStream(foto.ImagFoto.CodBinario);
+            return null;
         }
 
         /// <summary>

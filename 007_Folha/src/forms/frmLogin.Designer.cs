@@ -105,7 +105,6 @@ namespace Folha.forms
             // 
             // frmLogin
             // 
-            this.AcceptButton = this.btnOk;
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 16F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Name = "frmLogin";
