@@ -42,6 +42,19 @@ namespace Folha.forms
             carta.OnBeforeInsert += new SYRELINClassBD.OnBeforeInsertEventHandler(antInserir);
             carta.OnAfterLoadControl += new SYRELINClassBD.OnAfterLoadControlEventHandler(aoCarrObjeto);
             BefCcNov += new frmCadastro.BefCcNovEventHandler(antClicNov);
+            BefCcSalv += new frmCadastro.BefCcSalvEventHandler(antSalvar);
+        }
+
+        private void antSalvar(ref bool cancel)
+        {
+            ServiVincul sv = new ServiVincul();
+            sv.CodVincul.Value = edtMatric.Text.Trim();
+            if (edtMatric.Text.Trim().Equals("") || !sv.setVlrObjChave())
+            {
+                Funcao.msgErroSimpl("Informe uma matrícula válida!");
+                edtMatric.Focus();
+                cancel = true;
+            }
         }
 
         /// <summary>
@@ -50,8 +63,14 @@ namespace Folha.forms
         /// </summary>
         private void antInserir()
         {
+            DateTime data = Funcoes.StrToDateDef(carta.Data.Value.ToString(), DateTime.MinValue);
+            if (data == DateTime.MinValue)
+            {
+                data = DateTime.Now.Date;
+                carta.Data.Value = data.ToString("dd/MM/yyyy");
+            }
             if (carta.Exerc.Value.ToString().Equals("") || carta.Exerc.Value.ToString().Equals("0"))
-                carta.Exerc.Value = Funcoes.StrToDate(carta.Data.Value.ToString()).Year;
+                carta.Exerc.Value = data.Year;
             if (carta.Tipo.Value.ToString().Equals("") || carta.Tipo.Value.ToString().Equals("0"))
                 carta.Tipo.Value = 1;
             carta.Chave.Value = infoBD.getSequencial(carta.Chave, null);
@@ -170,8 +189,9 @@ namespace Folha.forms
             cargo.Chave.Value = sv.Cargo.Value;
             string descCargo = cargo.setVlrObjChave() ? cargo.Nome.Value.ToString() : "";
             double valor = Funcoes.StrToCurrDef(carta.Valor.Value.ToString(), 0);
-            DateTime data = Funcoes.StrToDate(carta.Data.Value.ToString());
-            string adm = sv.Admissao.Value.ToString().Equals("") ? "" : Funcoes.StrToDate(sv.Admissao.Value.ToString()).ToString("dd/MM/yyyy");
+            DateTime data = Funcoes.StrToDateDef(carta.Data.Value.ToString(), DateTime.Now.Date);
+            DateTime dtAdm = Funcoes.StrToDateDef(sv.Admissao.Value.ToString(), DateTime.MinValue);
+            string adm = dtAdm == DateTime.MinValue ? "" : dtAdm.ToString("dd/MM/yyyy");
 
             StringBuilder html = new StringBuilder();
             html.AppendLine("<html><head><meta charset=\"utf-8\"><title>Carta de consignação</title></head>");

@@ -5,7 +5,6 @@ using comum;
 using Componentes.SYRELIN.Bases;
 using Folha.classes;
 using Componentes.SYRELIN.Bases.Controle;
-using auxiliar = Folha;
 
 namespace Folha.forms
 {
@@ -159,7 +158,7 @@ namespace Folha.forms
                     else if (codTpAfast.Equals("98"))
                         evvin = "84";
 
-                    ret = auxiliar.TipoEvento.getEvByEvVinc(Funcoes.StrToInt(evvin));
+                    ret = TipoEvento.getEvByEvVinc(Funcoes.StrToInt(evvin));
                     // With forcAddEvt false the user is asked, and answering Yes enables creation
                     // for this call only.
                     if ((ret == 0) && (!forcAddEvt))
@@ -168,7 +167,7 @@ namespace Folha.forms
 
                     if ((ret == 0) & forcAddEvt)
                     {
-                        auxiliar.RPMEvento rpmEv = new auxiliar.RPMEvento();
+                        RPMEvento rpmEv = new RPMEvento();
                         rpmEv.Chave.Value = evvin;
                         rpmEv.setVlrObjChave();
 
@@ -221,7 +220,7 @@ namespace Folha.forms
         /// competence" option. The display default comes from the company setting when one exists.
         /// Otherwise it is "1" if an event is linked and "3" if not.
         /// </summary>
-        public static void addVlrPadrConfTpAfast(int codEvtCompar, ref ConfTipAfast confTpAfast, auxiliar.ServiVincul sv, bool forcAddEvt)
+        public static void addVlrPadrConfTpAfast(int codEvtCompar, ref ConfTipAfast confTpAfast, ServiVincul sv, bool forcAddEvt)
         {
             confTpAfast.fieldByName("TIPO_BSCAL".ToString(), false).Value = "2";
 
@@ -239,7 +238,7 @@ namespace Folha.forms
                 tblEmpre = null;
             }
 
-            auxiliar.TipoEvento te = new TipoEvento();
+            TipoEvento te = new TipoEvento();
             te.Chave.Value = codEvtCompar.ToString();
             te.setVlrObjChave();
             //codigo do evento
@@ -454,7 +453,7 @@ namespace Folha.forms
             tpAfast.setVlrObjChave();
             // A blank TBL18_TIPAF is filled from the absence code before the edit form opens.
             if (tpAfast.fieldByName("TBL18_TIPAF").Value.ToString().Equals(""))
-                tpAfast.fieldByName("TBL18_TIPAF").Value = auxiliar.ESocial.getCodAfastEsoc(Funcoes.StrToInt(tpAfast.fieldByName("CODIG_TIPAF").Value.ToString())).ToString().Trim();
+                tpAfast.fieldByName("TBL18_TIPAF").Value = ESocial.getCodAfastEsoc(Funcoes.StrToInt(tpAfast.fieldByName("CODIG_TIPAF").Value.ToString())).ToString().Trim();
             frm.Objeto = tpAfast;
             frm.TpAbert = Componentes.SYRELIN.Bases.Tipos.ShowFormCad.tpAlterar;
             frm.ShowDialog();
