@@ -46,9 +46,10 @@ namespace Folha.forms
                 setor.inserir();
             }
             setor = null;
-            Cargo cargo = new Cargo();
-            cargo.Chave.Value = "999999";
-            if (!cargo.setVlrObjChave())
+            Cargo cargo;
+            // Cargo.setVlrObjChave reads through the main window's memory, which does not exist yet
+            // on the new-database path, so the row is looked up directly.
+            if (utils.getTblParam("select CODIG_CARGO from CARGO where CODIG_CARGO = @p0", 999999).Rows.Count == 0)
             {
                 cargo = new Cargo();
                 cargo.Chave.Value = "999999";
