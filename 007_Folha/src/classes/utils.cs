@@ -2403,6 +2403,38 @@ namespace Folha.classes
             return ret;
         }
 
+        /// <summary>
+        /// Runs an insert, update or delete on the main database with the values as parameters
+        /// @p0, @p1... (":p0" on Oracle) and returns the rows it touched.
+        /// </summary>
+        public static int execParam(string sql, params object[] valores)
+        {
+            Conexao cnx = infoBD.ObjConexao;
+            string marca = cnx.BancoDados == Conexao.Banco.Oracle ? ":" : "@";
+            IDbConnection conn = cnx.getConexao();
+            try
+            {
+                conn.Open();
+                IDbCommand cmd = conn.CreateCommand();
+                for (int i = valores.Length - 1; i >= 0; i--)
+                    sql = sql.Replace("@p" + i.ToString(), marca + "p" + i.ToString());
+                cmd.CommandText = sql;
+                for (int i = 0; i < valores.Length; i++)
+                {
+                    IDbDataParameter par = cmd.CreateParameter();
+                    par.ParameterName = marca + "p" + i.ToString();
+                    par.Value = valores[i] ?? DBNull.Value;
+                    cmd.Parameters.Add(par);
+                }
+                return cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                conn.Close();
+                conn.Dispose();
+            }
+        }
+
         public static string getWhereCodFolha(string compet)
         {
             string whereCodFol = "";

@@ -236,28 +236,6 @@ namespace Folha.forms
             return limite;
         }
 
-        private static int execParam(string sql, object valor)
-        {
-            Conexao cnx = infoBD.ObjConexao;
-            string marca = cnx.BancoDados == Conexao.Banco.Oracle ? ":" : "@";
-            IDbConnection conn = cnx.getConexao();
-            try
-            {
-                conn.Open();
-                IDbCommand cmd = conn.CreateCommand();
-                cmd.CommandText = sql.Replace("@p0", marca + "p0");
-                IDbDataParameter par = cmd.CreateParameter();
-                par.ParameterName = marca + "p0";
-                par.Value = valor;
-                cmd.Parameters.Add(par);
-                return cmd.ExecuteNonQuery();
-            }
-            finally
-            {
-                conn.Close();
-                conn.Dispose();
-            }
-        }
 
         /// <summary>
         /// Removes what depends on the bond matricula (vacations, leaves, certificates, fixed
@@ -293,10 +271,10 @@ namespace Folha.forms
             foreach (string v in vincs)
             {
                 foreach (string t in tblsDep)
-                    execParam("delete from " + t + " where CODIG_VINCU = @p0", v);
-                execParam("delete from SERVI_VINCU_EX where CODIG_VINEX = @p0", v);
+                    utils.execParam("delete from " + t + " where CODIG_VINCU = @p0", v);
+                utils.execParam("delete from SERVI_VINCU_EX where CODIG_VINEX = @p0", v);
                 if (comVincul)
-                    execParam("delete from SERVI_VINCU where CODIG_VINCU = @p0", v);
+                    utils.execParam("delete from SERVI_VINCU where CODIG_VINCU = @p0", v);
             }
             return true;
         }
