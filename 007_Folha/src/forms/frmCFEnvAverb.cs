@@ -35,31 +35,14 @@ namespace Folha.forms
                 edtCompet.Focus();
                 return;
             }
-            string pref = "@";
-            if (infoBD.Banco == Conexao.Banco.Oracle)
-                pref = ":";
-            else if (infoBD.Banco == Conexao.Banco.MySQL)
-                pref = "?";
             utils.inicParada("Aguarde, somando as averbações...");
             try
             {
-                if (infoBD.Conn.State != ConnectionState.Open)
-                    infoBD.Conn.Open();
-                IDbCommand cmd = infoBD.Conn.CreateCommand();
-                cmd.CommandText = "select S.CPF_SERVI, min(S.NOMES_SERVI) as NOME, sum(IT.VALOR_EVENT) as VALOR from ITENS_RESUMO IT" +
+                FTblAverb = utils.getTblParam("select S.CPF_SERVI, min(S.NOMES_SERVI) as NOME, sum(IT.VALOR_EVENT) as VALOR from ITENS_RESUMO IT" +
                     " join TIPO_EVENTO TP on IT.CODIG_EVENT = TP.CODIG_TIPEV join RESUMO_FOLHA RF on IT.CODIG_RESUM = RF.CODIG_RESUM" +
                     " join FOLHA F on RF.CODIG_FOLHA = F.CODIG_FOLHA join SERVI_VINCU SV on RF.CODIG_VINCU = SV.CODIG_VINCU" +
-                    " join SERVIDOR S on SV.CODIG_SERVI = S.CODIG_SERVI where F.MES_FOLHA = " + pref + "MES and TP.EVVIN_TIPEV = 41" +
-                    " group by S.CPF_SERVI order by 2";
-                IDbDataParameter pMes = cmd.CreateParameter();
-                pMes.ParameterName = pref + "MES";
-                pMes.Value = Funcao.soNumero(edtCompet.Text);
-                cmd.Parameters.Add(pMes);
-                IDataReader rd = cmd.ExecuteReader();
-                FTblAverb = new DataTable();
-                FTblAverb.Load(rd);
-                rd.Close();
-                cmd.Dispose();
+                    " join SERVIDOR S on SV.CODIG_SERVI = S.CODIG_SERVI where F.MES_FOLHA = @p0 and TP.EVVIN_TIPEV = 41" +
+                    " group by S.CPF_SERVI order by 2", Funcao.soNumero(edtCompet.Text));
             }
             finally
             {

@@ -161,15 +161,15 @@ namespace Folha.forms
         /// </summary>
         public static void carrFiltSalv(Filtro filtro, auxFiltAvanc auxFilt)
         {
-            DataSet ds = infoBD.ObjConexao.getDataSet("select IDX_XML, TEXTO_XML, BIN_XML from ITEM_FILTRO where CHAVE_FILTRO = " +
-                Funcoes.StrToIntDef(filtro.Chave.Value.ToString(), 0).ToString() + " order by IDX_XML", ref infoBD.Conn);
+            DataTable tblItens = utils.getTblParam("select IDX_XML, TEXTO_XML, BIN_XML from ITEM_FILTRO where CHAVE_FILTRO = @p0 order by IDX_XML",
+                Funcoes.StrToIntDef(filtro.Chave.Value.ToString(), 0));
             int tam = 8;
-            foreach (DataRow dr in ds.Tables[0].Rows)
+            foreach (DataRow dr in tblItens.Rows)
                 tam = Math.Max(tam, Funcoes.StrToIntDef(dr["IDX_XML"].ToString(), 0) + 1);
             string[] seqs = new string[tam];
             for (int i = 0; i < tam; i++)
                 seqs[i] = "";
-            foreach (DataRow dr in ds.Tables[0].Rows)
+            foreach (DataRow dr in tblItens.Rows)
             {
                 string txt;
                 if (dr["BIN_XML"] is byte[])
@@ -178,7 +178,7 @@ namespace Folha.forms
                     txt = dr["TEXTO_XML"].ToString();
                 seqs[Funcoes.StrToIntDef(dr["IDX_XML"].ToString(), 0)] = txt.Replace("{}", "'");
             }
-            ds.Dispose();
+            tblItens.Dispose();
             auxFilt.FTodXMLBkpSeq = seqs;
         }
 

@@ -102,9 +102,9 @@ namespace Folha.forms
             btnNiveis.Enabled = temChave;
             if (!temChave)
                 return;
-            DataSet ds = infoBD.ObjConexao.getDataSet("select CS.INICI_SALAR, CS.VALOR_SALAR from CARGO_SALARIO CS where CS.CODIG_CARGO = " +
-                Funcoes.StrToInt(cargo.Chave.Value.ToString()).ToString() + " order by CS.INICI_SALAR desc", ref infoBD.Conn);
-            listSalar.DataSource = ds.Tables[0];
+            DataTable tblSal = utils.getTblParam("select CS.INICI_SALAR, CS.VALOR_SALAR from CARGO_SALARIO CS where CS.CODIG_CARGO = @p0 order by CS.INICI_SALAR desc",
+                Funcoes.StrToInt(cargo.Chave.Value.ToString()));
+            listSalar.DataSource = tblSal;
             listSalar.Columns["INICI_SALAR"].HeaderText = "Início";
             listSalar.Columns["INICI_SALAR"].DefaultCellStyle.Format = "dd/MM/yyyy";
             listSalar.Columns["INICI_SALAR"].Width = 110;
@@ -112,7 +112,7 @@ namespace Folha.forms
             listSalar.Columns["VALOR_SALAR"].DefaultCellStyle.Format = "n";
             listSalar.Columns["VALOR_SALAR"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
             listSalar.Columns["VALOR_SALAR"].Width = 130;
-            btnExcSal.Enabled = ds.Tables[0].Rows.Count > 0;
+            btnExcSal.Enabled = tblSal.Rows.Count > 0;
         }
 
         private void btnIncSal_Click(object sender, EventArgs e)
@@ -245,28 +245,9 @@ namespace Folha.forms
                     " group by C.CBO_CARGO", ref infoBD.Conn, false);
                 if (ds == null || ds.Tables.Count == 0)
                     return;
-                string pref = "@";
-                if (infoBD.Banco == Conexao.Banco.Oracle)
-                    pref = ":";
-                else if (infoBD.Banco == Conexao.Banco.MySQL)
-                    pref = "?";
-                if (infoBD.Conn.State != ConnectionState.Open)
-                    infoBD.Conn.Open();
                 foreach (DataRow dr in ds.Tables[0].Rows)
-                {
-                    IDbCommand cmd = infoBD.Conn.CreateCommand();
-                    cmd.CommandText = "insert into CBO (CODIG_CBO, DESCR_CBO) values (" + pref + "COD, " + pref + "DES)";
-                    IDbDataParameter pCod = cmd.CreateParameter();
-                    pCod.ParameterName = pref + "COD";
-                    pCod.Value = Funcoes.StrToInt(dr["CBO_CARGO"].ToString());
-                    cmd.Parameters.Add(pCod);
-                    IDbDataParameter pDes = cmd.CreateParameter();
-                    pDes.ParameterName = pref + "DES";
-                    pDes.Value = dr["DESCR_CARGO"].ToString();
-                    cmd.Parameters.Add(pDes);
-                    cmd.ExecuteNonQuery();
-                    cmd.Dispose();
-                }
+                    utils.execParam("insert into CBO (CODIG_CBO, DESCR_CBO) values (@p0, @p1)",
+                                    Funcoes.StrToInt(dr["CBO_CARGO"].ToString()), dr["DESCR_CARGO"].ToString());
                 ds.Dispose();
             }
             catch

@@ -80,13 +80,12 @@ namespace Folha.forms
         {
             DateTime ini = getDataCompet(compet);
             DateTime fim = ini.AddMonths(1).AddDays(-1);
-            ExecBanco exBco = new ExecBanco(infoBD.ObjConexao, ref infoBD.Conn);
             string sql = "select count(AF.CODIG_VINCU) from AFAST_MATERNIDADE AF join TIPOAFASTAM TPAF on AF.TIPOS_AFAST = TPAF.CODIG_TIPAF" +
-                " where TPAF.SITUA_TIPAF = '2' and AF.INICI_MATER <= '" + exBco.getFormDatSQL(fim) + "'" +
-                " and (AF.FINAL_MATER is null or AF.FINAL_MATER >= '" + exBco.getFormDatSQL(ini) + "')";
-            DataSet ds = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
-            bool tem = ds.Tables[0].Rows.Count > 0 && Funcoes.StrToIntDef(ds.Tables[0].Rows[0][0].ToString(), 0) > 0;
-            ds.Dispose();
+                " where TPAF.SITUA_TIPAF = '2' and AF.INICI_MATER <= @p0" +
+                " and (AF.FINAL_MATER is null or AF.FINAL_MATER >= @p1)";
+            DataTable tblCont = utils.getTblParam(sql, fim, ini);
+            bool tem = tblCont.Rows.Count > 0 && Funcoes.StrToIntDef(tblCont.Rows[0][0].ToString(), 0) > 0;
+            tblCont.Dispose();
             return tem;
         }
 
@@ -111,23 +110,23 @@ namespace Folha.forms
         private DataTable getTblFolha(string compet, bool ehIRRF)
         {
             string cpoBase = ehIRRF ? "RF.BASE_IRRF" : "RF.BASE_INSS";
-            string evVinc = ehIRRF ? "10" : "8";
+            int evVinc = ehIRRF ? 10 : 8;
             string sql = "select S.CPF_SERVI, S.PASEP_SERVI, S.NOMES_SERVI, RF.CODIG_RESUM, " + cpoBase + " as BASE," +
                 " (select sum(IT.VALOR_EVENT) from ITENS_RESUMO IT join TIPO_EVENTO TP on IT.CODIG_EVENT = TP.CODIG_TIPEV" +
-                " where IT.CODIG_RESUM = RF.CODIG_RESUM and TP.EVVIN_TIPEV = '" + evVinc + "') as VALOR" +
+                " where IT.CODIG_RESUM = RF.CODIG_RESUM and TP.EVVIN_TIPEV = @p0) as VALOR" +
                 " from RESUMO_FOLHA RF join FOLHA F on RF.CODIG_FOLHA = F.CODIG_FOLHA" +
                 " join SERVI_VINCU SV on RF.CODIG_VINCU = SV.CODIG_VINCU join SERVIDOR S on SV.CODIG_SERVI = S.CODIG_SERVI" +
-                " where F.MES_FOLHA = '" + Funcao.soNumero(compet) + "'";
-            DataSet ds = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
+                " where F.MES_FOLHA = @p1";
+            DataTable tblFol = utils.getTblParam(sql, evVinc, Funcao.soNumero(compet));
             DataTable tbl = novaTblComp();
-            foreach (DataRow dr in ds.Tables[0].Rows)
+            foreach (DataRow dr in tblFol.Rows)
             {
                 DataRow lin = getLinCpf(tbl, Funcao.soNumero(dr["CPF_SERVI"].ToString()), dr["NOMES_SERVI"].ToString());
                 lin["PIS"] = Funcao.soNumero(dr["PASEP_SERVI"].ToString());
                 lin["BASE_FOLHA"] = Funcoes.StrToCurrDef(lin["BASE_FOLHA"].ToString(), 0) + Funcoes.StrToCurrDef(dr["BASE"].ToString(), 0);
                 lin["VALOR_FOLHA"] = Funcoes.StrToCurrDef(lin["VALOR_FOLHA"].ToString(), 0) + Funcoes.StrToCurrDef(dr["VALOR"].ToString(), 0);
             }
-            ds.Dispose();
+            tblFol.Dispose();
             return tbl;
         }
 
@@ -171,15 +170,15 @@ namespace Folha.forms
             string cptInt = num.Substring(2, 4) + num.Substring(0, 2);
             if (num.StartsWith("13"))
                 cptInt = num.Substring(2, 4);
-            string sql = "select ES.CODIG_ESOCI, ES.TABEL_ESOCI from ESOCIAL ES where ES.CODIG_INSTI = '" + FInsti.Chave.Value.ToString() + "' and ";
+            string sql = "select ES.CODIG_ESOCI, ES.TABEL_ESOCI from ESOCIAL ES where ES.CODIG_INSTI = @p0 and ";
             if (ehIRRF)
-                sql += "ES.TABEL_ESOCI = 'S-1210' and ES.COMPE_PGTO = '" + cptInt + "'";
+                sql += "ES.TABEL_ESOCI = 'S-1210' and ES.COMPE_PGTO = @p1";
             else
-                sql += "ES.TABEL_ESOCI like 'S-120%' and ES.COMPE_REMUN = '" + cptInt + "'";
-            DataSet ds = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
-            foreach (DataRow dr in ds.Tables[0].Rows)
+                sql += "ES.TABEL_ESOCI like 'S-120%' and ES.COMPE_REMUN = @p1";
+            DataTable tblEsoc = utils.getTblParam(sql, Funcoes.StrToInt(FInsti.Chave.Value.ToString()), Funcoes.StrToInt(cptInt));
+            foreach (DataRow dr in tblEsoc.Rows)
             {
-                utils.cancParada(ds.Tables[0].Rows.Count, false);
+                utils.cancParada(tblEsoc.Rows.Count, false);
                 DataTable ret = FESocial.getTblINSSEsoc(dr["CODIG_ESOCI"].ToString(), dr["TABEL_ESOCI"].ToString(), false);
                 foreach (DataRow r in ret.Rows)
                 {
@@ -198,7 +197,7 @@ namespace Folha.forms
                 }
                 ret.Dispose();
             }
-            ds.Dispose();
+            tblEsoc.Dispose();
         }
 
         private static double somaCols(DataRow r, string col1, string col2)

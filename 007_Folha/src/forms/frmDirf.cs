@@ -66,23 +66,22 @@ namespace Folha.forms
             int ano = (int)edtExercicio.Value;
             FTblDirf.Rows.Clear();
             addColTBLDirf(ref FTblDirf);
-            ExecBanco exBco = new ExecBanco(infoBD.ObjConexao, ref infoBD.Conn);
             string sql = "select S.CPF_SERVI, S.NOMES_SERVI, SEC.DESCR_SECRE, SC.DESCR_SECAO, TP.EVVIN_TIPEV, IT.TIPO_EVENT, TP.APLIC_IRRF, F.TIPO_FOLHA, " +
                          "sum(IT.VALOR_EVENT) as TOTAL from ITENS_RESUMO IT join RESUMO_FOLHA RF on IT.CODIG_RESUM = RF.CODIG_RESUM " +
                          "join TIPO_EVENTO TP on IT.CODIG_EVENT = TP.CODIG_TIPEV join FOLHA F on RF.CODIG_FOLHA = F.CODIG_FOLHA " +
                          "join SERVI_VINCU SV on RF.CODIG_VINCU = SV.CODIG_VINCU join SERVIDOR S on SV.CODIG_SERVI = S.CODIG_SERVI " +
                          "left join SECRETARIA SEC on RF.EMPRE_SERVI = SEC.CODIG_SECRE left join SECAO SC on RF.SECAO_SERVI = SC.CODIG_SECAO " +
-                         getWherDirf(ano, exBco);
+                         "where F.DATA_FOLHA between @p0 and @p1";
             if (!comRecibos)
                 sql += " and RF.CODIG_VINCU not like 'REC%'";
             if (!FSqlWhere.Equals(""))
                 sql += " and " + FSqlWhere;
             sql += " group by S.CPF_SERVI, S.NOMES_SERVI, SEC.DESCR_SECRE, SC.DESCR_SECAO, TP.EVVIN_TIPEV, IT.TIPO_EVENT, TP.APLIC_IRRF, F.TIPO_FOLHA";
             utils.inicParada("Aguarde, montando os rendimentos...");
-            DataSet ds = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
-            foreach (DataRow row in ds.Tables[0].Rows)
+            DataTable tblRend = utils.getTblParam(sql, Funcoes.StrToDate("01/01/" + ano.ToString()), Funcoes.StrToDate("31/12/" + ano.ToString()));
+            foreach (DataRow row in tblRend.Rows)
             {
-                utils.cancParada(ds.Tables[0].Rows.Count, false);
+                utils.cancParada(tblRend.Rows.Count, false);
                 string cpf = Funcao.soNumero(row["CPF_SERVI"].ToString());
                 DataRow lin = utils.getLinhaTBL(FTblDirf, "CPF", cpf);
                 if (lin == null)
@@ -126,7 +125,7 @@ namespace Folha.forms
                     }
                 }
             }
-            ds.Dispose();
+            tblRend.Dispose();
             utils.finalParada();
             FTblDirf.DefaultView.Sort = "NOME";
         }

@@ -99,7 +99,7 @@ namespace Folha.forms
         {
             DataTable itens = utils.getTblParam("select IT.CODIG_EVENT, TP.DESCR_TIPEV, IT.TIPO_EVENT, IT.QUANT_EVENT, IT.VALOR_EVENT " +
                 "from ITENS_RESUMO IT join TIPO_EVENTO TP on IT.CODIG_EVENT = TP.CODIG_TIPEV where IT.CODIG_RESUM = @p0 " +
-                "order by IT.TIPO_EVENT desc, IT.CODIG_EVENT", func["CODIG_RESUM"].ToString());
+                "order by IT.TIPO_EVENT desc, IT.CODIG_EVENT", Funcoes.StrToIntDef(func["CODIG_RESUM"].ToString(), 0));
             StringBuilder sb = new StringBuilder();
             sb.Append("<html><body style=\"font-family:Arial;font-size:12px\">");
             sb.Append("<h3>" + System.Net.WebUtility.HtmlEncode(Empresa.Nome) + "</h3>");
@@ -153,8 +153,14 @@ namespace Folha.forms
                 {
                     qtdErro++;
                 }
-                ServiVincul sv = new ServiVincul();
-                sv.ExecBco.alterBD("update SERVIDOR set ENVIO_EMAIL = '" + sit + "' where CODIG_SERVI = " + Funcoes.StrToIntDef(func["CODIG_SERVI"].ToString(), 0).ToString());
+                try
+                {
+                    utils.execParam("update SERVIDOR set ENVIO_EMAIL = @p0 where CODIG_SERVI = @p1", sit, Funcoes.StrToIntDef(func["CODIG_SERVI"].ToString(), 0));
+                }
+                catch
+                {
+                    // As before, a failed status update does not stop the sending.
+                }
                 it.SubItems[3].Text = sit.Equals("2") ? "Enviado" : "Pendente";
             }
             utils.finalParada();

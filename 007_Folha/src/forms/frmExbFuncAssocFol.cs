@@ -56,14 +56,22 @@ namespace Folha.forms
             }
             if (MessageBox.Show("Confirma a transferência de " + qtd.ToString() + " servidor(es) para esta folha?", "Exemplo Sistemas", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
                 return;
-            ExecBanco exBco = new ExecBanco(infoBD.ObjConexao, ref infoBD.Conn);
             utils.inicParada("Aguarde, associando os servidores...");
             foreach (DataGridViewRow lin in listFunc.Rows)
             {
                 utils.cancParada(qtd, false);
                 if (lin.Cells["OPC"].Value is bool && (bool)lin.Cells["OPC"].Value)
-                    exBco.alterBD("update RESUMO_FOLHA set CODIG_FOLHA = " + FCodFolha.ToString() + " where CODIG_RESUM = " +
-                                  Funcoes.StrToIntDef(lin.Cells["CODIG_RESUM"].Value.ToString(), 0).ToString());
+                {
+                    try
+                    {
+                        utils.execParam("update RESUMO_FOLHA set CODIG_FOLHA = @p0 where CODIG_RESUM = @p1", FCodFolha,
+                                        Funcoes.StrToIntDef(lin.Cells["CODIG_RESUM"].Value.ToString(), 0));
+                    }
+                    catch
+                    {
+                        // As before, a summary that fails to move does not stop the others.
+                    }
+                }
             }
             utils.finalParada();
             DialogResult = DialogResult.OK;

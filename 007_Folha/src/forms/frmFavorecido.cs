@@ -75,12 +75,12 @@ namespace Folha.forms
         public static string getVincFavor(string codVincu, Servidor servidor, int codSecret)
         {
             string chavServ = servidor.Chave.Value.ToString();
-            DataSet ds = infoBD.ObjConexao.getDataSet("select CODIG_VINCU from SERVI_VINCU where CODIG_SERVI = " + comum.Funcoes.StrToInt(chavServ).ToString() +
-                                                      " and FUNCA_SERVI = 999999 and CODIG_VINCU like 'REC%'", ref infoBD.Conn);
+            DataTable tbl = utils.getTblParam("select CODIG_VINCU from SERVI_VINCU where CODIG_SERVI = @p0" +
+                                              " and FUNCA_SERVI = 999999 and CODIG_VINCU like 'REC%'", comum.Funcoes.StrToInt(chavServ));
             string codRet = "";
-            if (ds.Tables[0].Rows.Count > 0)
-                codRet = ds.Tables[0].Rows[0][0].ToString();
-            ds.Dispose();
+            if (tbl.Rows.Count > 0)
+                codRet = tbl.Rows[0][0].ToString();
+            tbl.Dispose();
             if (!codRet.Equals(""))
                 return codRet;
 
@@ -131,11 +131,11 @@ namespace Folha.forms
             lblMatric.Text = "";
             if (!servidor.Chave.Value.ToString().Equals(""))
             {
-                DataSet ds = infoBD.ObjConexao.getDataSet("select CODIG_VINCU from SERVI_VINCU where CODIG_SERVI = " + comum.Funcoes.StrToInt(servidor.Chave.Value.ToString()).ToString() +
-                                                          " and FUNCA_SERVI = 999999", ref infoBD.Conn);
-                if (ds.Tables[0].Rows.Count > 0)
-                    lblMatric.Text = ds.Tables[0].Rows[0][0].ToString();
-                ds.Dispose();
+                DataTable tbl = utils.getTblParam("select CODIG_VINCU from SERVI_VINCU where CODIG_SERVI = @p0" +
+                                                  " and FUNCA_SERVI = 999999", comum.Funcoes.StrToInt(servidor.Chave.Value.ToString()));
+                if (tbl.Rows.Count > 0)
+                    lblMatric.Text = tbl.Rows[0][0].ToString();
+                tbl.Dispose();
             }
         }
 

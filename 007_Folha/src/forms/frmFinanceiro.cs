@@ -54,10 +54,10 @@ namespace Folha.forms
         #region Consulta
         private void carrResumos()
         {
-            ExecBanco exBco = new ExecBanco(infoBD.ObjConexao, ref infoBD.Conn);
             string sql = "select RF.CODIG_RESUM, F.CODIG_FOLHA, F.MES_FOLHA, F.DATA_FOLHA, F.TITUL_FOLHA, IT.TIPO_EVENT, sum(IT.VALOR_EVENT) as TOTAL " +
                 "from RESUMO_FOLHA RF join FOLHA F on RF.CODIG_FOLHA = F.CODIG_FOLHA left join ITENS_RESUMO IT on RF.CODIG_RESUM = IT.CODIG_RESUM " +
-                "where RF.CODIG_VINCU = '" + FVinc.CodVincul.Value.ToString().Replace("'", "''") + "'";
+                "where RF.CODIG_VINCU = @p0";
+            object[] vlrs = new object[] { FVinc.CodVincul.Value.ToString() };
             DateTime dtCpt = DateTime.MinValue;
             if (cbPeriodo.SelectedIndex < 2)
             {
@@ -70,10 +70,11 @@ namespace Folha.forms
                 dtCpt = comum.Funcoes.StrToDate("01/" + edtCompet.Text);
                 DateTime dtIni = cbPeriodo.SelectedIndex == 0 ? dtCpt : new DateTime(dtCpt.Year, 1, 1);
                 DateTime dtFim = cbPeriodo.SelectedIndex == 0 ? dtCpt.AddMonths(1).AddDays(-1) : new DateTime(dtCpt.Year, 12, 31);
-                sql += " and F.DATA_FOLHA between '" + exBco.getFormDatSQL(dtIni) + "' and '" + exBco.getFormDatSQL(dtFim) + "'";
+                sql += " and F.DATA_FOLHA between @p1 and @p2";
+                vlrs = new object[] { FVinc.CodVincul.Value.ToString(), dtIni, dtFim };
             }
             sql += " group by RF.CODIG_RESUM, F.CODIG_FOLHA, F.MES_FOLHA, F.DATA_FOLHA, F.TITUL_FOLHA, IT.TIPO_EVENT order by F.DATA_FOLHA, RF.CODIG_RESUM";
-            DataSet ds = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
+            DataTable tblRes = utils.getTblParam(sql, vlrs);
             DataTable tbl = new DataTable();
             tbl.Columns.Add("CODIG_RESUM");
             tbl.Columns.Add("CODIG_FOLHA");
@@ -83,7 +84,7 @@ namespace Folha.forms
             tbl.Columns.Add("DESCONTOS", typeof(double));
             tbl.Columns.Add("LIQUIDO", typeof(double));
             DataRow lin = null;
-            foreach (DataRow dr in ds.Tables[0].Rows)
+            foreach (DataRow dr in tblRes.Rows)
             {
                 if (lin == null || !lin["CODIG_RESUM"].ToString().Equals(dr["CODIG_RESUM"].ToString()))
                 {
@@ -103,7 +104,7 @@ namespace Folha.forms
                 else if (dr["TIPO_EVENT"].ToString().Equals("D"))
                     lin["DESCONTOS"] = (double)lin["DESCONTOS"] + vlr;
             }
-            ds.Dispose();
+            tblRes.Dispose();
             double totV = 0, totD = 0;
             foreach (DataRow dr in tbl.Rows)
             {
@@ -142,11 +143,9 @@ namespace Folha.forms
                 return;
             }
             string sql = "select IT.CODIG_EVENT, TP.DESCR_TIPEV, IT.TIPO_EVENT, IT.QUANT_EVENT, IT.VALOR_EVENT from ITENS_RESUMO IT " +
-                "join TIPO_EVENTO TP on IT.CODIG_EVENT = TP.CODIG_TIPEV where IT.CODIG_RESUM = " +
-                comum.Funcoes.StrToInt(listResumos.CurrentRow.Cells["CODIG_RESUM"].Value.ToString()).ToString() +
+                "join TIPO_EVENTO TP on IT.CODIG_EVENT = TP.CODIG_TIPEV where IT.CODIG_RESUM = @p0" +
                 " order by IT.TIPO_EVENT desc, IT.CODIG_EVENT";
-            DataSet ds = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
-            listItens.DataSource = ds.Tables[0];
+            listItens.DataSource = utils.getTblParam(sql, comum.Funcoes.StrToInt(listResumos.CurrentRow.Cells["CODIG_RESUM"].Value.ToString()));
             listItens.Columns["CODIG_EVENT"].HeaderText = "COD";
             listItens.Columns["CODIG_EVENT"].Width = 50;
             listItens.Columns["DESCR_TIPEV"].HeaderText = "DESCRIÇÃO";
@@ -304,16 +303,16 @@ namespace Folha.forms
 
         private static byte[] getBytesFoto(string cpf)
         {
-            string sql = "select FOTO_FOTO from FOTO where CPF_FOTO = '" + cpf.Replace("'", "''") + "'";
-            DataSet ds;
+            DataTable tbl;
+            // utils.getTblParam reaches only the main database; the photo database keeps the text.
             if (infoBD.ConnFot != null)
-                ds = infoBD.ObjConeFot.getDataSet(sql, ref infoBD.ConnFot);
+                tbl = infoBD.ObjConeFot.getDataSet("select FOTO_FOTO from FOTO where CPF_FOTO = '" + cpf.Replace("'", "''") + "'", ref infoBD.ConnFot).Tables[0];
             else
-                ds = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
+                tbl = utils.getTblParam("select FOTO_FOTO from FOTO where CPF_FOTO = @p0", cpf);
             byte[] ret = null;
-            if (ds.Tables[0].Rows.Count > 0 && ds.Tables[0].Rows[0][0] is byte[])
-                ret = (byte[])ds.Tables[0].Rows[0][0];
-            ds.Dispose();
+            if (tbl.Rows.Count > 0 && tbl.Rows[0][0] is byte[])
+                ret = (byte[])tbl.Rows[0][0];
+            tbl.Dispose();
             return ret;
         }
 

@@ -740,16 +740,14 @@ namespace Folha.forms
 		private void carrListFolha()
 		{
 			this.ultExerc = comum.Funcoes.StrToInt(this.edtExercicio.Value.ToString());
-			ExecBanco exBco = new ExecBanco(infoBD.ObjConexao, ref infoBD.Conn);
-			string sql = "select F.* from FOLHA F where F.DATA_FOLHA between '" + exBco.getFormDatSQL(new DateTime(this.ultExerc, 1, 1)) +
-				"' and '" + exBco.getFormDatSQL(new DateTime(this.ultExerc, 12, 31)) + "'";
+			string sql = "select F.* from FOLHA F where F.DATA_FOLHA between @p0 and @p1";
 			if (!this.chBxExibResc.Checked)
 				sql += " and F.TIPO_FOLHA <> '5'";
 			sql += " order by F.DATA_FOLHA desc, F.CODIG_FOLHA desc";
-			DataSet ds = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
+			DataTable tblFol = utils.getTblParam(sql, new DateTime(this.ultExerc, 1, 1), new DateTime(this.ultExerc, 12, 31));
 			// Binding moves the current row; the Browser state keeps ListFolhasCellEnter quiet.
 			this.folha.State = Tipos.State.dsBrowse;
-			this.listFolhas.DataSource = ds.Tables[0];
+			this.listFolhas.DataSource = tblFol;
 			foreach (DataGridViewColumn col in this.listFolhas.Columns)
 				col.Visible = false;
 			this.listFolhas.Columns["CODIG_FOLHA"].Visible = true;
@@ -793,33 +791,37 @@ namespace Folha.forms
 		/// </summary>
 		private void carrListDetal()
 		{
-			string chavFol = comum.Funcoes.StrToInt(this.folha.Chave.Value.ToString()).ToString();
+			int chavFol = comum.Funcoes.StrToInt(this.folha.Chave.Value.ToString());
+			// @p0 is the payroll; @p1 the control unit or budget unit where the detail needs it.
+			object[] vlrs = new object[] { chavFol };
 			string sql;
 			if (this.rbDet_UC.Checked) {
 				sql = "select UC.CODIG_CONTR, UC.DESCR_CONTR from RESUMO_FOLHA RF join SECRETARIA SEC on RF.EMPRE_SERVI = SEC.CODIG_SECRE " +
-					"join UNID_CONTROLE UC on SEC.UNCON_SECRE = UC.CODIG_CONTR where RF.CODIG_FOLHA = " + chavFol +
+					"join UNID_CONTROLE UC on SEC.UNCON_SECRE = UC.CODIG_CONTR where RF.CODIG_FOLHA = @p0" +
 					" group by UC.CODIG_CONTR, UC.DESCR_CONTR order by UC.CODIG_CONTR";
 			} else if (this.rbDet_Secret.Checked) {
 				sql = "select SEC.CODIG_SECRE, SEC.DESCR_SECRE from RESUMO_FOLHA RF join SECRETARIA SEC on RF.EMPRE_SERVI = SEC.CODIG_SECRE " +
-					"where RF.CODIG_FOLHA = " + chavFol;
-				if (comum.Funcoes.StrToInt(this.edtCodUC.Text) > 0)
-					sql += " and SEC.UNCON_SECRE = " + comum.Funcoes.StrToInt(this.edtCodUC.Text).ToString();
+					"where RF.CODIG_FOLHA = @p0";
+				if (comum.Funcoes.StrToInt(this.edtCodUC.Text) > 0) {
+					sql += " and SEC.UNCON_SECRE = @p1";
+					vlrs = new object[] { chavFol, comum.Funcoes.StrToInt(this.edtCodUC.Text) };
+				}
 				sql += " group by SEC.CODIG_SECRE, SEC.DESCR_SECRE order by SEC.CODIG_SECRE";
 			} else if (this.rbDet_Secao.Checked) {
 				sql = "select SC.CODIG_SECAO, SC.DESCR_SECAO from RESUMO_FOLHA RF join SECAO SC on RF.SECAO_SERVI = SC.CODIG_SECAO " +
-					"where RF.CODIG_FOLHA = " + chavFol + " and RF.EMPRE_SERVI = " + comum.Funcoes.StrToInt(this.edtCodSecret.Text).ToString() +
+					"where RF.CODIG_FOLHA = @p0 and RF.EMPRE_SERVI = @p1" +
 					" group by SC.CODIG_SECAO, SC.DESCR_SECAO order by SC.CODIG_SECAO";
+				vlrs = new object[] { chavFol, comum.Funcoes.StrToInt(this.edtCodSecret.Text) };
 			} else if (this.rbDet_UOSet.Checked) {
 				sql = "select RF.EMPRE_SERVI, SEC.DESCR_SECRE, RF.SETOR_SERVI, ST.DESCR_SETOR from RESUMO_FOLHA RF " +
 					"join SECRETARIA SEC on RF.EMPRE_SERVI = SEC.CODIG_SECRE join SETOR ST on RF.SETOR_SERVI = ST.CODIG_SETOR " +
-					"where RF.CODIG_FOLHA = " + chavFol + " group by RF.EMPRE_SERVI, SEC.DESCR_SECRE, RF.SETOR_SERVI, ST.DESCR_SETOR " +
+					"where RF.CODIG_FOLHA = @p0 group by RF.EMPRE_SERVI, SEC.DESCR_SECRE, RF.SETOR_SERVI, ST.DESCR_SETOR " +
 					"order by RF.EMPRE_SERVI, RF.SETOR_SERVI";
 			} else {
 				sql = "select ST.CODIG_SETOR, ST.DESCR_SETOR from RESUMO_FOLHA RF join SETOR ST on RF.SETOR_SERVI = ST.CODIG_SETOR " +
-					"where RF.CODIG_FOLHA = " + chavFol + " group by ST.CODIG_SETOR, ST.DESCR_SETOR order by ST.CODIG_SETOR";
+					"where RF.CODIG_FOLHA = @p0 group by ST.CODIG_SETOR, ST.DESCR_SETOR order by ST.CODIG_SETOR";
 			}
-			DataSet ds = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
-			DataTable tbl = ds.Tables[0];
+			DataTable tbl = utils.getTblParam(sql, vlrs);
 			tbl.Columns.Add("OPC", typeof(bool));
 			foreach (DataRow dr in tbl.Rows)
 				dr["OPC"] = false;
@@ -876,19 +878,24 @@ namespace Folha.forms
 				"join SERVI_VINCU SV on RF.CODIG_VINCU = SV.CODIG_VINCU join SERVIDOR S on SV.CODIG_SERVI = S.CODIG_SERVI " +
 				"join CARGO FC on RF.FUNCA_SERVI = FC.CODIG_CARGO join SECRETARIA SEC on RF.EMPRE_SERVI = SEC.CODIG_SECRE " +
 				"join SECAO SC on RF.SECAO_SERVI = SC.CODIG_SECAO join SETOR ST on RF.SETOR_SERVI = ST.CODIG_SETOR where ";
-			if (this.taFiltrado())
-				sql += "RF.CODIG_FOLHA = " + comum.Funcoes.StrToInt(this.folha.Chave.Value.ToString()).ToString() + " and " + this.FWherAux;
-			else
+			System.Collections.Generic.List<object> vlrs = new System.Collections.Generic.List<object>();
+			if (this.taFiltrado()) {
+				sql += "RF.CODIG_FOLHA = @p0 and " + this.FWherAux;
+				vlrs.Add(comum.Funcoes.StrToInt(this.folha.Chave.Value.ToString()));
+			} else
 				sql += this.getWherResPers(true);
 			if (dsFiltro != null && dsFiltro.Tables.Count > 0) {
 				string lst = "";
-				foreach (DataRow dr in dsFiltro.Tables[0].Rows)
-					lst += (lst.Equals("") ? "" : ", ") + "'" + dr["CODIG_VINCU"].ToString().Replace("'", "''") + "'";
+				foreach (DataRow dr in dsFiltro.Tables[0].Rows) {
+					lst += (lst.Equals("") ? "" : ", ") + "@p" + vlrs.Count.ToString();
+					vlrs.Add(dr["CODIG_VINCU"].ToString());
+				}
 				if (!lst.Equals(""))
 					sql += " and RF.CODIG_VINCU in (" + lst + ")";
 			}
 			sql += " group by " + cpos + " order by S.NOMES_SERVI, RF.CODIG_VINCU";
-			DataSet ds = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
+			DataSet ds = new DataSet();
+			ds.Tables.Add(utils.getTblParam(sql, vlrs.ToArray()).Copy());
 			if (this.dsFunc != null)
 				this.dsFunc.Dispose();
 			this.dsFunc = ds;
@@ -1118,7 +1125,9 @@ namespace Folha.forms
 		private void verNegativ()
 		{
 			bool comZerado = this.btnVerNegat.Text.Contains("zerado");
-			string wher = this.taFiltrado() ? "RF.CODIG_FOLHA = " + comum.Funcoes.StrToInt(this.folha.Chave.Value.ToString()).ToString() + " and " + this.FWherAux : this.getWherResPers(true);
+			// Filtered: @p0 is the payroll; otherwise getWherResPers gives the whole condition.
+			string wher = this.taFiltrado() ? "RF.CODIG_FOLHA = @p0 and " + this.FWherAux : this.getWherResPers(true);
+			object[] vlrs = this.taFiltrado() ? new object[] { comum.Funcoes.StrToInt(this.folha.Chave.Value.ToString()) } : new object[0];
 			string sql = "select RF.CODIG_VINCU, S.NOMES_SERVI, IT.TIPO_EVENT, sum(IT.VALOR_EVENT) as TOTAL from ITENS_RESUMO IT " +
 				"join TIPO_EVENTO TP on IT.CODIG_EVENT = TP.CODIG_TIPEV join RESUMO_FOLHA RF on IT.CODIG_RESUM = RF.CODIG_RESUM " +
 				"join FOLHA F on RF.CODIG_FOLHA = F.CODIG_FOLHA join SERVI_VINCU SV on RF.CODIG_VINCU = SV.CODIG_VINCU " +
@@ -1127,14 +1136,14 @@ namespace Folha.forms
 				"join SETOR ST on RF.SETOR_SERVI = ST.CODIG_SETOR where " + wher +
 				" group by RF.CODIG_VINCU, S.NOMES_SERVI, IT.TIPO_EVENT order by S.NOMES_SERVI, RF.CODIG_VINCU";
 			utils.inicParada("AGUARDE, verificando os valores líquidos...");
-			DataSet ds = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
+			DataTable tblLiq = utils.getTblParam(sql, vlrs);
 			DataTable tblNegat = new DataTable();
 			tblNegat.Columns.Add("MATRICULA");
 			tblNegat.Columns.Add("NOME");
 			tblNegat.Columns.Add("VALOR");
 			string matrAnt = "", nomeAnt = "";
 			double liq = 0;
-			foreach (DataRow dr in ds.Tables[0].Rows) {
+			foreach (DataRow dr in tblLiq.Rows) {
 				if (!matrAnt.Equals("") && !matrAnt.Equals(dr["CODIG_VINCU"].ToString())) {
 					if (liq < 0 || (comZerado && Math.Round(liq, 2) == 0))
 						tblNegat.Rows.Add(matrAnt, nomeAnt, liq.ToString("n"));
@@ -1147,7 +1156,7 @@ namespace Folha.forms
 			}
 			if (!matrAnt.Equals("") && (liq < 0 || (comZerado && Math.Round(liq, 2) == 0)))
 				tblNegat.Rows.Add(matrAnt, nomeAnt, liq.ToString("n"));
-			ds.Dispose();
+			tblLiq.Dispose();
 			utils.finalParada();
 			if (tblNegat.Rows.Count > 0) {
 				frmExibCons frm = new frmExibCons(comZerado ? "Valores negativos ou zerados" : "Valores Negativos", tblNegat, 570, new int[] { 20, 40, 19 });
@@ -1170,10 +1179,8 @@ namespace Folha.forms
 			objServ = null;
 			if (matric.Equals(""))
 				return;
-			DataSet ds = infoBD.ObjConexao.getDataSet("select CODIG_RESUM from RESUMO_FOLHA where CODIG_FOLHA = " + comum.Funcoes.StrToInt(this.folha.Chave.Value.ToString()).ToString() +
-				" and CODIG_VINCU = '" + matric.Replace("'", "''") + "'", ref infoBD.Conn);
-			bool jaTem = ds.Tables[0].Rows.Count > 0;
-			ds.Dispose();
+			bool jaTem = utils.getTblParam("select CODIG_RESUM from RESUMO_FOLHA where CODIG_FOLHA = @p0 and CODIG_VINCU = @p1",
+				comum.Funcoes.StrToInt(this.folha.Chave.Value.ToString()), matric).Rows.Count > 0;
 			if (jaTem) {
 				Funcao.msgErroSimpl("A matrícula " + matric + " já consta nessa folha!");
 				this.posFunc(matric);
@@ -1221,10 +1228,8 @@ namespace Folha.forms
 			if (!res.setVlrObjChave())
 				return;
 			if (this.FChavFolTransf > 0 && !this.folha.Chave.Value.ToString().Equals(this.FChavFolTransf.ToString())) {
-				DataSet ds = infoBD.ObjConexao.getDataSet("select CODIG_RESUM from RESUMO_FOLHA where CODIG_FOLHA = " + this.FChavFolTransf.ToString() +
-					" and CODIG_VINCU = '" + matric.Replace("'", "''") + "'", ref infoBD.Conn);
-				bool jaTem = ds.Tables[0].Rows.Count > 0;
-				ds.Dispose();
+				bool jaTem = utils.getTblParam("select CODIG_RESUM from RESUMO_FOLHA where CODIG_FOLHA = @p0 and CODIG_VINCU = @p1",
+					this.FChavFolTransf, matric).Rows.Count > 0;
 				if (jaTem) {
 					Funcao.msgErroSimpl("A matrícula " + matric + " já consta na folha de destino!");
 					return;
@@ -1364,9 +1369,9 @@ namespace Folha.forms
 				return;
 			utils.inicParada("AGUARDE, copiando a folha...");
 			int temUsuLog = this.folha.ExecBco.UsuarLog;
-			DataSet dsRes = infoBD.ObjConexao.getDataSet("select * from RESUMO_FOLHA where CODIG_FOLHA = " + comum.Funcoes.StrToInt(folAtu.Chave.Value.ToString()).ToString(), ref infoBD.Conn);
-			foreach (DataRow linRes in dsRes.Tables[0].Rows) {
-				if (utils.cancParada(dsRes.Tables[0].Rows.Count, true))
+			DataTable tblRes = utils.getTblParam("select * from RESUMO_FOLHA where CODIG_FOLHA = @p0", comum.Funcoes.StrToInt(folAtu.Chave.Value.ToString()));
+			foreach (DataRow linRes in tblRes.Rows) {
+				if (utils.cancParada(tblRes.Rows.Count, true))
 					break;
 				SYRELINClassBD res = new ResumoFolha();
 				Funcao.setValueClassBD(ref res, linRes);
@@ -1376,17 +1381,17 @@ namespace Folha.forms
 				res.State = Tipos.State.dsInsert;
 				if (!res.inserir())
 					continue;
-				DataSet dsIt = infoBD.ObjConexao.getDataSet("select * from ITENS_RESUMO where CODIG_RESUM = " + comum.Funcoes.StrToInt(linRes["CODIG_RESUM"].ToString()).ToString(), ref infoBD.Conn);
-				foreach (DataRow linIt in dsIt.Tables[0].Rows) {
+				DataTable tblIt = utils.getTblParam("select * from ITENS_RESUMO where CODIG_RESUM = @p0", comum.Funcoes.StrToInt(linRes["CODIG_RESUM"].ToString()));
+				foreach (DataRow linIt in tblIt.Rows) {
 					SYRELINClassBD it = new ItemFolha();
 					Funcao.setValueClassBD(ref it, linIt);
 					((ItemFolha)it).ChavResumo.Value = chavResNova;
 					it.State = Tipos.State.dsInsert;
 					it.inserir();
 				}
-				dsIt.Dispose();
+				tblIt.Dispose();
 			}
-			dsRes.Dispose();
+			tblRes.Dispose();
 			this.folha.ExecBco.UsuarLog = temUsuLog;
 			utils.finalParada();
 			if (dtNova.Year != this.edtExercicio.Value)

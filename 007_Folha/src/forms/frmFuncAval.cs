@@ -31,8 +31,8 @@ namespace Folha.forms
                 return;
             }
             this.Cursor = Cursors.WaitCursor;
-            DataSet ds = infoBD.ObjConexao.getDataSet("select AV.*, TA.DESCR_TPAVA from AVALIACAO AV left join TIPO_AVALIACAO TA on AV.TIPO_AVALI = TA.CODIG_TPAVA where AV.CODIG_VINCU = '" + edtMatricula.Text.Replace("'", "''") + "' order by AV.DATA_AVALI desc", ref infoBD.Conn);
-            listReg.DataSource = ds.Tables[0];
+            DataTable tbl = utils.getTblParam("select AV.*, TA.DESCR_TPAVA from AVALIACAO AV left join TIPO_AVALIACAO TA on AV.TIPO_AVALI = TA.CODIG_TPAVA where AV.CODIG_VINCU = @p0 order by AV.DATA_AVALI desc", edtMatricula.Text);
+            listReg.DataSource = tbl;
             // Only the columns below are shown; the others stay in the grid, hidden, because
             // utils.setVlrObj_DataGridView reads the whole row into the record.
             foreach (DataGridViewColumn col in listReg.Columns)
@@ -58,10 +58,10 @@ namespace Folha.forms
             listReg.Columns["DTFIM_AVALI"].DisplayIndex = 3;
 
             // Change and delete need a current row; insert only needs the employee.
-            btnAlterar.Enabled = ds.Tables[0].Rows.Count > 0;
+            btnAlterar.Enabled = tbl.Rows.Count > 0;
             btnExcluir.Enabled = btnAlterar.Enabled;
             btnNovo.Enabled = true;
-            ds = null;
+            tbl = null;
             this.Cursor = Cursors.Default;
         }
 

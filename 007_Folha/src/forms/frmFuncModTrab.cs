@@ -31,8 +31,8 @@ namespace Folha.forms
                 return;
             }
             this.Cursor = Cursors.WaitCursor;
-            DataSet ds = infoBD.ObjConexao.getDataSet("select FM.*, MT.DESCR_MODAL from FUNC_MODTRAB FM left join MOD_TRABALHO MT on FM.CODIG_MODAL = MT.CODIG_MODAL where FM.CODIG_VINCU = '" + edtMatricula.Text.Replace("'", "''") + "' order by FM.INICI_MODAL desc", ref infoBD.Conn);
-            listReg.DataSource = ds.Tables[0];
+            DataTable tbl = utils.getTblParam("select FM.*, MT.DESCR_MODAL from FUNC_MODTRAB FM left join MOD_TRABALHO MT on FM.CODIG_MODAL = MT.CODIG_MODAL where FM.CODIG_VINCU = @p0 order by FM.INICI_MODAL desc", edtMatricula.Text);
+            listReg.DataSource = tbl;
             // Only the columns below are shown; the others stay in the grid, hidden, because
             // utils.setVlrObj_DataGridView reads the whole row into the record.
             foreach (DataGridViewColumn col in listReg.Columns)
@@ -57,10 +57,10 @@ namespace Folha.forms
             listReg.Columns["FINAL_MODAL"].DisplayIndex = 3;
 
             // Change and delete need a current row; insert only needs the employee.
-            btnAlterar.Enabled = ds.Tables[0].Rows.Count > 0;
+            btnAlterar.Enabled = tbl.Rows.Count > 0;
             btnExcluir.Enabled = btnAlterar.Enabled;
             btnNovo.Enabled = true;
-            ds = null;
+            tbl = null;
             this.Cursor = Cursors.Default;
         }
 

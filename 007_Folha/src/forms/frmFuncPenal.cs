@@ -34,8 +34,8 @@ namespace Folha.forms
                 return;
             }
             this.Cursor = Cursors.WaitCursor;
-            DataSet ds = infoBD.ObjConexao.getDataSet("select FP.*, P.DESCR_PENAL from FUNC_PENAL FP left join PENALIDADE P on FP.CODIG_PENAL = P.CODIG_PENAL where FP.CODIG_VINCU = '" + edtMatricula.Text.Replace("'", "''") + "' order by FP.DATA_PENAL desc", ref infoBD.Conn);
-            listReg.DataSource = ds.Tables[0];
+            DataTable tbl = utils.getTblParam("select FP.*, P.DESCR_PENAL from FUNC_PENAL FP left join PENALIDADE P on FP.CODIG_PENAL = P.CODIG_PENAL where FP.CODIG_VINCU = @p0 order by FP.DATA_PENAL desc", edtMatricula.Text);
+            listReg.DataSource = tbl;
             // Only the columns below are shown; the others stay in the grid, hidden, because
             // utils.setVlrObj_DataGridView reads the whole row into the record.
             foreach (DataGridViewColumn col in listReg.Columns)
@@ -65,10 +65,10 @@ namespace Folha.forms
             listReg.Columns["BLOQU_FINAL"].DisplayIndex = 4;
 
             // Change and delete need a current row; insert only needs the employee.
-            btnAlterar.Enabled = ds.Tables[0].Rows.Count > 0;
+            btnAlterar.Enabled = tbl.Rows.Count > 0;
             btnExcluir.Enabled = btnAlterar.Enabled;
             btnNovo.Enabled = true;
-            ds = null;
+            tbl = null;
             this.Cursor = Cursors.Default;
         }
 

@@ -32,8 +32,8 @@ namespace Folha.forms
                 return;
             }
             this.Cursor = Cursors.WaitCursor;
-            DataSet ds = infoBD.ObjConexao.getDataSet("select Q.* from QUALIFICACAO Q where Q.SERVI_CURSO = " + FChavServ.ToString() + " order by Q.INICI_CURSO desc", ref infoBD.Conn);
-            listReg.DataSource = ds.Tables[0];
+            DataTable tbl = utils.getTblParam("select Q.* from QUALIFICACAO Q where Q.SERVI_CURSO = @p0 order by Q.INICI_CURSO desc", FChavServ);
+            listReg.DataSource = tbl;
             // Only the columns below are shown; the others stay in the grid, hidden, because
             // utils.setVlrObj_DataGridView reads the whole row into the record.
             foreach (DataGridViewColumn col in listReg.Columns)
@@ -62,10 +62,10 @@ namespace Folha.forms
             listReg.Columns["CGHOR_CURSO"].DisplayIndex = 4;
 
             // Change and delete need a current row; insert only needs the employee.
-            btnAlterar.Enabled = ds.Tables[0].Rows.Count > 0;
+            btnAlterar.Enabled = tbl.Rows.Count > 0;
             btnExcluir.Enabled = btnAlterar.Enabled;
             btnNovo.Enabled = true;
-            ds = null;
+            tbl = null;
             this.Cursor = Cursors.Default;
         }
 

@@ -89,23 +89,23 @@ namespace Folha.forms
         /// </summary>
         public static double getTotMaterCpt13(bool porQuinzena, int ano, string wherAF, DataTable tblRet, double numMesesTrab, double vlrEvtDecim, ref int qtdMeses)
         {
-            ExecBanco exBco = new ExecBanco(infoBD.ObjConexao, ref infoBD.Conn);
             DateTime iniAno = new DateTime(ano, 1, 1);
             DateTime fimAno = new DateTime(ano, 12, 31);
             string sql = "select AF.CODIG_VINCU, S.CPF_SERVI, AF.INICI_MATER, AF.FINAL_MATER from AFAST_MATERNIDADE AF " +
                 "join TIPOAFASTAM TPAF on AF.TIPOS_AFAST = TPAF.CODIG_TIPAF join SERVI_VINCU SV on AF.CODIG_VINCU = SV.CODIG_VINCU " +
-                "join SERVIDOR S on SV.CODIG_SERVI = S.CODIG_SERVI where TPAF.SITUA_TIPAF = '2' and AF.INICI_MATER <= '" + exBco.getFormDatSQL(fimAno) +
-                "' and (AF.FINAL_MATER is null or AF.FINAL_MATER >= '" + exBco.getFormDatSQL(iniAno) + "')";
+                "join SERVIDOR S on SV.CODIG_SERVI = S.CODIG_SERVI where TPAF.SITUA_TIPAF = '2' and AF.INICI_MATER <= @p0" +
+                " and (AF.FINAL_MATER is null or AF.FINAL_MATER >= @p1)";
+            // wherAF is condition text built by the callers.
             if (wherAF != null && !wherAF.Trim().Equals(""))
                 sql += " and " + wherAF;
             sql += " order by AF.CODIG_VINCU, AF.INICI_MATER";
-            DataSet ds = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
+            DataTable tblAf = utils.getTblParam(sql, fimAno, iniAno);
             // Months of leave per link.
             DataTable tblMeses = new DataTable();
             tblMeses.Columns.Add("CODIG_VINCU");
             tblMeses.Columns.Add("CPF_SERVI");
             tblMeses.Columns.Add("MESES", typeof(int));
-            foreach (DataRow dr in ds.Tables[0].Rows)
+            foreach (DataRow dr in tblAf.Rows)
             {
                 DateTime ini = comum.Funcoes.StrToDate(dr["INICI_MATER"].ToString());
                 DateTime fim = dr["FINAL_MATER"].ToString().Trim().Equals("") ? fimAno : comum.Funcoes.StrToDate(dr["FINAL_MATER"].ToString());
@@ -118,7 +118,7 @@ namespace Folha.forms
                 else
                     lin["MESES"] = Math.Min(12, (int)lin["MESES"] + meses);
             }
-            ds.Dispose();
+            tblAf.Dispose();
 
             double total = 0;
             qtdMeses = 0;
@@ -139,11 +139,10 @@ namespace Folha.forms
                     continue;
                 string sqlDec = "select sum(IT.VALOR_EVENT) from ITENS_RESUMO IT join TIPO_EVENTO TP on IT.CODIG_EVENT = TP.CODIG_TIPEV " +
                     "join RESUMO_FOLHA RF on IT.CODIG_RESUM = RF.CODIG_RESUM join FOLHA F on RF.CODIG_FOLHA = F.CODIG_FOLHA " +
-                    "where RF.CODIG_VINCU = '" + lin["CODIG_VINCU"].ToString().Replace("'", "''") + "' and TP.EVVIN_TIPEV in (11, 16) and F.DATA_FOLHA between '" +
-                    exBco.getFormDatSQL(iniAno) + "' and '" + exBco.getFormDatSQL(fimAno) + "'";
-                DataSet dsDec = infoBD.ObjConexao.getDataSet(sqlDec, ref infoBD.Conn);
-                double vlrDec = dsDec.Tables[0].Rows.Count > 0 ? comum.Funcoes.StrToCurrDef(dsDec.Tables[0].Rows[0][0].ToString(), 0) : 0;
-                dsDec.Dispose();
+                    "where RF.CODIG_VINCU = @p0 and TP.EVVIN_TIPEV in (11, 16) and F.DATA_FOLHA between @p1 and @p2";
+                DataTable tblDec = utils.getTblParam(sqlDec, lin["CODIG_VINCU"].ToString(), iniAno, fimAno);
+                double vlrDec = tblDec.Rows.Count > 0 ? comum.Funcoes.StrToCurrDef(tblDec.Rows[0][0].ToString(), 0) : 0;
+                tblDec.Dispose();
                 double deduz = Math.Round(vlrDec / 12 * meses, 2);
                 if (deduz <= 0)
                     continue;
@@ -198,20 +197,26 @@ namespace Folha.forms
                 "from RESUMO_FOLHA RF join FOLHA F on RF.CODIG_FOLHA = F.CODIG_FOLHA join SERVI_VINCU SV on RF.CODIG_VINCU = SV.CODIG_VINCU " +
                 "join SERVIDOR S on SV.CODIG_SERVI = S.CODIG_SERVI join SETOR ST on RF.SETOR_SERVI = ST.CODIG_SETOR " +
                 "join CARGO FC on RF.FUNCA_SERVI = FC.CODIG_CARGO where RF.TPPRE_RESUM = '1'";
+            object[] vlrs;
             if (ehCpt13)
-                sql += " and F.TIPO_FOLHA = '3' and F.DATA_FOLHA between '" + new ExecBanco(infoBD.ObjConexao, ref infoBD.Conn).getFormDatSQL(new DateTime(comum.Funcoes.StrToInt(mesFolha.Substring(2)), 1, 1)) +
-                    "' and '" + new ExecBanco(infoBD.ObjConexao, ref infoBD.Conn).getFormDatSQL(new DateTime(comum.Funcoes.StrToInt(mesFolha.Substring(2)), 12, 31)) + "'";
+            {
+                sql += " and F.TIPO_FOLHA = '3' and F.DATA_FOLHA between @p0 and @p1";
+                vlrs = new object[] { new DateTime(comum.Funcoes.StrToInt(mesFolha.Substring(2)), 1, 1), new DateTime(comum.Funcoes.StrToInt(mesFolha.Substring(2)), 12, 31) };
+            }
             else
-                sql += " and F.MES_FOLHA = '" + mesFolha + "'";
+            {
+                sql += " and F.MES_FOLHA = @p0";
+                vlrs = new object[] { mesFolha };
+            }
             sql += " order by S.PASEP_SERVI, SV.DTADM_SERVI";
-            DataSet ds = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
+            DataTable tblTrab = utils.getTblParam(sql, vlrs);
             DataTable tbl = new DataTable();
             foreach (string c in new string[] { "MATRICULA", "NOME", "PIS", "ADMISSAO", "NASCIMENTO", "CATEGORIA", "CBO", "CTPS", "SERIE" })
                 tbl.Columns.Add(c);
             tbl.Columns.Add("REMUNERACAO", typeof(double));
             tbl.Columns.Add("REMUN_13", typeof(double));
             tbl.Columns.Add("DESC_SEGURADO", typeof(double));
-            foreach (DataRow dr in ds.Tables[0].Rows)
+            foreach (DataRow dr in tblTrab.Rows)
             {
                 DataRow lin = utils.getLinhaTBL(tbl, "MATRICULA", dr["CODIG_VINCU"].ToString());
                 if (lin == null)
@@ -238,7 +243,7 @@ namespace Folha.forms
                     lin["REMUNERACAO"] = (double)lin["REMUNERACAO"] + bas;
                 lin["DESC_SEGURADO"] = (double)lin["DESC_SEGURADO"] + comum.Funcoes.StrToCurrDef(dr["INSS"].ToString(), 0);
             }
-            ds.Dispose();
+            tblTrab.Dispose();
             return tbl;
         }
 

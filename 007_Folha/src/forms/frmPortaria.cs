@@ -171,17 +171,7 @@ namespace Folha.forms
             bool ok = aux.envArqByte(arq, "portarias.xml", ano, true, ref msg, ref status);
             if (ok)
             {
-                IDbCommand cmd = infoBD.ObjConexao.getCommand();
-                cmd.Connection = infoBD.Conn;
-                string marca = infoBD.ObjConexao.BancoDados == Conexao.Banco.Oracle ? ":" : "@";
-                cmd.CommandText = "update PORTARIA set ENVIA_PORTA = '1' where EXERC_PORTA = " + marca + "p0";
-                IDbDataParameter par = cmd.CreateParameter();
-                par.ParameterName = marca + "p0";
-                par.Value = ano;
-                cmd.Parameters.Add(par);
-                if (infoBD.Conn.State != ConnectionState.Open) infoBD.Conn.Open();
-                cmd.ExecuteNonQuery();
-                infoBD.Conn.Close();
+                utils.execParam("update PORTARIA set ENVIA_PORTA = '1' where EXERC_PORTA = @p0", ano);
                 msg = "Portarias de " + ano + " enviadas (" + tbl.Rows.Count.ToString() + ").";
             }
             else if (msg.Equals(""))

@@ -99,8 +99,8 @@ namespace Folha.forms
         private void btnImprimir_Click(object sender, EventArgs e)
         {
             if (Funcao.chavNula(recibo)) return;
-            // Year and number are digits only.
-            impRecPDF("R.EXERC_RECIB = '" + Funcao.soNumero(recibo.Exerc.Value.ToString()) + "' and R.NRREC_RECIB = '" + Funcao.soNumero(recibo.Numer.Value.ToString()) + "'", null);
+            impRecPDF("R.EXERC_RECIB = @p0 and R.NRREC_RECIB = @p1", null,
+                Funcao.soNumero(recibo.Exerc.Value.ToString()), Funcao.soNumero(recibo.Numer.Value.ToString()));
         }
 
         /// <summary>
@@ -108,14 +108,14 @@ namespace Folha.forms
         /// SERVIDOR S) with comum.ReciboPDF: gross value = credits of the payroll summary of the
         /// receipt, social security = linked events 8 (INSS), 9 (IPM) and 27, IRRF = 10, ISS = 36,
         /// other debits as others. The PDF goes to nomArqPDF (or the temporary folder) and is
-        /// shown.
+        /// shown. valores are the values of the parameters @p0, @p1... of wherRec, if any.
         /// </summary>
-        public static void impRecPDF(string wherRec, string nomArqPDF)
+        public static void impRecPDF(string wherRec, string nomArqPDF, params object[] valores)
         {
-            DataSet ds = infoBD.ObjConexao.getDataSet("select R.*, S.NOMES_SERVI, S.CPF_SERVI, S.LOGRA_SERVI, S.NRRES_SERVI, S.BAIRR_SERVI, S.CIDAD_SERVI, S.ESTAD_SERVI, S.FONE_SERVI " +
+            DataTable tblRec = utils.getTblParam("select R.*, S.NOMES_SERVI, S.CPF_SERVI, S.LOGRA_SERVI, S.NRRES_SERVI, S.BAIRR_SERVI, S.CIDAD_SERVI, S.ESTAD_SERVI, S.FONE_SERVI " +
                 "from RECIBO R join SERVI_VINCU SV on R.CODIG_VINCU = SV.CODIG_VINCU join SERVIDOR S on SV.CODIG_SERVI = S.CODIG_SERVI " +
-                "left join RESUMO_FOLHA RF on R.CODIG_RESUM = RF.CODIG_RESUM where " + wherRec + " order by R.EXERC_RECIB, R.NRREC_RECIB", ref infoBD.Conn);
-            if (ds.Tables.Count == 0 || ds.Tables[0].Rows.Count == 0)
+                "left join RESUMO_FOLHA RF on R.CODIG_RESUM = RF.CODIG_RESUM where " + wherRec + " order by R.EXERC_RECIB, R.NRREC_RECIB", valores);
+            if (tblRec.Rows.Count == 0)
             {
                 Funcao.msgErroSimpl("Nenhum recibo encontrado!!!");
                 return;
@@ -124,7 +124,7 @@ namespace Folha.forms
             foreach (string c in new string[] { "TIT1", "TIT2", "TIT3", "NUMER_RECIB", "BRUTO", "ISS", "PREVI", "IRRF", "OUTROS", "HISTORICO", "LOCAL_DATA",
                                                 "DESCR_FAVOR", "CNPJ_FAVOR", "ENDER_FAVOR", "ENDER1_FAVOR", "ENDER2_FAVOR", "FONE_FAVOR" })
                 cab.Columns.Add(c);
-            foreach (DataRow r in ds.Tables[0].Rows)
+            foreach (DataRow r in tblRec.Rows)
             {
                 double bruto = 0, iss = 0, previ = 0, irrf = 0, outros = 0;
                 DataTable itens = utils.getTblParam("select IT.TIPO_EVENT, IT.VALOR_EVENT, TP.EVVIN_TIPEV from ITENS_RESUMO IT " +
@@ -162,7 +162,7 @@ namespace Folha.forms
                 c["FONE_FAVOR"] = Funcao.fmtFone(r["FONE_SERVI"].ToString());
                 cab.Rows.Add(c);
             }
-            ds.Dispose();
+            tblRec.Dispose();
             comum.ReciboPDF rec = new comum.ReciboPDF(cab, null, Empresa.NatJurid, Empresa.Cnpj, "1");
             Root.Reports.Report rep = rec.getRecibPDF();
             string arq = string.IsNullOrEmpty(nomArqPDF) ? System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Recibos.pdf") : nomArqPDF;
