@@ -56,9 +56,8 @@ namespace Folha
 			SYRELINClassBD obj = this;
 			int chavUO = 0;
 			int.TryParse(Componentes.SYRELIN.Bases.Funcao.soNumero(codUO), out chavUO);
-			string cons = "select PU.* from PLANOUO PU where PU.UNORC_PLANO = '" + chavUO.ToString() + "' order by PU.ELEME_PLANO";
-			DataSet matriz = infoBD.ObjConexao.getDataSet(cons, ref infoBD.Conn);
-			foreach (DataRow linha in matriz.Tables[0].Rows)
+			DataTable matriz = utils.getTblParam("select PU.* from PLANOUO PU where PU.UNORC_PLANO = @p0 order by PU.ELEME_PLANO", chavUO);
+			foreach (DataRow linha in matriz.Rows)
 			{
 				if (linha[0].ToString().Equals("")) continue;
 				if (linha["ELEME_PLANO"].ToString().IndexOf(elemPrinc) >= 0)

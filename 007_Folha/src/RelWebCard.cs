@@ -55,9 +55,10 @@ namespace Folha.classes
 
 		#region Auxiliares
 		/// <summary>
-		/// Executa a consulta na base anual do WEBCard; null quando a base não existe.
+		/// Executa a consulta na base anual do WEBCard com os valores como parâmetros @p0, @p1...;
+		/// null quando a base não existe ou a consulta falha.
 		/// </summary>
-		private static DataTable getTblWC(int exerc, string sql)
+		internal static DataTable getTblWC(int exerc, string sql, params object[] valores)
 		{
 			string arq = CartaoWeb.getDiretFTP() + "\\WC" + exerc.ToString() + ".FDB";
 			if (!File.Exists(arq))
@@ -71,8 +72,25 @@ namespace Folha.classes
 			try
 			{
 				CartaoWeb.ajustCnx(exerc.ToString(), ref cnx, ref conn);
-				DataSet ds = cnx.getDataSet(sql, ref conn);
-				if (ds != null) ret = ds.Tables[0];
+				try
+				{
+					IDbDataAdapter adap = cnx.getDataAdapter(sql, ref conn);
+					for (int i = 0; i < valores.Length; i++)
+					{
+						IDbDataParameter par = adap.SelectCommand.CreateParameter();
+						par.ParameterName = "@p" + i.ToString();
+						par.Value = valores[i] ?? DBNull.Value;
+						adap.SelectCommand.Parameters.Add(par);
+					}
+					DataSet ds = new DataSet();
+					adap.Fill(ds);
+					if (ds.Tables.Count > 0) ret = ds.Tables[0];
+				}
+				catch (Exception)
+				{
+					// como getDataSet: consulta com erro devolve null
+					ret = null;
+				}
 			}
 			finally
 			{
@@ -127,17 +145,25 @@ namespace Folha.classes
 		}
 
 		/// <summary>
-		/// Compras (VENDA) do convênio da entidade feitas na competência, com loja e CPF do cartão.
+		/// Compras (VENDA) do convênio da entidade feitas na competência, com loja e CPF do cartão;
+		/// com cpf (não nulo), só as do cartão desse CPF (com ou sem os zeros à esquerda).
 		/// </summary>
-		private static DataTable getVendas(string compet, string wherAux)
+		private static DataTable getVendas(string compet, string cpf)
 		{
 			DateTime cpt = comum.Funcoes.StrToDate("01/" + compet);
+			// DATA_VENDA guarda a data como o inteiro aaaammdd
 			string sql = "select F.CHAVE_ALGOR as CODIG_FORNE, F.DESCR_FORNE, F.CNPJ_FORNE, C.CPF_CARTA, C.DESCR_CARTA, V.DATA_VENDA, " +
 				"V.TOTAL_VENDA, V.QTDE_PARCE, V.VLR_PARCE from VENDA V join CARTAO C on V.CARTA_VENDA = C.NUMER_CARTA " +
-				"left join FORNECEDOR F on V.FORNE_VENDA = F.CHAVE_ALGOR where C.CONVE_CARTA = " + getConvenio().ToString() +
-				" and V.DATA_VENDA between " + cpt.ToString("yyyyMMdd") + " and " + cpt.AddMonths(1).AddDays(-1).ToString("yyyyMMdd");
-			if (!wherAux.Equals("")) sql += " and " + wherAux;
-			DataTable tbl = getTblWC(cpt.Year, sql + " order by F.DESCR_FORNE, C.DESCR_CARTA, V.DATA_VENDA");
+				"left join FORNECEDOR F on V.FORNE_VENDA = F.CHAVE_ALGOR where C.CONVE_CARTA = @p0" +
+				" and V.DATA_VENDA between @p1 and @p2";
+			int dtIni = int.Parse(cpt.ToString("yyyyMMdd"));
+			int dtFim = int.Parse(cpt.AddMonths(1).AddDays(-1).ToString("yyyyMMdd"));
+			DataTable tbl;
+			if (cpf == null)
+				tbl = getTblWC(cpt.Year, sql + " order by F.DESCR_FORNE, C.DESCR_CARTA, V.DATA_VENDA", getConvenio(), dtIni, dtFim);
+			else
+				tbl = getTblWC(cpt.Year, sql + " and C.CPF_CARTA in (@p3, @p4) order by F.DESCR_FORNE, C.DESCR_CARTA, V.DATA_VENDA",
+					getConvenio(), dtIni, dtFim, cpf, comum.Funcoes.remZerEsq(cpf));
 			if (tbl == null) return null;
 			tbl.Columns.Add("DATA");
 			foreach (DataRow dr in tbl.Rows)
@@ -156,7 +182,7 @@ namespace Folha.classes
 		{
 			string cpt = pedeCompet("Resumo por fornecedor");
 			if (cpt.Equals("")) return;
-			DataTable vendas = getVendas(cpt, "");
+			DataTable vendas = getVendas(cpt, null);
 			if (vendas == null) return;
 			DataTable tbl = new DataTable("FORNECEDORES");
 			tbl.Columns.Add("CODIG_FORNE");
@@ -191,7 +217,7 @@ namespace Folha.classes
 		{
 			string cpt = pedeCompet("Compras por fornecedor");
 			if (cpt.Equals("")) return;
-			DataTable tbl = getVendas(cpt, "");
+			DataTable tbl = getVendas(cpt, null);
 			if (tbl == null) return;
 			Grupo grp = new Grupo();
 			grp.CpoCodig = col("CODIG_FORNE", "Codigo", 6, 'L', false);
@@ -209,7 +235,7 @@ namespace Folha.classes
 		public void impFuncSint()
 		{
 			DataTable tbl = getTblWC(DateTime.Now.Year, "select C.CPF_CARTA, C.DESCR_CARTA, C.NUMER_CARTA, C.LIMIT_CARTA, C.DEB_MES_CARTA, C.DEB_TOT_CARTA " +
-				"from CARTAO C where C.CONVE_CARTA = " + getConvenio().ToString() + " order by C.DESCR_CARTA");
+				"from CARTAO C where C.CONVE_CARTA = @p0 order by C.DESCR_CARTA", getConvenio());
 			if (tbl == null) return;
 			ColReport[] cols = { col("CPF_CARTA", "CPF", 12, 'L', false), col("DESCR_CARTA", "Nome", 30, 'L', false),
 				col("LIMIT_CARTA", "Limite", 11, 'R', true), col("DEB_MES_CARTA", "Debito Mes", 11, 'R', true), col("DEB_TOT_CARTA", "Debito Total", 11, 'R', true) };
@@ -230,7 +256,6 @@ namespace Folha.classes
 				return;
 			}
 			string cpf = Componentes.SYRELIN.Bases.Funcao.soNumero(serv.Cpf.Value.ToString());
-			string wherCpf = "C.CPF_CARTA in ('" + cpf + "', '" + comum.Funcoes.remZerEsq(cpf) + "')";
 			DataTable tbl;
 			string subTit;
 			if (frm.rbAut_Fech.Checked)
@@ -242,15 +267,15 @@ namespace Folha.classes
 					Componentes.SYRELIN.Bases.Funcao.msgErroSimpl("Competência inválida!");
 					return;
 				}
-				tbl = getVendas(cpt, wherCpf);
+				tbl = getVendas(cpt, cpf);
 				subTit = "Autorizacoes da competencia " + cpt;
 			}
 			else
 			{
 				DateTime hoje = DateTime.Now;
 				tbl = getTblWC(hoje.Year, "select F.DESCR_FORNE, C.CPF_CARTA, C.DESCR_CARTA, V.DATA_VENDA, V.TOTAL_VENDA, V.QTDE_PARCE, V.VLR_PARCE " +
-					"from VENDA V join CARTAO C on V.CARTA_VENDA = C.NUMER_CARTA left join FORNECEDOR F on V.FORNE_VENDA = F.CHAVE_ALGOR where " + wherCpf +
-					" order by V.DATA_VENDA");
+					"from VENDA V join CARTAO C on V.CARTA_VENDA = C.NUMER_CARTA left join FORNECEDOR F on V.FORNE_VENDA = F.CHAVE_ALGOR " +
+					"where C.CPF_CARTA in (@p0, @p1) order by V.DATA_VENDA", cpf, comum.Funcoes.remZerEsq(cpf));
 				if (tbl == null) return;
 				tbl.Columns.Add("DATA");
 				tbl.Columns.Add("PARC_PENDENTES", typeof(int));

@@ -52,12 +52,11 @@ namespace Folha
 		/// </summary>
 		public static bool jaTem(string compet)
 		{
-			ResWC res = new ResWC();
-			DataSet ds = res.ExecBco.ObjConexao.getDataSet("select count(*) from RESWC where MES_RESUM = '" + compet.Replace("'", "''") + "'", ref res.ExecBco.Conn);
+			DataTable tbl = utils.getTblParam("select count(*) from RESWC where MES_RESUM = @p0", compet);
 			bool tem = false;
-			if (ds != null && ds.Tables[0].Rows.Count > 0)
-				tem = comum.Funcoes.StrToIntDef(ds.Tables[0].Rows[0][0].ToString(), 0) > 0;
-			if (ds != null) ds.Dispose();
+			if (tbl.Rows.Count > 0)
+				tem = comum.Funcoes.StrToIntDef(tbl.Rows[0][0].ToString(), 0) > 0;
+			tbl.Dispose();
 			return tem;
 		}
 
@@ -74,7 +73,7 @@ namespace Folha
 				return;
 			DataTable tbl = comum.Funcoes.getTblCsv(arqCorte, ';');
 			ResWC res = new ResWC();
-			res.ExecBco.alterBD("delete from RESWC where MES_RESUM = '" + compet.Replace("'", "''") + "'");
+			utils.execParam("delete from RESWC where MES_RESUM = @p0", compet);
 			int cptNum = comum.Funcoes.StrToIntDef(comum.Funcoes.StrToDate("01/" + compet).ToString("yyyyMM"), 0);
 			if (!ehAutom) utils.inicParada("Aguarde, gravando o resumo do WEBCard...");
 			foreach (DataRow dr in tbl.Rows)
@@ -117,30 +116,15 @@ namespace Folha
 				if (comMsg) Componentes.SYRELIN.Bases.Funcao.msgErroSimpl("Base do WEBCard não encontrada: " + arqFDB);
 				return "";
 			}
-			Conexao cnx = null;
-			IDbConnection conn = null;
-			DataSet ds = null;
-			try
-			{
-				CartaoWeb.ajustCnx(cpt.Year.ToString(), ref cnx, ref conn);
-				ds = cnx.getDataSet("select CA.CPF_CARTA as CPF, sum(CA.DEB_MES_CARTA) as VALOR from CARTAO CA where CA.CONVE_CARTA = " +
-					comum.Funcoes.StrToInt(conv).ToString() + " group by CA.CPF_CARTA", ref conn);
-			}
-			finally
-			{
-				if (conn != null)
-				{
-					if (conn.State == ConnectionState.Open) conn.Close();
-					conn.Dispose();
-				}
-			}
+			DataTable ds = RelWebCard.getTblWC(cpt.Year, "select CA.CPF_CARTA as CPF, sum(CA.DEB_MES_CARTA) as VALOR from CARTAO CA where CA.CONVE_CARTA = @p0" +
+				" group by CA.CPF_CARTA", comum.Funcoes.StrToInt(conv));
 			if (ds == null) return "";
 			string arq = global::Folha.forms.frmFolha.getPathTemp("") + "\\WEBCARD_CORTE_" + conv + "_" + cpt.ToString("yyyyMM") + ".csv";
 			System.Globalization.CultureInfo ptBR = new System.Globalization.CultureInfo("pt-BR");
 			using (StreamWriter sw = new StreamWriter(arq, false, System.Text.Encoding.Default))
 			{
 				sw.WriteLine("CPF;VALOR");
-				foreach (DataRow dr in ds.Tables[0].Rows)
+				foreach (DataRow dr in ds.Rows)
 				{
 					double vlr = comum.Funcoes.StrToCurrDef(dr["VALOR"].ToString(), 0);
 					if (vlr > 0)
