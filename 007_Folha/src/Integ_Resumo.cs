@@ -547,6 +547,9 @@ namespace Folha
         public DataSet getDataSet(string sql)
         { return objCnxInteg.getDataSet(sql, ref connInteg); }
 
+        public DataTable getTblParam(string sql, params object[] valores)
+        { return utils.getTblParam(objCnxInteg, sql, valores); }
+
         public SYRELINClassBD getConsCta(string whereAux)
         {
             SYRELINClassBD objTal = getClassCta(false);

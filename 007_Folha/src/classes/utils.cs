@@ -2371,7 +2371,12 @@ namespace Folha.classes
         /// </summary>
         public static DataTable getTblParam(string sql, params object[] valores)
         {
-            Conexao cnx = infoBD.ObjConexao;
+            return getTblParam(infoBD.ObjConexao, sql, valores);
+        }
+
+        /// <summary>The same on another database (its Conexao).</summary>
+        public static DataTable getTblParam(Conexao cnx, string sql, params object[] valores)
+        {
             string marca = cnx.BancoDados == Conexao.Banco.Oracle ? ":" : "@";
             for (int i = valores.Length - 1; i >= 0; i--)
                 sql = sql.Replace("@p" + i.ToString(), marca + "p" + i.ToString());

@@ -107,10 +107,10 @@ namespace Folha.forms
             utils.inicParada("Aguarde, montando os totais...");
             string sql = "select RF.SETOR_SERVI, ST.DESCR_SETOR, RF.EMPRE_SERVI, SEC.DESCR_SECRE, RF.TIPO_EVENT, sum(RF.TOTAL_EVENT) as TOTAL " +
                          "from INTEG_RESUMO RF left join INTEG_SECRETARIA SEC on RF.EMPRE_SERVI = SEC.CODIG_SECRE " +
-                         "left join INTEG_SETOR ST on RF.SETOR_SERVI = ST.CODIG_SETOR where RF.CODIG_FOLHA = '" + FUltFolClic.ToString() + "' " +
+                         "left join INTEG_SETOR ST on RF.SETOR_SERVI = ST.CODIG_SETOR where RF.CODIG_FOLHA = @p0 " +
                          "group by RF.SETOR_SERVI, ST.DESCR_SETOR, RF.EMPRE_SERVI, SEC.DESCR_SECRE, RF.TIPO_EVENT " +
                          "order by RF.SETOR_SERVI, RF.EMPRE_SERVI";
-            DataSet ds = FIntResum.getDataSet(sql);
+            DataTable tblRes = FIntResum.getTblParam(sql, FUltFolClic);
             DataTable tbl = new DataTable();
             tbl.Columns.Add("SETOR_SERVI");
             tbl.Columns.Add("DESCR_SETOR");
@@ -122,7 +122,7 @@ namespace Folha.forms
             DataRow lin = null;
             DataRow linSet = null;
             double totVant = 0, totDesc = 0;
-            foreach (DataRow dr in ds.Tables[0].Rows)
+            foreach (DataRow dr in tblRes.Rows)
             {
                 if (linSet == null || !linSet["SETOR_SERVI"].ToString().Equals(dr["SETOR_SERVI"].ToString()))
                 {
@@ -156,7 +156,7 @@ namespace Folha.forms
                 linSet[cpo] = (double)linSet[cpo] + vlr;
                 if (cpo.Equals("DESCONTO")) totDesc += vlr; else totVant += vlr;
             }
-            ds.Dispose();
+            tblRes.Dispose();
             foreach (DataRow dr in tbl.Rows)
                 dr["LIQUIDO"] = (double)dr["VANTAGEM"] - (double)dr["DESCONTO"];
             if (tbl.Rows.Count > 0)
@@ -181,9 +181,8 @@ namespace Folha.forms
             listTotUOVinc.Columns["LIQUIDO"].HeaderText = "Líquido";
 
             sql = "select PR.TIPO_GPS, sum(PR.BASE_CALCU) as BASE_CALCU, sum(PR.VALOR_PATRO) as VALOR_PATRO from INTEG_PREVIDENCIA PR " +
-                  "where PR.CODIG_FOLHA = '" + FUltFolClic.ToString() + "' group by PR.TIPO_GPS order by PR.TIPO_GPS";
-            ds = FIntResum.getDataSet(sql);
-            listPrevid.DataSource = ds.Tables[0];
+                  "where PR.CODIG_FOLHA = @p0 group by PR.TIPO_GPS order by PR.TIPO_GPS";
+            listPrevid.DataSource = FIntResum.getTblParam(sql, FUltFolClic);
             listPrevid.Columns["TIPO_GPS"].HeaderText = "Guia";
             listPrevid.Columns["TIPO_GPS"].Width = 45;
             listPrevid.Columns["BASE_CALCU"].HeaderText = "Base";
@@ -192,7 +191,6 @@ namespace Folha.forms
             listPrevid.Columns["VALOR_PATRO"].HeaderText = "Patronal";
             listPrevid.Columns["VALOR_PATRO"].DefaultCellStyle.Format = "N2";
             listPrevid.Columns["VALOR_PATRO"].Width = 100;
-            ds.Dispose();
             utils.finalParada();
             exibEvent();
         }
@@ -211,27 +209,34 @@ namespace Folha.forms
             string setor = listTotUOVinc.CurrentRow.Cells["SETOR_SERVI"].Value.ToString();
             string uo = listTotUOVinc.CurrentRow.Cells["EMPRE_SERVI"].Value.ToString();
             string sql = "select RF.CODIG_EVENT, EV.DESCR_TIPEV, EV.CONTA_EVENT, RF.TIPO_EVENT, sum(RF.TOTAL_EVENT) as TOTAL from INTEG_RESUMO RF " +
-                         "left join INTEG_EVENTO EV on RF.CODIG_EVENT = EV.CODIG_TIPEV where RF.CODIG_FOLHA = '" + FUltFolClic.ToString() + "'";
+                         "left join INTEG_EVENTO EV on RF.CODIG_EVENT = EV.CODIG_TIPEV where RF.CODIG_FOLHA = @p0";
+            System.Collections.Generic.List<object> valores = new System.Collections.Generic.List<object> { FUltFolClic };
             if (!setor.Equals(""))
-                sql += " and RF.SETOR_SERVI = '" + setor.Replace("'", "''") + "'";
+            {
+                sql += " and RF.SETOR_SERVI = @p" + valores.Count;
+                valores.Add(setor);
+            }
             if (!uo.Equals(""))
-                sql += " and RF.EMPRE_SERVI = '" + uo.Replace("'", "''") + "'";
+            {
+                sql += " and RF.EMPRE_SERVI = @p" + valores.Count;
+                valores.Add(uo);
+            }
             sql += " group by RF.CODIG_EVENT, EV.DESCR_TIPEV, EV.CONTA_EVENT, RF.TIPO_EVENT order by RF.TIPO_EVENT desc, RF.CODIG_EVENT";
-            DataSet ds = FIntResum.getDataSet(sql);
+            DataTable tblEvt = FIntResum.getTblParam(sql, valores.ToArray());
             DataTable tbl = new DataTable();
             tbl.Columns.Add("CODIG_EVENT");
             tbl.Columns.Add("DESCR_TIPEV");
             tbl.Columns.Add("CONTA_EVENT");
             tbl.Columns.Add("VANTAGEM");
             tbl.Columns.Add("DESCONTO");
-            foreach (DataRow dr in ds.Tables[0].Rows)
+            foreach (DataRow dr in tblEvt.Rows)
             {
                 string vlr = Funcoes.StrToCurr(dr["TOTAL"].ToString()).ToString("N2");
                 bool ehDesc = dr["TIPO_EVENT"].ToString().Equals("D");
                 tbl.Rows.Add(dr["CODIG_EVENT"].ToString(), dr["DESCR_TIPEV"].ToString(), dr["CONTA_EVENT"].ToString(),
                              ehDesc ? "" : vlr, ehDesc ? vlr : "");
             }
-            ds.Dispose();
+            tblEvt.Dispose();
             listEvtos.DataSource = tbl;
             listEvtos.Columns["CODIG_EVENT"].HeaderText = "Evento";
             listEvtos.Columns["CODIG_EVENT"].Width = 60;
