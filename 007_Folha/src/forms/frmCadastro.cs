@@ -419,6 +419,8 @@ namespace Folha.forms
             // validation. The check further down only goes ahead when focus was not taken back in
             // the meantime.
             this.ActiveControl = null;
+            // Mono ignores a null ActiveControl: moving the focus to Salvar validates the field the same way
+            if (this.ActiveControl != null) btnSalvar.Focus();
 
             // variável para controle do cadastro incompleto
             bool incomp = false;
@@ -455,7 +457,7 @@ namespace Folha.forms
 
             // The object is synchronised with the controls before and after BefCcSalv, so whatever
             // the handler writes into either side is included in the save.
-            if (this.ActiveControl == null)
+            if ((this.ActiveControl == null) || (this.ActiveControl == btnSalvar))
             {
                 //informa o objeto para ControlSourc
                 objeto.setObjetoControl(this);
