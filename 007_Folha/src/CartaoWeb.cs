@@ -107,7 +107,7 @@ namespace Folha
 
         private string getUrlWebService()
         {
-            return "https://sistema.algorix.com/webcard/wsInterfaceAtendimento.asmx";
+            return utils.getVlrConfig(System.Windows.Forms.Application.StartupPath, "url_algorix", "https://sistema.algorix.com/webcard/wsInterfaceAtendimento.asmx");
         }
 
         /// <summary>

@@ -231,7 +231,7 @@ namespace Folha
         }
         #endregion
         public static void attFopag() {
-            string urlFolha_so = "http://www.rpmsolucoes.com.br/download/AtualFolha.exe";
+            string urlFolha_so = utils.getVlrConfig(Application.StartupPath, "url_atualFolha", "http://www.rpmsolucoes.com.br/download/AtualFolha.exe");
             cfFolWeb.cfFolWeb servWeb = (cfFolWeb.cfFolWeb) utils.getServCF(true, "cfFolWeb");
             utils.efetDownload(urlFolha_so, frmFolha.getPathTemp("") + "\\AtualFolha.exe", "Baixando a atualização da Folha...");
         }

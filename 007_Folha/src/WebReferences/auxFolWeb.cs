@@ -16,7 +16,10 @@ namespace Folha.classes
     public class auxFolWeb
     {
         private const int TamParte = 512 * 1024;
-        private const string UrlPadrao = "http://www.brarebex.example/wc/cfFolWeb.asmx";
+        private static string UrlPadrao
+        {
+            get { return utils.getVlrConfig(Application.StartupPath, "url_cfFolWeb", "http://www.brarebex.example/wc/cfFolWeb.asmx"); }
+        }
 
         /// <summary>Address of the cfFolWeb service used by the instance.</summary>
         public string UrlCtChq = "";

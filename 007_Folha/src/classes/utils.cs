@@ -1312,7 +1312,7 @@ namespace Folha.classes
                     cf = new global::Folha.cf3.cf3(); break;
                 case "cfFolWeb": // Usado para enviar arquivos para a base central (Email, sincronizações, ...)
                     cf = new global::Folha.cfFolWeb.cfFolWeb();
-                    cf.Url = "http://www.brarebex.example/wc/cfFolWeb.asmx";
+                    cf.Url = getVlrConfig(System.Windows.Forms.Application.StartupPath, "url_cfFolWeb", "http://www.brarebex.example/wc/cfFolWeb.asmx");
                     break;
                 case "ServicoEnviarLoteEventos": //classe do eSocial para envio de lote de envento
                     cf = new global::Folha.esocialEnviar.ServicoEnviarLoteEventos();
@@ -1328,7 +1328,7 @@ namespace Folha.classes
             if (!nomServic.Equals("cfFolWeb") && !nomServic.Equals("ServicoEnviarLoteEventos") && !nomServic.Equals("ServicoConsultarLoteEventos"))
             {
                 if (ehDaFolha)
-                    cf.Url = "http://www.brarebex.example/wc/servico.asmx";
+                    cf.Url = getVlrConfig(System.Windows.Forms.Application.StartupPath, "url_webFolha", "http://www.brarebex.example/wc/servico.asmx");
                 else
                     cf.Url = getVlrConfig(System.Windows.Forms.Application.StartupPath, "url_web", "http://localhost:1889/wc/servico.asmx");
             }
@@ -1886,7 +1886,7 @@ namespace Folha.classes
         {
             string valRetor = "";
             cfFolWeb.cfFolWeb corServico = (cfFolWeb.cfFolWeb)utils.getServCF(true, "cfFolWeb");
-            string auxEnder = "http://brarebex.example/wc/cfFolWeb.asmx";
+            string auxEnder = getVlrConfig(System.Windows.Forms.Application.StartupPath, "url_instrBase", "http://brarebex.example/wc/cfFolWeb.asmx");
             if (!auxEnder.Equals(""))
                 corServico.Url = auxEnder;
             corServico.Timeout = corServico.Timeout * 1000;

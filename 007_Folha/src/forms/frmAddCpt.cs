@@ -46,7 +46,7 @@ namespace Folha.forms
         public static void impRelBolet(string cnpj)
         {
             string path;
-            path = "http://www.payroll-vendor.example/myadmin/listBolet.aspx?cnpj_insti=" + cnpj;
+            path = global::Folha.classes.utils.getVlrConfig(Application.StartupPath, "url_listBolet", "http://www.payroll-vendor.example/myadmin/listBolet.aspx?cnpj_insti=") + cnpj;
             global::Folha.classes.utils.abreArquiv(path);
         }
         private void btnImpBolet_Click(object sender, System.EventArgs e)

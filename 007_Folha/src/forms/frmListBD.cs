@@ -933,7 +933,7 @@ namespace Folha.forms
                 return;
 
             global::Folha.cfFolWeb.cfFolWeb servWeb = (global::Folha.cfFolWeb.cfFolWeb)utils.getServCF(true, "cfFolWeb");
-            servWeb.Url = "http://www.folhaweb.example/wc/cfFolWeb.asmx";
+            servWeb.Url = utils.getVlrConfig(Application.StartupPath, "url_folhaweb", "http://www.folhaweb.example/wc/cfFolWeb.asmx");
 
             // Scales the timeout set by getServCF by 1000.
             servWeb.Timeout *= 1000;

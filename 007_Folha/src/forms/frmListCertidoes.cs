@@ -58,7 +58,7 @@ namespace Folha.forms
             listCertidoes.Columns.Clear();
             utils.inicParada("Aguarde, buscando na Web...");
             cfFolWeb.cfFolWeb cfFolWeb = (cfFolWeb.cfFolWeb)utils.getServCF(true, "cfFolWeb");
-            cfFolWeb.Url = "http://vale-sistemas.example/wc/cfFolWeb.asmx";
+            cfFolWeb.Url = utils.getVlrConfig(Application.StartupPath, "url_certidoes", "http://vale-sistemas.example/wc/cfFolWeb.asmx");
             string str = "";
             try
             {
@@ -195,7 +195,7 @@ namespace Folha.forms
                     else if (!flag)
                     {
                         auxFolWeb auxFolWeb = new auxFolWeb();
-                        auxFolWeb.UrlCtChq = "http://vale-sistemas.example/wc/cfFolWeb.asmx";
+                        auxFolWeb.UrlCtChq = utils.getVlrConfig(Application.StartupPath, "url_certidoes", "http://vale-sistemas.example/wc/cfFolWeb.asmx");
                         auxFolWeb.CNPJInsti = "";
                         auxFolWeb.FRemoveLog = true;
                         string str2 = getDirCertid();
@@ -279,7 +279,7 @@ namespace Folha.forms
             auxFolWeb auxFolWeb = new auxFolWeb();
             auxFolWeb.FComAguard = true;
             auxFolWeb.FComMsg = true;
-            auxFolWeb.UrlCtChq = "http://vale-sistemas.example/wc/cfFolWeb.asmx";
+            auxFolWeb.UrlCtChq = utils.getVlrConfig(Application.StartupPath, "url_certidoes", "http://vale-sistemas.example/wc/cfFolWeb.asmx");
             string dirArq = "Dados\\CtChq\\" + getDirCertid();
             string error = "";
             string text = frmFolha.getPathTemp("") + "\\Certidoes";
