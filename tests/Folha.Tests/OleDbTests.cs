@@ -1,0 +1,114 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Windows.Forms;
+using Folha.classes;
+using Folha.forms;
+using NPOI.SS.UserModel;
+using NPOI.XSSF.UserModel;
+using Xunit;
+
+namespace Folha.Tests
+{
+    /// <summary>Spreadsheets and Access files through the program's OleDb calls (the Jet/ACE stand-in).</summary>
+    public class OleDbTests
+    {
+        private static string pasta()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "oledb_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        private static byte[] pastaExcel(params string[][] linhas)
+        {
+            var wb = new XSSFWorkbook();
+            ISheet plan = wb.CreateSheet("Plan1");
+            for (int r = 0; r < linhas.Length; r++)
+            {
+                IRow lin = plan.CreateRow(r);
+                for (int c = 0; c < linhas[r].Length; c++)
+                {
+                    if (linhas[r][c] == null) continue;
+                    double n;
+                    if (r > 0 && double.TryParse(linhas[r][c], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out n))
+                        lin.CreateCell(c).SetCellValue(n);
+                    else
+                        lin.CreateCell(c).SetCellValue(linhas[r][c]);
+                }
+            }
+            using (var ms = new MemoryStream())
+            {
+                wb.Write(ms);
+                return ms.ToArray();
+            }
+        }
+
+        [Fact]
+        public void ReadmissaoEmMassa_LeAPlanilhaDoUsuarioParaAGrade()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                string arq = Path.Combine(pasta(), "readmissao.xlsx");
+                File.WriteAllBytes(arq, pastaExcel(
+                    new[] { "NOVA_ADMISSAO", "NOME", "CPF", "CARGO_CODIGO", "SECRETARIA_CODIGO", "SETOR_CODIGO", "VINCULO_CODIGO" },
+                    new[] { "01/05/2014", "ANA LIMA", "11144477735", "3", "1", "2", "1" },
+                    new[] { "01/05/2014", "JOSE SILVA", null, "4", "1", "2", "1" }));
+                using (var dlg = new Dialogos())
+                using (var frm = new frmAdmMassa())
+                {
+                    typeof(frmAdmMassa).GetField("FPathExcel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(frm, arq);
+                    Dialogos.Chama(frm, "carrList");
+                    var grade = (DataGridView)frm.Controls.Find("listServidor", true)[0];
+                    Assert.Equal("", dlg.Mensagens);
+                    Assert.Equal(2, grade.Rows.Count);
+                    Assert.Equal("ANA LIMA", grade.Rows[0].Cells["NOME"].Value.ToString());
+                    Assert.Equal("11144477735", grade.Rows[0].Cells["CPF"].Value.ToString());
+                    Assert.Equal("JOSE SILVA", grade.Rows[1].Cells["NOME"].Value.ToString());
+                    Assert.Equal(DBNull.Value, grade.Rows[1].Cells["CPF"].Value);
+                    Assert.Equal(4.0, Convert.ToDouble(grade.Rows[1].Cells["CARGO_CODIGO"].Value));
+                    Assert.EndsWith("(2 registros)", frm.Text);
+                }
+            }
+        }
+
+        [Fact]
+        public void MalaDiretaDosRecibos_GravaAPlanilhaELeDeVolta()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                BaseFirebird.Conecta(BaseFirebird.NovaBase());
+                infoBD.atuaBD(0, new Configuracao().ExecBco);
+                // the blank workbook the program fetches once from the vendor and keeps in ATUALIZA
+                byte[] vazio = pastaExcel();
+                infoBD.gravAtual(vazio, "ExcelVazio.xlsx", "", vazio.Length.ToString(), true);
+
+                var recibos = new DataTable();
+                foreach (string c in new[] { "NUMER", "CPF", "FAVORECIDO", "BRUTO", "PREVID", "IRRF", "ISS", "OUTDESC", "LIQUIDO",
+                    "ENDERECO", "BAIRRO", "CIDADE", "UF", "TELEFONE", "HISTORICO1", "HISTORICO2", "LIQUI_EXTENSO" })
+                    recibos.Columns.Add(c);
+                recibos.Rows.Add("1", "111.444.777-35", "ANA LIMA", "1.000,00", "110,00", "0,00", "50,00", "0,00", "840,00",
+                    "RUA A, 10", "CENTRO", "PALMAS", "TO", "", "SERVICO PRESTADO", "", "oitocentos e quarenta reais");
+                recibos.Rows.Add("2", "222.333.444-05", "JOSE O'HARA", "500,00", "55,00", "0,00", "25,00", "0,00", "420,00",
+                    "RUA B, 20", "SUL", "PALMAS", "TO", "3215-0000", "PINTURA", "", "quatrocentos e vinte reais");
+
+                string arq = Path.Combine(pasta(), "RecibosMalaDireta.xls");
+                using (var dlg = new Dialogos())
+                {
+                    string gravado = ModelPers.getExcelTblOleDb(recibos, "", arq, false, "");
+                    Assert.Equal("", dlg.Mensagens);
+                    Assert.Equal(Path.ChangeExtension(arq, ".xlsx"), gravado);
+
+                    string plan = "";
+                    DataTable lida = ModelPers.getTblExcelByOleDB(gravado, ref plan);
+                    Assert.Equal("Plan1$", plan);
+                    Assert.Equal(recibos.Columns.Count, lida.Columns.Count);
+                    Assert.Equal(2, lida.Rows.Count);
+                    for (int r = 0; r < 2; r++)
+                        foreach (DataColumn c in recibos.Columns)
+                            Assert.Equal(recibos.Rows[r][c.ColumnName].ToString(), lida.Rows[r][c.ColumnName].ToString());
+                }
+            }
+        }
+    }
+}
