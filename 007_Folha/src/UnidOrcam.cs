@@ -163,6 +163,10 @@ namespace Folha
 		public StrSYRELINField Programa { get { return programa; } set { programa = value; } }
 		public StrSYRELINField ProjAtiv { get { return projAtiv; } set { projAtiv = value; } }
 		public CharSYRELINField CatSiop { get { return catSiop; } set { catSiop = value; } }
+		public StrSYRELINField Sigla { get { return sigla; } set { sigla = value; } }
+		public IntSYRELINField Lotacao { get { return lotacao; } set { lotacao = value; } }
+		public CharSYRELINField Fundeb { get { return fundeb; } set { fundeb = value; } }
+		public IntSYRELINField UoVinc { get { return uoVinc; } set { uoVinc = value; } }
 		public StrSYRELINField ChavAnter { get { return chavAnter; } set { chavAnter = value; } }
 	}
 }

@@ -95,5 +95,66 @@ namespace Folha.Tests
                 finally { infoBD.Conn.Close(); }
             }
         }
+
+        [Fact]
+        public void Unidades_UGEUOComSiglaLotacaoEFundeb_UOSemUGNaoSalva()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                conecta();
+                try
+                {
+                    using (var dlg = new Dialogos())
+                    {
+                        using (frmUnidGestor frm = new frmUnidGestor(null))
+                        {
+                            frm.Show();
+                            Application.DoEvents();
+                            frm.BtnNovoClick(null, null);
+                            texto(frm, "edtDescricao", "UG DE TESTE");
+                            texto(frm, "edtCnpj", "11222333000181");
+                            salvar(frm);
+                        }
+                        string ug = valor("select CODIG_UNGES from UN_GESTORA where DESCR_UNGES = 'UG DE TESTE'");
+                        Assert.NotNull(ug);
+                        using (frmUnidControl frm = new frmUnidControl(null))
+                        {
+                            frm.Show();
+                            Application.DoEvents();
+                            frm.BtnNovoClick(null, null);
+                            frm.cpoDescr.Text = "UC DE TESTE";
+                            salvar(frm);
+                        }
+                        using (frmLotacao frm = new frmLotacao(null))
+                        {
+                            frm.Show();
+                            Application.DoEvents();
+                            frm.BtnNovoClick(null, null);
+                            frm.cpoDescr.Text = "LOTACAO DE TESTE";
+                            salvar(frm);
+                        }
+                        string lot = valor("select CODIG_LOTAC from LOTACAO where DESCR_LOTAC = 'LOTACAO DE TESTE'");
+                        using (frmUnidOrcam frm = new frmUnidOrcam(null))
+                        {
+                            frm.Show();
+                            Application.DoEvents();
+                            frm.BtnNovoClick(null, null);
+                            texto(frm, "edtDescricao", "UO DE TESTE");
+                            texto(frm, "edtSigla", "UOT");
+                            texto(frm, "edtLotacao", lot);
+                            frm.chBxFundeb.Checked = true;
+                            salvar(frm);
+                            Assert.Contains("'Unid. Gestora' está sem valor", dlg.Mensagens);
+                            Assert.Null(valor("select CODIG_SECRE from SECRETARIA where DESCR_SECRE = 'UO DE TESTE'"));
+                            texto(frm, "edtUnidGest", ug);
+                            texto(frm, "edtUnidContr", valor("select CODIG_CONTR from UNID_CONTROLE where DESCR_CONTR = 'UC DE TESTE'"));
+                            salvar(frm);
+                        }
+                        Assert.Equal("UOT|" + lot + "|1|" + ug, valor("select SIGLA_SECRE || '|' || LOTAC_SECRE || '|' || FUNDE_SECRE || '|' || GESTO_SECRE from SECRETARIA where DESCR_SECRE = 'UO DE TESTE'"));
+                    }
+                }
+                finally { infoBD.Conn.Close(); }
+            }
+        }
     }
 }

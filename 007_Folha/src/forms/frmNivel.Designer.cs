@@ -12,6 +12,8 @@ namespace Folha.forms
         public Componentes.SYRELIN.Bases.Controle.JalvoTix edtDescricao;
         private System.Windows.Forms.Label label3;
         public Componentes.SYRELIN.Bases.Controle.JalvoTix edtTabProgr;
+        private System.Windows.Forms.Label label4;
+        public Componentes.SYRELIN.Bases.Controle.JalvoTix edtValorNivel;
         private System.Windows.Forms.Label label10;
         public System.Windows.Forms.DataGridView listSalar;
         private System.Windows.Forms.Label label11;
@@ -48,6 +50,8 @@ namespace Folha.forms
             this.edtDescricao = new Componentes.SYRELIN.Bases.Controle.JalvoTix();
             this.label3 = new System.Windows.Forms.Label();
             this.edtTabProgr = new Componentes.SYRELIN.Bases.Controle.JalvoTix();
+            this.label4 = new System.Windows.Forms.Label();
+            this.edtValorNivel = new Componentes.SYRELIN.Bases.Controle.JalvoTix();
             this.label10 = new System.Windows.Forms.Label();
             this.listSalar = new System.Windows.Forms.DataGridView();
             this.label11 = new System.Windows.Forms.Label();
@@ -68,6 +72,8 @@ namespace Folha.forms
             // 
             // panel1
             // 
+            this.panel1.Controls.Add(this.edtValorNivel);
+            this.panel1.Controls.Add(this.label4);
             this.panel1.Controls.Add(this.btnExcValor);
             this.panel1.Controls.Add(this.btnAddValor);
             this.panel1.Controls.Add(this.edtValor);
@@ -207,6 +213,22 @@ namespace Folha.forms
             this.btnExcValor.Size = new System.Drawing.Size(100, 28);
             this.btnExcValor.TabIndex = 13;
             this.btnExcValor.Click += new System.EventHandler(this.btnExcValor_Click);
+            // 
+            // label4
+            // 
+            this.label4.Text = "Valor:";
+            this.label4.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.label4.Location = new System.Drawing.Point(270, 81);
+            this.label4.Name = "label4";
+            this.label4.Size = new System.Drawing.Size(55, 20);
+            this.label4.TabIndex = 20;
+            // 
+            // edtValorNivel
+            // 
+            this.edtValorNivel.Location = new System.Drawing.Point(330, 79);
+            this.edtValorNivel.Name = "edtValorNivel";
+            this.edtValorNivel.Size = new System.Drawing.Size(100, 23);
+            this.edtValorNivel.TabIndex = 21;
             // 
             // frmNivel
             // 

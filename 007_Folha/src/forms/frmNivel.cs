@@ -23,12 +23,13 @@ namespace Folha.forms
                 if (nivel.setVlrObjChave()) TpAbert = Tipos.ShowFormCad.tpAlterar;
             }
             Objeto = nivel;
-            ultCpo = edtTabProgr;
+            ultCpo = edtValorNivel;
             cpoDescr = edtDescricao;
             utils.setObjSrcRPMControl(nivel, this);
             lblCodigo.DataField = nivel.Chave;
             edtDescricao.DataField = nivel.Nome;
             edtTabProgr.DataField = nivel.TabProgr;
+            edtValorNivel.DataField = nivel.Valor;
         }
 
         private void antInserir()

@@ -33,6 +33,17 @@ namespace Folha.forms
         public Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons btnCatSiop;
         public System.Windows.Forms.TextBox edtDescCatSiop;
         public Componentes.SYRELIN.Bases.Controle.SYRELINCheckBox chBxAtivo;
+        private System.Windows.Forms.Label label11;
+        public Componentes.SYRELIN.Bases.Controle.JalvoTix edtSigla;
+        public Componentes.SYRELIN.Bases.Controle.SYRELINCheckBox chBxFundeb;
+        private System.Windows.Forms.Label label12;
+        public Componentes.SYRELIN.Bases.Controle.JalvoTix edtLotacao;
+        public Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons btnLotacao;
+        public System.Windows.Forms.TextBox edtDescLotacao;
+        private System.Windows.Forms.Label label13;
+        public Componentes.SYRELIN.Bases.Controle.JalvoTix edtUOVinc;
+        public Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons btnUOVinc;
+        public System.Windows.Forms.TextBox edtDescUOVinc;
 
         /// <summary> 
         /// Clean up any resources being used.
@@ -82,17 +93,39 @@ namespace Folha.forms
             this.btnCatSiop = new Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons();
             this.edtDescCatSiop = new System.Windows.Forms.TextBox();
             this.chBxAtivo = new Componentes.SYRELIN.Bases.Controle.SYRELINCheckBox();
+            this.label11 = new System.Windows.Forms.Label();
+            this.edtSigla = new Componentes.SYRELIN.Bases.Controle.JalvoTix();
+            this.chBxFundeb = new Componentes.SYRELIN.Bases.Controle.SYRELINCheckBox();
+            this.label12 = new System.Windows.Forms.Label();
+            this.edtLotacao = new Componentes.SYRELIN.Bases.Controle.JalvoTix();
+            this.btnLotacao = new Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons();
+            this.edtDescLotacao = new System.Windows.Forms.TextBox();
+            this.label13 = new System.Windows.Forms.Label();
+            this.edtUOVinc = new Componentes.SYRELIN.Bases.Controle.JalvoTix();
+            this.btnUOVinc = new Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons();
+            this.edtDescUOVinc = new System.Windows.Forms.TextBox();
             this.panel2.SuspendLayout();
             this.panel1.SuspendLayout();
             this.SuspendLayout();
-            this.ClientSize = new System.Drawing.Size(600, 432);
+            this.ClientSize = new System.Drawing.Size(600, 496);
             // 
             // panel2
             // 
-            this.panel2.Location = new System.Drawing.Point(3, 396);
+            this.panel2.Location = new System.Drawing.Point(3, 460);
             // 
             // panel1
             // 
+            this.panel1.Controls.Add(this.edtDescUOVinc);
+            this.panel1.Controls.Add(this.btnUOVinc);
+            this.panel1.Controls.Add(this.edtUOVinc);
+            this.panel1.Controls.Add(this.label13);
+            this.panel1.Controls.Add(this.edtDescLotacao);
+            this.panel1.Controls.Add(this.btnLotacao);
+            this.panel1.Controls.Add(this.edtLotacao);
+            this.panel1.Controls.Add(this.label12);
+            this.panel1.Controls.Add(this.chBxFundeb);
+            this.panel1.Controls.Add(this.edtSigla);
+            this.panel1.Controls.Add(this.label11);
             this.panel1.Controls.Add(this.chBxAtivo);
             this.panel1.Controls.Add(this.edtDescCatSiop);
             this.panel1.Controls.Add(this.btnCatSiop);
@@ -120,7 +153,7 @@ namespace Folha.forms
             this.panel1.Controls.Add(this.label2);
             this.panel1.Controls.Add(this.lblCodigo);
             this.panel1.Controls.Add(this.label1);
-            this.panel1.Size = new System.Drawing.Size(594, 386);
+            this.panel1.Size = new System.Drawing.Size(594, 450);
             // 
             // label1
             // 
@@ -352,6 +385,103 @@ namespace Folha.forms
             this.chBxAtivo.Name = "chBxAtivo";
             this.chBxAtivo.Size = new System.Drawing.Size(200, 22);
             this.chBxAtivo.TabIndex = 26;
+            // 
+            // label11
+            // 
+            this.label11.Text = "Sigla:";
+            this.label11.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.label11.Location = new System.Drawing.Point(310, 81);
+            this.label11.Name = "label11";
+            this.label11.Size = new System.Drawing.Size(80, 20);
+            this.label11.TabIndex = 27;
+            // 
+            // edtSigla
+            // 
+            this.edtSigla.Location = new System.Drawing.Point(395, 79);
+            this.edtSigla.Name = "edtSigla";
+            this.edtSigla.Size = new System.Drawing.Size(125, 23);
+            this.edtSigla.TabIndex = 28;
+            // 
+            // chBxFundeb
+            // 
+            this.chBxFundeb.Text = "Fundeb";
+            this.chBxFundeb.UseVisualStyleBackColor = true;
+            this.chBxFundeb.VlrChecked = "1";
+            this.chBxFundeb.VlrUnChecked = "2";
+            this.chBxFundeb.Location = new System.Drawing.Point(395, 335);
+            this.chBxFundeb.Name = "chBxFundeb";
+            this.chBxFundeb.Size = new System.Drawing.Size(125, 22);
+            this.chBxFundeb.TabIndex = 29;
+            // 
+            // label12
+            // 
+            this.label12.Text = "Lotação:";
+            this.label12.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.label12.Location = new System.Drawing.Point(15, 369);
+            this.label12.Name = "label12";
+            this.label12.Size = new System.Drawing.Size(160, 20);
+            this.label12.TabIndex = 30;
+            // 
+            // edtLotacao
+            // 
+            this.edtLotacao.Location = new System.Drawing.Point(180, 367);
+            this.edtLotacao.Name = "edtLotacao";
+            this.edtLotacao.Size = new System.Drawing.Size(70, 23);
+            this.edtLotacao.TabIndex = 31;
+            // 
+            // btnLotacao
+            // 
+            this.btnLotacao.Text = "...";
+            this.btnLotacao.TabStop = false;
+            this.btnLotacao.UseVisualStyleBackColor = true;
+            this.btnLotacao.Location = new System.Drawing.Point(252, 366);
+            this.btnLotacao.Name = "btnLotacao";
+            this.btnLotacao.Size = new System.Drawing.Size(28, 25);
+            this.btnLotacao.TabIndex = 32;
+            // 
+            // edtDescLotacao
+            // 
+            this.edtDescLotacao.ReadOnly = true;
+            this.edtDescLotacao.TabStop = false;
+            this.edtDescLotacao.Location = new System.Drawing.Point(282, 367);
+            this.edtDescLotacao.Name = "edtDescLotacao";
+            this.edtDescLotacao.Size = new System.Drawing.Size(240, 23);
+            this.edtDescLotacao.TabIndex = 33;
+            // 
+            // label13
+            // 
+            this.label13.Text = "UO vinculada:";
+            this.label13.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.label13.Location = new System.Drawing.Point(15, 401);
+            this.label13.Name = "label13";
+            this.label13.Size = new System.Drawing.Size(160, 20);
+            this.label13.TabIndex = 34;
+            // 
+            // edtUOVinc
+            // 
+            this.edtUOVinc.Location = new System.Drawing.Point(180, 399);
+            this.edtUOVinc.Name = "edtUOVinc";
+            this.edtUOVinc.Size = new System.Drawing.Size(70, 23);
+            this.edtUOVinc.TabIndex = 35;
+            // 
+            // btnUOVinc
+            // 
+            this.btnUOVinc.Text = "...";
+            this.btnUOVinc.TabStop = false;
+            this.btnUOVinc.UseVisualStyleBackColor = true;
+            this.btnUOVinc.Location = new System.Drawing.Point(252, 398);
+            this.btnUOVinc.Name = "btnUOVinc";
+            this.btnUOVinc.Size = new System.Drawing.Size(28, 25);
+            this.btnUOVinc.TabIndex = 36;
+            // 
+            // edtDescUOVinc
+            // 
+            this.edtDescUOVinc.ReadOnly = true;
+            this.edtDescUOVinc.TabStop = false;
+            this.edtDescUOVinc.Location = new System.Drawing.Point(282, 399);
+            this.edtDescUOVinc.Name = "edtDescUOVinc";
+            this.edtDescUOVinc.Size = new System.Drawing.Size(240, 23);
+            this.edtDescUOVinc.TabIndex = 37;
             // 
             // frmUnidOrcam
             // 

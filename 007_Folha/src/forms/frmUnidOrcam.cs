@@ -19,7 +19,7 @@ namespace Folha.forms
             InitializeComponent();
             if (objUO != null) unidorcam = objUO;
             Objeto = unidorcam;
-            ultCpo = chBxAtivo;
+            ultCpo = edtUOVinc;
             cpoDescr = edtDescricao;
             utils.setObjSrcRPMControl(unidorcam, this);
             lblCodigo.DataField = unidorcam.Chave;
@@ -33,6 +33,10 @@ namespace Folha.forms
             edtProjAtiv.DataField = unidorcam.ProjAtiv;
             edtCatSiop.DataField = unidorcam.CatSiop;
             chBxAtivo.DataField = unidorcam.Situac;
+            edtSigla.DataField = unidorcam.Sigla;
+            chBxFundeb.DataField = unidorcam.Fundeb;
+            edtLotacao.DataField = unidorcam.Lotacao;
+            edtUOVinc.DataField = unidorcam.UoVinc;
         }
 
         private void antInserir()
@@ -55,6 +59,16 @@ namespace Folha.forms
             btnUnidContr.IndxCpoDescRet = 1;
             btnUnidContr.CpoCodigo = edtUnidContr;
             btnUnidContr.CpoDescricao = edtDescUnidContr;
+            btnLotacao.ObjConsulta = new Lotacao();
+            btnLotacao.IndxCpoCodRet = 0;
+            btnLotacao.IndxCpoDescRet = 1;
+            btnLotacao.CpoCodigo = edtLotacao;
+            btnLotacao.CpoDescricao = edtDescLotacao;
+            btnUOVinc.ObjConsulta = new UnidOrcam();
+            btnUOVinc.IndxCpoCodRet = 0;
+            btnUOVinc.IndxCpoDescRet = 1;
+            btnUOVinc.CpoCodigo = edtUOVinc;
+            btnUOVinc.CpoDescricao = edtDescUOVinc;
             btnCatSiop.ObjConsSimples = new CatSIOP();
             btnCatSiop.Objetos = getCatSiop();
             btnCatSiop.IndxCpoCodRet = 0;
@@ -75,6 +89,12 @@ namespace Folha.forms
             objCatSiop.Chave = comum.Funcoes.StrToIntDef(unidorcam.CatSiop.Value.ToString(), 0);
             objCatSiop.setDesObj();
             edtDescCatSiop.Text = objCatSiop.Nome;
+            Lotacao objLotacao = new Lotacao();
+            objLotacao.Chave.Value = unidorcam.Lotacao.Value.ToString();
+            edtDescLotacao.Text = objLotacao.setVlrObjChave() ? objLotacao.Nome.Value.ToString() : "";
+            UnidOrcam objUOVinc = new UnidOrcam();
+            objUOVinc.Chave.Value = unidorcam.UoVinc.Value.ToString();
+            edtDescUOVinc.Text = objUOVinc.setVlrObjChave() ? objUOVinc.Nome.Value.ToString() : "";
         }
 
         /// <summary>
