@@ -158,7 +158,7 @@ namespace AtFolha
 		/// </summary>
 		private string getCamEXE()
 		{
-			string strOut = getArqConfRais("c:\\");
+			string strOut = getArqConfRais("\\");
 			if (strOut.Equals(""))
 				strOut = getArqConfRais(Environment.GetFolderPath(Environment.SpecialFolder.Personal)+"\\");
 

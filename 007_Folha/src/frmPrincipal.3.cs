@@ -176,7 +176,8 @@ namespace Folha
 		{
 			// Both locations are written. A failure in either one shows its own message and does
 			// not stop the other.
-			criArqConfRais(@"c:\");
+			// the root of the drive (C:\ where the system was installed; / under Mono)
+			criArqConfRais(@"\");
 			criArqConfRais(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\");
 		}
 		

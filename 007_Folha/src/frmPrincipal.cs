@@ -130,6 +130,23 @@ namespace Folha
                 }
 
                 Usuario logado = null;
+                // On a reconnect (not the start), the logged user is read from the current base
+                // before the connection is closed and rebuilt from configura.xml, so the same user
+                // can be found or recreated in the base chosen next.
+                if (!ehInicio)
+                {
+                    logado = new Usuario();
+                    logado.Chave.Value = infoBD.ObjConexao.UsuarLog;
+                    if (!logado.setVlrObjChave())
+                        MessageBox.Show("Usuário logado não localizado!!!");
+                    // When the connection came from the in-memory BASES list (cLista not empty),
+                    // ObjConexao is kept, because the multi-base branch below reuses it to switch
+                    // paths; otherwise it is dropped and rebuilt from configura.xml just below.
+                    if (cLista.Equals("")) infoBD.ObjConexao = null;
+                    infoBD.Conn.Close();
+                    if (cLista.Equals("")) infoBD.Conn = null;
+                }
+
                 if (cLista.Equals(""))
                 {
                     infoBD.setOpcBanco(Application.StartupPath);
@@ -181,23 +198,6 @@ namespace Folha
                 }
                 else
                     ehMulti = true;
-
-                // On a reconnect (not the start), the logged user is read from the current base
-                // before the connection is closed, so the same user can be found or recreated in
-                // the base chosen next.
-                if (!ehInicio)
-                {
-                    logado = new Usuario();
-                    logado.Chave.Value = infoBD.ObjConexao.UsuarLog;
-                    if (!logado.setVlrObjChave())
-                        MessageBox.Show("Usuário logado não localizado!!!");
-                    // When the connection came from the in-memory BASES list (cLista not empty),
-                    // ObjConexao is kept, because the multi-base branch below reuses it to switch
-                    // paths; only a connection built from configura.xml here is discarded.
-                    if (cLista.Equals("")) infoBD.ObjConexao = null;
-                    infoBD.Conn.Close();
-                    if (cLista.Equals("")) infoBD.Conn = null;
-                }
 
                 // forcMultBcoN skips the base selection dialog even when MULTI_BANCO is "S" or a
                 // BASES list is loaded.

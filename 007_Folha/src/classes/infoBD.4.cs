@@ -392,7 +392,7 @@ namespace Folha.classes
             // has to be resolved here, before the TIPOAFASTAM table is built. It is read only when
             // Empresa.CnpjPrinc is still null. Once set, later calls skip the file reads and reuse
             // the cached value.
-            string pathFol = "c:\\pathFol.xml";
+            string pathFol = "\\pathFol.xml";
             if (Empresa.CnpjPrinc == null)
             {
                 DataSet dsp = new DataSet();

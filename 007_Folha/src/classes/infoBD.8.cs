@@ -344,10 +344,11 @@ namespace Folha.classes {
             //checa se o servidor é a máquina local
             string parametro = Conn.ConnectionString;
             string nomBase = parametro;
-            // For Firebird only the database path is checked for localhost; for other engines the
-            // whole connection string is.
+            // For Firebird only the database's server is checked for localhost (the provider keeps
+            // it apart from the file; pathBanco may name another); for other engines the whole
+            // connection string is.
             if ( objConexao.BancoDados == Conexao.Banco.Firebird ) { //firebird
-                nomBase = Conn.Database;
+                nomBase = ((FirebirdSql.Data.FirebirdClient.FbConnection)Conn).DataSource;
             }
 
             if( nomBase.ToUpper().Contains("LOCALHOST") || nomBase.Contains("127.0.0.1" ) )

@@ -54,6 +54,7 @@ namespace Folha.forms
             this.btnOk.Size = new System.Drawing.Size(75, 23);
             this.btnOk.TabIndex = 0;
             this.btnOk.Text = "&Ok";
+            this.btnOk.AutoSize = true;
             this.btnOk.UseVisualStyleBackColor = true;
             // 
             // btnFechar
@@ -64,6 +65,7 @@ namespace Folha.forms
             this.btnFechar.Size = new System.Drawing.Size(75, 23);
             this.btnFechar.TabIndex = 1;
             this.btnFechar.Text = "&Fechar";
+            this.btnFechar.AutoSize = true;
             this.btnFechar.UseVisualStyleBackColor = true;
             this.btnFechar.Click += new System.EventHandler(this.BtnFecharClick);
             // 
