@@ -13,6 +13,21 @@ namespace Folha.Tests
     /// <summary>Spreadsheets and Access files through the program's OleDb calls (the Jet/ACE stand-in).</summary>
     public class OleDbTests
     {
+        private static string baseComTabelas;
+
+        /// <summary>A base with the program's tables (made once for these tests), joined to infoBD.</summary>
+        private static void conectaBase()
+        {
+            if (baseComTabelas == null)
+            {
+                BaseFirebird.Conecta(BaseFirebird.NovaBase());
+                infoBD.atuaBD(0, new Configuracao().ExecBco);
+                baseComTabelas = infoBD.ObjConexao.Path;
+            }
+            else
+                BaseFirebird.Conecta(baseComTabelas);
+        }
+
         private static string pasta()
         {
             string dir = Path.Combine(Path.GetTempPath(), "oledb_" + Guid.NewGuid().ToString("N"));
@@ -77,8 +92,7 @@ namespace Folha.Tests
         {
             lock (BaseFirebird.Trava)
             {
-                BaseFirebird.Conecta(BaseFirebird.NovaBase());
-                infoBD.atuaBD(0, new Configuracao().ExecBco);
+                conectaBase();
                 // the blank workbook the program fetches once from the vendor and keeps in ATUALIZA
                 byte[] vazio = pastaExcel();
                 infoBD.gravAtual(vazio, "ExcelVazio.xlsx", "", vazio.Length.ToString(), true);
@@ -108,6 +122,37 @@ namespace Folha.Tests
                         foreach (DataColumn c in recibos.Columns)
                             Assert.Equal(recibos.Rows[r][c.ColumnName].ToString(), lida.Rows[r][c.ColumnName].ToString());
                 }
+            }
+        }
+    
+        [Fact]
+        public void Margem_GravaOAccessDoEnvioELeDeVolta()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                conectaBase();
+                // the empty Access base the program fetches once from the vendor (an empty file is an empty base)
+                infoBD.gravAtual(new byte[0], "Auxiliar.mdb", "", "0", true);
+
+                // frmMargem.btnOk_Click: the grid's rows go into MENSAL of margem.mdb before the upload
+                var margens = new DataTable();
+                foreach (string c in new[] { "MATRICULA", "CPF", "NOME", "MARGEM", "UTILIZ" })
+                    margens.Columns.Add(c);
+                margens.Rows.Add("101", "11144477735", "ANA LIMA", "300,00", "120,50");
+                margens.Rows.Add("102", "22233344405", "JOSE D'ARC", "Indisponível", "0,00");
+                string mdb = Path.Combine(pasta(), "margem.mdb");
+                using (var dlg = new Dialogos())
+                {
+                    Assert.True(DadFixoCedC.getAccessVazio(mdb, true));
+                    utils.setTblAcess(mdb, margens, "MENSAL");
+                    utils.setTblAcess(mdb, margens, "MENSAL");
+                    Assert.Equal("", dlg.Mensagens);
+                }
+                DataSet lido = utils.getDataSetAccess(mdb, "select * from MENSAL where NOME like 'JOSE%' order by MATRICULA");
+                Assert.Equal(2, lido.Tables[0].Rows.Count);
+                Assert.Equal("JOSE D'ARC", lido.Tables[0].Rows[0]["NOME"]);
+                Assert.Equal("Indisponivel", lido.Tables[0].Rows[1]["MARGEM"]);
+                Assert.Equal(0, utils.getDataSetAccess(mdb, "select * from TABELA_QUE_NAO_HA").Tables.Count);
             }
         }
     }
