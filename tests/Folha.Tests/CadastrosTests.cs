@@ -9,6 +9,48 @@ using Xunit;
 namespace Folha.Tests
 {
     /// <summary>The register screens (menu Cadastro, Arquivo > Usuários), each through its own Novo/Salvar path.</summary>
+    /// <summary>Answers message boxes as Dialogos does, and hands a modal form of a given type to its handler (a user filling it).</summary>
+    public sealed class Respostas : IDisposable
+    {
+        private readonly Timer timer = new Timer { Interval = 100 };
+        public string Mensagens = "";
+
+        public Respostas(Type tipo, Action<Form> preenche)
+        {
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (!f.Modal || !f.Visible) continue;
+                    timer.Stop();
+                    if (f.GetType() == tipo)
+                        preenche(f);
+                    else
+                    {
+                        var texto = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                        Mensagens += (texto != null ? texto.GetValue(f) : f.Text) + "\n";
+                        if (texto == null) foreach (var c in todos(f)) Mensagens += "  " + c.Name + ": " + c.Text + "\n";
+                    }
+                    f.DialogResult = DialogResult.OK;
+                    timer.Start();
+                    break;
+                }
+            };
+            timer.Start();
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> todos(Control p)
+        {
+            foreach (Control c in p.Controls) { yield return c; foreach (var d in todos(c)) yield return d; }
+        }
+
+        public void Dispose()
+        {
+            timer.Stop();
+            timer.Dispose();
+        }
+    }
+
     public class CadastrosTests
     {
         private static string baseCad;
@@ -37,16 +79,40 @@ namespace Folha.Tests
             }
             else
                 BaseFirebird.Conecta(baseCad);
+            // the eSocial tables Folha ships beside its exe (municipalities, states, countries)
+            string esoc = Path.Combine(Application.StartupPath, "Dados", "ESocial");
+            Directory.CreateDirectory(esoc);
+            foreach (string arq in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Dados", "ESocial")))
+                File.Copy(arq, Path.Combine(esoc, Path.GetFileName(arq)), true);
             infoBD.ObjConexao.NivUsuar = 6;
             frmPrincipal.BloqAltUs = false;
             if (infoBD.frmPrin == null)
                 infoBD.frmPrin = new frmPrincipal();
+            frmPrincipal.carrDadInsti("");
+            if (Empresa.Cnpj == null)
+                Empresa.Cnpj = Empresa.CnpjPrinc = "";
         }
 
         private static string valor(string sql)
         {
             System.Data.DataSet ds = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
             return ds.Tables[0].Rows.Count == 0 ? null : ds.Tables[0].Rows[0][0].ToString().Trim();
+        }
+
+        /// <summary>Novo, the description and what preenche fills, Salvar; the key saved.</summary>
+        private static string cadastra(frmCadastro frm, string descr, Action<frmCadastro> preenche = null)
+        {
+            using (frm)
+            {
+                frm.Show();
+                Application.DoEvents();
+                frm.BtnNovoClick(null, null);
+                frm.cpoDescr.Text = descr;
+                if (preenche != null)
+                    preenche(frm);
+                salvar(frm);
+                return frm.Objeto.Campos[0].Value.ToString();
+            }
         }
 
         private static void texto(Form frm, string nome, string v)
@@ -151,6 +217,66 @@ namespace Folha.Tests
                             salvar(frm);
                         }
                         Assert.Equal("UOT|" + lot + "|1|" + ug, valor("select SIGLA_SECRE || '|' || LOTAC_SECRE || '|' || FUNDE_SECRE || '|' || GESTO_SECRE from SECRETARIA where DESCR_SECRE = 'UO DE TESTE'"));
+                    }
+                }
+                finally { infoBD.Conn.Close(); }
+            }
+        }
+
+        [Fact]
+        public void Servidor_NovoSalvaComOsCamposDoESocialEOVinculo_CpfInvalidoNaoSalva()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                conecta();
+                try
+                {
+                    string uo = cadastra(new frmUnidOrcam(null), "UO DO SERVIDOR", f =>
+                    {
+                        ((frmUnidOrcam)f).edtUnidGest.Text = cadastra(new frmUnidGestor(null), "UG DO SERVIDOR");
+                        ((frmUnidOrcam)f).edtUnidContr.Text = cadastra(new frmUnidControl(null), "UC DO SERVIDOR");
+                    });
+                    string setor = cadastra(new frmSetor(), "EFETIVO"), secao = cadastra(new frmSecao(null), "SECAO DO SERVIDOR");
+                    string cargo = cadastra(new frmCargo(null), "AGENTE ADMINISTRATIVO");
+                    // after the first save the bond opens (frmServiVincul): the user fills it and saves
+                    using (var dlg = new Respostas(typeof(frmServiVincul), f =>
+                    {
+                        frmServiVincul fv = (frmServiVincul)f;
+                        texto(fv, "edtSecretaria", uo);
+                        texto(fv, "edtSetor", setor);
+                        texto(fv, "edtSecao", secao);
+                        texto(fv, "edtCargo", cargo);
+                        texto(fv, "edtFuncao", cargo);
+                        texto(fv, "edtAdmissao", "01032014");
+                        texto(fv, "edtPosse", "01032014");
+                        salvar(fv);
+                    }))
+                    using (frmServi frm = new frmServi("", 0, ""))
+                    {
+                        frm.Show();
+                        Application.DoEvents();
+                        frm.btnNovo.PerformClick();
+                        texto(frm, "edtNome", "JOSE DA SILVA");
+                        texto(frm, "edtCPF", "52998224726");
+                        texto(frm, "edtNasc_Data", "15031980");
+                        texto(frm, "edtMae", "MARIA DA SILVA");
+                        texto(frm, "edtCodEstCivil", "1");
+                        texto(frm, "edtCodRaca", "2");
+                        texto(frm, "edtCodInstruc", "7");
+                        texto(frm, "edtCodCidNasc", "2927408");
+                        texto(frm, "edtEnd_Rua", "RUA A");
+                        texto(frm, "edtEnd_Bairro", "CENTRO");
+                        texto(frm, "edtEnd_CEP", "40000000");
+                        texto(frm, "edtCodCidEnd", "2927408");
+                        texto(frm, "edtEnd_Estado", "BA");
+                        ((RadioButton)frm.Controls.Find("rbSexo_Masc", true)[0]).Checked = true;
+                        salvar(frm);
+                        Assert.Contains("CPF Inválido", dlg.Mensagens);
+                        Assert.Null(valor("select NOMES_SERVI from SERVIDOR where NOMES_SERVI = 'JOSE DA SILVA'"));
+                        texto(frm, "edtCPF", "52998224725");
+                        salvar(frm);
+                        Assert.Equal("JOSE DA SILVA|" + uo + "|" + cargo, valor("select S.NOMES_SERVI || '|' || SV.CODIG_EMPRE || '|' || SV.CODIG_CARGO" +
+                            " from SERVIDOR S join SERVI_VINCU SV on SV.CODIG_SERVI = S.CODIG_SERVI where S.CPF_SERVI = '52998224725'"));
                     }
                 }
                 finally { infoBD.Conn.Close(); }

@@ -82,8 +82,8 @@ namespace Folha.forms
             }
 
             // Any validation step that moved focus back to a field leaves ActiveControl set, and
-            // that alone blocks the save.
-            if ( this.ActiveControl != null ) cancel = true;
+            // that alone blocks the save (Mono ignores the null above and leaves it on Salvar).
+            if ( this.ActiveControl != null && this.ActiveControl != btnSalvar ) cancel = true;
             if ( !contaOK(edtBanco.Text, edtAgencia.Text, edtConta.Text, true) )
             {
                 cancel = true;

@@ -112,10 +112,11 @@ namespace Folha.forms
 			
 			carrListServ(true, "", -999999999);
 			
-			if (((Servidor) Objeto).State != State.dsBrowse)
+			// The list reload may leave the object browsing: the new record goes back to insertion.
+			if (((Servidor) Objeto).State != State.dsInsert)
 			{
-				Objeto.State = State.dsBrowse;
-				((Servidor) Objeto).State = State.dsBrowse;
+				Objeto.State = State.dsInsert;
+				((Servidor) Objeto).State = State.dsInsert;
 			}
 			
 			rbDefic_Nenhum.Checked = true;
