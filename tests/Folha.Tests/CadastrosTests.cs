@@ -59,6 +59,7 @@ namespace Folha.Tests
         /// with the logged-in user of the highest level and the main window the register screens refer to.</summary>
         private static void conecta()
         {
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-BR");
             if (baseCad == null)
             {
                 string path = BaseFirebird.NovaBase();
