@@ -114,9 +114,9 @@ namespace AssinadorXML
 
                         ServicoEnviarLoteEventos objRequest = (ServicoEnviarLoteEventos)utils.getServCF(false, "ServicoEnviarLoteEventos");
                         if (FTpAmbien.Equals("2") || FTpAmbien.Equals("8"))
-                            objRequest.Url = "https://webservices.producaorestrita.esocial.gov.br/servicos/empregador/enviarloteeventos/WsEnviarLoteEventos.svc";
+                            objRequest.Url = utils.getVlrConfig(Application.StartupPath, "URL_ESOC_ENVIO_PR", "https://webservices.producaorestrita.esocial.gov.br/servicos/empregador/enviarloteeventos/WsEnviarLoteEventos.svc");
                         else
-                            objRequest.Url = "https://webservices.envio.esocial.gov.br/servicos/empregador/enviarloteeventos/WsEnviarLoteEventos.svc";
+                            objRequest.Url = utils.getVlrConfig(Application.StartupPath, "URL_ESOC_ENVIO", "https://webservices.envio.esocial.gov.br/servicos/empregador/enviarloteeventos/WsEnviarLoteEventos.svc");
                         // The signing certificate is also presented as the TLS client certificate.
                         objRequest.ClientCertificates.Add(FCert);
 
@@ -477,8 +477,9 @@ namespace AssinadorXML
                                 // throws, and the catch below handles it.
                                 RSACryptoServiceProvider providerRsaHardware = (RSACryptoServiceProvider)certificadoX509.PrivateKey;
 
-                                // Cartão e Token não necessitam, A1 é necessário
-                                if (!providerRsaHardware.CspKeyContainerInfo.HardwareDevice)
+                                // Cartão e Token não necessitam, A1 é necessário (a key held in no named
+                                // container, as Mono gives it, is used as it is: reopening by an empty name makes a new key)
+                                if (!providerRsaHardware.CspKeyContainerInfo.HardwareDevice && !String.IsNullOrEmpty(providerRsaHardware.CspKeyContainerInfo.KeyContainerName))
                                 {
                                     CspKeyContainerInfo keyInfoHardware = new RSACryptoServiceProvider().CspKeyContainerInfo;
                                     CspParameters cspParameters = new CspParameters(keyInfoHardware.ProviderType, keyInfoHardware.ProviderName, providerRsaHardware.CspKeyContainerInfo.KeyContainerName);
@@ -820,9 +821,9 @@ namespace AssinadorXML
             }
             ServicoConsultarLoteEventos objRequest = (ServicoConsultarLoteEventos)utils.getServCF(false, "ServicoConsultarLoteEventos");
             if (FTpAmbien.Equals("2") || FTpAmbien.Equals("8"))
-                objRequest.Url = "https://webservices.producaorestrita.esocial.gov.br/servicos/empregador/consultarloteeventos/WsConsultarLoteEventos.svc";
+                objRequest.Url = utils.getVlrConfig(Application.StartupPath, "URL_ESOC_CONSULTA_PR", "https://webservices.producaorestrita.esocial.gov.br/servicos/empregador/consultarloteeventos/WsConsultarLoteEventos.svc");
             else
-                objRequest.Url = "https://webservices.consulta.esocial.gov.br/servicos/empregador/consultarloteeventos/WsConsultarLoteEventos.svc";
+                objRequest.Url = utils.getVlrConfig(Application.StartupPath, "URL_ESOC_CONSULTA", "https://webservices.consulta.esocial.gov.br/servicos/empregador/consultarloteeventos/WsConsultarLoteEventos.svc");
             objRequest.ClientCertificates.Add(cert);
             if (protocolo.Equals(""))
                 msgErro = "Protocolo vazio";

@@ -365,7 +365,7 @@ namespace Folha.forms
                 {
                     descTab = descList;
                     if (!linha["MES_FECHA"].ToString().Equals("0"))
-                        descTab += " - " + ESocial.getCptByCptInt(Funcoes.StrToInt(linha["MES_FECHA"].ToString().Insert(2, "/")));
+                        descTab += " - " + ESocial.getCptByCptInt(Funcoes.StrToInt(linha["MES_FECHA"].ToString()));
                     dtListT.Rows.Add("B" + vLetrEsocial[vCharEsocial], tabEnvio, descTab, linha["QTDE"].ToString(), "2", cSqlErro,
                         "FF.CODIG_INSTI = _A_" + FInsti.Chave.Value + "_A_ and FF.MES_FECHA = _A_" + linha["MES_FECHA"].ToString() + "_A_ and FF.TIPO_FECHA = _A_" + linha["TIPO_FECHA"].ToString() + "_A_ and FF.ORDEM_FECHA = _A_" + linha["ORDEM_FECHA"].ToString() + "_A_", "");
                     vCharEsocial++;

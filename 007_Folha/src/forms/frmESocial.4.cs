@@ -509,8 +509,10 @@ namespace Folha.forms {
             String ehSeqSemretorn = "N";
             // The flag is "S" when ehRetorn is true and "N" otherwise.
             if (ehRetorn) ehSeqSemretorn = "S";
-            Process.Start(Application.StartupPath + "\\AssinadorXML.exe",
-                                      strTblComArqEnviar + "&" + ehSeqSemretorn);
+            // Quoted as one argument with its inner quotes escaped, so the table's XML arrives whole;
+            // the path is joined with the system's separator, so the signer finds its libraries beside it.
+            Process.Start(Path.Combine(Application.StartupPath, "AssinadorXML.exe"),
+                                      "\"" + (strTblComArqEnviar + "&" + ehSeqSemretorn).Replace("\"", "\\\"") + "\"");
             utils.finalParada();
          }
 

@@ -253,5 +253,77 @@ namespace Folha.forms
             }
             codEsocic = esocial.fieldByName("CODIG_ESOCI", false).Value.ToString();
         }
+
+        /// <summary>
+        /// Builds the batch of the current row's event: an ESOCIAL row (gravEvto), one event per
+        /// record still to send (for the employee events, those checked in the list) through
+        /// ESocial.getSxxxx, which tags the records with the batch; the envelope (getTlLote) goes
+        /// to Dados\ESocial\&lt;CNPJ&gt;\Cod_&lt;n&gt;\Envio.xml and the signer is opened on it.
+        /// </summary>
+        private void btnGerarXML_Click(object sender, EventArgs e) {
+            listTbl.Focus();
+            string codTbl = listTbl.CurrentRow.Cells["CODIGO"].Value.ToString();
+            string retif = listTbl.CurrentRow.Cells["RETIFICAR"].Value.ToString();
+            bool ehRetif = retif.Equals("1");
+            string tipEnvio = ehRetif ? "2" : (retif.Equals("3") ? "3" : "1");
+            DataTable tblReg = null;
+            if ("|S-2200|S-2300|S-2400|".Contains("|" + codTbl + "|")) {
+                string sql = getSQLListag(codTbl);
+                if (sql.Equals("") || !addMatrMemoria(sql)) return;
+                DataSet ds = new DataSet();
+                ds.Tables.Add(getTblExib());
+                remNaoChecado(ref ds, "MATRICULA");
+                tblReg = ds.Tables[0];
+            } else if (codTbl.Equals("S-1010")) {
+                string sql = getSQLListag(codTbl);
+                if (sql.Equals("")) return;
+                tblReg = ObjConexao.getDataSet(sql.Replace("_CAMPOS_", "TP.*, TPE.COMPE_INICI"), ref Conn).Tables[0];
+            } else if (!"|S-1000|S-1005|S-1020|".Contains("|" + codTbl + "|")) {
+                Funcao.msgErroSimpl("Geração indisponível para a tabela " + codTbl + "!");
+                return;
+            }
+            if (tblReg != null && tblReg.Rows.Count == 0) {
+                Funcao.msgErroSimpl("Nenhum registro selecionado para envio!");
+                return;
+            }
+            bool taOk = false;
+            string chavJaEnv = tblReg == null ? getChavJaEnviad(codTbl, "", ref taOk) : "";
+            string codEsoc = "";
+            ESocial esoc = new ESocial(FInsti);
+            esoc.fieldByName("AMBIE_ESOCI", false).Value = FTpAmbien;
+            gravEvto(ref esoc, codTbl, taOk ? "" : chavJaEnv, tipEnvio, ref codEsoc, listTbl.CurrentRow.Cells["WHERE_EXTRA"].Value.ToString());
+            DateTime hoje = Funcao.getDataHora(esoc.ExecBco);
+            int qtd = tblReg == null ? 1 : tblReg.Rows.Count;
+            DataTable[] tbls = new DataTable[qtd];
+            string[] ids = new string[qtd];
+            utils.inicParada("Aguarde, gerando o arquivo " + codTbl);
+            for (int i = 0; i < qtd; i++) {
+                utils.cancParada(qtd, false);
+                if (codTbl.Equals("S-1000"))
+                    tbls[i] = esoc.getS1000(ref ids[i], getDataSeq(hoje, i + 1), !retif.Equals("01/2024"), retif.Equals("01/2024") ? retif : "");
+                else if (codTbl.Equals("S-1005"))
+                    tbls[i] = esoc.getS1005(ref ids[i], getDataSeq(hoje, i + 1), true);
+                else if (codTbl.Equals("S-1020"))
+                    tbls[i] = esoc.getS1020(ref ids[i], getDataSeq(hoje, i + 1));
+                else if (codTbl.Equals("S-1010"))
+                    tbls[i] = esoc.getS1010(tblReg.Rows[i], ref ids[i], getDataSeq(hoje, i + 1));
+                else {
+                    ServiVincul sv = new ServiVincul();
+                    sv.CodVincul.Value = tblReg.Rows[i]["MATRICULA"].ToString();
+                    sv.setVlrObjChave();
+                    tbls[i] = esoc.getS2200_2300_2400(ref ids[i], getDataSeq(hoje, i + 1), sv, codTbl.Equals("S-2300") ? "2" : (codTbl.Equals("S-2400") ? "3" : "1"), ehRetif, DateTime.MinValue);
+                }
+            }
+            utils.finalParada();
+            DataTable lote = getTlLote(tbls, ids, codTbl.StartsWith("S-10") ? "1" : "2");
+            string nomArq = getDirEnvESocial(codEsoc, true) + "\\Envio.xml";
+            escrArqXML(nomArq, tblToStr(lote, "Aguarde, finalizando o arquivo!!!"));
+            lote.Dispose();
+            carrList(codTbl);
+            DataTable tblEnvio = new DataTable();
+            addRegEnvAssinad(ref tblEnvio, nomArq, codEsoc, "");
+            abrAssinador(tblEnvio, false);
+            tblEnvio.Dispose();
+        }
     }
 }

@@ -314,6 +314,7 @@ namespace Folha.forms
             this.btnGerarXML.UseVisualStyleBackColor = true;
             this.btnGerarXML.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
             this.btnGerarXML.Name = "btnGerarXML";
+            this.btnGerarXML.Click += new System.EventHandler(this.btnGerarXML_Click);
             // 
             // btnExibCont
             // 
