@@ -541,7 +541,8 @@ namespace Componentes.SYRELIN.Bases
                 case Banco.Firebird:
                     stringAux = this.StrConnAux + "User=" + this.Usuario + ";" +
                     "Password=" + this.Senha + ";" +
-                    "Database=" + this.Path + ";" +
+                    // the server takes the path as given: a Windows path (drive folders with backslashes) gets this system's separator
+                    "Database=" + (System.IO.Path.DirectorySeparatorChar == '/' ? this.Path.Replace('\\', '/') : this.Path) + ";" +
                     "DataSource=localhost;Port=3050;Dialect=3;";
 
                     break;

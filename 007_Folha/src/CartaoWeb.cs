@@ -615,7 +615,7 @@ namespace Folha
             string arqFDB = nomHost + ":" + getDiretFTP() + "\\WC" + exerc.ToString() + ".FDB";
 
 
-            objCnxAux = new Conexao(Conexao.Banco.Firebird, "WECARD", arqFDB, "SYSDBA", "<senha_firebird>");
+            objCnxAux = new Conexao(Conexao.Banco.Firebird, "WECARD", arqFDB, "SYSDBA", "masterkey");
             connAux = objCnxAux.getConexao();
             connAux.Open();
         }

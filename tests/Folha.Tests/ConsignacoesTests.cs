@@ -1,0 +1,415 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Componentes.SYRELIN.Bases;
+using Folha.classes;
+using Folha.forms;
+using Xunit;
+
+namespace Folha.Tests
+{
+    /// <summary>Consignment agreements, margins, Banpará files, card reports and travel allowances (menu Convênios, Portarias).</summary>
+    public class ConsignacoesTests
+    {
+        private static string baseConv;
+
+        /// <summary>A base made once by the program's own new-base path, joined to infoBD, with a user of the highest level.</summary>
+        private static void conecta()
+        {
+            if (baseConv == null)
+            {
+                string path = BaseFirebird.NovaBase();
+                BaseFirebird.Conecta(path);
+                string tblInic = Path.Combine(Application.StartupPath, "TblIniciais.xml");
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TblIniciais.xml"), tblInic, true);
+                try
+                {
+                    using (new Dialogos())
+                    {
+                        string opc = "";
+                        infoBD.atuaBD(0, new Configuracao().ExecBco);
+                        infoBD.execTblInic(ref opc);
+                    }
+                }
+                finally { File.Delete(tblInic); }
+                baseConv = path;
+            }
+            else
+                BaseFirebird.Conecta(baseConv);
+            infoBD.ObjConexao.NivUsuar = 6;
+            frmPrincipal.BloqAltUs = false;
+            if (infoBD.frmPrin == null)
+                infoBD.frmPrin = new frmPrincipal();
+        }
+
+        /// <summary>The settings file the program keeps beside its exe (read by the reports), for the length of a test.</summary>
+        private static string config()
+        {
+            string cfg = Path.Combine(Application.StartupPath, "configura.xml");
+            File.WriteAllText(cfg, "<configura><config><Banco>FIREBIRD</Banco><TpImpres>1</TpImpres></config></configura>");
+            return cfg;
+        }
+
+        private static string textoPdf(string pdf)
+        {
+            System.Diagnostics.Process p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "-layout \"" + pdf + "\" -")
+                { RedirectStandardOutput = true, UseShellExecute = false });
+            string txt = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return txt;
+        }
+
+        private static string valor(string sql)
+        {
+            System.Data.DataSet ds = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
+            return ds.Tables[0].Rows.Count == 0 ? null : ds.Tables[0].Rows[0][0].ToString().Trim();
+        }
+
+        private static void texto(Form frm, string nome, string v)
+        {
+            Control c = frm.Controls.Find(nome, true)[0];
+            c.Focus();
+            c.Text = v;
+        }
+
+        private static void salvar(frmCadastro frm)
+        {
+            frm.btnSalvar.Focus();
+            frm.BtnSalvarClick(frm.btnSalvar, EventArgs.Empty);
+        }
+
+
+        /// <summary>One employee with its bond 000001 (CPF 11144477735) in secretariat 1 of control unit 1, made as the register screens leave them.</summary>
+        private static void servidor()
+        {
+            if (valor("select CODIG_VINCU from SERVI_VINCU where CODIG_VINCU = '000001'") != null)
+                return;
+            utils.execParam("insert into INSTITUICAO (CODIG_INSTI, NOMES_INSTI, CNPJ_INSTI, ESTAD_INSTI) values (1, 'PREFEITURA MUNICIPAL DE EXEMPLO', '11222333000181', 'PA')");
+            Empresa.CnpjPrinc = "";
+            frmPrincipal.carrDadInsti("");
+            utils.execParam("insert into UNID_CONTROLE (CODIG_CONTR, DESCR_CONTR) values (1, 'PODER EXECUTIVO')");
+            utils.execParam("insert into SECRETARIA (CODIG_SECRE, DESCR_SECRE, UNCON_SECRE) values (1, 'SECRETARIA DE ADMINISTRACAO', 1)");
+            utils.execParam("insert into SECAO (CODIG_SECAO, DESCR_SECAO) values (1, 'GABINETE')");
+            utils.execParam("insert into SETOR (CODIG_SETOR, DESCR_SETOR) values (1, 'EFETIVO')");
+            utils.execParam("insert into CARGO (CODIG_CARGO, DESCR_CARGO) values (1, 'AGENTE ADMINISTRATIVO')");
+            utils.execParam("insert into SERVIDOR (CODIG_SERVI, NOMES_SERVI, CPF_SERVI) values (1, 'MARIA DA SILVA', '11144477735')");
+            utils.execParam("insert into SERVI_VINCU (CODIG_VINCU, CODIG_SERVI, CODIG_EMPRE, CODIG_SETOR, SECAO_SERVI, CODIG_CARGO, SITUA_SERVI, DTADM_SERVI) " +
+                "values ('000001', 1, 1, 1, 1, 1, '1', @p0)", new DateTime(2010, 3, 1));
+        }
+
+        /// <summary>Answers the modal windows a step opens: resposta gets each one first (true: handled),
+        /// the others are closed with OK as Dialogos does; the texts of message boxes are recorded.</summary>
+        private sealed class Responde : IDisposable
+        {
+            private readonly Timer timer = new Timer { Interval = 100 };
+            public string Mensagens = "";
+
+            public Responde(Func<Form, bool> resposta)
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms)
+                    {
+                        if (!f.Modal || !f.Visible) continue;
+                        timer.Stop();
+                        try
+                        {
+                            System.Reflection.FieldInfo texto = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                            if (texto != null)
+                                Mensagens += texto.GetValue(f) + "\n";
+                            if (texto != null || !resposta(f))
+                                f.DialogResult = DialogResult.OK;
+                        }
+                        finally { timer.Start(); }
+                        break;
+                    }
+                };
+                timer.Start();
+            }
+
+            public void Dispose()
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+        }
+
+        /// <summary>Answers Mono's open/save file dialog (CommonDialog+DialogForm) with the file caminho, as a user types it and clicks the button.</summary>
+        private static bool arquivo(Form f, string caminho)
+        {
+            System.Reflection.BindingFlags bf = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            System.Reflection.FieldInfo dono = f.GetType().GetField("owner", bf);
+            FileDialog dlg = dono == null ? null : dono.GetValue(f) as FileDialog;
+            if (dlg == null)
+                return false;
+            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", bf).GetValue(dlg)).Text = caminho;
+            ((Button)typeof(FileDialog).GetField("openSaveButton", bf).GetValue(dlg)).PerformClick();
+            return true;
+        }
+
+        private static T controle<T>(Form frm, string nome) where T : Control
+        {
+            return (T)frm.Controls.Find(nome, true)[0];
+        }
+
+        [Fact]
+        public void Convenios_ConveniadoDeTextoEPlanilhaSalvos_ListaMostraOsDeDesconto()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                conecta();
+                try
+                {
+                    using (var dlg = new Dialogos())
+                    {
+                        using (frmConveniad frm = new frmConveniad())
+                        {
+                            frm.Show();
+                            Application.DoEvents();
+                            frm.BtnNovoClick(null, null);
+                            texto(frm, "edtNome", "SINDICATO DOS SERVIDORES");
+                            texto(frm, "edtTipConv", "1");
+                            texto(frm, "edtTipIdent", "1");
+                            texto(frm, "edtCampID", "1-8");
+                            texto(frm, "edtCampVlr", "9-18");
+                            salvar(frm);
+                        }
+                        File.WriteAllText("/tmp/consig_msgs.txt", dlg.Mensagens);
+                        Assert.Equal("SINDICATO DOS SERVIDORES", valor("select DESCR_CONVE from CONVENIADO where CAMPO_IDENT_CONVE = '1-8'"));
+
+                        using (frmCadConvExcel frm = new frmCadConvExcel())
+                        {
+                            frm.Show();
+                            Application.DoEvents();
+                            frm.BtnNovoClick(null, null);
+                            texto(frm, "edtNome", "BANCO CONSIGNADO");
+                            texto(frm, "edtTipIdent", "2");
+                            texto(frm, "edtPlanilha", "Plan1");
+                            texto(frm, "edtColChave", "CPF");
+                            texto(frm, "edtColValor", "PARCELA");
+                            salvar(frm);
+                        }
+                        Assert.Equal("CPF", valor("select COLCH_CONVE from CONVENEXCEL where DESCR_CONVE = 'BANCO CONSIGNADO'"));
+
+                        using (frmConven frm = new frmConven(false, null, 0))
+                        {
+                            frm.Show();
+                            Application.DoEvents();
+                            DataGridView lista = (DataGridView)frm.Controls.Find("listConv", true)[0];
+                            Assert.Equal(1, lista.Rows.Count);
+                            Assert.Equal("SINDICATO DOS SERVIDORES", lista.Rows[0].Cells["DESCR_CONVE"].Value.ToString());
+                        }
+                    }
+                }
+                finally { infoBD.Conn.Close(); }
+            }
+        }
+
+        /// <summary>Answers the period dialog with April 2014, a lookup with its first row, and keeps the text of a report preview.</summary>
+        private static bool periodoAbril(Form f, ref string relat)
+        {
+            if (f is frmPeriodo)
+            {
+                controle<Control>(f, "edtData1").Text = "01/04/2014";
+                controle<Control>(f, "edtData2").Text = "30/04/2014";
+                return false;
+            }
+            if (f is frmConsulta)
+            {
+                Dialogos.Chama(f, "btnOk_Click", null, EventArgs.Empty);
+                return true;
+            }
+            if (f is frmVisReport)
+                relat += controle<Control>(f, "edtTexto").Text;
+            return false;
+        }
+
+        [Fact]
+        public void Diarias_SetorEmitenteEPortariaSalvos_RelatoriosPorPeriodoEFuncionarioSomamQtdeVezesValor()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                conecta();
+                try
+                {
+                    servidor();
+                    config();
+                    using (var dlg = new Dialogos())
+                    {
+                        using (frmCadUODiaria frm = new frmCadUODiaria())
+                        {
+                            frm.Show();
+                            Application.DoEvents();
+                            frm.BtnNovoClick(null, null);
+                            texto(frm, "edtCodSecret", "1");
+                            texto(frm, "edtNome", "SETOR DE DIARIAS");
+                            salvar(frm);
+                        }
+                        Assert.Equal("SETOR DE DIARIAS", valor("select DESCR_UO from UO_DIARIA where SECRE_UO = 1 and CODIG_UO <> 1"));
+                        Assert.Equal("SECRETARIA DE ADMINISTRACAO", valor("select DESCR_UO from UO_DIARIA where CODIG_UO = 1"));
+
+                        using (frmPortaria frm = new frmPortaria())
+                        {
+                            frm.Show();
+                            Application.DoEvents();
+                            frm.BtnNovoClick(null, null);
+                            texto(frm, "edtExercicio", "2014");
+                            texto(frm, "edtVincul", "000001");
+                            texto(frm, "edtData", "10/04/2014");
+                            texto(frm, "edtInicio", "14/04/2014");
+                            texto(frm, "edtFinal", "16/04/2014");
+                            texto(frm, "edtValor", "120,00");
+                            texto(frm, "edtQuant", "3");
+                            texto(frm, "edtDestino", "BELEM");
+                            texto(frm, "edtHist1", "REUNIAO NA CAPITAL");
+                            salvar(frm);
+                        }
+                        File.WriteAllText("/tmp/consig_msgs.txt", dlg.Mensagens);
+                        Assert.Equal("BELEM", valor("select DESTI_PORTA from PORTARIA where CODIG_VINCU = '000001' and EXERC_PORTA = '2014'"));
+                    }
+
+                    string relat = "";
+                    using (new Responde(f => periodoAbril(f, ref relat)))
+                        new Relatorio().relDiarPer(false);
+                    Assert.Contains("MARIA DA SILVA", relat);
+                    Assert.Contains("360,00", relat);
+
+                    relat = "";
+                    using (new Responde(f => periodoAbril(f, ref relat)))
+                        new Relatorio().relDiarFunc();
+                    Assert.Contains("BELEM", relat);
+                    Assert.Contains("360,00", relat);
+
+                    // Relatórios > Diárias para o portal: the period's portarias in relacaoDiariasPortal.pdf
+                    string pdf = Path.Combine(Path.GetTempPath(), "relacaoDiariasPortal.pdf");
+                    File.Delete(pdf);
+                    using (var r = new Responde(f => arquivo(f, pdf) || periodoAbril(f, ref relat)))
+                        Dialogos.Chama(infoBD.frmPrin, "menDiarPortal_Click", null, EventArgs.Empty);
+                    Assert.Contains("MARIA DA SILVA", textoPdf(pdf));
+                }
+                finally
+                {
+                    File.Delete(Path.Combine(Application.StartupPath, "configura.xml"));
+                    infoBD.Conn.Close();
+                }
+            }
+        }
+
+        [Fact]
+        public void Diarias_ImportaDoAplicativo_SubstituiOExercicioEAvisaOCpfNaoEncontrado()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                conecta();
+                try
+                {
+                    servidor();
+                    utils.execParam("insert into PORTARIA (CODIG_PORTA, EXERC_PORTA, CODIG_VINCU, DESTI_PORTA) values (90, '2013', '000001', 'ANTIGA')");
+                    // the travel app's export: a DataSet written with an unquoted declaration
+                    string xml = Path.Combine(Path.GetTempPath(), "diarias.xml");
+                    File.WriteAllText(xml, "<?xml version=1.0 standalone=yes?>\n<NewDataSet>" +
+                        "<Table><IDENT_FOLHA>1</IDENT_FOLHA><EXERC_PORTA>2013</EXERC_PORTA><NRPOR_PORTA>7</NRPOR_PORTA><DOCUM_FAVOR>111.444.777-35</DOCUM_FAVOR>" +
+                        "<DATAS_PORTA>2013-05-02T00:00:00</DATAS_PORTA><VALOR_PORTA>150</VALOR_PORTA><QUANT_PORTA>2</QUANT_PORTA><DESTI_PORTA>SANTARÉM</DESTI_PORTA>" +
+                        "<HIST1_PORTA>CURSO</HIST1_PORTA><HIST2_PORTA></HIST2_PORTA><INICI_PORTA>2013-05-06T00:00:00</INICI_PORTA><FINAL_PORTA>2013-05-07T00:00:00</FINAL_PORTA></Table>" +
+                        "<Table><IDENT_FOLHA>1</IDENT_FOLHA><EXERC_PORTA>2013</EXERC_PORTA><NRPOR_PORTA>8</NRPOR_PORTA><DOCUM_FAVOR>999.888.777-66</DOCUM_FAVOR>" +
+                        "<DATAS_PORTA>2013-05-02T00:00:00</DATAS_PORTA><VALOR_PORTA>150</VALOR_PORTA><QUANT_PORTA>1</QUANT_PORTA><DESTI_PORTA>MARABA</DESTI_PORTA>" +
+                        "<HIST1_PORTA>CURSO</HIST1_PORTA><HIST2_PORTA></HIST2_PORTA><INICI_PORTA>2013-05-06T00:00:00</INICI_PORTA><FINAL_PORTA>2013-05-06T00:00:00</FINAL_PORTA></Table></NewDataSet>",
+                        System.Text.Encoding.UTF8);
+                    using (var r = new Responde(f => arquivo(f, xml)))
+                    {
+                        Dialogos.Chama(infoBD.frmPrin, "importarDoAplicativoDeDiáriasToolStripMenuItem_Click", null, EventArgs.Empty);
+                        Assert.Contains("O CPF: 99988877766 não foi encontrado", r.Mensagens);
+                        Assert.Contains("Foi incluída 1 diária", r.Mensagens);
+                    }
+                    Assert.Equal("1", valor("select count(*) from PORTARIA where EXERC_PORTA = '2013'"));
+                    Assert.Equal("SANTAREM|000001|1", valor("select DESTI_PORTA || '|' || CODIG_VINCU || '|' || FUNCI_PORTA from PORTARIA where CODIG_PORTA = 7 and EXERC_PORTA = '2013'"));
+                }
+                finally { infoBD.Conn.Close(); }
+            }
+        }
+
+        /// <summary>The folder the local FTP server (vsftpd, started by .ci/run) serves as the card provider's FTP.</summary>
+        private const string DirFtpAlgor = "/srv/algorix";
+
+        [Fact]
+        public void CartaoWeb_SincronizaDoFtp_MontaABaseDoAnoERelatoriosPorFornecedorEFuncionario()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                conecta();
+                string cfg = config();
+                string dirFtp = CartaoWeb.getDiretFTP();
+                string[] csvs = { "WEBCARD_CLIENTES.csv", "WEBCARD_LOJAS.csv", "WEBCARD_CONVENIOS.csv", "WEBCARD_COMPRAS_20140415.csv" };
+                try
+                {
+                    servidor();
+                    // an institution with the card agreement 1
+                    utils.execParam("update INSTITUICAO set CNPJ_INSTI = '22938658000181'");
+                    Empresa.CnpjPrinc = "";
+                    frmPrincipal.carrDadInsti("");
+                    File.WriteAllText(cfg, "<configura><config><Banco>FIREBIRD</Banco><TpImpres>1</TpImpres><FTP_ALGOR>ftp://localhost:2121/</FTP_ALGOR>" +
+                        "<FTP_ALGOR_USER>algorix</FTP_ALGOR_USER><FTP_ALGOR_SENHA>" + Funcao.getEncript("algorix") + "</FTP_ALGOR_SENHA></config></configura>");
+                    // the empty Firebird base the yearly card base is copied from, as the update loader stores it
+                    string vazio = BaseFirebird.NovaBase();
+                    infoBD.gravAtual(File.ReadAllBytes(vazio), "VAZIO_2_5.GDB", "", new FileInfo(vazio).Length.ToString(), true);
+
+                    File.WriteAllText(Path.Combine(DirFtpAlgor, csvs[0]), "Seq;Cartao;CPF;Nome;Conta;Convenio;Limite Total;Saldo Dev Total;Saldo Dev Mes;Situacao\n" +
+                        "1;6061000000000011;11144477735;MARIA DA SILVA;501;1;1000,00;350,00;120,00;0\n999999;;;;;;;;;\n");
+                    File.WriteAllText(Path.Combine(DirFtpAlgor, csvs[1]), "Seq;Codigo;CNPJ;Nome Loja\n1;77;11444777000161;FARMACIA CENTRAL\n999999;;;\n");
+                    File.WriteAllText(Path.Combine(DirFtpAlgor, csvs[2]), "Seq;Codigo;CNPJ;Razao Social\n1;1;22938658000181;PREFEITURA\n999999;;;\n");
+                    File.WriteAllText(Path.Combine(DirFtpAlgor, csvs[3]), "Seq;Id;Conta;Loja;Cartao;Valor Total;Parcelas;Valor Parcelas\n" +
+                        "1;9001;501;77;6061000000000011;240,00;2;120,00\n999999;;;;;;;\n");
+
+                    // Utilitários > Testar conexão com os FTPs Algorix
+                    using (var dlg = new Dialogos())
+                    {
+                        Dialogos.Chama(infoBD.frmPrin, "menTestFTPsAlgor_Click", null, EventArgs.Empty);
+                        Assert.Contains("O sistema está com acesso ao FTPs da Algorix!", dlg.Mensagens);
+                    }
+
+                    // the synchronisation: download, then the yearly base WC2014.FDB
+                    using (new Dialogos())
+                        RelWebCard.escServWC(Empresa.CnpjPrinc, false, false, false);
+                    foreach (string csv in csvs)
+                        Assert.True(File.Exists(Path.Combine(dirFtp, csv)), csv);
+                    Assert.Contains("baixado com sucesso", File.ReadAllText(Path.Combine(dirFtp, "LogRPM_FTP.log"), System.Text.Encoding.Default));
+
+                    string relat = "";
+                    using (new Responde(f =>
+                    {
+                        if (f is frmInputBox) controle<Control>(f, "edtText").Text = "04/2014";
+                        if (f is frmVisReport) relat += controle<Control>(f, "edtTexto").Text;
+                        return false;
+                    }))
+                        Dialogos.Chama(infoBD.frmPrin, "MenWCTotForn2Click", null, EventArgs.Empty);
+                    Assert.Contains("FARMACIA CENTRAL", relat);
+                    Assert.Contains("MARIA DA SILVA", relat);
+                    Assert.Contains("240,00", relat);
+
+                    relat = "";
+                    using (new Responde(f => { if (f is frmVisReport) relat += controle<Control>(f, "edtTexto").Text; return false; }))
+                    using (frmRelWCTotFunc frm = new frmRelWCTotFunc())
+                    {
+                        frm.Show();
+                        Application.DoEvents();
+                        frm.edtMatricula.Text = "000001";
+                        frm.rbAut_Fech.Checked = true;
+                        frm.edtCompet.Text = "04/2014";
+                        Dialogos.Chama(frm, "btnOk_Click", null, EventArgs.Empty);
+                    }
+                    Assert.Contains("FARMACIA CENTRAL", relat);
+                    Assert.Contains("120,00", relat);
+                }
+                finally
+                {
+                    foreach (string csv in csvs)
+                        File.Delete(Path.Combine(DirFtpAlgor, csv));
+                    if (Directory.Exists(dirFtp))
+                        Directory.Delete(dirFtp, true);
+                    File.Delete(cfg);
+                    infoBD.Conn.Close();
+                }
+            }
+        }
+    }
+}
