@@ -35,7 +35,10 @@ namespace Folha.Tests
                 baseConv = path;
             }
             else
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-BR");
                 BaseFirebird.Conecta(baseConv);
+            }
             infoBD.ObjConexao.NivUsuar = 6;
             frmPrincipal.BloqAltUs = false;
             if (infoBD.frmPrin == null)
@@ -43,10 +46,11 @@ namespace Folha.Tests
         }
 
         /// <summary>The settings file the program keeps beside its exe (read by the reports), for the length of a test.</summary>
-        private static string config()
+        private static string config(string extras = "")
         {
             string cfg = Path.Combine(Application.StartupPath, "configura.xml");
-            File.WriteAllText(cfg, "<configura><config><Banco>FIREBIRD</Banco><TpImpres>1</TpImpres></config></configura>");
+            string xml = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "configura.xml"));
+            File.WriteAllText(cfg, xml.Replace("</config>", "<TpImpres>1</TpImpres>" + extras + "</config>"));
             return cfg;
         }
 
@@ -337,7 +341,8 @@ namespace Folha.Tests
             lock (BaseFirebird.Trava)
             {
                 conecta();
-                string cfg = config();
+                string cfg = config("<FTP_ALGOR>ftp://localhost:2121/</FTP_ALGOR><FTP_ALGOR_USER>algorix</FTP_ALGOR_USER><FTP_ALGOR_SENHA>" +
+                    Funcao.getEncript("algorix") + "</FTP_ALGOR_SENHA>");
                 string dirFtp = CartaoWeb.getDiretFTP();
                 string[] csvs = { "WEBCARD_CLIENTES.csv", "WEBCARD_LOJAS.csv", "WEBCARD_CONVENIOS.csv", "WEBCARD_COMPRAS_20140415.csv" };
                 try
@@ -347,8 +352,6 @@ namespace Folha.Tests
                     utils.execParam("update INSTITUICAO set CNPJ_INSTI = '22938658000181'");
                     Empresa.CnpjPrinc = "";
                     frmPrincipal.carrDadInsti("");
-                    File.WriteAllText(cfg, "<configura><config><Banco>FIREBIRD</Banco><TpImpres>1</TpImpres><FTP_ALGOR>ftp://localhost:2121/</FTP_ALGOR>" +
-                        "<FTP_ALGOR_USER>algorix</FTP_ALGOR_USER><FTP_ALGOR_SENHA>" + Funcao.getEncript("algorix") + "</FTP_ALGOR_SENHA></config></configura>");
                     // the empty Firebird base the yearly card base is copied from, as the update loader stores it
                     string vazio = BaseFirebird.NovaBase();
                     infoBD.gravAtual(File.ReadAllBytes(vazio), "VAZIO_2_5.GDB", "", new FileInfo(vazio).Length.ToString(), true);
@@ -372,7 +375,10 @@ namespace Folha.Tests
                         RelWebCard.escServWC(Empresa.CnpjPrinc, false, false, false);
                     foreach (string csv in csvs)
                         Assert.True(File.Exists(Path.Combine(dirFtp, csv)), csv);
-                    Assert.Contains("baixado com sucesso", File.ReadAllText(Path.Combine(dirFtp, "LogRPM_FTP.log"), System.Text.Encoding.Default));
+                    // the log of the run: each file downloaded, the agreement's card list sent to the web
+                    string log = File.ReadAllText(Path.Combine(dirFtp, "LogRPM_FTP.log"), System.Text.Encoding.Default);
+                    Assert.Contains("Arquivo: WEBCARD_CLIENTES.csv baixado com sucesso!", log);
+                    Assert.Contains("Arquivo do CNPJ: 22938658000181 enviado com sucesso.", log);
 
                     string relat = "";
                     using (new Responde(f =>

@@ -851,7 +851,8 @@ namespace Folha.classes
                 else
                 {
                     frmCons.listaCons.Columns[i].HeaderText = aux.Display;
-                    frmCons.listaCons.Columns[i].Width = aux.Tamanho;
+                    // a width under the minimum (0 for the hidden columns) counts as the minimum, as in .NET
+                    frmCons.listaCons.Columns[i].Width = Math.Max(aux.Tamanho, frmCons.listaCons.Columns[i].MinimumWidth);
                     if (aux.Alinham != Tipos.Align.left)
                     {
                         switch (aux.Alinham)
