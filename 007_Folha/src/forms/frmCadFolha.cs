@@ -120,6 +120,13 @@ namespace Folha.forms
                 cancel = true;
                 return;
             }
+            // the licence: a payroll only of a competence the system is released for
+            if (!frmPrincipal.CptAutoriz(cpt.Insert(2, "/"), true))
+            {
+                edtCompet.Focus();
+                cancel = true;
+                return;
+            }
             if (!Funcao.valData(edtData.Text))
             {
                 Funcao.msgErroSimpl("Data da folha inválida!");
