@@ -646,7 +646,8 @@ namespace comum
             return valor;
         }
 
-        /// <summary>Grava a tabela numa página HTML; devolve nomArq, ou "ID001" e o erro quando não consegue gravar.</summary>
+        /// <summary>Grava a tabela numa página HTML (os valores vão como estão: quem chama já põe "&amp;nbsp;" nas
+        /// células vazias); devolve nomArq, ou "ID001" e o erro quando não consegue gravar.</summary>
         public static string getHTMLTbl(DataTable tbl, string nomArq)
         {
             try
@@ -665,7 +666,7 @@ namespace comum
                         if (reg.RowState == DataRowState.Deleted) continue;
                         sw.Write("<tr>");
                         for (int c = 0; c < tbl.Columns.Count; c++)
-                            sw.Write("<td>" + WebUtility.HtmlEncode(reg[c].ToString()) + "</td>");
+                            sw.Write("<td>" + reg[c].ToString() + "</td>");
                         sw.WriteLine("</tr>");
                     }
                     sw.WriteLine("</table></body></html>");

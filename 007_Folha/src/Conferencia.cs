@@ -127,8 +127,8 @@ namespace Folha
 				" order by S.NOMES_SERVI, X.INICI_MATER", dtIni, dtFim);
 			fmtDatas(tbl, "INICI_MATER", "FINAL_MATER", "DATA_APEND");
 			ColReport[] cols = { col("CODIG_VINCU", "Matricula", 10, 'L', false), col("NOMES_SERVI", "Nome", 28, 'L', false),
-				col("DESCR_TIPAF", "Afastamento", 16, 'L', false), col("INICI_MATER", "Inicio", 10, 'L', false),
-				col("FINAL_MATER", "Fim", 10, 'L', false) };
+				col("DESCR_TIPAF", "Afastamento", 16, 'L', false), col("INICI_MATER", "Inicio", 11, 'L', false),
+				col("FINAL_MATER", "Fim", 11, 'L', false) };
 			imprime(titulo, "Periodo: " + dtIni.ToString("dd/MM/yyyy") + " a " + dtFim.ToString("dd/MM/yyyy"), tbl, cols, null, null, grafico);
 			tbl.Dispose();
 		}
@@ -246,7 +246,7 @@ namespace Folha
 				(Empresa.WherUsuar.Equals("") ? "" : " and " + Empresa.WherUsuar) + " order by S.NOMES_SERVI, X.INICI_ATEST", dtIni, dtFim);
 			fmtDatas(tbl, "INICI_ATEST", "FINAL_ATEST");
 			ColReport[] cols = { col("CODIG_VINCU", "Matricula", 10, 'L', false), col("NOMES_SERVI", "Nome", 26, 'L', false),
-				col("INICI_ATEST", "Inicio", 10, 'L', false), col("FINAL_ATEST", "Fim", 10, 'L', false),
+				col("INICI_ATEST", "Inicio", 11, 'L', false), col("FINAL_ATEST", "Fim", 11, 'L', false),
 				col("CID_ATEST", "CID", 6, 'L', false), col("MEDIC_ATEST", "Medico", 12, 'L', false) };
 			imprime("RELACAO DE ATESTADOS", "Periodo: " + dtIni.ToString("dd/MM/yyyy") + " a " + dtFim.ToString("dd/MM/yyyy"), tbl, cols, null, null, true);
 			tbl.Dispose();
@@ -314,7 +314,7 @@ namespace Folha
 				(Empresa.WherUsuar.Equals("") ? "" : " and " + Empresa.WherUsuar) + " order by X.DATA_RESCI, S.NOMES_SERVI", dtIni, dtFim);
 			fmtDatas(tbl, "DATA_RESCI");
 			ColReport[] cols = { col("CODIG_VINCU", "Matricula", 10, 'L', false), col("NOMES_SERVI", "Nome", 27, 'L', false),
-				col("DATA_RESCI", "Data", 10, 'L', false), col("DESCR_DESLIG", "Motivo", 18, 'L', false), col("ULTRM_RESCI", "Ult.Remun.", 11, 'R', true) };
+				col("DATA_RESCI", "Data", 11, 'L', false), col("DESCR_DESLIG", "Motivo", 18, 'L', false), col("ULTRM_RESCI", "Ult.Remun.", 11, 'R', true) };
 			imprime("RELACAO DE RESCISOES", "Periodo: " + dtIni.ToString("dd/MM/yyyy") + " a " + dtFim.ToString("dd/MM/yyyy"), tbl, cols, null, null, true);
 			tbl.Dispose();
 		}

@@ -1551,11 +1551,8 @@ namespace Folha
                     }
                     if (!erro)
                     {
-                        // The stream returned here already holds the template, and writing the
-                        // bytes again appends a second copy at the current position. When
-                        // getfsWord failed, fs is null and this line throws into the outer catch.
+                        // The stream returned here already holds the template.
                         fs = getfsWord(ref txt2, txt);
-                        fs.Write(ModelDc.CodBinario, 0, ModelDc.CodBinario.Length);
                     }
                 }
                 else
@@ -1565,7 +1562,6 @@ namespace Folha
                     {
                         txt = Funcao.getDirArq(txt) + "\\MalaDiretaN.xls";
                         fs = getfsWord(ref txt2, txt);
-                        fs.Write(ModelDc.CodBinario, 0, ModelDc.CodBinario.Length);
                     }
                     else
                     {
@@ -1607,7 +1603,6 @@ namespace Folha
                         txt = Funcao.getDirArq(txt) + "\\MalaDiretaN.xls";
                         classes.utils.inicParada("Aguarde, abrindo o Word...");
                         fs = getfsWord(ref txt2, txt);
-                        fs.Write(ModelDc.CodBinario, 0, ModelDc.CodBinario.Length);
                         classes.utils.finalParada();
                         DateTime dth = DateTime.Now;
                         String competencia = dth.ToString("MM/yyyy");
