@@ -64,18 +64,13 @@ namespace Folha.Tests
             {
                 string path = BaseFirebird.NovaBase();
                 BaseFirebird.Conecta(path);
-                string tblInic = Path.Combine(Application.StartupPath, "TblIniciais.xml");
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TblIniciais.xml"), tblInic, true);
-                try
+                using (new Dialogos())
                 {
-                    using (new Dialogos())
-                    {
-                        string opc = "";
-                        infoBD.atuaBD(0, new Configuracao().ExecBco);
-                        infoBD.execTblInic(ref opc);
-                    }
+                    string opc = "";
+                    infoBD.atuaBD(0, new Configuracao().ExecBco);
+                    File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TblIniciais.xml"), Path.Combine(Application.StartupPath, "TblIniciais.xml"), true);
+                    infoBD.execTblInic(ref opc);
                 }
-                finally { File.Delete(tblInic); }
                 baseCad = path;
             }
             else
@@ -278,6 +273,46 @@ namespace Folha.Tests
                         salvar(frm);
                         Assert.Equal("JOSE DA SILVA|" + uo + "|" + cargo, valor("select S.NOMES_SERVI || '|' || SV.CODIG_EMPRE || '|' || SV.CODIG_CARGO" +
                             " from SERVIDOR S join SERVI_VINCU SV on SV.CODIG_SERVI = S.CODIG_SERVI where S.CPF_SERVI = '52998224725'"));
+                    }
+                }
+                finally { infoBD.Conn.Close(); }
+            }
+        }
+
+        /// <summary>Novo, description, Salvar on a register; the row read back by its key and description.</summary>
+        private static void salvaELe(frmCadastro frm, string descr, Action<frmCadastro> preenche = null)
+        {
+            string tab = frm.Objeto.Campos[0].NomTable, chave = frm.Objeto.Campos[0].NomField;
+            string cpo = "";
+            string cod = cadastra(frm, descr, f =>
+            {
+                cpo = ((Componentes.SYRELIN.Bases.Controle.JalvoTix)f.cpoDescr).DataField.NomField;
+                if (preenche != null)
+                    preenche(f);
+            });
+            Assert.Equal(descr, valor("select " + cpo + " from " + tab + " where " + chave + " = '" + cod + "'"));
+        }
+
+        [Fact]
+        public void CadastrosSimples_VinculoCargoNivelHistoricoEspecialidadeAvaliacaoModalidadeProjeto_SalvamPeloSalvar()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                conecta();
+                try
+                {
+                    using (var dlg = new Dialogos())
+                    {
+                        salvaELe(new frmSetor(), "CONTRATADO");
+                        salvaELe(new frmCargo(null), "PROFESSOR");
+                        salvaELe(new frmNivel(0), "NIVEL I", f => texto(f, "edtValorNivel", "1500,50"));
+                        Assert.Equal("1500,5", valor("select VALOR_NIVEL from NIVEL where DESCR_NIVEL = 'NIVEL I'"));
+                        salvaELe(new frmHistorico(), "PAGAMENTO DE DIARIAS");
+                        salvaELe(new frmEspecialidade(), "MESTRADO");
+                        salvaELe(new frmTpAval(), "DESEMPENHO ANUAL");
+                        salvaELe(new frmModTrabalho(), "TELETRABALHO");
+                        salvaELe(new frmCadProjAtiv(null), "MANUTENCAO DA EDUCACAO", f => texto(f, "edtCodigo", "2001"));
+                        Assert.Equal("", dlg.Mensagens);
                     }
                 }
                 finally { infoBD.Conn.Close(); }

@@ -64,6 +64,9 @@ namespace Folha.forms
             chBxEhVincPrinc.DataField = servivincul.EhVincPrinc;
             chBxProfCD.DataField = servivincul.ProfCD;
             chBxAposEspec.DataField = servivincul.AposEspec;
+            // Attached here: a new bond (tpInserir) runs Novo when the form shows, before its own Shown handler.
+            BefCcNov += new frmCadastro.BefCcNovEventHandler(antClicNov);
+            BefCcSalv += new frmCadastro.BefCcSalvEventHandler(antClicSalv);
         }
 
         private void antInserir()
@@ -106,8 +109,6 @@ namespace Folha.forms
             btnNivel.IndxCpoDescRet = 1;
             btnNivel.CpoCodigo = edtNivel;
             btnNivel.CpoDescricao = edtDescNivel;
-            BefCcNov += new frmCadastro.BefCcNovEventHandler(antClicNov);
-            BefCcSalv += new frmCadastro.BefCcSalvEventHandler(antClicSalv);
             btnCpoExtra.Enabled = !Funcao.chavNula(servivincul);
         }
 
