@@ -24,8 +24,7 @@ namespace System.Security.Cryptography.X509Certificates
                 foreach (X509Certificate2 cert in certificates)
                     lista.Items.Add(new ListViewItem(new string[] { cert.GetNameInfo(X509NameType.SimpleName, false),
                         cert.GetNameInfo(X509NameType.SimpleName, true), cert.NotAfter.ToString("dd/MM/yyyy") }) { Tag = cert });
-                if (lista.Items.Count > 0)
-                    lista.Items[0].Selected = true;
+                frm.Load += (s, e) => { if (lista.Items.Count > 0) lista.Items[0].Selected = true; };
                 Panel rodape = new Panel { Dock = DockStyle.Bottom, Height = 36 };
                 Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Left = 460, Top = 6 };
                 Button canc = new Button { Text = "Cancelar", DialogResult = DialogResult.Cancel, Left = 545, Top = 6 };

@@ -59,7 +59,7 @@ namespace Folha.Tests
         {
             lock (BaseFirebird.Trava)
             {
-                LegaisDados.NovaBaseComServidores();
+                LegaisDados.Abre();
                 string dir = Application.StartupPath + "\\Dados\\ESocial\\" + LegaisDados.Cnpj;
                 if (Directory.Exists(dir)) Directory.Delete(dir, true);
                 try
@@ -94,7 +94,7 @@ namespace Folha.Tests
                     Assert.Contains("<envioLoteEventos grupo=\"2\">", envio);
                     Assert.Equal(2, envio.Split(new[] { "<evtAdmissao Id=\"ID1112223330000002" }, StringSplitOptions.None).Length - 1);
                     Assert.Contains("<cpfTrab>52998224725</cpfTrab>", envio);
-                    Assert.Equal("_1_ EM PROC.", vlr("select RECIB_ESOCI from SERVI_VINCU where CODIG_VINCU = '1'"));
+                    Assert.Equal("_1_ EM PROC.", vlr("select RECIB_ESOCI from SERVI_VINCU where CODIG_VINCU = '" + LegaisDados.Matric[0] + "'"));
                     Assert.Equal("1", vlr("select SITUA_ESOCI from ESOCIAL where CODIG_ESOCI = 1"));
 
                     // the batch table reaches AssinadorXML whole (its XML keeps the quotes)
@@ -118,8 +118,8 @@ namespace Folha.Tests
 
                     // Folha reads the returns when the screen opens again: receipts in the bonds and the batch
                     abreTela().Dispose();
-                    Assert.StartsWith("1.1.", vlr("select RECIB_ESOCI from SERVI_VINCU where CODIG_VINCU = '1'"));
-                    Assert.StartsWith("1.1.", vlr("select RECIB_ESOCI from SERVI_VINCU where CODIG_VINCU = '2'"));
+                    Assert.StartsWith("1.1.", vlr("select RECIB_ESOCI from SERVI_VINCU where CODIG_VINCU = '" + LegaisDados.Matric[0] + "'"));
+                    Assert.StartsWith("1.1.", vlr("select RECIB_ESOCI from SERVI_VINCU where CODIG_VINCU = '" + LegaisDados.Matric[1] + "'"));
                     Assert.Equal("2", vlr("select SITUA_ESOCI from ESOCIAL where CODIG_ESOCI = 1"));
                     Assert.Equal("OK em 02/02", vlr("select RECIB_ESOCI from ESOCIAL where CODIG_ESOCI = 1"));
                 }
