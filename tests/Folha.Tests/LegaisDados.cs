@@ -1,4 +1,7 @@
+using System;
 using System.IO;
+using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Componentes.SYRELIN.Bases;
 using Folha.classes;
@@ -42,6 +45,44 @@ namespace Folha.Tests
             for (int i = 0; i < cpos.Length; i += 2)
                 obj.fieldByName((string)cpos[i]).Value = cpos[i + 1];
             if (existe) obj.alterar(); else obj.inserir();
+        }
+    }
+
+    /// <summary>
+    /// Answers the modal windows of a step as a user would: a question is answered Yes unless its text matches
+    /// <c>nao</c>, other message boxes OK; a program window is handed to <c>Trata</c> (which answers it and returns
+    /// true) or closed with OK. Records the texts.
+    /// </summary>
+    public sealed class Atendente : IDisposable
+    {
+        private readonly Timer timer = new Timer { Interval = 100 };
+        public string Mensagens = "";
+        public Func<Form, bool> Trata;
+
+        public Atendente(string nao = null)
+        {
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (!f.Modal) continue;
+                    FieldInfo texto = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    if (texto == null && Trata != null && Trata(f)) break;
+                    string txt = texto != null ? (string)texto.GetValue(f) : f.Text;
+                    Mensagens += txt + "\n";
+                    FieldInfo botoes = f.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance);
+                    bool pergunta = botoes != null && botoes.GetValue(f).ToString().StartsWith("YesNo");
+                    f.DialogResult = !pergunta ? DialogResult.OK : (nao != null && Regex.IsMatch(txt, nao) ? DialogResult.No : DialogResult.Yes);
+                    break;
+                }
+            };
+            timer.Start();
+        }
+
+        public void Dispose()
+        {
+            timer.Stop();
+            timer.Dispose();
         }
     }
 }

@@ -11,7 +11,8 @@ namespace Folha.forms
     /// <summary>
     /// Remittance of the PASEP registrations to Banco do Brasil: the active employees without
     /// PASEP go to a fixed-width ASCII file with the agreement data (ConvenBB type 1, kept in
-    /// frmPasepConf) and the next remittance number. The person records (type "20") hold the name
+    /// frmPasepConf) and the next remittance number, in records of 150 characters (header "01", one
+    /// "20" per person, trailer "99"). The person records (type "20") hold the name
     /// at positions 18-67 and the CPF at 68-78, the positions frmPasepRetorn reads back from the
     /// bank's return file.
     /// </summary>
@@ -63,19 +64,19 @@ namespace Folha.forms
             int seq = 1;
             using (StreamWriter arq = new StreamWriter(edtArquivo.Text, false, Encoding.ASCII))
             {
-                arq.WriteLine("01" + campo("FPSFP056", 8) + num(conv.Convenio.Value.ToString(), 20) + num(conv.Agencia.Value.ToString(), 10) +
-                              num(remessa.ToString(), 6) + DateTime.Now.ToString("ddMMyyyy") + campo(Empresa.Nome, 50) + num(Empresa.Cnpj, 14));
+                arq.WriteLine(campo("01" + campo("FPSFP056", 8) + num(conv.Convenio.Value.ToString(), 20) + num(conv.Agencia.Value.ToString(), 10) +
+                              num(remessa.ToString(), 6) + DateTime.Now.ToString("ddMMyyyy") + campo(Empresa.Nome, 50) + num(Empresa.Cnpj, 14), 150));
                 foreach (DataRow dr in FTbl.Rows)
                 {
                     seq++;
                     DateTime dNasc;
                     DateTime.TryParse(dr["DTNAS_SERVI"].ToString(), out dNasc);
-                    arq.WriteLine("20" + num(seq.ToString(), 15) + campo(dr["NOMES_SERVI"].ToString(), 50) + num(dr["CPF_SERVI"].ToString(), 11) +
+                    arq.WriteLine(campo("20" + num(seq.ToString(), 15) + campo(dr["NOMES_SERVI"].ToString(), 50) + num(dr["CPF_SERVI"].ToString(), 11) +
                                   (dNasc > DateTime.MinValue ? dNasc.ToString("ddMMyyyy") : "00000000") + campo(dr["MAE_SERVI"].ToString(), 50) +
-                                  (dr["SEXO_SERVI"].ToString().Equals("2") ? "F" : "M"));
+                                  (dr["SEXO_SERVI"].ToString().Equals("2") ? "F" : "M"), 150));
                 }
                 seq++;
-                arq.WriteLine("99" + num(seq.ToString(), 15) + num(FTbl.Rows.Count.ToString(), 8));
+                arq.WriteLine(campo("99" + num(seq.ToString(), 15) + num(FTbl.Rows.Count.ToString(), 8), 150));
             }
             conv.Remessa.Value = remessa;
             conv.alterar();

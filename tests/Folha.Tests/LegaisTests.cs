@@ -1,0 +1,135 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Componentes.SYRELIN.Bases;
+using Folha.classes;
+using Folha.forms;
+using Xunit;
+
+namespace Folha.Tests
+{
+    public class LegaisTests
+    {
+        private static string vlr(string sql)
+        {
+            return infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn).Tables[0].Rows[0][0].ToString().Trim();
+        }
+
+        private static T ctl<T>(Form frm, string nome) where T : Control
+        {
+            return (T)frm.Controls.Find(nome, true)[0];
+        }
+
+        /// <summary>The bank agreement of the type as frmPasepConf/frmCtaConf save it.</summary>
+        private static void convenio(string tipo, string convenio, string agencia, string conta, string mci)
+        {
+            ConvenBB conv = new ConvenBB();
+            conv.Tipo.Value = tipo;
+            bool existe = conv.setVlrObjChave();
+            conv.Tipo.Value = tipo; conv.Convenio.Value = convenio; conv.Agencia.Value = agencia; conv.Conta.Value = conta; conv.Mci.Value = mci;
+            if (existe) conv.alterar(); else conv.inserir();
+        }
+
+        [Fact]
+        public void Pasep_RemessaDeRegistrosFixos_RetornoGravaOPasepEOLog()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                LegaisDados.Abre();
+                try
+                {
+                    new ExecBanco(infoBD.ObjConexao, ref infoBD.Conn).alterBD("update SERVIDOR set PASEP_SERVI = null where CODIG_SERVI = 2");
+                    convenio("1", "123456", "1234", "", "");
+                    string arq = Path.Combine(Path.GetTempPath(), "PASEP_" + Guid.NewGuid().ToString("N") + ".txt");
+                    using (Atendente r = new Atendente())
+                    using (frmPasepRemes frm = new frmPasepRemes())
+                    {
+                        frm.Show();
+                        Application.DoEvents();
+                        ctl<TextBox>(frm, "edtArquivo").Text = arq;
+                        Dialogos.Chama(frm, "btnOk_Click", null, EventArgs.Empty);
+                        Assert.Contains("Remessa 1 gerada", r.Mensagens);
+                    }
+                    string[] linhas = File.ReadAllLines(arq);
+                    Assert.Equal(3, linhas.Length);
+                    Assert.All(linhas, l => Assert.Equal(150, l.Length));
+                    Assert.Equal("01FPSFP056", linhas[0].Substring(0, 10));
+                    Assert.Equal("20", linhas[1].Substring(0, 2));
+                    Assert.Equal("11144477735", linhas[1].Substring(67, 11));
+                    Assert.StartsWith("99", linhas[2]);
+
+                    // the bank's return: the header FPSFP057, each person record followed by its PASEP ("25")
+                    string ret = Path.Combine(Path.GetTempPath(), "RETPASEP_" + Guid.NewGuid().ToString("N") + ".txt");
+                    File.WriteAllLines(ret, new[] { "01FPSFP057" + linhas[0].Substring(10), linhas[1],
+                        "25" + new string(' ', 76) + "17033259504" + new string(' ', 61), linhas[2] });
+                    using (new Atendente())
+                    using (frmPasepRetorn frm = new frmPasepRetorn())
+                    {
+                        frm.Show();
+                        ctl<TextBox>(frm, "edtArquivo").Text = ret;
+                        Dialogos.Chama(frm, "BtnOkClick", null, EventArgs.Empty);
+                        ListBox log = ctl<ListBox>(frm, "listLog");
+                        Assert.Contains("QUANTIDADE INCLUIDA:1", log.Items.Cast<object>().Select(o => o.ToString()));
+                    }
+                    Assert.Equal("17033259504", vlr("select PASEP_SERVI from SERVIDOR where CODIG_SERVI = 2"));
+                    Assert.Equal("1", vlr("select REMES_CONVE from CONV_BB where TIPO_CONVE = '1'"));
+                }
+                finally
+                {
+                    infoBD.Conn.Close();
+                }
+            }
+        }
+
+        [Fact]
+        public void ContaBB_RemessaMCIF460_RetornoMCIF470GravaAContaERecusas()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                LegaisDados.Abre();
+                try
+                {
+                    convenio("2", "12", "1234", "99999", "123456789");
+                    string arq = Path.Combine(Path.GetTempPath(), "CTABB_" + Guid.NewGuid().ToString("N") + ".txt");
+                    using (Atendente r = new Atendente())
+                    using (frmCtaBBRemes frm = new frmCtaBBRemes())
+                    {
+                        frm.Show();
+                        Application.DoEvents();
+                        ctl<TextBox>(frm, "edtArquivo").Text = arq;
+                        Dialogos.Chama(frm, "btnOk_Click", null, EventArgs.Empty);
+                        Assert.Contains("com 2 servidor(es)", r.Mensagens);
+                    }
+                    string[] linhas = File.ReadAllLines(arq);
+                    Assert.Equal(4, linhas.Length);
+                    Assert.All(linhas, l => Assert.Equal(150, l.Length));
+                    Assert.Equal("MCIF460", linhas[0].Substring(13, 7));
+
+                    // the bank's return MCIF470: the first opened (account at 113-124, code 000), the second refused (003)
+                    string ret = Path.Combine(Path.GetTempPath(), "RETCTA_" + Guid.NewGuid().ToString("N") + ".txt");
+                    string aberta = linhas[1].Substring(0, 112) + "000000123456" + "000" + linhas[1].Substring(127);
+                    string recusa = linhas[2].Substring(0, 124) + "003" + linhas[2].Substring(127);
+                    File.WriteAllLines(ret, new[] { linhas[0].Replace("MCIF460", "MCIF470"), aberta, recusa, linhas[3] });
+                    using (new Atendente())
+                    using (frmCtaRetorn frm = new frmCtaRetorn())
+                    {
+                        frm.Show();
+                        ctl<TextBox>(frm, "edtArquivo").Text = ret;
+                        Dialogos.Chama(frm, "BtnOkClick", null, EventArgs.Empty);
+                        string log = string.Join("\n", ctl<ListBox>(frm, "listLog").Items.Cast<object>());
+                        Assert.Contains("- CPF/CNPJ inválido", log);
+                        Assert.Contains("QUANTIDADE INCLUIDA:1", log);
+                    }
+                    string cpf = linhas[1].Substring(8, 11);
+                    Assert.Equal("123456", vlr("select CONTA_SERVI from SERVIDOR where CPF_SERVI = '" + cpf + "'"));
+                    Assert.Equal("001", vlr("select BANCO_SERVI from SERVIDOR where CPF_SERVI = '" + cpf + "'"));
+                }
+                finally
+                {
+                    infoBD.Conn.Close();
+                }
+            }
+        }
+    }
+}
