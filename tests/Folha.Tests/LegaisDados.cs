@@ -20,11 +20,14 @@ namespace Folha.Tests
         /// </summary>
         public static string Abre()
         {
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-BR");
             string path = BaseComFolha.Abre();
             grava(new Instituicao(), "CODIG_INSTI", 1, "CNAE_INSTI", "8411600", "NTJUR_INSTI", "1244", "FPAS_INSTI", "582",
                 "LOGRA_INSTI", "RUA DAS FLORES", "NUMER_INSTI", "100", "BAIRR_INSTI", "CENTRO", "CEP_INSTI", "66000000",
                 "FONE_INSTI", "9133334444", "CHFRH_INSTI", Matric[0], "ORDEN_INSTI", Matric[0], "TIPOS_GESTO", "3");
             grava(new Cargo(), "CODIG_CARGO", 1, "CBO_CARGO", 411005, "CODIG_RPMCG", 16);
+            // the payroll's GFIP and accounting competences, as frmCadFolha offers them
+            grava(new Folha(), "CODIG_FOLHA", BaseComFolha.ChavFolha, "COMPE_GFIP", BaseComFolha.Compet, "COMPE_CONTA", BaseComFolha.Compet);
             for (int i = 0; i < 2; i++)
                 grava(new Servidor(), "CODIG_SERVI", i + 1, "PASEP_SERVI", i == 0 ? "12345678901" : "10987654321", "SEXO_SERVI", i == 0 ? "2" : "1", "RACOR_SERVI", "2",
                     "CIVIL_SERVI", "1", "GRINS_SERVI", "9", "NACIO_SERVI", "10", "MAE_SERVI", "MARIA DAS DORES",
@@ -68,6 +71,7 @@ namespace Folha.Tests
                     if (!f.Modal) continue;
                     FieldInfo texto = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     if (texto == null && Trata != null && Trata(f)) break;
+                    if (texto == null && trataPadrao(f)) break;
                     string txt = texto != null ? (string)texto.GetValue(f) : f.Text;
                     Mensagens += txt + "\n";
                     FieldInfo botoes = f.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -77,6 +81,40 @@ namespace Folha.Tests
                 }
             };
             timer.Start();
+        }
+
+        /// <summary>Competence ("MM/yyyy") checked in the competence window (frmCompets).</summary>
+        public string Compet;
+        /// <summary>File typed in a file window (open or save).</summary>
+        public string Arquivo;
+
+        private bool trataPadrao(Form f)
+        {
+            if (f is global::Folha.forms.frmCompets && Compet != null)
+            {
+                global::Folha.forms.frmCompets c = (global::Folha.forms.frmCompets)f;
+                c.edtExercicio.Value = int.Parse(Compet.Substring(3));
+                foreach (ListView l in new[] { c.lista1, c.lista2, c.lista3 })
+                    foreach (ListViewItem i in l.Items)
+                        i.Checked = i.Text.Equals(Compet);
+                f.DialogResult = DialogResult.OK;
+                return true;
+            }
+            if (f.GetType().FullName.Contains("CommonDialog") && Arquivo != null)
+            {
+                int n = 0;
+                foreach (Control c in todos(f))
+                    if (c.GetType() == typeof(ComboBox) && n++ == 1) c.Text = Arquivo;
+                foreach (Control c in todos(f))
+                    if (c is Button && (c.Text.Equals("Save") || c.Text.Equals("Open"))) { ((Button)c).PerformClick(); break; }
+                return true;
+            }
+            return false;
+        }
+
+        public static System.Collections.Generic.IEnumerable<Control> todos(Control p)
+        {
+            foreach (Control c in p.Controls) { yield return c; foreach (Control d in todos(c)) yield return d; }
         }
 
         public void Dispose()

@@ -131,5 +131,69 @@ namespace Folha.Tests
                 }
             }
         }
+
+        [Fact]
+        public void Siope_EscolasImportadas_CsvDoMesComRemuneracaoPorEscola()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                LegaisDados.Abre();
+                try
+                {
+                    string csvEsc = Path.Combine(Path.GetTempPath(), "escolas_" + Guid.NewGuid().ToString("N") + ".csv");
+                    File.WriteAllText(csvEsc, "CODIGO;DESCRICAO\n15012345;ESCOLA MUNICIPAL TESTE\n");
+                    using (Atendente r = new Atendente { Arquivo = csvEsc })
+                        EscSiope.importEscolas();
+                    Assert.Equal("ESCOLA MUNICIPAL TESTE", vlr("select DESCR_ESCOL from ESCSIOPE where CODIG_ESCOL = 15012345"));
+                    // the section linked to the school, as the SIOPE list of sections saves it
+                    new ExecBanco(infoBD.ObjConexao, ref infoBD.Conn).alterBD("update SECAO set SIOPE_SECAO = 15012345");
+
+                    string arq = Path.Combine(Path.GetTempPath(), "SIOPEMunicipal_" + Guid.NewGuid().ToString("N") + ".csv");
+                    using (Atendente r = new Atendente("13") { Compet = "04/2014", Arquivo = arq })
+                        EscSiope.geraArqCSV();
+                    string[] linhas = File.ReadAllLines(arq);
+                    Assert.Equal(3, linhas.Length);
+                    Assert.StartsWith("T;SEQ;MES;CPF;NOME;COD_ESCOL;DESCR_ESCOL;", linhas[0]);
+                    Assert.Contains("I;0;4;52998224725;ANA MARIA SOUZA;15012345;ESCOLA MUNICIPAL TESTE;", linhas[1]);
+                    Assert.EndsWith(";1500;0;0;1500;1500", linhas[1]);
+                    Assert.EndsWith(";3000;0;0;3000;3000", linhas[2]);
+                }
+                finally
+                {
+                    infoBD.Conn.Close();
+                }
+            }
+        }
+
+        [Fact]
+        public void Manad_CsvsDosRegistrosEArquivoUnicoComEncerramento()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                LegaisDados.Abre();
+                try
+                {
+                    // the code's C:\Manad: under MONO_IOMAP the files land in C:/Manad of the working folder, made once (README)
+                    Directory.CreateDirectory("C:/Manad");
+                    string arq = Path.Combine(Path.GetTempPath(), "ManadFolha_" + Guid.NewGuid().ToString("N") + ".txt");
+                    using (Atendente r = new Atendente("remover") { Compet = "04/2014", Arquivo = arq })
+                    using (frmManad frm = new frmManad())
+                        frm.geraManad(false);
+                    string[] linhas = File.ReadAllLines(arq);
+                    Assert.StartsWith("0000|PREFEITURA MUNICIPAL DE EXEMPLO|11222333000181|", linhas[0]);
+                    Assert.Contains("K050|11222333000181|02012014|1001|52998224725|12345678901|", linhas[4]);
+                    Assert.Contains("K300|11222333000181|1|1|1001|042014|8|135,00|D|3|3", linhas);
+                    // the closing counts agree with the lines written
+                    Assert.Equal("9999|" + linhas.Length, linhas[linhas.Length - 1]);
+                    Assert.Contains("9900|K300|" + linhas.Count(l => l.StartsWith("K300|")), linhas);
+                    Assert.Contains("K990|" + linhas.Count(l => l.StartsWith("K")), linhas);
+                    Assert.True(File.Exists("C:/Manad/BLOCO_K_REG_K250.csv"));
+                }
+                finally
+                {
+                    infoBD.Conn.Close();
+                }
+            }
+        }
     }
 }
