@@ -30,6 +30,8 @@ namespace Folha.Tests
         /// <summary>A copy of the ready base, connected to infoBD as the program is after login; returns its path. Call inside lock (BaseFirebird.Trava).</summary>
         public static string Abre()
         {
+            // the Brazilian culture on each test's thread (dates, amounts), as the program runs with it
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-BR");
             if (pronta == null) pronta = monta();
             string path = Path.Combine(Path.GetTempPath(), "folha_" + Guid.NewGuid().ToString("N") + ".fdb");
             File.Copy(pronta, path);

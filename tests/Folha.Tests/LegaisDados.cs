@@ -20,7 +20,6 @@ namespace Folha.Tests
         /// </summary>
         public static string Abre()
         {
-            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-BR");
             string path = BaseComFolha.Abre();
             grava(new Instituicao(), "CODIG_INSTI", 1, "CNAE_INSTI", "8411600", "NTJUR_INSTI", "1244", "FPAS_INSTI", "582",
                 "LOGRA_INSTI", "RUA DAS FLORES", "NUMER_INSTI", "100", "BAIRR_INSTI", "CENTRO", "CEP_INSTI", "66000000",
@@ -29,7 +28,7 @@ namespace Folha.Tests
             // the payroll's GFIP and accounting competences, as frmCadFolha offers them
             grava(new Folha(), "CODIG_FOLHA", BaseComFolha.ChavFolha, "COMPE_GFIP", BaseComFolha.Compet, "COMPE_CONTA", BaseComFolha.Compet);
             for (int i = 0; i < 2; i++)
-                grava(new Servidor(), "CODIG_SERVI", i + 1, "PASEP_SERVI", i == 0 ? "12345678901" : "10987654321", "SEXO_SERVI", i == 0 ? "2" : "1", "RACOR_SERVI", "2",
+                grava(new Servidor(), "CODIG_SERVI", i + 1, "PASEP_SERVI", i == 0 ? "12345678900" : "10987654320", "SEXO_SERVI", i == 0 ? "2" : "1", "RACOR_SERVI", "2",
                     "CIVIL_SERVI", "1", "GRINS_SERVI", "9", "NACIO_SERVI", "10", "MAE_SERVI", "MARIA DAS DORES",
                     "LOGRA_SERVI", "RUA A", "NRRES_SERVI", "10", "BAIRR_SERVI", "CENTRO", "CIDAD_SERVI", "BELEM", "ESTAD_SERVI", "PA",
                     "CEP_SERVI", "66000000", "MUNIC_ENDER", "1501402", "CIDAD_NASCI", "BELEM", "ESTAD_NASCI", "PA", "MUNIC_NATUR", "1501402",

@@ -181,13 +181,78 @@ namespace Folha.Tests
                         frm.geraManad(false);
                     string[] linhas = File.ReadAllLines(arq);
                     Assert.StartsWith("0000|PREFEITURA MUNICIPAL DE EXEMPLO|11222333000181|", linhas[0]);
-                    Assert.Contains("K050|11222333000181|02012014|1001|52998224725|12345678901|", linhas[4]);
+                    Assert.Contains("K050|11222333000181|02012014|1001|52998224725|12345678900|", linhas[4]);
                     Assert.Contains("K300|11222333000181|1|1|1001|042014|8|135,00|D|3|3", linhas);
                     // the closing counts agree with the lines written
                     Assert.Equal("9999|" + linhas.Length, linhas[linhas.Length - 1]);
                     Assert.Contains("9900|K300|" + linhas.Count(l => l.StartsWith("K300|")), linhas);
                     Assert.Contains("K990|" + linhas.Count(l => l.StartsWith("K")), linhas);
                     Assert.True(File.Exists("C:/Manad/BLOCO_K_REG_K250.csv"));
+                }
+                finally
+                {
+                    infoBD.Conn.Close();
+                }
+            }
+        }
+
+        [Fact]
+        public void Sefip_ArquivoComEnderecoDoAdmitidoEValorDescontado_ComparacaoSemDiferenca_PasepInvalidoLimpo()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                LegaisDados.Abre();
+                try
+                {
+                    ExecBanco exec = new ExecBanco(infoBD.ObjConexao, ref infoBD.Conn);
+                    // the second worker admitted in the competence: SEFIP takes his address (record 14)
+                    exec.alterBD("update SERVI_VINCU set DTADM_SERVI = '2014-04-01' where CODIG_VINCU = '" + LegaisDados.Matric[1] + "'");
+                    string arq = Path.Combine(Path.GetTempPath(), "SEFIP_" + Guid.NewGuid().ToString("N") + ".RE");
+                    using (Atendente r = new Atendente { Arquivo = arq })
+                    using (frmGfip frm = new frmGfip())
+                    {
+                        frm.Show();
+                        ctl<MaskedTextBox>(frm, "edtCompet").Text = "04/2014";
+                        Dialogos.Chama(frm, "btnCarregar_Click", null, EventArgs.Empty);
+                        Dialogos.Chama(frm, "btnOk_Click", null, EventArgs.Empty);
+                        Assert.Contains("Arquivo gerado", r.Mensagens);
+                    }
+                    string[] linhas = File.ReadAllLines(arq);
+                    Assert.All(linhas, l => Assert.Equal(360, l.Length));
+                    Assert.Equal(new[] { "00", "10", "14", "30", "30", "90" }, linhas.Select(l => l.Substring(0, 2)).ToArray());
+                    Assert.Equal("10987654320", linhas[2].Substring(53, 11));
+                    Assert.Equal("RUA A 10", linhas[2].Substring(156, 50).Trim());
+                    string trab1 = linhas.First(l => l.StartsWith("30") && l.Substring(32, 11).Equals("12345678900"));
+                    Assert.Equal("000000000150000", trab1.Substring(167, 15));
+                    Assert.Equal("000000000013500", trab1.Substring(201, 15));
+                    Assert.Equal("000000000150000", trab1.Substring(216, 15));
+
+                    // the comparison with the payroll finds no difference
+                    using (new Atendente { Arquivo = arq })
+                    using (frmCompSefip frm = new frmCompSefip("1", null, null))
+                    {
+                        frm.Show();
+                        ctl<MaskedTextBox>(frm, "edtCompet").Text = "04/2014";
+                        ctl<CheckBox>(frm, "chBxSoDiverg").Checked = false;
+                        Dialogos.Chama(frm, "btnOk_Click", null, EventArgs.Empty);
+                        DataGridView comp = ctl<DataGridView>(frm, "listComp");
+                        Assert.Equal(2, comp.Rows.Count);
+                        foreach (DataGridViewRow lin in comp.Rows)
+                        {
+                            Assert.Equal(0.0, (double)lin.Cells["DIFERENCA"].Value);
+                            Assert.Equal((double)lin.Cells["VALOR_FOLHA"].Value, (double)lin.Cells["VALOR_DECLARADO"].Value);
+                        }
+                    }
+
+                    // an invalid PIS/PASEP is cleared, a valid one kept
+                    exec.alterBD("update SERVIDOR set PASEP_SERVI = '12345678901' where CODIG_SERVI = 2");
+                    using (Atendente r = new Atendente())
+                    {
+                        frmManad.remPasepInval();
+                        Assert.Contains("1 PASEP foi removido!", r.Mensagens);
+                    }
+                    Assert.Equal("", vlr("select coalesce(PASEP_SERVI, '') from SERVIDOR where CODIG_SERVI = 2"));
+                    Assert.Equal("12345678900", vlr("select PASEP_SERVI from SERVIDOR where CODIG_SERVI = 1"));
                 }
                 finally
                 {

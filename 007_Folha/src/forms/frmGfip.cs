@@ -191,6 +191,7 @@ namespace Folha.forms
         {
             string mesFolha = Funcao.soNumero(compet);
             string sql = "select RF.CODIG_VINCU, S.NOMES_SERVI, S.PASEP_SERVI, S.DTNAS_SERVI, S.NUMER_CTPS, S.SERIE_CTPS, SV.DTADM_SERVI, " +
+                "S.LOGRA_SERVI, S.NRRES_SERVI, S.BAIRR_SERVI, S.CEP_SERVI, S.CIDAD_SERVI, S.ESTAD_SERVI, " +
                 "ST.CATEG_SEFIP, FC.CBO_CARGO, F.TIPO_FOLHA, RF.BASE_INSS, " +
                 "(select sum(IT.VALOR_EVENT) from ITENS_RESUMO IT join TIPO_EVENTO TP on IT.CODIG_EVENT = TP.CODIG_TIPEV " +
                 "where IT.CODIG_RESUM = RF.CODIG_RESUM and TP.EVVIN_TIPEV = '8') as INSS " +
@@ -211,7 +212,8 @@ namespace Folha.forms
             sql += " order by S.PASEP_SERVI, SV.DTADM_SERVI";
             DataTable tblTrab = utils.getTblParam(sql, vlrs);
             DataTable tbl = new DataTable();
-            foreach (string c in new string[] { "MATRICULA", "NOME", "PIS", "ADMISSAO", "NASCIMENTO", "CATEGORIA", "CBO", "CTPS", "SERIE" })
+            foreach (string c in new string[] { "MATRICULA", "NOME", "PIS", "ADMISSAO", "NASCIMENTO", "CATEGORIA", "CBO", "CTPS", "SERIE",
+                                                "LOGRADOURO", "BAIRRO", "CEP", "CIDADE", "UF" })
                 tbl.Columns.Add(c);
             tbl.Columns.Add("REMUNERACAO", typeof(double));
             tbl.Columns.Add("REMUN_13", typeof(double));
@@ -231,6 +233,11 @@ namespace Folha.forms
                     lin["CBO"] = Funcao.soNumero(dr["CBO_CARGO"].ToString());
                     lin["CTPS"] = dr["NUMER_CTPS"].ToString();
                     lin["SERIE"] = dr["SERIE_CTPS"].ToString();
+                    lin["LOGRADOURO"] = (dr["LOGRA_SERVI"].ToString() + " " + dr["NRRES_SERVI"].ToString()).Trim();
+                    lin["BAIRRO"] = dr["BAIRR_SERVI"].ToString();
+                    lin["CEP"] = dr["CEP_SERVI"].ToString();
+                    lin["CIDADE"] = dr["CIDAD_SERVI"].ToString();
+                    lin["UF"] = dr["ESTAD_SERVI"].ToString();
                     lin["REMUNERACAO"] = 0;
                     lin["REMUN_13"] = 0;
                     lin["DESC_SEGURADO"] = 0;
@@ -286,8 +293,13 @@ namespace Folha.forms
         }
 
         /// <summary>
-        /// Writes SEFIP.RE: header of the file (00) and of the company (10), one record 30 per
-        /// worker and the trailer (90); 360 characters per line.
+        /// Writes SEFIP.RE: header of the file (00) and of the company (10); in the 13th competence
+        /// with a maternity share of the 13th salary, the company's additional information (12,
+        /// that deduction); the address (14) of each worker admitted in the competence; one
+        /// record 30 per worker, with the amount withheld from the worker and the contribution
+        /// base; and the trailer (90); 360 characters per line, in the order of the record types.
+        /// Records 13 (changes to a worker's register) and 20 (service takers, for other
+        /// collection codes) are not needed by the public bodies' collection.
         /// </summary>
         private void gerArquivo(string nomArq)
         {
@@ -327,9 +339,37 @@ namespace Folha.forms
                    .Append(valor(0, 15)).Append(valor(0, 15)).Append(valor(0, 15)).Append("0").Append(valor(0, 14))
                    .Append(new string(' ', 3)).Append(new string(' ', 4)).Append(new string(' ', 9)).Append(new string('0', 45)).Append(new string(' ', 4)).Append("*");
                 arq.WriteLine(lin.ToString());
-                // 30 - workers, ordered by PIS and admission
+                // 12 - additional information: deduction of the 13th salary of maternity leave
+                int qtdMeses = 0;
+                double dedMater = chBxCpt13.Checked ? getTotMaterCpt13(true, dtCpt.Year, "", new DataTable { Columns = { "CPF_SERVI", "CODIG_VINCU", "TOTAL_DEDUZ" } }, 0, 0, ref qtdMeses) : 0;
+                if (dedMater > 0)
+                {
+                    lin.Clear();
+                    lin.Append("12").Append("1").Append(cnpj).Append(new string('0', 36)).Append(valor(dedMater, 15)).Append(valor(0, 15)).Append(" ")
+                       .Append(valor(0, 15)).Append(valor(0, 15)).Append(new string(' ', 11)).Append(new string(' ', 4)).Append(new string(' ', 5))
+                       .Append(new string(' ', 6)).Append(new string(' ', 6)).Append(valor(0, 15)).Append(new string(' ', 6)).Append(new string(' ', 6));
+                    for (int i = 0; i < 8; i++) lin.Append(valor(0, 15));
+                    lin.Append(new string(' ', 359 - lin.Length)).Append("*");
+                    arq.WriteLine(lin.ToString());
+                }
                 DataView dv = FTblTrab.DefaultView;
                 dv.Sort = "PIS, ADMISSAO";
+                // 14 - address of the workers admitted in the competence
+                foreach (DataRowView drv in dv)
+                {
+                    DataRow dr = drv.Row;
+                    if (chBxCpt13.Checked || !data(dr["ADMISSAO"].ToString()).EndsWith(dtCpt.ToString("MMyyyy")))
+                        continue;
+                    string cat = num(dr["CATEGORIA"].ToString(), 2);
+                    lin.Clear();
+                    lin.Append("14").Append("1").Append(cnpj).Append(new string('0', 36)).Append(num(dr["PIS"].ToString(), 11))
+                       .Append(data(dr["ADMISSAO"].ToString())).Append(cat).Append(alfa(dr["NOME"].ToString(), 70))
+                       .Append(aplicFGTS(cat) ? num(dr["CTPS"].ToString(), 7) : new string(' ', 7)).Append(aplicFGTS(cat) ? num(dr["SERIE"].ToString(), 5) : new string(' ', 5))
+                       .Append(alfa(dr["LOGRADOURO"].ToString(), 50)).Append(alfa(dr["BAIRRO"].ToString(), 20)).Append(num(dr["CEP"].ToString(), 8))
+                       .Append(alfa(dr["CIDADE"].ToString(), 20)).Append(alfa(dr["UF"].ToString(), 2)).Append(new string(' ', 103)).Append("*");
+                    arq.WriteLine(lin.ToString());
+                }
+                // 30 - workers, ordered by PIS and admission
                 foreach (DataRowView drv in dv)
                 {
                     DataRow dr = drv.Row;
@@ -343,7 +383,7 @@ namespace Folha.forms
                        .Append(ehEmpreg ? data(dr["ADMISSAO"].ToString()) : new string(' ', 8)).Append(data(dr["NASCIMENTO"].ToString()))
                        .Append(num(dr["CBO"].ToString().Length > 4 ? dr["CBO"].ToString().Substring(0, 4) : dr["CBO"].ToString(), 5))
                        .Append(valor((double)dr["REMUNERACAO"], 15)).Append(valor((double)dr["REMUN_13"], 15))
-                       .Append("  ").Append("  ").Append(valor(0, 15)).Append(valor(0, 15))
+                       .Append("  ").Append("  ").Append(valor((double)dr["DESC_SEGURADO"], 15)).Append(valor(chBxCpt13.Checked ? 0 : (double)dr["REMUNERACAO"], 15))
                        .Append(valor(chBxCpt13.Checked ? 0 : (double)dr["REMUN_13"], 15)).Append(valor(chBxCpt13.Checked ? (double)dr["REMUN_13"] : 0, 15))
                        .Append(new string(' ', 98)).Append("*");
                     arq.WriteLine(lin.ToString());
