@@ -158,6 +158,7 @@ namespace Folha.forms
             this.edtData.ObjSource = null;
             this.edtData.RemMask = false;
             this.edtData.Size = new System.Drawing.Size(100, 23);
+            this.edtData.Leave += new System.EventHandler(this.edtCompet_Leave);
             this.edtData.TabIndex = 5;
             this.edtData.Name = "edtData";
             // 
