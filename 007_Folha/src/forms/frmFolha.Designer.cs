@@ -377,6 +377,7 @@ namespace Folha.forms
             this.pnlBtnFolha.TabIndex = 4;
             this.pnlBtnFolha.Location = new System.Drawing.Point(10, 340);
             this.pnlBtnFolha.Size = new System.Drawing.Size(580, 160);
+            this.pnlBtnFolha.AutoScroll = true;
             this.pnlBtnFolha.Name = "pnlBtnFolha";
             // 
             // btnNovFolha
