@@ -41,6 +41,7 @@ namespace Folha.Tests
 
         private static void conecta(string path)
         {
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-BR");
             // the settings file the program reads beside its exe
             File.WriteAllText(Path.Combine(Application.StartupPath, "configura.xml"), "<configura><config><Banco>FIREBIRD</Banco><MULTI_BANCO>N</MULTI_BANCO>" +
                 "<TpServidor>0</TpServidor><namBanco>FOLHA</namBanco><pathBanco>" + path + "</pathBanco><userBanco>" + Funcao.getEncript("SYSDBA") +
@@ -71,6 +72,8 @@ namespace Folha.Tests
                 infoBD.atuaBD(0, new Configuracao().ExecBco);
                 infoBD.execTblInic(ref opc);
             }
+            // the GPS form image, as Main stores it on a new base
+            infoBD.gravModel(File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "imagens", "ModeloGPS.JPG")), "GPS", true);
             conecta(path);
 
             Instituicao inst = new Instituicao();
@@ -81,6 +84,10 @@ namespace Folha.Tests
             UnidGestor ug = new UnidGestor();
             ug.Chave.Value = "1"; ug.Nome.Value = "PREFEITURA MUNICIPAL"; ug.Cnpj.Value = Cnpj; ug.ChavInsti.Value = "1";
             ug.inserir();
+            ContasUG cta = new ContasUG();
+            cta.Chave.Value = "1"; cta.ChavUG.Value = "1"; cta.Cnpj.Value = Cnpj; cta.ChavBanco.Value = "1"; cta.Agencia.Value = "1234";
+            cta.Conta.Value = "99999"; cta.Convenio.Value = "123456"; cta.Remessa.Value = "0";
+            cta.inserir();
             UnidControl uc = new UnidControl();
             uc.Chave.Value = "1"; uc.Nome.Value = "ADMINISTRACAO";
             uc.inserir();
@@ -102,7 +109,7 @@ namespace Folha.Tests
                 Servidor serv = new Servidor();
                 serv.Chave.Value = (i + 1).ToString(); serv.Nome.Value = i == 0 ? "ANA MARIA SOUZA" : "JOSE CARLOS LIMA";
                 serv.Cpf.Value = i == 0 ? "52998224725" : "11144477735"; serv.Nasc_data.Value = "10/05/1980"; serv.Sexo.Value = i == 0 ? "F" : "M";
-                serv.Banco.Value = "1"; serv.Agencia.Value = "1234"; serv.Conta.Value = "5678" + i;
+                serv.Banco.Value = "1"; serv.Agencia.Value = "1234"; serv.Conta.Value = "5678" + i; serv.TipConta.Value = "C";
                 serv.inserir();
                 ServiVincul vinc = new ServiVincul();
                 vinc.CodVincul.Value = Matric[i]; vinc.ChavServi.Value = serv.Chave.Value; vinc.Secretaria.Value = "1"; vinc.Setor.Value = "1";
@@ -125,18 +132,29 @@ namespace Folha.Tests
             return path;
         }
 
-        /// <summary>
-        /// Processes a payroll as frmFolha's Processar button does (Folha > Processamento da folha, the payroll
-        /// chosen in the list), answering the filter with "all" and each message with OK; returns the messages.
-        /// Call it outside a Dialogos.
-        /// </summary>
-        public static string Processa(int chavFolha)
+        /// <summary>frmFolha (Folha > Processamento da folha, or Contracheque direto) shown on a payroll of the list, as a user picks it.</summary>
+        public static frmFolha AbreFolha(int chavFolha, bool ctChqDireto = false)
         {
             Folha fol = new Folha();
             fol.Chave.Value = chavFolha;
             fol.setVlrObjChave();
+            frmFolha frm = new frmFolha(ctChqDireto);
+            Responde(() => { frm.Show(); Application.DoEvents(); });
+            ((NumericUpDown)frm.Controls.Find("edtExercicio", true)[0]).Value = comum.Funcoes.StrToDate(fol.Data.Value.ToString()).Year;
+            Dialogos.Chama(frm, "carrListFolha");
+            utils.posDGV((DataGridView)frm.Controls.Find("listFolhas", true)[0], "CODIG_FOLHA", chavFolha.ToString());
+            Dialogos.Chama(frm, "ListFolhasCellEnter", null, null);
+            return frm;
+        }
+
+        /// <summary>
+        /// Runs acao answering each window it opens as a user would: a question gets Yes (or No when sim
+        /// is false), the filter of Processar gets "all", other dialogs OK after preenche fills them.
+        /// Returns the texts of the windows. Call it outside a Dialogos.
+        /// </summary>
+        public static string Responde(Action acao, bool sim = true, Action<Form> preenche = null)
+        {
             string msgs = "";
-            using (frmFolha frm = new frmFolha(false))
             using (Timer timer = new Timer { Interval = 50 })
             {
                 timer.Tick += (s, e) =>
@@ -144,33 +162,61 @@ namespace Folha.Tests
                     foreach (Form f in Application.OpenForms)
                         if (f.Modal)
                         {
+                            if (preenche != null) preenche(f);
                             if (f is frmFiltVinc) Dialogos.Chama(f, "BtnOkClick", null, EventArgs.Empty);
+                            if (f.GetType().FullName.Contains("CommonDialog"))
+                            {
+                                // the file dialog: the name it offers, in the current folder
+                                foreach (Control c in todos(f))
+                                    if (c is ComboBox && Path.HasExtension(c.Text)) c.Text = Path.GetFullPath(Path.GetFileName(c.Text));
+                                msgs += f.Text + "\n";
+                                foreach (Control c in todos(f))
+                                    if (c is Button && (c.Text.Equals("Save") || c.Text.Equals("Open"))) ((Button)c).PerformClick();
+                                return;
+                            }
                             FieldInfo texto = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                            FieldInfo botoes = f.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance);
                             msgs += (texto != null ? texto.GetValue(f) : f.Text) + "\n";
-                            f.DialogResult = DialogResult.OK;
+                            string bt = botoes == null ? "" : botoes.GetValue(f).ToString();
+                            f.DialogResult = !bt.StartsWith("YesNo") ? DialogResult.OK : sim ? DialogResult.Yes : DialogResult.No;
                             return;
                         }
                 };
                 timer.Start();
-                frm.Show();
+                acao();
                 Application.DoEvents();
-                ((NumericUpDown)frm.Controls.Find("edtExercicio", true)[0]).Value = comum.Funcoes.StrToDate(fol.Data.Value.ToString()).Year;
-                Dialogos.Chama(frm, "carrListFolha");
-                utils.posDGV((DataGridView)frm.Controls.Find("listFolhas", true)[0], "CODIG_FOLHA", chavFolha.ToString());
-                Dialogos.Chama(frm, "ListFolhasCellEnter", null, null);
-                Dialogos.Chama(frm, "BtnProcessClick", null, EventArgs.Empty);
-                // the workers end in finalizProc, which drops FTblFolha
-                FieldInfo tbl = typeof(frmFolha).GetField("FTblFolha", BindingFlags.NonPublic | BindingFlags.Instance);
-                DateTime limite = DateTime.Now.AddMinutes(2);
-                while (tbl.GetValue(frm) != null && DateTime.Now < limite)
-                {
-                    Application.DoEvents();
-                    System.Threading.Thread.Sleep(20);
-                }
-                Application.DoEvents();
-                frm.Close();
             }
             return msgs;
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> todos(Control pai)
+        {
+            foreach (Control c in pai.Controls)
+            {
+                yield return c;
+                foreach (Control n in todos(c)) yield return n;
+            }
+        }
+
+        /// <summary>
+        /// Processes a payroll as frmFolha's Processar button does (the payroll chosen in the list, the
+        /// filter answered with "all"); returns the messages. Call it outside a Dialogos.
+        /// </summary>
+        public static string Processa(int chavFolha)
+        {
+            using (frmFolha frm = AbreFolha(chavFolha))
+                return Responde(() =>
+                {
+                    Dialogos.Chama(frm, "BtnProcessClick", null, EventArgs.Empty);
+                    // the workers end in finalizProc, which drops FTblFolha
+                    FieldInfo tbl = typeof(frmFolha).GetField("FTblFolha", BindingFlags.NonPublic | BindingFlags.Instance);
+                    DateTime limite = DateTime.Now.AddMinutes(2);
+                    while (tbl.GetValue(frm) != null && DateTime.Now < limite)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(20);
+                    }
+                });
         }
     }
 }

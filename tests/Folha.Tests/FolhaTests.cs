@@ -1,4 +1,7 @@
+using System;
 using System.Data;
+using System.Diagnostics;
+using System.IO;
 using System.Windows.Forms;
 using Componentes.SYRELIN.Bases;
 using Folha.classes;
@@ -28,6 +31,26 @@ namespace Folha.Tests
             DataTable t = tbl("select sum(case when TP.TIPO_TIPEV = 'V' then IT.VALOR_EVENT else -IT.VALOR_EVENT end) from ITENS_RESUMO IT join RESUMO_FOLHA RF on IT.CODIG_RESUM = RF.CODIG_RESUM " +
                 "join TIPO_EVENTO TP on IT.CODIG_EVENT = TP.CODIG_TIPEV where RF.CODIG_FOLHA = @p0 and RF.CODIG_VINCU = @p1", chavFolha, matric);
             return comum.Funcoes.StrToCurrDef(t.Rows[0][0].ToString(), 0);
+        }
+
+        private static string pdfTexto(string pdf)
+        {
+            Process p = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+            string texto = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return texto;
+        }
+
+        private static void clica(Form frm, string handler, bool sim = true, Action<Form> preenche = null)
+        {
+            BaseComFolha.Responde(() => Dialogos.Chama(frm, handler, null, EventArgs.Empty), sim, preenche);
+        }
+
+        private static void marca(Form frm, string nome)
+        {
+            Control c = frm.Controls.Find(nome, true)[0];
+            if (c is RadioButton) ((RadioButton)c).Checked = true;
+            else ((CheckBox)c).Checked = true;
         }
 
         [Fact]
@@ -67,6 +90,7 @@ namespace Folha.Tests
                         Application.DoEvents();
                         frm.Controls.Find("edtCompet", true)[0].Text = cpt;
                         frm.Controls.Find("edtData", true)[0].Text = "31/" + cpt;
+                        frm.Controls.Find("edtTitulo", true)[0].Text = "FOLHA NORMAL MES: " + cpt;
                         ((RadioButton)frm.Controls.Find("rbTipo_1", true)[0]).Checked = true;
                         ((RadioButton)frm.Controls.Find("rbSub_1", true)[0]).Checked = true;
                         frm.BtnSalvarClick(null, System.EventArgs.Empty);
@@ -75,6 +99,99 @@ namespace Folha.Tests
                     }
                 Assert.Equal(0, tbl("select * from FOLHA where MES_FOLHA = '052014'").Rows.Count);
                 Assert.Equal(1, tbl("select * from FOLHA where MES_FOLHA = '032014'").Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void ContraChequeDireto_GeraOPDFComOsEventosEOLiquido()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                BaseComFolha.Abre();
+                string pdf = Path.Combine(Application.StartupPath, "CtChq.pdf");
+                File.Delete(pdf);
+                using (frmFolha frm = BaseComFolha.AbreFolha(BaseComFolha.ChavFolha, true))
+                {
+                    marca(frm, "rbCtChqBra_Todos");
+                    clica(frm, "BtnImpCtaChqClick", false);
+                }
+                string texto = pdfTexto(pdf);
+                Assert.Contains("ANA MARIA SOUZA", texto);
+                Assert.Contains("135,00", texto);
+                Assert.Contains("1.365,00", texto);
+                Assert.Contains("JOSE CARLOS LIMA", texto);
+                Assert.Contains("66,17", texto);
+                Assert.Contains("2.603,83", texto);
+            }
+        }
+
+        [Fact]
+        public void RemessaBancaria_FolhaFechadaGeraOArquivoComOsLiquidos()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                BaseComFolha.Abre();
+                string rem = Path.GetFullPath("001_1.rem");
+                File.Delete(rem);
+                using (frmFolha frm = BaseComFolha.AbreFolha(BaseComFolha.ChavFolha))
+                {
+                    clica(frm, "BtnCarrListagClick");
+                    Assert.Equal(0, ((ListView)frm.Controls.Find("listaFuncBco", true)[0]).Items.Count);
+                    clica(frm, "BtnBloqFolClick");
+                    clica(frm, "BtnCarrListagClick");
+                    frm.Controls.Find("edtBanco", true)[0].Text = "1";
+                    clica(frm, "EdtBancoLeave");
+                    clica(frm, "BtnGerarArqClick", false);
+                }
+                string[] linhas = File.ReadAllLines(rem);
+                Assert.Contains(linhas, l => l.Contains("ANA MARIA SOUZA") && l.Contains("000000136500"));
+                Assert.Contains(linhas, l => l.Contains("JOSE CARLOS LIMA") && l.Contains("000000260383"));
+                Assert.Equal(1, tbl("select * from REMESSA where BANCO_REMES = 1 and REMES_REMES = 1").Rows.Count);
+                File.Delete(rem);
+            }
+        }
+
+        [Fact]
+        public void GuiaGPS_SomaSeguradosEPatronalEGravaAGuia()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                BaseComFolha.Abre();
+                using (frmFolha frm = BaseComFolha.AbreFolha(BaseComFolha.ChavFolha))
+                {
+                    marca(frm, "cbGuiaInss");
+                    marca(frm, "rbImp_Graf");
+                    // a due date already past asks for the correction
+                    clica(frm, "BtnImpRelClick", true, f => { if (f is frmAjustVctoGPS) ((frmAjustVctoGPS)f).edtPercCorr.Text = "1"; });
+                }
+                DataTable gps = tbl("select VALOR_LIQUI from GPS where CHAVE_FOLHA = @p0", BaseComFolha.ChavFolha);
+                Assert.Equal(1, gps.Rows.Count);
+                // segurados 135,00 + 330,00 and patronal 21% of 4.500,00; 1% correction
+                Assert.Equal(1410, comum.Funcoes.StrToCurr(gps.Rows[0][0].ToString()));
+                string texto = pdfTexto(Path.Combine(Application.StartupPath, "GpsPDF.pdf"));
+                Assert.Contains("04/2014", texto);
+                Assert.Contains("1.410,00", texto);
+                Assert.Contains("1.424,10", texto);
+            }
+        }
+
+        [Fact]
+        public void IntegracaoContabil_GeraOsArquivosComOLiquidoDaFolha()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                BaseComFolha.Abre();
+                string dir = frmFolha.getPathTemp(BaseComFolha.Compet).Replace('\\', '/');
+                if (Directory.Exists(dir)) Directory.Delete(dir, true);
+                using (frmFolha frm = BaseComFolha.AbreFolha(BaseComFolha.ChavFolha))
+                    clica(frm, "btnArqIntegr_Click", false);
+                string txt = File.ReadAllText(Path.Combine(dir, "NORMAL_IntegracaoTemporariosBANCO_DO_BRASIL.txt"));
+                Assert.Contains("3190110100S000000000450000", txt);
+                Assert.Contains("3190130200S000000000094500", txt);
+                string texto = pdfTexto(Path.Combine(dir, "NORMAL_IntegracaoTemporariosBANCO_DO_BRASIL.pdf"));
+                // net = 4.500,00 - INSS 465,00 - IRRF 66,17; the IRRF base is no deduction
+                Assert.Contains("3.968,83", texto);
+                Assert.DoesNotContain("BASE IRRF", texto);
             }
         }
     }

@@ -255,7 +255,7 @@ namespace Folha.classes
                             if (Funcao.soNumero(eleExamin).IndexOf("31901100") >= 0 || Funcao.soNumero(eleExamin).IndexOf("31900400") >= 0)
                                 vlrPatProp += Funcoes.StrToCurr(rw["VALOR_EVENT"].ToString());
                         }
-                        else if (!chavEvtoStFun.Equals("999996") && !chavEvtoStFun.Equals("999997") && !chavEvtoStFun.Equals("999998"))
+                        else if (!chavEvtoStFun.Equals("999993") && !chavEvtoStFun.Equals("999996") && !chavEvtoStFun.Equals("999997") && !chavEvtoStFun.Equals("999998"))
                         if (!rw["EHDEDUCAO"].ToString().Equals("1"))  //As deducoes não pode entrar em desconto de folha
                         {
                             carrTblAnElem(chavUO, eleExamin, "E", chavEvtoStFun, chavEvtoDesc, Funcoes.StrToCurr(rw["VALOR_EVENT"].ToString()));
