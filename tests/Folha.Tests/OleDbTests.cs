@@ -83,6 +83,17 @@ namespace Folha.Tests
                     Assert.Equal(DBNull.Value, grade.Rows[1].Cells["CPF"].Value);
                     Assert.Equal(4.0, Convert.ToDouble(grade.Rows[1].Cells["CARGO_CODIGO"].Value));
                     Assert.EndsWith("(2 registros)", frm.Text);
+
+                    // the standard sheet the form itself writes (btnFiltFunc: getExcelTbl, XML Spreadsheet) reads back too
+                    var padrao = new DataTable();
+                    foreach (DataGridViewColumn c in grade.Columns)
+                        if (c.Name != "OBSERVACAO") padrao.Columns.Add(c.Name);
+                    padrao.Rows.Add("01/06/2014", "MARIA SOUZA", "22233344405", "5", "1", "2", "1");
+                    string xml = ModelPers.getExcelTbl(padrao, Path.Combine(Path.GetDirectoryName(arq), "Readmissao.xls"), false, "", true, null);
+                    typeof(frmAdmMassa).GetField("FPathExcel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(frm, xml);
+                    Dialogos.Chama(frm, "carrList");
+                    Assert.Equal(1, grade.Rows.Count);
+                    Assert.Equal("MARIA SOUZA", grade.Rows[0].Cells["NOME"].Value.ToString());
                 }
             }
         }

@@ -3,9 +3,12 @@
 // "Sheet$" whose columns come from the first used row (HDR=YES) or are F1, F2... (HDR=NO); a column
 // whose cells are all numbers, dates or booleans has that type, any other is text (as shown).
 // An empty sheet is a table with one column F1 and no rows, which "create table" replaces.
+// An XML Spreadsheet 2003 file (what ModelPers.getExcelTbl writes under an .xls name) is read as well.
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Text;
+using System.Xml;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
@@ -28,10 +31,65 @@ namespace System.Data.OleDb
             con = c;
             if (File.Exists(c.Arquivo) && new FileInfo(c.Arquivo).Length > 0)
                 using (var ms = new MemoryStream(File.ReadAllBytes(c.Arquivo)))
-                    pasta = WorkbookFactory.Create(ms);
+                {
+                    var ini = new byte[200];
+                    string txt = Encoding.UTF8.GetString(ini, 0, ms.Read(ini, 0, ini.Length)).TrimStart('\uFEFF', ' ', '\r', '\n', '\t');
+                    ms.Position = 0;
+                    pasta = txt.StartsWith("<") ? DoXml(ms) : WorkbookFactory.Create(ms);
+                }
             if (pasta != null)
                 for (int i = 0; i < pasta.NumberOfSheets; i++)
                     Carrega(pasta.GetSheetAt(i));
+        }
+
+        /// <summary>An XML Spreadsheet 2003 as a workbook: its Worksheets, Rows and Cells (ss:Index), typed by ss:Data/@ss:Type.</summary>
+        private static IWorkbook DoXml(Stream st)
+        {
+            const string ns = "urn:schemas-microsoft-com:office:spreadsheet";
+            var doc = new XmlDocument { XmlResolver = null };
+            doc.Load(st);
+            var nsm = new XmlNamespaceManager(doc.NameTable);
+            nsm.AddNamespace("ss", ns);
+            var wb = new HSSFWorkbook();
+            ICellStyle estData = null;
+            foreach (XmlElement plan in doc.SelectNodes("//ss:Worksheet", nsm))
+            {
+                ISheet folha = wb.CreateSheet(plan.GetAttribute("Name", ns));
+                int r = -1;
+                foreach (XmlElement lin in plan.SelectNodes("ss:Table/ss:Row", nsm))
+                {
+                    r = lin.HasAttribute("Index", ns) ? int.Parse(lin.GetAttribute("Index", ns)) - 1 : r + 1;
+                    IRow row = folha.CreateRow(r);
+                    int c = -1;
+                    foreach (XmlElement cel in lin.SelectNodes("ss:Cell", nsm))
+                    {
+                        c = cel.HasAttribute("Index", ns) ? int.Parse(cel.GetAttribute("Index", ns)) - 1 : c + 1;
+                        var dado = cel.SelectSingleNode("ss:Data", nsm) as XmlElement;
+                        if (dado == null) continue;
+                        ICell cell = row.CreateCell(c);
+                        string v = dado.InnerText, tipo = dado.GetAttribute("Type", ns);
+                        double n;
+                        DateTime d;
+                        if (tipo == "Number" && double.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out n))
+                            cell.SetCellValue(n);
+                        else if (tipo == "Boolean")
+                            cell.SetCellValue(v == "1");
+                        else if (tipo == "DateTime" && DateTime.TryParse(v, CultureInfo.InvariantCulture, DateTimeStyles.None, out d))
+                        {
+                            cell.SetCellValue(d);
+                            if (estData == null)
+                            {
+                                estData = wb.CreateCellStyle();
+                                estData.DataFormat = wb.CreateDataFormat().GetFormat("dd/mm/yyyy");
+                            }
+                            cell.CellStyle = estData;
+                        }
+                        else
+                            cell.SetCellValue(v);
+                    }
+                }
+            }
+            return wb;
         }
 
         /// <summary>The sheets as Jet lists them: "Plan1$", quoted when the name has other characters, in name order.</summary>
