@@ -166,5 +166,64 @@ namespace Folha.Tests
                 Assert.Equal(0, utils.getDataSetAccess(mdb, "select * from TABELA_QUE_NAO_HA").Tables.Count);
             }
         }
+
+        /// <summary>A dBase III table (text fields), as the old payroll system left them; "*" in a record's first position marks it deleted.</summary>
+        private static void tabelaDbf(string arq, string[] campos, int[] tams, params string[][] regs)
+        {
+            var cp850 = System.Text.Encoding.GetEncoding(850);
+            int tamReg = 1;
+            foreach (int t in tams) tamReg += t;
+            var b = new MemoryStream();
+            var h = new byte[32];
+            h[0] = 3;
+            BitConverter.GetBytes(regs.Length).CopyTo(h, 4);
+            BitConverter.GetBytes((short)(32 + 32 * campos.Length + 1)).CopyTo(h, 8);
+            BitConverter.GetBytes((short)tamReg).CopyTo(h, 10);
+            h[29] = 2;
+            b.Write(h, 0, 32);
+            for (int c = 0; c < campos.Length; c++)
+            {
+                var f = new byte[32];
+                System.Text.Encoding.ASCII.GetBytes(campos[c]).CopyTo(f, 0);
+                f[11] = (byte)'C';
+                f[16] = (byte)tams[c];
+                b.Write(f, 0, 32);
+            }
+            b.WriteByte(0x0D);
+            foreach (string[] r in regs)
+            {
+                byte[] lin = cp850.GetBytes(r[0].PadRight(1));
+                b.Write(lin, 0, 1);
+                for (int c = 0; c < campos.Length; c++)
+                    b.Write(cp850.GetBytes(r[c + 1].PadRight(tams[c])), 0, tams[c]);
+            }
+            b.WriteByte(0x1A);
+            File.WriteAllBytes(arq, b.ToArray());
+        }
+
+        [Fact]
+        public void MigracaoDeDBase_SecoesDasTabelasDoSistemaAntigo()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                conectaBase();
+                string dir = pasta();
+                tabelaDbf(Path.Combine(dir, "LOCTRAB.DBF"), new[] { "LOCAL", "DESCRICAO" }, new[] { 5, 30 },
+                    new[] { " ", "00001", "ADMINISTRAÇÃO" }, new[] { "*", "00002", "APAGADA" }, new[] { " ", "00003", "SAÚDE" });
+                tabelaDbf(Path.Combine(dir, "ARQFUNC.DBF"), new[] { "ORGAOFUNC", "CODFUNC", "LOCAL", "LOCTRAB" }, new[] { 5, 6, 5, 30 },
+                    new[] { " ", "00001", "000001", "00009", "OBRAS" }, new[] { " ", "00001", "000002", "00009", "OBRAS" },
+                    new[] { " ", "00001", "000003", "00001", "ADMINISTRAÇÃO" }, new[] { " ", "00002", "000004", "00008", "OUTRO ÓRGÃO" });
+                using (var dlg = new Dialogos())
+                using (var frm = new frmMigraEvneVel())
+                {
+                    frm.Controls.Find("edtDirUltPgto", true)[0].Text = dir;
+                    var secoes = (DataTable)Dialogos.Chama(frm, "getTblSecao", new Migracao());
+                    Assert.Equal("", dlg.Mensagens);
+                    Assert.Equal(3, secoes.Rows.Count);
+                    Assert.Equal("00001 ADMINISTRAÇÃO|00003 SAÚDE|00009 OBRAS", string.Join("|",
+                        Array.ConvertAll(secoes.Select("", "CODIG_SECAO"), r => r["CODIG_SECAO"] + " " + r["DESCR_SECAO"])));
+                }
+            }
+        }
     }
 }

@@ -6,6 +6,7 @@
 //   table a sheet named as Jet names it ("Plan1$"); the sheets that a statement changed are written
 //   back to the file when the connection closes (PastaExcel.cs, through NPOI);
 // - an Access file (.mdb/.accdb) the program creates is an SQLite file kept under the same name;
+// - a dBase folder ("dBase" in Extended Properties) has its NAME.DBF files read as tables (TabelasDBase.cs).
 // Only the SQL shapes the callers send are translated (see Traduz).
 using System.Collections;
 using System.Collections.Generic;
@@ -31,6 +32,7 @@ namespace System.Data.OleDb
         internal bool Excel;
         internal bool ComTitulo = true;
         internal PastaExcel Pasta;
+        internal TabelasDBase DBase;
 
         static OleDbConnection()
         {
@@ -57,11 +59,14 @@ namespace System.Data.OleDb
             string tipo = Path.GetExtension(Arquivo).ToLowerInvariant();
             Excel = ext.IndexOf("Excel", StringComparison.OrdinalIgnoreCase) >= 0 || tipo == ".xls" || tipo == ".xlsx" || tipo == ".xlsm";
             ComTitulo = ext.Replace(" ", "").IndexOf("HDR=NO", StringComparison.OrdinalIgnoreCase) < 0;
-            if (Excel)
+            if (Excel || ext.IndexOf("dBase", StringComparison.OrdinalIgnoreCase) >= 0)
             {
+                if (!Excel && !Directory.Exists(Arquivo))
+                    throw new Exception("'" + Arquivo + "' não é um caminho válido.");
                 Base = new SqliteConnection("Data Source=:memory:");
                 Base.Open();
-                Pasta = new PastaExcel(this);
+                if (Excel) Pasta = new PastaExcel(this);
+                else DBase = new TabelasDBase(this);
             }
             else
             {
@@ -83,6 +88,7 @@ namespace System.Data.OleDb
             finally
             {
                 Pasta = null;
+                DBase = null;
                 Base.Dispose();
                 Base = null;
                 estado = ConnectionState.Closed;
@@ -199,6 +205,7 @@ namespace System.Data.OleDb
         {
             if (conexao == null || conexao.State != ConnectionState.Open)
                 throw new InvalidOperationException("ExecuteNonQuery requer uma conexão aberta e disponível. O estado atual da conexão é fechado.");
+            if (conexao.DBase != null) conexao.DBase.Carrega(CommandText ?? "");
             var cmd = conexao.Base.CreateCommand();
             cmd.CommandText = conexao.Traduz(CommandText ?? "");
             for (int i = 0; i < parametros.Count; i++)
