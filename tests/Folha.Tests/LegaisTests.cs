@@ -260,5 +260,83 @@ namespace Folha.Tests
                 }
             }
         }
+
+        [Fact]
+        public void Rais_RegistrosDeTamanhoFixo_VinculoComRemuneracaoDoMesETotais()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                LegaisDados.Abre();
+                try
+                {
+                    string arq = Path.Combine(Path.GetTempPath(), "RAIS_" + Guid.NewGuid().ToString("N") + ".txt");
+                    using (Atendente r = new Atendente())
+                    using (frmRais frm = new frmRais(false))
+                    {
+                        frm.Show();
+                        Application.DoEvents();
+                        ctl<TextBox>(frm, "edtAno").Text = "2014";
+                        ctl<TextBox>(frm, "edtArquivo").Text = arq;
+                        Dialogos.Chama(frm, "btnOk_Click", null, EventArgs.Empty);
+                        Assert.Contains("2 vínculo(s)", r.Mensagens);
+                    }
+                    string[] linhas = File.ReadAllLines(arq);
+                    Assert.All(linhas, l => Assert.Equal(551, l.Length));
+                    Assert.Equal(new[] { "0", "1", "2", "2", "9" }, linhas.Select(l => l.Substring(22, 1)).ToArray());
+                    Assert.Equal(new[] { "000001", "000002", "000003", "000004", "000005" }, linhas.Select(l => l.Substring(0, 6)).ToArray());
+                    Assert.All(linhas, l => Assert.Equal("1122233300018100", l.Substring(6, 16)));
+                    string ana = linhas.First(l => l.Substring(22, 1) == "2" && l.Substring(23, 11) == "12345678900");
+                    Assert.Equal("ANA MARIA SOUZA", ana.Substring(34, 52).Trim());
+                    Assert.Equal("52998224725", ana.Substring(102, 11));
+                    Assert.Equal("02012013", ana.Substring(126, 8));
+                    // remuneration of April (fourth month) and the other months empty
+                    Assert.Equal("000150000", ana.Substring(162 + 3 * 9, 9));
+                    Assert.Equal("000000000", ana.Substring(162, 9));
+                    Assert.Equal("000001000002", linhas[4].Substring(23, 12));
+                }
+                finally
+                {
+                    infoBD.Conn.Close();
+                }
+            }
+        }
+
+        [Fact]
+        public void Dirf_ArquivoDaDeclaracaoComRendimentosMensaisERetencoes()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                LegaisDados.Abre();
+                try
+                {
+                    string arq = Path.Combine(Path.GetTempPath(), "DIRF_" + Guid.NewGuid().ToString("N") + ".txt");
+                    System.Data.DataTable tbl = null;
+                    using (Atendente r = new Atendente { Arquivo = arq })
+                    using (frmDirf frm = new frmDirf(false, ref tbl, ""))
+                    {
+                        frm.Show();
+                        ctl<NumericUpDown>(frm, "edtExercicio").Value = 2014;
+                        Dialogos.Chama(frm, "btnArqDirf_Click", null, EventArgs.Empty);
+                        Assert.Contains("Arquivo da DIRF gerado", r.Mensagens);
+                    }
+                    string[] linhas = File.ReadAllLines(arq);
+                    Assert.StartsWith("Dirf|2015|2014|N||", linhas[0]);
+                    Assert.StartsWith("RESPO|52998224725|ANA MARIA SOUZA|", linhas[1]);
+                    Assert.StartsWith("DECPJ|11222333000181|PREFEITURA MUNICIPAL DE EXEMPLO|2|52998224725|", linhas[2]);
+                    Assert.Equal("IDREC|0561|", linhas[3]);
+                    int ana = Array.IndexOf(linhas, "BPFDEC|52998224725|ANA MARIA SOUZA||");
+                    Assert.True(ana > 3);
+                    Assert.Equal("RTRT||||150000||||||||||", linhas[ana + 1]);
+                    Assert.Equal("RTPO||||13500||||||||||", linhas[ana + 2]);
+                    int jose = Array.IndexOf(linhas, "BPFDEC|11144477735|JOSE CARLOS LIMA||");
+                    Assert.Equal("RTIRF||||6617||||||||||", linhas.Skip(jose).First(l => l.StartsWith("RTIRF")));
+                    Assert.Equal("FIMDirf|", linhas[linhas.Length - 1]);
+                }
+                finally
+                {
+                    infoBD.Conn.Close();
+                }
+            }
+        }
     }
 }

@@ -33,6 +33,7 @@ namespace Folha.forms
             this.chBxRecibos = new System.Windows.Forms.CheckBox();
             this.btnGerar = new System.Windows.Forms.Button();
             this.btnExcel = new System.Windows.Forms.Button();
+            this.btnArqDirf = new System.Windows.Forms.Button();
             this.listDirf = new System.Windows.Forms.DataGridView();
             this.lblQtde = new System.Windows.Forms.Label();
             this.panel1.SuspendLayout();
@@ -60,6 +61,7 @@ namespace Folha.forms
             this.panel1.Controls.Add(this.chBxRecibos);
             this.panel1.Controls.Add(this.btnGerar);
             this.panel1.Controls.Add(this.btnExcel);
+            this.panel1.Controls.Add(this.btnArqDirf);
             this.panel1.Controls.Add(this.listDirf);
             this.panel1.Size = new System.Drawing.Size(870, 444);
             // 
@@ -118,6 +120,16 @@ namespace Folha.forms
             this.btnExcel.Click += new System.EventHandler(this.btnExcel_Click);
             this.btnExcel.Name = "btnExcel";
             // 
+            // btnArqDirf
+            // 
+            this.btnArqDirf.Location = new System.Drawing.Point(708, 4);
+            this.btnArqDirf.Size = new System.Drawing.Size(130, 25);
+            this.btnArqDirf.TabIndex = 6;
+            this.btnArqDirf.Text = "&Arquivo DIRF";
+            this.btnArqDirf.UseVisualStyleBackColor = true;
+            this.btnArqDirf.Click += new System.EventHandler(this.btnArqDirf_Click);
+            this.btnArqDirf.Name = "btnArqDirf";
+            // 
             // listDirf
             // 
             this.listDirf.AllowUserToAddRows = false;
@@ -165,6 +177,7 @@ namespace Folha.forms
         private System.Windows.Forms.CheckBox chBxRecibos;
         private System.Windows.Forms.Button btnGerar;
         private System.Windows.Forms.Button btnExcel;
+        private System.Windows.Forms.Button btnArqDirf;
         private System.Windows.Forms.DataGridView listDirf;
         private System.Windows.Forms.Label lblQtde;
     }

@@ -10,8 +10,8 @@ namespace Folha.forms
     /// <summary>
     /// Annual income statement data (DIRF / Cédula C): per CPF, the yearly taxable income,
     /// INSS, alimony, IRRF and 13th salary of the payrolls dated in the calendar year, classified
-    /// by event link the same way as Relatorio.impCedulaC. The screen lists the table, exports it
-    /// and prints the statements (Relatorio.impCedCPDF). Other screens call gerDirfNew to fill
+    /// by event link the same way as Relatorio.impCedulaC. The screen lists the table, exports it,
+    /// writes the DIRF declaration file (gerArqDirf) and prints the statements (Relatorio.impCedCPDF). Other screens call gerDirfNew to fill
     /// their own table, and the static helpers below.
     /// </summary>
     public partial class frmDirf : frmDialogo
@@ -261,6 +261,117 @@ namespace Folha.forms
             {
                 ModelPers.getExcelTbl(FTblDirf.DefaultView.ToTable(), dlg.FileName, true, "", true, null);
                 utils.abreArquiv(dlg.FileName);
+            }
+            dlg.Dispose();
+        }
+
+        /// <summary>
+        /// Writes the DIRF declaration of the exercise (the year after the calendar year in the
+        /// screen) in the DIRF file layout, '|' separated records: the header (Dirf), the responsible
+        /// (RESPO: the institution's HR chief), the paying source (DECPJ), the withholding code of
+        /// the wages (IDREC 0561) and, for each beneficiary of the grid, BPFDEC with the monthly
+        /// taxable income (RTRT), official pension (RTPO), alimony (RTPA) and withheld tax (RTIRF),
+        /// January to December and the 13th salary, in cents (empty when zero); then FIMDirf.
+        /// </summary>
+        public void gerArqDirf(string nomArq)
+        {
+            int ano = (int)edtExercicio.Value;
+            string sql = "select S.CPF_SERVI, F.DATA_FOLHA, F.TIPO_FOLHA, TP.EVVIN_TIPEV, IT.TIPO_EVENT, TP.APLIC_IRRF, IT.VALOR_EVENT " +
+                         "from ITENS_RESUMO IT join RESUMO_FOLHA RF on IT.CODIG_RESUM = RF.CODIG_RESUM join TIPO_EVENTO TP on IT.CODIG_EVENT = TP.CODIG_TIPEV " +
+                         "join FOLHA F on RF.CODIG_FOLHA = F.CODIG_FOLHA join SERVI_VINCU SV on RF.CODIG_VINCU = SV.CODIG_VINCU " +
+                         "join SERVIDOR S on SV.CODIG_SERVI = S.CODIG_SERVI where F.DATA_FOLHA between @p0 and @p1";
+            DataTable tblItens = utils.getTblParam(sql, Funcoes.StrToDate("01/01/" + ano.ToString()), Funcoes.StrToDate("31/12/" + ano.ToString()));
+            // per CPF: income, INSS, alimony and IRRF of each month (index 12 = 13th salary)
+            System.Collections.Generic.Dictionary<string, double[,]> meses = new System.Collections.Generic.Dictionary<string, double[,]>();
+            foreach (DataRow row in tblItens.Rows)
+            {
+                string cpf = Funcao.soNumero(row["CPF_SERVI"].ToString());
+                if (!meses.ContainsKey(cpf)) meses[cpf] = new double[4, 13];
+                bool folDecimo = row["TIPO_FOLHA"].ToString().Equals("3");
+                string evVinc = row["EVVIN_TIPEV"].ToString();
+                int mes = folDecimo || evVinc.Equals("11") ? 12 : Funcoes.StrToDate(row["DATA_FOLHA"].ToString()).Month - 1;
+                double vlr = Funcoes.StrToCurrDef(row["VALOR_EVENT"].ToString(), 0);
+                int tipo = -1;
+                if (row["TIPO_EVENT"].ToString().Equals("V"))
+                {
+                    if (evVinc.Equals("11") || row["APLIC_IRRF"].ToString().Equals("1")) tipo = 0;
+                }
+                else if (evVinc.Equals("8") || evVinc.Equals("27")) tipo = 1;
+                else if (evVinc.Equals("6")) tipo = 2;
+                else if (evVinc.Equals("10") || evVinc.Equals("50")) tipo = 3;
+                if (tipo >= 0) meses[cpf][tipo, mes] += vlr;
+            }
+            tblItens.Dispose();
+
+            Instituicao inst = new Instituicao();
+            inst = inst.getInstit(Empresa.Cnpj);
+            Servidor resp = new Servidor();
+            resp.Matricula.Value = inst.MatChefRH.Value;
+            resp.setVlrObjChave();
+            string fone = Funcao.soNumero(inst.Telefone.Value.ToString());
+            System.Text.StringBuilder sb = new System.Text.StringBuilder();
+            sb.Append("Dirf|" + (ano + 1).ToString() + "|" + ano.ToString() + "|N||" + getIdLeiaute(ano + 1) + "|\r\n");
+            sb.Append("RESPO|" + Funcao.soNumero(resp.Cpf.Value.ToString()) + "|" + txtDirf(resp.Nome.Value.ToString(), 60) + "|" +
+                      (fone.Length > 8 ? fone.Substring(0, fone.Length - 8) : "") + "|" + (fone.Length > 8 ? fone.Substring(fone.Length - 8) : fone) + "||||\r\n");
+            sb.Append("DECPJ|" + Funcao.soNumero(inst.Cnpj.Value.ToString()) + "|" + txtDirf(inst.Nome.Value.ToString(), 150) + "|2|" +
+                      Funcao.soNumero(resp.Cpf.Value.ToString()) + "|N|N|N|N|N|N|N||\r\n");
+            sb.Append("IDREC|0561|\r\n");
+            DataView dv = new DataView(FTblDirf);
+            dv.Sort = "CPF";
+            string[] regs = { "RTRT", "RTPO", "RTPA", "RTIRF" };
+            foreach (DataRowView drv in dv)
+            {
+                string cpf = drv["CPF"].ToString();
+                double[,] v;
+                if (!meses.TryGetValue(cpf, out v)) continue;
+                sb.Append("BPFDEC|" + cpf + "|" + txtDirf(drv["NOME"].ToString(), 60) + "||\r\n");
+                for (int t = 0; t < regs.Length; t++)
+                {
+                    string lin = regs[t] + "|";
+                    bool temVlr = false;
+                    for (int m = 0; m < 13; m++)
+                    {
+                        long centavos = (long)Math.Round(v[t, m] * 100);
+                        if (centavos > 0) { lin += centavos.ToString(); temVlr = true; }
+                        lin += "|";
+                    }
+                    if (temVlr) sb.Append(lin + "\r\n");
+                }
+            }
+            sb.Append("FIMDirf|\r\n");
+            System.IO.File.WriteAllText(nomArq, sb.ToString(), System.Text.Encoding.GetEncoding("ISO-8859-1"));
+        }
+
+        private static string txtDirf(string txt, int tam)
+        {
+            txt = Funcao.RemoveAcento(txt).ToUpper().Replace("|", " ").Trim();
+            return txt.Length > tam ? txt.Substring(0, tam) : txt;
+        }
+
+        /// <summary>Identifier of the DIRF layout structure of the declaration's year.</summary>
+        private static string getIdLeiaute(int anoRefer)
+        {
+            if (anoRefer <= 2014) return "L35QJS2";
+            if (anoRefer == 2015) return "M1LB5V2";
+            if (anoRefer == 2016) return "F8UCL6S";
+            return "P49VS72";
+        }
+
+        private void btnArqDirf_Click(object sender, EventArgs e)
+        {
+            if (FTblDirf.Rows.Count == 0)
+                btnGerar_Click(null, null);
+            if (FTblDirf.Rows.Count == 0)
+            {
+                Funcao.msgErroSimpl("Não existe movimentação no exercício!");
+                return;
+            }
+            SaveFileDialog dlg = new SaveFileDialog();
+            dlg.FileName = "DIRF" + (edtExercicio.Value + 1).ToString() + ".txt";
+            if (dlg.ShowDialog() == DialogResult.OK)
+            {
+                gerArqDirf(dlg.FileName);
+                Funcao.msgInfoSimpl("Arquivo da DIRF gerado: " + dlg.FileName);
             }
             dlg.Dispose();
         }
