@@ -40,6 +40,14 @@ namespace Folha.Tests
 
         public static string[] Matric { get { return BaseComFolha.Matric; } }
 
+        /// <summary>The text of a PDF, read back by pdftotext.</summary>
+        public static string TextoPdf(string pdf)
+        {
+            string txt = pdf + ".txt";
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "-layout \"" + pdf + "\" \"" + txt + "\"") { UseShellExecute = false }).WaitForExit();
+            return File.ReadAllText(txt);
+        }
+
         private static void grava(SYRELINClassBD obj, params object[] cpos)
         {
             obj.fieldByName((string)cpos[0]).Value = cpos[1];
@@ -82,6 +90,8 @@ namespace Folha.Tests
             timer.Start();
         }
 
+        /// <summary>Text typed in the program's input window (utils.inputQuery).</summary>
+        public string Entrada;
         /// <summary>Competence ("MM/yyyy") checked in the competence window (frmCompets).</summary>
         public string Compet;
         /// <summary>File typed in a file window (open or save).</summary>
@@ -96,6 +106,12 @@ namespace Folha.Tests
                 foreach (ListView l in new[] { c.lista1, c.lista2, c.lista3 })
                     foreach (ListViewItem i in l.Items)
                         i.Checked = i.Text.Equals(Compet);
+                f.DialogResult = DialogResult.OK;
+                return true;
+            }
+            if (f is global::Folha.forms.frmInputBox && Entrada != null)
+            {
+                ((global::Folha.forms.frmInputBox)f).edtText.Text = Entrada;
                 f.DialogResult = DialogResult.OK;
                 return true;
             }

@@ -338,5 +338,43 @@ namespace Folha.Tests
                 }
             }
         }
+
+        [Fact]
+        public void CedulaC_PdfComRendimentosDiariasEPensaoPorDependente()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                LegaisDados.Abre();
+                try
+                {
+                    // the year's fixed data of the statement, as frmCadDadFixCedC saves it
+                    DadFixoCedC fixo = new DadFixoCedC();
+                    fixo.AnoCalend.Value = "2014"; fixo.ChavInsti.Value = "1"; fixo.DatCed.Value = "27/02/2015"; fixo.RespCed.Value = "ANA MARIA SOUZA";
+                    fixo.inserir();
+                    // a per-diem order of the year for the first employee
+                    Portaria port = new Portaria();
+                    foreach (object[] c in new[] { new object[] { "CODIG_PORTA", 1 }, new object[] { "EXERC_PORTA", "2014" }, new object[] { "DATAS_PORTA", "15/04/2014" },
+                                                   new object[] { "VALOR_PORTA", 120.0 }, new object[] { "QUANT_PORTA", 2.0 }, new object[] { "CODIG_VINCU", LegaisDados.Matric[0] },
+                                                   new object[] { "SITUA_PORTA", "1" }, new object[] { "DESTI_PORTA", "BELEM" } })
+                        port.fieldByName((string)c[0]).Value = c[1];
+                    port.inserir();
+                    string pdf = Path.Combine(Application.StartupPath, "CedulaC.pdf");
+                    File.Delete(pdf);
+                    using (Atendente r = new Atendente { Entrada = "2014" })
+                        new Relatorio().impCedCPDF("", null);
+                    string txt = LegaisDados.TextoPdf(pdf);
+                    Assert.Contains("ANA MARIA SOUZA", txt);
+                    Assert.Contains("Rendimentos do trabalho assalariado", txt);
+                    Assert.Contains("1.500,00", txt);
+                    Assert.Contains("240,00", txt);
+                    Assert.Contains("JOSE CARLOS LIMA", txt);
+                    Assert.Contains("66,17", txt);
+                }
+                finally
+                {
+                    infoBD.Conn.Close();
+                }
+            }
+        }
     }
 }

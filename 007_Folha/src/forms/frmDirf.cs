@@ -67,6 +67,7 @@ namespace Folha.forms
             FTblDirf.Rows.Clear();
             addColTBLDirf(ref FTblDirf);
             string sql = "select S.CPF_SERVI, S.NOMES_SERVI, SEC.DESCR_SECRE, SC.DESCR_SECAO, TP.EVVIN_TIPEV, IT.TIPO_EVENT, TP.APLIC_IRRF, F.TIPO_FOLHA, " +
+                         "RF.CODIG_VINCU, TP.DESCR_TIPEV, IT.CODIG_EVENT, " +
                          "sum(IT.VALOR_EVENT) as TOTAL from ITENS_RESUMO IT join RESUMO_FOLHA RF on IT.CODIG_RESUM = RF.CODIG_RESUM " +
                          "join TIPO_EVENTO TP on IT.CODIG_EVENT = TP.CODIG_TIPEV join FOLHA F on RF.CODIG_FOLHA = F.CODIG_FOLHA " +
                          "join SERVI_VINCU SV on RF.CODIG_VINCU = SV.CODIG_VINCU join SERVIDOR S on SV.CODIG_SERVI = S.CODIG_SERVI " +
@@ -76,7 +77,8 @@ namespace Folha.forms
                 sql += " and RF.CODIG_VINCU not like 'REC%'";
             if (!FSqlWhere.Equals(""))
                 sql += " and " + FSqlWhere;
-            sql += " group by S.CPF_SERVI, S.NOMES_SERVI, SEC.DESCR_SECRE, SC.DESCR_SECAO, TP.EVVIN_TIPEV, IT.TIPO_EVENT, TP.APLIC_IRRF, F.TIPO_FOLHA";
+            sql += " group by S.CPF_SERVI, S.NOMES_SERVI, SEC.DESCR_SECRE, SC.DESCR_SECAO, TP.EVVIN_TIPEV, IT.TIPO_EVENT, TP.APLIC_IRRF, F.TIPO_FOLHA, " +
+                   "RF.CODIG_VINCU, TP.DESCR_TIPEV, IT.CODIG_EVENT";
             utils.inicParada("Aguarde, montando os rendimentos...");
             DataTable tblRend = utils.getTblParam(sql, Funcoes.StrToDate("01/01/" + ano.ToString()), Funcoes.StrToDate("31/12/" + ano.ToString()));
             foreach (DataRow row in tblRend.Rows)
@@ -89,7 +91,8 @@ namespace Folha.forms
                     lin = FTblDirf.NewRow();
                     lin["CPF"] = cpf;
                     lin["NOME"] = row["NOMES_SERVI"].ToString();
-                    lin["NATUR_REND"] = "0561";
+                    // the nature printed on the statement: wages, or payments without a bond (receipts, REC bonds)
+                    lin["NATUR_REND"] = row["CODIG_VINCU"].ToString().StartsWith("REC") ? "Rendimentos do trabalho sem vinculo empregaticio" : "Rendimentos do trabalho assalariado";
                     lin["SECRETARIA"] = row["DESCR_SECRE"].ToString();
                     lin["SETOR"] = row["DESCR_SECAO"].ToString();
                     lin["CNPJ_INSTI"] = Empresa.Cnpj;
@@ -108,8 +111,27 @@ namespace Folha.forms
                 {
                     if (evVinc.Equals("11") && !row["TIPO_FOLHA"].ToString().Equals("5")) somar(lin, "DECIMO_LIQUIDO", vlr);
                     else if (row["APLIC_IRRF"].ToString().Equals("1")) somar(lin, "TOTAL_REND", vlr);
+                    // credits the income tax does not reach: per diems and help with costs, vacation
+                    // and leave paid as indemnity on termination, the other exempt credits
+                    else if (evVinc.Equals("901") || evVinc.Equals("88")) somar(lin, "TOTAL_DIARIAS", vlr);
+                    else if ("|22|31|33|34|95|".Contains("|" + evVinc + "|"))
+                    {
+                        somar(lin, "TOTAL_FERIAS_IDENIZ", vlr);
+                        lin["DESCR_FERIAS_IDENIZ"] = "Ferias indenizadas";
+                    }
+                    else
+                    {
+                        somar(lin, "TOTAL_OUTROS", vlr);
+                        string descr = Funcao.RemoveAcento(row["DESCR_TIPEV"].ToString().Trim());
+                        if (!("; " + lin["DESCR_OUTROS"] + ";").Contains("; " + descr + ";"))
+                            lin["DESCR_OUTROS"] = (lin["DESCR_OUTROS"].ToString().Equals("") ? "" : lin["DESCR_OUTROS"] + "; ") + descr;
+                    }
                 }
-                else if (evVinc.Equals("6")) somar(lin, "TOTAL_PENSAO", vlr);
+                else if (evVinc.Equals("6"))
+                {
+                    somar(lin, "TOTAL_PENSAO", vlr);
+                    addPensDep(lin, row["CODIG_VINCU"].ToString(), row["CODIG_EVENT"].ToString(), vlr);
+                }
                 else if (evVinc.Equals("8") || evVinc.Equals("27"))
                 {
                     if (!folDecimo) somar(lin, "TOTAL_INSS", vlr);
@@ -126,8 +148,49 @@ namespace Folha.forms
                 }
             }
             tblRend.Dispose();
+            // per diems of the travel orders (portarias) of the year, as the income proof counts them
+            DataTable tblDiar = utils.getTblParam("select S.CPF_SERVI, sum(P.QUANT_PORTA*P.VALOR_PORTA) as TOT_VALOR from PORTARIA P " +
+                "join SERVI_VINCU SV on P.CODIG_VINCU = SV.CODIG_VINCU join SERVIDOR S on SV.CODIG_SERVI = S.CODIG_SERVI " +
+                "where P.SITUA_PORTA <> '2' and P.DATAS_PORTA between @p0 and @p1 group by S.CPF_SERVI",
+                Funcoes.StrToDate("01/01/" + ano.ToString()), Funcoes.StrToDate("31/12/" + ano.ToString()));
+            foreach (DataRow row in tblDiar.Rows)
+            {
+                DataRow lin = utils.getLinhaTBL(FTblDirf, "CPF", Funcao.soNumero(row["CPF_SERVI"].ToString()));
+                if (lin != null) somar(lin, "TOTAL_DIARIAS", Funcoes.StrToCurrDef(row["TOT_VALOR"].ToString(), 0));
+            }
+            tblDiar.Dispose();
             utils.finalParada();
             FTblDirf.DefaultView.Sort = "NOME";
+        }
+
+        /// <summary>
+        /// Shares the alimony paid by the event among the bond's dependants of that event
+        /// (PENSAO_DEP), one column PENS_DEPENn per dependant: CPF, birth, name and value, as the
+        /// statement lists the beneficiaries of alimony.
+        /// </summary>
+        private void addPensDep(DataRow lin, string matricula, string codEvt, double vlr)
+        {
+            DataTable tbl = utils.getTblParam("select D.CPF_DEPEN, D.NASCI_DEPEN, D.NOMES_DEPEN, PD.PERCE_DEPEN from SERVI_VINCU SV " +
+                "join DEPENDENTE D on SV.CODIG_SERVI = D.CODIG_SERVI join PENSAO_DEP PD on D.CODIG_DEPEN = PD.CODIG_DEPEN " +
+                "where SV.CODIG_VINCU = @p0 and PD.CODIG_EVENT = @p1 order by D.NOMES_DEPEN", matricula, Funcoes.StrToIntDef(codEvt, 0));
+            foreach (DataRow dep in tbl.Rows)
+            {
+                string ident = Funcoes.ajustEspacText('E', ' ', Funcao.soNumero(dep["CPF_DEPEN"].ToString()), 16) +
+                               Funcoes.ajustEspacText('E', ' ', Funcoes.StrToDate(dep["NASCI_DEPEN"].ToString()).ToString("dd/MM/yyyy"), 12) +
+                               Funcoes.ajustEspacText('E', ' ', dep["NOMES_DEPEN"].ToString().Trim(), 41);
+                double parte = vlr * Funcoes.StrToCurrDef(dep["PERCE_DEPEN"].ToString(), 0) / 100;
+                int n = 1;
+                while (FTblDirf.Columns.Contains("PENS_DEPEN" + n.ToString()) && !lin["PENS_DEPEN" + n.ToString()].ToString().Equals("") &&
+                       !lin["PENS_DEPEN" + n.ToString()].ToString().Equals("0,00") && !lin["PENS_DEPEN" + n.ToString()].ToString().StartsWith(ident))
+                    n++;
+                string col = "PENS_DEPEN" + n.ToString();
+                if (!FTblDirf.Columns.Contains(col))
+                    FTblDirf.Columns.Add(col);
+                if (lin[col].ToString().StartsWith(ident))
+                    parte += Funcoes.StrToCurrDef(lin[col].ToString().Substring(ident.Length).Trim(), 0);
+                lin[col] = ident + Funcoes.ajustEspacText('D', ' ', parte.ToString("n"), 15);
+            }
+            tbl.Dispose();
         }
 
         private static void somar(DataRow lin, string col, double vlr)
