@@ -376,5 +376,49 @@ namespace Folha.Tests
                 }
             }
         }
+
+        [Fact]
+        public void Tcm_ArquivoDePessoalDasCompetenciasEscolhidas_EventosRes02_PlanilhaDosContratados()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                LegaisDados.Abre();
+                try
+                {
+                    string arq = Path.Combine(Path.GetTempPath(), "TCM_" + Guid.NewGuid().ToString("N") + ".txt");
+                    using (Atendente r = new Atendente { Compet = "04/2014", Arquivo = arq })
+                    using (frmTcm frm = new frmTcm())
+                    {
+                        frm.Show();
+                        Application.DoEvents();
+                        ctl<MaskedTextBox>(frm, "edtCompet").Text = "04/2014";
+                        ctl<RadioButton>(frm, "rbArq_Pessoal").Checked = true;
+                        Dialogos.Chama(frm, "btnOk_Click", null, EventArgs.Empty);
+                        Assert.Contains("Arquivo gerado", r.Mensagens);
+                    }
+                    string[] linhas = File.ReadAllLines(arq);
+                    Assert.Equal(3, linhas.Length);
+                    Assert.StartsWith("1001;52998224725;ANA MARIA SOUZA;02/01/2013;", linhas[1]);
+                    Assert.EndsWith(";1500.00;135.00;1365.00", linhas[1].Replace(",", "."));
+
+                    string res02 = Path.Combine(Path.GetTempPath(), "TCMRes02_" + Guid.NewGuid().ToString("N") + ".txt");
+                    using (new Atendente { Entrada = "04/2014", Arquivo = res02 })
+                        frmTcm.gerTCMRes02_2015();
+                    Assert.Contains(File.ReadAllLines(res02), l => l.StartsWith("1002;11144477735;JOSE CARLOS LIMA;") && l.Contains(";D;"));
+
+                    // the temporary contracts' sheet: the bond type of the employees made temporary
+                    new ExecBanco(infoBD.ObjConexao, ref infoBD.Conn).alterBD("update SETOR set CODIG_RPMST = 3");
+                    string xls = Path.Combine(Path.GetTempPath(), "ContratadosTCM_" + Guid.NewGuid().ToString("N") + ".xls");
+                    using (Atendente r = new Atendente { Compet = "04/2014", Arquivo = xls, Entrada = "31/12/2014" })
+                        new Relatorio().gerPlanContrTCM("1", true);
+                    System.Data.DataTable plan = ModelPers.getTblExcel(xls);
+                    Assert.Contains(plan.Rows.Cast<System.Data.DataRow>(), l => l.ItemArray.Any(c => c.ToString().Contains("ANA MARIA SOUZA")));
+                }
+                finally
+                {
+                    infoBD.Conn.Close();
+                }
+            }
+        }
     }
 }

@@ -143,7 +143,13 @@ namespace Folha.forms
             if (rbArq_Res02.Checked)
                 gerTCMRes02_2015();
             else if (Funcao.valData("01/" + edtCompet.Text))
-                gerArqTCU(edtCompet.Text);
+            {
+                // The competences of the year are chosen in the competence window (its year stays
+                // the one typed here while this screen is open); one file for each.
+                int ano = comum.Funcoes.StrToDate("01/" + edtCompet.Text).Year;
+                foreach (object cpt in utils.getCompets(ref ano, false, false, "F.TIPO_FOLHA = '1' and F.MES_FOLHA in (_COMPETENCIAS_)"))
+                    gerArqTCU(cpt.ToString().Replace("'", ""));
+            }
             else
             {
                 MessageBox.Show("Competência inválida!!!");
