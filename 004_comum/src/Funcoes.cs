@@ -499,7 +499,7 @@ namespace comum
             }
         }
 
-        /// <summary>Lê um CSV (a primeira linha tem os nomes das colunas) numa tabela de textos.</summary>
+        /// <summary>Lê um CSV (a primeira linha tem os nomes das colunas) numa tabela de textos; sem o arquivo, a tabela vem vazia.</summary>
         public static DataTable getTblCsv(string nomArq, char delim)
         {
             DataTable tbl = new DataTable("CSV");
@@ -514,6 +514,8 @@ namespace comum
         public static void getTblCsv(ref DataTable tbl, string nomArq, char delim)
         {
             if (tbl == null) tbl = new DataTable("CSV");
+            // a file not there (not downloaded yet) gives no rows
+            if (!File.Exists(nomArq)) return;
             string[] linhas = lerLinhasTexto(nomArq);
             int ini = 0;
             while (ini < linhas.Length && linhas[ini].Trim().Equals("")) ini++;

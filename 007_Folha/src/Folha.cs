@@ -1500,7 +1500,7 @@ namespace Folha
                     servVinc.Situacao.Value = "2";
                 else
                     servVinc.Situacao.Value = "3";
-                if (Funcoes.StrToInt(servVinc.Admissao.OldValue.ToString()) > 0)
+                if (Funcao.valData(servVinc.Admissao.OldValue.ToString()))
                     servVinc.Admissao.Value = servVinc.Admissao.OldValue;
                 servVinc.Demissao.Value = varDTpaRes;
                 if (!servVinc.SalFamAut.Value.ToString().Equals(servVinc.SalFamAut.OldValue.ToString()))

@@ -41,7 +41,6 @@ namespace Folha.Tests
 
         private static void conecta(string path)
         {
-            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-BR");
             // the settings file the program reads beside its exe
             File.WriteAllText(Path.Combine(Application.StartupPath, "configura.xml"), "<configura><config><Banco>FIREBIRD</Banco><MULTI_BANCO>N</MULTI_BANCO>" +
                 "<TpServidor>0</TpServidor><namBanco>FOLHA</namBanco><pathBanco>" + path + "</pathBanco><userBanco>" + Funcao.getEncript("SYSDBA") +
@@ -119,17 +118,23 @@ namespace Folha.Tests
                 vinc.inserir();
             }
 
-            Folha fol = new Folha();
-            fol.Chave.Value = infoBD.getSequencial(fol.Chave, null);
-            fol.Compet.Value = Compet; fol.Data.Value = "30/04/2014"; fol.DtPgto.Value = "30/04/2014"; fol.Tipo.Value = "1"; fol.SubTipo.Value = "1";
-            fol.Status.Value = "1"; fol.Titulo.Value = frmCadFolha.getTitFolha(new DateTime(2014, 4, 30), "1");
-            fol.inserir();
-            ChavFolha = comum.Funcoes.StrToInt(fol.Chave.Value.ToString());
+            ChavFolha = NovaFolha(new DateTime(2014, 4, 30), "1");
             Processa(ChavFolha);
 
             infoBD.Conn.Close();
             FbConnection.ClearAllPools();
             return path;
+        }
+
+        /// <summary>A FOLHA row as frmCadFolha saves it (open, subtype normal), of the month of data and type tipo (1 normal, 3 13th, 4 vacation, 5 termination); returns its key.</summary>
+        public static int NovaFolha(DateTime data, string tipo)
+        {
+            Folha fol = new Folha();
+            fol.Chave.Value = infoBD.getSequencial(fol.Chave, null);
+            fol.Compet.Value = data.ToString("MMyyyy"); fol.Data.Value = data.ToString("dd/MM/yyyy"); fol.DtPgto.Value = fol.Data.Value;
+            fol.Tipo.Value = tipo; fol.SubTipo.Value = "1"; fol.Status.Value = "1"; fol.Titulo.Value = frmCadFolha.getTitFolha(data, tipo);
+            fol.inserir();
+            return comum.Funcoes.StrToInt(fol.Chave.Value.ToString());
         }
 
         /// <summary>frmFolha (Folha > Processamento da folha, or Contracheque direto) shown on a payroll of the list, as a user picks it.</summary>
@@ -141,6 +146,8 @@ namespace Folha.Tests
             frmFolha frm = new frmFolha(ctChqDireto);
             Responde(() => { frm.Show(); Application.DoEvents(); });
             ((NumericUpDown)frm.Controls.Find("edtExercicio", true)[0]).Value = comum.Funcoes.StrToDate(fol.Data.Value.ToString()).Year;
+            // termination payrolls are listed when "Exibir as folhas de rescisão" is ticked
+            ((CheckBox)frm.Controls.Find("chBxExibResc", true)[0]).Checked = fol.Tipo.Value.ToString().Equals("5");
             Dialogos.Chama(frm, "carrListFolha");
             utils.posDGV((DataGridView)frm.Controls.Find("listFolhas", true)[0], "CODIG_FOLHA", chavFolha.ToString());
             Dialogos.Chama(frm, "ListFolhasCellEnter", null, null);

@@ -194,5 +194,46 @@ namespace Folha.Tests
                 Assert.DoesNotContain("BASE IRRF", texto);
             }
         }
+
+        [Fact]
+        public void Rescisao_AFolhaDeRescisaoGravaARescisaoOTermoEARelacaoDoPeriodo()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                BaseComFolha.Abre();
+                int fol = BaseComFolha.NovaFolha(new DateTime(2014, 4, 30), "5");
+                BaseComFolha.Processa(fol);
+                // 4/12 of 13th and of vacation on 3.000,00, a third of vacation, INSS 8% on the 13th
+                Assert.Equal(1000, evento(fol, "1002", 11));
+                Assert.Equal(1000, evento(fol, "1002", 22));
+                Assert.Equal(333.33, evento(fol, "1002", 31), 2);
+                Assert.Equal(80, evento(fol, "1002", 27));
+                DataTable resc = tbl("select RS.CODIG_RESCI from RESCISAO RS join RESUMO_FOLHA RF on RS.CODIG_RESUM = RF.CODIG_RESUM where RF.CODIG_FOLHA = @p0 and RS.CODIG_VINCU = '1002'", fol);
+                Assert.Equal(1, resc.Rows.Count);
+                Assert.Equal("2", tbl("select SITUA_SERVI from SERVI_VINCU where CODIG_VINCU = '1002'").Rows[0][0].ToString());
+
+                Rescisao rs = new Rescisao();
+                rs.Chave.Value = resc.Rows[0][0].ToString();
+                rs.setVlrObjChave();
+                string pdf = Path.Combine(Path.GetTempPath(), "Rescisao_1002.pdf");
+                File.Delete(pdf);
+                BaseComFolha.Responde(() => frmRescisao.impRescisao(rs));
+                string texto = pdfTexto(pdf);
+                Assert.Contains("JOSE CARLOS LIMA", texto);
+                Assert.Contains("INSS SOBRE 13 SALARIO", texto);
+                Assert.Contains("2.253,33", texto);
+
+                // Relatórios > relação de rescisões por período
+                string relat = "";
+                BaseComFolha.Responde(() => new Conferencia().impRescGraf(), true, f =>
+                {
+                    if (f is frmInputBox)
+                        ((frmInputBox)f).edtText.Text = ((frmInputBox)f).lblMensag.Text.Contains("inicial") ? "01/04/2014" : "30/04/2014";
+                    if (f is frmVisReport) relat = f.Controls.Find("edtTexto", true)[0].Text;
+                });
+                Assert.Contains("JOSE CARLOS LIMA", relat);
+                Assert.Contains("30/04/2014 TERMINO DO CONTRA   3.000,00", relat);
+            }
+        }
     }
 }

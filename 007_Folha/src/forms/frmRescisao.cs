@@ -94,7 +94,7 @@ namespace Folha.forms
         {
             if (Funcao.chavNula(resc)) return;
             int codResum = comum.Funcoes.StrToIntDef(resc.ChavResum.Value.ToString(), 0);
-            DataTable tblDados = utils.getTblParam("select RS.*, RF.CODIG_FOLHA, RF.VALOR_SERVI, F.MES_FOLHA, S.NOMES_SERVI, S.CPF_SERVI, S.PASEP_SERVI, " +
+            DataTable tblDados = utils.getTblParam("select RS.*, RF.CODIG_FOLHA, RF.VALOR_SERVI, RF.DATA_PGTO, F.MES_FOLHA, S.NOMES_SERVI, S.CPF_SERVI, S.PASEP_SERVI, " +
                 "SV.DTADM_SERVI, D.DESCR_DESLIG from RESCISAO RS join RESUMO_FOLHA RF on RS.CODIG_RESUM = RF.CODIG_RESUM " +
                 "join FOLHA F on RF.CODIG_FOLHA = F.CODIG_FOLHA join SERVI_VINCU SV on RS.CODIG_VINCU = SV.CODIG_VINCU " +
                 "join SERVIDOR S on SV.CODIG_SERVI = S.CODIG_SERVI left join DESLIGAMENTO D on RS.DESLI_RESCI = D.CODIG_DESLIG " +
