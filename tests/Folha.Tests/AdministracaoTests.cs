@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Componentes.SYRELIN.Bases;
 using FirebirdSql.Data.FirebirdClient;
@@ -26,13 +27,13 @@ namespace Folha.Tests
                 string path = BaseFirebird.NovaBase();
                 BaseFirebird.Conecta(path);
                 string tblInic = Path.Combine(Application.StartupPath, "TblIniciais.xml");
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TblIniciais.xml"), tblInic, true);
                 try
                 {
                     using (new Dialogos())
                     {
                         string opc = "";
                         infoBD.atuaBD(0, new Configuracao().ExecBco);
+                        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TblIniciais.xml"), tblInic, true);
                         infoBD.execTblInic(ref opc);
                         using (frmUsuario frm = new frmUsuario(-1))
                         {
@@ -51,6 +52,7 @@ namespace Folha.Tests
             }
             else
                 BaseFirebird.Conecta(baseAdm);
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-BR");
             infoBD.ObjConexao.UsuarLog = infoBD.ObjConexao.AdmLog = 1;
             infoBD.ObjConexao.NivUsuar = 6;
             infoBD.ObjConexao.NomUsLog = "admin";
@@ -218,6 +220,96 @@ namespace Folha.Tests
                 Assert.Single(lista.Rows);
                 Assert.Equal("52998224725", lista.Rows[0]["CPF"]);
                 Assert.Equal("2", lista.Rows[0]["QTDE"]);
+            }
+        }
+            private static DataGridView grade(Form f)
+        {
+            foreach (Control c in f.Controls.Find("panel1", true)[0].Controls)
+                if (c is DataGridView) return (DataGridView)c;
+            return null;
+        }
+
+        [Fact]
+        public void ConsultaPersonalizada_TrocaOsMarcadoresEMostraAsLinhasDaBase()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                conecta();
+                utils.execParam("delete from SERVI_VINCU");
+                utils.execParam("delete from SERVIDOR");
+                utils.execParam("insert into SERVIDOR (CODIG_SERVI, NOMES_SERVI, CPF_SERVI) values (7, 'ANA LIMA', '11144477735')");
+                // an instruction as the web base hands it: signs and quotes written as markers, a period asked
+                DataTable inst = new DataTable();
+                foreach (string c in new[] { "SQL_INSTR", "SQL2_INSTR", "TITUL_INSTR" })
+                    inst.Columns.Add(c);
+                inst.Rows.Add("select S.NOMES_SERVI from SERVIDOR S where S.CODIG_SERVI _MAIOR_ 0 and S.NOMES_SERVI _DIFER_ _A_X_A_ ",
+                    "and cast(:data1 as date) <= cast(:data2 as date)", "SERVIDORES");
+                DataTable linhas = null;
+                string titulo = "";
+                using (frmGerInstPerson frm = new frmGerInstPerson())
+                using (new Responde(f => { if (f.Name == "frmExbRelFunc") { titulo = f.Text; linhas = ((DataTable)grade(f).DataSource).Copy(); } }))
+                {
+                    DataGridView lista = (DataGridView)frm.Controls.Find("lista", true)[0];
+                    // what Shown does besides fetching the list from the web base
+                    typeof(frmGerInstPerson).GetField("FPeriod", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .SetValue(frm, new Periodo { Data1 = DateTime.Now, Data2 = DateTime.Now });
+                    lista.DataSource = inst;
+                    frm.CreateControl();
+                    lista.CurrentCell = lista.Rows[0].Cells["TITUL_INSTR"];
+                    Dialogos.Chama(frm, "btnOk_Click", null, EventArgs.Empty);
+                }
+                Assert.Equal("SERVIDORES", titulo);
+                Assert.Single(linhas.Rows);
+                Assert.Equal("ANA LIMA", linhas.Rows[0]["NOMES_SERVI"].ToString());
+            }
+        }
+
+        [Fact]
+        public void LogDosUsuarios_AlteracoesELogExtraVaoParaABaseDeLogEAparecemNoPeriodo()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                conecta();
+                // the log base made by the setup (.ci/run), opened as the code opens it
+                utils.setCfgExtra("PATH_LOG_GDB", -1, "/var/lib/firebird/ci/LOG.GDB");
+                string msg = "";
+                try
+                {
+                    using (new Dialogos())
+                        Assert.True(frmLog.conecBDLog(ref msg), msg);
+                    // its tables, made as the schema update makes them
+                    infoBD.criTblAutom(new SYRELINClassBD[] { new AlterDivers(), new LogExtra() });
+                    string fone = DateTime.Now.ToString("HHmmssfff");
+                    Instituicao insti = new Instituicao();
+                    insti.Chave.Value = 1;
+                    Assert.True(insti.setVlrObjChave());
+                    insti.Telefone.Value = fone;
+                    insti.alterar();
+                    LogExtra log = new LogExtra();
+                    log.Tabela.Value = "CONFIGURACAO";
+                    log.Campo.Value = "MENS1_CONFI";
+                    log.VlrAnter.Value = "MENSAGEM " + fone;
+                    LogExtra.addLogExt(log);
+
+                    DataTable linhas = null;
+                    using (frmLog frm = new frmLog(""))
+                    using (new Responde(f => { }))
+                    {
+                        frm.Show();
+                        Application.DoEvents();
+                        linhas = ((DataTable)((DataGridView)frm.Controls.Find("lista", true)[0]).DataSource).Copy();
+                        Assert.True(frm.btnExpExcel.Enabled);
+                    }
+                    Assert.Contains(linhas.Rows.Cast<DataRow>(), r => r["CAMPO_ALTER"].ToString() == "FONE_INSTI" && r["DESCR_USUAR"].ToString() == "admin");
+                    Assert.Contains(linhas.Rows.Cast<DataRow>(), r => r["VLANT_ALTER"].ToString() == "MENSAGEM " + fone && r["EHLOG_EXTRA"].ToString() == "1");
+                }
+                finally
+                {
+                    utils.setCfgExtra("PATH_LOG_GDB", -1, "");
+                    if (infoBD.ConnLog != null) infoBD.ConnLog.Close();
+                    infoBD.ConnLog = null;
+                    infoBD.ObjConeLog = null;
+                }
             }
         }
     }
