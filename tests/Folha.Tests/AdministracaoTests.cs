@@ -85,10 +85,10 @@ namespace Folha.Tests
                     foreach (Form f in Application.OpenForms)
                         if (f.Modal)
                         {
+                            Mensagens += Texto(f) + "\n";
                             acao(f);
-                            var texto = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-                            Mensagens += (texto != null ? texto.GetValue(f) : f.Text) + "\n";
-                            f.DialogResult = DialogResult.OK;
+                            if (f.DialogResult == DialogResult.None && f.Visible)
+                                f.DialogResult = DialogResult.OK;
                             break;
                         }
                 };
@@ -100,6 +100,75 @@ namespace Folha.Tests
                 timer.Stop();
                 timer.Dispose();
             }
+
+            /// <summary>The text of a message box (Mono draws it itself), or the window's title.</summary>
+            public static string Texto(Form f)
+            {
+                var texto = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                return (texto != null ? texto.GetValue(f) : f.Text).ToString();
+            }
+
+            /// <summary>Answers Mono's open/save file window with the file name, as a user types it and clicks Open.</summary>
+            public static void Arquivo(Form f, string nome)
+            {
+                var bf = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                object dlg = f.GetType().GetField("owner", bf).GetValue(f);
+                ((Control)typeof(FileDialog).GetField("fileNameComboBox", bf).GetValue(dlg)).Text = nome;
+                typeof(FileDialog).GetMethod("OnClickOpenSaveButton", bf).Invoke(dlg, new object[] { null, EventArgs.Empty });
+            }
+        }
+
+        /// <summary>A ';' text file of a table as the imports read it: the first line names every column of the
+        /// table's class (the code copies each one), then one line per row; extra names the columns beyond them.</summary>
+        private static void arqTabela(string arq, SYRELINClassBD obj, string[] extra, params string[][] linhas)
+        {
+            System.Collections.Generic.List<string> cols = new System.Collections.Generic.List<string>();
+            foreach (SYRELINField c in obj.Campos)
+                if (c.NomTable == obj.Campos[0].NomTable)
+                    cols.Add(c.NomField);
+            cols.AddRange(extra);
+            System.Text.StringBuilder txt = new System.Text.StringBuilder(string.Join(";", cols) + "\n");
+            foreach (string[] l in linhas)
+            {
+                string[] vals = new string[cols.Count];
+                for (int i = 0; i + 1 < l.Length; i += 2)
+                    vals[cols.IndexOf(l[i])] = l[i + 1];
+                txt.Append(string.Join(";", vals) + "\n");
+            }
+            File.WriteAllText(arq, txt.ToString(), System.Text.Encoding.Default);
+        }
+
+        private static string pasta()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "adm_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        /// <summary>The section 1, the bond type 3, the control unit 1 and the managing unit 10101 that the imports
+        /// give a link or a budget unit that names none (as a base with its units registered has them).</summary>
+        private static void secaoEVinculo()
+        {
+            if (valor("select CODIG_CONTR from UNID_CONTROLE where CODIG_CONTR = 1") == null)
+                utils.execParam("insert into UNID_CONTROLE (CODIG_CONTR, DESCR_CONTR) values (1, 'CONTROLE GERAL')");
+            if (valor("select CODIG_UNGES from UN_GESTORA where CODIG_UNGES = 10101") == null)
+                utils.execParam("insert into UN_GESTORA (CODIG_UNGES, DESCR_UNGES) values (10101, 'PREFEITURA')");
+            if (valor("select CODIG_SECAO from SECAO where CODIG_SECAO = 1") == null)
+                utils.execParam("insert into SECAO (CODIG_SECAO, DESCR_SECAO, SITUA_SECAO) values (1, 'GERAL', '1')");
+            if (valor("select CODIG_SETOR from SETOR where CODIG_SETOR = 3") == null)
+                utils.execParam("insert into SETOR (CODIG_SETOR, DESCR_SETOR) values (3, 'ESTATUTARIO')");
+        }
+
+        /// <summary>A servant with one link, and the event of the base salary (internal link 1), as the registers leave them.</summary>
+        private static void servidorEEvento(int cod, string nome, string cpf)
+        {
+            utils.execParam("delete from SERVI_VINCU where CODIG_VINCU = @p0", cod.ToString());
+            utils.execParam("delete from SERVIDOR where CODIG_SERVI = @p0", cod);
+            utils.execParam("insert into SERVIDOR (CODIG_SERVI, NOMES_SERVI, CPF_SERVI) values (@p0, @p1, @p2)", cod, nome, cpf);
+            secaoEVinculo();
+            utils.execParam("insert into SERVI_VINCU (CODIG_VINCU, CODIG_SERVI, SITUA_SERVI, SECAO_SERVI, CODIG_SETOR) values (@p0, @p1, '1', 1, 3)", cod.ToString(), cod);
+            if (valor("select CODIG_TIPEV from TIPO_EVENTO where EVVIN_TIPEV = 1") == null)
+                utils.execParam("insert into TIPO_EVENTO (CODIG_TIPEV, DESCR_TIPEV, TIPO_TIPEV, EVVIN_TIPEV, ATIVO_TIPEV) values (1, 'VENCIMENTO BASE', 'V', 1, '1')");
         }
 
         [Fact]
@@ -200,8 +269,11 @@ namespace Folha.Tests
             lock (BaseFirebird.Trava)
             {
                 conecta();
-                utils.execParam("delete from SERVI_VINCU");
-                utils.execParam("delete from SERVIDOR");
+                foreach (int cod in new[] { 101, 102, 103, 104, 105 })
+                {
+                    utils.execParam("delete from SERVI_VINCU where CODIG_VINCU = @p0", cod.ToString());
+                    utils.execParam("delete from SERVIDOR where CODIG_SERVI = @p0", cod);
+                }
                 string[][] servidores = {
                     new[] { "101", "MARIA DA SILVA", "52998224725" }, new[] { "102", "MARIA SILVA", "52998224725" },
                     new[] { "103", "SEM VINCULO", "11144477735" }, new[] { "104", "CPF ERRADO", "12345678900" }, new[] { "105", "CPF ERRADO 2", "12345678900" } };
@@ -209,17 +281,16 @@ namespace Folha.Tests
                 {
                     utils.execParam("insert into SERVIDOR (CODIG_SERVI, NOMES_SERVI, CPF_SERVI) values (@p0, @p1, @p2)", int.Parse(s[0]), s[1], s[2]);
                     if (s[0] != "103")
-                        utils.execParam("insert into SERVI_VINCU (CODIG_VINCU, CODIG_SERVI) values (@p0, @p0)", int.Parse(s[0]));
+                        utils.execParam("insert into SERVI_VINCU (CODIG_VINCU, CODIG_SERVI) values (@p0, @p1)", s[0], int.Parse(s[0]));
                 }
                 DataTable lista = null;
                 using (new Responde(f => { if (f is frmConsSimples) lista = ((DataTable)((frmConsSimples)f).listaCons.DataSource).Copy(); }))
                     Dialogos.Chama(infoBD.frmPrin, "unifCPFs_Click", null, EventArgs.Empty);
 
                 Assert.Null(valor("select CODIG_SERVI from SERVIDOR where CODIG_SERVI = 103"));
-                Assert.Equal("4", valor("select count(*) from SERVIDOR"));
-                Assert.Single(lista.Rows);
-                Assert.Equal("52998224725", lista.Rows[0]["CPF"]);
-                Assert.Equal("2", lista.Rows[0]["QTDE"]);
+                Assert.Equal("4", valor("select count(*) from SERVIDOR where CODIG_SERVI in (101, 102, 104, 105)"));
+                Assert.Equal("2", lista.Select("CPF = '52998224725'")[0]["QTDE"]);
+                Assert.Empty(lista.Select("CPF = '12345678900'"));
             }
         }
             private static DataGridView grade(Form f)
@@ -235,9 +306,9 @@ namespace Folha.Tests
             lock (BaseFirebird.Trava)
             {
                 conecta();
-                utils.execParam("delete from SERVI_VINCU");
-                utils.execParam("delete from SERVIDOR");
-                utils.execParam("insert into SERVIDOR (CODIG_SERVI, NOMES_SERVI, CPF_SERVI) values (7, 'ANA LIMA', '11144477735')");
+                if (valor("select CODIG_SERVI from SERVIDOR where CODIG_SERVI = 7") == null)
+                    utils.execParam("insert into SERVIDOR (CODIG_SERVI, NOMES_SERVI, CPF_SERVI) values (7, 'X', '11122233396')");
+                utils.execParam("insert into SERVIDOR (CODIG_SERVI, NOMES_SERVI, CPF_SERVI) values (8, 'BEATRIZ ROCHA', '11122233396')");
                 // an instruction as the web base hands it: signs and quotes written as markers, a period asked
                 DataTable inst = new DataTable();
                 foreach (string c in new[] { "SQL_INSTR", "SQL2_INSTR", "TITUL_INSTR" })
@@ -259,8 +330,10 @@ namespace Folha.Tests
                     Dialogos.Chama(frm, "btnOk_Click", null, EventArgs.Empty);
                 }
                 Assert.Equal("SERVIDORES", titulo);
-                Assert.Single(linhas.Rows);
-                Assert.Equal("ANA LIMA", linhas.Rows[0]["NOMES_SERVI"].ToString());
+                Assert.Equal(valor("select count(*) from SERVIDOR where NOMES_SERVI <> 'X'"), linhas.Rows.Count.ToString());
+                Assert.Single(linhas.Select("NOMES_SERVI = 'BEATRIZ ROCHA'"));
+                Assert.Empty(linhas.Select("NOMES_SERVI = 'X'"));
+                utils.execParam("delete from SERVIDOR where CODIG_SERVI in (7, 8)");
             }
         }
 
@@ -310,6 +383,125 @@ namespace Folha.Tests
                     infoBD.ConnLog = null;
                     infoBD.ObjConeLog = null;
                 }
+            }
+        }
+            [Fact]
+        public void ImportacaoCadastralTexto_UmArquivoPorTabela_GravaSecaoCargoServidorEVinculo()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                conecta();
+                string dir = pasta();
+                arqTabela(Path.Combine(dir, "SECAO.txt"), new Secao(), new string[0], new[] { "CODIG_SECAO", "71", "DESCR_SECAO", "ARQUIVO GERAL" });
+                arqTabela(Path.Combine(dir, "SETOR.txt"), new Setor(), new string[0], new[] { "CODIG_SETOR", "72", "DESCR_SETOR", "EFETIVO" });
+                arqTabela(Path.Combine(dir, "CARGO.txt"), new Cargo(), new[] { "INICI_SALAR" },
+                    new[] { "CODIG_CARGO", "73", "DESCR_CARGO", "ARQUIVISTA", "VALOR_CARGO", "1500,00", "INICI_SALAR", "01/01/2014" });
+                arqTabela(Path.Combine(dir, "SERVIDOR.txt"), new Servidor(), new string[0],
+                    new[] { "NOMES_SERVI", "JOAO PEREIRA", "CPF_SERVI", "123.456.789-09", "DTNAS_SERVI", "10/05/1980" });
+                arqTabela(Path.Combine(dir, "SERVI_VINCU.txt"), new ServiVincul(), new[] { "NOMES_SERVI", "CPF_SERVI", "PASEP_SERVI", "MATRI_ESOCI" },
+                    new[] { "CODIG_VINCU", "7400", "CODIG_CARGO", "73", "CODIG_SETOR", "72", "SECAO_SERVI", "71", "DTADM_SERVI", "01/02/2014",
+                        "NOMES_SERVI", "JOAO PEREIRA", "CPF_SERVI", "12345678909" });
+                using (frmImporTXT frm = new frmImporTXT())
+                using (var r = new Responde(f => { if (Responde.Texto(f).StartsWith("Confirma")) f.DialogResult = DialogResult.Yes; }))
+                {
+                    frm.Show();
+                    frm.Controls.Find("edtDiretorio", true)[0].Text = dir;
+                    Dialogos.Chama(frm, "edtDiretorio_Leave", null, EventArgs.Empty);
+                    Assert.Equal(5, ((DataTable)((DataGridView)frm.Controls.Find("listArqs", true)[0]).DataSource).Rows.Count);
+                    Dialogos.Chama(frm, "btnOk_Click", null, EventArgs.Empty);
+                    Assert.Contains("Importação concluída", r.Mensagens);
+                }
+                Assert.Equal("ARQUIVO GERAL", valor("select DESCR_SECAO from SECAO where CODIG_SECAO = 71"));
+                Assert.Equal("1500", valor("select cast(VALOR_CARGO as integer) from CARGO where CODIG_CARGO = 73"));
+                string serv = valor("select CODIG_SERVI from SERVIDOR where CPF_SERVI = '12345678909'");
+                Assert.NotNull(serv);
+                Assert.Equal(serv + "|73|72|71|1", valor("select CODIG_SERVI || '|' || CODIG_CARGO || '|' || CODIG_SETOR || '|' || SECAO_SERVI || '|' || SITUA_SERVI from SERVI_VINCU where CODIG_VINCU = '7400'"));
+            }
+        }
+
+        [Fact]
+        public void ImportacaoDeRecibosTexto_GravaAFolhaDeRecibosDoMesEOReciboDoVinculo()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                conecta();
+                servidorEEvento(7501, "ANA LIMA", "11144477735");
+                string arq = Path.Combine(pasta(), "recibos.txt");
+                File.WriteAllText(arq, "CPF_SERVI;DATAS_RECIB;VALOR;HIST1_RECIB\n11144477735;15/04/2014;800,00;SERVICO DE PINTURA\n;15/04/2014;100,00;SEM SERVIDOR\n");
+                using (frmMigrRecTXT frm = new frmMigrRecTXT())
+                using (var r = new Responde(f => { }))
+                {
+                    frm.Controls.Find("edtArquivo", true)[0].Text = arq;
+                    Dialogos.Chama(frm, "btnOk_Click", null, EventArgs.Empty);
+                    Assert.Contains("1 recibo(s) importado(s). 1 linha(s)", r.Mensagens);
+                }
+                string resum = valor("select RF.CODIG_RESUM from RESUMO_FOLHA RF join FOLHA F on F.CODIG_FOLHA = RF.CODIG_FOLHA " +
+                    "where F.TITUL_FOLHA = 'RECIBOS GERAIS MES: 04/2014 (TXT)' and F.SUBTP_FOLHA = '3' and RF.CODIG_VINCU = '7501'");
+                Assert.NotNull(resum);
+                Assert.Equal("800", valor("select cast(VALOR_EVENT as integer) from ITENS_RESUMO where CODIG_RESUM = " + resum + " and CODIG_EVENT = 1"));
+                Assert.Equal("2014|SERVICO DE PINTURA|" + resum, valor("select EXERC_RECIB || '|' || HIST1_RECIB || '|' || CODIG_RESUM from RECIBO where CODIG_VINCU = '7501'"));
+            }
+        }
+
+        [Fact]
+        public void ImportacaoDePortariasTexto_NumeraNoExercicioEGravaAsPortarias()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                conecta();
+                servidorEEvento(7601, "CARLOS DIAS", "98765432100");
+                utils.execParam("delete from PORTARIA");
+                string arq = Path.Combine(pasta(), "portarias.txt");
+                File.WriteAllText(arq, "CPF_SERVI;DATAS_PORTA;VALOR_PORTA;QUANT_PORTA;DESTI_PORTA;HIST1_PORTA;INICI_PORTA;FINAL_PORTA\n" +
+                    "98765432100;10/04/2014;150,00;2;PALMAS;CURSO;11/04/2014;12/04/2014\n" +
+                    "98765432100;20/04/2014;75,00;1;BELEM;REUNIAO;21/04/2014;21/04/2014\n");
+                using (frmMigrPortTXT frm = new frmMigrPortTXT())
+                using (var r = new Responde(f => { }))
+                {
+                    frm.Controls.Find("edtArquivo", true)[0].Text = arq;
+                    Dialogos.Chama(frm, "btnOk_Click", null, EventArgs.Empty);
+                    Assert.Contains("2 portaria(s) importada(s).", r.Mensagens);
+                }
+                DataTable t = utils.getTblParam("select EXERC_PORTA, CODIG_PORTA, DESTI_PORTA, CODIG_VINCU from PORTARIA order by CODIG_PORTA");
+                Assert.Equal(2, t.Rows.Count);
+                Assert.Equal("2014", t.Rows[0]["EXERC_PORTA"].ToString().Trim());
+                Assert.NotEqual(t.Rows[0]["CODIG_PORTA"].ToString(), t.Rows[1]["CODIG_PORTA"].ToString());
+                Assert.Equal("PALMAS|7601", t.Rows[0]["DESTI_PORTA"].ToString().Trim() + "|" + t.Rows[0]["CODIG_VINCU"].ToString().Trim());
+            }
+        }
+
+        [Fact]
+        public void FolhaDoAssessorPublico_DoManadAosServidoresEAFolhaDoMes()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                conecta();
+                secaoEVinculo();
+                string arq = Path.Combine(pasta(), "MANAD.txt");
+                File.WriteAllText(arq,
+                    "K050|" + Cnpj + "|01012014|7700|86288366757|12345678900|01|ANTONIO SOUZA|01011980|01022014||1|||\n" +
+                    "K150|" + Cnpj + "|01012014|101|SALARIO BASE\n" +
+                    "K150|" + Cnpj + "|01012014|501|INSS\n" +
+                    "K250|" + Cnpj + "|1|33|7700|042014|30042014|411005|01|AGENTE ADMINISTRATIVO|0|0|1500,00|1500,00\n" +
+                    "K300|" + Cnpj + "|1|33|7700|042014|101|1500,00|P|1|1\n" +
+                    "K300|" + Cnpj + "|1|33|7700|042014|501|120,00|D|1|1\n", System.Text.Encoding.Default);
+                bool ok;
+                string msgs;
+                using (var r = new Responde(f => { if (f.GetType().Name == "DialogForm") Responde.Arquivo(f, arq); }))
+                {
+                    ok = frmMigraAssPub.migraManad(true);
+                    msgs = r.Mensagens;
+                }
+                Assert.True(ok, msgs);
+                Assert.True(msgs.Contains("Importação concluída!"), msgs);
+                Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(arq), "K300_Itens.csv")));
+                Assert.Equal("ANTONIO SOUZA", valor("select S.NOMES_SERVI from SERVI_VINCU SV join SERVIDOR S on S.CODIG_SERVI = SV.CODIG_SERVI where SV.CODIG_VINCU = '7700'"));
+                DataTable itens = utils.getTblParam("select T.DESCR_TIPEV, I.VALOR_EVENT, I.TIPO_EVENT from ITENS_RESUMO I join RESUMO_FOLHA RF on RF.CODIG_RESUM = I.CODIG_RESUM " +
+                    "join FOLHA F on F.CODIG_FOLHA = RF.CODIG_FOLHA join TIPO_EVENTO T on T.CODIG_TIPEV = I.CODIG_EVENT " +
+                    "where RF.CODIG_VINCU = '7700' and F.MES_FOLHA = '042014' order by I.TIPO_EVENT desc");
+                Assert.Equal(2, itens.Rows.Count);
+                Assert.Equal("SALARIO BASE|1500|V", itens.Rows[0][0].ToString().Trim() + "|" + Convert.ToDecimal(itens.Rows[0][1]).ToString("0.##") + "|" + itens.Rows[0][2]);
+                Assert.Equal("INSS|120|D", itens.Rows[1][0].ToString().Trim() + "|" + Convert.ToDecimal(itens.Rows[1][1]).ToString("0.##") + "|" + itens.Rows[1][2]);
             }
         }
     }
