@@ -311,19 +311,9 @@ namespace AtFolha
 				
 				string[] arrModulo = {	"FirebirdSql.Data.FirebirdClient.dll"
 									, "Folha.exe"
-									, "Componentes.SYRELIN.Bases.dll"
-									, "auxVB.dll"
-									, "FolAux.dll"
-									, "comum.dll"
-									, "zlib.net.dll"
-									, "Reports.dll"
-									, "ExcelLibrary.dll"
-									, "midas.dll"
 									, "MySql.Data.dll"
-									, "npgsql.dll"
-									, "Mono.Security.dll"
-									, "AssinadorXML.exe"
-									, "Microsoft.Office.Interop.Excel.dll"};
+									, "Npgsql.dll"
+									, "AssinadorXML.exe"};
 				string strArqCop;
 				string strArqDest;
 				for (int j = 0; j < arrModulo.Length; j++)
@@ -347,9 +337,6 @@ namespace AtFolha
 				btnAtualiz.Enabled = false;
 
 				string[] arrModulo = {	"FirebirdSql.Data.FirebirdClient.dll"
-									, "zlib.net.dll"
-									, "Reports.dll"
-									, "ExcelLibrary.dll"
 									, "MySql.Data.dll"
 									, "AssinadorXML.exe"};
 				string strArqCop;
@@ -398,114 +385,24 @@ namespace AtFolha
 					br.Close();
 					fs.Close();
 					System.IO.FileInfo fiArq = new System.IO.FileInfo(strCam);
-					// Folha.exe and several libraries are stored under a name with NEW before the
-					// extension, the rest under their own name. The third and fifth arguments are
+					// Folha.exe is stored under a name with NEW before the extension (start.exe
+					// renames it), the rest under their own name. The third and fifth arguments are
 					// "" and true for binaries, and "Imagens" and false for the two signature
 					// images.
 					Folha.classes.infoBD.gravAtual(imageBytes, "FolhaNEW.exe", "", fiArq.Length.ToString(), true);
 					fiArq = null;
 
 
-					strCam = Application.StartupPath + "\\Componentes.SYRELIN.Bases.dll";
+					strCam = Application.StartupPath + "\\Npgsql.dll";
 					fs = new System.IO.FileStream(strCam, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 					br = new System.IO.BinaryReader(fs);
 					imageBytes = br.ReadBytes((int)fs.Length);
 					br.Close();
 					fs.Close();
 					fiArq = new System.IO.FileInfo(strCam);
-					Folha.classes.infoBD.gravAtual(imageBytes, "Componentes.SYRELIN.BasesNEW.dll", "", fiArq.Length.ToString(), true);
-					fiArq = null;
-
-					strCam = Application.StartupPath + "\\auxVB.dll";
-					fs = new System.IO.FileStream(strCam, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-					br = new System.IO.BinaryReader(fs);
-					imageBytes = br.ReadBytes((int)fs.Length);
-					br.Close();
-					fs.Close();
-					fiArq = new System.IO.FileInfo(strCam);
-					Folha.classes.infoBD.gravAtual(imageBytes, "auxVBNEW.dll", "", fiArq.Length.ToString(), true);
-					fiArq = null;
-					
-					strCam = Application.StartupPath + "\\FolAux.dll";
-					fs = new System.IO.FileStream(strCam, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-					br = new System.IO.BinaryReader(fs);
-					imageBytes = br.ReadBytes((int)fs.Length);
-					br.Close();
-					fs.Close();
-					fiArq = new System.IO.FileInfo(strCam);
-					Folha.classes.infoBD.gravAtual(imageBytes, "FolAuxNEW.dll", "", fiArq.Length.ToString(), true);
-					fiArq = null;
-					
-					strCam = Application.StartupPath + "\\comum.dll";
-					fs = new System.IO.FileStream(strCam, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-					br = new System.IO.BinaryReader(fs);
-					imageBytes = br.ReadBytes((int)fs.Length);
-					br.Close();
-					fs.Close();
-					fiArq = new System.IO.FileInfo(strCam);
-					Folha.classes.infoBD.gravAtual(imageBytes, "comumNEW.dll", "", fiArq.Length.ToString(), true);
-					fiArq = null;
-					
-					strCam = Application.StartupPath + "\\zlib.net.dll";
-					fs = new System.IO.FileStream(strCam, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-					br = new System.IO.BinaryReader(fs);
-					imageBytes = br.ReadBytes((int)fs.Length);
-					br.Close();
-					fs.Close();
-					fiArq = new System.IO.FileInfo(strCam);
-					Folha.classes.infoBD.gravAtual(imageBytes, "zlib.netNEW.dll", "", fiArq.Length.ToString(), true);
-					fiArq = null;
-					
-					strCam = Application.StartupPath + "\\Reports.dll";
-					fs = new System.IO.FileStream(strCam, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-					br = new System.IO.BinaryReader(fs);
-					imageBytes = br.ReadBytes((int)fs.Length);
-					br.Close();
-					fs.Close();
-					fiArq = new System.IO.FileInfo(strCam);
-					Folha.classes.infoBD.gravAtual(imageBytes, "Reports.dll", "", fiArq.Length.ToString(), true);
-					fiArq = null;
-					
-					strCam = Application.StartupPath + "\\ExcelLibrary.dll";
-					fs = new System.IO.FileStream(strCam, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-					br = new System.IO.BinaryReader(fs);
-					imageBytes = br.ReadBytes((int)fs.Length);
-					br.Close();
-					fs.Close();
-					fiArq = new System.IO.FileInfo(strCam);
-					Folha.classes.infoBD.gravAtual(imageBytes, "ExcelLibrary.dll", "", fiArq.Length.ToString(), true);
-					fiArq = null;
-					
-					strCam = Application.StartupPath + "\\midas.dll";
-					fs = new System.IO.FileStream(strCam, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-					br = new System.IO.BinaryReader(fs);
-					imageBytes = br.ReadBytes((int)fs.Length);
-					br.Close();
-					fs.Close();
-					fiArq = new System.IO.FileInfo(strCam);
-					Folha.classes.infoBD.gravAtual(imageBytes, "midas.dll", "", fiArq.Length.ToString(), true);
-					fiArq = null;
-					
-					strCam = Application.StartupPath + "\\npgsql.dll";
-					fs = new System.IO.FileStream(strCam, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-					br = new System.IO.BinaryReader(fs);
-					imageBytes = br.ReadBytes((int)fs.Length);
-					br.Close();
-					fs.Close();
-					fiArq = new System.IO.FileInfo(strCam);
-					Folha.classes.infoBD.gravAtual(imageBytes, "npgsql.dll", "", fiArq.Length.ToString(), true);
+					Folha.classes.infoBD.gravAtual(imageBytes, "Npgsql.dll", "", fiArq.Length.ToString(), true);
 					fiArq = null;
 			
-					strCam = Application.StartupPath + "\\Mono.Security.dll";
-					fs = new System.IO.FileStream(strCam, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-					br = new System.IO.BinaryReader(fs);
-					imageBytes = br.ReadBytes((int)fs.Length);
-					br.Close();
-					fs.Close();
-					fiArq = new System.IO.FileInfo(strCam);
-					Folha.classes.infoBD.gravAtual(imageBytes, "Mono.Security.dll", "", fiArq.Length.ToString(), true);
-					fiArq = null;
-					
 					strCam = Application.StartupPath + "\\Assinatura1.jpg";
 					fs = new System.IO.FileStream(strCam, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 					br = new System.IO.BinaryReader(fs);
@@ -524,36 +421,6 @@ namespace AtFolha
 					fs.Close();
 					fiArq = new System.IO.FileInfo(strCam);
 					Folha.classes.infoBD.gravAtual(imageBytes, "Assinatura2.jpg", "Imagens", fiArq.Length.ToString(), false);
-					fiArq = null;
-					
-					strCam = Application.StartupPath + "\\WinRAR.exe";
-					fs = new System.IO.FileStream(strCam, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-					br = new System.IO.BinaryReader(fs);
-					imageBytes = br.ReadBytes((int)fs.Length);
-					br.Close();
-					fs.Close();
-					fiArq = new System.IO.FileInfo(strCam);
-					Folha.classes.infoBD.gravAtual(imageBytes, "WinRAR.exe", "", fiArq.Length.ToString(), true);
-					fiArq = null;
-					
-					strCam = Application.StartupPath + "\\Auxiliar.mdb";
-					fs = new System.IO.FileStream(strCam, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-					br = new System.IO.BinaryReader(fs);
-					imageBytes = br.ReadBytes((int)fs.Length);
-					br.Close();
-					fs.Close();
-					fiArq = new System.IO.FileInfo(strCam);
-					Folha.classes.infoBD.gravAtual(imageBytes, "Auxiliar.mdb", "", fiArq.Length.ToString(), true);
-					fiArq = null;
-					
-					strCam = Application.StartupPath + "\\VAZIO_2_5.GDB";
-					fs = new System.IO.FileStream(strCam, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-					br = new System.IO.BinaryReader(fs);
-					imageBytes = br.ReadBytes((int)fs.Length);
-					br.Close();
-					fs.Close();
-					fiArq = new System.IO.FileInfo(strCam);
-					Folha.classes.infoBD.gravAtual(imageBytes, "VAZIO_2_5.GDB", "", fiArq.Length.ToString(), true);
 					fiArq = null;
 					
 					strCam = Application.StartupPath + "\\AssinadorXML.exe";
@@ -578,16 +445,6 @@ namespace AtFolha
 					Folha.classes.infoBD.gravFoto(imageBytes, "ASSIN_SYRELIN");
 					br = null;
 					fs = null;
-
-					strCam = Application.StartupPath + "\\Microsoft.Office.Interop.Excel.dll";
-					fs = new System.IO.FileStream(strCam, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-					br = new System.IO.BinaryReader(fs);
-					imageBytes = br.ReadBytes((int)fs.Length);
-					br.Close();
-					fs.Close();
-					fiArq = new System.IO.FileInfo(strCam);
-					Folha.classes.infoBD.gravAtual(imageBytes, "Microsoft.Office.Interop.ExcelNEW.dll", "", fiArq.Length.ToString(), true);
-					fiArq = null;
 
 					strCam = Application.StartupPath + "\\ModeloGPS.JPG";
 					fs = new System.IO.FileStream(strCam, System.IO.FileMode.Open, System.IO.FileAccess.Read);
