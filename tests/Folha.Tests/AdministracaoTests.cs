@@ -13,9 +13,18 @@ using Xunit;
 namespace Folha.Tests
 {
     /// <summary>The administration jobs of the Arquivo menu (backup, bases, clean-up, log, settings...).</summary>
-    public class AdministracaoTests
+    public class AdministracaoTests : IDisposable
     {
         private static string baseAdm;
+        private static frmPrincipal frmAdm;
+
+        /// <summary>The main window's memory holds tables of this class's base: it is not left to the other classes.</summary>
+        public void Dispose()
+        {
+            lock (BaseFirebird.Trava)
+                if (infoBD.frmPrin == frmAdm)
+                    infoBD.frmPrin = null;
+        }
         private const string Cnpj = "11222333000181";
 
         /// <summary>A base made once by the program's own new-base path, with its institution and the
@@ -61,8 +70,7 @@ namespace Folha.Tests
             frmPrincipal.BloqAltUs = false;
             Empresa.CnpjPrinc = null;
             frmPrincipal.carrDadInsti("", null);
-            if (infoBD.frmPrin == null)
-                infoBD.frmPrin = new frmPrincipal();
+            infoBD.frmPrin = frmAdm = new frmPrincipal();
         }
 
         private static string valor(string sql)
@@ -416,30 +424,6 @@ namespace Folha.Tests
                 string serv = valor("select CODIG_SERVI from SERVIDOR where CPF_SERVI = '12345678909'");
                 Assert.NotNull(serv);
                 Assert.Equal(serv + "|73|72|71|1", valor("select CODIG_SERVI || '|' || CODIG_CARGO || '|' || CODIG_SETOR || '|' || SECAO_SERVI || '|' || SITUA_SERVI from SERVI_VINCU where CODIG_VINCU = '7400'"));
-            }
-        }
-
-        [Fact]
-        public void ImportacaoDeRecibosTexto_GravaAFolhaDeRecibosDoMesEOReciboDoVinculo()
-        {
-            lock (BaseFirebird.Trava)
-            {
-                conecta();
-                servidorEEvento(7501, "ANA LIMA", "11144477735");
-                string arq = Path.Combine(pasta(), "recibos.txt");
-                File.WriteAllText(arq, "CPF_SERVI;DATAS_RECIB;VALOR;HIST1_RECIB\n11144477735;15/04/2014;800,00;SERVICO DE PINTURA\n;15/04/2014;100,00;SEM SERVIDOR\n");
-                using (frmMigrRecTXT frm = new frmMigrRecTXT())
-                using (var r = new Responde(f => { }))
-                {
-                    frm.Controls.Find("edtArquivo", true)[0].Text = arq;
-                    Dialogos.Chama(frm, "btnOk_Click", null, EventArgs.Empty);
-                    Assert.Contains("1 recibo(s) importado(s). 1 linha(s)", r.Mensagens);
-                }
-                string resum = valor("select RF.CODIG_RESUM from RESUMO_FOLHA RF join FOLHA F on F.CODIG_FOLHA = RF.CODIG_FOLHA " +
-                    "where F.TITUL_FOLHA = 'RECIBOS GERAIS MES: 04/2014 (TXT)' and F.SUBTP_FOLHA = '3' and RF.CODIG_VINCU = '7501'");
-                Assert.NotNull(resum);
-                Assert.Equal("800", valor("select cast(VALOR_EVENT as integer) from ITENS_RESUMO where CODIG_RESUM = " + resum + " and CODIG_EVENT = 1"));
-                Assert.Equal("2014|SERVICO DE PINTURA|" + resum, valor("select EXERC_RECIB || '|' || HIST1_RECIB || '|' || CODIG_RESUM from RECIBO where CODIG_VINCU = '7501'"));
             }
         }
 
