@@ -17,22 +17,25 @@ namespace Folha.Tests
 
         public Respostas(Type tipo, Action<Form> preenche)
         {
+            var feitos = new System.Collections.Generic.HashSet<Form>();
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms)
                 {
-                    if (!f.Modal || !f.Visible) continue;
-                    timer.Stop();
+                    if (!f.Modal || !f.Visible || feitos.Contains(f)) continue;
                     if (f.GetType() == tipo)
-                        preenche(f);
+                    {
+                        // filled from the form's own loop, so that the next ticks answer the boxes its save shows
+                        feitos.Add(f);
+                        f.BeginInvoke((Action)(() => { preenche(f); f.DialogResult = DialogResult.OK; }));
+                    }
                     else
                     {
                         var texto = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                         Mensagens += (texto != null ? texto.GetValue(f) : f.Text) + "\n";
                         if (texto == null) foreach (var c in todos(f)) Mensagens += "  " + c.Name + ": " + c.Text + "\n";
+                        f.DialogResult = DialogResult.OK;
                     }
-                    f.DialogResult = DialogResult.OK;
-                    timer.Start();
                     break;
                 }
             };
@@ -314,6 +317,57 @@ namespace Folha.Tests
                         salvaELe(new frmCadProjAtiv(null), "MANUTENCAO DA EDUCACAO", f => texto(f, "edtCodigo", "2001"));
                         Assert.Equal("", dlg.Mensagens);
                     }
+                }
+                finally { infoBD.Conn.Close(); }
+            }
+        }
+
+        [Fact]
+        public void TabelasDeAliquotas_FaixasNovasDoINSSEDoIRRFLidasPelaFolha_DataInvalidaNaoSalva()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                conecta();
+                try
+                {
+                    string inicio = "";
+                    using (var dlg = new Respostas(typeof(frmCadInss), f =>
+                    {
+                        texto(f, "edtInicio", inicio);
+                        texto(f, "edtLimite", "9000,00");
+                        texto(f, "edtPercent", "14,00");
+                        salvar((frmCadastro)f);
+                    }))
+                    using (frmInss frm = new frmInss())
+                    {
+                        frm.Show();
+                        Application.DoEvents();
+                        inicio = "31022030";
+                        Dialogos.Chama(frm, "btnNovFx_Click", null, EventArgs.Empty);
+                        Assert.Contains("Data Inválida", dlg.Mensagens);
+                        Assert.Null(valor("select LIMIT_INSS from INSS where INICI_INSS > '2029-12-31'"));
+                        inicio = "01012030";
+                        Dialogos.Chama(frm, "btnNovFx_Click", null, EventArgs.Empty);
+                    }
+                    Inss[] fxs = new Inss().getFxsINSS(new DateTime(2030, 2, 1));
+                    Assert.Equal(9000.0, Convert.ToDouble(fxs[fxs.Length - 1].Limite.Value));
+
+                    using (var dlg = new Respostas(typeof(frmCadIrrf), f =>
+                    {
+                        texto(f, "edtInicio", "01012030");
+                        texto(f, "edtLimite", "99999,99");
+                        texto(f, "edtPercent", "27,50");
+                        texto(f, "edtDeducao", "900,00");
+                        salvar((frmCadastro)f);
+                    }))
+                    using (frmIrrf frm = new frmIrrf())
+                    {
+                        frm.Show();
+                        Application.DoEvents();
+                        Dialogos.Chama(frm, "btnNovFx_Click", null, EventArgs.Empty);
+                    }
+                    Irrf[] fxsIr = new Irrf().getFxsIRRF(new DateTime(2030, 2, 1));
+                    Assert.Equal(27.5, Convert.ToDouble(fxsIr[fxsIr.Length - 1].Percent.Value));
                 }
                 finally { infoBD.Conn.Close(); }
             }
