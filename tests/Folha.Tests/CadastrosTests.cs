@@ -274,8 +274,9 @@ namespace Folha.Tests
                         Assert.Null(valor("select NOMES_SERVI from SERVIDOR where NOMES_SERVI = 'JOSE DA SILVA'"));
                         texto(frm, "edtCPF", "52998224725");
                         salvar(frm);
-                        Assert.Equal("JOSE DA SILVA|" + uo + "|" + cargo, valor("select S.NOMES_SERVI || '|' || SV.CODIG_EMPRE || '|' || SV.CODIG_CARGO" +
-                            " from SERVIDOR S join SERVI_VINCU SV on SV.CODIG_SERVI = S.CODIG_SERVI where S.CPF_SERVI = '52998224725'"));
+                        string lido = valor("select S.NOMES_SERVI || '|' || SV.CODIG_EMPRE || '|' || SV.CODIG_CARGO" +
+                            " from SERVIDOR S join SERVI_VINCU SV on SV.CODIG_SERVI = S.CODIG_SERVI where S.CPF_SERVI = '52998224725'");
+                        Assert.True(("JOSE DA SILVA|" + uo + "|" + cargo).Equals(lido), lido + "\n" + dlg.Mensagens);
                     }
                 }
                 finally { infoBD.Conn.Close(); }
