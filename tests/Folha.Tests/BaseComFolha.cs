@@ -48,6 +48,8 @@ namespace Folha.Tests
             BaseFirebird.Conecta(path);
             infoBD.ObjConexao.NivUsuar = 6;
             if (infoBD.frmPrin == null) infoBD.frmPrin = new frmPrincipal();
+            // the filter FrmPrincipalShown makes
+            if (infoBD.frmPrin.AuxFiltAvanc == null) infoBD.frmPrin.AuxFiltAvanc = new auxFiltAvanc();
             frmPrincipal.carrDadInsti("");
             frmPrincipal.carrCpt();
             // the settings FrmPrincipalShown reads after login
