@@ -23,7 +23,10 @@ namespace start
             {
                 // Any process whose name starts with FOLHA, in any case, is killed so its files
                 // are not locked when they are replaced below.
-                if (pr.ProcessName.ToUpper().StartsWith("FOLHA"))
+                // Under Mono the name of a process that ended after the listing can no longer be read
+                string nome;
+                try { nome = pr.ProcessName; } catch (System.InvalidOperationException) { continue; }
+                if (nome.ToUpper().StartsWith("FOLHA"))
                 {
                     pr.Kill();
                     fechou = true;
