@@ -131,7 +131,9 @@ namespace Folha {
                 Cab.Columns.Add("LOCAL_DATA");
                 Cab.Columns.Add("DESCR_FAVOR");
                 Cab.Columns.Add("CNPJ_FAVOR");
-                Cab.Columns.Add("ENDER_FAVOR");
+                Cab.Columns.Add("ENDER1_FAVOR");
+                Cab.Columns.Add("ENDER2_FAVOR");
+                Cab.Columns.Add("NUMER_RECIB");
                 Cab.Columns.Add("FONE_FAVOR");
 
                 DataRow CabrowI = Cab.NewRow();
@@ -153,7 +155,9 @@ namespace Folha {
 
                 CabrowI["DESCR_FAVOR"] = "Empresa Exemplo - ME";
                 CabrowI["CNPJ_FAVOR"] = "00.000.000/0001-00";
-                CabrowI["ENDER_FAVOR"] = "Rua Exemplo, 100 Bairro: Centro - Cidade Exemplo/UF";
+                CabrowI["ENDER1_FAVOR"] = "Rua Exemplo, 100 Bairro: Centro";
+                CabrowI["ENDER2_FAVOR"] = "Cidade Exemplo/UF";
+                CabrowI["NUMER_RECIB"] = numNF;
                 CabrowI["FONE_FAVOR"] = "(00)0000-0000";
 
 

@@ -933,7 +933,7 @@ namespace Folha
             // menImpCert
             // 
             this.menImpCert.Name = "menImpCert";
-            this.menImpCert.Text = "Importar certificado digital";
+            this.menImpCert.Text = "Imprimir as certidões";
             this.menImpCert.Click += new System.EventHandler(this.menImpCert_Click);
             // 
             // menTestFTPsAlgor

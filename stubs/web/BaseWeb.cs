@@ -66,8 +66,9 @@ namespace ServWeb
 
         /// <summary>
         /// Runs the client's SQL as the server does (the _MENOR_/_MAIOR_ marks become operators): a select gives
-        /// "ID000" + the DataSet XML (with its schema when comEstrutura; without it an empty result has no table),
-        /// another instruction "ID000" + rows affected; an error "ID001" + its message.
+        /// "ID000" + the DataSet XML (with its schema, the column types, only when comEstrutura; an empty result has
+        /// no table, so a table read back holds a row), another instruction "ID000" + rows affected; an error
+        /// "ID001" + its message.
         /// </summary>
         public static string Roda(string banco, string sql, bool comEstrutura)
         {
@@ -86,6 +87,8 @@ namespace ServWeb
 
         public static string Xml(DataSet ds, bool comEstrutura)
         {
+            if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count == 0)
+                ds.Tables.Clear();
             StringWriter sw = new StringWriter();
             ds.WriteXml(sw, comEstrutura ? XmlWriteMode.WriteSchema : XmlWriteMode.IgnoreSchema);
             return sw.ToString();
@@ -111,9 +114,12 @@ namespace ServWeb
             return banco;
         }
 
-        public static string Zip(string texto)
+        /// <summary>Writes the competence of the slips that lack it (COMPE_BOLET, encrypted MM/yyyy: the month before the due date).</summary>
+        public static void CompetBoletos()
         {
-            return comum.Funcoes.getZIP2(texto);
+            foreach (DataRow r in Consulta(Padrao, "select NOSNR_BOLET, VENCI_BOLET from BOLETO where COMPE_BOLET is null").Tables[0].Rows)
+                Executa(Padrao, "update BOLETO set COMPE_BOLET = @p0 where NOSNR_BOLET = @p1",
+                    Funcao.getEncript(((DateTime)r["VENCI_BOLET"]).AddMonths(-1).ToString("MM/yyyy")), r["NOSNR_BOLET"]);
         }
 
         public static byte[] ZipB(string texto)

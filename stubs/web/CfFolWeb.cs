@@ -24,8 +24,7 @@ namespace ServWeb
         private static string xmlTabela(DataTable t)
         {
             DataSet ds = new DataSet();
-            if (t.Rows.Count > 0)
-                ds.Tables.Add(t);
+            ds.Tables.Add(t);
             return BaseWeb.Xml(ds, false);
         }
 
@@ -203,10 +202,12 @@ namespace ServWeb
             return "ID000" + tam;
         }
 
-        /// <summary>Up to tamParte bytes of the file from byte posic; null when there is no such file.</summary>
+        /// <summary>Up to tamParte bytes of the file from byte posic (looked for in the institution's folder, then in the common one); null when there is no such file.</summary>
         public byte[] buscArqByte(byte[] id, string cnpj, string diret, string nomArq, long posic, int tamParte)
         {
             string arq = Arquivos.Caminho(cnpj, diret, nomArq);
+            if (!File.Exists(arq))
+                arq = Arquivos.Caminho("", diret, nomArq);
             if (!File.Exists(arq))
                 return null;
             using (FileStream fs = new FileStream(arq, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))

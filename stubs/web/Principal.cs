@@ -5,6 +5,8 @@
 //    (BaseWeb.cs, schema in brarebex3.sql) and in a files folder;
 //  - GET of a file of the files folder (the new version, AtualFolha.exe, under download/) and the slip list
 //    page listBolet.aspx?cnpj_insti= (Util.dll's getHtmRelBolet).
+// The files the server holds from the start (stubs/web/arquivos: blank workbooks ExcelVazio.xls/.xlsx, the empty
+// Access base Auxiliar.zip) are copied into its files folder when missing.
 // A mail catcher (Smtp.cs) takes the e-mails the program and envSenhEmail send and keeps each one as a file.
 // Use: mono ServWeb.exe [data folder, default /var/lib/folhaweb] ; http://localhost:1889/wc/... and SMTP port 2525;
 // files go to <data folder>/arquivos, e-mails to <data folder>/emails. The database settings are in ServWeb.xml
@@ -33,8 +35,16 @@ namespace ServWeb
             DirEmails = Path.Combine(dados, "emails");
             Directory.CreateDirectory(DirArquivos);
             Directory.CreateDirectory(DirEmails);
+            string modelo = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "arquivos");
+            foreach (string arq in Directory.GetFiles(modelo, "*", SearchOption.AllDirectories))
+            {
+                string dest = Path.Combine(DirArquivos, arq.Substring(modelo.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(dest));
+                if (!File.Exists(dest)) File.Copy(arq, dest);
+            }
             ArqConfig = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ServWeb.xml");
             BaseWeb.Carrega(ArqConfig);
+            BaseWeb.CompetBoletos();
 
             new Thread(() => new Smtp(PortaSmtp, DirEmails).Atende()) { IsBackground = true }.Start();
 

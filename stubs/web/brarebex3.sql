@@ -4,8 +4,8 @@
 -- portal and the model databases mdb_<name> of the portal's Access bases. Running it again starts over.
 -- Values the client decrypts were written with the code's own Funcao.getEncript.
 -- Data: the vendor (CNPJ 00000000000100) and one client institution, 11222333000181 (PREFEITURA MUNICIPAL DE
--- TESTE): its licence is not released (LIBER_MENSA "2"), its slips for 02, 03 and 04/2024 are open and past due
--- (the one for 01/2024 was paid, with its NF). The rate tables hold the published INSS, IRRF, family allowance
+-- TESTE): its licence is not released (LIBER_MENSA "2"), the slips of the last three months are open, two or three
+-- of them past due (the one of four months ago was paid, with its NF). The rate tables hold the published INSS, IRRF, family allowance
 -- and minimum wage tables of 2013 to 2015 (the same facts as 007_Folha/TblIniciais.xml).
 
 CREATE USER IF NOT EXISTS 'folhaweb'@'localhost' IDENTIFIED BY 'folhaweb';
@@ -91,12 +91,19 @@ INSERT INTO CF_PESSOA (CNPJ_PESSO, DESCR_PESSO, FANTA_PESSO, TIPO_PESSO, TELEF_P
    NULL, NULL, NULL, '1', '11222333000181');
 INSERT INTO CF_MENSALIDADE VALUES ('UdsI0aWVmqZSkePL0JwElA==', 'LpzJB4FqbHY=', 'LpzJB4FqbHY=', 'bHz+RThF0n8=', 'yfhVQlNGAQo=',
   'NcJLk++lSO4bjHL2hq0DbA==', '2', '2', 'FvF1GAu1eU0=', 'yfhVQlNGAQo=', 'yfhVQlNGAQo=', 'LpzJB4FqbHY=', 'yfhVQlNGAQo=', '0');
-INSERT INTO BOLETO VALUES
-  (1001, '001', '1001', '11222333000181', 'UdsI0aWVmqZSkePL0JwElA==', 150.00, '2024-02-10', '2024-01-31', '2024-02-08', 150.00, '1', 'MculJXCgsek=', NULL),
-  (1002, '001', '1002', '11222333000181', 'UdsI0aWVmqZSkePL0JwElA==', 150.00, '2024-03-10', '2024-02-29', NULL, 0, '1', 'HdOcyTz38NA=', NULL),
-  (1003, '001', '1003', '11222333000181', 'UdsI0aWVmqZSkePL0JwElA==', 150.00, '2024-04-10', '2024-03-31', NULL, 0, '1', 'gmhkGaiCI/Y=', NULL),
-  (1004, '001', '1004', '11222333000181', 'UdsI0aWVmqZSkePL0JwElA==', 150.00, '2024-05-10', '2024-04-30', NULL, 0, '1', 'z72VvHFnb9A=', NULL);
-INSERT INTO NF VALUES (101, 'UdsI0aWVmqZSkePL0JwElA==', '2024-01-01', '2024-01-31', 150.00);
+-- the slips of the last four months (due on the 10th): the oldest paid, with its NF; COMPE_BOLET (the encrypted
+-- competence, the month before the due date) is written by ServWeb when it starts
+INSERT INTO BOLETO (NOSNR_BOLET, BANCO_BOLET, SEUNR_BOLET, CNPJ_BOLET, CNPJE_BOLET, VALOR_BOLET, VENCI_BOLET, DTEMI_BOLET, DTPGT_BOLET, VLRPG_BOLET, GRUPO_BOLET) VALUES
+  (1001, '001', '1001', '11222333000181', 'UdsI0aWVmqZSkePL0JwElA==', 150.00, DATE_FORMAT(CURDATE() - INTERVAL 3 MONTH, '%Y-%m-10'),
+   DATE_FORMAT(CURDATE() - INTERVAL 4 MONTH, '%Y-%m-25'), DATE_FORMAT(CURDATE() - INTERVAL 3 MONTH, '%Y-%m-08'), 150.00, '1'),
+  (1002, '001', '1002', '11222333000181', 'UdsI0aWVmqZSkePL0JwElA==', 150.00, DATE_FORMAT(CURDATE() - INTERVAL 2 MONTH, '%Y-%m-10'),
+   DATE_FORMAT(CURDATE() - INTERVAL 3 MONTH, '%Y-%m-25'), NULL, 0, '1'),
+  (1003, '001', '1003', '11222333000181', 'UdsI0aWVmqZSkePL0JwElA==', 150.00, DATE_FORMAT(CURDATE() - INTERVAL 1 MONTH, '%Y-%m-10'),
+   DATE_FORMAT(CURDATE() - INTERVAL 2 MONTH, '%Y-%m-25'), NULL, 0, '1'),
+  (1004, '001', '1004', '11222333000181', 'UdsI0aWVmqZSkePL0JwElA==', 150.00, DATE_FORMAT(CURDATE(), '%Y-%m-10'),
+   DATE_FORMAT(CURDATE() - INTERVAL 1 MONTH, '%Y-%m-25'), NULL, 0, '1');
+INSERT INTO NF VALUES (101, 'UdsI0aWVmqZSkePL0JwElA==', DATE_FORMAT(CURDATE() - INTERVAL 4 MONTH, '%Y-%m-01'),
+  LAST_DAY(CURDATE() - INTERVAL 4 MONTH), 150.00);
 INSERT INTO INST_DIRETA (CNPJ_INSTR, TITUL_INSTR, SQL_INSTR, SQL2_INSTR) VALUES
   ('11222333000181', 'SERVIDORES POR NOME', 'select S.CODIG_SERVI, S.NOMES_SERVI, S.CPF_SERVI from SERVIDOR S order by S.NOMES_SERVI', '');
 

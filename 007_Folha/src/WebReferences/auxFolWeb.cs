@@ -283,10 +283,11 @@ namespace Folha.classes
         }
 
         /// <summary>
-        /// Fetches nomArq from the server folder diret into dirLocal, in parts; with descompactar a .zip is also
-        /// extracted there. A fetch that fails leaves no partial file. msg gets the reason.
+        /// Fetches nomArq from the server folder diret into dirLocal, in parts; a .zip is also extracted there
+        /// (the caller reads what it holds, e.g. Auxiliar.zip -> Auxiliar.mdb) unless manterZip. A fetch that fails
+        /// leaves no partial file. msg gets the reason.
         /// </summary>
-        public bool buscArqByte(string nomArq, string diret, string dirLocal, bool descompactar, ref string msg)
+        public bool buscArqByte(string nomArq, string diret, string dirLocal, bool manterZip, ref string msg)
         {
             string destino = dirLocal + "\\" + nomArq;
             string descr = dirLocal + "\\" + descritor(nomArq);
@@ -319,7 +320,7 @@ namespace Folha.classes
                         }
                     }
                 }
-                if (ok && descompactar && Path.GetExtension(nomArq).ToLower().Equals(".zip"))
+                if (ok && !manterZip && Path.GetExtension(nomArq).ToLower().Equals(".zip"))
                     using (ZipArchive zip = ZipFile.OpenRead(destino))
                         foreach (ZipArchiveEntry ent in zip.Entries)
                         {

@@ -603,7 +603,7 @@ namespace Folha.forms
         }
         /// <summary>
         /// Returns true only when the name, resolved against the directory, lands strictly inside
-        /// it. The trailing backslash stops a sibling such as "C:\Dados2" from passing for
+        /// it. The trailing separator stops a sibling such as "C:\Dados2" from passing for
         /// "C:\Dados". The length check rejects the directory itself. For example, "..\x.bak" under
         /// "C:\Dados" resolves to "C:\x.bak" and gives false. Any path error from GetFullPath also
         /// gives false.
@@ -612,7 +612,7 @@ namespace Folha.forms
         {
             try
             {
-                string baseDir = Path.GetFullPath(diret).TrimEnd('\\') + "\\";
+                string baseDir = Path.GetFullPath(diret).TrimEnd('\\', Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
                 string caminho = Path.GetFullPath(Path.Combine(baseDir, nomArqui));
                 return caminho.Length > baseDir.Length && caminho.StartsWith(baseDir, StringComparison.OrdinalIgnoreCase);
             }

@@ -33,8 +33,8 @@ namespace Folha.forms
             bol.Columns.Add("COMPETENCIA");
             bol.Columns.Add("VENCIMENTO", typeof(DateTime));
             bol.Columns.Add("VALOR", typeof(double));
-            bol.Columns.Add("PAGAMENTO");
-            bol.Columns.Add("VALOR_PAGO");
+            bol.Columns.Add("PAGAMENTO", typeof(DateTime));
+            bol.Columns.Add("VALOR_PAGO", typeof(double));
             if (ds != null && ds.Tables.Count > 0)
                 foreach (DataRow dr in ds.Tables[0].Rows)
                 {
@@ -44,12 +44,15 @@ namespace Folha.forms
                     bool pago = !dr["DTPGT_BOLET"].ToString().Equals("");
                     if (FSoPend && pago) continue;
                     bol.Rows.Add(Funcao.getDecript(dr["COMPE_BOLET"].ToString()), venc, comum.Funcoes.StrToCurrDef(dr["VALOR_BOLET"].ToString(), 0),
-                                 dr["DTPGT_BOLET"].ToString(), dr["VLRPG_BOLET"].ToString());
+                                 pago ? (object)comum.Funcoes.StrToDate(dr["DTPGT_BOLET"].ToString()) : DBNull.Value,
+                                 comum.Funcoes.StrToCurrDef(dr["VLRPG_BOLET"].ToString(), 0));
                 }
             bol.DefaultView.Sort = "VENCIMENTO desc";
             listBolet.DataSource = bol.DefaultView;
             listBolet.Columns["VENCIMENTO"].DefaultCellStyle.Format = "dd/MM/yyyy";
             listBolet.Columns["VALOR"].DefaultCellStyle.Format = "n";
+            listBolet.Columns["PAGAMENTO"].DefaultCellStyle.Format = "dd/MM/yyyy";
+            listBolet.Columns["VALOR_PAGO"].DefaultCellStyle.Format = "n";
 
             ds = utils.getDSWEB("select N.NUMER_NOTA, N.DATA_INICI, N.DATA_FINAL, N.VALOR_NOTA from NF N where N.CNPJ_FAVOR = '" + Funcao.getEncript(cnpj) + "'",
                                 "AGUARDE, buscando as notas fiscais na WEB...");
