@@ -293,8 +293,21 @@ namespace Folha.Tests
 
                     string destino = arquivo(frmFolha.getPathTemp("") + "\\AtualFolha.exe");
                     File.Delete(destino);
-                    using (new Usuario())
-                        frmPrincipal.attFopag();
+                    // the download's continuations go to the thread pool: Mono posts a WinForms context's work to the
+                    // thread that first made a control in this process, another test's thread here
+                    System.Threading.SynchronizationContext antes = System.Threading.SynchronizationContext.Current;
+                    WindowsFormsSynchronizationContext.AutoInstall = false;
+                    System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+                    try
+                    {
+                        using (new Usuario())
+                            frmPrincipal.attFopag();
+                    }
+                    finally
+                    {
+                        System.Threading.SynchronizationContext.SetSynchronizationContext(antes);
+                        WindowsFormsSynchronizationContext.AutoInstall = true;
+                    }
                     Assert.Equal(versao, File.ReadAllBytes(destino));
                     File.Delete(destino);
                 }
