@@ -44,6 +44,7 @@ namespace ServWeb
         public byte[] execInstrBase(byte[] id, byte[] xmlTbl)
         {
             DataRow r = BaseWeb.Tabela(BaseWeb.UnzipB(xmlTbl)).Rows[0];
+            BaseWeb.CompetBoletos();
             return BaseWeb.ZipB(BaseWeb.Roda(r["NOME_BANCO"].ToString(), r["SQL"].ToString(), false));
         }
 

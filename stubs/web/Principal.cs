@@ -44,7 +44,6 @@ namespace ServWeb
             }
             ArqConfig = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ServWeb.xml");
             BaseWeb.Carrega(ArqConfig);
-            BaseWeb.CompetBoletos();
 
             new Thread(() => new Smtp(PortaSmtp, DirEmails).Atende()) { IsBackground = true }.Start();
 

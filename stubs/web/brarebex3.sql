@@ -92,7 +92,7 @@ INSERT INTO CF_PESSOA (CNPJ_PESSO, DESCR_PESSO, FANTA_PESSO, TIPO_PESSO, TELEF_P
 INSERT INTO CF_MENSALIDADE VALUES ('UdsI0aWVmqZSkePL0JwElA==', 'LpzJB4FqbHY=', 'LpzJB4FqbHY=', 'bHz+RThF0n8=', 'yfhVQlNGAQo=',
   'NcJLk++lSO4bjHL2hq0DbA==', '2', '2', 'FvF1GAu1eU0=', 'yfhVQlNGAQo=', 'yfhVQlNGAQo=', 'LpzJB4FqbHY=', 'yfhVQlNGAQo=', '0');
 -- the slips of the last four months (due on the 10th): the oldest paid, with its NF; COMPE_BOLET (the encrypted
--- competence, the month before the due date) is written by ServWeb when it starts
+-- competence, the month before the due date) is written by ServWeb before it runs the client's SQL
 INSERT INTO BOLETO (NOSNR_BOLET, BANCO_BOLET, SEUNR_BOLET, CNPJ_BOLET, CNPJE_BOLET, VALOR_BOLET, VENCI_BOLET, DTEMI_BOLET, DTPGT_BOLET, VLRPG_BOLET, GRUPO_BOLET) VALUES
   (1001, '001', '1001', '11222333000181', 'UdsI0aWVmqZSkePL0JwElA==', 150.00, DATE_FORMAT(CURDATE() - INTERVAL 3 MONTH, '%Y-%m-10'),
    DATE_FORMAT(CURDATE() - INTERVAL 4 MONTH, '%Y-%m-25'), DATE_FORMAT(CURDATE() - INTERVAL 3 MONTH, '%Y-%m-08'), 150.00, '1'),
