@@ -19,7 +19,7 @@ namespace Folha.Tests
     /// </summary>
     public class WebTests
     {
-        private const string Cnpj = "11222333000181";
+        private const string Cnpj = BaseComFolha.Cnpj;
         private static string baseWeb;
 
         /// <summary>Answers the modal windows as the user of these jobs: Yes to questions, the text given to an input
@@ -54,42 +54,17 @@ namespace Folha.Tests
             }
         }
 
-        /// <summary>A base made once by the program's new-base path with the institution, the settings file that
-        /// points the web addresses at this machine (the one Folha ships) and the main window.</summary>
+        /// <summary>A copy of the shared ready base (institution 11222333000181, licence loaded) with the main window,
+        /// its settings file pointing the web addresses at this machine as the one Folha ships does.</summary>
         private static frmPrincipal conecta()
         {
+            baseWeb = BaseComFolha.Abre();
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-BR");
-            if (baseWeb == null)
-            {
-                string path = BaseFirebird.NovaBase();
-                BaseFirebird.Conecta(path);
-                string tblInic = Path.Combine(Application.StartupPath, "TblIniciais.xml");
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TblIniciais.xml"), tblInic, true);
-                try
-                {
-                    using (new Dialogos())
-                    {
-                        string opc = "";
-                        infoBD.atuaBD(0, new Configuracao().ExecBco);
-                        infoBD.execTblInic(ref opc);
-                    }
-                }
-                finally { File.Delete(tblInic); }
-                Instituicao inst = new Instituicao();
-                inst.Chave.Value = "1";
-                inst.Nome.Value = "PREFEITURA MUNICIPAL DE TESTE";
-                inst.Cnpj.Value = Cnpj;
-                inst.inserir();
-                baseWeb = path;
-            }
-            else
-                BaseFirebird.Conecta(baseWeb);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "configura.xml"), Path.Combine(Application.StartupPath, "configura.xml"), true);
-            Empresa.CnpjPrinc = "";
-            frmPrincipal.carrDadInsti("", null);
-            infoBD.ObjConexao.NivUsuar = 6;
-            if (infoBD.frmPrin == null)
-                infoBD.frmPrin = new frmPrincipal();
+            DataSet cfg = new DataSet();
+            cfg.ReadXml(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "configura.xml"));
+            foreach (DataColumn c in cfg.Tables[0].Columns)
+                if (c.ColumnName.StartsWith("url_"))
+                    utils.setVlrConfig(Application.StartupPath, c.ColumnName, cfg.Tables[0].Rows[0][c].ToString(), false);
             return infoBD.frmPrin;
         }
 
@@ -265,7 +240,10 @@ namespace Folha.Tests
                     {
                         frm.Show();
                         Application.DoEvents();
-                        Assert.Equal("CND TESTE WEB", frm.listCertidoes.Rows[0].Cells["TITUL_CERTI"].Value);
+                        foreach (DataGridViewRow r in frm.listCertidoes.Rows)
+                            if ("CND TESTE WEB".Equals(r.Cells["TITUL_CERTI"].Value))
+                                frm.listCertidoes.CurrentCell = r.Cells["TITUL_CERTI"];
+                        Assert.Equal("CND TESTE WEB", frm.listCertidoes.CurrentRow.Cells["TITUL_CERTI"].Value);
                         Dialogos.Chama(frm, "btnOk_Click", null, EventArgs.Empty);
                     }
                     Assert.Equal("%PDF-1.4 certidao", File.ReadAllText(arquivo(frmFolha.getPathTemp("") + "\\Certidoes\\cnd_teste_web.pdf")));
