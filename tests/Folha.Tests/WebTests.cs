@@ -58,6 +58,7 @@ namespace Folha.Tests
         /// its settings file pointing the web addresses at this machine as the one Folha ships does.</summary>
         private static frmPrincipal conecta()
         {
+            Empresa.CnpjPrinc = "";
             baseWeb = BaseComFolha.Abre();
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-BR");
             DataSet cfg = new DataSet();
