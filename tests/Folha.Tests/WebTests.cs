@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Componentes.SYRELIN.Bases;
@@ -209,24 +210,33 @@ namespace Folha.Tests
                 string recibo = Path.Combine(Application.StartupPath, "Recibo.pdf");
                 try
                 {
+                    // a paid slip of the institution and its NF, set by the test's own call
+                    DateTime mes = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1).AddMonths(-6);
+                    string comp = mes.ToString("MM/yyyy");
+                    Assert.True(utils.execSQLWEB("insert into BOLETO (NOSNR_BOLET, BANCO_BOLET, CNPJ_BOLET, VALOR_BOLET, VENCI_BOLET, DTPGT_BOLET, VLRPG_BOLET, " +
+                        "GRUPO_BOLET, COMPE_BOLET) values (9001, '001', '" + Cnpj + "', 175.50, '" + mes.AddMonths(1).ToString("yyyy-MM-10") + "', '" +
+                        mes.AddMonths(1).ToString("yyyy-MM-08") + "', 175.50, '1', '" + Funcao.getEncript(comp) + "')", "", "brarebex3"));
+                    Assert.True(utils.execSQLWEB("insert into NF (NUMER_NOTA, CNPJ_FAVOR, DATA_INICI, DATA_FINAL, VALOR_NOTA) values (9001, '" +
+                        Funcao.getEncript(Cnpj) + "', '" + mes.ToString("yyyy-MM-dd") + "', '" + mes.AddMonths(1).AddDays(-1).ToString("yyyy-MM-dd") + "', 175.50)", "", "brarebex3"));
                     using (new Usuario())
                     using (frmNFeFolha frm = new frmNFeFolha(DateTime.Now.AddYears(-2), false))
                     {
                         frm.Show();
                         Application.DoEvents();
-                        Assert.Equal(4, ((DataGridView)frm.Controls.Find("listBolet", true)[0]).Rows.Count);
-                        Assert.Equal("101", ((DataGridView)frm.Controls.Find("listNF", true)[0]).Rows[0].Cells["NOTA"].Value);
+                        DataGridView bol = (DataGridView)frm.Controls.Find("listBolet", true)[0];
+                        DataGridView nf = (DataGridView)frm.Controls.Find("listNF", true)[0];
+                        Assert.Contains(bol.Rows.Cast<DataGridViewRow>(), r => comp.Equals(r.Cells["COMPETENCIA"].Value) && r.Cells["PAGAMENTO"].Value is DateTime);
+                        Assert.Contains(nf.Rows.Cast<DataGridViewRow>(), r => "9001".Equals(r.Cells["NOTA"].Value));
                     }
 
                     File.Delete(recibo);
-                    using (new Usuario(DateTime.Now.AddMonths(-4).ToString("MM/yyyy")))
+                    using (new Usuario(comp))
                         menu(prin, "reciboDePagamentoToolStripMenuItem_Click");
                     Process p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + recibo + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
                     string texto = p.StandardOutput.ReadToEnd();
                     p.WaitForExit();
-                    Assert.Contains("150,00", texto);
-                    Assert.Contains("conforme NF", texto);
-                    Assert.Contains("101", texto);
+                    Assert.Contains("175,50", texto);
+                    Assert.Contains("RECIBO Nº 9001", texto);
 
                     // a certificate the vendor put on the server (file and row), printed from the list
                     string pdf = Path.Combine(Path.GetTempPath(), "cnd_teste_web.pdf");
@@ -250,7 +260,13 @@ namespace Folha.Tests
                     Assert.Equal("%PDF-1.4 certidao", File.ReadAllText(arquivo(frmFolha.getPathTemp("") + "\\Certidoes\\cnd_teste_web.pdf")));
                     auxFolWeb.execSQL("certidoes\\rpm\\Certidoes.mdb", "delete from CERTIDOES where SEQUE_CERTI = 900", "");
                 }
-                finally { File.Delete(recibo); infoBD.Conn.Close(); }
+                finally
+                {
+                    utils.execSQLWEB("delete from BOLETO where NOSNR_BOLET = 9001", "", "brarebex3");
+                    utils.execSQLWEB("delete from NF where NUMER_NOTA = 9001", "", "brarebex3");
+                    File.Delete(recibo);
+                    infoBD.Conn.Close();
+                }
             }
         }
 
