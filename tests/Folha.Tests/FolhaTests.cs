@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Componentes.SYRELIN.Bases;
 using Folha.classes;
@@ -233,6 +234,62 @@ namespace Folha.Tests
                 });
                 Assert.Contains("JOSE CARLOS LIMA", relat);
                 Assert.Contains("30/04/2014 TERMINO DO CONTRA   3.000,00", relat);
+            }
+        }
+
+        [Fact]
+        public void Ferias_EscalaGeradaGozoAlteradoFolhaDeFeriasEPlanilha()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                BaseComFolha.Abre();
+                using (frmFerias frm = new frmFerias())
+                {
+                    BaseComFolha.Responde(() => { frm.Show(); Application.DoEvents(); });
+                    ((NumericUpDown)frm.Controls.Find("edtExercicio", true)[0]).Value = 2013;
+                    clica(frm, "BtnListFuncClick");
+                    Assert.Equal(2, tbl("select * from FERIAS where AQUIS_INICI = '2013-01-02'").Rows.Count);
+
+                    // the enjoyment of one period, through its register: before the acquisition ends it is refused
+                    foreach (string[] gozo in new[] { new[] { "01/12/2013", "30/12/2013" }, new[] { "01/04/2014", "30/04/2014" } })
+                    {
+                        Ferias fer = new Ferias();
+                        fer.CodVincu.Value = "1001";
+                        fer.AquiInic.Value = "02/01/2013";
+                        fer.setVlrObjChave();
+                        using (frmCadFerias cad = new frmCadFerias(null))
+                        {
+                            cad.Objeto = fer;
+                            cad.TpAbert = Tipos.ShowFormCad.tpAlterar;
+                            string msgs = BaseComFolha.Responde(() =>
+                            {
+                                cad.Show();
+                                Application.DoEvents();
+                                cad.Controls.Find("edtGozoInic", true)[0].Text = gozo[0];
+                                cad.Controls.Find("edtGozoFinal", true)[0].Text = gozo[1];
+                                cad.BtnSalvarClick(null, EventArgs.Empty);
+                            });
+                            if (gozo[0].EndsWith("2013"))
+                                Assert.Contains("O gozo deve começar depois do fim do período aquisitivo", msgs);
+                        }
+                    }
+                    Assert.Equal("01/04/2014", comum.Funcoes.StrToDate(tbl("select GOZO_INICI from FERIAS where CODIG_VINCU = '1001' and AQUIS_INICI = '2013-01-02'").Rows[0][0].ToString()).ToString("dd/MM/yyyy"));
+
+                    // the spreadsheet of the schedule (Exportar, option 2)
+                    string xls = Path.Combine(Application.StartupPath, "ferias.xls");
+                    File.Delete(xls);
+                    clica(frm, "BtnExpHtmlClick", false, f => { if (f is frmOpcoes) ((frmOpcoes)f).rbOpcao_2.Checked = true; });
+                    DataTable plan = ModelPers.getTblExcel(xls);
+                    Assert.Contains(plan.Rows.Cast<DataRow>(), r => r["MATRI"].ToString() == "1001" && r["AQUIS01"].ToString() == "02/01/2013");
+                }
+
+                // the vacation payroll of the month: vacation and its third on top of the month's normal payroll
+                int fol = BaseComFolha.NovaFolha(new DateTime(2014, 4, 30), "4");
+                BaseComFolha.Processa(fol);
+                Assert.Equal(1500, evento(fol, "1001", 23));
+                Assert.Equal(500, evento(fol, "1001", 18));
+                // INSS 11% of 3.500,00 less the 135,00 of the normal payroll
+                Assert.Equal(250, evento(fol, "1001", 8));
             }
         }
     }
