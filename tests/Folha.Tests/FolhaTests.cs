@@ -292,5 +292,40 @@ namespace Folha.Tests
                 Assert.Equal(250, evento(fol, "1001", 8));
             }
         }
+
+        [Fact]
+        public void CompararDuasFolhas_ListaADiferencaDoLiquidoEAEstruturaDeFechamento()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                BaseComFolha.Abre();
+                // March carries the union contribution (one day of pay)
+                int marco = BaseComFolha.NovaFolha(new DateTime(2014, 3, 31), "1");
+                BaseComFolha.Processa(marco);
+                using (frmComp2Fols frm = new frmComp2Fols())
+                {
+                    BaseComFolha.Responde(() => { frm.Show(); Application.DoEvents(); });
+                    frm.Controls.Find("edtCompet1", true)[0].Text = "03/2014";
+                    frm.Controls.Find("edtCompet2", true)[0].Text = "04/2014";
+                    marca(frm, "rbOpc_Liq");
+                    string msgs = BaseComFolha.Responde(() => Dialogos.Chama(frm, "btnOk_Click", null, EventArgs.Empty));
+                    Assert.Contains("Quantidade com diferença: 2", msgs);
+                    DataGridView lista = (DataGridView)frm.Controls.Find("listDifer", true)[0];
+                    Assert.Contains(lista.Rows.Cast<DataGridViewRow>(), r => r.Cells["MATRICULA"].Value.ToString() == "1001" &&
+                        (double)r.Cells["COMPET_1"].Value == 1315 && (double)r.Cells["COMPET_2"].Value == 1365 && (double)r.Cells["DIFERENCA"].Value == 50);
+                    Assert.Contains(lista.Rows.Cast<DataGridViewRow>(), r => r.Cells["MATRICULA"].Value.ToString() == "1002" && (double)r.Cells["DIFERENCA"].Value == 100);
+                }
+
+                // closing structure of the payroll: control unit, budget unit, bond type
+                using (frmListEstrut frm = new frmListEstrut(BaseComFolha.ChavFolha))
+                {
+                    BaseComFolha.Responde(() => { frm.Show(); Application.DoEvents(); });
+                    TreeView arv = (TreeView)frm.Controls.Find("ListEstrut", true)[0];
+                    Assert.Equal("ADMINISTRACAO", arv.Nodes[0].Text);
+                    Assert.Equal("001-SECRETARIA DE ADMINISTRACAO", arv.Nodes[0].Nodes[0].Text);
+                    Assert.Equal("EFETIVO", arv.Nodes[0].Nodes[0].Nodes[0].Text);
+                }
+            }
+        }
     }
 }
