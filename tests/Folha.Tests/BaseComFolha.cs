@@ -11,7 +11,7 @@ namespace Folha.Tests
 {
     /// <summary>
     /// A base with a computed payroll: made once per test run through the program's new-base path
-    /// (atuaBD(0), execTblInic, as Main on an empty base), then through the program's own classes an institution, a
+    /// (atuaBD(0), execTblInic, addRegBasic, as Main on an empty base), then through the program's own classes an institution, a
     /// managing unit, a control unit, a budget unit (secretaria), a section, a bond type (SETOR), a
     /// cargo with its salary, two employees with their bonds and the normal payroll of 04/2014,
     /// processed by frmFolha's Processar button. Abre() gives each test its own copy, connected.
@@ -72,6 +72,7 @@ namespace Folha.Tests
                 string opc = "";
                 infoBD.atuaBD(0, new Configuracao().ExecBco);
                 infoBD.execTblInic(ref opc);
+                frmImporTXT.addRegBasic();
             }
             // the GPS form image, as Main stores it on a new base
             infoBD.gravModel(File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "imagens", "ModeloGPS.JPG")), "GPS", true);

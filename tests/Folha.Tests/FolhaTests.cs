@@ -327,5 +327,64 @@ namespace Folha.Tests
                 }
             }
         }
+
+        [Fact]
+        public void Recibo_GeradoPeloMenuCalculaNaFolhaDeRecibosImprimeEEntraNaRelacao()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                BaseComFolha.Abre();
+                // a provider (receipt bond on the RECIBO/FAVORECIDO bond type and cargo)
+                Servidor prest = new Servidor();
+                prest.Chave.Value = "3"; prest.Nome.Value = "MARCOS PRESTADOR"; prest.Cpf.Value = "39053344705";
+                prest.inserir();
+                ServiVincul vp = new ServiVincul();
+                vp.CodVincul.Value = "REC0001"; vp.ChavServi.Value = "3"; vp.Secretaria.Value = "1"; vp.Secao.Value = "1"; vp.Setor.Value = "999999";
+                vp.Cargo.Value = "999999"; vp.Funcao.Value = "999999"; vp.Situacao.Value = "1"; vp.Admissao.Value = "01/04/2014"; vp.TipPrevid.Value = "1";
+                vp.inserir();
+
+                using (frmRecibo frm = new frmRecibo(null, null, null))
+                {
+                    BaseComFolha.Responde(() =>
+                    {
+                        frm.Show();
+                        Application.DoEvents();
+                        frm.BtnNovoClick(null, EventArgs.Empty);
+                        frm.edtExerc.Text = "2014";
+                        frm.edtCodVincul.Text = "REC0001";
+                        frm.edtData.Text = "15/04/2014";
+                        frm.edtHist1.Text = "SERVICOS DE MANUTENCAO";
+                        frm.edtCatSfp.Text = "13";
+                        frm.edtValor.Text = "1.000,00";
+                        frm.chBxAplicINSS.Checked = true;
+                        frm.chBxAplicIRRF.Checked = true;
+                        frm.BtnSalvarClick(null, EventArgs.Empty);
+                    });
+                    DataTable rec = tbl("select R.NRREC_RECIB, RF.CODIG_FOLHA from RECIBO R join RESUMO_FOLHA RF on R.CODIG_RESUM = RF.CODIG_RESUM where R.CODIG_VINCU = 'REC0001'");
+                    Assert.Equal(1, rec.Rows.Count);
+                    int fol = comum.Funcoes.StrToInt(rec.Rows[0]["CODIG_FOLHA"].ToString());
+                    Assert.Equal("3", tbl("select SUBTP_FOLHA from FOLHA where CODIG_FOLHA = @p0", fol).Rows[0][0].ToString());
+                    // the receipt's value and the 11% of INSS on receipts
+                    Assert.Equal(1000, evento(fol, "REC0001", 1));
+                    Assert.Equal(110, evento(fol, "REC0001", 8));
+
+                    string pdf = Path.Combine(Path.GetTempPath(), "Recibos.pdf");
+                    File.Delete(pdf);
+                    clica(frm, "btnImprimir_Click");
+                    string texto = pdfTexto(pdf);
+                    Assert.Contains("MARCOS PRESTADOR", texto);
+                    Assert.Contains("1.000,00", texto);
+                }
+
+                // Relatórios > recibos por período
+                string relat = "";
+                BaseComFolha.Responde(() => new Relatorio().relRecPer(), true, f =>
+                {
+                    if (f is frmPeriodo) { ((frmPeriodo)f).edtData1.Text = "01/04/2014"; ((frmPeriodo)f).edtData2.Text = "30/04/2014"; }
+                    if (f is frmVisReport) relat = f.Controls.Find("edtTexto", true)[0].Text;
+                });
+                Assert.Contains("00001 MARCOS PRESTADO   1.000,00   110,00     0,00     0,00     0,00     890,00", relat);
+            }
+        }
     }
 }

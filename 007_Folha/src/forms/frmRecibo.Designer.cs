@@ -30,6 +30,8 @@ namespace Folha.forms
         public Componentes.SYRELIN.Bases.Controle.SYRELINCheckBox chBxAplicISS;
         public System.Windows.Forms.TextBox edtDescVincul;
         public System.Windows.Forms.Button btnImprimir;
+        private System.Windows.Forms.Label label10;
+        public System.Windows.Forms.TextBox edtValor;
 
         /// <summary> 
         /// Clean up any resources being used.
@@ -76,6 +78,8 @@ namespace Folha.forms
             this.chBxAplicISS = new Componentes.SYRELIN.Bases.Controle.SYRELINCheckBox();
             this.edtDescVincul = new System.Windows.Forms.TextBox();
             this.btnImprimir = new System.Windows.Forms.Button();
+            this.label10 = new System.Windows.Forms.Label();
+            this.edtValor = new System.Windows.Forms.TextBox();
             this.panel2.SuspendLayout();
             this.panel1.SuspendLayout();
             this.SuspendLayout();
@@ -88,6 +92,8 @@ namespace Folha.forms
             // panel1
             // 
             this.panel1.Controls.Add(this.btnImprimir);
+            this.panel1.Controls.Add(this.edtValor);
+            this.panel1.Controls.Add(this.label10);
             this.panel1.Controls.Add(this.edtDescVincul);
             this.panel1.Controls.Add(this.chBxAplicISS);
             this.panel1.Controls.Add(this.chBxAplicIRRF);
@@ -263,6 +269,21 @@ namespace Folha.forms
             this.edtCodRecDirf.Size = new System.Drawing.Size(60, 23);
             this.edtCodRecDirf.TabIndex = 17;
             // 
+            // label10
+            // 
+            this.label10.Text = "Valor bruto:";
+            this.label10.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.label10.Location = new System.Drawing.Point(440, 209);
+            this.label10.Name = "label10";
+            this.label10.Size = new System.Drawing.Size(120, 20);
+            // 
+            // edtValor
+            // 
+            this.edtValor.Location = new System.Drawing.Point(565, 207);
+            this.edtValor.Name = "edtValor";
+            this.edtValor.Size = new System.Drawing.Size(100, 23);
+            this.edtValor.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            // 
             // chBxAplicINSS
             // 
             this.chBxAplicINSS.Text = "Reter INSS";
@@ -280,7 +301,7 @@ namespace Folha.forms
             this.chBxAplicIPM.UseVisualStyleBackColor = true;
             this.chBxAplicIPM.VlrChecked = "1";
             this.chBxAplicIPM.VlrUnChecked = "2";
-            this.chBxAplicIPM.Location = new System.Drawing.Point(140, 239);
+            this.chBxAplicIPM.Location = new System.Drawing.Point(310, 239);
             this.chBxAplicIPM.Name = "chBxAplicIPM";
             this.chBxAplicIPM.Size = new System.Drawing.Size(180, 22);
             this.chBxAplicIPM.TabIndex = 19;
@@ -291,7 +312,7 @@ namespace Folha.forms
             this.chBxAplicIRRF.UseVisualStyleBackColor = true;
             this.chBxAplicIRRF.VlrChecked = "1";
             this.chBxAplicIRRF.VlrUnChecked = "2";
-            this.chBxAplicIRRF.Location = new System.Drawing.Point(330, 239);
+            this.chBxAplicIRRF.Location = new System.Drawing.Point(500, 239);
             this.chBxAplicIRRF.Name = "chBxAplicIRRF";
             this.chBxAplicIRRF.Size = new System.Drawing.Size(120, 22);
             this.chBxAplicIRRF.TabIndex = 20;
@@ -302,7 +323,7 @@ namespace Folha.forms
             this.chBxAplicISS.UseVisualStyleBackColor = true;
             this.chBxAplicISS.VlrChecked = "1";
             this.chBxAplicISS.VlrUnChecked = "2";
-            this.chBxAplicISS.Location = new System.Drawing.Point(460, 239);
+            this.chBxAplicISS.Location = new System.Drawing.Point(630, 239);
             this.chBxAplicISS.Name = "chBxAplicISS";
             this.chBxAplicISS.Size = new System.Drawing.Size(120, 22);
             this.chBxAplicISS.TabIndex = 21;

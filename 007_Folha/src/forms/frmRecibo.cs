@@ -32,6 +32,13 @@ namespace Folha.forms
                 recibo.Hist1.Value = dadRec.Histor1;
                 recibo.Hist2.Value = dadRec.Histor2;
                 recibo.Cbo.Value = dadRec.Cbo;
+                recibo.VlrBruto = (double)dadRec.Valor;
+                recibo.VlrISS = dadRec.IssCons;
+                recibo.VlrINSS = dadRec.InssCons;
+                recibo.VlrIRRF = dadRec.IrrfCons;
+                recibo.ImpFedAut = dadRec.ImpFedAut;
+                recibo.EhLocac = dadRec.EhRecLocac;
+                edtValor.Text = dadRec.Valor.ToString("n");
                 TpAbert = Tipos.ShowFormCad.tpInserir;
             }
             Objeto = recibo;
@@ -64,6 +71,56 @@ namespace Folha.forms
             recibo.OnBeforeInsert += new SYRELINClassBD.OnBeforeInsertEventHandler(antInserir);
             recibo.OnAfterLoadControl += new SYRELINClassBD.OnAfterLoadControlEventHandler(aoCarrVincul);
             BefCcNov += new frmCadastro.BefCcNovEventHandler(antClicNov);
+            BefCcSalv += new frmCadastro.BefCcSalvEventHandler(antClicSalv);
+            AftCcSalv += new frmCadastro.AftCcSalvEventHandler(aposClicSalv);
+        }
+
+        private bool FNovoRec = false;
+
+        private void antClicSalv(ref bool cancel)
+        {
+            FNovoRec = recibo.State == Tipos.State.dsInsert;
+            recibo.VlrBruto = comum.Funcoes.StrToCurrDef(edtValor.Text, 0);
+        }
+
+        /// <summary>
+        /// A new receipt with a value is computed in the receipt payroll (normal, subtype 3) of
+        /// its month, made when missing: FolhaRecibo writes its items and the receipt gets the
+        /// summary (CODIG_RESUM) that carries its values.
+        /// </summary>
+        private void aposClicSalv()
+        {
+            if (!FNovoRec || recibo.VlrBruto <= 0) return;
+            FNovoRec = false;
+            DateTime dRec = comum.Funcoes.StrToDate(recibo.Data.Value.ToString());
+            string compet = dRec.ToString("MM/yyyy");
+            Folha folRec = new Folha().getFolha(compet, '1', '3');
+            if (folRec == null)
+            {
+                // a new payroll only of a competence the licence allows
+                if (!frmPrincipal.CptAutoriz(compet, true)) return;
+                folRec = new Folha();
+                folRec.Chave.Value = infoBD.getSequencial(folRec.Chave, null);
+                folRec.Tipo.Value = "1";
+                folRec.SubTipo.Value = "3";
+                folRec.Status.Value = "1";
+                folRec.Data.Value = dRec.ToString("dd/MM/yyyy");
+                folRec.Compet.Value = Funcao.soNumero(compet);
+                folRec.CompContab.Value = Funcao.soNumero(compet);
+                folRec.Titulo.Value = "FOLHA DE RECIBOS MES: " + compet;
+                folRec.inserir();
+            }
+            if (folRec.Status.Value.ToString().Equals("2"))
+            {
+                MessageBox.Show("Essa folha já foi bloqueada!!!");
+                return;
+            }
+            ServiVincul vinc = new ServiVincul();
+            vinc.CodVincul.Value = recibo.CodVincul.Value.ToString();
+            if (!vinc.setVlrObjChave()) return;
+            vinc.iniciaTblVar();
+            folRec.Processar(vinc, null, null, null, recibo, true);
+            recibo.alterar();
         }
 
         private ServiVincul FVinc = null;
