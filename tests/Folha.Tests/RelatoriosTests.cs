@@ -12,79 +12,13 @@ using Xunit;
 namespace Folha.Tests
 {
     /// <summary>
-    /// A base made by the program's new-base path (tables, seed rows, the HTML models shipped in
-    /// modelosHtml) with registered units, cargos and employees, saved through the program's classes.
-    /// </summary>
-    public sealed class BaseRelatorios
-    {
-        public readonly string Path;
-        public static string Pasta { get { return Application.StartupPath; } }
-
-        public BaseRelatorios()
-        {
-            lock (BaseFirebird.Trava)
-            {
-                Path = BaseFirebird.NovaBase();
-                BaseFirebird.Conecta(Path);
-                string orig = AppDomain.CurrentDomain.BaseDirectory;
-                using (new Dialogos())
-                {
-                    string opc = "";
-                    infoBD.atuaBD(0, new Configuracao().ExecBco);
-                    // the files Folha ships beside its exe, in the program's folder as the code sees it
-                    File.Copy(System.IO.Path.Combine(orig, "TblIniciais.xml"), System.IO.Path.Combine(Pasta, "TblIniciais.xml"), true);
-                    Directory.CreateDirectory(System.IO.Path.Combine(Pasta, "modelosHtml"));
-                    foreach (string m in Directory.GetFiles(System.IO.Path.Combine(orig, "modelosHtml")))
-                        File.Copy(m, System.IO.Path.Combine(Pasta, "modelosHtml", System.IO.Path.GetFileName(m)), true);
-                    infoBD.execTblInic(ref opc);
-                }
-                grava(new Instituicao(), "CODIG_INSTI", 1, "NOMES_INSTI", "PREFEITURA MUNICIPAL DE EXEMPLO", "CNPJ_INSTI", "12345678000195");
-                grava(new UnidGestor(), "CODIG_UNGES", 1, "DESCR_UNGES", "PREFEITURA", "CODIG_INSTI", 1);
-                grava(new UnidControl(), "CODIG_CONTR", 1, "DESCR_CONTR", "CONTROLE GERAL");
-                grava(new UnidOrcam(), "CODIG_SECRE", 1, "DESCR_SECRE", "SECRETARIA DE EDUCACAO", "GESTO_SECRE", 1, "UNCON_SECRE", 1, "SITUA_SECRE", '1');
-                grava(new Secao(), "CODIG_SECAO", 1, "DESCR_SECAO", "ESCOLA CENTRAL", "SITUA_SECAO", '1');
-                grava(new Setor(), "CODIG_SETOR", 1, "DESCR_SETOR", "EFETIVO", "CODIG_RPMST", 1);
-                grava(new Cargo(), "CODIG_CARGO", 1, "DESCR_CARGO", "PROFESSOR", "QTDES_CARGO", 10, "CODIG_RPMCG", 1, "ATIVO_CARGO", '1', "CODIG_RPMST", 1);
-                grava(new CargoSalario(), "CODIG_CARGO", 1, "INICI_SALAR", new DateTime(2014, 1, 1), "VALOR_SALAR", 1500.0);
-                grava(new Servidor(), "CODIG_SERVI", 1, "NOMES_SERVI", "ANA PEREIRA", "CPF_SERVI", "11144477735", "DTNAS_SERVI", new DateTime(1980, 4, 15));
-                grava(new Servidor(), "CODIG_SERVI", 2, "NOMES_SERVI", "BRUNO SOUZA", "CPF_SERVI", "52998224725", "DTNAS_SERVI", new DateTime(1975, 4, 28));
-                grava(new ServiVincul(), "CODIG_VINCU", "000001", "CODIG_SERVI", 1, "CODIG_EMPRE", 1, "CODIG_SETOR", 1, "SECAO_SERVI", 1,
-                    "CODIG_CARGO", 1, "FUNCA_SERVI", 1, "SITUA_SERVI", '1', "DTADM_SERVI", new DateTime(2010, 3, 1));
-                grava(new ServiVincul(), "CODIG_VINCU", "000002", "CODIG_SERVI", 2, "CODIG_EMPRE", 1, "CODIG_SETOR", 1, "SECAO_SERVI", 1,
-                    "CODIG_CARGO", 1, "FUNCA_SERVI", 1, "SITUA_SERVI", '2', "DTADM_SERVI", new DateTime(2012, 5, 2), "DTDEM_SERVI", new DateTime(2014, 3, 31));
-                grava(new Afastamento(), "CODIG_VINCU", "000001", "INICI_MATER", new DateTime(2014, 4, 10), "FINAL_MATER", new DateTime(2014, 4, 20),
-                    "TIPOS_AFAST", 10, "DATA_APEND", new DateTime(2014, 4, 11));
-                infoBD.Conn.Close();
-            }
-        }
-
-        private static void grava(SYRELINClassBD obj, params object[] campos)
-        {
-            for (int i = 0; i < campos.Length; i += 2)
-                obj.fieldByName((string)campos[i]).Value = campos[i + 1];
-            Assert.True(obj.inserir());
-        }
-
-        /// <summary>Joins infoBD to this base, with the main window and the institution as the program loads them.</summary>
-        public void Conecta()
-        {
-            File.WriteAllText(System.IO.Path.Combine(Pasta, "configura.xml"), "<configura><config><Banco>FIREBIRD</Banco><TpServidor>0</TpServidor>" +
-                "<pathBanco>" + Path + "</pathBanco><TpImpres>1</TpImpres></config></configura>");
-            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-BR");
-            BaseFirebird.Conecta(Path);
-            infoBD.ObjConexao.UsuarLog = 1;
-            infoBD.ObjConexao.NivUsuar = 6;
-            infoBD.frmPrin = new frmPrincipal();
-            frmPrincipal.carrDadInsti("", null);
-        }
-    }
-
-    /// <summary>
     /// Answers, in order, the modal windows a job opens, as a user would, and keeps what they show
     /// (messages, the report preview, grid and list rows). Steps: "#n" picks option n of an options
     /// dialog, "file:path" types a name in a file dialog, "!handler" presses a button of the window
-    /// on top, "=control=text" fills a control, "@OK" closes with OK; any other step is the text of
-    /// an input box. A window with no step left is closed (a preview with Cancel).
+    /// on top, "=control=text" fills a control (checks a radio button, picks an item of a list box),
+    /// "+n" ticks item n of a list, "~" waits a moment, "@OK" closes with OK, "@Yes" answers a
+    /// question with Yes; any other step is the text of an input box. A window with no step left is
+    /// closed (a preview with Cancel).
     /// </summary>
     public sealed class Usuario : IDisposable
     {
@@ -131,7 +65,7 @@ namespace Folha.Tests
             if (msg != null)
             {
                 Visto += msg + "\n";
-                f.DialogResult = DialogResult.OK;
+                f.DialogResult = proximo("@Yes") != null ? DialogResult.Yes : DialogResult.OK;
                 return;
             }
             string p;
@@ -144,9 +78,18 @@ namespace Folha.Tests
             if ((p = proximo("=")) != null)
             {
                 string[] cv = p.Split(new[] { '=' }, 2);
-                f.Controls.Find(cv[0], true)[0].Text = cv[1];
+                Control c = f.Controls.Find(cv[0], true)[0];
+                if (c is RadioButton) ((RadioButton)c).Checked = true;
+                else if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDownList) ((ComboBox)c).SelectedIndex = int.Parse(cv[1]);
+                else c.Text = cv[1];
                 return;
             }
+            if ((p = proximo("+")) != null)
+            {
+                todos(f).OfType<ListView>().First().Items[int.Parse(p)].Checked = true;
+                return;
+            }
+            if (proximo("~") != null) return;
             if (f.GetType().Namespace == "System.Windows.Forms" && (p = proximo("file:")) != null)
             {
                 todos(f).OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = p;
@@ -194,13 +137,24 @@ namespace Folha.Tests
         }
     }
 
-    public class RelatoriosTests : IClassFixture<BaseRelatorios>
-    {
-        private readonly BaseRelatorios baseRel;
 
-        public RelatoriosTests(BaseRelatorios baseRel)
+    /// <summary>The reports (menu Relatórios and the toolbar), each from its menu handler on the base with the computed 04/2014 payroll.</summary>
+    public class RelatoriosTests
+    {
+        /// <summary>A copy of the payroll base, with the main window as it is after it shows.</summary>
+        private static void abre()
         {
-            this.baseRel = baseRel;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-BR");
+            BaseComFolha.Abre();
+            infoBD.frmPrin.AuxFiltAvanc = new auxFiltAvanc();
+            infoBD.ObjConexao.UsuarLog = 1;
+        }
+
+        private static void grava(SYRELINClassBD obj, params object[] campos)
+        {
+            for (int i = 0; i < campos.Length; i += 2)
+                obj.fieldByName((string)campos[i]).Value = campos[i + 1];
+            Assert.True(obj.inserir());
         }
 
         private static string pdfTexto(string arq)
@@ -213,9 +167,22 @@ namespace Folha.Tests
             }
         }
 
+        /// <summary>The cells of a spreadsheet written by ModelPers.getExcelTbl, separated by "|".</summary>
+        private static string planilha(string arq)
+        {
+            string xml = File.ReadAllText(arq);
+            File.Delete(arq);
+            return string.Join("|", System.Text.RegularExpressions.Regex.Matches(xml, "<ss:Data[^>]*>([^<]*)<").Cast<System.Text.RegularExpressions.Match>().Select(m => m.Groups[1].Value));
+        }
+
         private static string arquivo(string nome)
         {
-            return Path.Combine(BaseRelatorios.Pasta, nome);
+            return Path.Combine(Application.StartupPath, nome);
+        }
+
+        private static string temp(string nome)
+        {
+            return Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + "_" + nome);
         }
 
         private static void menu(string handler)
@@ -224,25 +191,42 @@ namespace Folha.Tests
         }
 
         [Fact]
-        public void RelacaoDeFuncionariosPorCargo_PreviewEPdfComAsLinhas()
+        public void FuncionariosPorCargo_PreviewEPdfComAsLinhas()
         {
             lock (BaseFirebird.Trava)
             {
-                baseRel.Conecta();
-                string pdf = Path.Combine(Path.GetTempPath(), "rel_" + Guid.NewGuid().ToString("N") + ".pdf");
+                abre();
+                grava(new CargoSalario(), "CODIG_CARGO", 1, "INICI_SALAR", new DateTime(2013, 1, 1), "VALOR_SALAR", 1500.0);
+                string pdf = temp("relatorio.pdf");
                 using (var u = new Usuario("#1", "!btnPDF_Click", "file:" + pdf))
                 {
                     menu("MenRelFuncCargClick");
                     Assert.Contains("RELACAO DE FUNCIONARIOS POR CARGO", u.Visto);
-                    Assert.Contains("FUNCAO: 00001 - PROFESSOR", u.Visto);
-                    Assert.Matches(@"000001 +ANA PEREIRA +EFETIVO +1\.500,00", u.Visto);
-                    Assert.DoesNotContain("BRUNO", u.Visto);
+                    Assert.Contains("FUNCAO: 00001 - AGENTE ADMINISTRATIVO", u.Visto);
+                    Assert.Matches(@"1001 +ANA MARIA SOUZA +EFETIVO +1\.500,00", u.Visto);
+                    Assert.Matches(@"TOTAL DO GRUPO: 2 +3\.000,00", u.Visto);
                     Assert.Contains("Arquivo gerado", u.Visto);
                 }
                 string txt = pdfTexto(pdf);
                 Assert.Contains("PREFEITURA MUNICIPAL DE EXEMPLO", txt);
-                Assert.Matches(@"000001 +ANA PEREIRA +EFETIVO +1\.500,00", txt);
+                Assert.Matches(@"1002 +JOSE CARLOS LIMA +EFETIVO +1\.500,00", txt);
                 File.Delete(pdf);
+            }
+        }
+
+        [Fact]
+        public void ResumoPorNivelOuCargo_ContaOsServidoresDaFolhaPeloCargo()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                abre();
+                grava(new CargoSalario(), "CODIG_CARGO", 1, "INICI_SALAR", new DateTime(2013, 1, 1), "VALOR_SALAR", 1500.0);
+                using (var u = new Usuario("=edtCompet=04/2014", "@OK"))
+                {
+                    menu("ResumoPorNívelEouCargoToolStripMenuItemClick");
+                    Assert.Contains("Qtde de funcionários: 2!!!", u.Visto);
+                    Assert.Contains("AGENTE ADMINISTRATIVO | 1500 | 2 | 4500", u.Visto);
+                }
             }
         }
 
@@ -251,21 +235,17 @@ namespace Folha.Tests
         {
             lock (BaseFirebird.Trava)
             {
-                baseRel.Conecta();
-                using (var u = new Usuario("04"))
+                abre();
+                using (var u = new Usuario("05"))
                 {
                     menu("menAnivRel_Click");
-                    Assert.Contains("Mes: ABRIL.", u.Visto);
-                    Assert.Matches(@"15/04 +000001 +ANA PEREIRA", u.Visto);
-                    // only active bonds
-                    Assert.DoesNotContain("BRUNO", u.Visto);
+                    Assert.Contains("Mes: MAIO.", u.Visto);
+                    Assert.Matches(@"10/05 +1001 +ANA MARIA SOUZA", u.Visto);
+                    Assert.Matches(@"10/05 +1002 +JOSE CARLOS LIMA", u.Visto);
                 }
-                using (var u = new Usuario("04"))
+                using (var u = new Usuario("05"))
                     menu("menAnivArq_Click");
-                string xls = File.ReadAllText(arquivo("Aniversariantes.xls"));
-                Assert.Contains(">15/04<", xls);
-                Assert.Contains(">ANA PEREIRA<", xls);
-                File.Delete(arquivo("Aniversariantes.xls"));
+                Assert.Contains("SECRETARIA DE ADMINISTRACAO||10/05|1001|ANA MARIA SOUZA", planilha(arquivo("Aniversariantes.xls")));
             }
         }
 
@@ -274,12 +254,14 @@ namespace Folha.Tests
         {
             lock (BaseFirebird.Trava)
             {
-                baseRel.Conecta();
+                abre();
+                grava(new Afastamento(), "CODIG_VINCU", "1001", "INICI_MATER", new DateTime(2014, 4, 10), "FINAL_MATER", new DateTime(2014, 4, 20),
+                    "TIPOS_AFAST", 10, "DATA_APEND", new DateTime(2014, 4, 11));
                 using (var u = new Usuario("04/2014"))
                 {
                     menu("AToolStripMenuItemClick");
                     Assert.Contains("RELACAO DE AFASTAMENTOS DA COMPETENCIA 04/2014", u.Visto);
-                    Assert.Matches(@"000001 +ANA PEREIRA +ACIDENTE DO TRA 10/04/2014 20/04/2014", u.Visto);
+                    Assert.Matches(@"1001 +ANA MARIA SOUZA +ACIDENTE DO TRA 10/04/2014 20/04/2014", u.Visto);
                 }
                 using (var u = new Usuario("05/2014"))
                 {
@@ -290,16 +272,94 @@ namespace Folha.Tests
         }
 
         [Fact]
+        public void HorasExtrasPorSecretaria_HorasEValoresDaFolha()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                abre();
+                // overtime posted in Ana's 04/2014 payroll
+                var resumo = utils.getTblParam("select CODIG_RESUM from RESUMO_FOLHA where CODIG_VINCU = @p0 and CODIG_FOLHA = @p1", "1001", BaseComFolha.ChavFolha);
+                grava(new ItemFolha(), "CODIG_RESUM", resumo.Rows[0][0], "CODIG_EVENT", 12, "TIPO_EVENT", "V", "QUANT_EVENT", 10.0, "VALOR_EVENT", 136.36);
+                using (var u = new Usuario("04/2014"))
+                {
+                    menu("consHESecr_Click");
+                    Assert.Contains("1 | SECRETARIA DE ADMINISTRACAO | 10 | 136,36 | 0 | 0", u.Visto);
+                }
+            }
+        }
+
+        [Fact]
+        public void EventosFixosNaoAverbados_ListaQuemTeveOutroValorNaFolha()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                abre();
+                EventFixo fixo = new EventFixo();
+                fixo.fieldByName("CODIG_VINCU").Value = "1001";
+                fixo.fieldByName("CODIG_EVENT").Value = 1;
+                Assert.True(fixo.setVlrObjChave());
+                fixo.fieldByName("VALOR_EVENT").Value = 1400.0;
+                Assert.True(fixo.alterar());
+                using (var u = new Usuario("04/2014", "=cbCampo=0", "=edtArgumento=1", "!btnPesquisar_Click", "~", "!btnOk_Click"))
+                {
+                    menu("relaçãoDeNãoAverbadosNaÚltimaFolhaToolStripMenuItem_Click");
+                    Assert.Contains("EVENTO FIXO: VENCIMENTO", u.Visto);
+                    Assert.Matches(@"1001 +52998224725 +ANA MARIA SOUZA +1\.400,00 +1\.500,00", u.Visto);
+                    Assert.DoesNotContain("JOSE CARLOS", u.Visto);
+                }
+            }
+        }
+
+        [Fact]
+        public void ResumoDaCompetencia_PreviewEPlanilhaPorUnidade()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                abre();
+                using (var u = new Usuario("=edtCompet=04/2014", "!btnOk_Click"))
+                {
+                    menu("ResumoPorCompetênciaToolStripMenuItemClick");
+                    Assert.Matches(@"1 +VENCIMENTO +2 +4\.500,00", u.Visto);
+                    Assert.Matches(@"8 +INSS +2 +465,00", u.Visto);
+                    Assert.Matches(@"LIQUIDO +3\.968,83", u.Visto);
+                }
+                string xls = temp("Resumo042014.xls");
+                using (var u = new Usuario("04/2014", "!btnOk_Click", "file:" + xls))
+                    menu("resGeralUO_Click");
+                Assert.Contains("1|SECRETARIA DE ADMINISTRACAO|2|4500|531.17|3968.83", planilha(xls));
+            }
+        }
+
+        [Fact]
+        public void FinanceiroAnual_DoServidorEPlanilhaDoExercicio()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                abre();
+                using (var u = new Usuario("2014", "#1", "=edtArgumento=111444", "!btnPesquisar_Click", "~", "!btnOk_Click", "@OK"))
+                {
+                    menu("MemFinFuncClick");
+                    Assert.Contains("Funcionario: 1002 JOSE CARLOS LIMA", u.Visto);
+                    Assert.Matches(@"001 VENCIMENTO +30D +3\.000,00", u.Visto);
+                    Assert.Matches(@"Total no Mes\.*: +3\.000,00 +396,17 +2\.603,83", u.Visto);
+                }
+                string xls = temp("Financeiro2014.xls");
+                using (var u = new Usuario("2014", "file:" + xls))
+                    menu("expExercExcel_Click");
+                Assert.Contains("0001 VENCIMENTO (+) (V)||||4500|", planilha(xls));
+            }
+        }
+
+        [Fact]
         public void ConsultaDeCamposConfiguraveis_GradeFiltroSalvoEListaHtml()
         {
             lock (BaseFirebird.Trava)
             {
-                baseRel.Conecta();
+                abre();
                 using (var u = new Usuario("!btnConsultar_Click", "!btnOk_Click"))
                 {
                     menu("filtroCompletoToolStripMenuItem_Click");
-                    Assert.Contains("000001 | ANA PEREIRA | 11144477735 | SECRETARIA DE EDUCACAO", u.Visto);
-                    Assert.DoesNotContain("BRUNO", u.Visto);
+                    Assert.Contains("1001 | ANA MARIA SOUZA | 52998224725 | SECRETARIA DE ADMINISTRACAO", u.Visto);
                 }
                 var filtro = utils.getTblParam("select CAMPO_FUNCI from FILTRO where TITUL_FILTRO = @p0", "CAMPOS_CONF_1");
                 Assert.Equal("|SV.CODIG_VINCU|S.NOMES_SERVI|S.CPF_SERVI|SEC.DESCR_SECRE|", filtro.Rows[0][0].ToString().Trim());
@@ -307,7 +367,7 @@ namespace Folha.Tests
                 using (var u = new Usuario("@OK", "!btnOk_Click"))
                     menu("gerarArquivoEmHtmlToolStripMenuItem_Click");
                 string html = File.ReadAllText(arquivo("ListaServidores.html"));
-                Assert.Contains("<td>000001</td><td>ANA PEREIRA</td><td>SECRETARIA DE EDUCACAO</td>", html);
+                Assert.Contains("<td>1002</td><td>JOSE CARLOS LIMA</td><td>SECRETARIA DE ADMINISTRACAO</td>", html);
                 File.Delete(arquivo("ListaServidores.html"));
             }
         }
@@ -317,14 +377,18 @@ namespace Folha.Tests
         {
             lock (BaseFirebird.Trava)
             {
-                baseRel.Conecta();
-                using (var u = new Usuario("!btnOk_Click"))
+                abre();
+                // the shipped model loaded as a user loads it (Manutenção de modelos)
+                string modelo = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "modelosHtml", "salfamil.html");
+                using (var u = new Usuario("=rbMod_TermSalFa=", "!BtnBuscArqClick", "file:" + modelo, "~", "!BtnOkClick", "@Yes"))
+                    menu("PopModeloClick");
+                using (var u = new Usuario("=edtArgumento=529982", "!btnPesquisar_Click", "~", "!btnOk_Click"))
                     menu("MenTermSalFamClick");
                 string html = File.ReadAllText(arquivo("salfamil.html"));
                 Assert.Contains("TERMO DE RESPONSABILIDADE - SAL&Aacute;RIO-FAM&Iacute;LIA", html);
-                Assert.Contains("<b>ANA PEREIRA</b>", html);
-                Assert.Contains("CPF: 111.444.777-35", html);
-                Assert.Contains("PREFEITURA MUNICIPAL DE EXEMPLO<br>CNPJ: 12.345.678/0001-95", html);
+                Assert.Contains("<b>ANA MARIA SOUZA</b>", html);
+                Assert.Contains("CPF: 529.982.247-25", html);
+                Assert.Contains("PREFEITURA MUNICIPAL DE EXEMPLO<br>CNPJ: 11.222.333/0001-81", html);
                 Assert.Contains("dependentes com direito ao sal&aacute;rio-fam&iacute;lia: <b>00</b>", html);
                 Assert.DoesNotContain("NOME_FUNCI", html);
                 File.Delete(arquivo("salfamil.html"));
@@ -336,14 +400,14 @@ namespace Folha.Tests
         {
             lock (BaseFirebird.Trava)
             {
-                baseRel.Conecta();
-                string doc = Path.Combine(Path.GetTempPath(), "carta_" + Guid.NewGuid().ToString("N") + ".xml");
+                abre();
+                string doc = temp("carta.xml");
                 File.WriteAllText(doc, "<?xml version=\"1.0\"?><w:wordDocument xmlns:w=\"http://schemas.microsoft.com/office/word/2003/wordml\">" +
                     "<w:body><w:p><w:r><w:t>Declaramos que NOME trabalha em SECRETARIA_NOME.</w:t></w:r></w:p></w:body></w:wordDocument>");
-                using (var u = new Usuario("file:" + doc, "!btnOk_Click"))
+                using (var u = new Usuario("file:" + doc, "=edtArgumento=529982", "!btnPesquisar_Click", "~", "!btnOk_Click"))
                     menu("MenModDirClick");
                 string html = File.ReadAllText(arquivo("MalaDireta.html"));
-                Assert.Contains("<td>000001</td><td>ANA PEREIRA</td><td>111.444.777-35</td><td>&nbsp;</td>", html);
+                Assert.Contains("<td>1001</td><td>ANA MARIA SOUZA</td><td>529.982.247-25</td><td>&nbsp;</td>", html);
                 File.Delete(arquivo("MalaDireta.html"));
 
                 // a custom model (mail merge) registered with its Word-XML file
@@ -362,9 +426,9 @@ namespace Folha.Tests
                     Assert.Contains("Erro ao tentar gerar a mala direta (System.PlatformNotSupportedException", u.Visto);
                 }
                 Assert.Equal(File.ReadAllBytes(doc), File.ReadAllBytes(arquivo(Path.Combine("modelosMalaDireta", "DECLARACAO.xml"))));
-                string dados = File.ReadAllText(arquivo("MalaDiretaN.xls"));
-                Assert.Contains(">ANA PEREIRA<", dados);
-                Assert.DoesNotContain("BRUNO", dados);
+                string dados = planilha(arquivo("MalaDiretaN.xls"));
+                Assert.Contains("|1001|ANA MARIA SOUZA|529.982.247-25|", dados);
+                Assert.Contains("|1002|JOSE CARLOS LIMA|", dados);
                 File.Delete(doc);
             }
         }

@@ -142,7 +142,7 @@ namespace Folha.classes
                          "from CARGO C " +
                          "join CARGO_SALARIO CS on C.CODIG_CARGO = CS.CODIG_CARGO " +
                          "left join PROGRESSAO PC on C.TABEL_PROGR = PC.CHAVE_PROGR " +
-                         "left join NIVEL N on C.CODIG_CARGO = N.CARGO_NIVEL " +
+                         "left join CARGO_NIVEL CN on C.CODIG_CARGO = CN.CODIG_CARGO left join NIVEL N on CN.CODIG_NIVEL = N.CODIG_NIVEL " +
                          "left join PROGRESSAO PN on N.TABEL_PROGR = PN.CHAVE_PROGR " +
                          "group by C.CODIG_CARGO, C.DESCR_CARGO, C.TABEL_PROGR, PC.NIVEL_PROGR, PC.SIGLA_PROGR, " +
                          "N.CODIG_NIVEL, N.DESCR_NIVEL, N.VALOR_NIVEL, N.TABEL_PROGR, PN.NIVEL_PROGR, PN.SIGLA_PROGR";
