@@ -417,5 +417,53 @@ namespace Folha.Tests
                 }
             }
         }
+
+        [Fact]
+        public void Diarias_EnviaAsPortariasAoPortalETrazDeVolta_CadastroBasicoVaiEVolta()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                conecta();
+                string cfg = config();
+                try
+                {
+                    servidor();
+                    utils.execParam("delete from PORTARIA where EXERC_PORTA = '2012'");
+                    utils.execParam("insert into PORTARIA (CODIG_PORTA, EXERC_PORTA, CODIG_VINCU, DATAS_PORTA, VALOR_PORTA, QUANT_PORTA, DESTI_PORTA, INICI_PORTA, FINAL_PORTA, SITUA_PORTA) " +
+                        "values (31, '2012', '000001', @p0, 80, 2, 'ALTAMIRA', @p0, @p1, '1')", new DateTime(2012, 8, 6), new DateTime(2012, 8, 7));
+                    // Portarias > Enviar as portarias ao servidor WEB (exercise 2012)
+                    using (var r = new Responde(f => { if (f is frmInputBox) controle<Control>(f, "edtText").Text = "2012"; return false; }))
+                    {
+                        Dialogos.Chama(infoBD.frmPrin, "enviarAsPortariasAoServidorWEBToolStripMenuItem_Click", null, EventArgs.Empty);
+                        Assert.Contains("Portarias de 2012 enviadas (1)", r.Mensagens);
+                    }
+                    Assert.Equal("1", valor("select ENVIA_PORTA from PORTARIA where CODIG_PORTA = 31 and EXERC_PORTA = '2012'"));
+
+                    // Portarias > Importar do módulo web: the year's portarias come back from the portal
+                    utils.execParam("update PORTARIA set DESTI_PORTA = 'ALTERADA' where EXERC_PORTA = '2012'");
+                    using (var r = new Responde(f => { if (f is frmInputBox) controle<Control>(f, "edtText").Text = "2012"; return false; }))
+                    {
+                        Dialogos.Chama(infoBD.frmPrin, "importarDoMóduloWebToolStripMenuItem_Click", null, EventArgs.Empty);
+                        Assert.Contains("Foi incluída 1 diária", r.Mensagens);
+                    }
+                    Assert.Equal("ALTAMIRA", valor("select DESTI_PORTA from PORTARIA where CODIG_PORTA = 31 and EXERC_PORTA = '2012'"));
+
+                    // the basic cadastre of the last normal payroll goes to the portal (basicdiaria.bkp) and back
+                    if (valor("select count(*) from FOLHA where TIPO_FOLHA = '1' and COMPL_FOLHA = '2' and SUBTP_FOLHA = '1'") == "0")
+                        utils.execParam("insert into FOLHA (CODIG_FOLHA, MES_FOLHA, DATA_FOLHA, TIPO_FOLHA, SUBTP_FOLHA, COMPL_FOLHA) values (900, '042014', @p0, '1', '1', '2')", new DateTime(2014, 4, 1));
+                    using (var r = new Responde(f => false))
+                        Dialogos.Chama(infoBD.frmPrin, "menExpDadCadast_Click", null, EventArgs.Empty);
+                    utils.execParam("update SERVIDOR set NOMES_SERVI = 'NOME TROCADO' where CODIG_SERVI = 1");
+                    using (var r = new Responde(f => false))
+                        Dialogos.Chama(infoBD.frmPrin, "atualizarCadastroDeFuncionáriosToolStripMenuItem_Click", null, EventArgs.Empty);
+                    Assert.Equal("MARIA DA SILVA", valor("select NOMES_SERVI from SERVIDOR where CODIG_SERVI = 1"));
+                }
+                finally
+                {
+                    File.Delete(cfg);
+                    infoBD.Conn.Close();
+                }
+            }
+        }
     }
 }

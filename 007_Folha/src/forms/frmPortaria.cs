@@ -161,10 +161,11 @@ namespace Folha.forms
             }
             tbl.TableName = "PORTARIA";
             DataSet ds = new DataSet("PORTARIAS");
-            ds.Tables.Add(tbl);
+            ds.Tables.Add(tbl.Copy());
             string dir = frmFolha.getPathTemp(ano);
             string arq = dir + "\\portarias.xml";
-            ds.WriteXml(arq);
+            // with its schema, so that the columns of empty values are read back too
+            ds.WriteXml(arq, XmlWriteMode.WriteSchema);
             ds.Dispose();
             int status = 0;
             auxFolWeb aux = new auxFolWeb();
