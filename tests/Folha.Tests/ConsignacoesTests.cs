@@ -11,38 +11,13 @@ namespace Folha.Tests
     /// <summary>Consignment agreements, margins, Banpará files, card reports and travel allowances (menu Convênios, Portarias).</summary>
     public class ConsignacoesTests
     {
-        private static string baseConv;
-
-        /// <summary>A base made once by the program's own new-base path, joined to infoBD, with a user of the highest level.</summary>
+        /// <summary>A copy of the base with the computed 04/2014 payroll (BaseComFolha), joined to infoBD as after login.</summary>
         private static void conecta()
         {
-            if (baseConv == null)
-            {
-                string path = BaseFirebird.NovaBase();
-                BaseFirebird.Conecta(path);
-                string tblInic = Path.Combine(Application.StartupPath, "TblIniciais.xml");
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TblIniciais.xml"), tblInic, true);
-                try
-                {
-                    using (new Dialogos())
-                    {
-                        string opc = "";
-                        infoBD.atuaBD(0, new Configuracao().ExecBco);
-                        infoBD.execTblInic(ref opc);
-                    }
-                }
-                finally { File.Delete(tblInic); }
-                baseConv = path;
-            }
-            else
-            {
-                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-BR");
-                BaseFirebird.Conecta(baseConv);
-            }
-            infoBD.ObjConexao.NivUsuar = 6;
+            Empresa.CnpjPrinc = "";
+            BaseComFolha.Abre();
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-BR");
             frmPrincipal.BloqAltUs = false;
-            if (infoBD.frmPrin == null)
-                infoBD.frmPrin = new frmPrincipal();
         }
 
         /// <summary>The settings file the program keeps beside its exe (read by the reports), for the length of a test.</summary>
@@ -82,24 +57,6 @@ namespace Folha.Tests
             frm.BtnSalvarClick(frm.btnSalvar, EventArgs.Empty);
         }
 
-
-        /// <summary>One employee with its bond 000001 (CPF 11144477735) in secretariat 1 of control unit 1, made as the register screens leave them.</summary>
-        private static void servidor()
-        {
-            if (valor("select CODIG_VINCU from SERVI_VINCU where CODIG_VINCU = '000001'") != null)
-                return;
-            utils.execParam("insert into INSTITUICAO (CODIG_INSTI, NOMES_INSTI, CNPJ_INSTI, ESTAD_INSTI) values (1, 'PREFEITURA MUNICIPAL DE EXEMPLO', '11222333000181', 'PA')");
-            Empresa.CnpjPrinc = "";
-            frmPrincipal.carrDadInsti("");
-            utils.execParam("insert into UNID_CONTROLE (CODIG_CONTR, DESCR_CONTR) values (1, 'PODER EXECUTIVO')");
-            utils.execParam("insert into SECRETARIA (CODIG_SECRE, DESCR_SECRE, UNCON_SECRE) values (1, 'SECRETARIA DE ADMINISTRACAO', 1)");
-            utils.execParam("insert into SECAO (CODIG_SECAO, DESCR_SECAO) values (1, 'GABINETE')");
-            utils.execParam("insert into SETOR (CODIG_SETOR, DESCR_SETOR) values (1, 'EFETIVO')");
-            utils.execParam("insert into CARGO (CODIG_CARGO, DESCR_CARGO) values (1, 'AGENTE ADMINISTRATIVO')");
-            utils.execParam("insert into SERVIDOR (CODIG_SERVI, NOMES_SERVI, CPF_SERVI) values (1, 'MARIA DA SILVA', '11144477735')");
-            utils.execParam("insert into SERVI_VINCU (CODIG_VINCU, CODIG_SERVI, CODIG_EMPRE, CODIG_SETOR, SECAO_SERVI, CODIG_CARGO, SITUA_SERVI, DTADM_SERVI) " +
-                "values ('000001', 1, 1, 1, 1, 1, '1', @p0)", new DateTime(2010, 3, 1));
-        }
 
         /// <summary>Answers the modal windows a step opens: resposta gets each one first (true: handled),
         /// the others are closed with OK as Dialogos does; the texts of message boxes are recorded.</summary>
@@ -236,7 +193,6 @@ namespace Folha.Tests
                 conecta();
                 try
                 {
-                    servidor();
                     config();
                     using (var dlg = new Dialogos())
                     {
@@ -258,7 +214,7 @@ namespace Folha.Tests
                             Application.DoEvents();
                             frm.BtnNovoClick(null, null);
                             texto(frm, "edtExercicio", "2014");
-                            texto(frm, "edtVincul", "000001");
+                            texto(frm, "edtVincul", "1002");
                             texto(frm, "edtData", "10/04/2014");
                             texto(frm, "edtInicio", "14/04/2014");
                             texto(frm, "edtFinal", "16/04/2014");
@@ -269,13 +225,13 @@ namespace Folha.Tests
                             salvar(frm);
                         }
                         File.WriteAllText("/tmp/consig_msgs.txt", dlg.Mensagens);
-                        Assert.Equal("BELEM", valor("select DESTI_PORTA from PORTARIA where CODIG_VINCU = '000001' and EXERC_PORTA = '2014'"));
+                        Assert.Equal("BELEM", valor("select DESTI_PORTA from PORTARIA where CODIG_VINCU = '1002' and EXERC_PORTA = '2014'"));
                     }
 
                     string relat = "";
                     using (new Responde(f => periodoAbril(f, ref relat)))
                         new Relatorio().relDiarPer(false);
-                    Assert.Contains("MARIA DA SILVA", relat);
+                    Assert.Contains("JOSE CARLOS LIMA", relat);
                     Assert.Contains("360,00", relat);
 
                     relat = "";
@@ -289,7 +245,7 @@ namespace Folha.Tests
                     File.Delete(pdf);
                     using (var r = new Responde(f => arquivo(f, pdf) || periodoAbril(f, ref relat)))
                         Dialogos.Chama(infoBD.frmPrin, "menDiarPortal_Click", null, EventArgs.Empty);
-                    Assert.Contains("MARIA DA SILVA", textoPdf(pdf));
+                    Assert.Contains("JOSE CARLOS LIMA", textoPdf(pdf));
                 }
                 finally
                 {
@@ -307,8 +263,7 @@ namespace Folha.Tests
                 conecta();
                 try
                 {
-                    servidor();
-                    utils.execParam("insert into PORTARIA (CODIG_PORTA, EXERC_PORTA, CODIG_VINCU, DESTI_PORTA) values (90, '2013', '000001', 'ANTIGA')");
+                    utils.execParam("insert into PORTARIA (CODIG_PORTA, EXERC_PORTA, CODIG_VINCU, DESTI_PORTA) values (90, '2013', '1002', 'ANTIGA')");
                     // the travel app's export: a DataSet written with an unquoted declaration
                     string xml = Path.Combine(Path.GetTempPath(), "diarias.xml");
                     File.WriteAllText(xml, "<?xml version=1.0 standalone=yes?>\n<NewDataSet>" +
@@ -326,7 +281,7 @@ namespace Folha.Tests
                         Assert.Contains("Foi incluída 1 diária", r.Mensagens);
                     }
                     Assert.Equal("1", valor("select count(*) from PORTARIA where EXERC_PORTA = '2013'"));
-                    Assert.Equal("SANTAREM|000001|1", valor("select DESTI_PORTA || '|' || CODIG_VINCU || '|' || FUNCI_PORTA from PORTARIA where CODIG_PORTA = 7 and EXERC_PORTA = '2013'"));
+                    Assert.Equal("SANTAREM|1002|1", valor("select DESTI_PORTA || '|' || CODIG_VINCU || '|' || FUNCI_PORTA from PORTARIA where CODIG_PORTA = 7 and EXERC_PORTA = '2013'"));
                 }
                 finally { infoBD.Conn.Close(); }
             }
@@ -347,7 +302,6 @@ namespace Folha.Tests
                 string[] csvs = { "WEBCARD_CLIENTES.csv", "WEBCARD_LOJAS.csv", "WEBCARD_CONVENIOS.csv", "WEBCARD_COMPRAS_20140415.csv" };
                 try
                 {
-                    servidor();
                     // an institution with the card agreement 1
                     utils.execParam("update INSTITUICAO set CNPJ_INSTI = '22938658000181'");
                     Empresa.CnpjPrinc = "";
@@ -357,11 +311,11 @@ namespace Folha.Tests
                     infoBD.gravAtual(File.ReadAllBytes(vazio), "VAZIO_2_5.GDB", "", new FileInfo(vazio).Length.ToString(), true);
 
                     File.WriteAllText(Path.Combine(DirFtpAlgor, csvs[0]), "Seq;Cartao;CPF;Nome;Conta;Convenio;Limite Total;Saldo Dev Total;Saldo Dev Mes;Situacao\n" +
-                        "1;6061000000000011;11144477735;MARIA DA SILVA;501;1;1000,00;350,00;120,00;0\n999999;;;;;;;;;\n");
+                        "1;60610000010021;11144477735;JOSE CARLOS LIMA;501;1;1000,00;350,00;120,00;0\n999999;;;;;;;;;\n");
                     File.WriteAllText(Path.Combine(DirFtpAlgor, csvs[1]), "Seq;Codigo;CNPJ;Nome Loja\n1;77;11444777000161;FARMACIA CENTRAL\n999999;;;\n");
                     File.WriteAllText(Path.Combine(DirFtpAlgor, csvs[2]), "Seq;Codigo;CNPJ;Razao Social\n1;1;22938658000181;PREFEITURA\n999999;;;\n");
                     File.WriteAllText(Path.Combine(DirFtpAlgor, csvs[3]), "Seq;Id;Conta;Loja;Cartao;Valor Total;Parcelas;Valor Parcelas\n" +
-                        "1;9001;501;77;6061000000000011;240,00;2;120,00\n999999;;;;;;;\n");
+                        "1;9001;501;77;60610000010021;240,00;2;120,00\n999999;;;;;;;\n");
 
                     // Utilitários > Testar conexão com os FTPs Algorix
                     using (var dlg = new Dialogos())
@@ -389,7 +343,7 @@ namespace Folha.Tests
                     }))
                         Dialogos.Chama(infoBD.frmPrin, "MenWCTotForn2Click", null, EventArgs.Empty);
                     Assert.Contains("FARMACIA CENTRAL", relat);
-                    Assert.Contains("MARIA DA SILVA", relat);
+                    Assert.Contains("JOSE CARLOS LIMA", relat);
                     Assert.Contains("240,00", relat);
 
                     relat = "";
@@ -398,7 +352,7 @@ namespace Folha.Tests
                     {
                         frm.Show();
                         Application.DoEvents();
-                        frm.edtMatricula.Text = "000001";
+                        frm.edtMatricula.Text = "1002";
                         frm.rbAut_Fech.Checked = true;
                         frm.edtCompet.Text = "04/2014";
                         Dialogos.Chama(frm, "btnOk_Click", null, EventArgs.Empty);
@@ -427,10 +381,9 @@ namespace Folha.Tests
                 string cfg = config();
                 try
                 {
-                    servidor();
                     utils.execParam("delete from PORTARIA where EXERC_PORTA = '2012'");
                     utils.execParam("insert into PORTARIA (CODIG_PORTA, EXERC_PORTA, CODIG_VINCU, DATAS_PORTA, VALOR_PORTA, QUANT_PORTA, DESTI_PORTA, INICI_PORTA, FINAL_PORTA, SITUA_PORTA) " +
-                        "values (31, '2012', '000001', @p0, 80, 2, 'ALTAMIRA', @p0, @p1, '1')", new DateTime(2012, 8, 6), new DateTime(2012, 8, 7));
+                        "values (31, '2012', '1002', @p0, 80, 2, 'ALTAMIRA', @p0, @p1, '1')", new DateTime(2012, 8, 6), new DateTime(2012, 8, 7));
                     // Portarias > Enviar as portarias ao servidor WEB (exercise 2012)
                     using (var r = new Responde(f => { if (f is frmInputBox) controle<Control>(f, "edtText").Text = "2012"; return false; }))
                     {
@@ -449,14 +402,14 @@ namespace Folha.Tests
                     Assert.Equal("ALTAMIRA", valor("select DESTI_PORTA from PORTARIA where CODIG_PORTA = 31 and EXERC_PORTA = '2012'"));
 
                     // the basic cadastre of the last normal payroll goes to the portal (basicdiaria.bkp) and back
-                    if (valor("select count(*) from FOLHA where TIPO_FOLHA = '1' and COMPL_FOLHA = '2' and SUBTP_FOLHA = '1'") == "0")
-                        utils.execParam("insert into FOLHA (CODIG_FOLHA, MES_FOLHA, DATA_FOLHA, TIPO_FOLHA, SUBTP_FOLHA, COMPL_FOLHA) values (900, '042014', @p0, '1', '1', '2')", new DateTime(2014, 4, 1));
-                    using (var r = new Responde(f => false))
+                    // the 04/2014 payroll as frmCadFolha saves it with "complementar" unchecked
+                    utils.execParam("update FOLHA set COMPL_FOLHA = '2' where CODIG_FOLHA = @p0", BaseComFolha.ChavFolha);
+                    using (new Responde(f => false))
                         Dialogos.Chama(infoBD.frmPrin, "menExpDadCadast_Click", null, EventArgs.Empty);
-                    utils.execParam("update SERVIDOR set NOMES_SERVI = 'NOME TROCADO' where CODIG_SERVI = 1");
-                    using (var r = new Responde(f => false))
+                    utils.execParam("update SERVIDOR set NOMES_SERVI = 'NOME TROCADO' where CODIG_SERVI = 2");
+                    using (new Responde(f => false))
                         Dialogos.Chama(infoBD.frmPrin, "atualizarCadastroDeFuncionáriosToolStripMenuItem_Click", null, EventArgs.Empty);
-                    Assert.Equal("MARIA DA SILVA", valor("select NOMES_SERVI from SERVIDOR where CODIG_SERVI = 1"));
+                    Assert.Equal("JOSE CARLOS LIMA", valor("select NOMES_SERVI from SERVIDOR where CODIG_SERVI = 2"));
                 }
                 finally
                 {

@@ -243,7 +243,13 @@ namespace Folha.classes {
                         List<string> chaves = new List<string>();
                         foreach( SYRELINField cpo in obj.Campos )
                             if( cpo.isChavPrim && tbl.Columns.Contains( cpo.NomField ) ) chaves.Add( cpo.NomField );
-                        utils.gravTBLObj( tbl, obj, chaves.ToArray(), null );
+                        // each row through a fresh object of the class: a lookup such as Servidor's prefers
+                        // the bond that the previous row left loaded in the object
+                        foreach( DataRow lin in tbl.Rows ) {
+                            DataTable umaLin = tbl.Clone();
+                            umaLin.ImportRow( lin );
+                            utils.gravTBLObj( umaLin, (SYRELINClassBD)Activator.CreateInstance( obj.GetType() ), chaves.ToArray(), null );
+                        }
                         break;
                     }
                 }
