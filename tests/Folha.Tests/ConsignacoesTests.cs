@@ -59,7 +59,7 @@ namespace Folha.Tests
 
 
         /// <summary>Answers the modal windows a step opens: resposta gets each one first (true: handled),
-        /// the others are closed with OK as Dialogos does; the texts of message boxes are recorded.</summary>
+        /// the others with their Ok button; the texts of message boxes are recorded.</summary>
         private sealed class Responde : IDisposable
         {
             private readonly Timer timer = new Timer { Interval = 100 };
@@ -79,7 +79,14 @@ namespace Folha.Tests
                             if (texto != null)
                                 Mensagens += texto.GetValue(f) + "\n";
                             if (texto != null || !resposta(f))
-                                f.DialogResult = DialogResult.OK;
+                            {
+                                // the dialog's own Ok button first (its handler takes the choices), then closed with OK
+                                Control[] ok = f.Controls.Find("btnOk", true);
+                                if (texto == null && ok.Length > 0 && ok[0].Visible && ok[0].Enabled)
+                                    ((Button)ok[0]).PerformClick();
+                                if (!f.IsDisposed)
+                                    f.DialogResult = DialogResult.OK;
+                            }
                         }
                         finally { timer.Start(); }
                         break;
@@ -416,6 +423,62 @@ namespace Folha.Tests
                     File.Delete(cfg);
                     infoBD.Conn.Close();
                 }
+            }
+        }
+
+        [Fact]
+        public void Margem_CalculadaSobreAFolhaDoMes_CartaDeConsignacaoTrazAMargemESaiImpressa()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                conecta();
+                try
+                {
+                    // the bond type shows its margin, the events count for it (their registers' "margem consignável"
+                    // options); 30% of the net base (the setting the margin screens keep)
+                    utils.execParam("update SETOR set MARGE_SETOR = '1' where CODIG_SETOR = 1");
+                    utils.execParam("update TIPO_EVENTO set MARGE_EVENT = '1'");
+                    utils.setCfgExtra("PERCE_MARGCS", -1, "30");
+                    DataGridView grade;
+                    using (new Responde(f => false))
+                    using (frmMargem frm = new frmMargem("3", "", ""))
+                    {
+                        frm.Show();
+                        Application.DoEvents();
+                        Assert.Equal("04/2014", frm.edtCompet.Text);
+                        Dialogos.Chama(frm, "btnEfetCalc_Click", null, EventArgs.Empty);
+                        grade = controle<DataGridView>(frm, "listDetalhes");
+                        Assert.Equal(2, grade.Rows.Count);
+                        foreach (DataGridViewRow lin in grade.Rows)
+                            Assert.Equal(Math.Round(comum.Funcoes.StrToCurr(lin.Cells["BASE_LIQUI"].Value.ToString()) * 0.3, 2),
+                                comum.Funcoes.StrToCurr(lin.Cells["VALOR_MARGEM"].Value.ToString()));
+                    }
+                    string margem = "";
+                    using (frmMargem frm = new frmMargem("2", "RF.CODIG_VINCU = '1002'", "04/2014"))
+                        margem = frm.getTblMargem(false, 0, false, null, false).Rows[0]["MARGEM_DISPON"].ToString();
+
+                    // Convênios > Carta de consignação: the margin of the month, saved and printed
+                    using (var dlg = new Dialogos())
+                    using (frmCartConsig frm = new frmCartConsig())
+                    {
+                        frm.Show();
+                        Application.DoEvents();
+                        frm.BtnNovoClick(null, null);
+                        texto(frm, "edtMatric", "1002");
+                        texto(frm, "edtCompet", "04/2014");
+                        Dialogos.Chama(frm, "btnCalcMarg_Click", null, EventArgs.Empty);
+                        Assert.Equal(margem, controle<Control>(frm, "edtValor").Text);
+                        texto(frm, "edtData", "05/05/2014");
+                        texto(frm, "edtExerc", "2014");
+                        salvar(frm);
+                        Assert.Equal("1002|2014|1", valor("select CODIG_VINCU || '|' || EXERC_CARTA || '|' || TIPO_CARTA from CARTA_CONS"));
+                        Dialogos.Chama(frm, "btnImprimir_Click", null, EventArgs.Empty);
+                        string carta = File.ReadAllText(Path.Combine(Path.GetTempPath(), "CartaConsig_" + valor("select CHAVE_CARTA from CARTA_CONS") + "_2014.html"));
+                        Assert.Contains("JOSE CARLOS LIMA", carta);
+                        Assert.Contains("R$ " + margem, carta);
+                    }
+                }
+                finally { infoBD.Conn.Close(); }
             }
         }
     }

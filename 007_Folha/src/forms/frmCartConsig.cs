@@ -170,7 +170,7 @@ namespace Folha.forms
 
         private void btnImprimir_Click(object sender, EventArgs e)
         {
-            if (carta.State == Tipos.State.dsInsert || carta.Chave.Value.ToString().Equals("") || HouvAlter)
+            if (carta.State != Tipos.State.dsBrowse || carta.Chave.Value.ToString().Equals(""))
             {
                 Funcao.msgErroSimpl("Salve ou localize a carta antes de imprimir!");
                 return;
