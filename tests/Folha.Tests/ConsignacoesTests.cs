@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Componentes.SYRELIN.Bases;
 using Folha.classes;
@@ -18,6 +19,22 @@ namespace Folha.Tests
             BaseComFolha.Abre();
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-BR");
             frmPrincipal.BloqAltUs = false;
+        }
+
+
+        /// <summary>A loan with the Banpará (discount event 300 of the kind "financiamentos", 250,00 fixed on bond 1002), as
+        /// the event and fixed-event registers save it, in the 04/2014 payroll processed again.</summary>
+        private static void emprestimo()
+        {
+            TipoEvento ev = new TipoEvento();
+            ev.Chave.Value = "300"; ev.Nome.Value = "EMPRESTIMO BANPARA"; ev.Tipo.Value = "D"; ev.EvtVinc.Value = "38";
+            ev.EhMarCons.Value = "1"; ev.Ativo.Value = "1";
+            ev.inserir();
+            EventFixo fx = new EventFixo();
+            fx.Matricula.Value = "1002"; fx.CodEvent.Value = "300"; fx.Qtde.Value = "1"; fx.Valor.Value = "250,00"; fx.Ativo.Value = "1";
+            fx.AddNorm.Value = "1"; fx.AddFer.Value = "2"; fx.AddResc.Value = "2"; fx.AddDec.Value = "2";
+            fx.inserir();
+            BaseComFolha.Processa(BaseComFolha.ChavFolha);
         }
 
         /// <summary>The settings file the program keeps beside its exe (read by the reports), for the length of a test.</summary>
@@ -477,6 +494,70 @@ namespace Folha.Tests
                         Assert.Contains("JOSE CARLOS LIMA", carta);
                         Assert.Contains("R$ " + margem, carta);
                     }
+                }
+                finally { infoBD.Conn.Close(); }
+            }
+        }
+
+        [Fact]
+        public void Banpara_ArquivosDeMargemEDeOutrosEmprestimosDaFolhaDoMes()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                conecta();
+                try
+                {
+                    emprestimo();
+                    // the Banpará account of the managing unit (órgão 4321) and the Banpará registration = the bond's
+                    utils.execParam("insert into CONTA_UG (CODIG_CONTA, CODIG_UNGES, CODIG_BANCO, AGENC_CONTA, CONTA_CONTA, ORGAO_CONTA) values (1, 1, 37, '0015', '123456', '4321')");
+                    utils.setCfgExtra("MATR_037", -1, "1");
+                    string dir = Path.Combine(Path.GetTempPath(), "banpara_" + Guid.NewGuid().ToString("N"));
+                    Directory.CreateDirectory(dir);
+
+                    // Convênios > Margem Banpará > Arquivo cadastro/margem: CadastroMargem.txt and MargemConsig.txt
+                    using (new Responde(f => arquivo(f, Path.Combine(dir, "CadastroMargem.txt"))))
+                    using (frmMargemTxt frm = new frmMargemTxt())
+                    {
+                        frm.Show();
+                        Application.DoEvents();
+                        controle<Control>(frm, "edtCompet").Text = "04/2014";
+                        Dialogos.Chama(frm, "btnListar_Click", null, EventArgs.Empty);
+                        Assert.Equal(2, controle<DataGridView>(frm, "listFunc").Rows.Count);
+                        Dialogos.Chama(frm, "btnOk_Click", null, EventArgs.Empty);
+                    }
+                    string[] cad = File.ReadAllLines(Path.Combine(dir, "CadastroMargem.txt"));
+                    Assert.Equal("01SERV20140401", cad[0]);
+                    Assert.StartsWith("02" + "000001002" + "00" + "JOSE CARLOS LIMA".PadRight(50) + "004321" + "11144477735", cad[2]);
+                    Assert.Equal("03000002", cad[3]);
+                    // 30% of the fixed earnings (3.000,00 = 900,00), less the payroll's discounts (INSS 330,00, IRRF 66,17, loan 250,00)
+                    string[] marg = File.ReadAllLines(Path.Combine(dir, "MargemConsig.txt"));
+                    Assert.Equal("02" + "000001002" + "00" + "11144477735" + "JOSE CARLOS LIMA".PadRight(50) + "004321" + "00000300000" + "3000" +
+                        "00000090000" + "00000025383" + "00000039617" + "00000000000" + "00000025000", marg[2]);
+
+                    // Convênios > Margem Banpará > Arquivo de consignações: the listed events of the month
+                    utils.setCfgExtra("DMCS_BANPARA", -1, "|300|");
+                    using (new Responde(f => arquivo(f, Path.Combine(dir, "OutrosEmprestimos_042014.txt"))))
+                    using (frmOutCsBanpara frm = new frmOutCsBanpara())
+                    {
+                        frm.Show();
+                        Application.DoEvents();
+                        controle<Control>(frm, "edtCompet").Text = "04/2014";
+                        Dialogos.Chama(frm, "btnOk_Click", null, EventArgs.Empty);
+                    }
+                    Assert.Equal(new[] { "01CS2014041", "02" + "".PadLeft(18, '0') + "000000002" + "00" + "00300" + "EMPRESTIMO".PadRight(20) + "".PadLeft(15, '0') + "00000025000" + "I",
+                        "03000001" + "00000025000" }, File.ReadAllLines(Path.Combine(dir, "OutrosEmprestimos_042014.txt")));
+
+                    // Convênios > Margem Banpará > Arquivo da Feira do Livro: the answers' defaults (sequence 01, 200,00 each)
+                    string feira = "";
+                    using (new Responde(f => { if (arquivo(f, Path.Combine(dir, "feira.txt"))) { feira = Path.Combine(dir, "feira.txt"); return true; } return false; }))
+                        Dialogos.Chama(infoBD.frmPrin, "arquivoFeiraDoLivroToolStripMenuItem_Click", null, EventArgs.Empty);
+                    string[] fl = File.ReadAllLines(feira);
+                    Assert.Equal(4, fl.Length);
+                    Assert.StartsWith("000000000000000FLPREF_     FLSTM     EXS", fl[0]);
+                    Assert.StartsWith("52998224725ANA MARIA SOUZA", fl[1]);
+                    Assert.StartsWith("11144477735JOSE CARLOS LIMA", fl[2]);
+                    Assert.StartsWith("999999999999999000002", fl[3]);
+                    Assert.True(fl.All(l => l.Length == 200));
                 }
                 finally { infoBD.Conn.Close(); }
             }

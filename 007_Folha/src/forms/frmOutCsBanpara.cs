@@ -167,7 +167,9 @@ namespace Folha.forms
         	// Clearing ActiveControl makes the focused editor validate. If it refuses to give up
         	// focus, ActiveControl stays set and nothing is generated.
         	this.ActiveControl = null;
-         	if (this.ActiveControl != null) return;
+        	// Mono ignores a null ActiveControl: moving the focus to Ok validates the field the same way
+        	if (this.ActiveControl != null) btnOk.Focus();
+         	if (this.ActiveControl != null && this.ActiveControl != btnOk) return;
 
         	int  totRg = 0;
          	string snom;
