@@ -75,6 +75,9 @@ namespace ServWeb
             try
             {
                 sql = comum.Funcoes.ajusSQL(comum.Funcoes.ajusEncrSQL(sql)).Trim();
+                // Access date literals (#MM/dd/yyyy HH:mm:ss#) as MariaDB takes them
+                sql = Regex.Replace(sql, @"#(\d{1,2})/(\d{1,2})/(\d{4})( \d{1,2}:\d{2}(:\d{2})?)?#",
+                    m => "'" + m.Groups[3].Value + "-" + m.Groups[1].Value + "-" + m.Groups[2].Value + m.Groups[4].Value + "'");
                 if (Regex.IsMatch(sql, "^(select|show|with|describe)\\b", RegexOptions.IgnoreCase))
                     return "ID000" + Xml(Consulta(banco, sql), comEstrutura);
                 return "ID000" + Executa(banco, sql).ToString();
