@@ -1347,7 +1347,7 @@ namespace Componentes.SYRELIN.Bases
 			msgErro = "";
 
 			if(nomBco.Equals("cedulac"))
-				str = getDecript("Tzp234aQn/kxn/4Ryclyb5OHbZkwfjek+uIbJY3KAnQ=");
+				str = getDecript(Folha.classes.utils.getVlrConfig(System.Windows.Forms.Application.StartupPath, "servCedulac", "Tzp234aQn/kxn/4Ryclyb5OHbZkwfjek+uIbJY3KAnQ="));
 			else if(nomBco.Equals("folhaweb"))
 				str = getDecript("2efwYICdh7cEyvtjQ46pIBkEdc5585gzcuYYN7vJXiY=");
 			else if(nomBco.Equals("rpmsolucoes3"))
@@ -1356,7 +1356,7 @@ namespace Componentes.SYRELIN.Bases
 				str = nomBco + getDecript("GPqXUj6Kxu5D1Oq/S4vj5fR8+FI6sDQ2");
 
 			ExecBanco exbco = null;
-			Conexao conBco = new Conexao(Conexao.Banco.MySQL, nomBco, str, nomBco, getDecript("m3nzGOHPap/AgvyZEmZS+Q=="));
+			Conexao conBco = new Conexao(Conexao.Banco.MySQL, nomBco, str, nomBco, getDecript(Folha.classes.utils.getVlrConfig(System.Windows.Forms.Application.StartupPath, "passBancoWeb", "m3nzGOHPap/AgvyZEmZS+Q==")));
 			
 			System.Data.IDbConnection con = conBco.getConexao();
 			try

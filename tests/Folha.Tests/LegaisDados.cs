@@ -48,6 +48,15 @@ namespace Folha.Tests
             return File.ReadAllText(txt);
         }
 
+        /// <summary>Settings of the shipped configura.xml (pointing at this machine) copied into the test's configura.xml.</summary>
+        public static void Config(params string[] chaves)
+        {
+            System.Data.DataSet ds = new System.Data.DataSet();
+            ds.ReadXml(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "configura.xml"));
+            foreach (string c in chaves)
+                utils.setVlrConfig(Application.StartupPath, c, ds.Tables[0].Rows[0][c].ToString());
+        }
+
         private static void grava(SYRELINClassBD obj, params object[] cpos)
         {
             obj.fieldByName((string)cpos[0]).Value = cpos[1];
@@ -73,8 +82,10 @@ namespace Folha.Tests
         {
             timer.Tick += (s, e) =>
             {
-                foreach (Form f in Application.OpenForms)
+                // the topmost window first (a message over a program window)
+                for (int n = Application.OpenForms.Count - 1; n >= 0; n--)
                 {
+                    Form f = Application.OpenForms[n];
                     if (!f.Modal) continue;
                     FieldInfo texto = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     if (texto == null && Trata != null && Trata(f)) break;

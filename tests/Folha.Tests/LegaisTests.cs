@@ -340,7 +340,7 @@ namespace Folha.Tests
         }
 
         [Fact]
-        public void CedulaC_PdfComRendimentosDiariasEPensaoPorDependente()
+        public void CedulaC_PdfComRendimentosDiariasPensaoPorDependenteEParcelaIsentaDos65Anos()
         {
             lock (BaseFirebird.Trava)
             {
@@ -358,6 +358,11 @@ namespace Folha.Tests
                                                    new object[] { "SITUA_PORTA", "1" }, new object[] { "DESTI_PORTA", "BELEM" } })
                         port.fieldByName((string)c[0]).Value = c[1];
                     port.inserir();
+                    // retired bonds (type 5); the second employee 74 years old in 2014: the exempt portion of the month
+                    // is his 3.000,00 up to the limit of the IRRF table of 2014 (1.787,77), the rest stays taxable
+                    ExecBanco exBco = new ExecBanco(infoBD.ObjConexao, ref infoBD.Conn);
+                    exBco.alterBD("update SETOR set CODIG_RPMST = 5");
+                    exBco.alterBD("update SERVIDOR set DTNAS_SERVI = '1940-01-01' where CODIG_SERVI = 2");
                     string pdf = Path.Combine(Application.StartupPath, "CedulaC.pdf");
                     File.Delete(pdf);
                     using (Atendente r = new Atendente { Entrada = "2014" })
@@ -369,6 +374,95 @@ namespace Folha.Tests
                     Assert.Contains("240,00", txt);
                     Assert.Contains("JOSE CARLOS LIMA", txt);
                     Assert.Contains("66,17", txt);
+                    Assert.Contains("1.787,77", txt);
+                    Assert.Contains("1.212,23", txt);
+                }
+                finally
+                {
+                    infoBD.Conn.Close();
+                }
+            }
+        }
+
+        /// <summary>Procedimentos > Envio da Cédula C: the sheet and year typed, Enviar; the texts shown.</summary>
+        private static string enviaCedulaC(string planilha)
+        {
+            using (Atendente r = new Atendente())
+            using (frmPortalCedC frm = new frmPortalCedC(2014, planilha))
+            {
+                frm.Show();
+                Dialogos.Chama(frm, "btnOk_Click", null, EventArgs.Empty);
+                return r.Mensagens;
+            }
+        }
+
+        /// <summary>Popup "Remover do portal > Cédulas C" of the main window, the year typed; the texts shown.</summary>
+        private static string removeCedulaC()
+        {
+            using (Atendente r = new Atendente { Entrada = "2014" })
+            {
+                Dialogos.Chama(infoBD.frmPrin, "popRemCedC_Click", null, EventArgs.Empty);
+                return r.Mensagens;
+            }
+        }
+
+        [Fact]
+        public void CedulaC_MalaDiretaEnviadaAoPortal_AccessNaPastaWebOuLinhasMySQL_RemovidaPeloMenu()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                LegaisDados.Abre();
+                try
+                {
+                    LegaisDados.Config("url_cfFolWeb", "servCedulac", "passBancoWeb");
+                    DadFixoCedC fixo = new DadFixoCedC();
+                    fixo.AnoCalend.Value = "2014"; fixo.ChavInsti.Value = "1"; fixo.DatCed.Value = "27/02/2015"; fixo.RespCed.Value = "ANA MARIA SOUZA";
+                    fixo.inserir();
+                    // the statements' mail-merge sheet (ModelPers.gerMalCedC, Word not opened)
+                    ModelPers mod = new ModelPers { SoSalvaArq = true };
+                    mod.ModelDc.CodBinario = System.Text.Encoding.Default.GetBytes(@"{\rtf1 CEDULA C\par}");
+                    using (new Atendente { Entrada = "2014" })
+                        mod.gerMalCedC("");
+                    string planilha = Path.Combine(Application.StartupPath, "MalaDiretaN.xls");
+                    Assert.Equal(2, ModelPers.getTblExcel(planilha).Rows.Count);
+
+                    // an institution with its own portal in listBD.xml: CedulaC.mdb, made from the empty Access template the
+                    // program fetches from the web at start (ajustAtualiz), goes to the year's folder on the web
+                    string listBD = Path.Combine(Application.StartupPath, "listBD.xml");
+                    System.Data.DataTable bases = new System.Data.DataTable("MULTI_BANCO");
+                    foreach (string c in new[] { "DESCR_DIRET", "DESCR_SGDB", "OBSER_DIRET", "CNPJ_INSTI", "URL_PORTAL" })
+                        bases.Columns.Add(c);
+                    bases.Rows.Add(Funcao.getEncript(infoBD.ObjConexao.Path), Funcao.getEncript("FIREBIRD"), Funcao.getEncript("FOLHA"),
+                        Funcao.getEncript(LegaisDados.Cnpj), Funcao.getEncript("http://localhost:1889/wc/cfFolWeb.asmx"));
+                    System.Data.DataSet dsBases = new System.Data.DataSet();
+                    dsBases.Tables.Add(bases);
+                    dsBases.WriteXml(listBD);
+                    new ExecBanco(infoBD.ObjConexao, ref infoBD.Conn).alterBD("delete from ATUALIZA where ARQUI_ATUAL = 'Auxiliar.mdb'");
+                    using (new Atendente())
+                        Dialogos.Chama(infoBD.frmPrin, "ajustAtualiz");
+                    Assert.Equal("1", vlr("select count(*) from ATUALIZA where ARQUI_ATUAL = 'Auxiliar.mdb'"));
+                    Assert.Contains("Arquivos enviados com sucesso", enviaCedulaC(planilha));
+                    string msg = "";
+                    string dirWeb = Path.Combine(Path.GetTempPath(), "cedc_" + Guid.NewGuid().ToString("N"));
+                    Assert.True(new auxFolWeb().buscArqByte("CedulaC.mdb", "2014", dirWeb, false, ref msg), msg);
+                    System.Data.DataTable ced = utils.getDataSetAccess(dirWeb + "\\CedulaC.mdb", "select * from CEDULAC").Tables[0];
+                    Assert.Equal(new[] { "11144477735", "52998224725" }, ced.Rows.Cast<System.Data.DataRow>().Select(l => l["CPF"].ToString()).OrderBy(c => c));
+                    Assert.Equal("ANA MARIA SOUZA", utils.getDataSetAccess(dirWeb + "\\CedulaC.mdb", "select * from DADFIXO").Tables[0].Rows[0]["RESPO_CEDUL"]);
+                    Assert.Contains("1 arquivo(s) removido(s)", removeCedulaC());
+                    using (new Atendente())
+                        Assert.False(new auxFolWeb().buscArqByte("CedulaC.mdb", "2014", dirWeb, false, ref msg));
+
+                    // no portal of its own: the rows of the portal's MySQL base (cedulac), replaced on each sending
+                    File.Delete(listBD);
+                    Assert.Contains("Dados enviados com sucesso", enviaCedulaC(planilha));
+                    Conexao web = new Conexao(Conexao.Banco.MySQL, "cedulac", "127.0.0.1", "cedulac", "cedulac");
+                    System.Data.IDbConnection cn = web.getConexao();
+                    string sql = "select count(*) from CEDULA where CNPJ_RESPO = '" + LegaisDados.Cnpj + "'";
+                    Assert.Equal("2", web.getDataSet(sql, ref cn).Tables[0].Rows[0][0].ToString());
+                    Assert.Contains("ANA MARIA SOUZA", web.getDataSet("select VALOR_DADFX from CAMPOS_CEDULA where CNPJ_INSTI = '" + LegaisDados.Cnpj + "'", ref cn).Tables[0].Rows[0][0].ToString());
+                    Assert.Contains("Competência removida com sucesso", removeCedulaC());
+                    Assert.Equal("0", web.getDataSet(sql, ref cn).Tables[0].Rows[0][0].ToString());
+                    cn.Close();
                 }
                 finally
                 {
@@ -413,6 +507,67 @@ namespace Folha.Tests
                         new Relatorio().gerPlanContrTCM("1", true);
                     System.Data.DataTable plan = ModelPers.getTblExcel(xls);
                     Assert.Contains(plan.Rows.Cast<System.Data.DataRow>(), l => l.ItemArray.Any(c => c.ToString().Contains("ANA MARIA SOUZA")));
+                }
+                finally
+                {
+                    infoBD.Conn.Close();
+                }
+            }
+        }
+    
+
+        [Fact]
+        public void Tcm_AnexoIIEmPdf_ContratadosDoSiapGravados_ChaveDoContratoValidada()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                LegaisDados.Abre();
+                try
+                {
+                    // the employees' bond type made temporary; the second admitted in the competence
+                    ExecBanco exBco = new ExecBanco(infoBD.ObjConexao, ref infoBD.Conn);
+                    exBco.alterBD("update SETOR set CODIG_RPMST = 3");
+                    exBco.alterBD("update SERVI_VINCU set DTADM_SERVI = '2014-04-01' where CODIG_VINCU = '1002'");
+                    // option 2 of Folha > TCM > Planilha dos contratados: the annex beside the offered sheet name
+                    string pdf = Path.Combine(Environment.CurrentDirectory, "ContratadosTCMAnexoII.pdf");
+                    File.Delete(pdf);
+                    using (new Atendente { Compet = "04/2014", Entrada = "31/12/2014" })
+                        new Relatorio().gerPlanContrTCM("2", true);
+                    string txt = LegaisDados.TextoPdf(pdf);
+                    Assert.Contains("ANEXO II", txt);
+                    Assert.Contains("R$ 6.000,00", txt);
+                    Assert.Matches(@"01\s+ANA MARIA SOUZA\s+529\.982\.247-25", txt);
+
+                    // SIAP: the contracts admitted in the competence, the act's data typed in the list and saved
+                    bool editou = false;
+                    System.Data.DataTable grade = null;
+                    using (Atendente r = new Atendente { Compet = "04/2014", Entrada = "31/12/2014" })
+                    {
+                        r.Trata = f =>
+                        {
+                            if (f is frmOpcoes3) { ((frmOpcoes3)f).rbOpcao_3.Checked = true; f.DialogResult = DialogResult.OK; return true; }
+                            if (!(f is frmListContrTemp) || editou) return f is frmListContrTemp;
+                            editou = true;
+                            grade = (System.Data.DataTable)ctl<DataGridView>(f, "listContr").DataSource;
+                            foreach (System.Data.DataRow l in grade.Rows) { l["MOTIV_CONTR"] = "1"; l["DATA_ATO"] = "02/04/2014"; }
+                            f.BeginInvoke((Action)(() => { Dialogos.Chama(f, "btnSalvar_Click", null, EventArgs.Empty); f.DialogResult = DialogResult.Cancel; }));
+                            return true;
+                        };
+                        new Relatorio().gerPlanContrTCM("3", false);
+                        Assert.Contains("1 contrato(s) atualizado(s)", r.Mensagens);
+                    }
+                    Assert.Equal(1, grade.Rows.Count);
+                    Assert.Equal("JOSE CARLOS LIMA", grade.Rows[0]["NOMES_SERVI"]);
+                    Assert.Equal("1", vlr("select MOTIV_CONTR from SERVI_VINCU_SIAP where CODIG_VINCU = '1002'"));
+
+                    // the validation key printed on the contract (CODIGO_VALIDACAO), checked from the menu
+                    string chave = ServiVincul.getAssDigContr(new DateTime(2014, 4, 1), 2);
+                    foreach (string c in new[] { chave.ToLower(), "0000-0000-0000-0000" })
+                        using (Atendente r = new Atendente { Entrada = c })
+                        {
+                            Dialogos.Chama(infoBD.frmPrin, "validarAssinaturaDigitalDeContratoTemporárioToolStripMenuItem_Click", null, EventArgs.Empty);
+                            Assert.Contains(c == chave.ToLower() ? "Matrícula: 1002\nNome: JOSE CARLOS LIMA\nAdmissão: 01/04/2014" : "A Chave informada é inválida", r.Mensagens);
+                        }
                 }
                 finally
                 {

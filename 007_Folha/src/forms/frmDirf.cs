@@ -67,18 +67,20 @@ namespace Folha.forms
             FTblDirf.Rows.Clear();
             addColTBLDirf(ref FTblDirf);
             string sql = "select S.CPF_SERVI, S.NOMES_SERVI, SEC.DESCR_SECRE, SC.DESCR_SECAO, TP.EVVIN_TIPEV, IT.TIPO_EVENT, TP.APLIC_IRRF, F.TIPO_FOLHA, " +
-                         "RF.CODIG_VINCU, TP.DESCR_TIPEV, IT.CODIG_EVENT, " +
+                         "RF.CODIG_VINCU, TP.DESCR_TIPEV, IT.CODIG_EVENT, ST.CODIG_RPMST, S.DTNAS_SERVI, F.DATA_FOLHA, " +
                          "sum(IT.VALOR_EVENT) as TOTAL from ITENS_RESUMO IT join RESUMO_FOLHA RF on IT.CODIG_RESUM = RF.CODIG_RESUM " +
                          "join TIPO_EVENTO TP on IT.CODIG_EVENT = TP.CODIG_TIPEV join FOLHA F on RF.CODIG_FOLHA = F.CODIG_FOLHA " +
                          "join SERVI_VINCU SV on RF.CODIG_VINCU = SV.CODIG_VINCU join SERVIDOR S on SV.CODIG_SERVI = S.CODIG_SERVI " +
                          "left join SECRETARIA SEC on RF.EMPRE_SERVI = SEC.CODIG_SECRE left join SECAO SC on RF.SECAO_SERVI = SC.CODIG_SECAO " +
-                         "where F.DATA_FOLHA between @p0 and @p1";
+                         "left join SETOR ST on SV.CODIG_SETOR = ST.CODIG_SETOR where F.DATA_FOLHA between @p0 and @p1";
             if (!comRecibos)
                 sql += " and RF.CODIG_VINCU not like 'REC%'";
             if (!FSqlWhere.Equals(""))
                 sql += " and " + FSqlWhere;
             sql += " group by S.CPF_SERVI, S.NOMES_SERVI, SEC.DESCR_SECRE, SC.DESCR_SECAO, TP.EVVIN_TIPEV, IT.TIPO_EVENT, TP.APLIC_IRRF, F.TIPO_FOLHA, " +
-                   "RF.CODIG_VINCU, TP.DESCR_TIPEV, IT.CODIG_EVENT";
+                   "RF.CODIG_VINCU, TP.DESCR_TIPEV, IT.CODIG_EVENT, ST.CODIG_RPMST, S.DTNAS_SERVI, F.DATA_FOLHA";
+            // taxable credits of the month of the retired and pensioners (bond types 5 and 6): "cpf|MM/yyyy|birth"
+            System.Collections.Generic.Dictionary<string, double> rendApos = new System.Collections.Generic.Dictionary<string, double>();
             utils.inicParada("Aguarde, montando os rendimentos...");
             DataTable tblRend = utils.getTblParam(sql, Funcoes.StrToDate("01/01/" + ano.ToString()), Funcoes.StrToDate("31/12/" + ano.ToString()));
             foreach (DataRow row in tblRend.Rows)
@@ -110,7 +112,15 @@ namespace Folha.forms
                 if (row["TIPO_EVENT"].ToString().Equals("V"))
                 {
                     if (evVinc.Equals("11") && !row["TIPO_FOLHA"].ToString().Equals("5")) somar(lin, "DECIMO_LIQUIDO", vlr);
-                    else if (row["APLIC_IRRF"].ToString().Equals("1")) somar(lin, "TOTAL_REND", vlr);
+                    else if (row["APLIC_IRRF"].ToString().Equals("1"))
+                    {
+                        somar(lin, "TOTAL_REND", vlr);
+                        if ("|5|6|".Contains("|" + row["CODIG_RPMST"].ToString() + "|"))
+                        {
+                            string chv = cpf + "|" + Funcoes.StrToDate(row["DATA_FOLHA"].ToString()).ToString("MM/yyyy") + "|" + row["DTNAS_SERVI"].ToString();
+                            rendApos[chv] = (rendApos.ContainsKey(chv) ? rendApos[chv] : 0) + vlr;
+                        }
+                    }
                     // credits the income tax does not reach: per diems and help with costs, vacation
                     // and leave paid as indemnity on termination, the other exempt credits
                     else if (evVinc.Equals("901") || evVinc.Equals("88")) somar(lin, "TOTAL_DIARIAS", vlr);
@@ -148,6 +158,21 @@ namespace Folha.forms
                 }
             }
             tblRend.Dispose();
+            // the exempt portion of retirement and pension from 65 years of age (as Evento.calcIRRF deducts it from the
+            // month's base): the month's taxable credits up to DEDUC_65ANOS of that month's IRRF table, taken out of the
+            // taxable income
+            foreach (System.Collections.Generic.KeyValuePair<string, double> mes in rendApos)
+            {
+                string[] chv = mes.Key.Split('|');
+                DateTime dtMes = Funcoes.StrToDate("01/" + chv[1]);
+                if (!Funcao.valData(chv[2]) || Funcao.calcIdade(Funcoes.StrToDate(chv[2]), dtMes) < 65)
+                    continue;
+                Irrf[] fxs = new Irrf().getFxsIRRF(dtMes);
+                double isento = fxs.Length == 0 ? 0 : Math.Min(mes.Value, Funcoes.StrToCurr(fxs[0].Ded65Anos.Value.ToString()));
+                DataRow lin = utils.getLinhaTBL(FTblDirf, "CPF", chv[0]);
+                somar(lin, "TOTAL_DEDUC65", isento);
+                somar(lin, "TOTAL_REND", -isento);
+            }
             // per diems of the travel orders (portarias) of the year, as the income proof counts them
             DataTable tblDiar = utils.getTblParam("select S.CPF_SERVI, sum(P.QUANT_PORTA*P.VALOR_PORTA) as TOT_VALOR from PORTARIA P " +
                 "join SERVI_VINCU SV on P.CODIG_VINCU = SV.CODIG_VINCU join SERVIDOR S on SV.CODIG_SERVI = S.CODIG_SERVI " +

@@ -8,8 +8,8 @@ namespace Folha.forms
 {
     /// <summary>
     /// Sends the income statements (Cédula C) of a year to the employee portal: the mail-merge
-    /// spreadsheet made by frmMigraDirf (MalaDiretaDIRF.xls) goes, as cedulac.xls, to the folder
-    /// of the year of the institution on the portal (auxFolWeb.envArqByte).
+    /// spreadsheet (frmMigraDirf's MalaDiretaDIRF.xls, ModelPers.gerMalCedC's MalaDiretaN.xls) goes
+    /// through DadFixoCedC.gerArqBkpCed with the year's complementary data and the signature.
     /// </summary>
     public partial class frmPortalCedC : frmDialogo
     {
@@ -43,17 +43,12 @@ namespace Folha.forms
                 edtArquivo.Focus();
                 return;
             }
-            string msg = "";
-            int status = 0;
-            auxFolWeb aux = new auxFolWeb(true);
-            aux.UrlCtChq = auxFolWeb.getUrlServCtChq(Empresa.CnpjPrinc);
-            if (aux.envArqByte(edtArquivo.Text, "cedulac.xls", exerc.ToString(), true, ref msg, ref status))
-            {
-                Funcao.msgInfoSimpl("Cédulas C de " + exerc.ToString() + " enviadas ao Portal do Servidor!");
-                this.DialogResult = DialogResult.OK;
-            }
-            else
-                Funcao.msgErroSimpl("O arquivo não foi enviado. " + msg);
+            // an institution with its own portal (URL_PORTAL in listBD.xml) receives CedulaC.mdb in its web folder,
+            // the others the rows of the portal's MySQL base, as popRemCedC removes them
+            bool temPortal = false;
+            auxFolWeb.getUrlServCtChq(Empresa.CnpjPrinc, ref temPortal);
+            DadFixoCedC.gerArqBkpCed(edtArquivo.Text, exerc, !temPortal);
+            this.DialogResult = DialogResult.OK;
         }
     }
 }

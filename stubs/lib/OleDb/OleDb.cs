@@ -72,7 +72,8 @@ namespace System.Data.OleDb
             {
                 if (!File.Exists(Arquivo))
                     throw new Exception("Não foi possível encontrar o arquivo '" + Arquivo + "'.");
-                Base = new SqliteConnection("Data Source=" + Arquivo + ";Pooling=False");
+                // SQLite opens the name as given: a Windows path (the callers' backslashes) gets this system's separator
+                Base = new SqliteConnection("Data Source=" + (Path.DirectorySeparatorChar == '/' ? Arquivo.Replace('\\', '/') : Arquivo) + ";Pooling=False");
                 Base.Open();
             }
             estado = ConnectionState.Open;
