@@ -488,5 +488,55 @@ namespace Folha.Tests
                 Assert.Equal("INSS|120|D", itens.Rows[1][0].ToString().Trim() + "|" + Convert.ToDecimal(itens.Rows[1][1]).ToString("0.##") + "|" + itens.Rows[1][2]);
             }
         }
+            [Fact]
+        public void MigraFolhaDelphi_DaBaseAntigaAosXmlsEDelesANovaBase()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                conecta();
+                // the older system's base as its tables stand (secretariats in EMPRESA, one link per SERVIDOR row)
+                string antiga = Path.Combine(Path.GetTempPath(), "delphi_" + Guid.NewGuid().ToString("N") + ".gdb");
+                string cs = "User=SYSDBA;Password=masterkey;DataSource=localhost;Port=3050;Database=" + antiga;
+                FbConnection.CreateDatabase(cs, 4096, true, true);
+                using (FbConnection c = new FbConnection(cs))
+                {
+                    c.Open();
+                    foreach (string sql in new[] {
+                        "create table SECAO (CODIG_SECAO integer not null primary key, DESCR_SECAO varchar(60))",
+                        "create table SETOR (CODIG_SETOR integer not null primary key, DESCR_SETOR varchar(60))",
+                        "create table CARGO (CODIG_CARGO integer not null primary key, DESCR_CARGO varchar(60), VALOR_CARGO numeric(15,2))",
+                        "create table EMPRESA (CODIG_EMPRE integer not null primary key, DESCR_EMPRE varchar(60))",
+                        "create table SERVIDOR (CODIG_SERVI integer not null primary key, MATRI_SERVI varchar(15), PARTI_SERVI integer, NOMES_SERVI varchar(60), " +
+                            "CPF_SERVI varchar(11), DTNAS_SERVI date, DEFIC_SERVI char(1), EMPRE_SERVI integer, SETOR_SERVI integer, SECAO_SERVI integer, CARGO_SERVI integer, " +
+                            "FUNCAO_SERVI integer, SABAS_HORAS char(1), TPPRV_SERVI char(1), QTDE_PASSE integer, DESC_SABAS char(1), PERIO_AQUIS_MANUA char(1), PROGR_SERVI integer, HRTRA_SERVI integer)",
+                        "insert into SECAO values (81, 'GABINETE')", "insert into SETOR values (82, 'EFETIVO')", "insert into CARGO values (83, 'PROFESSOR', 1500)",
+                        "insert into EMPRESA values (84, 'SECRETARIA DE EDUCACAO')",
+                        "insert into SERVIDOR values (5, '8501', 1, 'ANA DELPHI', '39053344705', '1980-05-10', '1', 84, 82, 81, 83, 83, '2', '1', 0, '2', '2', 0, 40)" })
+                        new FbCommand(sql, c).ExecuteNonQuery();
+                }
+                string dir = pasta() + "/";
+                string cfg = Path.Combine(Application.StartupPath, "configura.xml");
+                File.WriteAllText(cfg, "<configura><config><dir_bdVazio>" + dir + "</dir_bdVazio></config></configura>");
+                try
+                {
+                    using (frmMigraDelphi frm = new frmMigraDelphi())
+                    using (var r = new Responde(f => { if (f.GetType().Name == "DialogForm") Responde.Arquivo(f, dir + "AMservivincul.xml"); }))
+                    {
+                        frm.Controls.Find("edtCamBDAntigo", true)[0].Text = "localhost:" + antiga;
+                        // registers and servants into their files, loaded; then the links, found by the servant's CPF, loaded from their file
+                        foreach (string botao in new[] { "BtnAltConexClick", "BtnGerXMLClick", "Button1Click", "Button2Click", "Button3Click", "Button11Click",
+                            "BtnServidorClick", "BtnGravRegXMLClick", "BtnVinculoClick", "BtnXMLIndivClick" })
+                            Dialogos.Chama(frm, botao, null, EventArgs.Empty);
+                        Assert.Equal("Finalmente!!!\n", r.Mensagens.Replace("Selecione o arquivo XML\n", ""));
+                    }
+                }
+                finally { File.Delete(cfg); }
+                Assert.Equal("GABINETE|EFETIVO|PROFESSOR|SECRETARIA DE EDUCACAO", valor("select (select DESCR_SECAO from SECAO where CODIG_SECAO = 81) || '|' || " +
+                    "(select DESCR_SETOR from SETOR where CODIG_SETOR = 82) || '|' || (select DESCR_CARGO from CARGO where CODIG_CARGO = 83) || '|' || " +
+                    "(select DESCR_SECRE from SECRETARIA where CODIG_SECRE = 84) from RDB$DATABASE"));
+                Assert.Equal("ANA DELPHI|84|82|81|83|160", valor("select S.NOMES_SERVI || '|' || SV.CODIG_EMPRE || '|' || SV.CODIG_SETOR || '|' || SV.SECAO_SERVI || '|' || SV.CODIG_CARGO || '|' || cast(SV.QTHOR_MES as integer) " +
+                    "from SERVI_VINCU SV join SERVIDOR S on S.CODIG_SERVI = SV.CODIG_SERVI where SV.CODIG_VINCU = '8501'"));
+            }
+        }
     }
 }

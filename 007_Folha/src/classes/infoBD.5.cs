@@ -572,6 +572,7 @@ namespace Folha.classes
             string letras = "ABCDEFGHIJKLMNOPQRSTUVWXYZ";
             int iLetra1 = 0;
             int iLetra2 = 0;
+            string dirXML = utils.getVlrConfig(Application.StartupPath, "dir_bdVazio", "D:\\C#\\Folha\\bd vazio\\");
 
             foreach (SYRELINClassBD objClasse in objsClasse)
             {
@@ -581,20 +582,20 @@ namespace Folha.classes
                 DataSet dsGeraXml = new DataSet();
                 dsGeraXml.DataSetName = NomTable;
                 string NomTbl = objClasse.ToString().Substring(objClasse.ToString().IndexOf(".") + 1);
-                dsGeraXml.Tables.Add(NomTbl.ToUpper());
+                dsGeraXml.Tables.Add(NomTable);
 
                 foreach (SYRELINField CpoCar in objClasse.Campos)
                     if (CpoCar.NomTable == NomTable)
-                        dsGeraXml.Tables[NomTbl].Columns.Add(CpoCar.NomField);
+                        dsGeraXml.Tables[NomTable].Columns.Add(CpoCar.NomField);
 
-                DataRow RwGeraXml = dsGeraXml.Tables[NomTbl].NewRow();
+                DataRow RwGeraXml = dsGeraXml.Tables[NomTable].NewRow();
 
                 foreach (SYRELINField CpoCar in objClasse.Campos)
                     if (CpoCar.NomTable == NomTable)
                         RwGeraXml[CpoCar.NomField] = "";
 
-                dsGeraXml.Tables[NomTbl].Rows.Add(RwGeraXml);
-                dsGeraXml.WriteXml("D:\\C#\\Folha\\bd vazio\\" + letras[iLetra1].ToString() + letras[iLetra2].ToString() + NomTbl.ToLower() + ".xml");
+                dsGeraXml.Tables[NomTable].Rows.Add(RwGeraXml);
+                dsGeraXml.WriteXml(dirXML + letras[iLetra1].ToString() + letras[iLetra2].ToString() + NomTbl.ToLower() + ".xml");
 
                 iLetra2++;
                 if (iLetra2 == 26)

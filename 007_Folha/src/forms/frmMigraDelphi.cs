@@ -25,9 +25,9 @@ namespace Folha.forms
 		/// <summary>
 		/// Folder of the XML files, one per table, that infoBD.monXMLVazio writes ("Gerar XML
 		/// Vazio") with a two-letter order prefix and that infoBD.carrBDComXML loads ("Inserir
-		/// registro dos Arq. XMLs").
+		/// registro dos Arq. XMLs"); configura.xml's dir_bdVazio.
 		/// </summary>
-		private string FDirXML = "D:\\C#\\Folha\\bd vazio\\";
+		private string FDirXML = utils.getVlrConfig(Application.StartupPath, "dir_bdVazio", "D:\\C#\\Folha\\bd vazio\\");
 
 		public frmMigraDelphi()
 		{
