@@ -5,6 +5,9 @@ using Componentes.SYRELIN.Bases;
 using FirebirdSql.Data.FirebirdClient;
 using Folha.classes;
 
+// the program keeps its state in statics (the connection, the wait window): one test at a time
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Folha.Tests
 {
     /// <summary>A fresh Firebird database on the local server, joined to infoBD as conecBD joins it.</summary>
