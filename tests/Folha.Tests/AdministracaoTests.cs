@@ -153,6 +153,30 @@ namespace Folha.Tests
             return dir;
         }
 
+        /// <summary>An Access file of the older system made through the program's own Access connection (comum.Funcoes.getConAcess):
+        /// each table its columns (text) and rows.</summary>
+        private static void mdb(string arq, params string[][] tabelas)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(arq));
+            File.WriteAllBytes(arq, new byte[0]);
+            using (System.Data.Common.DbConnection c = comum.Funcoes.getConAcess(arq))
+            {
+                c.Open();
+                foreach (string[] t in tabelas)
+                {
+                    string[] cols = t[1].Split(';');
+                    IDbCommand cmd = c.CreateCommand();
+                    cmd.CommandText = "create table [" + t[0] + "] ([" + string.Join("] TEXT, [", cols) + "] TEXT)";
+                    cmd.ExecuteNonQuery();
+                    for (int i = 2; i < t.Length; i++)
+                    {
+                        cmd.CommandText = "insert into [" + t[0] + "] values ('" + t[i].Replace(";", "', '") + "')";
+                        cmd.ExecuteNonQuery();
+                    }
+                }
+            }
+        }
+
         /// <summary>The section 1, the bond type 3, the control unit 1 and the managing unit 10101 that the imports
         /// give a link or a budget unit that names none (as a base with its units registered has them).</summary>
         private static void secaoEVinculo()
@@ -424,6 +448,99 @@ namespace Folha.Tests
                 string serv = valor("select CODIG_SERVI from SERVIDOR where CPF_SERVI = '12345678909'");
                 Assert.NotNull(serv);
                 Assert.Equal(serv + "|73|72|71|1", valor("select CODIG_SERVI || '|' || CODIG_CARGO || '|' || CODIG_SETOR || '|' || SECAO_SERVI || '|' || SITUA_SERVI from SERVI_VINCU where CODIG_VINCU = '7400'"));
+            }
+        }
+
+        [Fact]
+        public void ImportacaoDeRecibosTexto_GravaAFolhaDeRecibosDoMesEOReciboDoVinculo()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                conecta();
+                servidorEEvento(7501, "ANA LIMA", "11144477735");
+                string arq = Path.Combine(pasta(), "recibos.txt");
+                File.WriteAllText(arq, "CPF_SERVI;DATAS_RECIB;VALOR;HIST1_RECIB\n11144477735;15/04/2014;800,00;SERVICO DE PINTURA\n;15/04/2014;100,00;SEM SERVIDOR\n");
+                using (frmMigrRecTXT frm = new frmMigrRecTXT())
+                using (var r = new Responde(f => { }))
+                {
+                    frm.Controls.Find("edtArquivo", true)[0].Text = arq;
+                    Dialogos.Chama(frm, "btnOk_Click", null, EventArgs.Empty);
+                    Assert.Contains("1 recibo(s) importado(s). 1 linha(s)", r.Mensagens);
+                }
+                string resum = valor("select RF.CODIG_RESUM from RESUMO_FOLHA RF join FOLHA F on F.CODIG_FOLHA = RF.CODIG_FOLHA " +
+                    "where F.TITUL_FOLHA = 'RECIBOS GERAIS MES: 04/2014 (TXT)' and F.SUBTP_FOLHA = '3' and RF.CODIG_VINCU = '7501'");
+                Assert.NotNull(resum);
+                Assert.Equal("800", valor("select cast(VALOR_EVENT as integer) from ITENS_RESUMO where CODIG_RESUM = " + resum + " and CODIG_EVENT = 1"));
+                Assert.Equal("2014|SERVICO DE PINTURA|" + resum, valor("select EXERC_RECIB || '|' || HIST1_RECIB || '|' || CODIG_RESUM from RECIBO where CODIG_VINCU = '7501'"));
+            }
+        }
+
+        [Fact]
+        public void MigraFolli_DasBasesAccessAosCadastrosEAFolhaDoMes()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                conecta();
+                string dir = pasta(), conf = frmMigraAssPub.getPathConfTpEvt("");
+                File.Delete(conf);
+                mdb(Path.Combine(dir, "Folha", "Basico", "FolhaDBE.Mdb"), new[] { "Profissões", "Código;Descrição;NumCBO", "91;Vigia;517420" },
+                    new[] { "Eventos", "Código;Descrição", "3;Salário", "288;INSS" });
+                mdb(Path.Combine(dir, "Geral", "GeralDBE.Mdb"), new[] { "Bancos", "Código;NúmeroBanco;NúmeroAgência", "1;001;1234" });
+                string fonte = Path.Combine(dir, "Folha", "Fonte001");
+                mdb(Path.Combine(fonte, "FolhaGer.Mdb"), new[] { "Centros", "Centro;Nome", "0201;Secretaria de Obras" });
+                mdb(Path.Combine(fonte, "FolhaLan.Mdb"), new[] { "Fechamentos", "Código;Item;AnoMês;Horas;Valor", "7;3;201404;30;2000", "7;288;201404;0;220" });
+                mdb(Path.Combine(fonte, "FolhaFun.Mdb"), new[] { "Funcionários", "Código;Nome;CpfNúmero;NascData;Sexo;RgNúmero;RgÓrgão;RgUf;RgEmissão;Logradouro;Número;Bairro;Cidade;Uf;Cep;" +
+                    "NomeMãe;NomePai;TeNúmero;TeSeção;TeZona;CpNúmero;CpSérie;CpData;CpUf;NascCidade;NascUf;Telefone;CnhNúmero;CnhCategoria;CnhDataValidade;PisNúmero;EstadoCivil;" +
+                    "Deficiente;Raça;Instrução;AdmVínculo;CcNumBB;CcBanco;CCAgência;CcDv;AdmData;Livre1",
+                    "7;Paulo Folli;863.128.880-47;10/05/1980;M;123;SSP;PA;;Rua A;10;Centro;Belém;PA;66000-000;Maria;José;;;;;;;;Belém;PA;;;;;;Casado;N;1;7;10;5566;1;;7;01/02/2010;T" },
+                    new[] { "Periódicos", "Código;AnoMês;Cargo;Departamento;HorasMês", "7;201404;Vigia;0201;200" },
+                    new[] { "Dependentes", "Código;Nome;Grau;DtNas", "7;Lia Folli;2;10/10/2010" });
+                try
+                {
+                    using (frmMigraFolli frm = new frmMigraFolli())
+                    using (var r = new Responde(f => { if (Responde.Texto(f).StartsWith("Deseja criar os eventos")) f.DialogResult = DialogResult.No; }))
+                    {
+                        frm.Show();
+                        Application.DoEvents();
+                        frm.Controls.Find("edtCaminhoInst", true)[0].Text = dir;
+                        frm.Controls.Find("edtDatInicial", true)[0].Text = "01012014";
+                        frm.Controls.Find("edtDataFinal", true)[0].Text = "30042014";
+                        frm.Controls.Find("edtUltMesFolli", true)[0].Text = "042014";
+                        Dialogos.Chama(frm, "btnOk_Click", null, EventArgs.Empty);
+                        Assert.Contains("Quantidade de Diretório Fonte: 1", r.Mensagens);
+                    }
+                }
+                finally { File.Delete(conf); }
+                Assert.Equal("PAULO FOLLI|86312888047", valor("select NOMES_SERVI || '|' || CPF_SERVI from SERVIDOR where CODIG_SERVI = 10007"));
+                Assert.Equal("91|1|3|SECRETARIA DE OBRAS", valor("select SV.CODIG_CARGO || '|' || SV.SITUA_SERVI || '|' || SV.CODIG_SETOR || '|' || SEC.DESCR_SECRE from SERVI_VINCU SV " +
+                    "join SECRETARIA SEC on SEC.CODIG_SECRE = SV.CODIG_EMPRE where SV.CODIG_SERVI = 10007"));
+                Assert.Equal("LIA FOLLI", valor("select NOMES_DEPEN from DEPENDENTE where CODIG_SERVI = 10007"));
+                DataTable itens = utils.getTblParam("select I.CODIG_EVENT, I.VALOR_EVENT from ITENS_RESUMO I join RESUMO_FOLHA RF on RF.CODIG_RESUM = I.CODIG_RESUM " +
+                    "join FOLHA F on F.CODIG_FOLHA = RF.CODIG_FOLHA join SERVI_VINCU SV on SV.CODIG_VINCU = RF.CODIG_VINCU " +
+                    "where SV.CODIG_SERVI = 10007 and F.TITUL_FOLHA = 'FOLHA NORMAL DO MES 04/2014 (FOLLI)' order by I.CODIG_EVENT");
+                Assert.Equal("1=2000|8=220", string.Join("|", itens.Rows.Cast<DataRow>().Select(l => l[0] + "=" + Convert.ToDecimal(l[1]).ToString("0.##"))));
+            }
+        }
+
+        [Fact]
+        public void InstrucoesSqlDePlanilha_ExecutaCadaLinhaConfirmada()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                conecta();
+                string arq = Path.Combine(pasta(), "instrucoes.xls");
+                DataTable inst = new DataTable();
+                inst.Columns.Add("SQL_INSTR");
+                inst.Rows.Add("update INSTITUICAO set FONE_INSTI = '9144445555' where CODIG_INSTI = 1");
+                inst.Rows.Add("update INSTITUICAO set CEP_INSTI = '66000111' where CODIG_INSTI = 1");
+                ModelPers.getExcelTbl(inst, arq, false, "", true, null);
+                using (var r = new Responde(f => { if (f.GetType().Name == "DialogForm") Responde.Arquivo(f, arq); else f.DialogResult = DialogResult.Yes; }))
+                {
+                    Dialogos.Chama(infoBD.frmPrin, "atravésDeArquivoExcelToolStripMenuItem_Click", null, EventArgs.Empty);
+                    Assert.Contains("Confirma a execução de 2 instruções?", r.Mensagens);
+                    Assert.Contains("Total de instruções executadas: 2", r.Mensagens);
+                }
+                Assert.Equal("9144445555|66000111", valor("select FONE_INSTI || '|' || CEP_INSTI from INSTITUICAO where CODIG_INSTI = 1"));
             }
         }
 
