@@ -539,10 +539,18 @@ namespace Folha
 
                         if (!timerNaWin)
                         {
-                            // nomComput is filled by execTblInic for a new database; "3" opens
-                            // layout migration and "4" imports data from another system before the
-                            // main window.
-                            if (nomComput.Equals("3"))
+                            // nomComput is filled by execTblInic for a new database; "2" opens
+                            // the import assistant, "3" layout migration and "4" imports data from
+                            // another system before the main window.
+                            if (nomComput.Equals("2"))
+                            {
+                                infoBD.frmPrin = new frmPrincipal();
+                                frmMigraPlanilha frmMigraPlanilha = new frmMigraPlanilha("", 0, "", "", "");
+                                frmMigraPlanilha.ShowDialog();
+                                frmMigraPlanilha.Dispose();
+                                carrDadInsti("", null);
+                            }
+                            else if (nomComput.Equals("3"))
                             {
                                 infoBD.frmPrin = new frmPrincipal();
                                 frmMigraLayout frmMigraLayout = new frmMigraLayout();

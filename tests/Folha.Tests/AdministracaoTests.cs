@@ -523,6 +523,42 @@ namespace Folha.Tests
         }
 
         [Fact]
+        public void AssistenteDeImportacoes_CargosDaPlanilhaAssociadosEGravados()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                conecta();
+                string arq = Path.Combine(pasta(), "cargos.xls");
+                DataTable cargos = new DataTable();
+                cargos.Columns.Add("CODIG_CARGO");
+                cargos.Columns.Add("DESCR_CARGO");
+                cargos.Columns.Add("VALOR_CARGO");
+                cargos.Rows.Add("7701", "MOTORISTA", "1800");
+                cargos.Rows.Add("7702", "PROFESSOR", "2500");
+                ModelPers.getExcelTbl(cargos, arq, false, "", true, null);
+                // as the new base's option 2 opens it: the other software, then the sheet, its columns associated by name
+                using (var r = new Responde(f =>
+                {
+                    if (f is frmOpcoes4) ((frmOpcoes4)f).rbOpcao_4.Checked = true;
+                    else if (f.GetType().Name == "DialogForm") Responde.Arquivo(f, arq);
+                    else if (f is frmAssocColuna) Dialogos.Chama(f, "btnOk_Click", null, EventArgs.Empty);
+                    else if (Responde.Texto(f).StartsWith("deseja visualizar")) f.DialogResult = DialogResult.No;
+                    else if (Responde.Texto(f).StartsWith("Confirma a migração")) f.DialogResult = DialogResult.Yes;
+                }))
+                using (frmMigraPlanilha frm = new frmMigraPlanilha("", 0, "", "", ""))
+                {
+                    frm.Show();
+                    Application.DoEvents();
+                    ((RadioButton)frm.Controls.Find("rbTp_Cargo", true)[0]).Checked = true;
+                    Dialogos.Chama(frm, "btnOk_Click", null, EventArgs.Empty);
+                    Assert.Contains("Cadastro concluido em:", r.Mensagens);
+                }
+                Assert.Equal("MOTORISTA|1800|PROFESSOR|2500", valor("select list(DESCR_CARGO || '|' || cast(VALOR_CARGO as integer), '|') from " +
+                    "(select DESCR_CARGO, VALOR_CARGO from CARGO where CODIG_CARGO in (7701, 7702) order by CODIG_CARGO)"));
+            }
+        }
+
+        [Fact]
         public void InstrucoesSqlDePlanilha_ExecutaCadaLinhaConfirmada()
         {
             lock (BaseFirebird.Trava)
