@@ -17,11 +17,12 @@ namespace Folha
             base.ExecBco = new ExecBanco(global::Folha.classes.infoBD.ObjConexao, ref global::Folha.classes.infoBD.Conn);
             // The join brings in SV.CODIG_SERVI, which CAT does not hold itself, so a report whose
             // bond has no SERVI_VINCU row is left out of this query.
-            base.SqlPadrao = "select CAT.*, SV.CODIG_SERVI from CAT CAT join SERVI_VINCU SV " +
-                        "on CAT.CODIG_VINCU = SV.CODIG_VINCU";
-            // Alias matching the "CAT" in SqlPadrao; changing one without the other leaves the
-            // alias pointing at nothing in the query.
-            StrApelid = "CAT";
+            base.SqlPadrao = "select CT.*, SV.CODIG_SERVI from CAT CT join SERVI_VINCU SV " +
+                        "on CT.CODIG_VINCU = SV.CODIG_VINCU";
+            // Alias matching the "CT" in SqlPadrao (the key lookup finds the alias after the table's
+            // first mention, so the alias is not the table's name); changing one without the other
+            // leaves the alias pointing at nothing in the query.
+            StrApelid = "CT";
 			atualCampos();
 
         }
