@@ -63,6 +63,7 @@ namespace Folha.forms
             this.btnSalvar.TabIndex = 5;
             this.btnSalvar.TabStop = false;
             this.btnSalvar.Text = "&Salvar";
+            this.btnSalvar.AutoSize = true;
             this.btnSalvar.UseVisualStyleBackColor = true;
             this.btnSalvar.Click += new System.EventHandler(this.BtnSalvarClick);
             // 
@@ -74,6 +75,7 @@ namespace Folha.forms
             this.btnNovo.TabIndex = 4;
             this.btnNovo.TabStop = false;
             this.btnNovo.Text = "&Novo";
+            this.btnNovo.AutoSize = true;
             this.btnNovo.UseVisualStyleBackColor = true;
             this.btnNovo.Click += new System.EventHandler(this.BtnNovoClick);
             // 
@@ -85,6 +87,7 @@ namespace Folha.forms
             this.btnCancelar.TabIndex = 3;
             this.btnCancelar.TabStop = false;
             this.btnCancelar.Text = "&Cancelar";
+            this.btnCancelar.AutoSize = true;
             this.btnCancelar.UseVisualStyleBackColor = true;
             this.btnCancelar.Click += new System.EventHandler(this.BtnCancelarClick);
             // 
@@ -96,6 +99,7 @@ namespace Folha.forms
             this.btnExcluir.TabIndex = 2;
             this.btnExcluir.TabStop = false;
             this.btnExcluir.Text = "&Excluir";
+            this.btnExcluir.AutoSize = true;
             this.btnExcluir.UseVisualStyleBackColor = true;
             this.btnExcluir.Click += new System.EventHandler(this.BtnExcluirClick);
             // 
@@ -107,6 +111,7 @@ namespace Folha.forms
             this.btnLocalizar.TabIndex = 1;
             this.btnLocalizar.TabStop = false;
             this.btnLocalizar.Text = "&Localizar";
+            this.btnLocalizar.AutoSize = true;
             this.btnLocalizar.UseVisualStyleBackColor = true;
             this.btnLocalizar.Click += new System.EventHandler(this.BtnLocalizarClick);
             // 
@@ -118,6 +123,7 @@ namespace Folha.forms
             this.btnFechar.TabIndex = 0;
             this.btnFechar.TabStop = false;
             this.btnFechar.Text = "&Fechar";
+            this.btnFechar.AutoSize = true;
             this.btnFechar.UseVisualStyleBackColor = true;
             this.btnFechar.Click += new System.EventHandler(this.BtnFecharClick);
             // 
