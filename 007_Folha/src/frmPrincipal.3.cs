@@ -108,9 +108,9 @@ namespace Folha
 
 		private void mnSair(object sender, EventArgs e)
 		{
-			// The menu item sends Escape so that closing goes through the same confirmation as the
-			// key.
-			SendKeys.Send("{ESCAPE}");
+			// The menu item hands Escape to the key handler so that closing goes through the same
+			// confirmation as the key (Mono's SendKeys has no {ESCAPE}).
+			FrmPrincipalKeyDown(this, new KeyEventArgs(Keys.Escape));
 		}
 		
 		private void carrStatus()

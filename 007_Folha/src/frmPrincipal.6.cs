@@ -922,7 +922,7 @@ namespace Folha
 
         private void toolStripMenuItem4_Click(object sender, EventArgs e)
         {
-            System.Windows.Forms.SendKeys.Send("{ESCAPE}");
+            mnSair(sender, e);
         }
 
         private void menEnvCtChqServ_Click(object sender, EventArgs e)
