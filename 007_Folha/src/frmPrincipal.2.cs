@@ -217,7 +217,7 @@ namespace Folha
                             infoBD.Conn.Close();
                             infoBD.ObjConexao = null;
                             infoBD.Conn = null;
-                            System.Diagnostics.Process.Start(Application.StartupPath + "\\start.exe", Application.StartupPath + "\\");
+                            System.Diagnostics.Process.Start(Application.StartupPath + "\\start.exe", Application.StartupPath + System.IO.Path.DirectorySeparatorChar);
                             return;
                         }
                         utils.finalParada();

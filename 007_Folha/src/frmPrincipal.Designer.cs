@@ -3184,7 +3184,7 @@ namespace Folha
 
                     tabelAux = classes.infoBD.ObjConexao.getDataSet(@"select * from ATUALIZA where ARQUI_ATUAL like '%NEW.%'", ref classes.infoBD.Conn);
                     string p = System.Windows.Forms.Application.StartupPath;
-                    string pastaBase = System.IO.Path.GetFullPath(p).TrimEnd('\\') + @"\";
+                    string pastaBase = System.IO.Path.GetFullPath(p.TrimEnd('\\') + @"\");
 
                     foreach (System.Data.DataRow dr in tabelAux.Tables[0].Rows)
                     {
