@@ -131,5 +131,65 @@ namespace Folha.Tests
                 }
             }
         }
+
+        [Fact]
+        public void TabelasDoEmpregador_LoteDoEmpregadorEDasRubricas_IdsMarcadosParaORetorno_NoMaximo50Eventos()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                LegaisDados.Abre();
+                string dir = Application.StartupPath + "\\Dados\\ESocial\\" + LegaisDados.Cnpj;
+                if (Directory.Exists(dir)) Directory.Delete(dir, true);
+                string exe = Path.Combine(Application.StartupPath, "AssinadorXML.exe");
+                try
+                {
+                    File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AssinadorXML.exe"), exe, true);
+                    Environment.SetEnvironmentVariable("MONO_PATH", AppDomain.CurrentDomain.BaseDirectory);
+                    // the employer's row (one event) and the rubrics' row (one event per rubric): "Gerar XML" on each
+                    frmESocial frm = abreTela();
+                    DataGridView lista = (DataGridView)frm.Controls.Find("listTbl", true)[0];
+                    string[] evtos = { "S-1000", "S-1010" };
+                    int rubricas = 0;
+                    for (int n = 0; n < evtos.Length; n++)
+                    {
+                        foreach (DataGridViewRow r in lista.Rows)
+                            if (r.Cells["CODIGO"].Value.ToString().Equals(evtos[n]) && r.Cells["RETIFICAR"].Value.ToString().Equals(""))
+                                lista.CurrentCell = r.Cells["CODIGO"];
+                        rubricas = int.Parse(lista.CurrentRow.Cells["PENDENTE"].Value.ToString());
+                        using (new Dialogos())
+                            Dialogos.Chama(frm, "btnGerarXML_Click", null, EventArgs.Empty);
+                        string cod = (n + 1).ToString();
+                        System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+                        doc.Load(dir + "\\Cod_" + cod + "\\Envio.xml");
+                        System.Xml.XmlNodeList evts = doc.GetElementsByTagName("evento");
+                        Assert.Equal(n == 0 ? 1 : 50, evts.Count);
+                        Assert.True(n == 0 || rubricas > 50);
+                        foreach (System.Xml.XmlElement e in evts)
+                            Assert.Equal(e.GetAttribute("Id"), ((System.Xml.XmlElement)e.FirstChild.FirstChild).GetAttribute("Id"));
+                        Assert.Equal(evtos[n] + "1", vlr("select TABEL_ESOCI || SITUA_ESOCI from ESOCIAL where CODIG_ESOCI = " + cod));
+                    }
+                    // the rubrics tagged with the Ids the return processing reads back from Envio.xml; the rest still pending
+                    System.Data.DataTable env = (System.Data.DataTable)Dialogos.Chama(frm, "getTblEnvioLote", "S-1010", dir + "\\Cod_2", "2");
+                    Assert.Equal(50, env.Rows.Count);
+                    foreach (System.Data.DataRow r in env.Rows)
+                        Assert.Equal(r["CODIG_EVENT"].ToString(), vlr("select CODIG_EVENT from TIPO_EVENT_ESOCI where IDENT_ENVIO = '" + r["IDRPM"] + "'"));
+                    Assert.Equal((rubricas - 50).ToString(), lista.CurrentRow.Cells["PENDENTE"].Value.ToString());
+                    frm.Dispose();
+                }
+                finally
+                {
+                    // the signers opened (one a batch: Mono names the process mono, so the check for an open one misses it)
+                    foreach (Process p in Process.GetProcesses())
+                    {
+                        string cmd = "";
+                        try { cmd = File.ReadAllText("/proc/" + p.Id + "/cmdline"); } catch { }
+                        if (cmd.Contains(exe + "\0")) p.Kill();
+                    }
+                    File.Delete(exe);
+                    Environment.SetEnvironmentVariable("MONO_PATH", null);
+                    infoBD.Conn.Close();
+                }
+            }
+        }
     }
 }

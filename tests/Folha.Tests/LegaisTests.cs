@@ -262,6 +262,45 @@ namespace Folha.Tests
         }
 
         [Fact]
+        public void ListaNit_PisInvalidoListado_SoOsComFolhaDesdeACompetencia()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                LegaisDados.Abre();
+                try
+                {
+                    new ExecBanco(infoBD.ObjConexao, ref infoBD.Conn).alterBD("update SERVIDOR set PASEP_SERVI = '12345678901' where CODIG_SERVI = 2");
+                    // Folha > Meio magnético > GFIP/SEFIP > Listar todos os cadastros com NIT: all, then those with a payroll since 05/2014
+                    foreach (bool desdeCompet in new[] { false, true })
+                    {
+                        System.Data.DataTable lista = null;
+                        using (Atendente r = new Atendente { Entrada = "05/2014" })
+                        {
+                            r.Trata = f =>
+                            {
+                                if (f is frmOpcoes) { ((frmOpcoes)f).rbOpcao_2.Checked = desdeCompet; f.DialogResult = DialogResult.OK; return true; }
+                                if (!f.Name.Equals("frmExbRelFunc")) return false;
+                                lista = (System.Data.DataTable)Atendente.todos(f).OfType<DataGridView>().First().DataSource;
+                                f.DialogResult = DialogResult.Cancel;
+                                return true;
+                            };
+                            Dialogos.Chama(infoBD.frmPrin, "listarTodosOsCadastrosComNITToolStripMenuItem_Click", null, EventArgs.Empty);
+                            if (desdeCompet) Assert.Contains("Não foi encontrado funcionário com NIT", r.Mensagens);
+                        }
+                        if (desdeCompet) continue;
+                        Assert.Equal(1, lista.Rows.Count);
+                        Assert.Equal(new object[] { "111.444.777-35", "1.234.567.890-1", "JOSE CARLOS LIMA", "PIS/PASEP Invalido" },
+                            new[] { "CPF", "NIT", "NOME", "OBS" }.Select(c => lista.Rows[0][c]).ToArray());
+                    }
+                }
+                finally
+                {
+                    infoBD.Conn.Close();
+                }
+            }
+        }
+
+        [Fact]
         public void Rais_RegistrosDeTamanhoFixo_VinculoComRemuneracaoDoMesETotais()
         {
             lock (BaseFirebird.Trava)

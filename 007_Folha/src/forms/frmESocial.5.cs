@@ -293,7 +293,8 @@ namespace Folha.forms
             esoc.fieldByName("AMBIE_ESOCI", false).Value = FTpAmbien;
             gravEvto(ref esoc, codTbl, taOk ? "" : chavJaEnv, tipEnvio, ref codEsoc, listTbl.CurrentRow.Cells["WHERE_EXTRA"].Value.ToString());
             DateTime hoje = Funcao.getDataHora(esoc.ExecBco);
-            int qtd = tblReg == null ? 1 : tblReg.Rows.Count;
+            // A batch holds at most 50 events; the records beyond stay pending for the next batch.
+            int qtd = tblReg == null ? 1 : Math.Min(tblReg.Rows.Count, 50);
             DataTable[] tbls = new DataTable[qtd];
             string[] ids = new string[qtd];
             utils.inicParada("Aguarde, gerando o arquivo " + codTbl);
