@@ -296,7 +296,7 @@ namespace Folha.Tests
         }
 
         [Fact]
-        public void UnificarCPFs_ApagaServidorSemVinculoEListaOsCPFsValidosRepetidos()
+        public void UnificarCPFs_ApagaServidorSemVinculoListaOsCPFsValidosRepetidosEUneNoMenorCodigo()
         {
             lock (BaseFirebird.Trava)
             {
@@ -316,11 +316,30 @@ namespace Folha.Tests
                         utils.execParam("insert into SERVI_VINCU (CODIG_VINCU, CODIG_SERVI) values (@p0, @p1)", s[0], int.Parse(s[0]));
                 }
                 DataTable lista = null;
-                using (new Responde(f => { if (f is frmConsSimples) lista = ((DataTable)((frmConsSimples)f).listaCons.DataSource).Copy(); }))
+                // the list, then Ajustar in bulk ("Em massa todos com campos essenciais OK")
+                using (new Responde(f =>
+                {
+                    if (!(f is frmConsSimples) || lista != null) return;
+                    lista = ((DataTable)((frmConsSimples)f).listaCons.DataSource).Copy();
+                    // the windows Ajustar opens over the list are answered by their own timer (this one is busy)
+                    using (Timer t = new Timer { Interval = 100 })
+                    {
+                        t.Tick += (s, e) =>
+                        {
+                            Form m = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x != f);
+                            if (m is frmOpcoes3) ((frmOpcoes3)m).rbOpcao_3.Checked = true;
+                            if (m != null && !(m is frmAjustDupCPF)) m.DialogResult = DialogResult.OK;
+                        };
+                        t.Start();
+                        Dialogos.Chama(f, "btnAjustCPF_Click", null, EventArgs.Empty);
+                    }
+                }))
                     Dialogos.Chama(infoBD.frmPrin, "unifCPFs_Click", null, EventArgs.Empty);
 
                 Assert.Null(valor("select CODIG_SERVI from SERVIDOR where CODIG_SERVI = 103"));
-                Assert.Equal("4", valor("select count(*) from SERVIDOR where CODIG_SERVI in (101, 102, 104, 105)"));
+                // same essential data and no active link: joined into the lowest code
+                Assert.Equal("101,104,105", valor("select list(CODIG_SERVI) from (select CODIG_SERVI from SERVIDOR where CODIG_SERVI in (101, 102, 104, 105) order by 1)"));
+                Assert.Equal("101", valor("select CODIG_SERVI from SERVI_VINCU where CODIG_VINCU = '102'"));
                 Assert.Equal("2", lista.Select("CPF = '52998224725'")[0]["QTDE"]);
                 Assert.Empty(lista.Select("CPF = '12345678900'"));
             }
