@@ -510,7 +510,7 @@ namespace Folha.Tests
                 {
                     emprestimo();
                     // the Banpará account of the managing unit (órgão 4321) and the Banpará registration = the bond's
-                    utils.execParam("insert into CONTA_UG (CODIG_CONTA, CODIG_UNGES, CODIG_BANCO, AGENC_CONTA, CONTA_CONTA, ORGAO_CONTA) values (1, 1, 37, '0015', '123456', '4321')");
+                    utils.execParam("insert into CONTA_UG (CODIG_CONTA, CODIG_UNGES, CODIG_BANCO, AGENC_CONTA, CONTA_CONTA, ORGAO_CONTA) values (2, 1, 37, '0015', '123456', '4321')");
                     utils.setCfgExtra("MATR_037", -1, "1");
                     string dir = Path.Combine(Path.GetTempPath(), "banpara_" + Guid.NewGuid().ToString("N"));
                     Directory.CreateDirectory(dir);
