@@ -100,7 +100,7 @@ namespace Folha.Tests
                             {
                                 // the dialog's own Ok button first (its handler takes the choices), then closed with OK
                                 Control[] ok = f.Controls.Find("btnOk", true);
-                                if (texto == null && ok.Length > 0 && ok[0].Visible && ok[0].Enabled)
+                                if (texto == null && !(f is frmVisReport) && ok.Length > 0 && ok[0].Visible && ok[0].Enabled)
                                     ((Button)ok[0]).PerformClick();
                                 if (!f.IsDisposed)
                                     f.DialogResult = DialogResult.OK;
