@@ -102,20 +102,17 @@ namespace Folha.Tests
         }
 
         /// <summary>
-        /// Novo, Alterar and Excluir of an employee's list form, each through the register form its button opens
-        /// (tipo), filled by novo and then by altera; the messages shown.
+        /// Novo and Alterar of an employee's list form, each through the register form its button opens (tipo),
+        /// filled by novo and then by altera; the messages shown.
         /// </summary>
-        private static string ciclo(Form lista, Type tipo, Action<Form> novo, Action<Form> altera,
-            string btnNovo = "BtnNovoClick", string btnAlt = "BtnAlterarClick", string btnExc = "BtnExcluirClick")
+        private static string ciclo(Form lista, Type tipo, Action<Form> novo, Action<Form> altera)
         {
-            string msgs = responde(() => Dialogos.Chama(lista, btnNovo, null, EventArgs.Empty), (tipo, novo));
-            msgs += responde(() => Dialogos.Chama(lista, btnAlt, null, EventArgs.Empty), (tipo, altera));
-            return msgs;
+            return responde(() => clica(lista, "BtnNovoClick"), (tipo, novo)) + responde(() => clica(lista, "BtnAlterarClick"), (tipo, altera));
         }
 
-        private static string exclui(Form lista, string btnExc = "BtnExcluirClick")
+        private static string exclui(Form lista)
         {
-            return responde(() => Dialogos.Chama(lista, btnExc, null, EventArgs.Empty));
+            return responde(() => clica(lista, "BtnExcluirClick"));
         }
 
         /// <summary>A harmless mistake first (a field emptied: Salvar gives the code's message), then the field filled and saved.</summary>
@@ -410,6 +407,7 @@ namespace Folha.Tests
                 frmPrincipal prin = infoBD.frmPrin;
                 int usuAnt = infoBD.ObjConexao.UsuarLog;
                 byte nivAnt = infoBD.ObjConexao.NivUsuar;
+                string nomAnt = infoBD.ObjConexao.NomUsLog;
                 try
                 {
                     infoBD.ObjConexao.UsuarLog = cod;
@@ -441,6 +439,7 @@ namespace Folha.Tests
                 {
                     infoBD.ObjConexao.UsuarLog = usuAnt;
                     infoBD.ObjConexao.NivUsuar = nivAnt;
+                    infoBD.ObjConexao.NomUsLog = nomAnt;
                     prin.carrMenus();
                 }
 
