@@ -747,10 +747,10 @@ namespace Folha {
 					sqlControle = "select * from SAL_MINIMO";
 					DataSet dsIncons = infoBD.ObjConexao.getDataSet(sqlControle, ref infoBD.Conn);
 					// Second pass: local start dates absent from the download are deleted, leaving
-					// the table a copy of the web list. Dates are matched as dd/MM/yyyy text, so
-					// both sides must convert to the same day.
+					// the table a copy of the web list. Dates are matched as dates: the web's XML
+					// carries them typed, a TabelasAuxiliares.xml file as text.
 					foreach (DataRow row in dsIncons.Tables[0].Rows) {
-						DataRow[] rows = dsTmp.Tables[0].Select("INICI_SALMI = '" + comum.Funcoes.StrToDate(row["INICI_SALMI"].ToString()).ToString("dd/MM/yyyy") + "'");
+						DataRow[] rows = Array.FindAll(dsTmp.Tables[0].Select(), r => comum.Funcoes.StrToDate(r["INICI_SALMI"].ToString()) == comum.Funcoes.StrToDate(row["INICI_SALMI"].ToString()));
 						if (rows.Length == 0) { // verificar se sumiu da web, caso sim excluir, tb no caso do servidor está FORA
 							SYRELINClassBD obj = new SalMinimo();
 							Funcao.setValueClassBD(ref obj, row);

@@ -162,6 +162,12 @@ namespace Folha.forms
             }
         }
 
+        private void antClicExcl(ref bool cancel)
+        {
+            // The receipt link goes first, as the staff register removes the links before the person.
+            if (!frmServiVincul.delDependVincul(lblMatric.Text, true)) cancel = true;
+        }
+
         private void aposClicSalv()
         {
             if (!Funcao.chavNula(servidor))
@@ -176,6 +182,7 @@ namespace Folha.forms
             BefCcNov += new frmCadastro.BefCcNovEventHandler(antClicNov);
             BefCcSalv += new frmCadastro.BefCcSalvEventHandler(antClicSalv);
             AftCcSalv += new frmCadastro.AftCcSalvEventHandler(aposClicSalv);
+            BefCcExc += new frmCadastro.BefCcExcEventHandler(antClicExcl);
             if (TpAbert == Tipos.ShowFormCad.tpAlterar)
                 aoCarrObjeto();
         }

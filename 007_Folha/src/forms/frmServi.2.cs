@@ -518,7 +518,7 @@ namespace Folha.forms
                     Passou = false;
                 }
             }
-            if (!serv.TipConta.Value.ToString().Equals("")
+            if (!serv.TipConta.Value.ToString().Trim().Equals("")
 				&& !serv.TipConta.Value.ToString().Equals("C")
 				&& !serv.TipConta.Value.ToString().Equals("P")
 				&& !serv.TipConta.Value.ToString().Equals("S"))

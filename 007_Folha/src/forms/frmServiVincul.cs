@@ -242,8 +242,8 @@ namespace Folha.forms
         /// Removes what depends on the bond matricula (vacations, leaves, certificates, fixed
         /// events, functions, health and accident records, extra data...) so that it can go;
         /// with comVincul also the bonds of the employee themselves (before the employee is
-        /// deleted). A bond with history (payrolls, receipts, terminations, orders, eSocial
-        /// events) is kept and false is returned.
+        /// deleted). A bond with history (payrolls, receipts, terminations, orders) is kept and
+        /// false is returned.
         /// </summary>
         public static bool delDependVincul(string matricula, bool comVincul)
         {
@@ -258,7 +258,7 @@ namespace Folha.forms
             }
             else vincs.Add(matricula);
 
-            string[] tblsHist = { "RESUMO_FOLHA", "RECIBO", "RESCISAO", "PORTARIA", "ESOCIAL" };
+            string[] tblsHist = { "RESUMO_FOLHA", "RECIBO", "RESCISAO", "PORTARIA" };
             foreach (string v in vincs)
                 foreach (string t in tblsHist)
                     if (utils.getTblParam("select CODIG_VINCU from " + t + " where CODIG_VINCU = @p0", v).Rows.Count > 0)
