@@ -404,7 +404,7 @@ namespace Folha.Tests
                         string obs = "";
                         foreach (DataGridViewRow r in ((DataGridView)frm.Controls.Find("listServidor", true)[0]).Rows) obs += r.Cells["OBSERVACAO"].Value + "\n";
                         Assert.True("1".Equals(valor("select CODIG_SERVI from SERVI_VINCU where CODIG_VINCU = '3001'")), msgs + obs);
-                        Assert.Equal("PEDRO ALVES|1", valor("select S.NOMES_SERVI || '|' || SV.CODIG_CARGO from SERVIDOR S join SERVI_VINCU SV on SV.CODIG_SERVI = S.CODIG_SERVI where SV.CODIG_VINCU = '3002'"));
+                        Assert.Equal("PEDRO ALVES|1|2014-05-01", valor("select S.NOMES_SERVI || '|' || SV.CODIG_CARGO || '|' || SV.DTADM_SERVI from SERVIDOR S join SERVI_VINCU SV on SV.CODIG_SERVI = S.CODIG_SERVI where SV.CODIG_VINCU = '3002'"));
                     }
                 }
                 finally { infoBD.Conn.Close(); }

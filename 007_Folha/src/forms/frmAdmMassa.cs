@@ -372,6 +372,8 @@ namespace Folha.forms
                 ApelCpoSecao = "NOVA_ADMISSAO";
                 if (!comum.Funcoes.columExist(tblOrigem, ApelCpoSecao))
                     ApelCpoSecao = frmMigraPlanilha.getNovNomCpo(tblConfi, "NOVA_ADMISSAO", true);
+                // kept apart: ApelCpoSecao is reused for the flag columns of each row below
+                string apelAdmis = ApelCpoSecao;
                 int codSecr = 0;
                 int nroMaxCont = 0;
                 int nroQtdCont = 0;
@@ -576,7 +578,7 @@ namespace Folha.forms
                     // Rows still marked SEQUENCIAL leave CODIG_VINCU empty.
                     if (!dr["NOVA_MATRICULA"].ToString().ToUpper().Equals("SEQUENCIAL"))
                         drAux["CODIG_VINCU"] = dr["NOVA_MATRICULA"].ToString().ToUpper().Trim();
-                    drAux["DTADM_SERVI"] = dr[ApelCpoSecao].ToString();
+                    drAux["DTADM_SERVI"] = dr[apelAdmis].ToString();
                     drAux["CODIG_CARGO"] = dr[frmMigraPlanilha.getNovNomCpo(tblConfi, "CARGO_CODIGO", true)].ToString();
                     if (comum.Funcoes.columExist(dr, frmMigraPlanilha.getNovNomCpo(tblConfi, "NIVEL_CODIGO", true)))
                         drAux["NIVEL_SERVI"] = dr[frmMigraPlanilha.getNovNomCpo(tblConfi, "NIVEL_CODIGO", true)].ToString();
