@@ -173,6 +173,97 @@ namespace Folha.Tests
                 Assert.Contains("04/2014", texto);
                 Assert.Contains("1.410,00", texto);
                 Assert.Contains("1.424,10", texto);
+
+                // Listar GPS: the guide of the payroll paid through the list
+                using (frmExbGPSFol frm = new frmExbGPSFol(BaseComFolha.ChavFolha))
+                {
+                    BaseComFolha.Responde(() => { frm.Show(); Application.DoEvents(); });
+                    clica(frm, "btnOk_Click", true, f => { if (f is frmBaixaGPS) ((frmBaixaGPS)f).edtData1.Text = "20/05/2014"; });
+                }
+                gps = tbl("select VALOR_PAGO, DATA_PAGTO from GPS where CHAVE_FOLHA = @p0", BaseComFolha.ChavFolha);
+                Assert.Equal(1410, comum.Funcoes.StrToCurr(gps.Rows[0]["VALOR_PAGO"].ToString()));
+                Assert.Equal(new DateTime(2014, 5, 20), comum.Funcoes.StrToDate(gps.Rows[0]["DATA_PAGTO"].ToString()));
+            }
+        }
+
+        [Fact]
+        public void ContraChequeTexto_ModeloPreImpressoERelacaoParaAssinatura()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                BaseComFolha.Abre();
+                string relat = "";
+                using (frmFolha frm = BaseComFolha.AbreFolha(BaseComFolha.ChavFolha))
+                {
+                    marca(frm, "rbCtChqPre_Todos");
+                    clica(frm, "BtnImpCtaChqClick", true, f => { if (f is frmVisReport) relat += f.Controls.Find("edtTexto", true)[0].Text; });
+                }
+                Assert.Contains("ANA MARIA SOUZA", relat);
+                Assert.Contains("1.365,00", relat);
+                Assert.Contains("2.603,83", relat);
+                // the signature list of the budget unit
+                Assert.Contains("SECRETARIA DE ADMINISTRACAO", relat);
+                Assert.Contains("__________________________ ___/___/____", relat);
+            }
+        }
+
+        [Fact]
+        public void ContraChequePorEmail_EnviadoAoServidorComEmailPeloServidorSMTP()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                BaseComFolha.Abre();
+                foreach (string[] cfg in new[] { new[] { "EMAIL_SMTP", "localhost" }, new[] { "EMAIL_PORTA", "2525" }, new[] { "EMAIL_USUARIO", "folha@exemplo.gov.br" }, new[] { "EMAIL_SSL", "2" } })
+                    utils.setCfgExtra(cfg[0], -1, cfg[1]);
+                utils.execParam("update SERVIDOR set EMAIL_SERVI = @p0 where CODIG_SERVI = @p1", "ana.souza@exemplo.gov.br", 1);
+                string dir = "/var/lib/folhaweb/emails";
+                string[] antes = Directory.GetFiles(dir);
+                string msgs;
+                // tab Contracheque, all employees, Enviar por e-mail: the employee list of the other tab not loaded
+                using (frmFolha frm = BaseComFolha.AbreFolha(BaseComFolha.ChavFolha))
+                {
+                    marca(frm, "rbCtChqBra_Todos");
+                    msgs = BaseComFolha.Responde(() => Dialogos.Chama(frm, "btnEnvEmail_Click", null, EventArgs.Empty));
+                }
+                Assert.Contains("Envio do contra-cheque por e-mail - 04/2014", msgs);
+                // the window it opens, with those who have an e-mail ticked
+                using (frmEnvCtChqEmail frm = new frmEnvCtChqEmail(false, "04/2014"))
+                {
+                    BaseComFolha.Responde(() => { frm.Show(); Application.DoEvents(); });
+                    msgs = BaseComFolha.Responde(() => Dialogos.Chama(frm, "btnOk_Click", null, EventArgs.Empty));
+                }
+                Assert.Contains("E-mails enviados: 1", msgs);
+                // one mail, to the employee with an e-mail
+                string[] novos = Directory.GetFiles(dir).Except(antes).Where(a => File.ReadAllText(a).Contains("@exemplo.gov.br")).ToArray();
+                Assert.Single(novos);
+                string eml = File.ReadAllText(novos[0]);
+                Assert.Contains("To: ana.souza@exemplo.gov.br", eml);
+                Assert.Contains("Contra-cheque 04/2014", eml);
+                string corpo = System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(eml.Substring(eml.IndexOf("\r\n\r\n")).Trim()));
+                Assert.Contains("<td>8</td><td>INSS</td><td align=\"right\">9,00</td><td align=\"right\"></td><td align=\"right\">135,00</td>", corpo);
+                Assert.Contains("<b>1.365,00</b>", corpo);
+                Assert.Equal("2", tbl("select ENVIO_EMAIL from SERVIDOR where CODIG_SERVI = 1").Rows[0][0].ToString());
+            }
+        }
+
+        [Fact]
+        public void FolhaEmPlanilha_ArquivoComOsEventosDosServidores()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                BaseComFolha.Abre();
+                using (frmFolha frm = BaseComFolha.AbreFolha(BaseComFolha.ChavFolha))
+                {
+                    marca(frm, "cbFolPgto");
+                    marca(frm, "rbFolArq_Sim");
+                    clica(frm, "BtnImpRelClick");
+                }
+                // a sheet (HTML table) named after the title, one row per event
+                string xls = "FOLHA_NORMAL_MES:_04_2014__TODOS.xls";
+                string texto = File.ReadAllText(xls);
+                Assert.Contains("<td>8</td><td>INSS</td><td>D</td><td>9,00%</td><td>135,00</td>", texto);
+                Assert.Contains("<td>10</td><td>IRRF</td><td>D</td><td>7,5%</td><td>66,17</td>", texto);
+                File.Delete(xls);
             }
         }
 

@@ -148,7 +148,8 @@ public partial class frmFolha : frmPadrao {
          }
       }
       Servidor serv = new Servidor();
-      serv.getServidor(listFunc.CurrentRow.Cells["CODIG_VINCU"].Value.ToString());
+      // the employee of the list (tab Alteração da Folha), when it was loaded
+      if (listFunc.CurrentRow != null) serv.getServidor(listFunc.CurrentRow.Cells["CODIG_VINCU"].Value.ToString());
       bool emailOK = false;
       if (!serv.Email.Value.ToString().Trim().Equals("")) {
          emailOK = comum.Funcoes.EmailOK(serv.Email.Value.ToString().Trim());
