@@ -323,18 +323,15 @@ namespace Folha.Tests
             {
                 BaseComFolha.Abre();
                 string vinc = BaseComFolha.Matric[0];
-                // the documents base named in CONF_EXTRAS, its COPIA_DOCTO table made from the class the code saves through;
-                // the code logs into it with its own literal password, which this server's SYSDBA doesn't have: the connection
-                // conecDigit keeps is made here with the server's password
-                string pathDig = BaseFirebird.NovaBase();
-                utils.setCfgExtra("PATH_DIGIT_GDB", -1, pathDig);
-                infoBD.ObjConeDig = new Conexao(Conexao.Banco.Firebird, "DIGITAL", pathDig, "SYSDBA", "masterkey");
-                infoBD.ConnDig = infoBD.ObjConeDig.getConexao();
+                // the documents base named in CONF_EXTRAS (made by the setup with the users the code logs in as), its
+                // COPIA_DOCTO table made from the class the code saves through
+                utils.setCfgExtra("PATH_DIGIT_GDB", -1, "/var/lib/firebird/ci/DIGITAL.GDB");
+                infoBD.ObjConeDig = null;
                 try
                 {
+                    Assert.True(CopiaDocto.conecDigit());
                     using (new Dialogos())
                         infoBD.criTblAutom(new SYRELINClassBD[] { new CopiaDocto() });
-                    Assert.True(CopiaDocto.conecDigit());
                     // the file a user attaches stands in for the scanner's
                     string pdf = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "rg_" + Guid.NewGuid().ToString("N") + ".pdf");
                     System.IO.File.WriteAllBytes(pdf, System.Text.Encoding.ASCII.GetBytes("%PDF-1.4 documento"));
