@@ -213,7 +213,7 @@ namespace Folha.Tests
         /// Processes a payroll as frmFolha's Processar button does (the payroll chosen in the list, the
         /// filter answered with "all"); returns the messages. Call it outside a Dialogos.
         /// </summary>
-        public static string Processa(int chavFolha)
+        public static string Processa(int chavFolha, Action<Form> preenche = null)
         {
             using (frmFolha frm = AbreFolha(chavFolha))
                 return Responde(() =>
@@ -227,7 +227,7 @@ namespace Folha.Tests
                         Application.DoEvents();
                         System.Threading.Thread.Sleep(20);
                     }
-                });
+                }, true, preenche);
         }
     }
 }

@@ -75,6 +75,29 @@ namespace Folha.Tests
         }
 
         [Fact]
+        public void Processamento_SemFaixasDeINSSAvisaEListaCadaMatriculaComErro()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                BaseComFolha.Abre();
+                utils.execParam("delete from INSS where LIMIT_INSS > @p0", -1);
+                int fol = BaseComFolha.NovaFolha(new DateTime(2014, 3, 31), "1");
+                string lista = "";
+                string msgs = BaseComFolha.Processa(fol, f =>
+                {
+                    if (f.Name == "frmExbRelFunc")
+                        foreach (DataGridViewRow r in ((frmDialogo)f).panel1.Controls.OfType<DataGridView>().First().Rows)
+                            lista += r.Cells["MATRICULA"].Value + ";";
+                });
+                Assert.Contains("A tabela de INSS está vazia!!!", msgs);
+                Assert.Contains("Houve matrícula(s) com erro no processamento", msgs);
+                Assert.Contains("1001;", lista);
+                Assert.Contains("1002;", lista);
+                Assert.Equal(0, evento(fol, "1002", 8));
+            }
+        }
+
+        [Fact]
         public void NovaFolha_SoDeCompetenciaLiberadaPelaLicenca()
         {
             lock (BaseFirebird.Trava)
