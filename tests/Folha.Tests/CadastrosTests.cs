@@ -87,6 +87,10 @@ namespace Folha.Tests
             frmPrincipal.BloqAltUs = false;
             if (infoBD.frmPrin == null)
                 infoBD.frmPrin = new frmPrincipal();
+            // the main window's lookup caches (CARGO... read by Cargo.getCargo), left by an earlier test's payroll
+            // processing on another base, would hide the cargo made here ("Registro não Encontrado", 'Cargo' sem valor)
+            infoBD.frmPrin.DSMemor2 = null;
+            infoBD.frmPrin.RPMSimpDS = null;
             frmPrincipal.carrDadInsti("");
             if (Empresa.Cnpj == null)
                 Empresa.Cnpj = Empresa.CnpjPrinc = "";
