@@ -97,18 +97,19 @@ namespace ServWeb
         #endregion
 
         #region payslip portal
-        /// <summary>The employees' data the portal checks at login (<cnpj>\FOLHAWEB.mdb, table SERVIDOR), replaced by the zipped table.</summary>
+        /// <summary>The employees' auxiliary cadastre the portal checks at login (<cnpj>\FOLHAWEB.mdb, table AUXCADASTRO, read back by frmListWebMsg.compDadServ), replaced by the zipped table.</summary>
         public byte[] ajusAuxCadast(byte[] id, byte[] dados, string cnpj)
         {
             string bd = BaseWeb.BaseAcess(cnpj + "\\FOLHAWEB.mdb");
             int qtd = 0;
             foreach (DataRow r in BaseWeb.Tabela(BaseWeb.UnzipB(dados)).Rows)
             {
-                object[] v = new object[] { r["CPF_SERVI"].ToString(), r["DTNAS_SERVI"].ToString(), r["NOMES_SERVI"].ToString(),
+                // the birth date as the portal's login asks it (dd/MM/yyyy), whatever this server's culture
+                object[] v = new object[] { r["CPF_SERVI"].ToString(), r["DTNAS_SERVI"] is DateTime ? ((DateTime)r["DTNAS_SERVI"]).ToString("dd/MM/yyyy") : r["DTNAS_SERVI"].ToString(), r["NOMES_SERVI"].ToString(),
                     r["MAE_SERVI"].ToString(), r["EMAIL_SERVI"].ToString(), r["SITUA_SERVI"].ToString(), r["CODIG_VINCU"].ToString() };
-                if (BaseWeb.Executa(bd, "update SERVIDOR set DTNAS_SERVI = @p1, NOMES_SERVI = @p2, MAE_SERVI = @p3, EMAIL_SERVI = @p4, " +
+                if (BaseWeb.Executa(bd, "update AUXCADASTRO set DTNAS_SERVI = @p1, NOMES_SERVI = @p2, MAE_SERVI = @p3, EMAIL_SERVI = @p4, " +
                         "SITUA_SERVI = @p5, CODIG_VINCU = @p6 where CPF_SERVI = @p0", v) == 0)
-                    BaseWeb.Executa(bd, "insert into SERVIDOR (CPF_SERVI, DTNAS_SERVI, NOMES_SERVI, MAE_SERVI, EMAIL_SERVI, SITUA_SERVI, CODIG_VINCU) " +
+                    BaseWeb.Executa(bd, "insert into AUXCADASTRO (CPF_SERVI, DTNAS_SERVI, NOMES_SERVI, MAE_SERVI, EMAIL_SERVI, SITUA_SERVI, CODIG_VINCU) " +
                         "values (@p0, @p1, @p2, @p3, @p4, @p5, @p6)", v);
                 qtd++;
             }

@@ -18,7 +18,6 @@ namespace Folha.Tests
         {
             Empresa.CnpjPrinc = "";
             BaseComFolha.Abre();
-            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-BR");
             frmPrincipal.BloqAltUs = false;
         }
 
@@ -82,31 +81,31 @@ namespace Folha.Tests
         {
             private readonly Timer timer = new Timer { Interval = 100 };
             public string Mensagens = "";
+            /// <summary>Message boxes answered Yes (a question the step asks) instead of OK.</summary>
+            public bool Sim;
 
             public Responde(Func<Form, bool> resposta)
             {
+                // each window once; the timer goes on while one is answered, so a window its answer opens is answered too
+                var vistos = new System.Collections.Generic.HashSet<Form>();
                 timer.Tick += (s, e) =>
                 {
-                    foreach (Form f in Application.OpenForms)
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                     {
-                        if (!f.Modal || !f.Visible) continue;
-                        timer.Stop();
-                        try
+                        if (!f.Modal || !f.Visible || vistos.Contains(f)) continue;
+                        vistos.Add(f);
+                        System.Reflection.FieldInfo texto = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                        if (texto != null)
+                            Mensagens += texto.GetValue(f) + "\n";
+                        if (texto != null || !resposta(f))
                         {
-                            System.Reflection.FieldInfo texto = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-                            if (texto != null)
-                                Mensagens += texto.GetValue(f) + "\n";
-                            if (texto != null || !resposta(f))
-                            {
-                                // the dialog's own Ok button first (its handler takes the choices), then closed with OK
-                                Control[] ok = f.Controls.Find("btnOk", true);
-                                if (texto == null && !(f is frmVisReport) && ok.Length > 0 && ok[0].Visible && ok[0].Enabled)
-                                    ((Button)ok[0]).PerformClick();
-                                if (!f.IsDisposed)
-                                    f.DialogResult = DialogResult.OK;
-                            }
+                            // the dialog's own Ok button first (its handler takes the choices; a preview's prints), then closed with OK
+                            Control[] ok = f.Controls.Find("btnOk", true);
+                            if (texto == null && !(f is frmVisReport) && ok.Length > 0 && ok[0].Visible && ok[0].Enabled)
+                                ((Button)ok[0]).PerformClick();
+                            if (!f.IsDisposed)
+                                f.DialogResult = texto != null && Sim ? DialogResult.Yes : DialogResult.OK;
                         }
-                        finally { timer.Start(); }
                         break;
                     }
                 };
@@ -392,6 +391,9 @@ namespace Folha.Tests
                     if (Directory.Exists(dirFtp))
                         Directory.Delete(dirFtp, true);
                     File.Delete(cfg);
+                    // the other tests' institution (this one had the card agreement's)
+                    Empresa.CnpjPrinc = "";
+                    Empresa.TemConvWC = false;
                     infoBD.Conn.Close();
                 }
             }
@@ -561,6 +563,225 @@ namespace Folha.Tests
                     Assert.True(fl.All(l => l.Length == 200));
                 }
                 finally { infoBD.Conn.Close(); }
+            }
+        }
+
+        [Fact]
+        public void PortalTransparencia_RelacaoEmPdfCsvEnviadaAoServidorNoMySQLEExcluida()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                conecta();
+                string cfg = config();
+                string dir = Path.Combine(Path.GetTempPath(), "portal_" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(dir);
+                try
+                {
+                    // Relatórios > Portal da Transparência > Ajustar o nome: the name the portal shows
+                    using (new Responde(f => { if (f is frmInputBox) controle<Control>(f, "edtText").Text = "MUNICIPIO DE EXEMPLO - PORTAL"; return false; }))
+                        Dialogos.Chama(infoBD.frmPrin, "menAjustFantPort_Click", null, EventArgs.Empty);
+                    Assert.Equal("MUNICIPIO DE EXEMPLO - PORTAL", utils.getCfgExtra("PorTrans_Fant", -1, ""));
+
+                    // ... > Relação: the PDF (first option), then the .csv (third option), of 04/2014 with every event
+                    foreach (string opc in new[] { "rbOpcao_1", "rbOpcao_3" })
+                        using (new Responde(f =>
+                        {
+                            if (f is frmOpcoes3) ((RadioButton)controle<Control>(f, opc)).Checked = true;
+                            if (f is frmOpcoes) ((RadioButton)controle<Control>(f, "rbOpcao_2")).Checked = true;
+                            if (f is frmInputBox) controle<Control>(f, "edtText").Text = "04/2014";
+                            return arquivo(f, Path.Combine(dir, opc == "rbOpcao_1" ? "relacaoPortal.pdf" : "relacao.pdf"));
+                        }))
+                            Dialogos.Chama(infoBD.frmPrin, "menRelPortal_Click", null, EventArgs.Empty);
+                    string pdf = textoPdf(Path.Combine(dir, "relacaoPortal.pdf"));
+                    Assert.Contains("MUNICIPIO DE EXEMPLO - PORTAL", pdf);
+                    Assert.Contains("***.444.777-**", pdf);
+                    string[] csv = File.ReadAllLines(Path.Combine(dir, "relacao.csv"), System.Text.Encoding.Default);
+                    Assert.Equal("JOSE CARLOS LIMA;***.444.777-**;AGENTE ADMINISTRATIVO;SECRETARIA DE ADMINISTRACAO;3.000,00;396,17;2.603,83", csv[2]);
+
+                    // with the online payslip portal (TEM_PS) the files go to the server, in 2014\04
+                    utils.setCfgExtra("TEM_PS", -1, "1");
+                    using (var r = new Responde(f => { if (f is frmInputBox) controle<Control>(f, "edtText").Text = "04/2014"; return false; }))
+                    {
+                        Dialogos.Chama(infoBD.frmPrin, "menRelPortal_Click", null, EventArgs.Empty);
+                        Assert.Contains("enviados ao servidor", r.Mensagens);
+                    }
+                    string msg = "";
+                    Assert.True(new auxFolWeb().buscArqByte("porttransp.csv", "2014\\04", dir, false, ref msg), msg);
+                    Assert.Equal(csv, File.ReadAllLines(Path.Combine(dir, "porttransp.csv"), System.Text.Encoding.Default));
+
+                    // an institution whose portal reads MySQL: the month's rows in table contracheque, then removed
+                    utils.execParam("update INSTITUICAO set CNPJ_INSTI = '22938658000181'");
+                    Empresa.CnpjPrinc = "";
+                    frmPrincipal.carrDadInsti("");
+                    utils.setCfgExtra("PorTrans_Serv", -1, "localhost");
+                    utils.setCfgExtra("PorTrans_NomBD", -1, "transparencia");
+                    utils.setCfgExtra("PorTrans_Pass", -1, "transparencia");
+                    Conexao portal = new Conexao(Conexao.Banco.MySQL, "transparencia", "localhost", "transparencia", "transparencia");
+                    using (var r = new Responde(f => { if (f is frmInputBox) controle<Control>(f, "edtText").Text = "04/2014"; return false; }))
+                    {
+                        Dialogos.Chama(infoBD.frmPrin, "menRelPortal_Click", null, EventArgs.Empty);
+                        Assert.Contains("2 registro(s) da competência 04/2014", r.Mensagens);
+                    }
+                    DataTable linhas = utils.getTblParam(portal, "select nome, liquido from contracheque where competencia = @p0 order by nome", "04/2014");
+                    Assert.Equal("JOSE CARLOS LIMA|2603.83", linhas.Rows[1][0] + "|" + ((decimal)linhas.Rows[1][1]).ToString(System.Globalization.CultureInfo.InvariantCulture));
+                    using (var r = new Responde(f => { if (f is frmInputBox) controle<Control>(f, "edtText").Text = "04/2014"; return false; }) { Sim = true })
+                    {
+                        Dialogos.Chama(infoBD.frmPrin, "popRemPorTrans_Click", null, EventArgs.Empty);
+                        Assert.Contains("excluída do Portal com sucesso", r.Mensagens);
+                    }
+                    Assert.Equal(0, utils.getTblParam(portal, "select nome from contracheque where competencia = @p0", "04/2014").Rows.Count);
+
+                    // ... > Relação em HTML: the page with the portal in an iframe
+                    using (new Responde(f => arquivo(f, Path.Combine(dir, "transparenciarh.html"))))
+                        Dialogos.Chama(infoBD.frmPrin, "PopHtmlPortTransp_Click", null, EventArgs.Empty);
+                    Assert.Contains("transparenciarh.aspx?idCNPJ=22938658000181'", File.ReadAllText(Path.Combine(dir, "transparenciarh.html")));
+                }
+                finally
+                {
+                    Empresa.CnpjPrinc = "";
+                    Empresa.TemConvWC = false;
+                    File.Delete(cfg);
+                    infoBD.Conn.Close();
+                }
+            }
+        }
+    
+        [Fact]
+        public void PortalDoServidor_CadastroAuxiliarMensagemLogotipoSenhasPorEmailERemocaoDoMes()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                conecta();
+                string cfg = config();
+                string jpg = Path.Combine(Path.GetTempPath(), "logo_" + Guid.NewGuid().ToString("N") + ".jpg");
+                Conexao web = new Conexao(Conexao.Banco.MySQL, "rpmbase04", "localhost", "folhaweb", "folhaweb");
+                try
+                {
+                    utils.setCfgExtra("TEM_PS", -1, "1");
+                    utils.execParam("update SERVIDOR set EMAIL_SERVI = @p0 where CPF_SERVI = @p1", "ana@teste.example", "52998224725");
+                    utils.execParam("update SERVIDOR set EMAIL_SERVI = @p0 where CPF_SERVI = @p1", "jose@teste.example", "11144477735");
+
+                    // Portal do servidor > Atualizar dados cadastrais, then Utilitários > Comparar dados de um servidor
+                    using (var r = new Responde(f => false))
+                    {
+                        Dialogos.Chama(infoBD.frmPrin, "atualizarDadosCadastraisDosServidoresToolStripMenuItem_Click", null, EventArgs.Empty);
+                        Servidor ana = new Servidor();
+                        ana.Matricula.Value = "1001";
+                        Assert.True(ana.setVlrObjChave());
+                        frmListWebMsg.compDadServ(ana);
+                        Assert.Contains("Cadastro auxiliar atualizado: 2 servidor(es)", r.Mensagens);
+                        Assert.Contains("Dados do Servidor WEB\nNome: ANA MARIA SOUZA\nCPF: 529.982.247-25\nEMAIL: ana@teste.example\nDt. Nasc.: 10/05/1980\nMatrícula: 1001", r.Mensagens);
+                        Assert.True(r.Mensagens.Contains("Todos os campos estão iguais"), r.Mensagens);
+                    }
+
+                    // ... > Manutenção de mensagens > Nova Mensagem: the message in the portal's MENSAGEM.mdb, listed back
+                    string titulo = "RECADASTRAMENTO " + Guid.NewGuid().ToString("N").Substring(0, 8);
+                    int listadas = -1;
+                    using (new Responde(f =>
+                    {
+                        // a button that opens a window is pressed once this answer has returned (so that window is answered too)
+                        if (f is frmListWebMsg)
+                        {
+                            f.BeginInvoke((Action)(() =>
+                            {
+                                controle<Button>(f, "btnNovMsg").PerformClick();
+                                listadas = controle<DataGridView>(f, "listWebMsg").Rows.Cast<DataGridViewRow>().Count(l => l.Cells["TITUL_MENSA"].Value.ToString() == titulo);
+                                f.DialogResult = DialogResult.OK;
+                            }));
+                            return true;
+                        }
+                        if (f is frmCadWebMsg)
+                        {
+                            controle<Control>(f, "edtTitMsg").Text = titulo;
+                            controle<Control>(f, "edtWebMsg").Text = "Compareça ao RH até 30/04.";
+                        }
+                        return false;
+                    }))
+                        Dialogos.Chama(infoBD.frmPrin, "manutençãoDeMensagensToolStripMenuItem_Click", null, EventArgs.Empty);
+                    Assert.Equal(1, listadas);
+                    DataTable msg = utils.getTblParam(new Conexao(Conexao.Banco.MySQL, "mdb_11222333000181_mensagem_mensagem", "localhost", "folhaweb", "folhaweb"),
+                        "select TEXTO_MENSA, TODOS_MENSA from WEB_MENSA where TITUL_MENSA = @p0", titulo);
+                    Assert.Equal("Compareça ao RH até 30/04.|1", msg.Rows[0][0] + "|" + msg.Rows[0][1]);
+
+                    // ... > Logotipo do contra-cheque: the JPG chosen, stored and sent to the portal's image folder
+                    new System.Drawing.Bitmap(65, 65).Save(jpg, System.Drawing.Imaging.ImageFormat.Jpeg);
+                    string servidor = "/var/lib/folhaweb/arquivos/Web/wc/img/brasaoCtChq11222333000181.jpg";
+                    File.Delete(servidor);
+                    using (var r = new Responde(f =>
+                    {
+                        if (f is frmLogoCtChqPort)
+                        {
+                            f.BeginInvoke((Action)(() =>
+                            {
+                                controle<Button>(f, "btnSalvLogo").PerformClick();
+                                controle<Button>(f, "btnOk").PerformClick();
+                                f.DialogResult = DialogResult.OK;
+                            }));
+                            return true;
+                        }
+                        return arquivo(f, jpg);
+                    }))
+                    {
+                        Dialogos.Chama(infoBD.frmPrin, "popEnvLogCtChq_Click", null, EventArgs.Empty);
+                        Assert.Contains("Arquivo enviado com sucesso", r.Mensagens);
+                    }
+                    Assert.Equal(new byte[] { 0xFF, 0xD8 }, File.ReadAllBytes(servidor).Take(2));
+
+                    // Enviar senha por e-mail > Em massa (every employee with e-mail), then Manual (the password typed, for the first one listed)
+                    DateTime antes = DateTime.Now.AddSeconds(-1);
+                    using (var r = new Responde(f => false))
+                    {
+                        Dialogos.Chama(infoBD.frmPrin, "popEnvSenhMassa_Click", null, EventArgs.Empty);
+                        Assert.Contains("Senha enviada por e-mail a 2 servidor(es)", r.Mensagens);
+                    }
+                    using (var r = new Responde(f =>
+                    {
+                        if (f is frmConsulta)
+                        {
+                            Dialogos.Chama(f, "btnOk_Click", null, EventArgs.Empty);
+                            return true;
+                        }
+                        if (f is frmAltSenha)
+                        {
+                            f.BeginInvoke((Action)(() =>
+                            {
+                                controle<Control>(f, "edtSenha1").Text = "4321";
+                                controle<Control>(f, "edtSenha2").Text = "4321";
+                                controle<Button>(f, "btnOk").PerformClick();
+                                f.DialogResult = DialogResult.OK;
+                            }));
+                            return true;
+                        }
+                        return false;
+                    }))
+                    {
+                        Dialogos.Chama(infoBD.frmPrin, "popEnvSenhManual_Click", null, EventArgs.Empty);
+                        Assert.Contains("Senha enviada por e-mail a 1 servidor(es)", r.Mensagens);
+                    }
+                    string[] mails = new DirectoryInfo("/var/lib/folhaweb/emails").GetFiles("*.eml").Where(a => a.LastWriteTime >= antes)
+                        .Select(a => File.ReadAllText(a.FullName)).Where(t => t.Contains("@teste.example")).ToArray();
+                    Assert.Equal(3, mails.Length);
+                    Assert.Equal(2, mails.Count(t => t.Contains("To: jose@teste.example")));
+                    Assert.Equal(Funcao.getEncript("4321"), utils.getTblParam(new Conexao(Conexao.Banco.MySQL, "mdb_11222333000181_folhaweb", "localhost", "folhaweb", "folhaweb"),
+                        "select SENHA_SERVI from SERVIDOR where CPF_SERVI = @p0", "11144477735").Rows[0][0]);
+
+                    // ... > Remover arquivos do portal > Contra-cheques: the month's payslips leave the portal
+                    utils.getTblParam(web, "delete from dados_enviar where CNPJ_INSTI = @p0", "11222333000181");
+                    utils.getTblParam(web, "insert into dados_enviar (CNPJ_INSTI, CODIG_VINCU, CODIG_FOLHA, CPF, EXERC_FOLHA) values (@p0, '1001', 1, @p1, 2014)",
+                        "11222333000181", "52998224725");
+                    using (var r = new Responde(f => { if (f is frmInputBox) controle<Control>(f, "edtText").Text = "04/2014"; return false; }))
+                    {
+                        Dialogos.Chama(infoBD.frmPrin, "popRemCtChq_Click", null, EventArgs.Empty);
+                        Assert.Contains("Competência removida com sucesso", r.Mensagens);
+                    }
+                    Assert.Equal(0, utils.getTblParam(web, "select CPF from dados_enviar where CNPJ_INSTI = @p0", "11222333000181").Rows.Count);
+                }
+                finally
+                {
+                    File.Delete(jpg);
+                    File.Delete(cfg);
+                    infoBD.Conn.Close();
+                }
             }
         }
     }

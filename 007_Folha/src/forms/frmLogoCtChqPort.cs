@@ -59,7 +59,8 @@ namespace Folha.forms {
          string fnImg = "brasaoCtChq" + Funcao.soNumero(Empresa.CnpjPrinc) + ".jpg";
          string objPathArq = frmFolha.getPathTemp("") + "\\" + fnImg;
 
-         logoChqPort.Image.Save(objPathArq, ImageFormat.Jpeg);
+         // the image library writes the file itself (outside the runtime's path mapping): the path with this system's separator
+         logoChqPort.Image.Save(objPathArq.Replace('\\', Path.DirectorySeparatorChar), ImageFormat.Jpeg);
 
          auxFolWeb falFw = new auxFolWeb();
          falFw.UrlCtChq = auxFolWeb.getUrlServCtChq(Empresa.CnpjPrinc);
