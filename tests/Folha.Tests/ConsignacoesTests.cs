@@ -784,5 +784,87 @@ namespace Folha.Tests
                 }
             }
         }
+        [Fact]
+        public void Margem_PortalDeConsignacoes_ConveniosUsuariosEMargemDoMesEnviados()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                conecta();
+                string cfg = config();
+                Func<string, Conexao> acess = bd => new Conexao(Conexao.Banco.MySQL, "mdb_11222333000181_" + bd, "localhost", "folhaweb", "folhaweb");
+                try
+                {
+                    utils.execParam("insert into CONVENIADO (CODIG_CONVE, DESCR_CONVE, TIPO_CONVE) values (7, @p0, '1')", "BANCO CONSIGNADO");
+                    utils.execParam("update SETOR set MARGE_SETOR = '1' where CODIG_SETOR = 1");
+                    utils.execParam("update TIPO_EVENTO set MARGE_EVENT = '1'");
+                    utils.setCfgExtra("PERCE_MARGCS", -1, "30");
+                    foreach (string t in new[] { "rpmconsig|INSTITUICOES", "rpmconsig|CONVENIADO", "syrelinconsig|USUAR_CONVENIO", "syrelinconsig|USUARIO" })
+                        utils.getTblParam(acess(t.Split('|')[0]), "delete from " + t.Split('|')[1]);
+
+                    // Margem consignável > Sincronizar convênios: the institution and its agreements in RPMConsig.mdb
+                    using (new Responde(f => false))
+                        Dialogos.Chama(infoBD.frmPrin, "menConvMargem_Click", null, EventArgs.Empty);
+                    Assert.Equal("11222333000181", utils.getTblParam(acess("rpmconsig"), "select CNPJ_INSTI from INSTITUICOES").Rows[0][0]);
+                    Assert.Equal("BANCO CONSIGNADO", utils.getTblParam(acess("rpmconsig"), "select DESCR_CONVE from CONVENIADO where CODIG_CONVE = 7").Rows[0][0]);
+
+                    // ... > Usuários: a new user of the financial institution, given the agreement
+                    using (new Responde(f =>
+                    {
+                        if (f is frmListUserSYRELINConsig)
+                        {
+                            f.BeginInvoke((Action)(() =>
+                            {
+                                controle<Button>(f, "btnNovUsuar").PerformClick();
+                                DataGridView conv = controle<DataGridView>(f, "listConvUser");
+                                conv.Rows[0].Cells["OPC"].Value = true;
+                                Dialogos.Chama(f, "btnSincConv_Click", null, EventArgs.Empty);
+                                f.DialogResult = DialogResult.OK;
+                            }));
+                            return true;
+                        }
+                        if (f is frmCadUserSYRELINConsig)
+                        {
+                            controle<Control>(f, "edtDescInstFinan").Text = "BANCO CONSIGNADO";
+                            controle<Control>(f, "edtDescUsuar").Text = "MARIA GERENTE";
+                            controle<Control>(f, "edtLogin").Text = "maria";
+                            controle<Control>(f, "edtSenha1").Text = "abc123";
+                            controle<Control>(f, "edtSenha2").Text = "abc123";
+                        }
+                        return false;
+                    }))
+                        Dialogos.Chama(infoBD.frmPrin, "menUserMargem_Click", null, EventArgs.Empty);
+                    DataTable us = utils.getTblParam(acess("syrelinconsig"), "select U.LOGIN_USUAR, UC.CODIG_CONVE from USUARIO U join USUAR_CONVENIO UC on UC.CODIG_USUAR = U.CODIG_USUAR");
+                    Assert.Equal("maria|7", us.Rows[0][0] + "|" + us.Rows[0][1]);
+
+                    // ... > Margem mensal: the month's margins in margem.mdb, sent to the institution's folder 2014\04
+                    infoBD.gravAtual(new byte[0], "Auxiliar.mdb", "", "0", true);
+                    string enviado = "/var/lib/folhaweb/arquivos/Dados/CtChq/11222333000181/2014/04/margem.mdb";
+                    File.Delete(enviado);
+                    using (var r = new Responde(f =>
+                    {
+                        if (f is frmMargem)
+                        {
+                            f.BeginInvoke((Action)(() =>
+                            {
+                                Dialogos.Chama(f, "btnEfetCalc_Click", null, EventArgs.Empty);
+                                Dialogos.Chama(f, "btnOk_Click", null, EventArgs.Empty);
+                                f.DialogResult = DialogResult.OK;
+                            }));
+                            return true;
+                        }
+                        return false;
+                    }))
+                        Dialogos.Chama(infoBD.frmPrin, "menMargMensal_Click", null, EventArgs.Empty);
+                    DataTable marg = utils.getDataSetAccess(enviado, "select MATRICULA, NOME, MARGEM from MENSAL order by MATRICULA").Tables[0];
+                    Assert.Equal(2, marg.Rows.Count);
+                    Assert.Equal("1002|JOSE CARLOS LIMA", marg.Rows[1][0] + "|" + marg.Rows[1][1]);
+                }
+                finally
+                {
+                    File.Delete(cfg);
+                    infoBD.Conn.Close();
+                }
+            }
+        }
     }
 }
