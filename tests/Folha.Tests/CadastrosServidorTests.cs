@@ -410,5 +410,47 @@ namespace Folha.Tests
                 finally { infoBD.Conn.Close(); }
             }
         }
+
+        [Fact]
+        public void FotoDoServidor_ImportadaDaPastaPeloCpfGravadaEMostradaNoFinanceiro()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                BaseComFolha.Abre();
+                try
+                {
+                    // F6 > Alteração cadastral em massa > Importar fotos: the folder holds <CPF>.jpg
+                    string dir = Path.Combine(Path.GetTempPath(), "fotos_" + Guid.NewGuid().ToString("N"));
+                    Directory.CreateDirectory(dir);
+                    string jpg = Path.Combine(dir, "529.982.247-25.jpg");
+                    using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(6, 8))
+                        bmp.Save(jpg, System.Drawing.Imaging.ImageFormat.Jpeg);
+                    File.WriteAllText(Path.Combine(dir, "99999999999.jpg"), "");
+                    using (frmSalvFotoEmMassa frm = new frmSalvFotoEmMassa())
+                    {
+                        Dialogos.Chama(frm, "buscServFotos", dir, Path.GetDirectoryName(dir));
+                        DataGridView lista = (DataGridView)frm.Controls.Find("lista", true)[0];
+                        lista.DataSource = ((DataTable)frm.GetType().GetField("FTblServ", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(frm)).DefaultView.ToTable();
+                        Assert.Equal(1, lista.Rows.Count);
+                        Assert.Contains("salvar as fotos", BaseComFolha.Responde(() => Dialogos.Chama(frm, "btnOk_Click", null, EventArgs.Empty)));
+                    }
+                    DataTable foto = utils.getTblParam("select FOTO_FOTO from FOTO where CPF_FOTO = @p0", "52998224725");
+                    Assert.Equal(File.ReadAllBytes(jpg), (byte[])foto.Rows[0][0]);
+                    Directory.Delete(dir, true);
+
+                    // the employee loaded again: Funções extras > Financeiro anual, tab Foto
+                    ServiVincul sv = new ServiVincul();
+                    sv.CodVincul.Value = BaseComFolha.Matric[0];
+                    sv.setVlrObjChave();
+                    using (frmFinanceiro fin = new frmFinanceiro(sv, "ANA MARIA SOUZA", 2, ""))
+                    {
+                        Dialogos.Chama(fin, "frmFinanceiro_Shown", null, EventArgs.Empty);
+                        PictureBox pic = (PictureBox)fin.Controls.Find("picFoto", true)[0];
+                        Assert.Equal(new System.Drawing.Size(6, 8), pic.Image.Size);
+                    }
+                }
+                finally { infoBD.Conn.Close(); }
+            }
+        }
     }
 }
