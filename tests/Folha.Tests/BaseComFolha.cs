@@ -48,6 +48,9 @@ namespace Folha.Tests
             BaseFirebird.Conecta(path);
             infoBD.ObjConexao.NivUsuar = 6;
             if (infoBD.frmPrin == null) infoBD.frmPrin = new frmPrincipal();
+            // the main window's lookup caches start empty after a login (an earlier processing filled them from another base)
+            infoBD.frmPrin.DSMemor2 = null;
+            infoBD.frmPrin.RPMSimpDS = null;
             // the filter FrmPrincipalShown makes
             if (infoBD.frmPrin.AuxFiltAvanc == null) infoBD.frmPrin.AuxFiltAvanc = new auxFiltAvanc();
             frmPrincipal.carrDadInsti("");
@@ -213,7 +216,7 @@ namespace Folha.Tests
         /// Processes a payroll as frmFolha's Processar button does (the payroll chosen in the list, the
         /// filter answered with "all"); returns the messages. Call it outside a Dialogos.
         /// </summary>
-        public static string Processa(int chavFolha, Action<Form> preenche = null)
+        public static string Processa(int chavFolha, Action<Form> preenche = null, bool sim = true)
         {
             using (frmFolha frm = AbreFolha(chavFolha))
                 return Responde(() =>
@@ -227,7 +230,7 @@ namespace Folha.Tests
                         Application.DoEvents();
                         System.Threading.Thread.Sleep(20);
                     }
-                }, true, preenche);
+                }, sim, preenche);
         }
     }
 }

@@ -34,7 +34,8 @@ namespace Folha.Tests
             fx.Matricula.Value = "1002"; fx.CodEvent.Value = "300"; fx.Qtde.Value = "1"; fx.Valor.Value = "250,00"; fx.Ativo.Value = "1";
             fx.AddNorm.Value = "1"; fx.AddFer.Value = "2"; fx.AddResc.Value = "2"; fx.AddDec.Value = "2";
             fx.inserir();
-            BaseComFolha.Processa(BaseComFolha.ChavFolha);
+            // the bonds processed before are processed again ("deixá-las fora desse novo processamento?" No)
+            BaseComFolha.Processa(BaseComFolha.ChavFolha, null, false);
         }
 
         /// <summary>The settings file the program keeps beside its exe (read by the reports), for the length of a test.</summary>
