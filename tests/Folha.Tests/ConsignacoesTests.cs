@@ -867,5 +867,46 @@ namespace Folha.Tests
                 }
             }
         }
+
+        [Fact]
+        public void Margem_ContratosDosConvenios_DescontoDaFolhaListadoESincronizadoComAWeb()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                conecta();
+                string cfg = config();
+                Conexao web = new Conexao(Conexao.Banco.MySQL, "mdb_11222333000181_syrelinconsig", "localhost", "folhaweb", "folhaweb");
+                try
+                {
+                    emprestimo();
+                    utils.execParam("insert into CONVENIADO (CODIG_CONVE, DESCR_CONVE, TIPO_CONVE, CODIG_EVENT) values (8, @p0, '1', 300)", "BANPARA");
+                    utils.execParam("update EVEN_FIXO set COMP1_EVENT = '042014', COMP2_EVENT = '032015' where CODIG_EVENT = 300");
+                    utils.getTblParam(web, "delete from CONTRATOS");
+                    // Margem consignável > Contratos dos convênios: the loan of 04/2014 is missing on the web, Sincronizar sends it
+                    using (var r = new Responde(f => false))
+                    using (frmMargContr frm = new frmMargContr())
+                    {
+                        frm.Show();
+                        Application.DoEvents();
+                        Assert.Equal("04/2014", controle<Control>(frm, "edtCompet").Text);
+                        Dialogos.Chama(frm, "btnListar_Click", null, EventArgs.Empty);
+                        DataGridView lista = controle<DataGridView>(frm, "listDetalhes");
+                        Assert.Equal(1, lista.Rows.Count);
+                        Assert.Equal("BANPARA|JOSE CARLOS LIMA|250", lista.Rows[0].Cells["CONVENIADO"].Value + "|" + lista.Rows[0].Cells["NOME"].Value + "|" + lista.Rows[0].Cells["VALOR"].Value);
+                        Assert.Contains("faltando sincronizar: 1", r.Mensagens);
+                        Dialogos.Chama(frm, "btnOk_Click", null, EventArgs.Empty);
+                        Dialogos.Chama(frm, "btnListar_Click", null, EventArgs.Empty);
+                        Assert.False(controle<Button>(frm, "btnOk").Enabled);
+                    }
+                    DataTable ct = utils.getTblParam(web, "select CODIG_CONVE, CPF_CONSIG, VALOR_PARCE, COMPE_INICI, COMPE_FINAL from CONTRATOS");
+                    Assert.Equal("8|11144477735|250|201404|201503", string.Join("|", ct.Rows[0].ItemArray.Select(o => o is double ? ((double)o).ToString() : o.ToString())));
+                }
+                finally
+                {
+                    File.Delete(cfg);
+                    infoBD.Conn.Close();
+                }
+            }
+        }
     }
 }
