@@ -270,6 +270,15 @@ namespace Folha.Tests
             }
         }
 
+        /// <summary>Runs posted work on the thread that made it, through a control of that thread.</summary>
+        private sealed class ContextoDaThread : System.Threading.SynchronizationContext
+        {
+            private readonly Control ctl = new Control();
+            public ContextoDaThread() { ctl.CreateControl(); }
+            public override void Post(System.Threading.SendOrPostCallback d, object state) { ctl.BeginInvoke(d, new object[] { state }); }
+            public override void Send(System.Threading.SendOrPostCallback d, object state) { ctl.Invoke(d, new object[] { state }); }
+        }
+
         [Fact]
         public void VersaoNova_BaixadaParaOTemp()
         {
@@ -288,11 +297,11 @@ namespace Folha.Tests
 
                     string destino = arquivo(frmFolha.getPathTemp("") + "\\AtualFolha.exe");
                     File.Delete(destino);
-                    // the download's continuations go to the thread pool: Mono posts a WinForms context's work to the
-                    // thread that first made a control in this process, another test's thread here
+                    // the download's progress and end come back to this thread, as to the program's window thread (Mono's
+                    // WinForms context posts to the thread that first made a control in this process, another test's here)
                     System.Threading.SynchronizationContext antes = System.Threading.SynchronizationContext.Current;
                     WindowsFormsSynchronizationContext.AutoInstall = false;
-                    System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+                    System.Threading.SynchronizationContext.SetSynchronizationContext(new ContextoDaThread());
                     try
                     {
                         using (new Usuario())
