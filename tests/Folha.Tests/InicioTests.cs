@@ -30,6 +30,8 @@ namespace Folha.Tests
                     "</userBanco><passBanco>" + Funcao.getEncript("masterkey") + "</passBanco></config></configura>");
                 try
                 {
+                    // a new base, as the program holds it at its start (another test's start-up path may have cleared it)
+                    frmPrincipal.EhBDNew = true;
                     Assert.True((bool)Dialogos.Chama(typeof(frmPrincipal), "conecBD", true, false, true));
                     Assert.False(infoBD.tblExisteBD("SERVIDOR"));
 
