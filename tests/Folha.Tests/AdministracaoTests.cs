@@ -9,6 +9,7 @@ using FirebirdSql.Data.Services;
 using Folha.classes;
 using Folha.forms;
 using Xunit;
+using static Folha.Tests.Uteis;
 
 namespace Folha.Tests
 {
@@ -71,12 +72,6 @@ namespace Folha.Tests
             Empresa.CnpjPrinc = null;
             frmPrincipal.carrDadInsti("", null);
             infoBD.frmPrin = frmAdm = new frmPrincipal();
-        }
-
-        private static string valor(string sql)
-        {
-            DataSet ds = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
-            return ds.Tables[0].Rows.Count == 0 ? null : ds.Tables[0].Rows[0][0].ToString().Trim();
         }
 
         /// <summary>Answers each modal window as Dialogos does (OK, texts recorded), after handing it to acao

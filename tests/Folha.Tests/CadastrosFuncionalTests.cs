@@ -7,6 +7,7 @@ using Componentes.SYRELIN.Bases;
 using Folha.classes;
 using Folha.forms;
 using Xunit;
+using static Folha.Tests.Uteis;
 
 namespace Folha.Tests
 {
@@ -49,21 +50,6 @@ namespace Folha.Tests
                 Application.DoEvents();
             }
             return msgs;
-        }
-
-        private static void texto(Control frm, string nome, string v)
-        {
-            Control c = frm.Controls.Find(nome, true)[0];
-            c.Focus();
-            c.Text = v;
-        }
-
-        /// <summary>Salvar of a register form clicked with the focus on it, as a user clicks it.</summary>
-        private static void salvar(Form frm)
-        {
-            frmCadastro cad = (frmCadastro)frm;
-            cad.btnSalvar.Focus();
-            cad.BtnSalvarClick(cad.btnSalvar, EventArgs.Empty);
         }
 
         private static string valor(string sql, params object[] p)

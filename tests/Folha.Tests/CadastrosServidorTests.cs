@@ -6,6 +6,7 @@ using Componentes.SYRELIN.Bases;
 using Folha.classes;
 using Folha.forms;
 using Xunit;
+using static Folha.Tests.Uteis;
 
 namespace Folha.Tests
 {
@@ -13,30 +14,11 @@ namespace Folha.Tests
     /// event types, the family allowance, minimum wage and IPM tables, their export/import, payees.</summary>
     public class CadastrosServidorTests
     {
-        private static string valor(string sql)
-        {
-            DataSet ds = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
-            return ds.Tables[0].Rows.Count == 0 ? null : ds.Tables[0].Rows[0][0].ToString().Trim();
-        }
-
         private static T abre<T>(T frm) where T : Form
         {
             frm.Show();
             Application.DoEvents();
             return frm;
-        }
-
-        private static void texto(Form frm, string nome, string v)
-        {
-            Control c = frm.Controls.Find(nome, true)[0];
-            c.Focus();
-            c.Text = v;
-        }
-
-        private static void salvar(frmCadastro frm)
-        {
-            frm.btnSalvar.Focus();
-            frm.BtnSalvarClick(frm.btnSalvar, EventArgs.Empty);
         }
 
         /// <summary>In the search window (frmConsulta): all rows listed, the one whose column col holds val picked, Ok.</summary>

@@ -5,6 +5,7 @@ using Componentes.SYRELIN.Bases;
 using Folha.classes;
 using Folha.forms;
 using Xunit;
+using static Folha.Tests.Uteis;
 
 namespace Folha.Tests
 {
@@ -96,12 +97,6 @@ namespace Folha.Tests
                 Empresa.Cnpj = Empresa.CnpjPrinc = "";
         }
 
-        private static string valor(string sql)
-        {
-            System.Data.DataSet ds = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
-            return ds.Tables[0].Rows.Count == 0 ? null : ds.Tables[0].Rows[0][0].ToString().Trim();
-        }
-
         /// <summary>Novo, the description and what preenche fills, Salvar; the key saved.</summary>
         private static string cadastra(frmCadastro frm, string descr, Action<frmCadastro> preenche = null)
         {
@@ -116,20 +111,6 @@ namespace Folha.Tests
                 salvar(frm);
                 return frm.Objeto.Campos[0].Value.ToString();
             }
-        }
-
-        private static void texto(Form frm, string nome, string v)
-        {
-            Control c = frm.Controls.Find(nome, true)[0];
-            c.Focus();
-            c.Text = v;
-        }
-
-        /// <summary>Salvar clicked as a user clicks it: the focus is on the Salvar button.</summary>
-        private static void salvar(frmCadastro frm)
-        {
-            frm.btnSalvar.Focus();
-            frm.BtnSalvarClick(frm.btnSalvar, EventArgs.Empty);
         }
 
         [Fact]

@@ -7,6 +7,7 @@ using Componentes.SYRELIN.Bases;
 using Folha.classes;
 using Folha.forms;
 using Xunit;
+using static Folha.Tests.Uteis;
 
 namespace Folha.Tests
 {
@@ -45,34 +46,6 @@ namespace Folha.Tests
             string xml = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "configura.xml"));
             File.WriteAllText(cfg, xml.Replace("</config>", "<TpImpres>1</TpImpres>" + extras + "</config>"));
             return cfg;
-        }
-
-        private static string textoPdf(string pdf)
-        {
-            System.Diagnostics.Process p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "-layout \"" + pdf + "\" -")
-                { RedirectStandardOutput = true, UseShellExecute = false });
-            string txt = p.StandardOutput.ReadToEnd();
-            p.WaitForExit();
-            return txt;
-        }
-
-        private static string valor(string sql)
-        {
-            System.Data.DataSet ds = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
-            return ds.Tables[0].Rows.Count == 0 ? null : ds.Tables[0].Rows[0][0].ToString().Trim();
-        }
-
-        private static void texto(Form frm, string nome, string v)
-        {
-            Control c = frm.Controls.Find(nome, true)[0];
-            c.Focus();
-            c.Text = v;
-        }
-
-        private static void salvar(frmCadastro frm)
-        {
-            frm.btnSalvar.Focus();
-            frm.BtnSalvarClick(frm.btnSalvar, EventArgs.Empty);
         }
 
 
@@ -270,7 +243,7 @@ namespace Folha.Tests
                     File.Delete(pdf);
                     using (var r = new Responde(f => arquivo(f, pdf) || periodoAbril(f, ref relat)))
                         Dialogos.Chama(infoBD.frmPrin, "menDiarPortal_Click", null, EventArgs.Empty);
-                    Assert.Contains("JOSE CARLOS LIMA", textoPdf(pdf));
+                    Assert.Contains("JOSE CARLOS LIMA", pdfTexto(pdf));
                 }
                 finally
                 {
@@ -593,7 +566,7 @@ namespace Folha.Tests
                             return arquivo(f, Path.Combine(dir, opc == "rbOpcao_1" ? "relacaoPortal.pdf" : "relacao.pdf"));
                         }))
                             Dialogos.Chama(infoBD.frmPrin, "menRelPortal_Click", null, EventArgs.Empty);
-                    string pdf = textoPdf(Path.Combine(dir, "relacaoPortal.pdf"));
+                    string pdf = pdfTexto(Path.Combine(dir, "relacaoPortal.pdf"));
                     Assert.Contains("MUNICIPIO DE EXEMPLO - PORTAL", pdf);
                     Assert.Contains("***.444.777-**", pdf);
                     string[] csv = File.ReadAllLines(Path.Combine(dir, "relacao.csv"), System.Text.Encoding.Default);

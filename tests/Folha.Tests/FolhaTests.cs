@@ -8,6 +8,7 @@ using Componentes.SYRELIN.Bases;
 using Folha.classes;
 using Folha.forms;
 using Xunit;
+using static Folha.Tests.Uteis;
 
 namespace Folha.Tests
 {
@@ -32,14 +33,6 @@ namespace Folha.Tests
             DataTable t = tbl("select sum(case when TP.TIPO_TIPEV = 'V' then IT.VALOR_EVENT else -IT.VALOR_EVENT end) from ITENS_RESUMO IT join RESUMO_FOLHA RF on IT.CODIG_RESUM = RF.CODIG_RESUM " +
                 "join TIPO_EVENTO TP on IT.CODIG_EVENT = TP.CODIG_TIPEV where RF.CODIG_FOLHA = @p0 and RF.CODIG_VINCU = @p1", chavFolha, matric);
             return comum.Funcoes.StrToCurrDef(t.Rows[0][0].ToString(), 0);
-        }
-
-        private static string pdfTexto(string pdf)
-        {
-            Process p = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
-            string texto = p.StandardOutput.ReadToEnd();
-            p.WaitForExit();
-            return texto;
         }
 
         private static void clica(Form frm, string handler, bool sim = true, Action<Form> preenche = null)

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using Componentes.SYRELIN.Bases;
 using Folha.classes;
 using Xunit;
+using static Folha.Tests.Uteis;
 
 namespace Folha.Tests
 {
@@ -155,16 +156,6 @@ namespace Folha.Tests
             for (int i = 0; i < campos.Length; i += 2)
                 obj.fieldByName((string)campos[i]).Value = campos[i + 1];
             Assert.True(obj.inserir());
-        }
-
-        private static string pdfTexto(string arq)
-        {
-            using (Process p = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + arq + "\" -") { RedirectStandardOutput = true, UseShellExecute = false }))
-            {
-                string txt = p.StandardOutput.ReadToEnd();
-                p.WaitForExit();
-                return txt;
-            }
         }
 
         /// <summary>The cells of a spreadsheet written by ModelPers.getExcelTbl, separated by "|".</summary>

@@ -9,6 +9,7 @@ using Componentes.SYRELIN.Bases;
 using Folha.classes;
 using Folha.forms;
 using Xunit;
+using static Folha.Tests.Uteis;
 
 namespace Folha.Tests
 {
@@ -68,12 +69,6 @@ namespace Folha.Tests
                 if (c.ColumnName.StartsWith("url_"))
                     utils.setVlrConfig(Application.StartupPath, c.ColumnName, cfg.Tables[0].Rows[0][c].ToString(), false);
             return infoBD.frmPrin;
-        }
-
-        private static string valor(string sql)
-        {
-            DataSet ds = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
-            return ds.Tables[0].Rows.Count == 0 ? null : ds.Tables[0].Rows[0][0].ToString().Trim();
         }
 
         private static void menu(object alvo, string handler)

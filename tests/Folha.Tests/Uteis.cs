@@ -1,0 +1,47 @@
+using System;
+using System.Data;
+using System.Diagnostics;
+using System.Windows.Forms;
+using Folha.classes;
+using Folha.forms;
+
+namespace Folha.Tests
+{
+    /// <summary>Helpers the test classes share: a value read from the base, a field typed, Salvar clicked, a PDF's text.</summary>
+    public static class Uteis
+    {
+        /// <summary>The first column of the first row (trimmed) on infoBD's connection, or null.</summary>
+        public static string valor(string sql)
+        {
+            DataSet ds = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
+            return ds.Tables[0].Rows.Count == 0 ? null : ds.Tables[0].Rows[0][0].ToString().Trim();
+        }
+
+        /// <summary>A field of the form typed as a user types it: focused, then its text.</summary>
+        public static void texto(Control frm, string nome, string v)
+        {
+            Control c = frm.Controls.Find(nome, true)[0];
+            c.Focus();
+            c.Text = v;
+        }
+
+        /// <summary>Salvar of a register form clicked as a user clicks it: the focus is on the Salvar button.</summary>
+        public static void salvar(Form frm)
+        {
+            frmCadastro cad = (frmCadastro)frm;
+            cad.btnSalvar.Focus();
+            cad.BtnSalvarClick(cad.btnSalvar, EventArgs.Empty);
+        }
+
+        /// <summary>The text of a PDF as pdftotext reads it, in its layout.</summary>
+        public static string pdfTexto(string pdf)
+        {
+            using (Process p = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false }))
+            {
+                string txt = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                return txt;
+            }
+        }
+    }
+}
