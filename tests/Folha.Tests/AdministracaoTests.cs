@@ -143,7 +143,7 @@ namespace Folha.Tests
 
         private static string pasta()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "adm_" + Guid.NewGuid().ToString("N"));
+            string dir = BaseFirebird.Temporario("adm_");
             Directory.CreateDirectory(dir);
             return dir;
         }
@@ -237,8 +237,8 @@ namespace Folha.Tests
             {
                 conecta();
                 // a second base: a copy of the first, of another institution
-                string base2 = Path.Combine(Path.GetTempPath(), "folha_" + Guid.NewGuid().ToString("N") + ".fdb");
-                string fbk = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".fbk");
+                string base2 = BaseFirebird.NomeBase();
+                string fbk = BaseFirebird.Temporario("", ".fbk");
                 string cs = "User=SYSDBA;Password=masterkey;DataSource=localhost;Port=3050;Database=";
                 FbBackup bkp = new FbBackup(cs + baseAdm) { Verbose = true };
                 bkp.BackupFiles.Add(new FbBackupFile(fbk));
@@ -662,7 +662,7 @@ namespace Folha.Tests
             {
                 conecta();
                 // the older system's base as its tables stand (secretariats in EMPRESA, one link per SERVIDOR row)
-                string antiga = Path.Combine(Path.GetTempPath(), "delphi_" + Guid.NewGuid().ToString("N") + ".gdb");
+                string antiga = BaseFirebird.NomeBase();
                 string cs = "User=SYSDBA;Password=masterkey;DataSource=localhost;Port=3050;Database=" + antiga;
                 FbConnection.CreateDatabase(cs, 4096, true, true);
                 using (FbConnection c = new FbConnection(cs))

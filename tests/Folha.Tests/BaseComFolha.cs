@@ -33,7 +33,7 @@ namespace Folha.Tests
             // the Brazilian culture on each test's thread (dates, amounts), as the program runs with it
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-BR");
             if (pronta == null) pronta = monta();
-            string path = Path.Combine(Path.GetTempPath(), "folha_" + Guid.NewGuid().ToString("N") + ".fdb");
+            string path = BaseFirebird.NomeBase();
             File.Copy(pronta, path);
             conecta(path);
             return path;
@@ -68,7 +68,6 @@ namespace Folha.Tests
             string path = BaseFirebird.NovaBase();
             string tblInic = Path.Combine(Application.StartupPath, "TblIniciais.xml");
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TblIniciais.xml"), tblInic, true);
-            Directory.CreateDirectory(Path.Combine(Application.StartupPath, "modelosHtml"));
             BaseFirebird.Conecta(path);
             using (new Dialogos())
             {

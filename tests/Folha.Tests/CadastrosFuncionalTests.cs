@@ -319,7 +319,7 @@ namespace Folha.Tests
                     using (new Dialogos())
                         infoBD.criTblAutom(new SYRELINClassBD[] { new CopiaDocto() });
                     // the file a user attaches stands in for the scanner's
-                    string pdf = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "rg_" + Guid.NewGuid().ToString("N") + ".pdf");
+                    string pdf = BaseFirebird.Temporario("rg_", ".pdf");
                     System.IO.File.WriteAllBytes(pdf, System.Text.Encoding.ASCII.GetBytes("%PDF-1.4 documento"));
                     utils.setVlrConfig(Application.StartupPath, "PATH_SCANTO", "", false);
                     Action<Form> anexa = f => { texto(f, "edtArquivo", pdf); clica(f, "btnSalvDirect_Click"); };

@@ -260,7 +260,7 @@ namespace Folha.Tests
                     DataTable tbl = new DataTable();
                     tbl.Columns.Add("CODIG_EVENT"); tbl.Columns.Add("CAMPO_TABEL"); tbl.Columns.Add("BLOQU_DEMAI"); tbl.Columns.Add("ADICI_FIXO");
                     tbl.Rows.Add(cod, "CODIG_CARGO", "2", "1");
-                    string arq = Path.Combine(Path.GetTempPath(), "evtconf_" + Guid.NewGuid().ToString("N") + ".xls");
+                    string arq = BaseFirebird.Temporario("evtconf_", ".xls");
                     ModelPers.getExcelTbl(tbl, arq, true, "", true, null);
                     msgs = BaseComFolha.Responde(() => frmAssEvtConf.gravECdeTbl(ModelPers.getTblExcel(arq)));
                     File.Delete(arq);
@@ -357,7 +357,7 @@ namespace Folha.Tests
                 dr["NOVA_MATRICULA"] = "3002"; dr["CPF"] = cpfNovo; dr["NOME"] = "PEDRO ALVES";
                 dr["SEXO"] = "1"; dr["NASCIMENTO_DATA"] = "10/05/1990"; dr["MAE"] = "MARIA ALVES";
             }
-            string arq = Path.Combine(Path.GetTempPath(), "readm_" + Guid.NewGuid().ToString("N") + ".xls");
+            string arq = BaseFirebird.Temporario("readm_", ".xls");
             ModelPers.getExcelTbl(tbl, arq, true, "", true, null);
             return arq;
         }
@@ -402,7 +402,7 @@ namespace Folha.Tests
                 try
                 {
                     // F6 > Alteração cadastral em massa > Importar fotos: the folder holds <CPF>.jpg
-                    string dir = Path.Combine(Path.GetTempPath(), "fotos_" + Guid.NewGuid().ToString("N"));
+                    string dir = BaseFirebird.Temporario("fotos_");
                     Directory.CreateDirectory(dir);
                     string jpg = Path.Combine(dir, "529.982.247-25.jpg");
                     using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(6, 8))

@@ -79,11 +79,6 @@ namespace Folha.Tests
             }
             else
                 BaseFirebird.Conecta(baseCad);
-            // the eSocial tables Folha ships beside its exe (municipalities, states, countries)
-            string esoc = Path.Combine(Application.StartupPath, "Dados", "ESocial");
-            Directory.CreateDirectory(esoc);
-            foreach (string arq in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Dados", "ESocial")))
-                File.Copy(arq, Path.Combine(esoc, Path.GetFileName(arq)), true);
             infoBD.ObjConexao.NivUsuar = 6;
             frmPrincipal.BloqAltUs = false;
             if (infoBD.frmPrin == null)

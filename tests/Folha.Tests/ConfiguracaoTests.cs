@@ -66,8 +66,8 @@ namespace Folha.Tests
             lock (BaseFirebird.Trava)
             {
                 BaseComFolha.Abre();
-                string dir = Path.Combine(Path.GetTempPath(), "fotos_" + Guid.NewGuid().ToString("N"));
-                string jpg = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".jpg");
+                string dir = BaseFirebird.Temporario("fotos_");
+                string jpg = BaseFirebird.Temporario("", ".jpg");
                 using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(8, 10))
                     bmp.Save(jpg, System.Drawing.Imaging.ImageFormat.Jpeg);
                 frmFinanceiro.deArqParaFoto(jpg, "529.982.247-25");
@@ -98,7 +98,7 @@ namespace Folha.Tests
                 insti.Telefone.Value = fone;
                 insti.alterar();
 
-                string dir = Path.Combine(Path.GetTempPath(), "log_" + Guid.NewGuid().ToString("N")), atual = Environment.CurrentDirectory;
+                string dir = BaseFirebird.Temporario("log_"), atual = Environment.CurrentDirectory;
                 Directory.CreateDirectory(dir);
                 Environment.CurrentDirectory = dir;
                 string msgs;

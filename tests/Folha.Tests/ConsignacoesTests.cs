@@ -49,6 +49,15 @@ namespace Folha.Tests
         }
 
 
+        /// <summary>The institution's portal bases on the web base (mdb_<cnpj>_*), which the web stand-in makes on their first use:
+        /// dropped before and after a test of the portals, so each starts as on a new machine and leaves none behind.</summary>
+        private static void apagaBasesPortal()
+        {
+            Conexao web = new Conexao(Conexao.Banco.MySQL, "brarebex3", "localhost", "folhaweb", "folhaweb");
+            foreach (DataRow bd in utils.getTblParam(web, "select SCHEMA_NAME from information_schema.SCHEMATA where SCHEMA_NAME like @p0", "mdb\\_11222333000181\\_%").Rows)
+                utils.getTblParam(web, "drop database `" + bd[0] + "`");
+        }
+
         /// <summary>Answers the modal windows a step opens: resposta gets each one first (true: handled),
         /// the others with their Ok button; the texts of message boxes are recorded.</summary>
         private sealed class Responde : IDisposable
@@ -239,7 +248,7 @@ namespace Folha.Tests
                     Assert.Contains("360,00", relat);
 
                     // Relatórios > Diárias para o portal: the period's portarias in relacaoDiariasPortal.pdf
-                    string pdf = Path.Combine(Path.GetTempPath(), "relacaoDiariasPortal.pdf");
+                    string pdf = BaseFirebird.Feito(Path.Combine(Path.GetTempPath(), "relacaoDiariasPortal.pdf"));
                     File.Delete(pdf);
                     using (var r = new Responde(f => arquivo(f, pdf) || periodoAbril(f, ref relat)))
                         Dialogos.Chama(infoBD.frmPrin, "menDiarPortal_Click", null, EventArgs.Empty);
@@ -263,7 +272,7 @@ namespace Folha.Tests
                 {
                     utils.execParam("insert into PORTARIA (CODIG_PORTA, EXERC_PORTA, CODIG_VINCU, DESTI_PORTA) values (90, '2013', '1002', 'ANTIGA')");
                     // the travel app's export: a DataSet written with an unquoted declaration
-                    string xml = Path.Combine(Path.GetTempPath(), "diarias.xml");
+                    string xml = BaseFirebird.Feito(Path.Combine(Path.GetTempPath(), "diarias.xml"));
                     File.WriteAllText(xml, "<?xml version=1.0 standalone=yes?>\n<NewDataSet>" +
                         "<Table><IDENT_FOLHA>1</IDENT_FOLHA><EXERC_PORTA>2013</EXERC_PORTA><NRPOR_PORTA>7</NRPOR_PORTA><DOCUM_FAVOR>111.444.777-35</DOCUM_FAVOR>" +
                         "<DATAS_PORTA>2013-05-02T00:00:00</DATAS_PORTA><VALOR_PORTA>150</VALOR_PORTA><QUANT_PORTA>2</QUANT_PORTA><DESTI_PORTA>SANTARÉM</DESTI_PORTA>" +
@@ -467,7 +476,7 @@ namespace Folha.Tests
                         salvar(frm);
                         Assert.Equal("1002|2014|1", valor("select CODIG_VINCU || '|' || EXERC_CARTA || '|' || TIPO_CARTA from CARTA_CONS"));
                         Dialogos.Chama(frm, "btnImprimir_Click", null, EventArgs.Empty);
-                        string carta = File.ReadAllText(Path.Combine(Path.GetTempPath(), "CartaConsig_" + valor("select CHAVE_CARTA from CARTA_CONS") + "_2014.html"));
+                        string carta = File.ReadAllText(BaseFirebird.Feito(Path.Combine(Path.GetTempPath(), "CartaConsig_" + valor("select CHAVE_CARTA from CARTA_CONS") + "_2014.html")));
                         Assert.Contains("JOSE CARLOS LIMA", carta);
                         Assert.Contains("R$ " + margem, carta);
                     }
@@ -488,7 +497,7 @@ namespace Folha.Tests
                     // the Banpará account of the managing unit (órgão 4321) and the Banpará registration = the bond's
                     utils.execParam("insert into CONTA_UG (CODIG_CONTA, CODIG_UNGES, CODIG_BANCO, AGENC_CONTA, CONTA_CONTA, ORGAO_CONTA) values (2, 1, 37, '0015', '123456', '4321')");
                     utils.setCfgExtra("MATR_037", -1, "1");
-                    string dir = Path.Combine(Path.GetTempPath(), "banpara_" + Guid.NewGuid().ToString("N"));
+                    string dir = BaseFirebird.Temporario("banpara_");
                     Directory.CreateDirectory(dir);
 
                     // Convênios > Margem Banpará > Arquivo cadastro/margem: CadastroMargem.txt and MargemConsig.txt
@@ -547,7 +556,7 @@ namespace Folha.Tests
             {
                 conecta();
                 string cfg = config();
-                string dir = Path.Combine(Path.GetTempPath(), "portal_" + Guid.NewGuid().ToString("N"));
+                string dir = BaseFirebird.Temporario("portal_");
                 Directory.CreateDirectory(dir);
                 try
                 {
@@ -627,10 +636,11 @@ namespace Folha.Tests
             {
                 conecta();
                 string cfg = config();
-                string jpg = Path.Combine(Path.GetTempPath(), "logo_" + Guid.NewGuid().ToString("N") + ".jpg");
+                string jpg = BaseFirebird.Temporario("logo_", ".jpg");
                 Conexao web = new Conexao(Conexao.Banco.MySQL, "rpmbase04", "localhost", "folhaweb", "folhaweb");
                 try
                 {
+                    apagaBasesPortal();
                     utils.setCfgExtra("TEM_PS", -1, "1");
                     utils.execParam("update SERVIDOR set EMAIL_SERVI = @p0 where CPF_SERVI = @p1", "ana@teste.example", "52998224725");
                     utils.execParam("update SERVIDOR set EMAIL_SERVI = @p0 where CPF_SERVI = @p1", "jose@teste.example", "11144477735");
@@ -752,6 +762,7 @@ namespace Folha.Tests
                 }
                 finally
                 {
+                    apagaBasesPortal();
                     File.Delete(jpg);
                     File.Delete(cfg);
                     infoBD.Conn.Close();
@@ -772,8 +783,7 @@ namespace Folha.Tests
                     utils.execParam("update SETOR set MARGE_SETOR = '1' where CODIG_SETOR = 1");
                     utils.execParam("update TIPO_EVENTO set MARGE_EVENT = '1'");
                     utils.setCfgExtra("PERCE_MARGCS", -1, "30");
-                    foreach (string t in new[] { "rpmconsig|INSTITUICOES", "rpmconsig|CONVENIADO", "syrelinconsig|USUAR_CONVENIO", "syrelinconsig|USUARIO" })
-                        utils.getTblParam(acess(t.Split('|')[0]), "delete from " + t.Split('|')[1]);
+                    apagaBasesPortal();
 
                     // Margem consignável > Sincronizar convênios: the institution and its agreements in RPMConsig.mdb
                     using (new Responde(f => false))
@@ -835,6 +845,7 @@ namespace Folha.Tests
                 }
                 finally
                 {
+                    apagaBasesPortal();
                     File.Delete(cfg);
                     infoBD.Conn.Close();
                 }
@@ -854,7 +865,7 @@ namespace Folha.Tests
                     emprestimo();
                     utils.execParam("insert into CONVENIADO (CODIG_CONVE, DESCR_CONVE, TIPO_CONVE, CODIG_EVENT) values (8, @p0, '1', 300)", "BANPARA");
                     utils.execParam("update EVEN_FIXO set COMP1_EVENT = '042014', COMP2_EVENT = '032015' where CODIG_EVENT = 300");
-                    utils.getTblParam(web, "delete from CONTRATOS");
+                    apagaBasesPortal();
                     // Margem consignável > Contratos dos convênios: the loan of 04/2014 is missing on the web, Sincronizar sends it
                     using (var r = new Responde(f => false))
                     using (frmMargContr frm = new frmMargContr())
@@ -876,6 +887,7 @@ namespace Folha.Tests
                 }
                 finally
                 {
+                    apagaBasesPortal();
                     File.Delete(cfg);
                     infoBD.Conn.Close();
                 }

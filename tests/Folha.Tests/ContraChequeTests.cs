@@ -25,7 +25,7 @@ namespace Folha.Tests
 
             comum.CtChqPDF ctChq = new comum.CtChqPDF(dados, itens, "1", "00000000000100");
             ctChq.DuasVias = false;
-            string pdf = Path.Combine(Path.GetTempPath(), "CtChq_" + System.Guid.NewGuid().ToString("N") + ".pdf");
+            string pdf = BaseFirebird.Temporario("CtChq_", ".pdf");
             ctChq.getCtChqPDF(1).Save(pdf);
 
             Process p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });

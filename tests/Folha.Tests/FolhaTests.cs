@@ -323,7 +323,7 @@ namespace Folha.Tests
                 Rescisao rs = new Rescisao();
                 rs.Chave.Value = resc.Rows[0][0].ToString();
                 rs.setVlrObjChave();
-                string pdf = Path.Combine(Path.GetTempPath(), "Rescisao_1002.pdf");
+                string pdf = BaseFirebird.Feito(Path.Combine(Path.GetTempPath(), "Rescisao_1002.pdf"));
                 File.Delete(pdf);
                 BaseComFolha.Responde(() => frmRescisao.impRescisao(rs));
                 string texto = pdfTexto(pdf);
@@ -475,7 +475,7 @@ namespace Folha.Tests
                     Assert.Equal(1000, evento(fol, "REC0001", 1));
                     Assert.Equal(110, evento(fol, "REC0001", 8));
 
-                    string pdf = Path.Combine(Path.GetTempPath(), "Recibos.pdf");
+                    string pdf = BaseFirebird.Feito(Path.Combine(Path.GetTempPath(), "Recibos.pdf"));
                     File.Delete(pdf);
                     clica(frm, "btnImprimir_Click");
                     string texto = pdfTexto(pdf);

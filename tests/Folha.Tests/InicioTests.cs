@@ -24,7 +24,6 @@ namespace Folha.Tests
                 string cfg = Path.Combine(Application.StartupPath, "configura.xml");
                 string tblInic = Path.Combine(Application.StartupPath, "TblIniciais.xml");
                 File.Copy(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "TblIniciais.xml"), tblInic, true);
-                Directory.CreateDirectory(Path.Combine(Application.StartupPath, "modelosHtml"));
                 File.WriteAllText(cfg, "<configura><config><Banco>FIREBIRD</Banco><MULTI_BANCO>N</MULTI_BANCO><TpServidor>0</TpServidor>" +
                     "<namBanco>FOLHA</namBanco><pathBanco>" + path + "</pathBanco><userBanco>" + Funcao.getEncript("SYSDBA") +
                     "</userBanco><passBanco>" + Funcao.getEncript("masterkey") + "</passBanco></config></configura>");

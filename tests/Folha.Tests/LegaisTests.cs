@@ -41,7 +41,7 @@ namespace Folha.Tests
                 {
                     new ExecBanco(infoBD.ObjConexao, ref infoBD.Conn).alterBD("update SERVIDOR set PASEP_SERVI = null where CODIG_SERVI = 2");
                     convenio("1", "123456", "1234", "", "");
-                    string arq = Path.Combine(Path.GetTempPath(), "PASEP_" + Guid.NewGuid().ToString("N") + ".txt");
+                    string arq = BaseFirebird.Temporario("PASEP_", ".txt");
                     using (Atendente r = new Atendente())
                     using (frmPasepRemes frm = new frmPasepRemes())
                     {
@@ -60,7 +60,7 @@ namespace Folha.Tests
                     Assert.StartsWith("99", linhas[2]);
 
                     // the bank's return: the header FPSFP057, each person record followed by its PASEP ("25")
-                    string ret = Path.Combine(Path.GetTempPath(), "RETPASEP_" + Guid.NewGuid().ToString("N") + ".txt");
+                    string ret = BaseFirebird.Temporario("RETPASEP_", ".txt");
                     File.WriteAllLines(ret, new[] { "01FPSFP057" + linhas[0].Substring(10), linhas[1],
                         "25" + new string(' ', 76) + "17033259504" + new string(' ', 61), linhas[2] });
                     using (new Atendente())
@@ -91,7 +91,7 @@ namespace Folha.Tests
                 try
                 {
                     convenio("2", "12", "1234", "99999", "123456789");
-                    string arq = Path.Combine(Path.GetTempPath(), "CTABB_" + Guid.NewGuid().ToString("N") + ".txt");
+                    string arq = BaseFirebird.Temporario("CTABB_", ".txt");
                     using (Atendente r = new Atendente())
                     using (frmCtaBBRemes frm = new frmCtaBBRemes())
                     {
@@ -107,7 +107,7 @@ namespace Folha.Tests
                     Assert.Equal("MCIF460", linhas[0].Substring(13, 7));
 
                     // the bank's return MCIF470: the first opened (account at 113-124, code 000), the second refused (003)
-                    string ret = Path.Combine(Path.GetTempPath(), "RETCTA_" + Guid.NewGuid().ToString("N") + ".txt");
+                    string ret = BaseFirebird.Temporario("RETCTA_", ".txt");
                     string aberta = linhas[1].Substring(0, 112) + "000000123456" + "000" + linhas[1].Substring(127);
                     string recusa = linhas[2].Substring(0, 124) + "003" + linhas[2].Substring(127);
                     File.WriteAllLines(ret, new[] { linhas[0].Replace("MCIF460", "MCIF470"), aberta, recusa, linhas[3] });
@@ -140,7 +140,7 @@ namespace Folha.Tests
                 LegaisDados.Abre();
                 try
                 {
-                    string csvEsc = Path.Combine(Path.GetTempPath(), "escolas_" + Guid.NewGuid().ToString("N") + ".csv");
+                    string csvEsc = BaseFirebird.Temporario("escolas_", ".csv");
                     File.WriteAllText(csvEsc, "CODIGO;DESCRICAO\n15012345;ESCOLA MUNICIPAL TESTE\n");
                     using (Atendente r = new Atendente { Arquivo = csvEsc })
                         EscSiope.importEscolas();
@@ -148,7 +148,7 @@ namespace Folha.Tests
                     // the section linked to the school, as the SIOPE list of sections saves it
                     new ExecBanco(infoBD.ObjConexao, ref infoBD.Conn).alterBD("update SECAO set SIOPE_SECAO = 15012345");
 
-                    string arq = Path.Combine(Path.GetTempPath(), "SIOPEMunicipal_" + Guid.NewGuid().ToString("N") + ".csv");
+                    string arq = BaseFirebird.Temporario("SIOPEMunicipal_", ".csv");
                     using (Atendente r = new Atendente("13") { Compet = "04/2014", Arquivo = arq })
                         EscSiope.geraArqCSV();
                     string[] linhas = File.ReadAllLines(arq);
@@ -175,7 +175,7 @@ namespace Folha.Tests
                 {
                     // the code's C:\Manad: under MONO_IOMAP the files land in C:/Manad of the working folder, made once (README)
                     Directory.CreateDirectory("C:/Manad");
-                    string arq = Path.Combine(Path.GetTempPath(), "ManadFolha_" + Guid.NewGuid().ToString("N") + ".txt");
+                    string arq = BaseFirebird.Temporario("ManadFolha_", ".txt");
                     using (Atendente r = new Atendente("remover") { Compet = "04/2014", Arquivo = arq })
                     using (frmManad frm = new frmManad())
                         frm.geraManad(false);
@@ -207,7 +207,7 @@ namespace Folha.Tests
                     ExecBanco exec = new ExecBanco(infoBD.ObjConexao, ref infoBD.Conn);
                     // the second worker admitted in the competence: SEFIP takes his address (record 14)
                     exec.alterBD("update SERVI_VINCU set DTADM_SERVI = '2014-04-01' where CODIG_VINCU = '" + LegaisDados.Matric[1] + "'");
-                    string arq = Path.Combine(Path.GetTempPath(), "SEFIP_" + Guid.NewGuid().ToString("N") + ".RE");
+                    string arq = BaseFirebird.Temporario("SEFIP_", ".RE");
                     using (Atendente r = new Atendente { Arquivo = arq })
                     using (frmGfip frm = new frmGfip())
                     {
@@ -308,7 +308,7 @@ namespace Folha.Tests
                 LegaisDados.Abre();
                 try
                 {
-                    string arq = Path.Combine(Path.GetTempPath(), "RAIS_" + Guid.NewGuid().ToString("N") + ".txt");
+                    string arq = BaseFirebird.Temporario("RAIS_", ".txt");
                     using (Atendente r = new Atendente())
                     using (frmRais frm = new frmRais(false))
                     {
@@ -348,7 +348,7 @@ namespace Folha.Tests
                 LegaisDados.Abre();
                 try
                 {
-                    string arq = Path.Combine(Path.GetTempPath(), "DIRF_" + Guid.NewGuid().ToString("N") + ".txt");
+                    string arq = BaseFirebird.Temporario("DIRF_", ".txt");
                     System.Data.DataTable tbl = null;
                     using (Atendente r = new Atendente { Arquivo = arq })
                     using (frmDirf frm = new frmDirf(false, ref tbl, ""))
@@ -482,7 +482,7 @@ namespace Folha.Tests
                     Assert.Equal("1", vlr("select count(*) from ATUALIZA where ARQUI_ATUAL = 'Auxiliar.mdb'"));
                     Assert.Contains("Arquivos enviados com sucesso", enviaCedulaC(planilha));
                     string msg = "";
-                    string dirWeb = Path.Combine(Path.GetTempPath(), "cedc_" + Guid.NewGuid().ToString("N"));
+                    string dirWeb = BaseFirebird.Temporario("cedc_");
                     Assert.True(new auxFolWeb().buscArqByte("CedulaC.mdb", "2014", dirWeb, false, ref msg), msg);
                     System.Data.DataTable ced = utils.getDataSetAccess(dirWeb + "\\CedulaC.mdb", "select * from CEDULAC").Tables[0];
                     Assert.Equal(new[] { "11144477735", "52998224725" }, ced.Rows.Cast<System.Data.DataRow>().Select(l => l["CPF"].ToString()).OrderBy(c => c));
@@ -518,7 +518,7 @@ namespace Folha.Tests
                 LegaisDados.Abre();
                 try
                 {
-                    string arq = Path.Combine(Path.GetTempPath(), "TCM_" + Guid.NewGuid().ToString("N") + ".txt");
+                    string arq = BaseFirebird.Temporario("TCM_", ".txt");
                     using (Atendente r = new Atendente { Compet = "04/2014", Arquivo = arq })
                     using (frmTcm frm = new frmTcm())
                     {
@@ -534,14 +534,14 @@ namespace Folha.Tests
                     Assert.StartsWith("1001;52998224725;ANA MARIA SOUZA;02/01/2013;", linhas[1]);
                     Assert.EndsWith(";1500.00;135.00;1365.00", linhas[1].Replace(",", "."));
 
-                    string res02 = Path.Combine(Path.GetTempPath(), "TCMRes02_" + Guid.NewGuid().ToString("N") + ".txt");
+                    string res02 = BaseFirebird.Temporario("TCMRes02_", ".txt");
                     using (new Atendente { Entrada = "04/2014", Arquivo = res02 })
                         frmTcm.gerTCMRes02_2015();
                     Assert.Contains(File.ReadAllLines(res02), l => l.StartsWith("1002;11144477735;JOSE CARLOS LIMA;") && l.Contains(";D;"));
 
                     // the temporary contracts' sheet: the bond type of the employees made temporary
                     new ExecBanco(infoBD.ObjConexao, ref infoBD.Conn).alterBD("update SETOR set CODIG_RPMST = 3");
-                    string xls = Path.Combine(Path.GetTempPath(), "ContratadosTCM_" + Guid.NewGuid().ToString("N") + ".xls");
+                    string xls = BaseFirebird.Temporario("ContratadosTCM_", ".xls");
                     using (Atendente r = new Atendente { Compet = "04/2014", Arquivo = xls, Entrada = "31/12/2014" })
                         new Relatorio().gerPlanContrTCM("1", true);
                     System.Data.DataTable plan = ModelPers.getTblExcel(xls);

@@ -30,7 +30,7 @@ namespace Folha.Tests
 
         private static string pasta()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "oledb_" + Guid.NewGuid().ToString("N"));
+            string dir = BaseFirebird.Temporario("oledb_");
             Directory.CreateDirectory(dir);
             return dir;
         }

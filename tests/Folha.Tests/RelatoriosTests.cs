@@ -173,7 +173,7 @@ namespace Folha.Tests
 
         private static string temp(string nome)
         {
-            return Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + "_" + nome);
+            return BaseFirebird.Temporario("", "_" + nome);
         }
 
         private static void menu(string handler)

@@ -12,7 +12,7 @@ namespace Folha.Tests
         [Fact]
         public void Main_RenamesNewFilesAndStartsFolha()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "start_" + Guid.NewGuid().ToString("N"));
+            string dir = BaseFirebird.Temporario("start_");
             Directory.CreateDirectory(dir);
             // the new Folha.exe only leaves a mark in its folder, so the test sees that start.exe ran it
             var res = new CSharpCodeProvider().CompileAssemblyFromSource(

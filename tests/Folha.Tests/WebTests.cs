@@ -234,7 +234,7 @@ namespace Folha.Tests
                     Assert.Contains("RECIBO Nº 9001", texto);
 
                     // a certificate the vendor put on the server (file and row), printed from the list
-                    string pdf = Path.Combine(Path.GetTempPath(), "cnd_teste_web.pdf");
+                    string pdf = BaseFirebird.Feito(Path.Combine(Path.GetTempPath(), "cnd_teste_web.pdf"));
                     File.WriteAllText(pdf, "%PDF-1.4 certidao");
                     auxFolWeb aux = new auxFolWeb { CNPJInsti = "" };
                     string msg = ""; int st = 0;
@@ -284,7 +284,7 @@ namespace Folha.Tests
                 {
                     byte[] versao = new byte[700000];
                     new Random(8).NextBytes(versao);
-                    string origem = Path.Combine(Path.GetTempPath(), "AtualFolha_teste.exe");
+                    string origem = BaseFirebird.Feito(Path.Combine(Path.GetTempPath(), "AtualFolha_teste.exe"));
                     File.WriteAllBytes(origem, versao);
                     auxFolWeb aux = new auxFolWeb { CNPJInsti = "PATH_DIRETO" };
                     string msg = ""; int st = 0;
@@ -321,7 +321,7 @@ namespace Folha.Tests
             {
                 conecta();
                 string lista = Path.Combine(Application.StartupPath, "listBD.xml");
-                string pasta = Path.Combine(Path.GetTempPath(), "restaura_web");
+                string pasta = BaseFirebird.Feito(Path.Combine(Path.GetTempPath(), "restaura_web"));
                 try
                 {
                     // the backup the program sent to the cloud (Backup.reenvBkpNuv sends temp\<cnpj>5.FB_BKP)
