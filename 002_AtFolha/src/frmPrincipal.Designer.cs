@@ -66,7 +66,6 @@ namespace AtFolha
 			this.btnAtualiz.Size = new System.Drawing.Size(72, 23);
 			this.btnAtualiz.TabIndex = 0;
 			this.btnAtualiz.Text = "&Concluir";
-			this.btnAtualiz.AutoSize = true;
 			this.btnAtualiz.UseVisualStyleBackColor = true;
 			this.btnAtualiz.Click += new System.EventHandler(this.Button1Click);
 			// 

@@ -265,7 +265,6 @@ namespace Folha.forms {
             this.btnNotAlc.Size = new System.Drawing.Size(145, 23);
             this.btnNotAlc.TabIndex = 145;
             this.btnNotAlc.Text = "Notas alcançadas";
-            this.btnNotAlc.AutoSize = true;
             this.btnNotAlc.UseVisualStyleBackColor = true;
             this.btnNotAlc.Click += new System.EventHandler(this.btnNotAlc_Click);
             // 

@@ -297,7 +297,6 @@ namespace Folha.forms
 			this.btnAltEspec.Size = new System.Drawing.Size(159, 27);
 			this.btnAltEspec.TabIndex = 109;
 			this.btnAltEspec.Text = "Alterar Atual";
-			this.btnAltEspec.AutoSize = true;
 			this.btnAltEspec.UseVisualStyleBackColor = true;
 			this.btnAltEspec.Click += new System.EventHandler(this.BtnAltEspecClick);
 			// 
@@ -310,7 +309,6 @@ namespace Folha.forms
 			this.btnExcEsp.Size = new System.Drawing.Size(159, 27);
 			this.btnExcEsp.TabIndex = 108;
 			this.btnExcEsp.Text = "Excluir Atual";
-			this.btnExcEsp.AutoSize = true;
 			this.btnExcEsp.UseVisualStyleBackColor = true;
 			this.btnExcEsp.Click += new System.EventHandler(this.BtnExcEspClick);
 			// 
@@ -323,7 +321,6 @@ namespace Folha.forms
 			this.btnNovEspec.Size = new System.Drawing.Size(142, 27);
 			this.btnNovEspec.TabIndex = 107;
 			this.btnNovEspec.Text = "Incluir nova";
-			this.btnNovEspec.AutoSize = true;
 			this.btnNovEspec.UseVisualStyleBackColor = true;
 			this.btnNovEspec.Click += new System.EventHandler(this.BtnNovEspecClick);
 			// 

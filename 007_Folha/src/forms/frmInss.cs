@@ -106,7 +106,6 @@ namespace Folha.forms
             this.btnAlterar.Size = new System.Drawing.Size(100, 27);
             this.btnAlterar.TabIndex = 19;
             this.btnAlterar.Text = "Alterar";
-            this.btnAlterar.AutoSize = true;
             this.btnAlterar.UseVisualStyleBackColor = true;
             this.btnAlterar.Click += new System.EventHandler(this.btnAlterar_Click);
             // 
@@ -118,7 +117,6 @@ namespace Folha.forms
             this.btnExcFx.Size = new System.Drawing.Size(93, 27);
             this.btnExcFx.TabIndex = 18;
             this.btnExcFx.Text = "Excluir";
-            this.btnExcFx.AutoSize = true;
             this.btnExcFx.UseVisualStyleBackColor = true;
             this.btnExcFx.Click += new System.EventHandler(this.btnExcFx_Click);
             // 
@@ -130,7 +128,6 @@ namespace Folha.forms
             this.btnNovFx.Size = new System.Drawing.Size(102, 27);
             this.btnNovFx.TabIndex = 17;
             this.btnNovFx.Text = "Nova Faixa";
-            this.btnNovFx.AutoSize = true;
             this.btnNovFx.UseVisualStyleBackColor = true;
             this.btnNovFx.Click += new System.EventHandler(this.btnNovFx_Click);
             // 
@@ -142,7 +139,6 @@ namespace Folha.forms
             this.btnAttServWEB.Size = new System.Drawing.Size(318, 27);
             this.btnAttServWEB.TabIndex = 10;
             this.btnAttServWEB.Text = "Atualizar diretamente do Servidor WEB";
-            this.btnAttServWEB.AutoSize = true;
             this.btnAttServWEB.UseVisualStyleBackColor = true;
             this.btnAttServWEB.Click += new System.EventHandler(this.btnAttServWEB_Click);
             // 
@@ -154,7 +150,6 @@ namespace Folha.forms
             this.btnInssPatronal.Size = new System.Drawing.Size(150, 27);
             this.btnInssPatronal.TabIndex = 11;
             this.btnInssPatronal.Text = "INSS Patronal";
-            this.btnInssPatronal.AutoSize = true;
             this.btnInssPatronal.UseVisualStyleBackColor = true;
             this.btnInssPatronal.Visible = false;
             this.btnInssPatronal.Click += new System.EventHandler(this.btnInssPatronal_Click);
@@ -167,7 +162,6 @@ namespace Folha.forms
             this.btnManFAP.Size = new System.Drawing.Size(177, 27);
             this.btnManFAP.TabIndex = 16;
             this.btnManFAP.Text = "Manutenção FAP";
-            this.btnManFAP.AutoSize = true;
             this.btnManFAP.UseVisualStyleBackColor = true;
             this.btnManFAP.Click += new System.EventHandler(this.btnManFAP_Click);
             // 
@@ -179,7 +173,6 @@ namespace Folha.forms
             this.btnManRAT.Size = new System.Drawing.Size(214, 27);
             this.btnManRAT.TabIndex = 17;
             this.btnManRAT.Text = "Manutenção Alíq. RAT";
-            this.btnManRAT.AutoSize = true;
             this.btnManRAT.UseVisualStyleBackColor = true;
             this.btnManRAT.Click += new System.EventHandler(this.btnManRAT_Click);
             // 

@@ -129,7 +129,6 @@ namespace Folha.forms
 			this.btnAlterar.Size = new System.Drawing.Size(123, 34);
 			this.btnAlterar.TabIndex = 22;
 			this.btnAlterar.Text = "Alterar";
-			this.btnAlterar.AutoSize = true;
 			this.btnAlterar.UseVisualStyleBackColor = true;
 			this.btnAlterar.Click += new System.EventHandler(this.btnAlterar_Click);
 			// 
@@ -141,7 +140,6 @@ namespace Folha.forms
 			this.btnExcFx.Size = new System.Drawing.Size(113, 34);
 			this.btnExcFx.TabIndex = 21;
 			this.btnExcFx.Text = "Excluir";
-			this.btnExcFx.AutoSize = true;
 			this.btnExcFx.UseVisualStyleBackColor = true;
 			this.btnExcFx.Click += new System.EventHandler(this.btnExcFx_Click);
 			// 
@@ -153,7 +151,6 @@ namespace Folha.forms
 			this.btnNovFx.Size = new System.Drawing.Size(124, 34);
 			this.btnNovFx.TabIndex = 20;
 			this.btnNovFx.Text = "Nova Faixa";
-			this.btnNovFx.AutoSize = true;
 			this.btnNovFx.UseVisualStyleBackColor = true;
 			this.btnNovFx.Click += new System.EventHandler(this.btnNovFx_Click);
 			// 

@@ -56,8 +56,6 @@ namespace Folha.forms
         {
             base.frmListCadObj_Shown(sender, e);
             btnExames.Visible = !EhSelecao;
-            // beside Excluir as the base form's buttons are laid out once scaled
-            btnExames.Left = btnExcluir.Right + 4;
         }
 
         private void btnExames_Click(object sender, EventArgs e)

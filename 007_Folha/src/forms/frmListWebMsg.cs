@@ -443,7 +443,6 @@ namespace Folha.forms
             this.btnAltMsg.Enabled = false;
             this.btnAltMsg.Location = new System.Drawing.Point(293, 277);
             this.btnAltMsg.Name = "btnAltMsg";
-            this.btnAltMsg.AutoSize = true;
             this.btnAltMsg.Size = new System.Drawing.Size(124, 23);
             this.btnAltMsg.TabIndex = 118;
             this.btnAltMsg.TabStop = false;
@@ -454,7 +453,6 @@ namespace Folha.forms
             this.btnExcMsg.Enabled = false;
             this.btnExcMsg.Location = new System.Drawing.Point(418, 277);
             this.btnExcMsg.Name = "btnExcMsg";
-            this.btnExcMsg.AutoSize = true;
             this.btnExcMsg.Size = new System.Drawing.Size(124, 23);
             this.btnExcMsg.TabIndex = 117;
             this.btnExcMsg.TabStop = false;
@@ -465,7 +463,6 @@ namespace Folha.forms
             this.btnNovMsg.Enabled = false;
             this.btnNovMsg.Location = new System.Drawing.Point(160, 277);
             this.btnNovMsg.Name = "btnNovMsg";
-            this.btnNovMsg.AutoSize = true;
             this.btnNovMsg.Size = new System.Drawing.Size(132, 23);
             this.btnNovMsg.TabIndex = 116;
             this.btnNovMsg.TabStop = false;
@@ -486,7 +483,6 @@ namespace Folha.forms
             this.btnAddDest.Enabled = false;
             this.btnAddDest.Location = new Point(5, 4);
             this.btnAddDest.Name = "btnAddDest";
-            this.btnAddDest.AutoSize = true;
             this.btnAddDest.Size = new Size(287, 23);
             this.btnAddDest.TabIndex = 117;
             this.btnAddDest.TabStop = false;

@@ -75,7 +75,6 @@ namespace Folha.forms
             this.btnListar.Location = new System.Drawing.Point(280, 10);
             this.btnListar.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.btnListar.Name = "btnListar";
-            this.btnListar.AutoSize = true;
             this.btnListar.Size = new System.Drawing.Size(94, 27);
             this.btnListar.TabIndex = 1;
             this.btnListar.Text = "Listar";

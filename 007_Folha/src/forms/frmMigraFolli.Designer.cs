@@ -142,7 +142,6 @@ namespace Folha.forms {
             this.btnAttIPM.Margin = new System.Windows.Forms.Padding(4);
             this.btnAttIPM.Name = "btnAttIPM";
             this.btnAttIPM.Size = new System.Drawing.Size(512, 27);
-            this.btnAttIPM.AutoSize = true;
             this.btnAttIPM.TabIndex = 41;
             this.btnAttIPM.Text = "Atualização Prev. Municipal (somente após migrar o financeiro)";
             this.btnAttIPM.UseVisualStyleBackColor = true;
@@ -154,7 +153,6 @@ namespace Folha.forms {
             this.btnCorrFinan.Margin = new System.Windows.Forms.Padding(4);
             this.btnCorrFinan.Name = "btnCorrFinan";
             this.btnCorrFinan.Size = new System.Drawing.Size(136, 27);
-            this.btnCorrFinan.AutoSize = true;
             this.btnCorrFinan.TabIndex = 42;
             this.btnCorrFinan.Text = "Refazer o Financeiro (Atualização Vila Serena)";
             this.btnCorrFinan.UseVisualStyleBackColor = true;
@@ -179,7 +177,6 @@ namespace Folha.forms {
             this.btnAjusCarg.Margin = new System.Windows.Forms.Padding(4);
             this.btnAjusCarg.Name = "btnAjusCarg";
             this.btnAjusCarg.Size = new System.Drawing.Size(512, 27);
-            this.btnAjusCarg.AutoSize = true;
             this.btnAjusCarg.TabIndex = 43;
             this.btnAjusCarg.Text = "Ajustar os valores dos cargos de acordo com a última folha";
             this.btnAjusCarg.UseVisualStyleBackColor = true;
@@ -191,7 +188,6 @@ namespace Folha.forms {
             this.btnUnifCPFs.Margin = new System.Windows.Forms.Padding(4);
             this.btnUnifCPFs.Name = "btnUnifCPFs";
             this.btnUnifCPFs.Size = new System.Drawing.Size(141, 27);
-            this.btnUnifCPFs.AutoSize = true;
             this.btnUnifCPFs.TabIndex = 44;
             this.btnUnifCPFs.Text = "Unificar os CPFs repetidos nos cadastros";
             this.btnUnifCPFs.UseVisualStyleBackColor = true;
@@ -204,7 +200,6 @@ namespace Folha.forms {
             this.btnAjustCBO.Margin = new System.Windows.Forms.Padding(4);
             this.btnAjustCBO.Name = "btnAjustCBO";
             this.btnAjustCBO.Size = new System.Drawing.Size(90, 27);
-            this.btnAjustCBO.AutoSize = true;
             this.btnAjustCBO.TabIndex = 45;
             this.btnAjustCBO.Text = "Buscar os CBOs dos cargos na pasta de Instalação do Folli";
             this.btnAjustCBO.UseVisualStyleBackColor = true;
@@ -238,7 +233,6 @@ namespace Folha.forms {
             this.btnManutCliFol.Margin = new System.Windows.Forms.Padding(4);
             this.btnManutCliFol.Name = "btnManutCliFol";
             this.btnManutCliFol.Size = new System.Drawing.Size(512, 27);
-            this.btnManutCliFol.AutoSize = true;
             this.btnManutCliFol.TabIndex = 48;
             this.btnManutCliFol.Text = "Bloqueio/Desbloqueio de Órgão da Folha de Pagamento";
             this.btnManutCliFol.UseVisualStyleBackColor = true;
@@ -250,7 +244,6 @@ namespace Folha.forms {
             this.btnAddBaseRPM.Margin = new System.Windows.Forms.Padding(4);
             this.btnAddBaseRPM.Name = "btnAddBaseRPM";
             this.btnAddBaseRPM.Size = new System.Drawing.Size(512, 27);
-            this.btnAddBaseRPM.AutoSize = true;
             this.btnAddBaseRPM.TabIndex = 49;
             this.btnAddBaseRPM.Text = "Adicionar uma outra base de dados Nexo à base atual";
             this.btnAddBaseRPM.UseVisualStyleBackColor = true;
@@ -262,7 +255,6 @@ namespace Folha.forms {
             this.btnAssSecUO.Margin = new System.Windows.Forms.Padding(4);
             this.btnAssSecUO.Name = "btnAssSecUO";
             this.btnAssSecUO.Size = new System.Drawing.Size(512, 27);
-            this.btnAssSecUO.AutoSize = true;
             this.btnAssSecUO.TabIndex = 50;
             this.btnAssSecUO.Text = "Gerar Unidade Orçamentária de Setor/Departamento e o contrário";
             this.btnAssSecUO.UseVisualStyleBackColor = true;

@@ -3479,7 +3479,6 @@ namespace Folha.forms
             this.btnAlterMatric.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.btnAlterMatric.Name = "btnAlterMatric";
             this.btnAlterMatric.Size = new System.Drawing.Size(236, 27);
-            this.btnAlterMatric.AutoSize = true;
             this.btnAlterMatric.TabIndex = 30;
             this.btnAlterMatric.Text = "Alterar matrículas De_Para";
             this.btnAlterMatric.UseVisualStyleBackColor = true;
@@ -3506,7 +3505,6 @@ namespace Folha.forms
             this.btnAjusSitFuncGrauda.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.btnAjusSitFuncGrauda.Name = "btnAjusSitFuncGrauda";
             this.btnAjusSitFuncGrauda.Size = new System.Drawing.Size(400, 27);
-            this.btnAjusSitFuncGrauda.AutoSize = true;
             this.btnAjusSitFuncGrauda.TabIndex = 28;
             this.btnAjusSitFuncGrauda.Text = "Reordenar os códigos de Vínculos empregatícios";
             this.btnAjusSitFuncGrauda.UseVisualStyleBackColor = true;
@@ -3518,7 +3516,6 @@ namespace Folha.forms
             this.btnAjustDtDemiss.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.btnAjustDtDemiss.Name = "btnAjustDtDemiss";
             this.btnAjustDtDemiss.Size = new System.Drawing.Size(236, 27);
-            this.btnAjustDtDemiss.AutoSize = true;
             this.btnAjustDtDemiss.TabIndex = 27;
             this.btnAjustDtDemiss.Text = "Ajustar Dt Demissão";
             this.btnAjustDtDemiss.UseVisualStyleBackColor = true;
@@ -3530,7 +3527,6 @@ namespace Folha.forms
             this.btnAjusSecaoGrauda.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.btnAjusSecaoGrauda.Name = "btnAjusSecaoGrauda";
             this.btnAjusSecaoGrauda.Size = new System.Drawing.Size(400, 27);
-            this.btnAjusSecaoGrauda.AutoSize = true;
             this.btnAjusSecaoGrauda.TabIndex = 26;
             this.btnAjusSecaoGrauda.Text = "Reordenar os códigos de Setores/Departamentos";
             this.btnAjusSecaoGrauda.UseVisualStyleBackColor = true;
@@ -3542,7 +3538,6 @@ namespace Folha.forms
             this.btnFatiarPlanilha.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.btnFatiarPlanilha.Name = "btnFatiarPlanilha";
             this.btnFatiarPlanilha.Size = new System.Drawing.Size(340, 27);
-            this.btnFatiarPlanilha.AutoSize = true;
             this.btnFatiarPlanilha.TabIndex = 25;
             this.btnFatiarPlanilha.Text = "Fatiar uma planilha por limite de registro";
             this.btnFatiarPlanilha.UseVisualStyleBackColor = true;
@@ -3584,7 +3579,6 @@ namespace Folha.forms
             this.btnResumBase.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.btnResumBase.Name = "btnResumBase";
             this.btnResumBase.Size = new System.Drawing.Size(243, 27);
-            this.btnResumBase.AutoSize = true;
             this.btnResumBase.TabIndex = 22;
             this.btnResumBase.Text = "Resumão através da base local";
             this.btnResumBase.UseVisualStyleBackColor = true;
@@ -3596,7 +3590,6 @@ namespace Folha.forms
             this.btnLocPlanilha.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.btnLocPlanilha.Name = "btnLocPlanilha";
             this.btnLocPlanilha.Size = new System.Drawing.Size(533, 27);
-            this.btnLocPlanilha.AutoSize = true;
             this.btnLocPlanilha.TabIndex = 21;
             this.btnLocPlanilha.Text = "Localizar palavra no titulo de planilhas da pasta ou registros";
             this.btnLocPlanilha.UseVisualStyleBackColor = true;
@@ -3608,7 +3601,6 @@ namespace Folha.forms
             this.btnAjustSitFunc.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.btnAjustSitFunc.Name = "btnAjustSitFunc";
             this.btnAjustSitFunc.Size = new System.Drawing.Size(533, 27);
-            this.btnAjustSitFunc.AutoSize = true;
             this.btnAjustSitFunc.TabIndex = 20;
             this.btnAjustSitFunc.Text = "Ajustar a Situação Funcional pela descrição da Un. Orçamentária";
             this.btnAjustSitFunc.UseVisualStyleBackColor = true;
@@ -3620,7 +3612,6 @@ namespace Folha.forms
             this.btnAjusUOGrauda.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.btnAjusUOGrauda.Name = "btnAjusUOGrauda";
             this.btnAjusUOGrauda.Size = new System.Drawing.Size(400, 27);
-            this.btnAjusUOGrauda.AutoSize = true;
             this.btnAjusUOGrauda.TabIndex = 19;
             this.btnAjusUOGrauda.Text = "Reordenar os códigos de Unidades Orçamentárias";
             this.btnAjusUOGrauda.UseVisualStyleBackColor = true;
@@ -3632,7 +3623,6 @@ namespace Folha.forms
             this.btnDtAdmMenorFolha.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.btnDtAdmMenorFolha.Name = "btnDtAdmMenorFolha";
             this.btnDtAdmMenorFolha.Size = new System.Drawing.Size(533, 27);
-            this.btnDtAdmMenorFolha.AutoSize = true;
             this.btnDtAdmMenorFolha.TabIndex = 18;
             this.btnDtAdmMenorFolha.Text = "Listar Matriculas com data de admissão maior que a primeira folha";
             this.btnDtAdmMenorFolha.UseVisualStyleBackColor = true;
@@ -3644,7 +3634,6 @@ namespace Folha.forms
             this.btnAjustObsAlvato.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.btnAjustObsAlvato.Name = "btnAjustObsAlvato";
             this.btnAjustObsAlvato.Size = new System.Drawing.Size(299, 27);
-            this.btnAjustObsAlvato.AutoSize = true;
             this.btnAjustObsAlvato.TabIndex = 17;
             this.btnAjustObsAlvato.Text = "Ajustar observações - Alvato";
             this.btnAjustObsAlvato.UseVisualStyleBackColor = true;
@@ -3657,7 +3646,6 @@ namespace Folha.forms
             this.btnAjusCargGraudo.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.btnAjusCargGraudo.Name = "btnAjusCargGraudo";
             this.btnAjusCargGraudo.Size = new System.Drawing.Size(504, 27);
-            this.btnAjusCargGraudo.AutoSize = true;
             this.btnAjusCargGraudo.TabIndex = 16;
             this.btnAjusCargGraudo.Text = "Ajustar os códigos de Cargos/Funções maiores que 500";
             this.btnAjusCargGraudo.UseVisualStyleBackColor = true;
@@ -3669,7 +3657,6 @@ namespace Folha.forms
             this.button1.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.button1.Name = "button1";
             this.button1.Size = new System.Drawing.Size(243, 27);
-            this.button1.AutoSize = true;
             this.button1.TabIndex = 15;
             this.button1.Text = "Resumão pelo arquivo RAIS";
             this.button1.UseVisualStyleBackColor = true;
@@ -3681,7 +3668,6 @@ namespace Folha.forms
             this.btnSubsModel.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.btnSubsModel.Name = "btnSubsModel";
             this.btnSubsModel.Size = new System.Drawing.Size(200, 27);
-            this.btnSubsModel.AutoSize = true;
             this.btnSubsModel.TabIndex = 14;
             this.btnSubsModel.Text = "Substituir modelos Html";
             this.btnSubsModel.UseVisualStyleBackColor = true;
@@ -3693,7 +3679,6 @@ namespace Folha.forms
             this.btnAjustComFol.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.btnAjustComFol.Name = "btnAjustComFol";
             this.btnAjustComFol.Size = new System.Drawing.Size(443, 27);
-            this.btnAjustComFol.AutoSize = true;
             this.btnAjustComFol.TabIndex = 13;
             this.btnAjustComFol.Text = "Ajuste de Vínculos da Folha pelo Cadastro do Vínculo";
             this.btnAjustComFol.UseVisualStyleBackColor = true;
@@ -3705,7 +3690,6 @@ namespace Folha.forms
             this.btnAjustFer.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.btnAjustFer.Name = "btnAjustFer";
             this.btnAjustFer.Size = new System.Drawing.Size(243, 27);
-            this.btnAjustFer.AutoSize = true;
             this.btnAjustFer.TabIndex = 12;
             this.btnAjustFer.Text = "Ajustar férias através do 1/3";
             this.btnAjustFer.UseVisualStyleBackColor = true;
@@ -3911,7 +3895,6 @@ namespace Folha.forms
             this.btnAbrirOutBD.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.btnAbrirOutBD.Name = "btnAbrirOutBD";
             this.btnAbrirOutBD.Size = new System.Drawing.Size(218, 27);
-            this.btnAbrirOutBD.AutoSize = true;
             this.btnAbrirOutBD.TabIndex = 2;
             this.btnAbrirOutBD.Text = "Abrir base GDB externa";
             this.btnAbrirOutBD.UseVisualStyleBackColor = true;
@@ -3941,7 +3924,6 @@ namespace Folha.forms
             this.btnAjustCta.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.btnAjustCta.Name = "btnAjustCta";
             this.btnAjustCta.Size = new System.Drawing.Size(217, 27);
-            this.btnAjustCta.AutoSize = true;
             this.btnAjustCta.TabIndex = 18;
             this.btnAjustCta.Text = "Ajustar Bco, Ag. e Contas";
             this.btnAjustCta.UseVisualStyleBackColor = true;
@@ -3953,7 +3935,6 @@ namespace Folha.forms
             this.btnAjustApel.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.btnAjustApel.Name = "btnAjustApel";
             this.btnAjustApel.Size = new System.Drawing.Size(138, 27);
-            this.btnAjustApel.AutoSize = true;
             this.btnAjustApel.TabIndex = 19;
             this.btnAjustApel.Text = "Ajustar Apelido";
             this.btnAjustApel.UseVisualStyleBackColor = true;
@@ -3976,7 +3957,6 @@ namespace Folha.forms
             this.btnMigraLog.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.btnMigraLog.Name = "btnMigraLog";
             this.btnMigraLog.Size = new System.Drawing.Size(452, 27);
-            this.btnMigraLog.AutoSize = true;
             this.btnMigraLog.TabIndex = 28;
             this.btnMigraLog.Text = "Copiar Log e Modelos Base para Base LOG.GDB";
             this.btnMigraLog.UseVisualStyleBackColor = true;
