@@ -134,6 +134,13 @@ namespace Folha.forms
             // panel2
             // 
             this.panel2.Location = new System.Drawing.Point(4, 192);
+            this.panel2.Size = new System.Drawing.Size(558, 38);
+            this.btnNovo.Location = new System.Drawing.Point(3, 5);
+            this.btnSalvar.Location = new System.Drawing.Point(94, 5);
+            this.btnCancelar.Location = new System.Drawing.Point(185, 5);
+            this.btnExcluir.Location = new System.Drawing.Point(276, 5);
+            this.btnLocalizar.Location = new System.Drawing.Point(367, 5);
+            this.btnFechar.Location = new System.Drawing.Point(458, 5);
             this.panel2.Margin = new System.Windows.Forms.Padding(7, 5, 7, 5);
             // 
             // edtDescricao

@@ -83,6 +83,12 @@ namespace Folha.forms
 			this.panel2.Location = new global::System.Drawing.Point(4, 363);
 			this.panel2.Margin = new global::System.Windows.Forms.Padding(7, 5, 7, 5);
 			this.panel2.Size = new global::System.Drawing.Size(562, 38);
+			this.btnNovo.Location = new global::System.Drawing.Point(3, 5);
+			this.btnSalvar.Location = new global::System.Drawing.Point(94, 5);
+			this.btnCancelar.Location = new global::System.Drawing.Point(185, 5);
+			this.btnExcluir.Location = new global::System.Drawing.Point(276, 5);
+			this.btnLocalizar.Location = new global::System.Drawing.Point(367, 5);
+			this.btnFechar.Location = new global::System.Drawing.Point(458, 5);
 			// 
 			// label1
 			// 

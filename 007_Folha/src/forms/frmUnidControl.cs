@@ -336,6 +336,12 @@ namespace Folha.forms
 			this.panel2.Location = new System.Drawing.Point(4, 341);
 			this.panel2.Margin = new System.Windows.Forms.Padding(7, 5, 7, 5);
 			this.panel2.Size = new System.Drawing.Size(562, 38);
+			this.btnNovo.Location = new System.Drawing.Point(3, 5);
+			this.btnSalvar.Location = new System.Drawing.Point(94, 5);
+			this.btnCancelar.Location = new System.Drawing.Point(185, 5);
+			this.btnExcluir.Location = new System.Drawing.Point(276, 5);
+			this.btnLocalizar.Location = new System.Drawing.Point(367, 5);
+			this.btnFechar.Location = new System.Drawing.Point(458, 5);
 			this.label1.Location = new System.Drawing.Point(25, 19);
 			this.label1.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
 			this.label1.Name = "label1";
