@@ -464,7 +464,7 @@ namespace Folha.forms
             // btnEstrutFec
             // 
             this.btnEstrutFec.TabIndex = 9;
-            this.btnEstrutFec.Size = new System.Drawing.Size(140, 27);
+            this.btnEstrutFec.Size = new System.Drawing.Size(160, 27);
             this.btnEstrutFec.Name = "btnEstrutFec";
             this.btnEstrutFec.Text = "Estrutura de fechamento";
             this.btnEstrutFec.UseVisualStyleBackColor = true;
@@ -509,7 +509,7 @@ namespace Folha.forms
             // btnIncWCFolResc
             // 
             this.btnIncWCFolResc.TabIndex = 14;
-            this.btnIncWCFolResc.Size = new System.Drawing.Size(140, 27);
+            this.btnIncWCFolResc.Size = new System.Drawing.Size(160, 27);
             this.btnIncWCFolResc.Name = "btnIncWCFolResc";
             this.btnIncWCFolResc.Text = "WEBCard das rescisões";
             this.btnIncWCFolResc.UseVisualStyleBackColor = true;
@@ -810,7 +810,7 @@ namespace Folha.forms
             this.pnlBtnFunc.Controls.AddRange(new System.Windows.Forms.Control[] { this.btnIncFunc, this.btnExcFunc, this.btnLocFunc, this.btnManVinc, this.btnDadCad, this.btnAtuaFunc, this.btnImpResc, this.btnVerFuncFilt, this.btnIncFcEmMassa });
             this.pnlBtnFunc.TabIndex = 8;
             this.pnlBtnFunc.Location = new System.Drawing.Point(10, 416);
-            this.pnlBtnFunc.Size = new System.Drawing.Size(470, 90);
+            this.pnlBtnFunc.Size = new System.Drawing.Size(470, 105);
             this.pnlBtnFunc.Name = "pnlBtnFunc";
             // 
             // btnIncFunc
@@ -900,6 +900,7 @@ namespace Folha.forms
             this.pnlBtnEvt.TabIndex = 9;
             this.pnlBtnEvt.Location = new System.Drawing.Point(490, 390);
             this.pnlBtnEvt.Size = new System.Drawing.Size(490, 116);
+            this.pnlBtnEvt.AutoScroll = true;
             this.pnlBtnEvt.Name = "pnlBtnEvt";
             // 
             // btnNovEvent
@@ -1197,6 +1198,7 @@ namespace Folha.forms
             // 
             this.rbExFc_Todos.TabIndex = 0;
             this.rbExFc_Todos.Location = new System.Drawing.Point(10, 20);
+            this.rbExFc_Todos.Size = new System.Drawing.Size(60, 17);
             this.rbExFc_Todos.Name = "rbExFc_Todos";
             this.rbExFc_Todos.Text = "Todos";
             this.rbExFc_Todos.AutoSize = true;
@@ -1208,6 +1210,7 @@ namespace Folha.forms
             // 
             this.rbExFc_CCta.TabIndex = 1;
             this.rbExFc_CCta.Location = new System.Drawing.Point(80, 20);
+            this.rbExFc_CCta.Size = new System.Drawing.Size(85, 17);
             this.rbExFc_CCta.Name = "rbExFc_CCta";
             this.rbExFc_CCta.Text = "Com conta";
             this.rbExFc_CCta.AutoSize = true;
