@@ -82,7 +82,7 @@ namespace Folha.forms
             this.listBDs.Name = "listBDs";
             this.listBDs.ReadOnly = true;
             this.listBDs.RowHeadersWidth = 25;
-            this.listBDs.Size = new System.Drawing.Size(972, 492);
+            this.listBDs.Size = new System.Drawing.Size(1162, 492);
             this.listBDs.TabIndex = 9;
             this.listBDs.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.listBDs_CellDoubleClick);
             this.listBDs.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.listBDs_CellEnter);
@@ -196,7 +196,7 @@ namespace Folha.forms
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(9F, 19F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(992, 558);
+            this.ClientSize = new System.Drawing.Size(1182, 558);
             this.Margin = new System.Windows.Forms.Padding(7);
             this.Name = "frmListBD";
             this.Text = "Listagem das Bases de Dados";

@@ -195,7 +195,7 @@ namespace Folha.forms
             listBDs.Columns["OBSER_DIRET"].HeaderText = "Observação";
             listBDs.Columns["OBSER_DIRET"].Width = 300;
             listBDs.Columns["CNPJ_INSTI"].HeaderText = "CNPJ do Cliente";
-            listBDs.Columns["CNPJ_INSTI"].Width = 100;
+            listBDs.Columns["CNPJ_INSTI"].Width = 120;
             listBDs.Show();
 
             // FStrRdePorta keeps the text before the first ':'. For example,
