@@ -47,6 +47,7 @@ namespace Folha.forms
             // panel2
             // 
             this.panel2.Location = new System.Drawing.Point(5, 182);
+            this.panel2.Size = new System.Drawing.Size(533, 38);
             this.panel2.Margin = new System.Windows.Forms.Padding(5);
             // 
             // panel1
