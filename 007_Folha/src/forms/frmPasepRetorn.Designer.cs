@@ -29,6 +29,7 @@ namespace Folha.forms
 			// 
 			// btnOk
 			// 
+			this.btnOk.Location = new System.Drawing.Point(335, 4);
 			this.btnOk.Text = "&Receber";
 			this.btnOk.Click += new System.EventHandler(this.BtnOkClick);
 			// 
@@ -91,7 +92,7 @@ namespace Folha.forms
 			// 
 			// btnSalvLog
 			// 
-			this.btnSalvLog.Location = new System.Drawing.Point(334, 4);
+			this.btnSalvLog.Location = new System.Drawing.Point(256, 4);
 			this.btnSalvLog.Name = "btnSalvLog";
 			this.btnSalvLog.Size = new System.Drawing.Size(76, 23);
 			this.btnSalvLog.TabIndex = 2;
