@@ -348,6 +348,7 @@ namespace Folha.forms
             // 
             this.rbArq_Txt.AutoSize = true;
             this.rbArq_Txt.Location = new System.Drawing.Point(10, 20);
+            this.rbArq_Txt.Size = new System.Drawing.Size(56, 21);
             this.rbArq_Txt.Name = "rbArq_Txt";
             this.rbArq_Txt.TabIndex = 0;
             this.rbArq_Txt.Text = "TXT";
@@ -356,6 +357,7 @@ namespace Folha.forms
             // 
             this.rbArq_Csv.AutoSize = true;
             this.rbArq_Csv.Location = new System.Drawing.Point(70, 20);
+            this.rbArq_Csv.Size = new System.Drawing.Size(56, 21);
             this.rbArq_Csv.Name = "rbArq_Csv";
             this.rbArq_Csv.TabIndex = 1;
             this.rbArq_Csv.Text = "CSV";
@@ -365,6 +367,7 @@ namespace Folha.forms
             this.rbArq_Xls.AutoSize = true;
             this.rbArq_Xls.Checked = true;
             this.rbArq_Xls.Location = new System.Drawing.Point(130, 20);
+            this.rbArq_Xls.Size = new System.Drawing.Size(64, 21);
             this.rbArq_Xls.Name = "rbArq_Xls";
             this.rbArq_Xls.TabIndex = 2;
             this.rbArq_Xls.TabStop = true;
