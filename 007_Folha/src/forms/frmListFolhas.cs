@@ -178,11 +178,19 @@ namespace Folha.forms
             // 
             // btnOk
             // 
+            this.btnOk.Location = new System.Drawing.Point(416, 6);
+            this.btnOk.Size = new System.Drawing.Size(118, 35);
             this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
+            // 
+            // btnFechar
+            // 
+            this.btnFechar.Location = new System.Drawing.Point(538, 6);
+            this.btnFechar.Size = new System.Drawing.Size(118, 35);
             // 
             // panel2
             // 
             this.panel2.Controls.Add(this.chBxTudo);
+            this.panel2.Size = new System.Drawing.Size(665, 48);
             this.panel2.Controls.SetChildIndex(this.btnOk, 0);
             this.panel2.Controls.SetChildIndex(this.btnFechar, 0);
             this.panel2.Controls.SetChildIndex(this.chBxTudo, 0);
