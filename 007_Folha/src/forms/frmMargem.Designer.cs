@@ -56,6 +56,7 @@ namespace Folha.forms
             // 
             this.btnFechar.Location = new System.Drawing.Point(887, 5);
             this.btnFechar.Margin = new System.Windows.Forms.Padding(7, 5, 7, 5);
+            this.btnFechar.Size = new System.Drawing.Size(97, 27);
             // 
             // panel2
             // 
@@ -150,7 +151,7 @@ namespace Folha.forms
             this.listDetalhes.Name = "listDetalhes";
             this.listDetalhes.ReadOnly = true;
             this.listDetalhes.RowHeadersWidth = 25;
-            this.listDetalhes.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+            this.listDetalhes.ScrollBars = System.Windows.Forms.ScrollBars.Both;
             this.listDetalhes.Size = new System.Drawing.Size(974, 482);
             this.listDetalhes.TabIndex = 98;
             // 
