@@ -60,6 +60,7 @@ namespace Folha.forms
             // 
             this.btnFechar.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.btnFechar.Location = new System.Drawing.Point(500, 4);
+            this.btnFechar.Size = new System.Drawing.Size(75, 23);
             // 
             // panel2
             // 
