@@ -652,6 +652,19 @@ namespace Folha.forms
             // 
             this.panel2.Location = new System.Drawing.Point(4, 439);
             this.panel2.Margin = new System.Windows.Forms.Padding(5);
+            this.panel2.Size = new System.Drawing.Size(559, 38);
+            this.btnNovo.Location = new System.Drawing.Point(4, 5);
+            this.btnNovo.Size = new System.Drawing.Size(93, 27);
+            this.btnSalvar.Location = new System.Drawing.Point(95, 5);
+            this.btnSalvar.Size = new System.Drawing.Size(93, 27);
+            this.btnCancelar.Location = new System.Drawing.Point(186, 5);
+            this.btnCancelar.Size = new System.Drawing.Size(93, 27);
+            this.btnExcluir.Location = new System.Drawing.Point(278, 5);
+            this.btnExcluir.Size = new System.Drawing.Size(93, 27);
+            this.btnLocalizar.Location = new System.Drawing.Point(369, 5);
+            this.btnLocalizar.Size = new System.Drawing.Size(93, 27);
+            this.btnFechar.Location = new System.Drawing.Point(460, 5);
+            this.btnFechar.Size = new System.Drawing.Size(93, 27);
             // 
             // lblCodigo
             // 
