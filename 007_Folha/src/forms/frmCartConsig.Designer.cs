@@ -70,12 +70,12 @@ namespace Folha.forms
             this.panel1.Controls.Add(this.edtCompet);
             this.panel1.Controls.Add(this.btnCalcMarg);
             this.panel1.Controls.Add(this.btnImprimir);
-            this.panel1.Size = new System.Drawing.Size(435, 242);
+            this.panel1.Size = new System.Drawing.Size(455, 242);
             // 
             // panel2
             // 
             this.panel2.Location = new System.Drawing.Point(3, 250);
-            this.panel2.Size = new System.Drawing.Size(435, 32);
+            this.panel2.Size = new System.Drawing.Size(455, 32);
             // 
             // lbl_lblCodigo
             // 
@@ -210,7 +210,7 @@ namespace Folha.forms
             // lbl_edtCompet
             // 
             this.lbl_edtCompet.AutoSize = true;
-            this.lbl_edtCompet.Location = new System.Drawing.Point(152, 152);
+            this.lbl_edtCompet.Location = new System.Drawing.Point(172, 152);
             this.lbl_edtCompet.Size = new System.Drawing.Size(80, 16);
             this.lbl_edtCompet.TabIndex = 14;
             this.lbl_edtCompet.Text = "Competência:";
@@ -218,7 +218,7 @@ namespace Folha.forms
             // 
             // edtCompet
             // 
-            this.edtCompet.Location = new System.Drawing.Point(154, 170);
+            this.edtCompet.Location = new System.Drawing.Point(174, 170);
             this.edtCompet.Mask = "00/0000";
             this.edtCompet.Size = new System.Drawing.Size(70, 23);
             this.edtCompet.TabIndex = 15;
@@ -226,7 +226,7 @@ namespace Folha.forms
             // 
             // btnCalcMarg
             // 
-            this.btnCalcMarg.Location = new System.Drawing.Point(232, 169);
+            this.btnCalcMarg.Location = new System.Drawing.Point(252, 169);
             this.btnCalcMarg.Size = new System.Drawing.Size(140, 25);
             this.btnCalcMarg.TabIndex = 16;
             this.btnCalcMarg.Text = "Calcular &margem";
@@ -248,7 +248,7 @@ namespace Folha.forms
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 16F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(442, 286);
+            this.ClientSize = new System.Drawing.Size(462, 286);
             this.Name = "frmCartConsig";
             this.Text = "Carta de consignação";
             this.Shown += new System.EventHandler(this.frmCartConsig_Shown);
