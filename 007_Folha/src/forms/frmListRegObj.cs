@@ -308,6 +308,7 @@ namespace Folha.forms
             // 
             this.btnFechar.Location = new System.Drawing.Point(622, 6);
             this.btnFechar.Margin = new System.Windows.Forms.Padding(8, 6, 8, 6);
+            this.btnFechar.Size = new System.Drawing.Size(118, 34);
             // 
             // panel2
             // 
@@ -337,7 +338,7 @@ namespace Folha.forms
             this.listRegist.Name = "listRegist";
             this.listRegist.ReadOnly = true;
             this.listRegist.RowHeadersWidth = 25;
-            this.listRegist.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+            this.listRegist.ScrollBars = System.Windows.Forms.ScrollBars.Both;
             this.listRegist.Size = new System.Drawing.Size(739, 428);
             this.listRegist.TabIndex = 116;
             this.listRegist.DoubleClick += new System.EventHandler(this.listRegist_DoubleClick);
