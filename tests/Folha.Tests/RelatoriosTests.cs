@@ -241,13 +241,23 @@ namespace Folha.Tests
         }
 
         [Fact]
-        public void AfastamentosDaCompetencia_DatasInteirasNasColunas()
+        public void AfastamentosDaCompetenciaEDoPeriodoDeInclusao_LancadoNoVinculo_DatasInteirasNasColunas()
         {
             lock (BaseFirebird.Trava)
             {
                 abre();
-                grava(new Afastamento(), "CODIG_VINCU", "1001", "INICI_MATER", new DateTime(2014, 4, 10), "FINAL_MATER", new DateTime(2014, 4, 20),
-                    "TIPOS_AFAST", 10, "DATA_APEND", new DateTime(2014, 4, 11));
+                // Afastamentos > Novo in the employee's bond: frmServi opens frmAfastamento already inserting
+                using (var r = new Respostas(typeof(global::Folha.forms.frmAfastamento), f =>
+                    { texto(f, "edtInicio", "10042014"); texto(f, "edtFim", "20042014"); texto(f, "edtCodTipo", "10"); salvar(f); }))
+                using (var frm = new global::Folha.forms.frmServi("1001", 0, "AF"))
+                {
+                    frm.Show();
+                    Application.DoEvents();
+                    // the bond the form shows (its list's row enter loads the person, whose cities come from the web)
+                    frm.Controls.Find("edtMatricula", true)[0].Text = "1001";
+                    Dialogos.Chama(frm, "BtnNovAfastClick", null, EventArgs.Empty);
+                    Assert.True(valor("select CODIG_VINCU from AFAST_MATERNIDADE") == "1001", r.Mensagens);
+                }
                 using (var u = new Usuario("04/2014"))
                 {
                     menu("AToolStripMenuItemClick");
@@ -258,6 +268,12 @@ namespace Folha.Tests
                 {
                     menu("AToolStripMenuItemClick");
                     Assert.Contains("Nenhum registro encontrado", u.Visto);
+                }
+                // lançados no período: the month of today, the date it was entered
+                using (var u = new Usuario())
+                {
+                    menu("MenAfasPerAppClick");
+                    Assert.Matches(@"1001 +ANA MARIA SOUZA +ACIDENTE DO TRA 10/04/2014 20/04/2014", u.Visto);
                 }
             }
         }

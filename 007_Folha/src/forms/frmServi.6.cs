@@ -151,6 +151,7 @@ namespace Folha.forms
             servV.CodVincul.Value = edtMatricula.Text; servV.setVlrObjChave();
             Afastamento afast = new Afastamento();
             afast.CodVincul.Value = servV.CodVincul.Value.ToString();
+            afast.Data.Value = DateTime.Now.ToString("dd/MM/yyyy");
 
             frmAfastamento frm = new frmAfastamento(servV);
             frm.Objeto = afast;
