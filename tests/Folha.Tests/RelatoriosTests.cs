@@ -398,6 +398,8 @@ namespace Folha.Tests
                 Assert.Contains("PREFEITURA MUNICIPAL DE EXEMPLO<br>CNPJ: 11.222.333/0001-81", html);
                 Assert.Contains("dependentes com direito ao sal&aacute;rio-fam&iacute;lia: <b>00</b>", html);
                 Assert.DoesNotContain("NOME_FUNCI", html);
+                // the model's lines kept apart (words at line ends were fused)
+                Assert.Matches(@"no prazo\s+de 15", html);
                 File.Delete(arquivo("salfamil.html"));
             }
         }

@@ -99,12 +99,11 @@ namespace Folha.forms
                     System.IO.StreamReader vSourceFile = new System.IO.StreamReader(vArq.FileName, Encoding.Default);
                     String vConteudo = vSourceFile.ReadLine();
 
-                    // ReadLine removes line breaks and the loop appends without adding any back,
-                    // so the file's lines are joined into one string.
+                    // ReadLine removes line breaks, so each line is appended with one.
                     while (vConteudo != null)
                     {
                         // Each append fires TextChanged and re-enables saving.
-                        edtTexto.Text += vConteudo;
+                        edtTexto.Text += vConteudo + "\r\n";
                         vConteudo = vSourceFile.ReadLine();
                     }
                     vSourceFile.Close();
