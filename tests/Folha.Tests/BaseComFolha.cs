@@ -137,7 +137,7 @@ namespace Folha.Tests
         {
             Folha fol = new Folha();
             fol.Chave.Value = infoBD.getSequencial(fol.Chave, null);
-            fol.Compet.Value = data.ToString("MMyyyy"); fol.Data.Value = data.ToString("dd/MM/yyyy"); fol.DtPgto.Value = fol.Data.Value;
+            fol.Compet.Value = data.ToString("MMyyyy"); fol.CompGFIP.Value = fol.Compet.Value; fol.Data.Value = data.ToString("dd/MM/yyyy"); fol.DtPgto.Value = fol.Data.Value;
             fol.Tipo.Value = tipo; fol.SubTipo.Value = "1"; fol.Status.Value = "1"; fol.Titulo.Value = frmCadFolha.getTitFolha(data, tipo);
             fol.EhCompl.Value = "2"; fol.FolVazia.Value = "2"; fol.AverbFol.Value = "2";
             fol.inserir();

@@ -115,7 +115,8 @@ namespace Folha.Tests
                             Assert.Contains("liberado apenas até a competência: 04/2014", dlg.Mensagens);
                     }
                 Assert.Equal(0, tbl("select * from FOLHA where MES_FOLHA = '052014'").Rows.Count);
-                Assert.Equal(1, tbl("select * from FOLHA where MES_FOLHA = '032014'").Rows.Count);
+                // its GFIP competence, by which MANAD and SEFIP pick payrolls, is the payroll's own
+                Assert.Equal(1, tbl("select * from FOLHA where MES_FOLHA = '032014' and COMPE_GFIP = '032014'").Rows.Count);
             }
         }
 

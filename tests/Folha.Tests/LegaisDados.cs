@@ -25,8 +25,8 @@ namespace Folha.Tests
                 "LOGRA_INSTI", "RUA DAS FLORES", "NUMER_INSTI", "100", "BAIRR_INSTI", "CENTRO", "CEP_INSTI", "66000000",
                 "FONE_INSTI", "9133334444", "CHFRH_INSTI", Matric[0], "ORDEN_INSTI", Matric[0], "TIPOS_GESTO", "3");
             grava(new Cargo(), "CODIG_CARGO", 1, "CBO_CARGO", 411005, "CODIG_RPMCG", 16);
-            // the payroll's GFIP and accounting competences, as frmCadFolha offers them
-            grava(new Folha(), "CODIG_FOLHA", BaseComFolha.ChavFolha, "COMPE_GFIP", BaseComFolha.Compet, "COMPE_CONTA", BaseComFolha.Compet);
+            // the payroll's accounting competence, as frmCadFolha offers it
+            grava(new Folha(), "CODIG_FOLHA", BaseComFolha.ChavFolha, "COMPE_CONTA", BaseComFolha.Compet);
             for (int i = 0; i < 2; i++)
                 grava(new Servidor(), "CODIG_SERVI", i + 1, "PASEP_SERVI", i == 0 ? "12345678900" : "10987654320", "SEXO_SERVI", i == 0 ? "2" : "1", "RACOR_SERVI", "2",
                     "CIVIL_SERVI", "1", "GRINS_SERVI", "9", "NACIO_SERVI", "10", "MAE_SERVI", "MARIA DAS DORES",

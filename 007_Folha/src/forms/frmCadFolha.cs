@@ -135,6 +135,8 @@ namespace Folha.forms
                 return;
             }
             fol.Compet.Value = cpt;
+            if (Funcao.soNumero(edtCompGFIP.Text).Equals(""))
+                edtCompGFIP.Text = edtCompet.Text;
             if (edtTitulo.Text.Trim().Equals(""))
             {
                 edtTitulo.Text = getTitFolha(Funcoes.StrToDate(edtData.Text), getTipoMarcado());
