@@ -315,6 +315,9 @@ namespace Folha.Tests
                         frm.Show();
                         Application.DoEvents();
                         ctl<TextBox>(frm, "edtAno").Text = "2014";
+                        ctl<TextBox>(frm, "edtArquivo").Text = "";
+                        Dialogos.Chama(frm, "btnOk_Click", null, EventArgs.Empty);
+                        Assert.Contains("Informe o arquivo da RAIS!", r.Mensagens);
                         ctl<TextBox>(frm, "edtArquivo").Text = arq;
                         Dialogos.Chama(frm, "btnOk_Click", null, EventArgs.Empty);
                         Assert.Contains("2 vínculo(s)", r.Mensagens);

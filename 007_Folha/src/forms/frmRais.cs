@@ -152,6 +152,12 @@ namespace Folha.forms
                 edtAno.Focus();
                 return;
             }
+            if (edtArquivo.Text.Trim().Equals(""))
+            {
+                Funcao.msgErroSimpl("Informe o arquivo da RAIS!");
+                edtArquivo.Focus();
+                return;
+            }
             utils.inicParada("Aguarde, montando a RAIS...");
             int qt = gerRais(ano, edtArquivo.Text);
             utils.finalParada();
