@@ -41,6 +41,7 @@ namespace Folha.Tests
                 {
                     new ExecBanco(infoBD.ObjConexao, ref infoBD.Conn).alterBD("update SERVIDOR set PASEP_SERVI = null where CODIG_SERVI = 2");
                     convenio("1", "123456", "1234", "", "");
+                    utils.execParam("update CONV_BB set REMES_CONVE = @p0 where TIPO_CONVE = '1'", 1);
                     string arq = Path.Combine(Path.GetTempPath(), "PASEP_" + Guid.NewGuid().ToString("N") + ".txt");
                     using (Atendente r = new Atendente())
                     using (frmPasepRemes frm = new frmPasepRemes())
@@ -55,6 +56,7 @@ namespace Folha.Tests
                     Assert.Equal(3, linhas.Length);
                     Assert.All(linhas, l => Assert.Equal(150, l.Length));
                     Assert.Equal("01FPSFP056", linhas[0].Substring(0, 10));
+                    Assert.Equal("000001", linhas[0].Substring(40, 6));
                     Assert.Equal("20", linhas[1].Substring(0, 2));
                     Assert.Equal("11144477735", linhas[1].Substring(67, 11));
                     Assert.StartsWith("99", linhas[2]);
@@ -73,7 +75,7 @@ namespace Folha.Tests
                         Assert.Contains("QUANTIDADE INCLUIDA:1", log.Items.Cast<object>().Select(o => o.ToString()));
                     }
                     Assert.Equal("17033259504", vlr("select PASEP_SERVI from SERVIDOR where CODIG_SERVI = 2"));
-                    Assert.Equal("1", vlr("select REMES_CONVE from CONV_BB where TIPO_CONVE = '1'"));
+                    Assert.Equal("2", vlr("select REMES_CONVE from CONV_BB where TIPO_CONVE = '1'"));
                 }
                 finally
                 {

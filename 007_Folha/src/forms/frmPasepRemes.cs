@@ -59,7 +59,7 @@ namespace Folha.forms
                 Funcao.msgErroSimpl("Configure o convênio do PASEP antes de gerar a remessa!!!");
                 return;
             }
-            int remessa = comum.Funcoes.StrToIntDef(conv.Remessa.Value.ToString(), 0) + 1;
+            int remessa = Math.Max(comum.Funcoes.StrToIntDef(conv.Remessa.Value.ToString(), 0), 1);
             Directory.CreateDirectory(Path.GetDirectoryName(edtArquivo.Text));
             int seq = 1;
             using (StreamWriter arq = new StreamWriter(edtArquivo.Text, false, Encoding.ASCII))
@@ -78,7 +78,7 @@ namespace Folha.forms
                 seq++;
                 arq.WriteLine(campo("99" + num(seq.ToString(), 15) + num(FTbl.Rows.Count.ToString(), 8), 150));
             }
-            conv.Remessa.Value = remessa;
+            conv.Remessa.Value = remessa + 1;
             conv.alterar();
             MessageBox.Show("Remessa " + remessa.ToString() + " gerada: " + edtArquivo.Text);
             this.DialogResult = DialogResult.OK;
