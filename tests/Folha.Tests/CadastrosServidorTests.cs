@@ -32,7 +32,7 @@ namespace Folha.Tests
         }
 
         /// <summary>Localizar: the search window opens, the row whose column col holds val (or the first) is taken.</summary>
-        private static string localizar(frmCadastro frm, string col, string val)
+        internal static string localizar(frmCadastro frm, string col, string val)
         {
             using (var r = new Respostas(typeof(frmConsulta), f => escolhe(f, col, val)))
             {

@@ -303,6 +303,14 @@ namespace Folha.Tests
                         salvaELe(new frmCadProjAtiv(null), "MANUTENCAO DA EDUCACAO", f => texto(f, "edtCodigo", "2001"));
                         Assert.Equal("", dlg.Mensagens);
                     }
+                    // Localizar on the salary levels: the search window lists the level saved, which the form loads
+                    using (frmNivel frm = new frmNivel(0))
+                    {
+                        frm.Show();
+                        Application.DoEvents();
+                        string msgs = CadastrosServidorTests.localizar(frm, "DESCR_NIVEL", "NIVEL I");
+                        Assert.True("NIVEL I".Equals(frm.cpoDescr.Text) && frm.btnFechar.Enabled, msgs);
+                    }
                 }
                 finally { infoBD.Conn.Close(); }
             }

@@ -253,6 +253,24 @@ namespace Folha.classes
                         campos[3].Tamanho = 0;
                         campos[3].OpcCons = false;
                         break;
+                    case "Folha.Nivel":
+                        sql = "select * from NIVEL";
+                        campos = new campConsulta[3];
+                        campos[0] = new campConsulta();
+                        campos[0].Nome = "CODIG_NIVEL";
+                        campos[0].Display = "CODIGO";
+                        campos[0].Tamanho = 70;
+                        campos[1] = new campConsulta();
+                        campos[1].Nome = "DESCR_NIVEL";
+                        campos[1].Display = "DESCRIÇÃO";
+                        campos[1].Tamanho = 300;
+                        campos[2] = new campConsulta();
+                        campos[2].Nome = "VALOR_NIVEL";
+                        campos[2].Display = "VALOR";
+                        campos[2].Tamanho = 100;
+                        campos[2].Alinham = Componentes.SYRELIN.Bases.Tipos.Align.rigth;
+                        campos[2].Formato = "n";
+                        break;
                     case "Folha.Cbo":
                         sql = "select CODIG_CBO, DESCR_CBO from CBO";
                         campos = new campConsulta[2];
