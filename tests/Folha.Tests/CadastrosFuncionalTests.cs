@@ -402,7 +402,7 @@ namespace Folha.Tests
                     Assert.False(menu("menFuncAval").Enabled);
                     Assert.False(menu("menUsuar").Enabled);
 
-                    // own password (Arquivo > Trocar a senha): the wrong current one refused, then changed
+                    // own password (Arquivo > Trocar a senha): the wrong current one refused, then changed to one of 8 keys typed
                     using (frmAltSenha alt = new frmAltSenha(null))
                     {
                         alt.Show();
@@ -411,11 +411,11 @@ namespace Folha.Tests
                         texto(alt, "edtSenha2", "nova");
                         msgs = responde(() => clica(alt, "btnOk_Click"));
                         texto(alt, "edtSenhaAtual", "abc");
-                        texto(alt, "edtSenha1", "nova");
-                        texto(alt, "edtSenha2", "nova");
+                        digita(alt, "edtSenha1", "segredo2");
+                        digita(alt, "edtSenha2", "segredo2");
                         msgs += responde(() => clica(alt, "btnOk_Click"));
                     }
-                    Assert.Equal(Funcao.encripSenha("nova"), valor("select SENHA_USUAR from USUARIO where CODIG_USUAR = @p0", cod));
+                    Assert.Equal(Funcao.encripSenha("segredo2"), valor("select SENHA_USUAR from USUARIO where CODIG_USUAR = @p0", cod));
                     Assert.Equal("Senha atual inválida!!!\n", msgs);
                 }
                 finally
@@ -439,9 +439,9 @@ namespace Folha.Tests
                     }
                 };
                 Assert.Equal((false, "Senha inválida!!!\n"), entra("MARIA", "abc"));
-                Assert.Equal((true, ""), entra("MARIA", "nova"));
+                Assert.Equal((true, ""), entra("MARIA", "segredo2"));
                 utils.execParam("update USUARIO set ATIVO_USUAR = 'N' where CODIG_USUAR = @p0", cod);
-                Assert.Equal((false, "Usuário inativo!!!\n"), entra("MARIA", "nova"));
+                Assert.Equal((false, "Usuário inativo!!!\n"), entra("MARIA", "segredo2"));
 
                 // Excluir in the users' register
                 using (frmUsuario frm = new frmUsuario(0))

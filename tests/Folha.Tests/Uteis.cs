@@ -25,6 +25,17 @@ namespace Folha.Tests
             c.Text = v;
         }
 
+        /// <summary>A field typed key by key as the keyboard sends the keys (WM_CHAR), so that the field's MaxLength holds.</summary>
+        public static void digita(Control frm, string nome, string v)
+        {
+            Control c = frm.Controls.Find(nome, true)[0];
+            c.Focus();
+            c.Text = "";
+            System.Reflection.MethodInfo wndProc = typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            foreach (char k in v)
+                wndProc.Invoke(c, new object[] { Message.Create(c.Handle, 0x0102, (IntPtr)k, IntPtr.Zero) });
+        }
+
         /// <summary>Salvar of a register form clicked as a user clicks it: the focus is on the Salvar button.</summary>
         public static void salvar(Form frm)
         {

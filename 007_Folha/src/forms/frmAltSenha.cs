@@ -125,6 +125,9 @@ namespace Folha.forms
 				lblSenhAtual.Visible = false;
 				edtSenhaAtual.Visible = false;
 				lblSenhPortServ.Visible = true;
+				// The portal password keeps its 6 digits; the login password takes the length frmUsuario and frmLogin take.
+				edtSenha1.MaxLength = 6;
+				edtSenha2.MaxLength = 6;
 			}
 		}
 
@@ -223,7 +226,6 @@ namespace Folha.forms
             // 
             this.edtSenha1.Location = new System.Drawing.Point(201, 98);
             this.edtSenha1.Margin = new System.Windows.Forms.Padding(5, 4, 5, 4);
-            this.edtSenha1.MaxLength = 6;
             this.edtSenha1.Name = "edtSenha1";
             this.edtSenha1.PasswordChar = '#';
             this.edtSenha1.Size = new System.Drawing.Size(152, 31);
@@ -245,7 +247,6 @@ namespace Folha.forms
             // 
             this.edtSenha2.Location = new System.Drawing.Point(201, 171);
             this.edtSenha2.Margin = new System.Windows.Forms.Padding(5, 4, 5, 4);
-            this.edtSenha2.MaxLength = 6;
             this.edtSenha2.Name = "edtSenha2";
             this.edtSenha2.PasswordChar = '#';
             this.edtSenha2.Size = new System.Drawing.Size(152, 31);
