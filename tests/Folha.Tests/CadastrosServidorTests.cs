@@ -214,17 +214,23 @@ namespace Folha.Tests
             lock (BaseFirebird.Trava)
             {
                 BaseComFolha.Abre();
+                // eSocial table 3 (rubric natures) beside the exe, as Folha ships it
+                string tab3 = Path.Combine(Application.StartupPath, "Dados", "ESocial", "Tabela3ESocial.csv");
                 try
                 {
+                    Directory.CreateDirectory(Path.GetDirectoryName(tab3));
+                    File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Dados", "ESocial", "Tabela3ESocial.csv"), tab3, true);
                     string cod;
-                    using (var dlg = new Dialogos())
+                    using (var dlg = new Respostas(typeof(frmConsulta), f => escolhe(f, "CODIG_RPMEV", "1")))
                     using (frmTipoEvento frm = abre(new frmTipoEvento(null)))
                     {
                         frm.BtnNovoClick(null, null);
                         salvar(frm);
                         Assert.Contains("não pode ficar em branco", dlg.Mensagens);
                         texto(frm, "edtDescricao", "GRATIFICACAO DE REGENCIA");
-                        texto(frm, "edtEvtVinc", "1");
+                        // Evento vinculado by its lookup, which reads the rubric natures beside the exe (none fetched from the web)
+                        frm.btnEvtVinc.PerformClick();
+                        Assert.True("1".Equals(frm.Controls.Find("edtEvtVinc", true)[0].Text) && !dlg.Mensagens.Contains("Erro ao buscar"), dlg.Mensagens);
                         texto(frm, "edtNatEsocial", "1000");
                         salvar(frm);
                         cod = valor("select CODIG_TIPEV from TIPO_EVENTO where DESCR_TIPEV = 'GRATIFICACAO DE REGENCIA'");
@@ -272,7 +278,11 @@ namespace Folha.Tests
                         Assert.Equal("GRATIFICACAO DE REGENCIA", frm.Controls.Find("edtDescricao", true)[0].Text);
                     }
                 }
-                finally { infoBD.Conn.Close(); }
+                finally
+                {
+                    File.Delete(tab3);
+                    infoBD.Conn.Close();
+                }
             }
         }
 
