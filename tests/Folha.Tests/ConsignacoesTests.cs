@@ -159,6 +159,24 @@ namespace Folha.Tests
                             Assert.Equal("SINDICATO DOS SERVIDORES", lista.Rows[0].Cells["DESCR_CONVE"].Value.ToString());
                         }
                     }
+                    // the list's Novo: saved with the list's type; then the form's own Novo saves a second one under a new key
+                    using (var r = new Respostas(typeof(frmConveniad), f =>
+                    {
+                        foreach (string nome in new[] { "ASSOCIACAO DOS SERVIDORES", "FARMACIA CONVENIADA" })
+                        {
+                            if (nome.StartsWith("F")) ((frmConveniad)f).btnNovo.PerformClick();
+                            texto(f, "edtNome", nome);
+                            texto(f, "edtCampID", "1-8");
+                            salvar(f);
+                        }
+                    }))
+                    using (frmConven frm = new frmConven(false, null, 0))
+                    {
+                        frm.Show();
+                        Application.DoEvents();
+                        Dialogos.Chama(frm, "btnNovo_Click", null, EventArgs.Empty);
+                        Assert.True("2".Equals(valor("select count(*) from CONVENIADO where TIPO_CONVE = '1' and DESCR_CONVE in ('ASSOCIACAO DOS SERVIDORES', 'FARMACIA CONVENIADA')")), r.Mensagens);
+                    }
                 }
                 finally { infoBD.Conn.Close(); }
             }

@@ -43,14 +43,20 @@ namespace Folha.forms
             edtCampRef.DataField = obj.CampRefConv;
             chBxAcumVlr.DataField = obj.AcumVlr;
             obj.OnBeforeInsert += new SYRELINClassBD.OnBeforeInsertEventHandler(antInserir);
-
+            BefCcNov += new BefCcNovEventHandler(antClicNov);
         }
 
         private void antInserir()
         {
+            // The key is taken when the record is saved, as in frmSetor/frmEspecialidade.
             Conveniado obj = (Conveniado)Objeto;
-            if (obj.Chave.Value.ToString().Equals("") || obj.Chave.Value.ToString().Equals("0"))
-                obj.Chave.Value = infoBD.getSequencial(obj.Chave, null);
+            obj.Chave.Value = infoBD.getSequencial(obj.Chave, null);
+        }
+
+        private void antClicNov()
+        {
+            // Novo clears the fields: the type the caller preset (frmConven) goes back into its field.
+            edtTipConv.Text = ((Conveniado)Objeto).TipConv.Value.ToString();
         }
 
         private void clicNovo(object sender, EventArgs e)
