@@ -69,15 +69,18 @@ namespace Folha
             
             this.data.NomField = "DATAS_PORTA";
             this.data.ApelidField = "Emissão";
+            this.data.Requerido = true;
             
             this.valor.NomField = "VALOR_PORTA";
             this.valor.ApelidField = "Vlr Unitário";
+            this.valor.Requerido = true;
             
             this.quant.NomField = "QUANT_PORTA";
             // Precision and scale for the quantity column, so fractional amounts such as 1.5 can
             // be stored.
             this.quant.TamField = "(6, 2)";
             this.quant.ApelidField = "Quantidade";
+            this.quant.Requerido = true;
             
             this.destino.NomField = "DESTI_PORTA";
             this.destino.ApelidField = "Destino";
@@ -90,11 +93,15 @@ namespace Folha
             
             this.inicio.NomField = "INICI_PORTA";
             this.inicio.ApelidField = "Dt Inicial";
+            this.inicio.Requerido = true;
             
             this.final.NomField = "FINAL_PORTA";
             this.final.ApelidField = "Dt Final";
+            this.final.Requerido = true;
 
             this.codVincul.NomField = "CODIG_VINCU";
+            this.codVincul.ApelidField = "Matrícula";
+            this.codVincul.Requerido = true;
 
             this.deFunc.NomField = "FUNCI_PORTA";
             

@@ -229,6 +229,9 @@ namespace Folha.Tests
                             frm.Show();
                             Application.DoEvents();
                             frm.BtnNovoClick(null, null);
+                            salvar(frm);
+                            Assert.Contains("está sem valor", dlg.Mensagens);
+                            Assert.Null(valor("select CODIG_PORTA from PORTARIA where CODIG_VINCU is null"));
                             texto(frm, "edtExercicio", "2014");
                             texto(frm, "edtVincul", "1002");
                             texto(frm, "edtData", "10/04/2014");
