@@ -79,6 +79,8 @@ namespace Folha
 			{
 				this.Text = "Módulo de geração de Portaria de Viagens";
 				menuStrip1.Items.Clear();
+				// the items leave the hidden menuSolfDiarias first, as .NET moves them (Mono keeps them there, hidden)
+				menuSolfDiarias.Items.Clear();
 				menuStrip1.Items.Add(cadastroToolStripMenuItem);
 				menuStrip1.Items.Add(utilitáriosToolStripMenuItem);
 				menuStrip1.Items.Add(relatóriosToolStripMenuItem1);

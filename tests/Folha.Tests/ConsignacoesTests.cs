@@ -406,10 +406,19 @@ namespace Folha.Tests
                     utils.execParam("delete from PORTARIA where EXERC_PORTA = '2012'");
                     utils.execParam("insert into PORTARIA (CODIG_PORTA, EXERC_PORTA, CODIG_VINCU, DATAS_PORTA, VALOR_PORTA, QUANT_PORTA, DESTI_PORTA, INICI_PORTA, FINAL_PORTA, SITUA_PORTA) " +
                         "values (31, '2012', '1002', @p0, 80, 2, 'ALTAMIRA', @p0, @p1, '1')", new DateTime(2012, 8, 6), new DateTime(2012, 8, 7));
-                    // Portarias > Enviar as portarias ao servidor WEB (exercise 2012)
+                    // the travel-order module (codSistema 2, user level 0): Utilitários > Servidor WEB > Enviar as portarias
+                    // ao servidor WEB, reached on its menu bar (exercise 2012)
+                    infoBD.ObjConexao.NivUsuar = 0;
+                    using (frmPrincipal modulo = new frmPrincipal())
                     using (var r = new Responde(f => { if (f is frmInputBox) controle<Control>(f, "edtText").Text = "2012"; return false; }))
                     {
-                        Dialogos.Chama(infoBD.frmPrin, "enviarAsPortariasAoServidorWEBToolStripMenuItem_Click", null, EventArgs.Empty);
+                        modulo.carrMenus();
+                        // the bar laid out as it is drawn: its items are on it (not left on the hidden menuSolfDiarias)
+                        modulo.menuStrip1.PerformLayout();
+                        ToolStripMenuItem util = modulo.menuStrip1.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "&Utilitários");
+                        Assert.Same(modulo.menuStrip1, util.GetCurrentParent());
+                        ToolStripMenuItem web = util.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "Servidor WEB");
+                        web.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "Enviar as portarias ao servidor WEB").PerformClick();
                         Assert.Contains("Portarias de 2012 enviadas (1)", r.Mensagens);
                     }
                     Assert.Equal("1", valor("select ENVIA_PORTA from PORTARIA where CODIG_PORTA = 31 and EXERC_PORTA = '2012'"));
@@ -436,6 +445,8 @@ namespace Folha.Tests
                 finally
                 {
                     File.Delete(cfg);
+                    infoBD.ObjConexao.NivUsuar = 6;
+                    infoBD.frmPrin.carrMenus();
                     infoBD.Conn.Close();
                 }
             }
