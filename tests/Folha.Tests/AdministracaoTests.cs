@@ -280,6 +280,24 @@ namespace Folha.Tests
                     Assert.Equal("admin", infoBD.ObjConexao.NomUsLog);
                     frmPrincipal.carrDadInsti("", null);
                     Assert.Equal("CAMARA MUNICIPAL DE TESTE", Empresa.Nome);
+
+                    // the first start, with no list yet (PATH holding the Oracle folder, as the code's addPathOra.bat
+                    // leaves it): the list is made with the current base and the CNPJ typed
+                    File.Delete(lista);
+                    string path = Environment.GetEnvironmentVariable("PATH");
+                    Environment.SetEnvironmentVariable("PATH", path + Path.PathSeparator + @"C:\oraclexe\app\oracle\product\11.2.0\server\bin");
+                    try
+                    {
+                        using (new Responde(f => { if (f is frmInputBox) f.Controls.Find("edtText", true)[0].Text = Cnpj; }))
+                        using (frmListBD frm = new frmListBD(Application.StartupPath))
+                        {
+                            frm.Show();
+                            Application.DoEvents();
+                            Assert.Equal(1, frm.listBDs.Rows.Count);
+                            Assert.Equal(infoBD.ObjConexao.Path, frm.listBDs.Rows[0].Cells["DESCR_DIRET"].Value);
+                        }
+                    }
+                    finally { Environment.SetEnvironmentVariable("PATH", path); }
                 }
                 finally
                 {

@@ -69,7 +69,7 @@ namespace Folha.forms
                 // and the form is left empty. The user must restart and reopen.
                 if (!File.Exists(FNomArq))
                 {
-                    string path = System.Environment.GetEnvironmentVariable("Path");
+                    string path = System.Environment.GetEnvironmentVariable("PATH");
                     string strTxtCaminhoOracle = @"C:\oraclexe\app\oracle\product\11.2.0\server\bin";
                     if (!path.Contains(strTxtCaminhoOracle))
                     {
