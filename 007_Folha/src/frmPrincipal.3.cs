@@ -487,7 +487,7 @@ namespace Folha
 				Boolean erro = false;
 				DataSet ret = utils.getDSWEB(sql, "", ref erro);
 				if (!erro)
-					if (ret.Tables.Count > 0)
+					if (ret.Tables.Count > 0 && ret.Tables[0].Rows.Count > 0)
 					{
 						// An empty LIBER_MENSA is read as no contract row, so retCodComp stays
 						// false.

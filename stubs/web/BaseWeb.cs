@@ -66,9 +66,9 @@ namespace ServWeb
 
         /// <summary>
         /// Runs the client's SQL as the server does (the _MENOR_/_MAIOR_ marks become operators): a select gives
-        /// "ID000" + the DataSet XML (with its schema, the column types, only when comEstrutura; an empty result has
-        /// no table, so a table read back holds a row), another instruction "ID000" + rows affected; an error
-        /// "ID001" + its message.
+        /// "ID000" + the DataSet XML (with its inline schema when comEstrutura, so a table with no rows and a column
+        /// null in every row reach the client's DataSet.ReadXml), another instruction "ID000" + rows affected; an
+        /// error "ID001" + its message.
         /// </summary>
         public static string Roda(string banco, string sql, bool comEstrutura)
         {
@@ -90,8 +90,6 @@ namespace ServWeb
 
         public static string Xml(DataSet ds, bool comEstrutura)
         {
-            if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count == 0)
-                ds.Tables.Clear();
             StringWriter sw = new StringWriter();
             ds.WriteXml(sw, comEstrutura ? XmlWriteMode.WriteSchema : XmlWriteMode.IgnoreSchema);
             return sw.ToString();

@@ -25,19 +25,19 @@ namespace ServWeb
         {
             DataSet ds = new DataSet();
             ds.Tables.Add(t);
-            return BaseWeb.Xml(ds, false);
+            return BaseWeb.Xml(ds, true);
         }
 
         #region bases
         public byte[] getDSAcess(byte[] id, byte[] sql, string nomBD)
         {
-            string resp = BaseWeb.Roda(BaseWeb.BaseAcess(nomBD), BaseWeb.UnzipB(sql), false);
+            string resp = BaseWeb.Roda(BaseWeb.BaseAcess(nomBD), BaseWeb.UnzipB(sql), true);
             return BaseWeb.ZipB(resp.StartsWith("ID000") ? resp.Substring(5) : resp);
         }
 
         public byte[] execSQLAcess(byte[] id, byte[] sql, string nomBD)
         {
-            return BaseWeb.ZipB(BaseWeb.Roda(BaseWeb.BaseAcess(nomBD), BaseWeb.UnzipB(sql), false));
+            return BaseWeb.ZipB(BaseWeb.Roda(BaseWeb.BaseAcess(nomBD), BaseWeb.UnzipB(sql), true));
         }
 
         /// <summary>Runs the SQL of the table XML (NOME_BANCO, SQL) on that base of the web base.</summary>
@@ -45,7 +45,7 @@ namespace ServWeb
         {
             DataRow r = BaseWeb.Tabela(BaseWeb.UnzipB(xmlTbl)).Rows[0];
             BaseWeb.CompetBoletos();
-            return BaseWeb.ZipB(BaseWeb.Roda(r["NOME_BANCO"].ToString(), r["SQL"].ToString(), false));
+            return BaseWeb.ZipB(BaseWeb.Roda(r["NOME_BANCO"].ToString(), r["SQL"].ToString(), true));
         }
 
         /// <summary>Registers an institution on the portal (CNPJ_PESSO and DESCR_PESSO encrypted, SITE_PESSO) and makes its folder.</summary>

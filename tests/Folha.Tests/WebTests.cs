@@ -156,8 +156,15 @@ namespace Folha.Tests
                     Assert.Equal("04/2014", frmPrincipal.UltCpt);
                     Assert.False(frmPrincipal.CptAutoriz(DateTime.Now.ToString("MM/yyyy"), false));
                     Assert.Contains("não liberada", frmAddCpt.getCodCompet());
+                    // an institution with no contract in the web base (its answer a table with no rows) is asked too
+                    Empresa.Cnpj = "11444777000161";
+                    using (var u = new Usuario())
+                    {
+                        menu(prin, "ajustarOCódigoDaCompetênciaToolStripMenuItem_Click");
+                        Assert.Contains("Manutenção Mensal", u.Textos);
+                    }
                 }
-                finally { infoBD.Conn.Close(); }
+                finally { Empresa.Cnpj = Cnpj; infoBD.Conn.Close(); }
             }
         }
 
@@ -170,6 +177,12 @@ namespace Folha.Tests
                 try
                 {
                     utils.setCfgExtra("TESTE_WEB", -1, "antes");
+                    // none yet for the institution: the answer is a table with no rows
+                    using (var u = new Usuario())
+                    {
+                        menu(prin, "onLineViaWEBToolStripMenuItem_Click");
+                        Assert.Contains("Nenhuma instrução foi executada!!!", u.Textos);
+                    }
                     Assert.True(utils.execSQLWEB("insert into INST_DIRETA (CNPJ_INSTR, TITUL_INSTR, SQL_INSTR) values ('" + Cnpj + "', 'TESTE WEB', " +
                         "'update CONF_EXTRAS set DESCR_CONFI = _A_feito_A_ where CHAVE_CONFI = _A_TESTE_WEB_A_')", "", "brarebex3"));
                     using (var u = new Usuario())
@@ -210,7 +223,8 @@ namespace Folha.Tests
                     string comp = mes.ToString("MM/yyyy");
                     Assert.True(utils.execSQLWEB("insert into BOLETO (NOSNR_BOLET, BANCO_BOLET, CNPJ_BOLET, VALOR_BOLET, VENCI_BOLET, DTPGT_BOLET, VLRPG_BOLET, " +
                         "GRUPO_BOLET, COMPE_BOLET) values (9001, '001', '" + Cnpj + "', 175.50, '" + mes.AddMonths(1).ToString("yyyy-MM-10") + "', '" +
-                        mes.AddMonths(1).ToString("yyyy-MM-08") + "', 175.50, '1', '" + Funcao.getEncript(comp) + "')", "", "brarebex3"));
+                        mes.AddMonths(1).ToString("yyyy-MM-08") + "', 175.50, '1', '" + Funcao.getEncript(comp) + "'), (9002, '001', '" + Cnpj + "', 175.50, '" +
+                        mes.ToString("yyyy-MM-10") + "', null, 0, '1', '" + Funcao.getEncript(mes.AddMonths(-1).ToString("MM/yyyy")) + "')", "", "brarebex3"));
                     Assert.True(utils.execSQLWEB("insert into NF (NUMER_NOTA, CNPJ_FAVOR, DATA_INICI, DATA_FINAL, VALOR_NOTA) values (9001, '" +
                         Funcao.getEncript(Cnpj) + "', '" + mes.ToString("yyyy-MM-dd") + "', '" + mes.AddMonths(1).AddDays(-1).ToString("yyyy-MM-dd") + "', 175.50)", "", "brarebex3"));
                     using (new Usuario())
@@ -232,6 +246,12 @@ namespace Folha.Tests
                     p.WaitForExit();
                     Assert.Contains("175,50", texto);
                     Assert.Contains("RECIBO Nº 9001", texto);
+                    // the month of the unpaid slip (its payment date null)
+                    using (var u = new Usuario(mes.AddMonths(-1).ToString("MM/yyyy")))
+                    {
+                        menu(prin, "reciboDePagamentoToolStripMenuItem_Click");
+                        Assert.Contains("Não foi encontrado boleto pago nessa competência!!!", u.Textos);
+                    }
 
                     // a certificate the vendor put on the server (file and row), printed from the list
                     string pdf = Path.Combine(Path.GetTempPath(), "cnd_teste_web.pdf");
@@ -257,7 +277,7 @@ namespace Folha.Tests
                 }
                 finally
                 {
-                    utils.execSQLWEB("delete from BOLETO where NOSNR_BOLET = 9001", "", "brarebex3");
+                    utils.execSQLWEB("delete from BOLETO where NOSNR_BOLET in (9001, 9002)", "", "brarebex3");
                     utils.execSQLWEB("delete from NF where NUMER_NOTA = 9001", "", "brarebex3");
                     File.Delete(recibo);
                     infoBD.Conn.Close();
