@@ -176,6 +176,12 @@ CREATE TABLE mdb_ctchq.DADOS_ENVIAR LIKE rpmbase01.dados_enviar;
 CREATE TABLE mdb_ctchq.ITENS_ENVIAR LIKE rpmbase01.itens_enviar;
 DROP DATABASE IF EXISTS mdb_certidoes; CREATE DATABASE mdb_certidoes CHARACTER SET utf8mb4;
 CREATE TABLE mdb_certidoes.CERTIDOES (SEQUE_CERTI INT PRIMARY KEY, TITUL_CERTI VARCHAR(255), VENCI_CERTI VARCHAR(10), ARQUI_CERTI VARCHAR(255));
+-- the vendor's own certificates (certidoes\rpm, Arquivo > Administrativo > Imprimir as certidões): one, due in six months
+-- (VENCI_CERTI yyyyMMdd, which the list shows as dd/MM/yyyy); its file is arquivos/Dados/CtChq/certidoes/rpm
+DROP DATABASE IF EXISTS mdb_certidoes_rpm_certidoes; CREATE DATABASE mdb_certidoes_rpm_certidoes CHARACTER SET utf8mb4;
+CREATE TABLE mdb_certidoes_rpm_certidoes.CERTIDOES LIKE mdb_certidoes.CERTIDOES;
+INSERT INTO mdb_certidoes_rpm_certidoes.CERTIDOES VALUES (1, 'CERTIDAO NEGATIVA DE DEBITOS - EXEMPLO', DATE_FORMAT(CURDATE() + INTERVAL 6 MONTH, '%Y%m%d'),
+  'certidao_negativa_exemplo.pdf');
 DROP DATABASE IF EXISTS mdb_admfolha; CREATE DATABASE mdb_admfolha CHARACTER SET utf8mb4;
 CREATE TABLE mdb_admfolha.CF_PESSOA LIKE brarebex3.CF_PESSOA;
 CREATE TABLE mdb_admfolha.CF_MENSALIDADE (CNPJ_MENSA VARCHAR(100) PRIMARY KEY, BLOQU_MENSA VARCHAR(50), TEM_PS VARCHAR(50), BLOQU_BACK VARCHAR(50), VSMIN_FOLHA VARCHAR(10));

@@ -253,27 +253,21 @@ namespace Folha.Tests
                         Assert.Contains("Não foi encontrado boleto pago nessa competência!!!", u.Textos);
                     }
 
-                    // a certificate the vendor put on the server (file and row), printed from the list
-                    string pdf = Path.Combine(Path.GetTempPath(), "cnd_teste_web.pdf");
-                    File.WriteAllText(pdf, "%PDF-1.4 certidao");
-                    auxFolWeb aux = new auxFolWeb { CNPJInsti = "" };
-                    string msg = ""; int st = 0;
-                    Assert.True(aux.envArqByte(pdf, "cnd_teste_web.pdf", "certidoes\\rpm", true, ref msg, ref st));
-                    auxFolWeb.execSQL("certidoes\\rpm\\Certidoes.mdb", "delete from CERTIDOES where SEQUE_CERTI = 900", "");
-                    Assert.True(auxFolWeb.execSQL("certidoes\\rpm\\Certidoes.mdb", "insert into CERTIDOES values (900, 'CND TESTE WEB', 20991231, 'cnd_teste_web.pdf')", ""));
+                    // the certificate the vendor keeps on the server (row and file of the web base), printed from the list
                     using (new Usuario())
                     using (frmListCertidoes frm = new frmListCertidoes("rpm", true))
                     {
                         frm.Show();
                         Application.DoEvents();
                         foreach (DataGridViewRow r in frm.listCertidoes.Rows)
-                            if ("CND TESTE WEB".Equals(r.Cells["TITUL_CERTI"].Value))
+                            if ("CERTIDAO NEGATIVA DE DEBITOS - EXEMPLO".Equals(r.Cells["TITUL_CERTI"].Value))
                                 frm.listCertidoes.CurrentCell = r.Cells["TITUL_CERTI"];
-                        Assert.Equal("CND TESTE WEB", frm.listCertidoes.CurrentRow.Cells["TITUL_CERTI"].Value);
+                        Assert.Equal("CERTIDAO NEGATIVA DE DEBITOS - EXEMPLO", frm.listCertidoes.CurrentRow.Cells["TITUL_CERTI"].Value);
                         Dialogos.Chama(frm, "btnOk_Click", null, EventArgs.Empty);
                     }
-                    Assert.Equal("%PDF-1.4 certidao", File.ReadAllText(arquivo(frmFolha.getPathTemp("") + "\\Certidoes\\cnd_teste_web.pdf")));
-                    auxFolWeb.execSQL("certidoes\\rpm\\Certidoes.mdb", "delete from CERTIDOES where SEQUE_CERTI = 900", "");
+                    string cert = arquivo(frmFolha.getPathTemp("") + "\\Certidoes\\certidao_negativa_exemplo.pdf");
+                    Assert.Contains("CERTIDAO NEGATIVA DE DEBITOS", pdfTexto(cert));
+                    File.Delete(cert);
                 }
                 finally
                 {
