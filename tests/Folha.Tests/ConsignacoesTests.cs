@@ -294,8 +294,8 @@ namespace Folha.Tests
             lock (BaseFirebird.Trava)
             {
                 conecta();
-                string cfg = config("<FTP_ALGOR>ftp://localhost:2121/</FTP_ALGOR><FTP_ALGOR_USER>algorix</FTP_ALGOR_USER><FTP_ALGOR_SENHA>" +
-                    Funcao.getEncript("algorix") + "</FTP_ALGOR_SENHA>");
+                // the card provider's FTP as the shipped settings name it (the local server)
+                string cfg = config();
                 string dirFtp = CartaoWeb.getDiretFTP();
                 string[] csvs = { "WEBCARD_CLIENTES.csv", "WEBCARD_LOJAS.csv", "WEBCARD_CONVENIOS.csv", "WEBCARD_COMPRAS_20140415.csv" };
                 try
