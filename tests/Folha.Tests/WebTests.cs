@@ -156,8 +156,15 @@ namespace Folha.Tests
                     Assert.Equal("04/2014", frmPrincipal.UltCpt);
                     Assert.False(frmPrincipal.CptAutoriz(DateTime.Now.ToString("MM/yyyy"), false));
                     Assert.Contains("não liberada", frmAddCpt.getCodCompet());
+                    // an institution with no contract in the web base (its answer a table with no rows) is asked too
+                    Empresa.Cnpj = "11444777000161";
+                    using (var u = new Usuario())
+                    {
+                        menu(prin, "ajustarOCódigoDaCompetênciaToolStripMenuItem_Click");
+                        Assert.Contains("Manutenção Mensal", u.Textos);
+                    }
                 }
-                finally { infoBD.Conn.Close(); }
+                finally { Empresa.Cnpj = Cnpj; infoBD.Conn.Close(); }
             }
         }
 
@@ -170,6 +177,12 @@ namespace Folha.Tests
                 try
                 {
                     utils.setCfgExtra("TESTE_WEB", -1, "antes");
+                    // none yet for the institution: the answer is a table with no rows
+                    using (var u = new Usuario())
+                    {
+                        menu(prin, "onLineViaWEBToolStripMenuItem_Click");
+                        Assert.Contains("Nenhuma instrução foi executada!!!", u.Textos);
+                    }
                     Assert.True(utils.execSQLWEB("insert into INST_DIRETA (CNPJ_INSTR, TITUL_INSTR, SQL_INSTR) values ('" + Cnpj + "', 'TESTE WEB', " +
                         "'update CONF_EXTRAS set DESCR_CONFI = _A_feito_A_ where CHAVE_CONFI = _A_TESTE_WEB_A_')", "", "brarebex3"));
                     using (var u = new Usuario())
@@ -210,7 +223,8 @@ namespace Folha.Tests
                     string comp = mes.ToString("MM/yyyy");
                     Assert.True(utils.execSQLWEB("insert into BOLETO (NOSNR_BOLET, BANCO_BOLET, CNPJ_BOLET, VALOR_BOLET, VENCI_BOLET, DTPGT_BOLET, VLRPG_BOLET, " +
                         "GRUPO_BOLET, COMPE_BOLET) values (9001, '001', '" + Cnpj + "', 175.50, '" + mes.AddMonths(1).ToString("yyyy-MM-10") + "', '" +
-                        mes.AddMonths(1).ToString("yyyy-MM-08") + "', 175.50, '1', '" + Funcao.getEncript(comp) + "')", "", "brarebex3"));
+                        mes.AddMonths(1).ToString("yyyy-MM-08") + "', 175.50, '1', '" + Funcao.getEncript(comp) + "'), (9002, '001', '" + Cnpj + "', 175.50, '" +
+                        mes.ToString("yyyy-MM-10") + "', null, 0, '1', '" + Funcao.getEncript(mes.AddMonths(-1).ToString("MM/yyyy")) + "')", "", "brarebex3"));
                     Assert.True(utils.execSQLWEB("insert into NF (NUMER_NOTA, CNPJ_FAVOR, DATA_INICI, DATA_FINAL, VALOR_NOTA) values (9001, '" +
                         Funcao.getEncript(Cnpj) + "', '" + mes.ToString("yyyy-MM-dd") + "', '" + mes.AddMonths(1).AddDays(-1).ToString("yyyy-MM-dd") + "', 175.50)", "", "brarebex3"));
                     using (new Usuario())
@@ -232,32 +246,32 @@ namespace Folha.Tests
                     p.WaitForExit();
                     Assert.Contains("175,50", texto);
                     Assert.Contains("RECIBO Nº 9001", texto);
+                    // the month of the unpaid slip (its payment date null)
+                    using (var u = new Usuario(mes.AddMonths(-1).ToString("MM/yyyy")))
+                    {
+                        menu(prin, "reciboDePagamentoToolStripMenuItem_Click");
+                        Assert.Contains("Não foi encontrado boleto pago nessa competência!!!", u.Textos);
+                    }
 
-                    // a certificate the vendor put on the server (file and row), printed from the list
-                    string pdf = BaseFirebird.Feito(Path.Combine(Path.GetTempPath(), "cnd_teste_web.pdf"));
-                    File.WriteAllText(pdf, "%PDF-1.4 certidao");
-                    auxFolWeb aux = new auxFolWeb { CNPJInsti = "" };
-                    string msg = ""; int st = 0;
-                    Assert.True(aux.envArqByte(pdf, "cnd_teste_web.pdf", "certidoes\\rpm", true, ref msg, ref st));
-                    auxFolWeb.execSQL("certidoes\\rpm\\Certidoes.mdb", "delete from CERTIDOES where SEQUE_CERTI = 900", "");
-                    Assert.True(auxFolWeb.execSQL("certidoes\\rpm\\Certidoes.mdb", "insert into CERTIDOES values (900, 'CND TESTE WEB', 20991231, 'cnd_teste_web.pdf')", ""));
+                    // the certificate the vendor keeps on the server (row and file of the web base), printed from the list
                     using (new Usuario())
                     using (frmListCertidoes frm = new frmListCertidoes("rpm", true))
                     {
                         frm.Show();
                         Application.DoEvents();
                         foreach (DataGridViewRow r in frm.listCertidoes.Rows)
-                            if ("CND TESTE WEB".Equals(r.Cells["TITUL_CERTI"].Value))
+                            if ("CERTIDAO NEGATIVA DE DEBITOS - EXEMPLO".Equals(r.Cells["TITUL_CERTI"].Value))
                                 frm.listCertidoes.CurrentCell = r.Cells["TITUL_CERTI"];
-                        Assert.Equal("CND TESTE WEB", frm.listCertidoes.CurrentRow.Cells["TITUL_CERTI"].Value);
+                        Assert.Equal("CERTIDAO NEGATIVA DE DEBITOS - EXEMPLO", frm.listCertidoes.CurrentRow.Cells["TITUL_CERTI"].Value);
                         Dialogos.Chama(frm, "btnOk_Click", null, EventArgs.Empty);
                     }
-                    Assert.Equal("%PDF-1.4 certidao", File.ReadAllText(arquivo(frmFolha.getPathTemp("") + "\\Certidoes\\cnd_teste_web.pdf")));
-                    auxFolWeb.execSQL("certidoes\\rpm\\Certidoes.mdb", "delete from CERTIDOES where SEQUE_CERTI = 900", "");
+                    string cert = arquivo(frmFolha.getPathTemp("") + "\\Certidoes\\certidao_negativa_exemplo.pdf");
+                    Assert.Contains("CERTIDAO NEGATIVA DE DEBITOS", pdfTexto(cert));
+                    File.Delete(cert);
                 }
                 finally
                 {
-                    utils.execSQLWEB("delete from BOLETO where NOSNR_BOLET = 9001", "", "brarebex3");
+                    utils.execSQLWEB("delete from BOLETO where NOSNR_BOLET in (9001, 9002)", "", "brarebex3");
                     utils.execSQLWEB("delete from NF where NUMER_NOTA = 9001", "", "brarebex3");
                     File.Delete(recibo);
                     infoBD.Conn.Close();
