@@ -175,10 +175,12 @@ namespace Folha.forms
                             }
                             myDs.Dispose();
                         } else {
-                            // Only the event types listed here update linked records; for any
-                            // other type, or for S-3000, no item is counted and the event keeps
-                            // its empty receipt.
-                            if ("|S-1010|S-1200|S-1200R|S-1202|S-1207|S-1210|S-1298|S-1299|S-2200|S-2210|S-2220|S-2230|S-2230-R|S-2231|S-2231-R|S-2240|S-2298|S-2299|S-2299-S|S-2399|S-2300|S-2400|".Contains("|" + row["TABEL_ESOCI"].ToString() + "|")) {
+                            // Only the event types listed here count their items' receipts;
+                            // the employer's tables (S-1000, S-1005, S-1020) have no record of
+                            // their own, so their receipt is counted here and read from the
+                            // event's situation '2'. For any other type no item is counted and the
+                            // event keeps its empty receipt.
+                            if ("|S-1000|S-1005|S-1020|S-1010|S-1200|S-1200R|S-1202|S-1207|S-1210|S-1298|S-1299|S-2200|S-2210|S-2220|S-2230|S-2230-R|S-2231|S-2231-R|S-2240|S-2298|S-2299|S-2299-S|S-2399|S-2300|S-2400|".Contains("|" + row["TABEL_ESOCI"].ToString() + "|")) {
                                 foreach (DataRow rsp in tblResp.Rows) {
                                     // Every return line with a receipt is applied, so a file
                                     // holding several items updates several records.
