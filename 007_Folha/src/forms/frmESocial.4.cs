@@ -445,9 +445,10 @@ namespace Folha.forms {
          tblXMLLbl.Rows.Add(new object[] { "</ideTransmissor>" });
          tblXMLLbl.Rows.Add(new object[] { "<eventos>" });
          // tbls and ids are matched by index, so ids[i] must hold the attribute text for tbls[i];
-         // null entries are skipped with their id and write no evento element.
+         // null or empty entries (a record with no event) are skipped with their id and write no
+         // evento element.
          for (int i = 0; i < tbls.Length; i++)
-            if (tbls[i] != null) {
+            if (tbls[i] != null && tbls[i].Rows.Count > 0) {
                tblXMLLbl.Rows.Add(new object[] { "<evento " + ids[i] + ">" });
                foreach (DataRow R in tbls[i].Rows)
                   if (!R[0].ToString().StartsWith("<?xml")) tblXMLLbl.Rows.Add(new object[] { R[0].ToString() });
