@@ -68,6 +68,37 @@ namespace Folha.Tests
         }
 
         [Fact]
+        public void EventoVariavel_LancadoNaAlteracaoDaFolhaCalculaPelaReferenciaEFicaNoProcessamento()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                BaseComFolha.Abre();
+                utils.execParam("update SERVI_VINCU set QTHOR_MES = 200 where CODIG_VINCU = @p0", "1001");
+                string valor = "";
+                using (frmFolha frm = BaseComFolha.AbreFolha(BaseComFolha.ChavFolha))
+                {
+                    Dialogos.Chama(frm, "posFunc", "1001");
+                    // Novo evento: event 12 (overtime 50%), Ref 10, the value computed on leaving Ref, Salvar, Fechar
+                    clica(frm, "BtnNovEventClick", true, f =>
+                    {
+                        if (!(f is frmItemFolha) || valor != "") return;
+                        texto(f, "edtCodEvto", "12");
+                        texto(f, "edtRef", "10");
+                        ((frmItemFolha)f).edtValor.Focus();
+                        valor = ((frmItemFolha)f).edtValor.Text;
+                        salvar(f);
+                        f.Close();
+                    });
+                }
+                Assert.Equal("112,50", valor);
+                BaseComFolha.Processa(BaseComFolha.ChavFolha, null, false);
+                // (1.500,00 / 200) x 1,5 x 10 = 112,50; INSS 9% of 1.612,50
+                Assert.Equal(112.5, evento(BaseComFolha.ChavFolha, "1001", 12));
+                Assert.Equal(145.12, evento(BaseComFolha.ChavFolha, "1001", 8));
+            }
+        }
+
+        [Fact]
         public void Processamento_SemFaixasDeINSSAvisaEListaCadaMatriculaComErro()
         {
             lock (BaseFirebird.Trava)

@@ -384,7 +384,7 @@ namespace Folha.forms {
 					int vCodEvtAnt = 0;
 					// The old event code is saved before Calcular and restored afterwards, since
 					// the calculation may overwrite OldValue.
-					int.TryParse(objEvtPadr.CodEvent.OldValue.ToString(), out vCodEvtAnt);
+					int.TryParse(Convert.ToString(objEvtPadr.CodEvent.OldValue), out vCodEvtAnt);
 					
 					// For payroll items AtAut decides whether the value is recalculated
 					// automatically; otherwise the typed value is kept.
@@ -393,7 +393,7 @@ namespace Folha.forms {
 					if(vCalcEvto){
 						vCalcular.Calcular();
 						if(objEvtPadr.ToString().Equals("Folha.ItemFolha")) FInfComplIt = ((ItemFolha)objEvtPadr).InfCompl.Value.ToString();
-						if(!(objEvtPadr.CodEvent.OldValue.ToString().Equals(vCodEvtAnt.ToString()))) if(vCodEvtAnt > 0) objEvtPadr.CodEvent.OldValue = vCodEvtAnt;
+						if(!(Convert.ToString(objEvtPadr.CodEvent.OldValue).Equals(vCodEvtAnt.ToString()))) if(vCodEvtAnt > 0) objEvtPadr.CodEvent.OldValue = vCodEvtAnt;
 						edtRef.Text = vCalcular.Qtde.ToString();
 						// The value is shown with two decimals using the current culture's N2
 						// format.
