@@ -156,10 +156,20 @@ namespace Folha.Tests
             lock (BaseFirebird.Trava)
             {
                 BaseComFolha.Abre();
+                // the user logged in: the processing window closed on 04/2014 keeps it as the last payroll used
+                infoBD.ObjConexao.UsuarLog = 1;
+                using (frmFolha frm = BaseComFolha.AbreFolha(BaseComFolha.ChavFolha))
+                    BaseComFolha.Responde(frm.Close);
                 string pdf = Path.Combine(Application.StartupPath, "CtChq.pdf");
                 File.Delete(pdf);
-                using (frmFolha frm = BaseComFolha.AbreFolha(BaseComFolha.ChavFolha, true))
+                // Contracheque direto as the menu opens it, on the last payroll used: the employee of the list, then all
+                using (frmFolha frm = new frmFolha(true))
                 {
+                    BaseComFolha.Responde(() => { frm.Show(); Application.DoEvents(); });
+                    marca(frm, "rbCtChqBra_Indiv");
+                    clica(frm, "BtnImpCtaChqClick", false);
+                    Assert.Contains("ANA MARIA SOUZA", pdfTexto(pdf));
+                    File.Delete(pdf);
                     marca(frm, "rbCtChqBra_Todos");
                     clica(frm, "BtnImpCtaChqClick", false);
                 }

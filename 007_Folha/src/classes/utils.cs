@@ -909,7 +909,7 @@ namespace Folha.classes
             {
                 string caminArq = Application.StartupPath + "\\pessoal.xml";
                 if (!File.Exists(caminArq))
-                    setCfgExtra(chave, infoBD.ObjConexao.UsuarLog, vlrPadrao);
+                    retorAux = getCfgExtra(chave, infoBD.ObjConexao.UsuarLog, vlrPadrao);
                 else
                 {
                     DataSet ds = new DataSet();

@@ -479,8 +479,11 @@ namespace Folha.forms
                             strApENome += " and (S.BANCO_SERVI = '' or S.BANCO_SERVI is null)";
                     }
 
-                    // Individual printing uses only the current grid row; the quote is doubled
-                    // because the value is placed in the SQL text.
+                    // Individual printing uses only the current grid row (the list of the tab
+                    // Alteração da Folha, loaded here when that tab was not opened); the quote is
+                    // doubled because the value is placed in the SQL text.
+                    if ((rbCtChqPre_Indiv.Checked || rbCtChqBra_Indiv.Checked) && (FMudTela1 || listFunc.DataSource == null))
+                        carrListFunc(null);
                     if (rbCtChqPre_Indiv.Checked || rbCtChqBra_Indiv.Checked)
                         sQLCtChq = sQLCtChq + " where RF.CODIG_RESUM = '" + listFunc.CurrentRow.Cells["CODIG_RESUM"].Value.ToString().Replace("'", "''") + "' order by IT.TIPO_EVENT desc, IT.CODIG_EVENT";
                     else
