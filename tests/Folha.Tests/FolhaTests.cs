@@ -333,7 +333,12 @@ namespace Folha.Tests
                 string dir = frmFolha.getPathTemp(BaseComFolha.Compet).Replace('\\', '/');
                 if (Directory.Exists(dir)) Directory.Delete(dir, true);
                 using (frmFolha frm = BaseComFolha.AbreFolha(BaseComFolha.ChavFolha))
+                {
                     clica(frm, "btnArqIntegr_Click", false);
+                    // the payroll printed afterwards (Imprimir folha): its preview leaves no PDF in the integration's folder
+                    clica(frm, "BtnImprimirClick");
+                }
+                Assert.False(File.Exists(Path.Combine(dir, "fopag.pdf")));
                 string txt = File.ReadAllText(Path.Combine(dir, "NORMAL_IntegracaoTemporariosBANCO_DO_BRASIL.txt"));
                 Assert.Contains("3190110100S000000000450000", txt);
                 Assert.Contains("3190130200S000000000094500", txt);

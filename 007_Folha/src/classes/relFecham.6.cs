@@ -547,6 +547,8 @@ namespace Folha.classes
 
 				//adiciona o nome do arquivo ao XML
 				report.visualiza();
+				// the folder served this preview only: later previews save no PDF into it
+				forms.frmVisReport.DirSalvAutom = "";
 				int vezXML = 0;
 				// The "INTEGRA" list kept in memory accumulates across runs. New names are
 				// appended to the existing XML, or to a new single-column table when there is none
