@@ -262,6 +262,13 @@ namespace Folha.Tests
                         string lido = valor("select S.NOMES_SERVI || '|' || SV.CODIG_EMPRE || '|' || SV.CODIG_CARGO" +
                             " from SERVIDOR S join SERVI_VINCU SV on SV.CODIG_SERVI = S.CODIG_SERVI where S.CPF_SERVI = '52998224725'");
                         Assert.True(("JOSE DA SILVA|" + uo + "|" + cargo).Equals(lido), lido + "\n" + dlg.Mensagens);
+                        // Imprimir vínculos: the summary handed to FolAux.dll goes to the printer port (portaImp, LPT1)
+                        folAux();
+                        File.Delete("LPT1");
+                        Dialogos.Chama(frm, "btnImpVinc_Click", null, EventArgs.Empty);
+                        Assert.Contains("DESCR_SERVI=JOSE DA SILVA|CPF_SERVI=", File.ReadAllText("LPT1"));
+                        foreach (string a in new[] { "LPT1", Path.Combine(Application.StartupPath, "relVinc.txt"), Path.Combine(Application.StartupPath, "relAfast.txt") })
+                            File.Delete(a);
                     }
                 }
                 finally { infoBD.Conn.Close(); }

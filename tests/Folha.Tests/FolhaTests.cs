@@ -236,6 +236,14 @@ namespace Folha.Tests
                 {
                     BaseComFolha.Responde(() => { frm.Show(); Application.DoEvents(); });
                     clica(frm, "btnOk_Click", true, f => { if (f is frmBaixaGPS) ((frmBaixaGPS)f).edtData1.Text = "20/05/2014"; });
+                    // Imprimir selecionada: the guide handed to FolAux.dll goes to the printer port (portaImp, LPT1)
+                    folAux();
+                    File.Delete("LPT1");
+                    clica(frm, "BtnImpGuia_Click");
+                    texto = File.ReadAllText("LPT1");
+                    File.Delete("LPT1");
+                    Assert.Contains("LblCompGPS=04/2014", texto);
+                    Assert.Contains("<VALOR_TOTAL>1410</VALOR_TOTAL>", texto);
                 }
                 gps = tbl("select VALOR_PAGO, DATA_PAGTO from GPS where CHAVE_FOLHA = @p0", BaseComFolha.ChavFolha);
                 Assert.Equal(1410, comum.Funcoes.StrToCurr(gps.Rows[0]["VALOR_PAGO"].ToString()));

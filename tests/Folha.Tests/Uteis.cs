@@ -33,6 +33,16 @@ namespace Folha.Tests
             cad.BtnSalvarClick(cad.btnSalvar, EventArgs.Empty);
         }
 
+        /// <summary>
+        /// FolAux.dll (stubs/FolAux) beside Folha.exe, as bin/ ships it: the test host runs a shadow copy of Folha.exe
+        /// (in a folder the runner removes), and Mono looks for the library there.
+        /// </summary>
+        public static void folAux()
+        {
+            string dest = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(frmPrincipal).Assembly.Location), "FolAux.dll");
+            if (!System.IO.File.Exists(dest)) System.IO.File.Copy(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FolAux.dll"), dest);
+        }
+
         /// <summary>The text of a PDF as pdftotext reads it, in its layout.</summary>
         public static string pdfTexto(string pdf)
         {
