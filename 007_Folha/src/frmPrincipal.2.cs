@@ -702,6 +702,8 @@ namespace Folha
             // form looking busy.
             if (Form.ActiveForm != null)
                 Form.ActiveForm.Cursor = Cursors.Default;
+            // likewise the wait window of the job the error ended is closed
+            utils.finalParada();
 
             Funcao.mensErro("Erro Global!!!", t.Exception.StackTrace);
         }

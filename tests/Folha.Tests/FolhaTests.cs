@@ -412,28 +412,36 @@ namespace Folha.Tests
                     Assert.Equal(2, tbl("select * from FERIAS where AQUIS_INICI = '2013-01-02'").Rows.Count);
 
                     // the enjoyment of one period, through its register: before the acquisition ends it is refused
-                    foreach (string[] gozo in new[] { new[] { "01/12/2013", "30/12/2013" }, new[] { "01/04/2014", "30/04/2014" } })
+                    Ferias fer = new Ferias();
+                    fer.CodVincu.Value = "1001";
+                    fer.AquiInic.Value = "02/01/2013";
+                    fer.setVlrObjChave();
+                    using (frmCadFerias cad = new frmCadFerias(null))
                     {
-                        Ferias fer = new Ferias();
-                        fer.CodVincu.Value = "1001";
-                        fer.AquiInic.Value = "02/01/2013";
-                        fer.setVlrObjChave();
-                        using (frmCadFerias cad = new frmCadFerias(null))
+                        cad.Objeto = fer;
+                        cad.TpAbert = Tipos.ShowFormCad.tpAlterar;
+                        string msgs = BaseComFolha.Responde(() =>
                         {
-                            cad.Objeto = fer;
-                            cad.TpAbert = Tipos.ShowFormCad.tpAlterar;
-                            string msgs = BaseComFolha.Responde(() =>
-                            {
-                                cad.Show();
-                                Application.DoEvents();
-                                cad.Controls.Find("edtGozoInic", true)[0].Text = gozo[0];
-                                cad.Controls.Find("edtGozoFinal", true)[0].Text = gozo[1];
-                                cad.BtnSalvarClick(null, EventArgs.Empty);
-                            });
-                            if (gozo[0].EndsWith("2013"))
-                                Assert.Contains("O gozo deve começar depois do fim do período aquisitivo", msgs);
-                        }
+                            cad.Show();
+                            Application.DoEvents();
+                            cad.Controls.Find("edtGozoInic", true)[0].Text = "01/12/2013";
+                            cad.Controls.Find("edtGozoFinal", true)[0].Text = "30/12/2013";
+                            cad.BtnSalvarClick(null, EventArgs.Empty);
+                        });
+                        Assert.Contains("O gozo deve começar depois do fim do período aquisitivo", msgs);
                     }
+                    // Alterar > "Alteração apenas do servidor atual": the register opens on the row, open to change
+                    DataGridView lista = (DataGridView)frm.Controls.Find("listFunc", true)[0];
+                    utils.posDGV(lista, "CODIG_VINCU", "1001");
+                    clica(frm, "BtnOkClick", true, f =>
+                    {
+                        // typed as a user types: only into a field open to change
+                        if (!(f is frmCadFerias) || !f.Controls.Find("edtGozoInic", true)[0].Enabled) return;
+                        texto(f, "edtGozoInic", "01/04/2014");
+                        texto(f, "edtGozoFinal", "30/04/2014");
+                        salvar(f);
+                    });
+                    Assert.Contains(lista.Rows.Cast<DataGridViewRow>(), r => r.Cells["CODIG_VINCU"].Value.ToString() == "1001" && r.Cells["GOZO_INICI"].Value.ToString().StartsWith("01/04/2014"));
                     Assert.Equal("01/04/2014", comum.Funcoes.StrToDate(tbl("select GOZO_INICI from FERIAS where CODIG_VINCU = '1001' and AQUIS_INICI = '2013-01-02'").Rows[0][0].ToString()).ToString("dd/MM/yyyy"));
 
                     // the spreadsheet of the schedule (Exportar, option 2)
@@ -442,6 +450,13 @@ namespace Folha.Tests
                     clica(frm, "BtnExpHtmlClick", false, f => { if (f is frmOpcoes) ((frmOpcoes)f).rbOpcao_2.Checked = true; });
                     DataTable plan = ModelPers.getTblExcel(xls);
                     Assert.Contains(plan.Rows.Cast<DataRow>(), r => r["MATRI"].ToString() == "1001" && r["AQUIS01"].ToString() == "02/01/2013");
+
+                    // Enviar para Folha, the third of 1002's vacation of 05/2014 into the open normal payroll: posted, and no wait window left on the screen
+                    utils.execParam("update FERIAS set GOZO_INICI = @p0, GOZO_FINAL = @p1 where CODIG_VINCU = '1002'", new DateTime(2014, 5, 1), new DateTime(2014, 5, 30));
+                    clica(frm, "BtnListFuncClick");
+                    clica(frm, "BtnEnvFolhaClick", true, f => { if (f is frmInputBox) ((frmInputBox)f).edtText.Text = "05/2014"; });
+                    Assert.Equal(1000, evento(BaseComFolha.ChavFolha, "1002", 18));
+                    Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is frmAguarde && f.Visible);
                 }
 
                 // the vacation payroll of the month: vacation and its third on top of the month's normal payroll

@@ -318,6 +318,12 @@ namespace Folha.Tests
                         ctl<TextBox>(frm, "edtArquivo").Text = arq;
                         Dialogos.Chama(frm, "btnOk_Click", null, EventArgs.Empty);
                         Assert.Contains("2 vínculo(s)", r.Mensagens);
+                        // an error while generating (a folder that isn't there) goes to the program's handler, as Main joins it: no wait window is left
+                        ctl<TextBox>(frm, "edtArquivo").Text = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "RAIS.txt");
+                        try { Dialogos.Chama(frm, "btnOk_Click", null, EventArgs.Empty); }
+                        catch (System.Reflection.TargetInvocationException e) { frmPrincipal.TrataExp(frm, new System.Threading.ThreadExceptionEventArgs(e.InnerException)); }
+                        Assert.Contains("Mensagem de Erro", r.Mensagens);
+                        Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is frmAguarde && f.Visible);
                     }
                     string[] linhas = File.ReadAllLines(arq);
                     Assert.All(linhas, l => Assert.Equal(551, l.Length));

@@ -27,6 +27,9 @@ namespace Folha.classes
 
         private static void inicParadaAux(string texto, int left, int top, bool reduzido)
         {
+            // a wait window opened inside another takes its place (the other stayed on the screen, out of reach)
+            if (aguarde != null)
+                aguarde.Dispose();
             if (!frmPrincipal.FTemAguarAber)
                 frmPrincipal.FTemAguarAber = true;
             aguarde = new frmAguarde(texto);

@@ -680,9 +680,11 @@ namespace Folha.forms
 				utils.setVlrObj_DataGridView(listFunc, ref objFerias);
 				frmCadFerias frm = new frmCadFerias(utils.getLinhaTBL(tblFerias, listFunc, new string[] {"CODIG_VINCU", "AQUIS_INICI"}));
 				frm.Objeto = objFerias;
-				frm.TpAbert = ShowFormCad.tpConsultar;
+				frm.TpAbert = ShowFormCad.tpAlterar;
 				frm.ShowDialog();
 				frm.Dispose();
+				// the list shows the period as changed, as after the change of a selection
+				carrListServ(FFoiProxMes);
 				listFunc.Focus();
 				objFerias = null;
 			}
