@@ -61,9 +61,13 @@ namespace Folha
             this.numer.isChavPrim = true;
 
             this.data.NomField = "DATAS_RECIB";
+            this.data.Requerido = true;
+            this.data.ApelidField = "Data";
             this.hist1.NomField = "HIST1_RECIB";
             this.hist2.NomField = "HIST2_RECIB";
             this.codVincul.NomField = "CODIG_VINCU";
+            this.codVincul.Requerido = true;
+            this.codVincul.ApelidField = "Matrícula";
             this.chavResum.NomField = "CODIG_RESUM";
             this.aplicINSS.NomField = "APLIC_INSS";
             this.aplicIPM.NomField = "APLIC_IPM";

@@ -521,11 +521,15 @@ namespace Folha.Tests
 
                 using (frmRecibo frm = new frmRecibo(null, null, null))
                 {
-                    BaseComFolha.Responde(() =>
+                    string msgs = BaseComFolha.Responde(() =>
                     {
                         frm.Show();
                         Application.DoEvents();
                         frm.BtnNovoClick(null, EventArgs.Empty);
+                        // Salvar with nothing typed, then with the value alone: refused as a register refuses a required field left empty
+                        frm.BtnSalvarClick(null, EventArgs.Empty);
+                        frm.edtValor.Text = "1.000,00";
+                        frm.BtnSalvarClick(null, EventArgs.Empty);
                         frm.edtExerc.Text = "2014";
                         frm.edtCodVincul.Text = "REC0001";
                         frm.edtData.Text = "15/04/2014";
@@ -536,6 +540,9 @@ namespace Folha.Tests
                         frm.chBxAplicIRRF.Checked = true;
                         frm.BtnSalvarClick(null, EventArgs.Empty);
                     });
+                    Assert.Contains("'Valor bruto' está sem valor", msgs);
+                    Assert.Contains("'Matrícula' está sem valor", msgs);
+                    Assert.Equal(1, tbl("select * from RECIBO").Rows.Count);
                     DataTable rec = tbl("select R.NRREC_RECIB, RF.CODIG_FOLHA from RECIBO R join RESUMO_FOLHA RF on R.CODIG_RESUM = RF.CODIG_RESUM where R.CODIG_VINCU = 'REC0001'");
                     Assert.Equal(1, rec.Rows.Count);
                     int fol = comum.Funcoes.StrToInt(rec.Rows[0]["CODIG_FOLHA"].ToString());

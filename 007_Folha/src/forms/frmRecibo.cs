@@ -81,6 +81,13 @@ namespace Folha.forms
         {
             FNovoRec = recibo.State == Tipos.State.dsInsert;
             recibo.VlrBruto = comum.Funcoes.StrToCurrDef(edtValor.Text, 0);
+            // a new receipt needs its value, as a required field of the register
+            if (FNovoRec && recibo.VlrBruto <= 0)
+            {
+                MessageBox.Show("O Campo: 'Valor bruto' está sem valor. Verifique...");
+                edtValor.Focus();
+                cancel = true;
+            }
         }
 
         /// <summary>
