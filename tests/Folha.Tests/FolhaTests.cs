@@ -68,6 +68,37 @@ namespace Folha.Tests
         }
 
         [Fact]
+        public void EventoVariavel_LancadoNaAlteracaoDaFolhaCalculaPelaReferenciaEFicaNoProcessamento()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                BaseComFolha.Abre();
+                utils.execParam("update SERVI_VINCU set QTHOR_MES = 200 where CODIG_VINCU = @p0", "1001");
+                string valor = "";
+                using (frmFolha frm = BaseComFolha.AbreFolha(BaseComFolha.ChavFolha))
+                {
+                    Dialogos.Chama(frm, "posFunc", "1001");
+                    // Novo evento: event 12 (overtime 50%), Ref 10, the value computed on leaving Ref, Salvar, Fechar
+                    clica(frm, "BtnNovEventClick", true, f =>
+                    {
+                        if (!(f is frmItemFolha) || valor != "") return;
+                        texto(f, "edtCodEvto", "12");
+                        texto(f, "edtRef", "10");
+                        ((frmItemFolha)f).edtValor.Focus();
+                        valor = ((frmItemFolha)f).edtValor.Text;
+                        salvar(f);
+                        f.Close();
+                    });
+                }
+                Assert.Equal("112,50", valor);
+                BaseComFolha.Processa(BaseComFolha.ChavFolha, null, false);
+                // (1.500,00 / 200) x 1,5 x 10 = 112,50; INSS 9% of 1.612,50
+                Assert.Equal(112.5, evento(BaseComFolha.ChavFolha, "1001", 12));
+                Assert.Equal(145.12, evento(BaseComFolha.ChavFolha, "1001", 8));
+            }
+        }
+
+        [Fact]
         public void Processamento_SemFaixasDeINSSAvisaEListaCadaMatriculaComErro()
         {
             lock (BaseFirebird.Trava)
@@ -126,10 +157,20 @@ namespace Folha.Tests
             lock (BaseFirebird.Trava)
             {
                 BaseComFolha.Abre();
+                // the user logged in: the processing window closed on 04/2014 keeps it as the last payroll used
+                infoBD.ObjConexao.UsuarLog = 1;
+                using (frmFolha frm = BaseComFolha.AbreFolha(BaseComFolha.ChavFolha))
+                    BaseComFolha.Responde(frm.Close);
                 string pdf = Path.Combine(Application.StartupPath, "CtChq.pdf");
                 File.Delete(pdf);
-                using (frmFolha frm = BaseComFolha.AbreFolha(BaseComFolha.ChavFolha, true))
+                // Contracheque direto as the menu opens it, on the last payroll used: the employee of the list, then all
+                using (frmFolha frm = new frmFolha(true))
                 {
+                    BaseComFolha.Responde(() => { frm.Show(); Application.DoEvents(); });
+                    marca(frm, "rbCtChqBra_Indiv");
+                    clica(frm, "BtnImpCtaChqClick", false);
+                    Assert.Contains("ANA MARIA SOUZA", pdfTexto(pdf));
+                    File.Delete(pdf);
                     marca(frm, "rbCtChqBra_Todos");
                     clica(frm, "BtnImpCtaChqClick", false);
                 }
@@ -196,6 +237,14 @@ namespace Folha.Tests
                 {
                     BaseComFolha.Responde(() => { frm.Show(); Application.DoEvents(); });
                     clica(frm, "btnOk_Click", true, f => { if (f is frmBaixaGPS) ((frmBaixaGPS)f).edtData1.Text = "20/05/2014"; });
+                    // Imprimir selecionada: the guide handed to FolAux.dll goes to the printer port (portaImp, LPT1)
+                    folAux();
+                    File.Delete("LPT1");
+                    clica(frm, "BtnImpGuia_Click");
+                    texto = File.ReadAllText("LPT1");
+                    File.Delete("LPT1");
+                    Assert.Contains("LblCompGPS=04/2014", texto);
+                    Assert.Contains("<VALOR_TOTAL>1410</VALOR_TOTAL>", texto);
                 }
                 gps = tbl("select VALOR_PAGO, DATA_PAGTO from GPS where CHAVE_FOLHA = @p0", BaseComFolha.ChavFolha);
                 Assert.Equal(1410, comum.Funcoes.StrToCurr(gps.Rows[0]["VALOR_PAGO"].ToString()));
@@ -293,7 +342,12 @@ namespace Folha.Tests
                 string dir = frmFolha.getPathTemp(BaseComFolha.Compet).Replace('\\', '/');
                 if (Directory.Exists(dir)) Directory.Delete(dir, true);
                 using (frmFolha frm = BaseComFolha.AbreFolha(BaseComFolha.ChavFolha))
+                {
                     clica(frm, "btnArqIntegr_Click", false);
+                    // the payroll printed afterwards (Imprimir folha): its preview leaves no PDF in the integration's folder
+                    clica(frm, "BtnImprimirClick");
+                }
+                Assert.False(File.Exists(Path.Combine(dir, "fopag.pdf")));
                 string txt = File.ReadAllText(Path.Combine(dir, "NORMAL_IntegracaoTemporariosBANCO_DO_BRASIL.txt"));
                 Assert.Contains("3190110100S000000000450000", txt);
                 Assert.Contains("3190130200S000000000094500", txt);
@@ -359,28 +413,36 @@ namespace Folha.Tests
                     Assert.Equal(2, tbl("select * from FERIAS where AQUIS_INICI = '2013-01-02'").Rows.Count);
 
                     // the enjoyment of one period, through its register: before the acquisition ends it is refused
-                    foreach (string[] gozo in new[] { new[] { "01/12/2013", "30/12/2013" }, new[] { "01/04/2014", "30/04/2014" } })
+                    Ferias fer = new Ferias();
+                    fer.CodVincu.Value = "1001";
+                    fer.AquiInic.Value = "02/01/2013";
+                    fer.setVlrObjChave();
+                    using (frmCadFerias cad = new frmCadFerias(null))
                     {
-                        Ferias fer = new Ferias();
-                        fer.CodVincu.Value = "1001";
-                        fer.AquiInic.Value = "02/01/2013";
-                        fer.setVlrObjChave();
-                        using (frmCadFerias cad = new frmCadFerias(null))
+                        cad.Objeto = fer;
+                        cad.TpAbert = Tipos.ShowFormCad.tpAlterar;
+                        string msgs = BaseComFolha.Responde(() =>
                         {
-                            cad.Objeto = fer;
-                            cad.TpAbert = Tipos.ShowFormCad.tpAlterar;
-                            string msgs = BaseComFolha.Responde(() =>
-                            {
-                                cad.Show();
-                                Application.DoEvents();
-                                cad.Controls.Find("edtGozoInic", true)[0].Text = gozo[0];
-                                cad.Controls.Find("edtGozoFinal", true)[0].Text = gozo[1];
-                                cad.BtnSalvarClick(null, EventArgs.Empty);
-                            });
-                            if (gozo[0].EndsWith("2013"))
-                                Assert.Contains("O gozo deve começar depois do fim do período aquisitivo", msgs);
-                        }
+                            cad.Show();
+                            Application.DoEvents();
+                            cad.Controls.Find("edtGozoInic", true)[0].Text = "01/12/2013";
+                            cad.Controls.Find("edtGozoFinal", true)[0].Text = "30/12/2013";
+                            cad.BtnSalvarClick(null, EventArgs.Empty);
+                        });
+                        Assert.Contains("O gozo deve começar depois do fim do período aquisitivo", msgs);
                     }
+                    // Alterar > "Alteração apenas do servidor atual": the register opens on the row, open to change
+                    DataGridView lista = (DataGridView)frm.Controls.Find("listFunc", true)[0];
+                    utils.posDGV(lista, "CODIG_VINCU", "1001");
+                    clica(frm, "BtnOkClick", true, f =>
+                    {
+                        // typed as a user types: only into a field open to change
+                        if (!(f is frmCadFerias) || !f.Controls.Find("edtGozoInic", true)[0].Enabled) return;
+                        texto(f, "edtGozoInic", "01/04/2014");
+                        texto(f, "edtGozoFinal", "30/04/2014");
+                        salvar(f);
+                    });
+                    Assert.Contains(lista.Rows.Cast<DataGridViewRow>(), r => r.Cells["CODIG_VINCU"].Value.ToString() == "1001" && r.Cells["GOZO_INICI"].Value.ToString().StartsWith("01/04/2014"));
                     Assert.Equal("01/04/2014", comum.Funcoes.StrToDate(tbl("select GOZO_INICI from FERIAS where CODIG_VINCU = '1001' and AQUIS_INICI = '2013-01-02'").Rows[0][0].ToString()).ToString("dd/MM/yyyy"));
 
                     // the spreadsheet of the schedule (Exportar, option 2)
@@ -389,6 +451,13 @@ namespace Folha.Tests
                     clica(frm, "BtnExpHtmlClick", false, f => { if (f is frmOpcoes) ((frmOpcoes)f).rbOpcao_2.Checked = true; });
                     DataTable plan = ModelPers.getTblExcel(xls);
                     Assert.Contains(plan.Rows.Cast<DataRow>(), r => r["MATRI"].ToString() == "1001" && r["AQUIS01"].ToString() == "02/01/2013");
+
+                    // Enviar para Folha, the third of 1002's vacation of 05/2014 into the open normal payroll: posted, and no wait window left on the screen
+                    utils.execParam("update FERIAS set GOZO_INICI = @p0, GOZO_FINAL = @p1 where CODIG_VINCU = '1002'", new DateTime(2014, 5, 1), new DateTime(2014, 5, 30));
+                    clica(frm, "BtnListFuncClick");
+                    clica(frm, "BtnEnvFolhaClick", true, f => { if (f is frmInputBox) ((frmInputBox)f).edtText.Text = "05/2014"; });
+                    Assert.Equal(1000, evento(BaseComFolha.ChavFolha, "1002", 18));
+                    Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is frmAguarde && f.Visible);
                 }
 
                 // the vacation payroll of the month: vacation and its third on top of the month's normal payroll
@@ -453,11 +522,15 @@ namespace Folha.Tests
 
                 using (frmRecibo frm = new frmRecibo(null, null, null))
                 {
-                    BaseComFolha.Responde(() =>
+                    string msgs = BaseComFolha.Responde(() =>
                     {
                         frm.Show();
                         Application.DoEvents();
                         frm.BtnNovoClick(null, EventArgs.Empty);
+                        // Salvar with nothing typed, then with the value alone: refused as a register refuses a required field left empty
+                        frm.BtnSalvarClick(null, EventArgs.Empty);
+                        frm.edtValor.Text = "1.000,00";
+                        frm.BtnSalvarClick(null, EventArgs.Empty);
                         frm.edtExerc.Text = "2014";
                         frm.edtCodVincul.Text = "REC0001";
                         frm.edtData.Text = "15/04/2014";
@@ -468,6 +541,9 @@ namespace Folha.Tests
                         frm.chBxAplicIRRF.Checked = true;
                         frm.BtnSalvarClick(null, EventArgs.Empty);
                     });
+                    Assert.Contains("'Valor bruto' está sem valor", msgs);
+                    Assert.Contains("'Matrícula' está sem valor", msgs);
+                    Assert.Equal(1, tbl("select * from RECIBO").Rows.Count);
                     DataTable rec = tbl("select R.NRREC_RECIB, RF.CODIG_FOLHA from RECIBO R join RESUMO_FOLHA RF on R.CODIG_RESUM = RF.CODIG_RESUM where R.CODIG_VINCU = 'REC0001'");
                     Assert.Equal(1, rec.Rows.Count);
                     int fol = comum.Funcoes.StrToInt(rec.Rows[0]["CODIG_FOLHA"].ToString());

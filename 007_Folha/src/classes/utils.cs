@@ -27,6 +27,9 @@ namespace Folha.classes
 
         private static void inicParadaAux(string texto, int left, int top, bool reduzido)
         {
+            // a wait window opened inside another takes its place (the other stayed on the screen, out of reach)
+            if (aguarde != null)
+                aguarde.Dispose();
             if (!frmPrincipal.FTemAguarAber)
                 frmPrincipal.FTemAguarAber = true;
             aguarde = new frmAguarde(texto);
@@ -909,7 +912,7 @@ namespace Folha.classes
             {
                 string caminArq = Application.StartupPath + "\\pessoal.xml";
                 if (!File.Exists(caminArq))
-                    setCfgExtra(chave, infoBD.ObjConexao.UsuarLog, vlrPadrao);
+                    retorAux = getCfgExtra(chave, infoBD.ObjConexao.UsuarLog, vlrPadrao);
                 else
                 {
                     DataSet ds = new DataSet();
