@@ -167,6 +167,12 @@ namespace Folha.Tests
                     Assert.StartsWith("1.1.", vlr("select RECIB_ESOCI from SERVI_VINCU where CODIG_VINCU = '" + LegaisDados.Matric[1] + "'"));
                     Assert.Equal("2", vlr("select SITUA_ESOCI from ESOCIAL where CODIG_ESOCI = 1"));
                     Assert.Equal("OK em 02/02", vlr("select RECIB_ESOCI from ESOCIAL where CODIG_ESOCI = 1"));
+                    // the tab of the batches sent lists it finished
+                    using (frmESocial tela = abreTela())
+                    {
+                        ((TabControl)tela.Controls.Find("tabControl1", true)[0]).SelectedTab = (TabPage)tela.Controls.Find("tabMonitor", true)[0];
+                        Assert.Equal("Finalizado", ((DataGridView)tela.Controls.Find("listEnviados", true)[0]).Rows[0].Cells["DESCR_SITUCAO"].Value);
+                    }
                 }
                 finally
                 {

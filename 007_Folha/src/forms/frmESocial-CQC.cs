@@ -288,11 +288,10 @@ namespace Folha.forms {
                             + "join INSTITUICAO I on ES.CODIG_INSTI = I.CODIG_INSTI "
                             + "order by DATA_ESOCI desc, CODIG_ESOCI desc";
             DataSet ds = infoBD.ObjConexao.getDataSet(strSql, ref infoBD.Conn);
-            listEnviados.DataSource = ds.Tables[0];
-            // These columns are added after binding and still appear in the grid because they
-            // belong to the bound table.
+            // These columns are added before binding, so the grid makes its columns for them.
             ds.Tables[0].Columns.Add("COMPET");
             ds.Tables[0].Columns.Add("DESCR_SITUCAO");
+            listEnviados.DataSource = ds.Tables[0];
             foreach (DataRow r in ds.Tables[0].Rows) {
                 r["CNPJ_INSTI"] = Funcao.FmtCNPJ_CPF(r["CNPJ_INSTI"].ToString());
                 // Competence text is built only for S-12xx tables. Other rows leave COMPET empty.
