@@ -142,7 +142,6 @@ namespace Folha.Tests
                             texto(frm, "edtCampVlr", "9-18");
                             salvar(frm);
                         }
-                        File.WriteAllText("/tmp/consig_msgs.txt", dlg.Mensagens);
                         Assert.Equal("SINDICATO DOS SERVIDORES", valor("select DESCR_CONVE from CONVENIADO where CAMPO_IDENT_CONVE = '1-8'"));
 
                         using (frmCadConvExcel frm = new frmCadConvExcel())
@@ -252,7 +251,6 @@ namespace Folha.Tests
                             texto(frm, "edtHist1", "REUNIAO NA CAPITAL");
                             salvar(frm);
                         }
-                        File.WriteAllText("/tmp/consig_msgs.txt", dlg.Mensagens);
                         Assert.Equal("BELEM", valor("select DESTI_PORTA from PORTARIA where CODIG_VINCU = '1002' and EXERC_PORTA = '2014'"));
                     }
 
