@@ -277,6 +277,15 @@ namespace Folha.forms
         }
 
         /// <summary>
+        /// The register's record of a list row (its key columns, as getChavRegist names them), read by its key.
+        /// </summary>
+        private static SYRELINClassBD getRegist(SYRELINClassBD regist, DataRow reg) {
+            Funcao.setValueClassBD(regist, reg);
+            regist.setVlrObjChave();
+            return regist;
+        }
+
+        /// <summary>
         /// Builds the batch of the current row's event: one event per record still to send (for
         /// the employee events, those of the employees checked in the list; for the remuneration
         /// and payment events, one per CPF with all its rows) through ESocial.getSxxxx, which tags
@@ -399,39 +408,23 @@ namespace Folha.forms
                                     ESocial.getIdRPMEsoc(chavEsoc, ids[i]), ESocial.getTxtProcessand(chavEsoc), chavAvuls);
                 } else if (!chavRegist.Equals("")) {
                     // The register's record, read by its key into the object its builder takes.
-                    SYRELINClassBD regist = null;
+                    DataRow reg = tblReg.Rows[i];
                     if (codTbl.Equals("S-2210"))
-                        regist = new Cat();
+                        tbls[i] = esoc.getS2210(ref ids[i], seq, (Cat)getRegist(new Cat(), reg));
                     else if (codTbl.Equals("S-2220"))
-                        regist = new MonSaudeTrab();
-                    else if (codTbl.StartsWith("S-223"))
-                        regist = new Afastamento();
-                    else if (codTbl.Equals("S-2240"))
-                        regist = new CatAgentNociv();
-                    else if (codTbl.Equals("S-2298"))
-                        regist = new Reintegra();
-                    else
-                        regist = new Rescisao();
-                    foreach (DataColumn col in tblReg.Columns)
-                        if (!col.ColumnName.Equals("MATRICULA"))
-                            regist.fieldByName(col.ColumnName, false).Value = tblReg.Rows[i][col].ToString();
-                    regist.setVlrObjChave();
-                    if (codTbl.Equals("S-2210"))
-                        tbls[i] = esoc.getS2210(ref ids[i], seq, (Cat)regist);
-                    else if (codTbl.Equals("S-2220"))
-                        tbls[i] = esoc.getS2220(ref ids[i], seq, (MonSaudeTrab)regist, null);
+                        tbls[i] = esoc.getS2220(ref ids[i], seq, (MonSaudeTrab)getRegist(new MonSaudeTrab(), reg), null);
                     else if (codTbl.StartsWith("S-2230"))
-                        tbls[i] = esoc.getS2230(ref ids[i], seq, (Afastamento)regist, null, codTbl.EndsWith("R"));
+                        tbls[i] = esoc.getS2230(ref ids[i], seq, (Afastamento)getRegist(new Afastamento(), reg), null, codTbl.EndsWith("R"));
                     else if (codTbl.StartsWith("S-2231"))
-                        tbls[i] = esoc.getS2231(ref ids[i], seq, (Afastamento)regist, codTbl.EndsWith("R"));
+                        tbls[i] = esoc.getS2231(ref ids[i], seq, (Afastamento)getRegist(new Afastamento(), reg), codTbl.EndsWith("R"));
                     else if (codTbl.Equals("S-2240"))
-                        tbls[i] = esoc.getS2240(ref ids[i], seq, (CatAgentNociv)regist, null);
+                        tbls[i] = esoc.getS2240(ref ids[i], seq, (CatAgentNociv)getRegist(new CatAgentNociv(), reg), null);
                     else if (codTbl.Equals("S-2298"))
-                        tbls[i] = esoc.getS2298(ref ids[i], seq, (Reintegra)regist);
+                        tbls[i] = esoc.getS2298(ref ids[i], seq, (Reintegra)getRegist(new Reintegra(), reg));
                     else if (codTbl.Equals("S-2399"))
-                        tbls[i] = esoc.getS2399(ref ids[i], seq, (Rescisao)regist);
+                        tbls[i] = esoc.getS2399(ref ids[i], seq, (Rescisao)getRegist(new Rescisao(), reg));
                     else
-                        tbls[i] = esoc.getS2299(ref ids[i], seq, (Rescisao)regist);
+                        tbls[i] = esoc.getS2299(ref ids[i], seq, (Rescisao)getRegist(new Rescisao(), reg));
                 } else {
                     ServiVincul sv = new ServiVincul();
                     sv.CodVincul.Value = tblReg.Rows[i]["MATRICULA"].ToString();
