@@ -179,6 +179,7 @@ namespace Folha.Tests
                             if (f is frmFiltVinc) Dialogos.Chama(f, "BtnOkClick", null, EventArgs.Empty);
                             if (f.GetType().FullName.Contains("CommonDialog"))
                             {
+                                if (!Uteis.arquivoPronto(f)) return;
                                 // the file dialog: the name it offers, in the current folder
                                 foreach (Control c in todos(f))
                                     if (c is ComboBox && Path.HasExtension(c.Text)) c.Text = Path.GetFullPath(Path.GetFileName(c.Text));

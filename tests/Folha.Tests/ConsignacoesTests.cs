@@ -110,6 +110,8 @@ namespace Folha.Tests
             FileDialog dlg = dono == null ? null : dono.GetValue(f) as FileDialog;
             if (dlg == null)
                 return false;
+            if (!Uteis.arquivoPronto(f))
+                return true;
             ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", bf).GetValue(dlg)).Text = caminho;
             ((Button)typeof(FileDialog).GetField("openSaveButton", bf).GetValue(dlg)).PerformClick();
             return true;

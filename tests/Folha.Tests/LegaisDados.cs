@@ -128,6 +128,7 @@ namespace Folha.Tests
             }
             if (f.GetType().FullName.Contains("CommonDialog") && Arquivo != null)
             {
+                if (!Uteis.arquivoPronto(f)) return true;
                 int n = 0;
                 foreach (Control c in todos(f))
                     if (c.GetType() == typeof(ComboBox) && n++ == 1) c.Text = Arquivo;

@@ -91,6 +91,7 @@ namespace Folha.Tests
                 return;
             }
             if (proximo("~") != null) return;
+            if (!Uteis.arquivoPronto(f)) return;
             if (f.GetType().Namespace == "System.Windows.Forms" && (p = proximo("file:")) != null)
             {
                 todos(f).OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = p;

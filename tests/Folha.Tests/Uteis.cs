@@ -54,6 +54,27 @@ namespace Folha.Tests
             if (!System.IO.File.Exists(dest)) System.IO.File.Copy(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FolAux.dll"), dest);
         }
 
+        /// <summary>
+        /// Whether Mono's file dialog f may be answered now. Its file view makes the thumbnails of the folder's images on a
+        /// thread that holds a lock while it hands each one to the window, and closing the dialog takes that lock: a dialog
+        /// answered while they are made waits for ever (as in the test host's folder, with its images, where the dialog opens
+        /// on a machine that has never used one). The thread is told to stop, and the dialog is answered on a later tick.
+        /// </summary>
+        public static bool arquivoPronto(Form f)
+        {
+            System.Reflection.BindingFlags bf = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            foreach (Control c in Atendente.todos(f))
+            {
+                object miniaturas = c.GetType().Name == "MWFFileView" ? c.GetType().GetField("thumbCreator", bf).GetValue(c) : null;
+                if (miniaturas == null) continue;
+                System.Reflection.FieldInfo parado = miniaturas.GetType().GetField("stopped", bf);
+                if ((bool)parado.GetValue(miniaturas)) continue;
+                parado.SetValue(miniaturas, true);
+                return false;
+            }
+            return true;
+        }
+
         /// <summary>The text of a PDF as pdftotext reads it, in its layout.</summary>
         public static string pdfTexto(string pdf)
         {
