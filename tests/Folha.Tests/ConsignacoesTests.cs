@@ -76,6 +76,7 @@ namespace Folha.Tests
                     foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                     {
                         if (!f.Modal || !f.Visible || vistos.Contains(f)) continue;
+                        if (!Uteis.arquivoPronto(f)) break;
                         vistos.Add(f);
                         System.Reflection.FieldInfo texto = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                         if (texto != null)
@@ -110,8 +111,6 @@ namespace Folha.Tests
             FileDialog dlg = dono == null ? null : dono.GetValue(f) as FileDialog;
             if (dlg == null)
                 return false;
-            if (!Uteis.arquivoPronto(f))
-                return true;
             ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", bf).GetValue(dlg)).Text = caminho;
             ((Button)typeof(FileDialog).GetField("openSaveButton", bf).GetValue(dlg)).PerformClick();
             return true;
