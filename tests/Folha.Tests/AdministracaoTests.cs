@@ -88,6 +88,7 @@ namespace Folha.Tests
                     foreach (Form f in Application.OpenForms)
                         if (f.Modal)
                         {
+                            if (!Uteis.arquivoPronto(f)) break;
                             Mensagens += Texto(f) + "\n";
                             acao(f);
                             if (f.DialogResult == DialogResult.None && f.Visible)
