@@ -15,7 +15,7 @@ namespace start
             else if (MessageBox.Show("Deseja forçar um ajuste nos arquivos com identificação NEW?",
                 "SYRELIN Soluções", MessageBoxButtons.YesNo, MessageBoxIcon.Question) ==
                 DialogResult.Yes)
-                caminho = Application.StartupPath + "\\";
+                caminho = Application.StartupPath + Path.DirectorySeparatorChar;
             else
                 return;
             bool fechou = false;
@@ -67,7 +67,7 @@ namespace start
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             // The folder must end with a separator, because "Folha.exe" is appended directly; the
-            // dialog branch adds the backslash itself.
+            // dialog branch adds the system's separator itself.
             Process.Start(caminho + "Folha.exe");
         }
 
