@@ -15,6 +15,8 @@ namespace Folha.Tests
     {
         private readonly Timer timer = new Timer { Interval = 100 };
         public string Mensagens = "";
+        /// <summary>A box whose text starts with this is answered Yes.</summary>
+        public string Sim;
 
         public Respostas(Type tipo, Action<Form> preenche)
         {
@@ -35,7 +37,7 @@ namespace Folha.Tests
                         var texto = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                         Mensagens += (texto != null ? texto.GetValue(f) : f.Text) + "\n";
                         if (texto == null) foreach (var c in todos(f)) Mensagens += "  " + c.Name + ": " + c.Text + "\n";
-                        f.DialogResult = DialogResult.OK;
+                        f.DialogResult = Sim != null && texto != null && texto.GetValue(f).ToString().StartsWith(Sim) ? DialogResult.Yes : DialogResult.OK;
                     }
                     break;
                 }
@@ -253,7 +255,10 @@ namespace Folha.Tests
                         Assert.Contains("CPF Inválido", dlg.Mensagens);
                         Assert.Null(valor("select NOMES_SERVI from SERVIDOR where NOMES_SERVI = 'JOSE DA SILVA'"));
                         texto(frm, "edtCPF", "52998224725");
-                        salvar(frm);
+                        // the Vínculos tab hides Salvar and asks to save first: Sim saves and opens the bond
+                        dlg.Sim = "Os dados iniciais ainda não foram salvos";
+                        TabControl abas = (TabControl)frm.Controls.Find("tabControlServ", true)[0];
+                        abas.SelectedTab = (TabPage)abas.Controls["tbVincEmpreg"];
                         string lido = valor("select S.NOMES_SERVI || '|' || SV.CODIG_EMPRE || '|' || SV.CODIG_CARGO" +
                             " from SERVIDOR S join SERVI_VINCU SV on SV.CODIG_SERVI = S.CODIG_SERVI where S.CPF_SERVI = '52998224725'");
                         Assert.True(("JOSE DA SILVA|" + uo + "|" + cargo).Equals(lido), lido + "\n" + dlg.Mensagens);

@@ -419,8 +419,9 @@ namespace Folha.forms
             // validation. The check further down only goes ahead when focus was not taken back in
             // the meantime.
             this.ActiveControl = null;
-            // Mono ignores a null ActiveControl: moving the focus to Salvar validates the field the same way
-            if (this.ActiveControl != null) btnSalvar.Focus();
+            // Mono ignores a null ActiveControl: making Salvar the active control validates the field the same way,
+            // also when Salvar is hidden (frmServi's Vínculos tab) and can't take the focus
+            if (this.ActiveControl != null) this.ActiveControl = btnSalvar;
 
             // variável para controle do cadastro incompleto
             bool incomp = false;
