@@ -409,9 +409,9 @@ namespace Folha.forms
             // 
             this.label8.Text = "Início per. aquisitivo:";
             this.label8.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.label8.Location = new System.Drawing.Point(520, 113);
+            this.label8.Location = new System.Drawing.Point(500, 113);
             this.label8.Name = "label8";
-            this.label8.Size = new System.Drawing.Size(120, 20);
+            this.label8.Size = new System.Drawing.Size(140, 20);
             this.label8.TabIndex = 20;
             // 
             // edtPerAquis
@@ -515,9 +515,9 @@ namespace Folha.forms
             // 
             this.label12.Text = "Fim contrato/estágio:";
             this.label12.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.label12.Location = new System.Drawing.Point(520, 177);
+            this.label12.Location = new System.Drawing.Point(500, 177);
             this.label12.Name = "label12";
-            this.label12.Size = new System.Drawing.Size(120, 20);
+            this.label12.Size = new System.Drawing.Size(140, 20);
             this.label12.TabIndex = 32;
             // 
             // edtFimContr
@@ -632,9 +632,9 @@ namespace Folha.forms
             // 
             this.label18.Text = "Desconto no sal. base:";
             this.label18.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.label18.Location = new System.Drawing.Point(520, 273);
+            this.label18.Location = new System.Drawing.Point(500, 273);
             this.label18.Name = "label18";
-            this.label18.Size = new System.Drawing.Size(120, 20);
+            this.label18.Size = new System.Drawing.Size(140, 20);
             this.label18.TabIndex = 46;
             // 
             // edtDescSalBas
@@ -721,7 +721,7 @@ namespace Folha.forms
             this.chBxHorista.UseVisualStyleBackColor = true;
             this.chBxHorista.VlrChecked = "1";
             this.chBxHorista.VlrUnChecked = "2";
-            this.chBxHorista.Location = new System.Drawing.Point(180, 379);
+            this.chBxHorista.Location = new System.Drawing.Point(15, 379);
             this.chBxHorista.Name = "chBxHorista";
             this.chBxHorista.Size = new System.Drawing.Size(200, 22);
             this.chBxHorista.TabIndex = 55;
@@ -754,7 +754,7 @@ namespace Folha.forms
             this.chBxQuinqAut.UseVisualStyleBackColor = true;
             this.chBxQuinqAut.VlrChecked = "1";
             this.chBxQuinqAut.VlrUnChecked = "2";
-            this.chBxQuinqAut.Location = new System.Drawing.Point(180, 411);
+            this.chBxQuinqAut.Location = new System.Drawing.Point(15, 411);
             this.chBxQuinqAut.Name = "chBxQuinqAut";
             this.chBxQuinqAut.Size = new System.Drawing.Size(200, 22);
             this.chBxQuinqAut.TabIndex = 58;
@@ -787,7 +787,7 @@ namespace Folha.forms
             this.chBxProfCD.UseVisualStyleBackColor = true;
             this.chBxProfCD.VlrChecked = "1";
             this.chBxProfCD.VlrUnChecked = "2";
-            this.chBxProfCD.Location = new System.Drawing.Point(180, 443);
+            this.chBxProfCD.Location = new System.Drawing.Point(15, 443);
             this.chBxProfCD.Name = "chBxProfCD";
             this.chBxProfCD.Size = new System.Drawing.Size(200, 22);
             this.chBxProfCD.TabIndex = 61;
