@@ -217,10 +217,22 @@ namespace Folha.Tests
                     });
                     string setor = cadastra(new frmSetor(), "EFETIVO"), secao = cadastra(new frmSecao(null), "SECAO DO SERVIDOR");
                     string cargo = cadastra(new frmCargo(null), "AGENTE ADMINISTRATIVO");
-                    // after the first save the bond opens (frmServiVincul): the user fills it and saves
+                    // after the first save the bond opens (frmServiVincul): the user fills it and saves;
+                    // each of its labels and check boxes shows its whole text (the forms' Tahoma) and none lies on another
+                    string cortados = null;
                     using (var dlg = new Respostas(typeof(frmServiVincul), f =>
                     {
                         frmServiVincul fv = (frmServiVincul)f;
+                        cortados = "";
+                        foreach (Control c in fv.panel1.Controls)
+                        {
+                            if (!(c is Label || c is CheckBox)) continue;
+                            Control m = c is CheckBox ? (Control)new CheckBox() : new Label();
+                            m.Font = c.Font; m.Text = c.Text; m.AutoSize = true;
+                            if (m.PreferredSize.Width > c.Width) cortados += c.Name + " ";
+                            foreach (Control o in fv.panel1.Controls)
+                                if ((o is Label || o is CheckBox) && o != c && o.Bounds.IntersectsWith(c.Bounds)) cortados += c.Name + "/" + o.Name + " ";
+                        }
                         texto(fv, "edtSecretaria", uo);
                         texto(fv, "edtSetor", setor);
                         texto(fv, "edtSecao", secao);
@@ -257,6 +269,7 @@ namespace Folha.Tests
                         string lido = valor("select S.NOMES_SERVI || '|' || SV.CODIG_EMPRE || '|' || SV.CODIG_CARGO" +
                             " from SERVIDOR S join SERVI_VINCU SV on SV.CODIG_SERVI = S.CODIG_SERVI where S.CPF_SERVI = '52998224725'");
                         Assert.True(("JOSE DA SILVA|" + uo + "|" + cargo).Equals(lido), lido + "\n" + dlg.Mensagens);
+                        Assert.Equal("", cortados);
                         // Imprimir vínculos: the summary handed to FolAux.dll goes to the printer port (portaImp, LPT1)
                         folAux();
                         File.Delete("LPT1");
