@@ -92,6 +92,7 @@ namespace Folha.forms
             this.edtEvento.Name = "edtEvento";
             this.edtEvento.Size = new System.Drawing.Size(70, 23);
             this.edtEvento.TabIndex = 1;
+            this.edtEvento.Leave += new System.EventHandler(this.edtEvento_Leave);
             // 
             // btnEvento
             // 
@@ -102,6 +103,7 @@ namespace Folha.forms
             this.btnEvento.Name = "btnEvento";
             this.btnEvento.Size = new System.Drawing.Size(28, 25);
             this.btnEvento.TabIndex = 2;
+            this.btnEvento.Click += new System.EventHandler(this.btnEvento_Click);
             // 
             // edtDescEvento
             // 

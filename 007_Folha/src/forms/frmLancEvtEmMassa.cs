@@ -107,12 +107,17 @@ namespace Folha.forms
         private void frmLancEvtEmMassa_Shown(object sender, EventArgs e)
         {
             this.Text = (FEhContSind ? "Lançamento da contribuição sindical - " : "Lançamento de evento em massa - ") + FFolha.Titulo.Value.ToString();
-            btnEvento.ObjConsulta = new TipoEvento();
-            btnEvento.IndxCpoCodRet = 0;
-            btnEvento.IndxCpoDescRet = 1;
-            btnEvento.CpoCodigo = edtEvento;
-            btnEvento.CpoDescricao = edtDescEvento;
             if (FEhContSind) edtQtde.Text = "1";
+        }
+
+        private void btnEvento_Click(object sender, EventArgs e)
+        {
+            Funcao.clicBtnCons(new TipoEvento(), edtEvento, edtDescEvento, 0, 1);
+        }
+
+        private void edtEvento_Leave(object sender, EventArgs e)
+        {
+            Funcao.saiCpoCod(new TipoEvento(), edtEvento, edtDescEvento, 0, 1);
         }
 
         private void btnOk_Click(object sender, EventArgs e)
