@@ -99,6 +99,31 @@ namespace Folha.Tests
         }
 
         [Fact]
+        public void LancarEmMassa_EventoDigitadoVaiATodosOsVinculosEAosTotais()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                BaseComFolha.Abre();
+                string desc = null;
+                using (frmFolha frm = BaseComFolha.AbreFolha(BaseComFolha.ChavFolha))
+                    // Alteração da Folha > Lançar em massa: event 35 typed, the focus leaves it for Valor (100,00), Ok
+                    clica(frm, "btnLancEvtEmMassa_Click", true, f =>
+                    {
+                        if (!(f is frmLancEvtEmMassa) || desc != null) return;
+                        texto(f, "edtEvento", "35");
+                        texto(f, "edtValor", "100,00");
+                        desc = f.Controls.Find("edtDescEvento", true)[0].Text;
+                        f.BeginInvoke((Action)(() => Dialogos.Chama(f, "btnOk_Click", null, EventArgs.Empty)));
+                    });
+                Assert.Equal("VENCIMENTO RETROATIVO", desc);
+                // both bonds get it, and their INSS follows: 9% of 1.600,00, 11% of 3.100,00
+                Assert.Equal(100, evento(BaseComFolha.ChavFolha, "1001", 35));
+                Assert.Equal(144, evento(BaseComFolha.ChavFolha, "1001", 8));
+                Assert.Equal(341, evento(BaseComFolha.ChavFolha, "1002", 8));
+            }
+        }
+
+        [Fact]
         public void Processamento_SemFaixasDeINSSAvisaEListaCadaMatriculaComErro()
         {
             lock (BaseFirebird.Trava)
