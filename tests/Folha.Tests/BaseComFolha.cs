@@ -176,7 +176,7 @@ namespace Folha.Tests
                         if (f.Modal)
                         {
                             if (preenche != null) preenche(f);
-                            if (f is frmFiltVinc) Dialogos.Chama(f, "BtnOkClick", null, EventArgs.Empty);
+                            if (f is frmFiltVinc && f.DialogResult == DialogResult.None) Dialogos.Chama(f, "BtnOkClick", null, EventArgs.Empty);
                             if (f.GetType().FullName.Contains("CommonDialog"))
                             {
                                 if (!Uteis.arquivoPronto(f)) return;

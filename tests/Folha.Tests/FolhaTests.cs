@@ -54,6 +54,9 @@ namespace Folha.Tests
             {
                 BaseComFolha.Abre();
                 int fol = BaseComFolha.ChavFolha;
+                // processed again with "Listar Todos os Vínculos" and Carregar a Listagem
+                utils.execParam("delete from ITENS_RESUMO where VALOR_EVENT > @p0", -1);
+                BaseComFolha.Processa(fol, f => { if (f is frmFiltVinc) Dialogos.Chama(f, "BtnCarrListClick", null, EventArgs.Empty); }, false);
                 // 1.500,00: INSS 9% (band up to 2.195,12), IRRF base 1.365,00 exempt
                 Assert.Equal(1500, evento(fol, "1001", 1));
                 Assert.Equal(135, evento(fol, "1001", 8));

@@ -176,7 +176,7 @@ namespace Folha.forms
 			}
 			if( lobj_obj == null )
 			{
-			   this.BtnOkClick(null, null);
+			   btnOk.PerformClick();
 			   return; 
 			}
 			lobj_obj.Consultar(""); 
