@@ -113,7 +113,7 @@ namespace Folha.Tests
                     clica(frm, "btnLancEvtEmMassa_Click", true, f =>
                     {
                         if (!(f is frmLancEvtEmMassa) || desc != null) return;
-                        texto(f, "edtEvento", "35");
+                        digita(f, "edtEvento", "35");
                         texto(f, "edtValor", "100,00");
                         desc = f.Controls.Find("edtDescEvento", true)[0].Text;
                         f.BeginInvoke((Action)(() => Dialogos.Chama(f, "btnOk_Click", null, EventArgs.Empty)));

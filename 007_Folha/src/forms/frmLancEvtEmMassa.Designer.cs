@@ -7,7 +7,7 @@ namespace Folha.forms
         /// </summary>
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Label label1;
-        private Componentes.SYRELIN.Bases.Controle.JalvoTix edtEvento;
+        private System.Windows.Forms.TextBox edtEvento;
         private Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons btnEvento;
         private System.Windows.Forms.TextBox edtDescEvento;
         private System.Windows.Forms.Label label2;
@@ -40,7 +40,7 @@ namespace Folha.forms
         private void InitializeComponent()
         {
             this.label1 = new System.Windows.Forms.Label();
-            this.edtEvento = new Componentes.SYRELIN.Bases.Controle.JalvoTix();
+            this.edtEvento = new System.Windows.Forms.TextBox();
             this.btnEvento = new Componentes.SYRELIN.Bases.Controle.SYRELINBtnCons();
             this.edtDescEvento = new System.Windows.Forms.TextBox();
             this.label2 = new System.Windows.Forms.Label();
