@@ -54,6 +54,9 @@ namespace Folha.Tests
             {
                 BaseComFolha.Abre();
                 int fol = BaseComFolha.ChavFolha;
+                // processed again with "Listar Todos os Vínculos" and Carregar a Listagem
+                utils.execParam("delete from ITENS_RESUMO where VALOR_EVENT > @p0", -1);
+                BaseComFolha.Processa(fol, f => { if (f is frmFiltVinc) Dialogos.Chama(f, "BtnCarrListClick", null, EventArgs.Empty); }, false);
                 // 1.500,00: INSS 9% (band up to 2.195,12), IRRF base 1.365,00 exempt
                 Assert.Equal(1500, evento(fol, "1001", 1));
                 Assert.Equal(135, evento(fol, "1001", 8));
@@ -95,6 +98,31 @@ namespace Folha.Tests
                 // (1.500,00 / 200) x 1,5 x 10 = 112,50; INSS 9% of 1.612,50
                 Assert.Equal(112.5, evento(BaseComFolha.ChavFolha, "1001", 12));
                 Assert.Equal(145.12, evento(BaseComFolha.ChavFolha, "1001", 8));
+            }
+        }
+
+        [Fact]
+        public void LancarEmMassa_EventoDigitadoVaiATodosOsVinculosEAosTotais()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                BaseComFolha.Abre();
+                string desc = null;
+                using (frmFolha frm = BaseComFolha.AbreFolha(BaseComFolha.ChavFolha))
+                    // Alteração da Folha > Lançar em massa: event 35 typed, the focus leaves it for Valor (100,00), Ok
+                    clica(frm, "btnLancEvtEmMassa_Click", true, f =>
+                    {
+                        if (!(f is frmLancEvtEmMassa) || desc != null) return;
+                        digita(f, "edtEvento", "35");
+                        texto(f, "edtValor", "100,00");
+                        desc = f.Controls.Find("edtDescEvento", true)[0].Text;
+                        f.BeginInvoke((Action)(() => Dialogos.Chama(f, "btnOk_Click", null, EventArgs.Empty)));
+                    });
+                Assert.Equal("VENCIMENTO RETROATIVO", desc);
+                // both bonds get it, and their INSS follows: 9% of 1.600,00, 11% of 3.100,00
+                Assert.Equal(100, evento(BaseComFolha.ChavFolha, "1001", 35));
+                Assert.Equal(144, evento(BaseComFolha.ChavFolha, "1001", 8));
+                Assert.Equal(341, evento(BaseComFolha.ChavFolha, "1002", 8));
             }
         }
 
