@@ -423,6 +423,16 @@ namespace AtFolha
 					Folha.classes.infoBD.gravAtual(imageBytes, "Assinatura2.jpg", "Imagens", fiArq.Length.ToString(), false);
 					fiArq = null;
 					
+					strCam = Application.StartupPath + "\\VAZIO_2_5.GDB";
+					fs = new System.IO.FileStream(strCam, System.IO.FileMode.Open, System.IO.FileAccess.Read);
+					br = new System.IO.BinaryReader(fs);
+					imageBytes = br.ReadBytes((int)fs.Length);
+					br.Close();
+					fs.Close();
+					fiArq = new System.IO.FileInfo(strCam);
+					Folha.classes.infoBD.gravAtual(imageBytes, "VAZIO_2_5.GDB", "", fiArq.Length.ToString(), true);
+					fiArq = null;
+					
 					strCam = Application.StartupPath + "\\AssinadorXML.exe";
 					fs = new System.IO.FileStream(strCam, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 					br = new System.IO.BinaryReader(fs);
