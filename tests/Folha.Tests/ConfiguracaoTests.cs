@@ -120,39 +120,53 @@ namespace Folha.Tests
             }
         }
 
+        /// <summary>AtFolha's "Atualização completa" on the connected base, run from the folder of the new version (here the folder
+        /// the tests start from, which holds configura.xml) with the files it stores copied there; it finds the installed Folha
+        /// through the pathFol.xml that Folha writes. Returns its messages.</summary>
+        internal static string AtualizacaoCompleta()
+        {
+            string novo = Application.StartupPath, orig = AppDomain.CurrentDomain.BaseDirectory;
+            var copias = new System.Collections.Generic.List<string>();
+            foreach (string arq in new[] { "Folha.exe", "Npgsql.dll", "AssinadorXML.exe", "Assinatura1.jpg", "Assinatura2.jpg", "VAZIO_2_5.GDB",
+                "AssinaturaSYRELIN.JPG", "ModeloGPS.JPG", "brasaoBrasil.JPG" }.Concat(Directory.GetFiles(Path.Combine(orig, "modelosMalaDireta"))
+                .Select(m => Path.Combine("modelosMalaDireta", Path.GetFileName(m)))))
+                if (!File.Exists(Path.Combine(novo, arq)))
+                {
+                    Directory.CreateDirectory(Path.Combine(novo, "modelosMalaDireta"));
+                    File.Copy(Path.Combine(orig, arq), Path.Combine(novo, arq));
+                    copias.Add(Path.Combine(novo, arq));
+                }
+            try
+            {
+                Dialogos.Chama(new frmPrincipal(), "setPathAt");
+                using (AtFolha.frmPrincipal frm = new AtFolha.frmPrincipal())
+                {
+                    BaseComFolha.Responde(() => { frm.Show(); Application.DoEvents(); });
+                    // the complete option (selected when the window opens)
+                    return BaseComFolha.Responde(() => Dialogos.Chama(frm, "Button1Click", null, EventArgs.Empty));
+                }
+            }
+            finally { copias.ForEach(File.Delete); }
+        }
+
         [Fact]
         public void AtFolha_AtualizacaoCompletaGuardaAVersaoNovaEAFolhaABaixaAoIniciar()
         {
             lock (BaseFirebird.Trava)
             {
                 BaseComFolha.Abre();
-                // AtFolha runs from the folder of the new version (here the folder the tests start from, which
-                // holds configura.xml) and finds the installed Folha through the pathFol.xml that Folha writes
-                string novo = Application.StartupPath, orig = AppDomain.CurrentDomain.BaseDirectory;
-                var copias = new System.Collections.Generic.List<string>();
-                foreach (string arq in new[] { "Folha.exe", "Npgsql.dll", "AssinadorXML.exe", "Assinatura1.jpg", "Assinatura2.jpg",
-                    "AssinaturaSYRELIN.JPG", "ModeloGPS.JPG", "brasaoBrasil.JPG" }.Concat(Directory.GetFiles(Path.Combine(orig, "modelosMalaDireta"))
-                    .Select(m => Path.Combine("modelosMalaDireta", Path.GetFileName(m)))))
-                    if (!File.Exists(Path.Combine(novo, arq)))
-                    {
-                        Directory.CreateDirectory(Path.Combine(novo, "modelosMalaDireta"));
-                        File.Copy(Path.Combine(orig, arq), Path.Combine(novo, arq));
-                        copias.Add(Path.Combine(novo, arq));
-                    }
-                Dialogos.Chama(new frmPrincipal(), "setPathAt");
-                string msgs;
-                using (AtFolha.frmPrincipal frm = new AtFolha.frmPrincipal())
-                {
-                    BaseComFolha.Responde(() => { frm.Show(); Application.DoEvents(); });
-                    // the complete option (selected when the window opens)
-                    msgs = BaseComFolha.Responde(() => Dialogos.Chama(frm, "Button1Click", null, EventArgs.Empty));
-                }
+                string msgs = AtualizacaoCompleta(), novo = Application.StartupPath, orig = AppDomain.CurrentDomain.BaseDirectory;
                 Assert.Contains("Dados atualizados com sucesso!!!", msgs);
                 Assert.Equal(infoBD.getVersao(), valor("select VERSA_EXECU from CONFIGURACAO where CHAVE_CONFIG = 1"));
                 Atualiza at = new Atualiza();
                 at.Nome.Value = "FolhaNEW.exe";
                 Assert.True(at.setVlrObjChave());
-                Assert.Equal(File.ReadAllBytes(Path.Combine(novo, "Folha.exe")), at.ArqBinar.CodBinario);
+                Assert.Equal(File.ReadAllBytes(Path.Combine(orig, "Folha.exe")), at.ArqBinar.CodBinario);
+                // the empty Firebird base the card and account bases are copied from
+                Atualiza vazio = new Atualiza();
+                vazio.Nome.Value = "VAZIO_2_5.GDB";
+                Assert.True(vazio.setVlrObjChave());
+                Assert.Equal(File.ReadAllBytes(Path.Combine(orig, "VAZIO_2_5.GDB")), vazio.ArqBinar.CodBinario);
                 Assert.Equal("11", valor("select count(*) from MODEL_PERSO"));
 
                 // a Folha older than the version stored writes FolhaNEW.exe beside itself at start, for start.exe
@@ -166,7 +180,6 @@ namespace Folha.Tests
                 finally
                 {
                     File.Delete(folhaNova);
-                    copias.ForEach(File.Delete);
                 }
             }
         }

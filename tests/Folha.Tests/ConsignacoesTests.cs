@@ -323,9 +323,11 @@ namespace Folha.Tests
             lock (BaseFirebird.Trava)
             {
                 conecta();
+                // the empty Firebird base the card and account bases are copied from, as AtFolha's complete update stores it
+                Assert.Contains("Dados atualizados com sucesso!!!", ConfiguracaoTests.AtualizacaoCompleta());
                 // the card provider's FTP as the shipped settings name it (the local server)
                 string cfg = config();
-                string dirFtp = CartaoWeb.getDiretFTP();
+                string dirFtp = CartaoWeb.getDiretFTP(), conta = Path.Combine(Application.StartupPath, "Dados", "CONTA.GDB");
                 string[] csvs = { "WEBCARD_CLIENTES.csv", "WEBCARD_LOJAS.csv", "WEBCARD_CONVENIOS.csv", "WEBCARD_COMPRAS_20140415.csv" };
                 try
                 {
@@ -333,9 +335,11 @@ namespace Folha.Tests
                     utils.execParam("update INSTITUICAO set CNPJ_INSTI = '22938658000181'");
                     Empresa.CnpjPrinc = "";
                     frmPrincipal.carrDadInsti("");
-                    // the empty Firebird base the yearly card base is copied from, as the update loader stores it
-                    string vazio = BaseFirebird.NovaBase();
-                    infoBD.gravAtual(File.ReadAllBytes(vazio), "VAZIO_2_5.GDB", "", new FileInfo(vazio).Length.ToString(), true);
+                    // the login's account base, made beside Folha.exe with its tables
+                    using (new Dialogos())
+                        Conta.verifGDBExerc(2014);
+                    Assert.Equal("2", utils.getTblParam(new Conexao(Conexao.Banco.Firebird, "CONTA", "localhost:" + conta, "SYSDBA", "masterkey"),
+                        "select count(*) from RDB$RELATIONS where RDB$RELATION_NAME in ('LANCAMENTO', 'DEB_APOSFECHA')").Rows[0][0].ToString());
 
                     File.WriteAllText(Path.Combine(DirFtpAlgor, csvs[0]), "Seq;Cartao;CPF;Nome;Conta;Convenio;Limite Total;Saldo Dev Total;Saldo Dev Mes;Situacao\n" +
                         "1;60610000010021;11144477735;JOSE CARLOS LIMA;501;1;1000,00;350,00;120,00;0\n999999;;;;;;;;;\n");
@@ -393,6 +397,7 @@ namespace Folha.Tests
                         File.Delete(Path.Combine(DirFtpAlgor, csv));
                     if (Directory.Exists(dirFtp))
                         Directory.Delete(dirFtp, true);
+                    File.Delete(conta);
                     File.Delete(cfg);
                     // the other tests' institution (this one had the card agreement's)
                     Empresa.CnpjPrinc = "";
