@@ -283,6 +283,16 @@ namespace Folha.Tests
                         foreach (string a in new[] { "LPT1", Path.Combine(Application.StartupPath, "relVinc.txt"), Path.Combine(Application.StartupPath, "relAfast.txt") })
                             File.Delete(a);
                     }
+                    // the saved bond opened again (Acesso ao Vínculo) shows the names of its codes
+                    ServiVincul sv = new ServiVincul();
+                    sv.CodVincul.Value = valor("select SV.CODIG_VINCU from SERVI_VINCU SV join SERVIDOR S on S.CODIG_SERVI = SV.CODIG_SERVI where S.CPF_SERVI = '52998224725'");
+                    sv.setVlrObjChave();
+                    using (frmServiVincul fv = new frmServiVincul(sv, 0, DateTime.Today, 0))
+                    {
+                        fv.Show();
+                        Application.DoEvents();
+                        Assert.Equal("AGENTE ADMINISTRATIVO", fv.edtDescCargo.Text);
+                    }
                 }
                 finally { infoBD.Conn.Close(); }
             }

@@ -64,9 +64,10 @@ namespace Folha.forms
             chBxEhVincPrinc.DataField = servivincul.EhVincPrinc;
             chBxProfCD.DataField = servivincul.ProfCD;
             chBxAposEspec.DataField = servivincul.AposEspec;
-            // Attached here: a new bond (tpInserir) runs Novo when the form shows, before its own Shown handler.
+            // Attached here: a new bond (tpInserir) runs Novo, and a bond opened (tpAlterar) is loaded, when the form shows, before its own Shown handler.
             BefCcNov += new frmCadastro.BefCcNovEventHandler(antClicNov);
             BefCcSalv += new frmCadastro.BefCcSalvEventHandler(antClicSalv);
+            servivincul.OnAfterLoadControl += new SYRELINClassBD.OnAfterLoadControlEventHandler(aoCarrObjeto);
         }
 
         private void antInserir()
@@ -78,7 +79,6 @@ namespace Folha.forms
         private void frmServiVincul_Shown(object sender, EventArgs e)
         {
             servivincul.OnBeforeInsert += new SYRELINClassBD.OnBeforeInsertEventHandler(antInserir);
-            servivincul.OnAfterLoadControl += new SYRELINClassBD.OnAfterLoadControlEventHandler(aoCarrObjeto);
             btnSecretaria.ObjConsulta = new UnidOrcam();
             btnSecretaria.IndxCpoCodRet = 0;
             btnSecretaria.IndxCpoDescRet = 1;
