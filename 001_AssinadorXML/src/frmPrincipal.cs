@@ -328,7 +328,7 @@ namespace AssinadorXML
 
         /// <summary>
         /// Signs each "evento" element in place and returns the whole document. It returns null
-        /// only when the file cannot be loaded or contains no "evento" elements.
+        /// when the file cannot be loaded, contains no "evento" elements, or an event cannot be signed.
         /// </summary>
         private XmlDocument AssinarEventosDoArquivo(X509Certificate2 certificadoAssinatura, String nomArqXML)
         {
@@ -374,12 +374,12 @@ namespace AssinadorXML
                             nodo.InnerXml = xmlAssinado.InnerXml;
                         }
                         else // Aborta o processo caso algum evento não seja possível assinar
-                            break;
+                            return null;
                     }
                     else
                     {
                         MessageBox.Show("Processo de assinatura abortado. Existe eventos invalido para o eSocial");
-                        break;
+                        return null;
                     }
                 }
                 return arquivo;
@@ -829,18 +829,25 @@ namespace AssinadorXML
                 msgErro = "Protocolo vazio";
             else
             {
-                String getvelo = ESocial.getXMLEnvRetor(protocolo);
-                XmlDocument tadocumentoRequest = new XmlDocument();
-                tadocumentoRequest.LoadXml(getvelo);
-                String result = utils.getXMLIdent(objRequest.ConsultarLoteEventos(tadocumentoRequest.DocumentElement).InnerXml, "");
-                msg = true;
+                try
+                {
+                    String getvelo = ESocial.getXMLEnvRetor(protocolo);
+                    XmlDocument tadocumentoRequest = new XmlDocument();
+                    tadocumentoRequest.LoadXml(getvelo);
+                    String result = utils.getXMLIdent(objRequest.ConsultarLoteEventos(tadocumentoRequest.DocumentElement).InnerXml, "");
+                    msg = true;
 
-                // false means the file is overwritten; exibStatus reads it afterwards.
-                StreamWriter sw = new StreamWriter(diretorRetorn + "\\RetornoProtocolo.xml", false, Encoding.Default);
-                sw.Write(result);
-                sw.Close();
-                sw.Dispose();
-                tadocumentoRequest = null;
+                    // false means the file is overwritten; exibStatus reads it afterwards.
+                    StreamWriter sw = new StreamWriter(diretorRetorn + "\\RetornoProtocolo.xml", false, Encoding.Default);
+                    sw.Write(result);
+                    sw.Close();
+                    sw.Dispose();
+                    tadocumentoRequest = null;
+                }
+                catch (Exception erro)
+                {
+                    msgErro = "Erro na comunicação com o Servidor do Esocial! Mensagem do Erro no ESOCIAL: " + erro.Message;
+                }
                 objRequest.Dispose();
             }
             return msg;
