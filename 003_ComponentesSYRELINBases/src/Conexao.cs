@@ -134,8 +134,8 @@ namespace Componentes.SYRELIN.Bases
                 retorno = retorno + "\\FOLHAWEB.GDB";
             else
             {
-                // The literal folder name "ano" is appended, not the value of the ano argument.
-                retorno = retorno + "\\ano";
+                // The value of the ano argument is appended as the year folder.
+                retorno = retorno + "\\" + ano;
                 if (mes.Equals(""))
                     retorno = retorno + "\\FOLHA.GDB";
                 else
@@ -929,7 +929,7 @@ namespace Componentes.SYRELIN.Bases
         /// <summary>
         /// Runs the optional insert, then selects a row whose first column is an Oracle LOB and
         /// writes the bytes into it inside a transaction. Returns false only when an exception
-        /// escapes. Errors in the LOB write itself are ignored.
+        /// escapes. Errors in the LOB write roll back the transaction and return false.
         /// </summary>
         public bool gravBinOrac(byte[] arqEmBytes, String sqlInsAux, String sqlSelAux, System.Data.OracleClient.OracleCommand cmd)
         {
@@ -959,7 +959,11 @@ namespace Componentes.SYRELIN.Bases
                 {
                     oOraLob.Write(arqEmBytes, 0, arqEmBytes.Length);
                 }
-                catch { }
+                catch
+                {
+                    oOraTrans.Rollback();
+                    throw;
+                }
                 oOraTrans.Commit();
                 oOraTrans = null;
                 oOraDr = null;
