@@ -34,7 +34,7 @@ namespace Componentes.SYRELIN.Bases.Controle
             {
                 // Reformatting only happens while the record is being edited or inserted, and this
                 // assignment raises TextChanged again.
-                if (objSource.State == Tipos.State.dsEdit || objSource.State == Tipos.State.dsInsert )
+                if (dataField != null && (objSource.State == Tipos.State.dsEdit || objSource.State == Tipos.State.dsInsert))
                     if (dataField.GetType().ToString() == "Componentes.SYRELIN.Bases.DoubSYRELINField")
                     {
                         string frm = ((DoubSYRELINField)dataField).getFormato();
@@ -63,8 +63,10 @@ namespace Componentes.SYRELIN.Bases.Controle
             // Ctrl+C and Ctrl+V pass unfiltered, so pasted text can hold any characters.
             if (e.KeyChar == 3 || e.KeyChar == 22) return;
 
-            // Filtering is keyed on the field's full type name, so DataField must be set before
-            // any key press or this throws, and renaming those classes silently disables it.
+            // Filtering is keyed on the field's full type name, so nothing is filtered until
+            // DataField is set, and renaming those classes silently disables it.
+            if (dataField == null) return;
+
             if (dataField.GetType().ToString() == "Componentes.SYRELIN.Bases.DoubSYRELINField")
             {
                 // Allows digits, backspace and a comma as decimal mark; a period is rejected.
