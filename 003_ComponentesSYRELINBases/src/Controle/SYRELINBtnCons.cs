@@ -159,8 +159,9 @@ namespace Componentes.SYRELIN.Bases.Controle
                 else if (objConsSimples != null)
                 {
                     //atribui o valor da chave
+                    int chave;
                     if (!this.cpoCodigo.Text.Equals(""))
-                        objConsSimples.Chave = Convert.ToInt32(this.cpoCodigo.Text);
+                        objConsSimples.Chave = int.TryParse(this.cpoCodigo.Text, out chave) ? chave : 0;
 
                     //retorna o nome
                     objConsSimples.Nome = objConsSimples.getNome(this.objetos);
