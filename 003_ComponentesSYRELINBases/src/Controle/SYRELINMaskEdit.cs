@@ -67,7 +67,7 @@ namespace Componentes.SYRELIN.Bases.Controle
                                 MessageBox.Show("Data Inválida!!!", "SYRELIN Soluções");
                                 // Focus goes back to the field, so an invalid date keeps the user
                                 // there.
-                                this.Focus();
+                                this.BeginInvoke(new Action(() => this.Focus()));
                             }
                         }
                     }//fim Mask
