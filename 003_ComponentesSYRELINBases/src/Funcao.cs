@@ -224,7 +224,7 @@ namespace Componentes.SYRELIN.Bases
 		public static System.Windows.Forms.Control getFormParent(System.Windows.Forms.Control c)
 		{		
 			System.Windows.Forms.Control cAux = c.Parent;
-			System.Windows.Forms.Control cAux2 = null;
+			System.Windows.Forms.Control cAux2 = cAux;
 			while(cAux != null)
 			{
 				cAux = cAux.Parent;
@@ -672,7 +672,7 @@ namespace Componentes.SYRELIN.Bases
 
 			Soma = int.Parse(TituloFormatado[0].ToString()) * 2;
 			for(int i=1; i<9; i++)
-				Soma += int.Parse(TituloFormatado[0].ToString()) * (11 - (i + 1));
+				Soma += int.Parse(TituloFormatado[i].ToString()) * (11 - (i + 1));
 
 			unidade = (Soma % 11);
 			if(unidade == 0 || unidade == 1)
