@@ -270,8 +270,8 @@ namespace Componentes.SYRELIN.Bases
                             cpo.NomField.ToString() + " TYPE " + this.getTipCpo(cpo);
                     break;
                 case Conexao.Banco.Oracle:
-                    retorno = "alter table '" + nomTabela + "' modify ('" + 
-                        cpo.NomField.ToString() + "' " + this.getTipCpo(cpo) + ")";
+                    retorno = "alter table " + nomTabela + " modify (" + 
+                        cpo.NomField.ToString() + " " + this.getTipCpo(cpo) + ")";
                     break;
                 case Conexao.Banco.SqlServer:
                     retorno = "alter table " + nomTabela + " alter column " +
@@ -490,6 +490,7 @@ namespace Componentes.SYRELIN.Bases
                         tbls.Rows.Add(linha);
                     }
                     
+                    dr.Close();
                     dr = null;
                     linha = null;
                     break;
@@ -590,6 +591,7 @@ namespace Componentes.SYRELIN.Bases
 
                 //carrega o data table
                 retorno = dr.GetSchemaTable();
+                dr.Close();
 
                 dr = null;
             }
