@@ -399,9 +399,9 @@ namespace Componentes.SYRELIN.Bases
                     IDbCommand command = obj.ExecBco.ObjConexao.getCommand();
                     command.Connection = obj.ExecBco.Conn;
                     BinSYRELINField cpoBin = null;
-                    string tabela = this.Campos[0].NomTable;
+                    string tabela = obj.Campos[0].NomTable;
                     string strSeltBin = "select ";
-                    foreach (SYRELINField cSele in this.Campos)
+                    foreach (SYRELINField cSele in obj.Campos)
                     {
                         if (cSele.NomTable.Equals(tabela))
                         {
@@ -414,8 +414,8 @@ namespace Componentes.SYRELIN.Bases
                     }
                     if (obj.ExecBco.ObjConexao.BancoDados == Conexao.Banco.Oracle)
                     {
-                        strSeltBin = strSeltBin.Remove(strSeltBin.Length - 1) + " from " + tabela + " where " + getSqlwhere(false) + " FOR UPDATE";
-                        obj.ExecBco.ObjConexao.gravBinOrac(cpoBin.CodBinario, strInsert, strSeltBin, (OracleCommand)command);
+                        strSeltBin = strSeltBin.Remove(strSeltBin.Length - 1) + " from " + tabela + " where " + obj.getSqlwhere(false) + " FOR UPDATE";
+                        ret = obj.ExecBco.ObjConexao.gravBinOrac(cpoBin.CodBinario, strInsert, strSeltBin, (OracleCommand)command);
                     }
                     else
                     {
@@ -435,6 +435,7 @@ namespace Componentes.SYRELIN.Bases
                         command.Parameters.Add(vIDbDataParameter);
                         command.ExecuteNonQuery();
                         vIDbDataParameter = null;
+                        ret = true;
                     }
                     command.Dispose();
                     command = null;
@@ -626,8 +627,8 @@ namespace Componentes.SYRELIN.Bases
                     {
                         if (cpoActu.NomTable.Equals(tabUse))
                         {
-                            strVlrNov = this.getVlrCpo(obj.ExecBco, cpoActu, true, false);
-                            strVlrAnt = this.getVlrCpo(obj.ExecBco, cpoActu, false, false);
+                            strVlrNov = this.getVlrCpo(obj.ExecBco, cpoActu, false, false);
+                            strVlrAnt = this.getVlrCpo(obj.ExecBco, cpoActu, true, false);
                             alterou = !strVlrAnt.Equals(strVlrNov);
                             if (cpoActu.GetType().ToString().Equals("Componentes.SYRELIN.Bases.DoubSYRELINField"))
                             {
