@@ -356,6 +356,8 @@ namespace Util
             string mensagem = "";
             string sqlGrava = "";
 
+            int codigo = getSequencial("CF_ALTER", null, ref conexao);
+
             if (conexao.State != ConnectionState.Open)
                 conexao.Open();
 
@@ -365,8 +367,6 @@ namespace Util
             command.Transaction = trans;
             try
             {
-                int codigo = getSequencial("CF_ALTER", null, ref conexao);
-
                 sqlGrava = "insert into cf_alter (CODIG_ALTER, TABEL_ALTER, CHAVE_ALTER, DTHOR_ALTER, CAMPO_ALTER, VLANT_ALTER, USUAR_ALTER) values (" +
                                                    "@codigo, @tabela, @chave, @dthor, @campo, @vlrant, @user)";
 
@@ -1339,12 +1339,12 @@ namespace Util
                       nosNr.ToString() + "', '" + parBolet.Banco.ToString() + "', '" + nosNr.ToString() + "', '" + parBolet.CnpjDec +
                       "', '" + parBolet.Valor.ToString().Replace(",", ".") + "', '" + parBolet.Vcto.ToString("yyyy-MM-dd") +
                       "', '0', '" + DateTime.Now.ToString("yyyy-MM-dd") + "', '" +
-                      parBolet.Observac + "', '" + parBolet.Grupo + "', '" + Funcao.getEncript(parBolet.CnpjDec) + "')";
+                      MySqlHelper.EscapeString(parBolet.Observac) + "', '" + parBolet.Grupo + "', '" + Funcao.getEncript(parBolet.CnpjDec) + "')";
 
                 if (alterBD(comum.Funcoes.getIDWeb(), sql, ref conn))
                     mens = "TITULO INCLUIDO COM SUCESSO!!!";
                 else
-                    mens = "NAO HOUVE A INCLUSAO DO TITULO!!! " + sql;
+                    mens = "NAO HOUVE A INCLUSAO DO TITULO!!!";
 
             }
             catch (Exception erro)
