@@ -263,6 +263,7 @@ namespace Util {
                     read = con.getDataReader(sql, ref aux);
                     if (read.Read())
                         Int32.TryParse(read[0].ToString(), out sq);
+                    read.Close();
                 }
                 String funci = Funcao.getEncript(tipAut.ToString());
                 String compet = "";
@@ -313,7 +314,7 @@ namespace Util {
                 }
                 foreach (DataRow row in autTemp.Rows) {
                     Boolean BRAVEVEL = false;
-                    DataRow r;
+                    DataRow r = null;
                     if (!vendAtiv) {
                         r = dat.NewRow();
                         r["USUARIO"] = "";
@@ -330,7 +331,8 @@ namespace Util {
                             BRAVEVEL = true;
                     }
                     if (!BRAVEVEL) {
-                        r = dat.NewRow();
+                        if (r == null)
+                            r = dat.NewRow();
                         r["DATA"] = Funcao.getDecript(row["DATA_VENDA"].ToString());
                         r["EMPRESA"] = Funcao.getDecript(row["DESCR_INSTI"].ToString());
                         r["VALOR"] = Funcao.getDecript(row["VALOR_VENDA"].ToString());
