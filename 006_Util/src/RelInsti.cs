@@ -901,14 +901,13 @@ namespace Util
                             ajCustTot += valTmp;
                             if (val1Lay.Qde > 0)
                             {
-                                // The allowance column is padded to the total field's width, not
-                                // to val1Lay.Qde. Example: with totLay "71-82" the width is 12, so
-                                // 150 becomes "      150,00" (for a culture using a comma as the
-                                // decimal mark).
-                                ajCust = valTmp.ToString("n").PadLeft(totLay.Qde, ' ');
-                                // Both the group and decimal separators are replaced with
-                                // simbDecim. Values of 1000 or more therefore carry two decimal
-                                // marks, such as "1,234,56" when simbDecim is ",".
+                                // The allowance column is padded to its own field's width,
+                                // val1Lay.Qde. Example: with a width of 12, 150 becomes
+                                // "      150,00" (for a culture using a comma as the decimal
+                                // mark).
+                                ajCust = valTmp.ToString("F2").PadLeft(val1Lay.Qde, ' ');
+                                // The decimal separator, whichever the culture, becomes
+                                // simbDecim; no group separator is written.
                                 ajCust = ajCust.Replace(".", simbDecim);
                                 ajCust = ajCust.Replace(",", simbDecim);
                             }
@@ -924,7 +923,7 @@ namespace Util
                             totVal += valTmp;
                             if (val2Lay.Qde > 0)
                             {
-                                debAnt = valTmp.ToString("n").PadLeft(totLay.Qde, ' ');
+                                debAnt = valTmp.ToString("F2").PadLeft(val2Lay.Qde, ' ');
                                 debAnt = debAnt.Replace(".", simbDecim);
                                 debAnt = debAnt.Replace(",", simbDecim);
                             }
@@ -939,7 +938,7 @@ namespace Util
                             {
                                 if (totLay.Qde > 0)
                                 {
-                                    totLayTmp = valTmp.ToString("n").PadLeft(totLay.Qde, ' ');
+                                    totLayTmp = valTmp.ToString("F2").PadLeft(totLay.Qde, ' ');
                                     totLayTmp = totLayTmp.Replace(".", simbDecim);
                                     totLayTmp = totLayTmp.Replace(",", simbDecim);
                                 }
