@@ -346,7 +346,7 @@ namespace Folha
                     }
                     // The chosen type is checked against every row, so a chosen type with event
                     // code 0 marks JaTeveSusp and stops the scan at once.
-                    if (!auxTipo.Trim().Equals(""))
+                    if ((!auxTipo.Trim().Equals("")) && (!auxTipo.Equals("-1")))
                     {
                         taMens = new TipoAfastam2();
                         taMens.Chave = comum.Funcoes.StrToInt(auxTipo.Trim());
@@ -381,7 +381,7 @@ namespace Folha
                         auxTipo = dr["TIPOS_AFAST"].ToString();
                         auxObs = dr["OBSER_AFAST"].ToString();
                     }
-                    if (!auxTipo.Equals(""))
+                    if ((!auxTipo.Equals("")) && (!auxTipo.Equals("-1")))
                     {
                         taMens = new TipoAfastam2();
                         taMens.Chave = comum.Funcoes.StrToInt(auxTipo);
