@@ -117,9 +117,9 @@ namespace Folha
 		private void ajustExibProgr(int qtdProg)
 		{
 			string letrProg = getLetrProg();
-			// With event option 3 the letter is indexed directly by the step count, with no bounds
-			// check, unlike the other branches.
-			if (frmPrincipal.OpcEvtProg.ToString().Equals("3")) this.progExib = letrProg[qtdProg].ToString();
+			// With event option 3 the letter is indexed directly by the step count, and set only
+			// when the count falls inside the letter table.
+			if (frmPrincipal.OpcEvtProg.ToString().Equals("3")) { if (qtdProg >= 0 && qtdProg < letrProg.Length) this.progExib = letrProg[qtdProg].ToString(); }
 			else if (Empresa.Cnpj.Equals("22980999000115"))
 			{
 				if (this.CarVinc.Value.ToString().Equals("4"))
@@ -212,9 +212,8 @@ namespace Folha
                 // A step count already stored on the month's payroll summary takes priority over
                 // the one worked out from the event quantity.
                 if (tabProgAtual > 0) sb = tabProgAtual;
-				// letrProg is indexed by the step count without a bounds check, so sb must stay
-				// below the length of the letter table.
-				this.progExib = (letrProg[sb].ToString());
+				// The letter is set only when the step count falls inside the letter table.
+				if (sb >= 0 && sb < letrProg.Length) this.progExib = (letrProg[sb].ToString());
 				return sb; // passa a ser a quantidade de adiantamentos de padrão no período. a cada trânsito soma mais 1.
 			}
 			else
