@@ -621,6 +621,15 @@ namespace Folha
         }
 
         /// <summary>
+        /// Points the given tables at the connection currently open.
+        /// </summary>
+        private static void ajustExecBco(Conexao objCnxAux, ref IDbConnection connAux, SYRELINClassBD[] tbls)
+        {
+            foreach (SYRELINClassBD tbl in tbls)
+                tbl.ExecBco = new ExecBanco(objCnxAux, ref connAux);
+        }
+
+        /// <summary>
         /// Maps a local field to its CSV column name by table and field. It returns an empty string
         /// and shows an error when no mapping exists, and reading that empty column then fails.
         /// </summary>
@@ -830,6 +839,11 @@ namespace Folha
 
                 }
             }
+            if (objCnxAtual == null)
+            {
+                tblDePara.Dispose();
+                return;
+            }
             delArqs = new ArrayList();
             foreach (FileInfo fil in info.GetFiles())
             {
@@ -841,7 +855,10 @@ namespace Folha
                 // This dereferences objCnxAtual, so the first pass must have opened a connection.
                 // That requires at least one WEBCARD_COMPRAS_ file in the folder.
                 if (!objCnxAtual.Path.Contains("WC" + exercAtu.ToString()))
+                {
                     ajustCnx(exercAtu.ToString(), ref objCnxAtual, ref connAtual);
+                    ajustExecBco(objCnxAtual, ref connAtual, new SYRELINClassBD[] { tblForn, tblConve, tblCarta, tblVenda });
+                }
 
                 if (fil.Name.ToUpper().StartsWith("WEBCARD_LOJAS"))
                 {
@@ -879,7 +896,10 @@ namespace Folha
                         // database.
                         exercAtu = comum.Funcoes.StrToInt(venda.ToString().Substring(0, 4));
                         if (!objCnxAtual.Path.Contains("WC" + exercAtu.ToString()))
+                        {
                             ajustCnx(exercAtu.ToString(), ref objCnxAtual, ref connAtual);
+                            ajustExecBco(objCnxAtual, ref connAtual, new SYRELINClassBD[] { tblForn, tblConve, tblCarta, tblVenda });
+                        }
                         // DATA_VENDA holds the file's date as a yyyyMMdd integer, for example
                         // 20240115. The local query is limited to that single day.
                         sqlAux += " where DATA_VENDA = " + csAux;
