@@ -35,7 +35,7 @@ namespace Folha {
         }
 
         /// <summary>
-        /// orgaPrinc gets a column name but is left out of Campos, so it is not part of the field
+        /// orgaPrinc gets a column name and is included in Campos, so it is part of the field
         /// list used with this record.
         /// </summary>
         private void atualCampos() {
@@ -55,7 +55,7 @@ namespace Folha {
             antDecMat.NomField = "ANTEC_DECIM_MATER";
             diaFecWC.NomField = "DIAFC_WEBCA";
             Campos = new SYRELINField[] {
-                                        chave, dirAtual, jtSitDemais, versBD, confMax, mens1, mens2, antSalFut,
+                                        chave, dirAtual, jtSitDemais, versBD, confMax, orgaPrinc, mens1, mens2, antSalFut,
                                         antDecMat, versEXE, diaFecWC
                                     };
         }
