@@ -469,7 +469,7 @@ namespace Folha
                             connConta.Close();
                             foreach (DataRow inLin in dtsAux.Tables[0].Rows)
                             {
-                                lin["DEB" + ct.ToString()] = (Funcoes.StrToCurr(lin["DEB" + ct.ToString()].ToString()) + Funcoes.StrToCurr(inLin["VALOR"].ToString())).ToString();
+                                lin["DEB" + ct.ToString()] = (Funcoes.StrToCurr(lin["DEB" + ct.ToString()].ToString()) - Funcoes.StrToCurr(inLin["VALOR"].ToString())).ToString();
                                 saldo = saldo - Funcoes.StrToCurr(inLin["VALOR"].ToString());
                                 saldo = Math.Round(saldo, 2);
                             }
@@ -481,7 +481,7 @@ namespace Folha
                             connConta.Close();
                             foreach (DataRow inLin in dtsAux.Tables[0].Rows)
                             {
-                                lin["DEB" + ct.ToString()] = (Funcoes.StrToCurr(lin["DEB" + ct.ToString()].ToString()) + Funcoes.StrToCurr(inLin["VALOR"].ToString())).ToString();
+                                lin["DEB" + ct.ToString()] = (Funcoes.StrToCurr(lin["DEB" + ct.ToString()].ToString()) - Funcoes.StrToCurr(inLin["VALOR"].ToString())).ToString();
                                 saldo = saldo - Funcoes.StrToCurr(inLin["VALOR"].ToString());
                                 saldo = Math.Round(saldo, 2);
                             }
@@ -550,7 +550,7 @@ namespace Folha
                     DataRow[] lins = dtsAux.Tables[0].Select("COMPE_ACERT = '" + dr["COMPE_ACERT"].ToString() + "' and CPF_FUNCI = '" + dr["CPF_FUNCI"].ToString() + "'");
                     foreach (DataRow inLin in lins)
                         totLct += Funcoes.StrToCurr(inLin["TOTAL"].ToString());
-                    Conta.addLctoDivers("2", dr["CPF_FUNCI"].ToString() + Funcoes.StrToDate("01/" + dr["COMPE_ACERT"].ToString()).ToString("MMyy"), dataCredit, dr["CPF_FUNCI"].ToString(), msgHist, totLct, true, dr["CPF_FUNCI"].ToString());
+                    Conta.addLctoDivers("3", dr["COMPE_ACERT"].ToString(), dataCredit, dr["CPF_FUNCI"].ToString(), msgHist, totLct, true, dr["CPF_FUNCI"].ToString() + Funcoes.StrToDate("01/" + dr["COMPE_ACERT"].ToString()).ToString("MMyy"));
                     cpfsJaVis = cpfsJaVis + dr["CPF_FUNCI"].ToString() + "|";
                 }
             }
@@ -618,7 +618,7 @@ namespace Folha
                         lin["EXERCICIO"] = ct.ToString();
                         lin["VALOR"] = deb.ToString();
                         lin["HISTORICO"] = "Lancamento(s) a debito";
-                        lin["SALDO"] = saldo.ToString();
+                        lin["SALDO"] = Math.Round( saldo + deb, 2 ).ToString();
                         saldo = saldo + deb;                        
                         dttRetorno.Rows.Add( lin );
                         lin = dttRetorno.NewRow();
