@@ -154,9 +154,9 @@ namespace Folha
           param.Value = copDcto.BinDcto.CodBinario;
         }
 
-        // The @mod parameter is only added when updByte is true. An insert on a non-Oracle
-        // database with updByte false leaves @mod in the SQL without a value.
-        if (updByte)
+        // The @mod parameter is added whenever the SQL holds it: on an insert, or on an update
+        // with updByte true.
+        if (updByte || !achou)
           cmd.Parameters.Add(param);
 
         cmd.ExecuteNonQuery();
