@@ -367,9 +367,9 @@ namespace Folha
         }
 
         /// <summary>
-        /// Builds the statement for the year. Without MySQL, it fills a fresh Access file plus the
-        /// signature and uploads them. With MySQL, it sends the rows in batches to the web
-        /// database.
+        /// Builds the statement for the year. It fills a fresh Access file in both modes. Without
+        /// MySQL, it uploads that file plus the signature. With MySQL, it sends the rows in batches
+        /// to the web database.
         /// </summary>
         public static void gerArqBkpCed(string pathMalaDir, int anoCal, bool ehMySql)
         {
@@ -428,16 +428,14 @@ namespace Folha
             //caminho do mdb temporario de destino
             string auxMdbTemp = forms.frmFolha.getPathTemp(anoCal.ToString()) + "\\CedulaC.mdb";
 
-            if (!ehMySql)
-                if (!getAccessVazio(auxMdbTemp, true))
-                    return;
+            if (!getAccessVazio(auxMdbTemp, true))
+                return;
 
             //jogando os dados complementares 
             string selectTabAux = "select * from FIXO_CEDC where ANO_CALEN = " + anoCal.ToString();
             DataSet dstAux = classes.infoBD.ObjConexao.getDataSet(selectTabAux,ref classes.infoBD.Conn);
             
-            if (!ehMySql)
-                classes.utils.setTblAcess(auxMdbTemp, dstAux.Tables[0], "DADFIXO", null, null);
+            classes.utils.setTblAcess(auxMdbTemp, dstAux.Tables[0], "DADFIXO", null, null);
             
             //jogando a foto 
             Foto auxFoto = new Foto();
@@ -470,9 +468,8 @@ namespace Folha
                 dtrNewCed["CPF"] = Componentes.SYRELIN.Bases.Funcao.soNumero(dtrNewCed["CPF"].ToString());
             }
             
-            if (!ehMySql)
-                classes.utils.setTblAcess(auxMdbTemp, dttCedulaAux, "CEDULAC", null, null);
-            else
+            classes.utils.setTblAcess(auxMdbTemp, dttCedulaAux, "CEDULAC", null, null);
+            if (ehMySql)
                 envCedMYSQL(dttCedulaAux ,dstAux.Tables[0], classes.Empresa.CnpjPrinc, true);
 
             dttCedulaAux.Dispose(); dttCedulaAux = null;
