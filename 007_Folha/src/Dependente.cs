@@ -129,7 +129,7 @@ namespace Folha
                     if (ehDepSF) { resDep.DepSalFam += 1; }
                 }
             }
-            catch {}
+            catch { throw; }
             return resDep;
         } //getQtDeps()
 
@@ -177,10 +177,10 @@ namespace Folha
             if (tblCDep != null) { dtRows = tblCDep.Select("CPF_SERVI = '" + escTexto(CPF) + "'"); }
             else
             {
-                string sql = "select D.* from DEPENDENTE D join SERVIDOR S on D.CODIG_SERVI = S.CODIG_SERVI where S.CPF_SERVI = '" + escTexto(CPF) + "'";
+                string sql = "select D.*, S.CPF_SERVI from DEPENDENTE D join SERVIDOR S on D.CODIG_SERVI = S.CODIG_SERVI where S.CPF_SERVI = '" + escTexto(CPF) + "'";
                 DataSet ds = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
-                // This re-filter needs CPF_SERVI in the result, but the query returns only D.*
-                // columns.
+                // This re-filter needs CPF_SERVI in the result, so the query also returns
+                // S.CPF_SERVI alongside the D.* columns.
                 dtRows = ds.Tables[0].Select("CPF_SERVI = '" + escTexto(CPF) + "'");
                 ds = null;
             }
