@@ -416,9 +416,9 @@ namespace Folha
                     if (regAux["DTPGT_PORTA"].ToString().Equals(""))
                         regAux["DTPGT_PORTA"] = regAux["DATAS_PORTA"].ToString();
                     // Per-diem payment dates outside dIniFer13's month are replaced by dIniFer13.
-                    // When no row had TIPO_FOLHA starting with "1", that value is
-                    // DateTime.MinValue.
-                    if (!Funcoes.StrToDate(regAux["DTPGT_PORTA"].ToString()).ToString("MM/yyyy").Equals(dIniFer13.ToString("MM/yyyy")))
+                    // When no row had TIPO_FOLHA starting with "1", the dates are kept as they
+                    // are.
+                    if (dIniFer13 != DateTime.MinValue && !Funcoes.StrToDate(regAux["DTPGT_PORTA"].ToString()).ToString("MM/yyyy").Equals(dIniFer13.ToString("MM/yyyy")))
                         regAux["DTPGT_PORTA"] = dIniFer13.ToString("dd/MM/yyyy");
                     if (Funcoes.StrToDate(regAux["DTPGT_PORTA"].ToString()) > dtPgto)
                         dtPgto = Funcoes.StrToDate(regAux["DTPGT_PORTA"].ToString());
