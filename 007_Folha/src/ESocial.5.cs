@@ -697,7 +697,8 @@ namespace Folha
                             addTagDirect(ref dt, "nivEstagio", "", "infoEstagiario", sv.SvExtra.fieldByName("ESTAG_NIVEL", false).Value.ToString());
                             addTagDirect(ref dt, "areaAtuacao", "", "infoEstagiario", sv.SvExtra.fieldByName("ESTAG_AREA", false).Value.ToString());
                             addTagDirect(ref dt, "nrApol", "", "infoEstagiario", sv.SvExtra.fieldByName("ESTAG_SEGUR", false).Value.ToString());
-                            addTagDirect(ref dt, "dtPrevTerm", "", "infoEstagiario", DateTime.Parse(sv.FimContr.Value.ToString()).ToString("yyyy-MM-dd"));
+                            if (!sv.FimContr.Value.ToString().Equals(""))
+                                addTagDirect(ref dt, "dtPrevTerm", "", "infoEstagiario", DateTime.Parse(sv.FimContr.Value.ToString()).ToString("yyyy-MM-dd"));
 
                             addTagDirect(ref dt, "instEnsino", "", "infoEstagiario", "");
                             addTagDirect(ref dt, "cnpjInstEnsino", "", "instEnsino", sv.SvExtra.CnpjCedente.Value.ToString());
