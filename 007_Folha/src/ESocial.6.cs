@@ -115,7 +115,7 @@ namespace Folha
             addTagDirect(ref tbl, "codAgntCausador", "", "agenteCausador", objCat.fieldByName("AGCAU_CAT", false).Value.ToString());
             addTagDirect(ref tbl, "atestado", "", "cat", "");
             addTagDirect(ref tbl, "dtAtendimento", "", "atestado", Funcoes.StrToDate(objCat.fieldByName("DATA_ATEST", false).Value.ToString()).ToString("yyyy-MM-dd"));
-            addTagDirect(ref tbl, "hrAtendimento", "", "atestado", Funcao.soNumero(objCat.fieldByName("HORA_ATEST", false).Value.ToString()));
+            addTagDirect(ref tbl, "hrAtendimento", "", "atestado", Funcao.soNumero(objCat.fieldByName("HORA_ATEST", false).Value.ToString()).PadLeft(4, '0'));
             // tipoAcid is reused again: QTDIA_ATEST greater than zero sets both indInternacao and
             // indAfast to "S". A non-numeric count is treated as 0, which also sends durTrat "0".
             tipoAcid = "N";
