@@ -27,6 +27,12 @@ namespace Folha
             string matric = objCat.fieldByName("CODIG_VINCU", false).Value.ToString();
             Servidor servi = new Servidor();
             servi = servi.getServidor(matric);
+            ServiVinculExtra ext = new ServiVinculExtra();
+            ext.CodVincul.Value = matric;
+            if (ext.setVlrObjChave())
+                if (!ext.CodVinculESoc.Value.ToString().Equals(""))
+                    matric = ext.CodVinculESoc.Value.ToString();
+            ext = null;
             addTagDirect(ref tbl, "ideVinculo", "", "evtCAT", "");
             addTagDirect(ref tbl, "cpfTrab", "", "ideVinculo", servi.Cpf.Value.ToString());
             addTagDirect(ref tbl, "matricula", "", "ideVinculo", matric);
@@ -182,6 +188,12 @@ namespace Folha
             string matric = objMonSaud.fieldByName("CODIG_VINCU", false).Value.ToString();
             Servidor servi = new Servidor();
             servi = servi.getServidor(matric);
+            ServiVinculExtra ext = new ServiVinculExtra();
+            ext.CodVincul.Value = matric;
+            if (ext.setVlrObjChave())
+                if (!ext.CodVinculESoc.Value.ToString().Equals(""))
+                    matric = ext.CodVinculESoc.Value.ToString();
+            ext = null;
             addTagDirect(ref tbl, "ideVinculo", "", "evtMonit", "");
             addTagDirect(ref tbl, "cpfTrab", "", "ideVinculo", servi.Cpf.Value.ToString());
             addTagDirect(ref tbl, "matricula", "", "ideVinculo", matric);

@@ -188,6 +188,12 @@ namespace Folha
             cpf = servidor.Cpf.Value.ToString();
             // The CPF is copied out before the servidor reference is dropped.
             servidor = null;
+            ServiVinculExtra extVinculo = new ServiVinculExtra();
+            extVinculo.CodVincul.Value = codVinculo;
+            if (extVinculo.setVlrObjChave())
+                if (!extVinculo.CodVinculESoc.Value.ToString().Equals(""))
+                    codVinculo = extVinculo.CodVinculESoc.Value.ToString();
+            extVinculo = null;
 
             addTagDirect(ref tbl, "ideVinculo", "", "evtReintegr", "");
             addTagDirect(ref tbl, "cpfTrab", "", "ideVinculo", cpf);
