@@ -260,10 +260,13 @@ namespace Folha
         {
             DataTable tab = getTblESocial("Tabela7ESocial.csv", false);
             int vers = 0, versAtual = 2;
-            vers = comum.Funcoes.StrToInt(tab.Rows[0]["VERSAO"].ToString());
+            if (comum.Funcoes.columExist(tab, "VERSAO")) vers = comum.Funcoes.StrToInt(tab.Rows[0]["VERSAO"].ToString());
             if (vers < versAtual) tab = getTblESocial("Tabela7ESocial.csv", true);
-            versao = comum.Funcoes.StrToInt(tab.Rows[0]["VERSAO"].ToString());
-            tab.Columns.Remove("VERSAO");
+            if (comum.Funcoes.columExist(tab, "VERSAO"))
+            {
+                versao = comum.Funcoes.StrToInt(tab.Rows[0]["VERSAO"].ToString());
+                tab.Columns.Remove("VERSAO");
+            }
             return tab;
         }
         public static DataTable getTbl13()
@@ -318,10 +321,13 @@ namespace Folha
         {
             DataTable tab = getTblESocial("Tabela18ESocial.csv", false);
             int vers = 0, versAtual = 1;
-            vers = comum.Funcoes.StrToInt(tab.Rows[0]["VERSAO"].ToString());
+            if (comum.Funcoes.columExist(tab, "VERSAO")) vers = comum.Funcoes.StrToInt(tab.Rows[0]["VERSAO"].ToString());
             if (vers < versAtual) tab = getTblESocial("Tabela18ESocial.csv", true);
-            versao = comum.Funcoes.StrToInt(tab.Rows[0]["VERSAO"].ToString());
-            tab.Columns.Remove("VERSAO");
+            if (comum.Funcoes.columExist(tab, "VERSAO"))
+            {
+                versao = comum.Funcoes.StrToInt(tab.Rows[0]["VERSAO"].ToString());
+                tab.Columns.Remove("VERSAO");
+            }
             return tab;
         }
 
@@ -337,7 +343,7 @@ namespace Folha
             int vers = 0, versAtual = 2;
             if (comum.Funcoes.columExist(tab, "VERSAO")) vers = comum.Funcoes.StrToInt(tab.Rows[0]["VERSAO"].ToString());
             if (vers < versAtual) tab = getTblESocial("Tabela27ESocial.csv", true); //o código da coluna 1 perde o zero à esquerda, converter de volta para 4 digitos
-            tab.Columns.Remove("VERSAO");
+            if (comum.Funcoes.columExist(tab, "VERSAO")) tab.Columns.Remove("VERSAO");
             // Example: a code read back as "12" becomes "0012".
             foreach (DataRow linha in tab.Rows) linha[0] = linha[0].ToString().PadLeft(4, '0');
             return tab;
