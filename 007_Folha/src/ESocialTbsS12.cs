@@ -145,11 +145,12 @@ public partial class ESocial : Componentes.SYRELIN.Bases.SYRELINClassBD
             }
 
             string indRetif = "1";
-            string filtroRemun = "where COMPE_REMUN = '" + Componentes.SYRELIN.Bases.Funcao.soNumero(compeRemun) +
+            string filtroRemun = "where CODIG_INSTI = '" + sqlTxt(FInsti.Chave.Value.ToString()) +
+                            "' and COMPE_REMUN = '" + Componentes.SYRELIN.Bases.Funcao.soNumero(compeRemun) +
                             "' and CPF_REMUN = '" + sqlTxt(regsComplServ[0]["CPF_SERVI"].ToString()) + "'";
             // The event is sent as a rectification when requested or when any competence row
             // already holds a receipt. The S-1210 receipt is then cleared for every row of this
-            // competence and CPF in all payment months, since the filter has no payment month.
+            // institution, competence and CPF in all payment months, since the filter has no payment month.
             if (ehRetif || !nrRecibo.Equals(""))
             {
                 indRetif = "2";
@@ -725,6 +726,7 @@ public partial class ESocial : Componentes.SYRELIN.Bases.SYRELINClassBD
 						{
 							// Only positive totals are emitted.
 							if (!(comum.Funcoes.StrToCurr(deducao["VALOR_DEDUC"].ToString()) > 0.0)) continue;
+							if (!deducao["CODIG_RECEI"].ToString().Equals(receita["CODIG_RECEI"].ToString())) continue;
 							if (!temInfoIRCR)
 							{
 								addTagDirect(ref tblXml, "infoIRComplem", "", "ideBenef", "");
