@@ -447,11 +447,12 @@ namespace Folha
                                     linhaFol["HR_SEMANA"] = Math.Round(comum.Funcoes.StrToCurrDef(row["QTHOR_MES"].ToString(), 0) / 5, 0).ToString();
                                     CatSIOPEspec siopEspec = null;
                                     // A category set on the link (CATPRO_SIOPE > 0) wins over the
-                                    // one derived from the cargo. In that case tipoCatPdr is not
-                                    // refreshed and keeps whatever an earlier row set, until
-                                    // TPCAT_SIOPE below overrides it.
+                                    // one derived from the cargo. In that case tipoCatPdr is taken
+                                    // from the cargo code alone, until TPCAT_SIOPE below overrides
+                                    // it.
                                     if (comum.Funcoes.StrToInt(row["CATPRO_SIOPE"].ToString()) > 0)
                                     {
+                                        tipoCatPdr = row["CODIG_RPMCG"].ToString().Equals("4") ? "1" : "2";
                                         siopEspec = new CatSIOPEspec();
                                         siopEspec.Chave = comum.Funcoes.StrToInt(row["CATPRO_SIOPE"].ToString());
                                         siopEspec.setDesObj();
@@ -473,7 +474,7 @@ namespace Folha
                                         linhaFol["TPCATEG_DESC"] = "OUTROS PROFISSIONAIS";
                                     siopEspec = null;
 
-                                    if (comum.Funcoes.StrToDate("01/" + nomFolha).Year >= 2018)
+                                    if (tabSiope.Columns.Contains("CODSITUACAO_COD"))
                                     {
                                         if (row["CODIG_RPMST"].ToString().Equals("2"))
                                         {
