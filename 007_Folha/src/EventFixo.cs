@@ -759,9 +759,9 @@ namespace Folha
 								altVlr_Ref(wEvts.Tables[0], line, 0, false);
 							else
 								incEventoDir(wEvts.Tables[0], 0, sitOutrF.ChavEvtoAf);
-							// A second leave that covers the month's edges means the
+							// When the two leaves together cover both of the month's edges, the
 							// partial-salary recalculation below must not run again.
-							if (wDtOFim >= wFimFolh || wDtAfNO <= wIniFolh)
+							if ((wDtOFim >= wFimFolh || wDtFim >= wFimFolh) && (wDtAfNO <= wIniFolh || wDtAfN <= wIniFolh))
 							{
 								line = utils.getLinhaTBL(wEvts.Tables[0], "EVVIN_TIPEV", valvemSinal.ToString());
 								afastdent = false;   //Zerando para não calcular como tempo parcial novamente.
@@ -962,7 +962,7 @@ namespace Folha
 						{
 							int aEvtoAfast = 0;
 							if (valorRetBrasil.Equals("2"))
-								aEvtoAfast = valvemSinal;
+								aEvtoAfast = Funcoes.StrToInt(line["CODIG_EVENT"].ToString());
 							// This reactivates everything and then switches off all items except
 							// the protected ones. With CFG_AF_EXIBE "2", only the salary is
 							// switched off.
