@@ -687,6 +687,8 @@ namespace Folha
                 filtro = dsBlq.Tables[0].Select("CODIG_EVENT = " + chEv);
                 strTemp = "|";
                 int qtEvSobr = 0;
+                bloqEvt = false;
+                atinstAdic = false;
                 foreach (DataRow lin in filtro)
                 {
                     // BLOQU_DEMAI "2" means not blocking, and then a single match is enough
