@@ -471,7 +471,7 @@ namespace Folha
 				if (EhAgPolit(this.Vincul.CarVinc.Value.ToString(), this.Vincul, true))
 					valvemSinal = 2;
 				else if ((this.Vincul.CarVinc.Value.ToString().Equals("11") ||
-					this.Vincul.CarVinc.Value.ToString().Equals("12")) && !Empresa.CnpjPrinc.Equals("22980999000115"))
+					this.Vincul.CarVinc.Value.ToString().Equals("12")) && !"22980999000115".Equals(Empresa.CnpjPrinc))
 					valvemSinal = 2;
 
 				//Verifica se já existe o evento + entra o marco da Reforma:
@@ -551,7 +551,7 @@ namespace Folha
 				DateTime.TryParse(wAux.Inicio.Value.ToString(), out wDtAfN);
 				// For one company under scheme "2", any month situation outside the listed ones
 				// counts as worked.
-				if (wPrev2 && Empresa.CnpjPrinc.Equals("04144168000121"))
+				if (wPrev2 && "04144168000121".Equals(Empresa.CnpjPrinc))
 				{
 					if (sitF.NoMes != SitFunc.stAtivo && sitF.NoMes != SitFunc.Fer && sitF.NoMes != SitFunc.stBenInss && sitF.NoMes != SitFunc.stLicMat &&
 						sitF.NoMes != SitFunc.stAposInval && sitF.NoMes != SitFunc.stVacancia && sitF.NoMes != SitFunc.Reint)

@@ -438,7 +438,7 @@ namespace Folha
                 {
                     // For this principal CNPJ the analysis is skipped, and MULTI_CNPJ is stored as
                     // "2" with an empty CNPJ_VINCU.
-                    if (!Empresa.CnpjPrinc.Equals("22980999000115"))// para o cnpj do CNPJ não importa
+                    if (!"22980999000115".Equals(Empresa.CnpjPrinc))// para o cnpj do CNPJ não importa
                     {
                         string sqlCNPJUG = "select CODIG_VINCU, UG.CNPJ_UNGES from SERVI_VINCU SV join SECRETARIA SEC on SV.CODIG_EMPRE = SEC.CODIG_SECRE join UN_GESTORA UG on SEC.GESTO_SECRE = UG.CODIG_UNGES where SV.CODIG_SERVI = " + Funcoes.StrToInt(vincul.ChavServi.Value.ToString()).ToString() + " and SV.SITUA_SERVI = '1'";
                         DataSet dsSecr = infoBD.ObjConexao.getDataSet(sqlCNPJUG, ref infoBD.Conn);
@@ -610,7 +610,7 @@ namespace Folha
             // Permitido somente com prev = 1 e EhVincPrinc <> 2, nos tipos de folha aceitos
             String aceitFolha = "|1|";
             // Para este CNPJ a folha tipo 5 não é aceita.
-            if (!Empresa.CnpjPrinc.Equals("22980999000115"))
+            if (!"22980999000115".Equals(Empresa.CnpjPrinc))
                 aceitFolha += "5|";
             // Event 7 is kept only for pension type "1", a non-secondary link, automatic family
             // allowance, and an accepted payroll type. Otherwise an existing row is deleted.
@@ -984,7 +984,7 @@ namespace Folha
                         if (!(linTabel["EVVIN_TIPEV"].ToString().ToString().Equals("1") || linTabel["EVVIN_TIPEV"].ToString().ToString().Equals("33") || 
                               linTabel["EVVIN_TIPEV"].ToString().ToString().Equals("34") || 
                               frmAfastamento.ehEvtAfast(Funcoes.StrToInt(linTabel["CODIG_TIPEV"].ToString()), Funcoes.StrToInt(linTabel["EVVIN_TIPEV"].ToString()))   ) ||
-                            (linTabel["EVVIN_TIPEV"].ToString().ToString().Equals("1") && !vincul.SetVinc.Value.ToString().Equals("9") && !Empresa.CnpjPrinc.Equals("22980999000115") && !Empresa.CnpjPrinc.Equals("01613321000124")))
+                            (linTabel["EVVIN_TIPEV"].ToString().ToString().Equals("1") && !vincul.SetVinc.Value.ToString().Equals("9") && !"22980999000115".Equals(Empresa.CnpjPrinc) && !"01613321000124".Equals(Empresa.CnpjPrinc)))
                             temSobrepos = true;
                     this.CodEvent.Value = linTabel["CODIG_TIPEV"].ToString();
                     this.Tipo.Value = linTabel["TIPO_TIPEV"].ToString();

@@ -554,7 +554,7 @@ namespace Folha
             bool ehCalcFer = false;
             bool inseriu = false;
             bool remEvtAfast = false;
-            bool ehCliAfast = Empresa.CnpjPrinc.Equals("22938658000181") || Empresa.CnpjPrinc.Equals("22980999000115");
+            bool ehCliAfast = "22938658000181".Equals(Empresa.CnpjPrinc) || "22980999000115".Equals(Empresa.CnpjPrinc);
             if (!utils.getCfgExtra("IGREM_AFAST", -1, "2").Equals("1"))
                 remEvtAfast = true;
             string varEvtsExtraAfast = "0";
@@ -562,6 +562,8 @@ namespace Folha
             string varEvtsDebCusto = "0";
             if (tpAfastMes != null)
                 varEvtsDebCusto = vinc.getVlrVar("RPMEVTAJCUS");
+            if (varEvtsDebCusto == null)
+                varEvtsDebCusto = "0";
             if (tpAfastMes != null && mostEvt.Equals("3"))
             {
                 varEvtsExtraAfast = vinc.getVlrVar("EVTAFA");
@@ -702,8 +704,8 @@ namespace Folha
             }
             eVCL = null;
             // During vacation with no item written, a zero item is stored so the summary still has
-            // an item to recalculate from. Its event code is taken from the EVVIN_TIPEV value of
-            // the first row with linked event 1 or 2.
+            // an item to recalculate from. Its event code is taken from the first row with linked
+            // event 1 or 2.
             if (temFer)
                 if (itFolha == null)
                     if (!FolVazia.Value.ToString().Equals("1"))
@@ -712,7 +714,7 @@ namespace Folha
                         foreach (DataRow dtr in tblFolNor.Rows)
                             if (dtr["EVVIN_TIPEV"].ToString().Equals("1") || dtr["EVVIN_TIPEV"].ToString().Equals("2"))
                             {
-                                itFolha.CodEvent.Value = dtr["EVVIN_TIPEV"].ToString();
+                                itFolha.CodEvent.Value = dtr["CODIG_EVENT"].ToString();
                                 break;
                             }
                         itFolha.Tipo.Value = "V";
@@ -856,7 +858,7 @@ namespace Folha
 
             // For this main CNPJ, position 888 is handled as 999 and gets a calculated 13th.
             // Position 888 itself only reloads its stored items.
-            if (Empresa.CnpjPrinc.Equals("22980999000115") && vinc.CarVinc.Value.Equals("888"))
+            if ("22980999000115".Equals(Empresa.CnpjPrinc) && vinc.CarVinc.Value.Equals("888"))
                 vinc.CarVinc.Value = "999";
             if (!vinc.CarVinc.Value.Equals("888"))
             {
@@ -1307,7 +1309,7 @@ namespace Folha
                 if (!tipo.Value.ToString().Equals("5") || !ehCompl.Value.ToString().Equals("1"))
                     tDecAnt = vinc.getQuitDecim(compet.Value.ToString().Substring(compet.Value.ToString().Length - 4), Funcoes.StrToInt(Chave.Value.ToString()));
                 if (tDecAnt == 0)
-                    itFolDec = FolDescim(vinc, dataRes);
+                    itFolDec = FolDescim(vinc, dataRes) ?? itFolDec;
             }
             objResc.ChavResum.Value = resFolha.Chave.Value;
             double ultSalario = 0;
@@ -1348,7 +1350,7 @@ namespace Folha
             }
 
             DataTable tblUmItem = new DataTable();
-            if (tDecAnt == 0)
+            if (tDecAnt == 0 && itFolDec.TblComEvt != null)
                 tblUmItem = itFolDec.TblComEvt;
 
             vinc.remVlrVar("QTD_MES_DEC");
@@ -1420,7 +1422,7 @@ namespace Folha
                 string auxRF = "|";
                 foreach (DataRow dtrItem in auxDs.Tables[0].Rows)
                 {
-                    if (auxRF.IndexOf("|" + dtrItem["CODIG_RESUM"].ToString() + "|") < 0)
+                    if (dtrItem["CODIG_RESUM"].ToString().Equals("") || auxRF.IndexOf("|" + dtrItem["CODIG_RESUM"].ToString() + "|") < 0)
                         mes_qtdReal -= Funcoes.StrToDate(dtrItem[1].ToString()).Subtract(Funcoes.StrToDate(dtrItem[0].ToString())).Days / 30;
                     auxRF += dtrItem["CODIG_RESUM"].ToString() + "|";
                 }

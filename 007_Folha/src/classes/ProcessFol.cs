@@ -1036,7 +1036,7 @@ namespace Folha.classes
                 if (EventFixo.EhAgPolit(sv.CarVinc.Value.ToString(), sv, true))
                     EvtnCodAfst = 2;
                 else if ((sv.CarVinc.Value.ToString().Equals("11") || sv.CarVinc.Value.ToString().Equals("12")) &&
-                    !Empresa.CnpjPrinc.Equals("22980999000115"))
+                    !"22980999000115".Equals(Empresa.CnpjPrinc))
                     EvtnCodAfst = 2;
 
                 // Only one base-salary kind is kept, 1 or 2, according to the contract category.
