@@ -252,8 +252,7 @@ namespace Folha
                 {
                     byte[] result = servicoWeb.getDSXML3(comum.Funcoes.StrToByteArr(comum.Funcoes.getZIP2(classes.utils.getIDWeb(DateTime.Now, 0))),
                                                      comum.Funcoes.StrToByteArr(comum.Funcoes.getZIP2(sql)), true);
-                    EstrutXML = comum.Funcoes.ByteArrToStr(result);
-                    EstrutXML = Funcoes.getUnZIP2(EstrutXML);
+                    EstrutXML = Funcoes.getUnZIP2(comum.Funcoes.ByteArrToStr(result));
                 }
             }
             catch
