@@ -846,7 +846,11 @@ namespace Folha
                 if (linha == null)
                     TblAux.Rows.Add(linhaTbl["CODIG_SECRE"].ToString(), linhaTbl["CODIG_PJATV"].ToString(), Quant);
                 else
+                {
+                    if (Quant == 1 && Funcoes.StrToInt(linha["QUANT_PRINC"].ToString()) == 0)
+                        linha["CODIG_PJATV"] = linhaTbl["CODIG_PJATV"].ToString();
                     linha["QUANT_PRINC"] = (Funcoes.StrToInt(linha["QUANT_PRINC"].ToString()) + Quant).ToString();
+                }
             }
 
             TblTemp.Dispose();
