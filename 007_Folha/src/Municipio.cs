@@ -98,7 +98,7 @@ namespace Folha
             // Each code is wrapped in "|" so that Contains matches whole codes only; "|1031|"
             // cannot match inside a longer code.
             string CNPJ_CTRB = "|22980999000115|22938658000181|14031756000102|04302816000120|05105127000199|01510576000161|", 
-                NATUR = "|1031|1066|1244|1333||";
+                NATUR = "|1031|1066|1244|1333|";
 
             // "01/" + compet gives the first day of the month. Both bounds are inclusive, so
             // "12/2026" (01/12/2026) qualifies and "01/2027" does not.
