@@ -152,7 +152,7 @@ namespace Folha
                     {
                         // The sibling rows come from the same result set, so only dependents
                         // linked to this event are counted.
-                        DataRow[] drs = ds.Tables[0].Select("CPF_SERVI = '"+ dr["CPF_SERVI"].ToString() + "' and CODIG_EVENT = '" + dr["CODIG_EVENT"].ToString() + "'");
+                        DataRow[] drs = ds.Tables[0].Select("CPF_SERVI = '"+ dr["CPF_SERVI"].ToString() + "' and CODIG_VINCU = '" + dr["CODIG_VINCU"].ToString() + "' and CODIG_EVENT = '" + dr["CODIG_EVENT"].ToString() + "'");
 
                         // A single dependent is never checked for the sum. The check is also
                         // skipped when any error already exists for this server, so at most one
@@ -165,9 +165,9 @@ namespace Folha
                                 foreach (DataRow dr2 in drs)
                                     perc += comum.Funcoes.StrToCurr(dr2["PERCE_DEPEN"].ToString());
 
-                                // The sum is an exact floating-point comparison, so values such as
+                                // The sum is rounded to the column's four decimal places, so values such as
                                 // 33.3333 three times give 99.9999 and are reported as errors.
-                                if (perc != 100)
+                                if (Math.Round(perc, 4) != 100)
                                     dt.Rows.Add(new object[] { Funcao.FmtCNPJ_CPF(dr["CPF_SERVI"].ToString()), dr["CODIG_VINCU"].ToString(), dr["NOMES_SERVI"].ToString(),
                                                                dr["CODIG_EVENT"].ToString() + " - " + dr["DESCR_TIPEV"].ToString(), "O percentual dos " + drs.Length.ToString() + " dependentes informados não fecha os 100%!" });
                             }
