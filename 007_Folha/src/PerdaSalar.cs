@@ -203,7 +203,7 @@ namespace Folha
             if (!servVinc.Funcao.Value.ToString().Equals(servVinc.Cargo.Value.ToString()))
             {
                 DataTable tblEvsCarg = new DataTable();
-                if (evtPadrao.GetType().ToString().Equals("Folha.ItemFolha"))
+                if (evtPadrao != null && evtPadrao.GetType().ToString().Equals("Folha.ItemFolha"))
                     frmFolha.atuaEvtFixo(servVinc, competBase, ref tblEvsCarg, true);
                 else
                     tblEvsCarg = tblComEvtos;
@@ -385,9 +385,9 @@ namespace Folha
             }
             // The percentage is the gain of the reference salary over the base. For example, 1100
             // against 1000 gives 10.00. When the reference salary is not greater than the base,
-            // the result is 0, which also avoids dividing by a zero base.
+            // or the base is zero, the result is 0.
             double perdaRef = Math.Round(ultSBRef - perdP, 2);
-            if (ultSBRef > perdP)
+            if (ultSBRef > perdP && perdP > 0)
                 perc = Math.Round(perdaRef * 100 / perdP, 2);
             return perc;
         }
@@ -589,7 +589,7 @@ namespace Folha
                 {
                     DataTable tblEvsCarg = new DataTable();
                     // When evtPadrao is not an ItemFolha, the empty table leaves ehHoraAula false.
-                    if (evtPadrao.GetType().ToString().Equals("Folha.ItemFolha"))
+                    if (evtPadrao != null && evtPadrao.GetType().ToString().Equals("Folha.ItemFolha"))
                         frmFolha.atuaEvtFixo(servVinc, cptBase, ref tblEvsCarg, true);
                     foreach (DataRow item in tblEvsCarg.Rows)
                     {
