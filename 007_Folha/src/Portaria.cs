@@ -201,11 +201,6 @@ namespace Folha
                 {
                     int.TryParse(dsArquiv.Tables[0].Rows[0]["IDENT_FOLHA"].ToString(), out chavFolha);
                     int.TryParse(dsArquiv.Tables[0].Rows[0]["EXERC_PORTA"].ToString(), out execPortaria);
-
-                    // Existing orders are removed before the management unit is checked, so an
-                    // invalid unit leaves that year with no orders at all.
-                    string strSQL = "delete from PORTARIA where EXERC_PORTA = '" + execPortaria.ToString() + "'";
-                    this.ExecBco.alterBD(strSQL);
                 }
                 else
                     MessageBox.Show("Nenhum registro foi localizado no arquivo: " + arquivXML + "!!!");
@@ -216,6 +211,14 @@ namespace Folha
                 objU.Chave.Value = chavFolha.ToString();
                 if (objU.setVlrObjChave() == true)
                 {
+                    // Existing orders of that year are removed only once the management unit is
+                    // confirmed.
+                    if (dsArquiv.Tables[0].Rows.Count > 0)
+                    {
+                        string strSQL = "delete from PORTARIA where EXERC_PORTA = '" + execPortaria.ToString() + "'";
+                        this.ExecBco.alterBD(strSQL);
+                    }
+
                     foreach (DataRow row in dsArquiv.Tables[0].Rows)
                     {
                         nrPortaria = 0;
