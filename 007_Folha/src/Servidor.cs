@@ -668,7 +668,7 @@ namespace Folha
 			if (dstemp.Tables[0].Rows.Count>0)
 			{
 				// Overwrites auxFicha.csv in the application folder.
-				StreamWriter rw = new StreamWriter(Application.StartupPath+"\\auxFicha.csv",false,System.Text.Encoding.ASCII);
+				StreamWriter rw = new StreamWriter(Application.StartupPath+"\\auxFicha.csv",false,System.Text.Encoding.Default);
 				rw.WriteLine(cabCampos);
 				// cabCampos is reused from here on to build the data line.
 				cabCampos = "";
@@ -688,6 +688,7 @@ namespace Folha
 					// The CPF is reformatted after the type-based formatting, so its formatted
 					// value is the one written.
 					if (dstemp.Tables[0].Columns[i].ColumnName.Equals("CPF_SERVI")) sArq = Funcao.FmtCNPJ_CPF(sArq);
+                    if (sArq.IndexOf(',') >= 0 || sArq.IndexOf('"') >= 0) sArq = "\"" + sArq.Replace("\"", "\"\"") + "\"";
                     cabCampos = cabCampos + sArq + ",";
                 }
 				
