@@ -214,8 +214,17 @@ namespace Folha
                         auxUG = null;
                     else
                     {
-                        // The CNPJ worked out from the first row is kept. The reloaded account's
-                        // CNPJ only fills it when it is still empty.
+                        // The CNPJ and description are worked out again from the chosen account's
+                        // row. The reloaded account's CNPJ only fills the CNPJ when it is still empty.
+                        foreach (DataRow row in dsAux.Tables[0].Rows)
+                            if (row["CODIG_CONTA"].ToString().Equals(cons.Chave.ToString()))
+                            {
+                                auxUG.CNPJ = row["CNPJ_CONTA"].ToString().Equals("") ? row["CNPJ_UNGES"].ToString() : row["CNPJ_CONTA"].ToString();
+                                auxUG.Descricao = row["DESCR_UNGES"].ToString();
+                                if (Funcao.soNumero(auxUG.CNPJ).Equals(""))
+                                    auxUG.CNPJ = Empresa.Cnpj;
+                            }
+
                         if (auxUG.CNPJ.Equals(""))
                             if (!auxUG.CtaUG.Cnpj.Value.ToString().Equals(""))
                                 auxUG.CNPJ = auxUG.CtaUG.Cnpj.Value.ToString();
