@@ -400,7 +400,7 @@ namespace Folha.classes {
 
                     if (infoBD.Banco == Componentes.SYRELIN.Bases.Conexao.Banco.Oracle)
                     {
-                        if (comMsg) criDirecVirt(dirBkp, null);
+                        criDirecVirt(dirBkp, null);
 
                         sw = new StreamWriter(arqBat, false, System.Text.Encoding.Default);
                         sw.WriteLine("@echo off");
@@ -639,7 +639,7 @@ namespace Folha.classes {
                         if (!Directory.Exists(dirParaCriar)) Directory.CreateDirectory(dirParaCriar);
                     }
                     catch { Funcao.msgErroSimpl("Erro ao tentar criar o diretório para back-up!"); }
-                    cmd = "\"" + dirFB + "\\bin\\gbak.exe\" -create -v -rep -user " + infoBD.ObjConexao.Usuario.Trim() + " -password " + infoBD.ObjConexao.Senha.Trim() + " " + nomArqBkp.Trim() + " " + infoBD.ObjConexao.Path.Trim();                    
+                    cmd = "\"" + dirFB + "\\bin\\gbak.exe\" -create -v -rep -user " + infoBD.ObjConexao.Usuario.Trim() + " -password " + infoBD.ObjConexao.Senha.Trim() + " \"" + nomArqBkp.Trim() + "\" \"" + infoBD.ObjConexao.Path.Trim() + "\"";                    
                     sw.WriteLine(cmd);
                 }
                 sw.Close();
