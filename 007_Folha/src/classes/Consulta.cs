@@ -726,6 +726,8 @@ namespace Folha.classes
                     }
 
                 }
+                if (indxCpo >= campos.Length)
+                    indxCpo = 0;
                 frmCons = new frmConsulta(this);
                 frmCons.edtArgumento.Text = objeto.ArgInicCons.Trim();
                 if (objeto.ToString().Equals("Folha.Servidor"))
