@@ -1701,7 +1701,7 @@ namespace Folha.classes
 
                     qtdEvtOri = qtdEvtOri.Replace(sAux1, getVlrVar(sAux1).ToString());
                     if (qtdEvtOri.IndexOf("REFSBEF") >= 0)
-                        qtdEvtOri = qtdEvtOri.Replace("REFSB", getRefSB(true).ToString());
+                        qtdEvtOri = qtdEvtOri.Replace("REFSBEF", getRefSB(true).ToString());
                     else if (qtdEvtOri.IndexOf("REFSB") >= 0)
                         qtdEvtOri = qtdEvtOri.Replace("REFSB", getRefSB(false).ToString());
                     qtdEvtOri = calcParent(qtdEvtOri, (qtdEvtOri.IndexOf("%") >= 0)).ToString();
