@@ -348,7 +348,6 @@ namespace Folha.classes
                     assocCpoVlrDR(ref objBD, reg);
                     
                     // verifica os campos que estão com o conteúdo vazio, associando valores padrões
-                    objCpo = ((Servidor)objBD).Instrucao;           assocVlrPadr(ref objCpo, "105", false);
                     objCpo = ((Servidor)objBD).EstCivil;            assocVlrPadr(ref objCpo, "6", false);
                     objCpo = ((Servidor)objBD).TipoDefic;           assocVlrPadr(ref objCpo, "1", false);
                     objCpo = ((Servidor)objBD).Raca;                assocVlrPadr(ref objCpo, "8", false);
@@ -431,6 +430,7 @@ namespace Folha.classes
 
                 // verifica se ja existe o codigo dependente
                 codDepCad = Funcoes.StrToInt(reg["CODIG_DEPEN"].ToString()) > 0;
+                servCpf = "";
                 
                 // verifica se ja existe o dependente na base
                 // existe a situação que se for vazio o CPF, vale a do servidor
@@ -1057,8 +1057,9 @@ namespace Folha.classes
                     {
                         if (Funcoes.columExist(reg, "CHAVE_ANTER_S"))
                         {
-                            servWork = getServNaMarr(reg["CPF_SERVI"].ToString(), reg["CODIG_SERVI"].ToString(),
-                                reg["PASEP_SERVI"].ToString(), reg["NOMES_SERVI"].ToString(), reg["CHAVE_ANTER_S"].ToString());
+                            servWork = getServNaMarr(Funcoes.columExist(reg, "CPF_SERVI") ? reg["CPF_SERVI"].ToString() : "", reg["CODIG_SERVI"].ToString(),
+                                Funcoes.columExist(reg, "PASEP_SERVI") ? reg["PASEP_SERVI"].ToString() : "",
+                                Funcoes.columExist(reg, "NOMES_SERVI") ? reg["NOMES_SERVI"].ToString() : "", reg["CHAVE_ANTER_S"].ToString());
                         } else
                             servWork = getServNaMarr(reg["CPF_SERVI"].ToString(), reg["CODIG_SERVI"].ToString(),
                                 reg["PASEP_SERVI"].ToString(), reg["NOMES_SERVI"].ToString(), "");
@@ -1647,7 +1648,8 @@ namespace Folha.classes
                         {
                             // When the cache missed but getFolha found the payroll, objRF is null
                             // here.
-                            folhaTrab.Chave.Value = objRF["CODIG_FOLHA"].ToString();
+                            if (objRF != null)
+                                folhaTrab.Chave.Value = objRF["CODIG_FOLHA"].ToString();
                         }
                         // pega a tabela de resumos de folhas
                         if (folAnt != Funcoes.StrToInt(folhaTrab.Chave.Value.ToString()))
