@@ -30,6 +30,21 @@ namespace Folha.classes
             TblTemp = null;
         }
 
+        private void carregAfast(ServiVincul sv, string Compet)
+        {
+            string strSQL = "select AF.*, TPAF.CODIG_TIPEV from AFAST_MATERNIDADE AF " +
+                "join TIPOAFASTAM TPAF on AF.TIPOS_AFAST = TPAF.CODIG_TIPAF " +
+                " where AF.CODIG_VINCU = '" + sv.CodVincul.Value.ToString() + "'" +
+                " and ('" + FObjFolha.ExecBco.getFormDatSQL(Funcoes.StrToDate("01/" + Compet)) + "' between INICI_MATER and FINAL_MATER" +
+                " or '" + FObjFolha.ExecBco.getFormDatSQL(Funcoes.StrToDate("01/" + Compet).AddMonths(1).AddDays(-1)) + "' between INICI_MATER and FINAL_MATER" +
+                " or INICI_MATER between '" + FObjFolha.ExecBco.getFormDatSQL(Funcoes.StrToDate("01/" + Compet)) + "' and '" + FObjFolha.ExecBco.getFormDatSQL(Funcoes.StrToDate("01/" + Compet).AddMonths(1).AddDays(-1)) + "')" +
+                " order by FINAL_MATER desc, AF.TIPOS_AFAST";
+            DataSet TblTemp = infoBD.ObjConexao.getDataSet(strSQL, ref infoBD.Conn);
+            FTblAfast = TblTemp.Tables[0].DefaultView.ToTable();
+            TblTemp.Dispose();
+            attTipAfast();
+        }
+
         /// <summary>
         /// Only rows where all four payroll-type flags are empty are touched. The flag matching the
         /// current payroll type (1, 3, 4 or 5) is set to "1". Rows with any flag already set keep
@@ -786,7 +801,11 @@ namespace Folha.classes
                                 if (!"|16|18|23|".Contains("|" + regICur["EVVIN_TIPEV"].ToString() + "|"))
                                     regICur["ATIVO_EVENT"] = "3";
                 if (ErroTrabalhado)
+                {
                     FSoAtualiz = false;
+                    if (FTblAfast == null)
+                        carregAfast(sv, Compet);
+                }
             }
 
             var EvtnCodAfst = 1;
@@ -1286,7 +1305,7 @@ namespace Folha.classes
                             {
                                 valDiaInss = Funcoes.StrToCurr(regAfastMater2["REMBS_AFAST"].ToString());
 
-                                regXObter = utils.getLinhaTBL(infoBD.frmPrin.DSMemor2.Tables["TIPO_EVENTO"], "EVVIN_TIPEV", EvtnCodMatr.ToString());
+                                regXObter = utils.getLinhaTBL(infoBD.frmPrin.DSMemor2.Tables["TIPO_EVENTO"], "CODIG_TIPEV", EvtnCodMatr.ToString());
                                 if (regXObter["FORMU_TIPEV"].ToString().StartsWith("(0)"))
                                     valDiaInss = 0;
                                 else if (regXObter["FORMU_RPMEV"].ToString().StartsWith("(0)"))
@@ -1818,8 +1837,7 @@ namespace Folha.classes
         /// Runs the payroll for each contract row loaded by the constructor. It returns true when
         /// at least one item was written, or when an error message was set. Errors are caught here
         /// and not rethrown, so the caller has to check the returned flag together with msgErr. The
-        /// message is only copied into msgErr on the success path, which means an exception leaves
-        /// msgErr unchanged.
+        /// message is copied into msgErr on both the success and the error path.
         /// </summary>
         public bool Processar(ref string msgErr, bool ehAttBase)
         {
@@ -1984,6 +2002,7 @@ namespace Folha.classes
             catch (Exception er)
             {
                 FMsgErro = er.ToString();
+                msgErr = FMsgErro;
             }
 
             // A failure also counts as "something happened", so callers that only test the return
