@@ -21,6 +21,7 @@ namespace Folha.classes
 		private string[] linTitulo;
 		private string[] linTitDetal;
 		private double[] FTotCpSom;
+		private double[] FTotGrpSom;
         private string titRel, nome = "relatorio", portImpr = "LPT1";
 		private System.Collections.ArrayList listLinPag;
 		public DataTable TblExport = null;
@@ -286,10 +287,11 @@ namespace Folha.classes
 			if (strTexto.IndexOf("PAGINA ATUAL: ") < 0)
 			{
 				ctaLinha += vCtaLinCol;
-				// Only the last row added is queued, so only the last piece of a wrapped line
-				// reaches the printer.
+				// Every row added for this line is queued, so all pieces of a wrapped line
+				// reach the printer.
 				if (soImprim && tipImpr.ToString().Equals("1"))
-					listLinPag.Add(tblDados.Rows[tblDados.Rows.Count-1]);
+					for (int k = tblDados.Rows.Count - vCtaLinCol; k < tblDados.Rows.Count; k++)
+						listLinPag.Add(tblDados.Rows[k]);
 			}
 			else if (soImprim && tipImpr.ToString().Equals("1") && ctaPagina > 0)
 				enviPagDir();
@@ -508,6 +510,7 @@ namespace Folha.classes
 						if (coluna.FieldName.Equals(cpSoma[i].FieldName))
 						{
 							FTotCpSom[i] += vValor;
+							FTotGrpSom[i] += vValor;
 							break;
 						}
 					}
@@ -566,8 +569,8 @@ namespace Folha.classes
 		}
 		
 		/// <summary>
-		/// The group total line uses the single FTotGrup for every sum column, so it holds the sum
-		/// of all numeric columns. Both group counters are reset after the line is written.
+		/// The group total line uses the totals accumulated per column in FTotGrpSom for each sum
+		/// column. Both group counters are reset after the line is written.
 		/// </summary>
 		private void fechaGrupo(Grupo g, ColReport[] campSoma)
 		{
@@ -586,13 +589,14 @@ namespace Folha.classes
 
 					for (int i = 0; i < campSoma.Length; i++)
 						if (campSoma[i].Currency)
-							vTexto+=string.Format("{0:N2}", FTotGrup)+"RPMCF"+campSoma[i].Tamanho.ToString()+"-"+campSoma[i].AlinAbrev.ToString()+"|";
+							vTexto+=string.Format("{0:N2}", FTotGrpSom[i])+"RPMCF"+campSoma[i].Tamanho.ToString()+"-"+campSoma[i].AlinAbrev.ToString()+"|";
 						else if (campSoma[i].Integer)
-							vTexto+=FTotGrup+"RPMCF"+campSoma[i].Tamanho.ToString()+"-"+campSoma[i].AlinAbrev.ToString()+"|";
+							vTexto+=FTotGrpSom[i]+"RPMCF"+campSoma[i].Tamanho.ToString()+"-"+campSoma[i].AlinAbrev.ToString()+"|";
 						else 
-							vTexto+=FTotGrup+"RPMCF"+campSoma[i].Tamanho.ToString()+"-"+campSoma[i].AlinAbrev.ToString()+"|";
+							vTexto+=FTotGrpSom[i]+"RPMCF"+campSoma[i].Tamanho.ToString()+"-"+campSoma[i].AlinAbrev.ToString()+"|";
 				}
 				FTotGrup=0; FQtdGrup=0;
+				if (FTotGrpSom != null) Array.Clear(FTotGrpSom, 0, FTotGrpSom.Length);
 
 				linhNormal(vTexto, "ID_FECHAGRUPO");
 				tracos();
@@ -612,7 +616,7 @@ namespace Folha.classes
 		DataRow[] linhCpo;
         StrCpoVlr = "|";
 		utils.inicParada("AGUARDE, preparando a Visualização...");
-			if (campSoma != null) FTotCpSom = new double[campSoma.Length];
+			if (campSoma != null) { FTotCpSom = new double[campSoma.Length]; FTotGrpSom = new double[campSoma.Length]; }
 			
 			if (grupo != null)
 				if (tblRpt.Rows.Count > 0)
@@ -648,14 +652,17 @@ namespace Folha.classes
 			{
 			string vCodAnt = "";
 			int vInt;
+			HashSet<string> vCodImp = new HashSet<string>();
 				linTitulo[linTitulo.Length-1] = grupo.SubTitDesc+vAux2+"COLUNA3TIT_GRUPO";
 				foreach (DataRow rw in tblRpt.Rows) 
 				{
 					vAux1 = rw[grupo.CpoCodig.FieldName].ToString();
 					int.TryParse(vAux1, out vInt);
+					if (vCodImp.Contains(vAux1))
+						continue;
 						
-					// Each new code prints all rows with that code using Select. Rows whose code
-					// is not adjacent to earlier rows with the same code would be printed again.
+					// Each new code prints all rows with that code using Select. Codes already
+					// printed are skipped, so a code that reappears is not printed again.
 					if ((vCodAnt.Equals("")) || (vAux1 != vCodAnt))
 					{
 							if (!vCodAnt.Equals("")) 
@@ -688,6 +695,7 @@ namespace Folha.classes
 							
 							linTitulo[linTitulo.Length-1] = grupo.SubTitDesc+vAux2+"COLUNA3TIT_GRUPO";
 							vCodAnt = vAux1;
+							vCodImp.Add(vAux1);
 
 							// Single quotes in the code are doubled to keep the filter expression
 							// valid.
