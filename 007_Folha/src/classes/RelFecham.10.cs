@@ -99,7 +99,13 @@ namespace Folha.classes
                     msel += "(SEC.GESTO_SECRE = " + vrowU["CODIG_UNGES"].ToString() + ")or";
 
                 // Each row appends "(...)or", so dropping the last two characters removes the
-                // trailing "or". With no rows the string is empty and Remove(-2) throws.
+                // trailing "or". With no rows there is no unit to compare, so the method ends.
+                if (msel.Length == 0)
+                {
+                    dsU.Dispose();
+                    mConn.Close();
+                    return;
+                }
                 msel = msel.Remove(msel.Length - 2);
 
                 // Parentheses are added only when there are several alternatives, so the OR chain
