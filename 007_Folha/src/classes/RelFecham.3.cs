@@ -97,7 +97,7 @@ namespace Folha.classes
                         report.titulo(true);
                     // IndexOf must find the marker appended just above; Remove cuts from there to
                     // the end of the string.
-                    report.LinTitDetal[0] = report.LinTitDetal[0].Remove(report.LinTitDetal[0].IndexOf("COLUNA3REG_TIT_REG"));
+                    report.LinTitDetal[report.LinTitDetal.Length - 1] = report.LinTitDetal[report.LinTitDetal.Length - 1].Remove(report.LinTitDetal[report.LinTitDetal.Length - 1].IndexOf("COLUNA3REG_TIT_REG"));
                 }
                 ret.ResGFIP=new ResGFIP();
                 ret.ResGFIP.PercPatrFol=FPercPatFol;

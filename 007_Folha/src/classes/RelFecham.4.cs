@@ -39,9 +39,7 @@ namespace Folha.classes
 			report.LinTitDetal[report.LinTitDetal.Length-1] += "COLUNA3REG_TIT_REG_" + (report.CtaPagina + 1);
 
 			report.titulo(true);
-			// Uses element 0 while line 40 edited the last element; this relies on LinTitDetal
-			// holding a single line.
-			report.LinTitDetal[0] = report.LinTitDetal[0].Remove(report.LinTitDetal[0].IndexOf("COLUNA3REG_TIT_REG"));
+			report.LinTitDetal[report.LinTitDetal.Length-1] = report.LinTitDetal[report.LinTitDetal.Length-1].Remove(report.LinTitDetal[report.LinTitDetal.Length-1].IndexOf("COLUNA3REG_TIT_REG"));
 			ArrayList arrElem = new ArrayList();
 			string strElem    = "|";
 			// strElem keeps every element seen, framed by "|", so each element is added to arrElem
