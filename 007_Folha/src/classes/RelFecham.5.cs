@@ -204,28 +204,30 @@ namespace Folha.classes
                 if (report.OrdConfer.Equals("4"))
                     compFech = compFech + "_" + reg["SETOR_SERVI"].ToString();
 
-                // A new employee line is started only when the previous employee has some
-                // overtime. An employee whose events 12 and 13 add up to zero is merged into the
-                // next employee's line instead of being printed.
-                if (codVincul.Equals("") || (!codVincul.Equals(reg["CODIG_VINCU"].ToString()) && (vlrEvent12 + vlrEvent13) > 0))
+                // A new employee line is started on every change of employee. An employee whose
+                // events 12 and 13 add up to zero is not printed.
+                if (codVincul.Equals("") || !codVincul.Equals(reg["CODIG_VINCU"].ToString()))
                 {
                     if (!codVincul.Equals(""))
                     {
-                        totEvent12 = totEvent12 + vlrEvent12;
-                        totEvent13 = totEvent13 + vlrEvent13;
+                        if ((vlrEvent12 + vlrEvent13) > 0)
+                        {
+                            totEvent12 = totEvent12 + vlrEvent12;
+                            totEvent13 = totEvent13 + vlrEvent13;
 
-                        regImp = regImp + string.Format("{0:N2}", vlrEvent12) + "RPMCF14-R|" + string.Format("{0:N2}", vlrEvent13) + "RPMCF14-R|" +
-                            string.Format("{0:N2}", (vlrEvent12 + vlrEvent13)) + "RPMCF14-R|";
-                        totGEvent12 = totGEvent12 + vlrEvent12;
-                        totGEvent13 = totGEvent13 + vlrEvent13;
+                            regImp = regImp + string.Format("{0:N2}", vlrEvent12) + "RPMCF14-R|" + string.Format("{0:N2}", vlrEvent13) + "RPMCF14-R|" +
+                                string.Format("{0:N2}", (vlrEvent12 + vlrEvent13)) + "RPMCF14-R|";
+                            totGEvent12 = totGEvent12 + vlrEvent12;
+                            totGEvent13 = totGEvent13 + vlrEvent13;
+
+                            regImp = regImp + "COLUNA3ID_REG";
+                            report.linhNormal(regImp, "");
+                            report.ultLinha(3, null);
+                            qtdGSetor = qtdGSetor + 1;
+                            qtdFuncTot = qtdFuncTot + 1;
+                        }
                         vlrEvent12 = 0;
                         vlrEvent13 = 0;
-
-                        regImp = regImp + "COLUNA3ID_REG";
-                        report.linhNormal(regImp, "");
-                        report.ultLinha(3, null);
-                        qtdGSetor = qtdGSetor + 1;
-                        qtdFuncTot = qtdFuncTot + 1;
                         //**************************************************************************
                         // IMPRIME TOTAL POR SETOR
                         if (!secaoAtu.ToString().Equals(reg["SECAO_SERVI"].ToString()) || !empreUO.ToString().Equals(compFech))
