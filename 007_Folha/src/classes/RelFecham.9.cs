@@ -278,7 +278,7 @@ namespace Folha.classes
 				    if (drArr.Length > 0)
 					{
 						DRx = utils.getLinhaTBL(dsTmpY.Tables[0], "CODIG_SETOR", drArr[0]["SETOR_SERVI"].ToString());
-						if (forms.frmGfip.aplicFGTS(DRx["CATEG_SEFIP"].ToString()))
+						if (DRx != null && forms.frmGfip.aplicFGTS(DRx["CATEG_SEFIP"].ToString()))
 							KitCC.AplicFGTS = true;
 					}
 
@@ -534,7 +534,7 @@ namespace Folha.classes
 		    {
 				// The registration is quoted with single quotes doubled before it goes into the
 				// SQL text.
-				string tmpStr = "select SV.CODIG_VINCU, S.NOMES_SERVI, S.CPF_SERVI, S.PASEP_SERVI, S.IDENT_SERVI, SEC.DESCR_SECRE, SC.DESCR_SECAO, C.DESCR_CARGO, SV.DTADM_SERVI, SV.HORIS_SERVI, ST.DESCR_SETOR, S.CODIG_SERVI from SERVI_VINCU SV" +
+				string tmpStr = "select SV.CODIG_VINCU, S.NOMES_SERVI, S.CPF_SERVI, S.PASEP_SERVI, S.IDENT_SERVI, SEC.DESCR_SECRE, SC.DESCR_SECAO, C.DESCR_CARGO, SV.DTADM_SERVI, SV.HORIS_SERVI, ST.DESCR_SETOR, S.CODIG_SERVI, SV.CODIG_SETOR as SETOR_SERVI from SERVI_VINCU SV" +
 							      " join CARGO C on SV.FUNCA_SERVI = C.CODIG_CARGO join SERVIDOR S on SV.CODIG_SERVI = S.CODIG_SERVI join SECRETARIA SEC" +
 								  " on SV.CODIG_EMPRE = SEC.CODIG_SECRE join SECAO SC on SV.SECAO_SERVI = SC.CODIG_SECAO join SETOR ST on SV.CODIG_SETOR = ST.CODIG_SETOR where SV.CODIG_VINCU = '" + (matricula ?? "").Replace("'", "''") + "'";
 				DataSet ds = infoBD.ObjConexao.getDataSet(tmpStr, ref infoBD.Conn);
