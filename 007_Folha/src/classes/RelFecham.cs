@@ -251,16 +251,16 @@ namespace Folha.classes
             {
                 // TPPRE_RESUM picks which base an event feeds. "1" feeds BASE INSS (basPrevi) and
                 // "2" feeds BASE IPM (basIPMA).
-                if (linhTblCItem["TPPRE_RESUM"].ToString() == "") linhTblCItem["TPPRE_RESUM"] = "1";
-                // This branch never runs, because the line above already turns an empty
-                // TPPRE_RESUM into "1". Any blank TPPRE_RESUM is therefore treated as type 1
-                // without looking up ServiVincul.
+                if (linhTblCItem["TPPRE_RESUM"].ToString() == "" && !Funcoes.columExist(linhTblCItem.Table, "CODIG_VINCU")) linhTblCItem["TPPRE_RESUM"] = "1";
+                // A blank TPPRE_RESUM is looked up from ServiVincul when CODIG_VINCU exists, and
+                // falls back to type 1 otherwise.
                 if (linhTblCItem["TPPRE_RESUM"].ToString() == "" && Funcoes.columExist(linhTblCItem.Table, "CODIG_VINCU"))   //a versão nova deverá popular o campo TPPRE_RESUM. se em branco, tem que atualizar
                 {
                     ServiVincul oVinc = new ServiVincul();
                     oVinc.CodVincul.Value = linhTblCItem["CODIG_VINCU"].ToString();
                     oVinc.setVlrObjChave();
                     linhTblCItem["TPPRE_RESUM"] = oVinc.TipPrevid.Value.ToString();
+                    if (linhTblCItem["TPPRE_RESUM"].ToString() == "") linhTblCItem["TPPRE_RESUM"] = "1";
                     oVinc = null;
                 }
                 if (linhTblCItem["TPPRE_RESUM"].ToString() != "")
@@ -356,7 +356,8 @@ namespace Folha.classes
             // or when the 13th and vacation columns exist. When those columns exist, every row
             // enters this block.
             if (linhTblCItem["TIPO_EVENT"].ToString() == "V" || ((linhTblCItem["APLIC_PREVI"].ToString() == "2"
-                || linhTblCItem["APLIC_IPMA"].ToString() == "1") || temBasesExtra))     // é vantagem ou desc (tira)
+                || linhTblCItem["APLIC_IPMA"].ToString() == "1" || linhTblCItem["APLIC_IPMA"].ToString() == "2"
+                || linhTblCItem["APLIC_IRRF"].ToString() == "2") || temBasesExtra))     // é vantagem ou desc (tira)
             {
                 // Each base lives in a synthetic row keyed by a reserved event code. 999999 is
                 // BASE INSS, 999998 IPM, 999997 13th, 999996 vacation, 999995 other pension,
@@ -519,11 +520,17 @@ namespace Folha.classes
                         tbl.Rows.Add(oLin);
                     }
                 }
+                DataRow linhOrig = linhTblCItem;
+                if (tblContab != null)
+                {
+                    linhTblCItem = linhOrig.Table.NewRow();
+                    linhTblCItem.ItemArray = linhOrig.ItemArray;
+                }
                 if (basPrevi != 0 && tblContab != null)
                 {
-                    // From here on linhTblCItem is overwritten in place with the synthetic base
-                    // code, so every step below that reads CODIG_EVENT, TIPO_EVENT, DESCR_TIPEV or
-                    // VALOR_EVENT from this row sees the last base written, not the original
+                    // From here on linhTblCItem is a detached copy overwritten with the synthetic
+                    // base code, so every step below that reads CODIG_EVENT, TIPO_EVENT, DESCR_TIPEV
+                    // or VALOR_EVENT from it sees the last base written; linhOrig keeps the original
                     // event. Keep the base blocks in this order or move the reads above them.
                     linhTblCItem["CODIG_EVENT"] = "999999";
                     linhTblCItem["TIPO_EVENT"] = "";
@@ -698,7 +705,7 @@ namespace Folha.classes
                     vlr = 0;
                     if (Funcoes.columExist(linhTblCItem.Table, "TPPRE_RESUM"))    //Esse campo é populado para ser possível aplicar 'ness oTblBasesEmpreg.Rows[index][outraprevid campo]'
                         if (linhTblCItem["TPPRE_RESUM"].ToString() != "1")
-                            vlr = Funcoes.StrToCurr(linhTblCItem["VALOR_EVENT"].ToString());
+                            vlr = Funcoes.StrToCurr(linhOrig["VALOR_EVENT"].ToString());
                     if (vlr > 0)
                     {
                         oLin = utils.getLinhaTBL(tbl, "CODIG_EVENT", "999994");
