@@ -21,7 +21,11 @@ namespace Folha.classes
                 " where SV.CODIG_VINCU = '" + ((SYRELINField)serv.Matricula).Value.ToString() + "'";
             DataSet dstVinc = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
             if (dstVinc.Tables[0].Rows.Count == 0)
+            {
+                dstVinc.Dispose();
+                utils.finalParada();
                 return;
+            }
             DateTime dataNasc;
             DateTime.TryParse(dstVinc.Tables[0].Rows[0]["DTNAS_SERVI"].ToString(), out dataNasc);
             relat.LinTitulo = new string[] {"HISTORICO DO SERVIDOR" + "RPMCF30-L|RPMCF49-R|",
