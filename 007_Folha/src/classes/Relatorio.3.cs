@@ -57,7 +57,11 @@ namespace Folha.classes
                 // An unknown employee returns the empty table before any columns are added, so
                 // callers must allow for a table with no columns.
                 if (Ds.Tables[0].Rows.Count == 0)
+                {
+                    if (loMostAguar)
+                        utils.finalParada();
                     return TblColunaRes;
+                }
                 // The birth date is parsed but not used later in this method. A failed parse
                 // leaves DateTime.MinValue.
                 DateTime.TryParse(Ds.Tables[0].Rows[0]["DTNAS_SERVI"].ToString(), out DatNasc);
@@ -288,7 +292,7 @@ namespace Folha.classes
             else
                 sqlAux += " and S.CPF_SERVI = '" + cpf.Replace("'", "''") + "'";
             if (!Empresa.WherUsuar.Equals("")) sqlAux += " and " + Empresa.WherUsuar;
-            sqlAux += " group by F.TIPO_FOLHA, F.MES_FOLHA, IT.TIPO_EVENT";
+            sqlAux += " group by F.TIPO_FOLHA, F.MES_FOLHA, IT.TIPO_EVENT order by IT.TIPO_EVENT";
             Ds = infoBD.ObjConexao.getDataSet(sqlAux, ref infoBD.Conn);
             #region cria colunas
             TblColunaRes.Columns.Add("MES");
@@ -332,9 +336,8 @@ namespace Folha.classes
                 // Values build up across groups, so a year cell adds together every sheet and
                 // event type in that month.
                 Linha["ANO_" + ano] = Math.Round(Funcoes.StrToCurr(Linha["ANO_" + ano].ToString()) + xVlr, 2).ToString("n");
-                // The cap is applied to the running value after each group is added. A later
-                // deduction row can therefore lower a value that was already capped, so the result
-                // depends on the order of rows.
+                // The cap is applied to the running value after each group is added. Deduction
+                // rows come first in the ordering, so the cap acts on the net value.
                 if (limitarTeto)
                     if (limTeto < Funcoes.StrToCurr(Linha["ANO_" + ano].ToString()))
                         Linha["ANO_" + ano] = limTeto.ToString("n");
