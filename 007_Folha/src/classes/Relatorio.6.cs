@@ -577,11 +577,10 @@ namespace Folha.classes
                             rowFC["IRRF"] = vlrIRRF.ToString("n");
                             rowFC["ISS"] = vlrISS.ToString("n");
                             rowFC["OUTDESC"] = vlrTotDesc.ToString("n");
-                            // LIQUIDO subtracts only INSS, IRRF and ISS from gross. OUTDESC is
-                            // shown in its own column but not deducted. Example: bruto 1.000,00,
-                            // INSS 110,00, IRRF 50,00, ISS 20,00, other 30,00 gives LIQUIDO
-                            // 820,00.
-                            rowFC["LIQUIDO"] = (vlrTotProv - vlrINSS - vlrIRRF - vlrISS).ToString("n");
+                            // LIQUIDO subtracts INSS, IRRF, ISS and the other deductions (OUTDESC)
+                            // from gross. Example: bruto 1.000,00, INSS 110,00, IRRF 50,00, ISS
+                            // 20,00, other 30,00 gives LIQUIDO 790,00.
+                            rowFC["LIQUIDO"] = (vlrTotProv - vlrINSS - vlrIRRF - vlrISS - vlrTotDesc).ToString("n");
 
                             // The amount in words is built by parsing LIQUIDO back from its "n"
                             // formatted text, so the formatting culture and StrToCurr must agree
@@ -667,7 +666,7 @@ namespace Folha.classes
                     rowFC["IRRF"] = vlrIRRF.ToString("n");
                     rowFC["ISS"] = vlrISS.ToString("n");
                     rowFC["OUTDESC"] = vlrTotDesc.ToString("n");
-                    rowFC["LIQUIDO"] = (vlrTotProv - vlrINSS - vlrIRRF - vlrISS).ToString("n");
+                    rowFC["LIQUIDO"] = (vlrTotProv - vlrINSS - vlrIRRF - vlrISS - vlrTotDesc).ToString("n");
 
                     if (opcao.Equals("3")) rowFC["LIQUI_EXTENSO"] = Funcoes.getExtenso(Funcoes.StrToCurr(rowFC["LIQUIDO"].ToString()));
 
