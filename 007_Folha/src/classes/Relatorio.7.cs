@@ -325,12 +325,21 @@ namespace Folha.classes
 												 + " and RF.FUNCA_SERVI = " + dtR["FUNCA_SERVI"].ToString()
 												 + " and IT.TIPO_EVENT = 'V' group by RF.CODIG_VINCU, TP.EVVIN_TIPEV";
 								dstRelat = infoBD.ObjConexao.getDataSet(cmdAux, ref infoBD.Conn);
+								string vincRef = "|";
+								int qtRef = 0;
 								foreach (DataRow dtRAux in dstRelat.Tables[0].Rows)
 									if (!frmTcm.ficaFora(dtRAux["EVVIN_TIPEV"].ToString(), ""))
+									{
 										somaR += Funcoes.StrToCurrDef(dtRAux["TOTAL"].ToString(), 0);
+										if (!vincRef.Contains("|" + dtRAux["CODIG_VINCU"].ToString() + "|"))
+										{
+											vincRef += dtRAux["CODIG_VINCU"].ToString() + "|";
+											qtRef ++;
+										}
+									}
 										
 								if (somaR > 0)
-									somaR = Math.Round(somaR / dstRelat.Tables[0].Rows.Count, 2);
+									somaR = Math.Round(somaR / qtRef, 2);
 								else if (Funcoes.StrToCurr(DtR["REMUN_TOTAL"].ToString()) > 0 && qtVEC > 0)
 									somaR = Math.Round(Funcoes.StrToCurr(DtR["REMUN_TOTAL"].ToString()) / qtVEC, 2);
 								else
