@@ -108,9 +108,9 @@ namespace Folha.classes
         {
             if (tbl == null) return null;
             RpmSimpDataRow r = null;
-            // Matches a row whose columns include nomCol and whose values include valCpo in any
-            // column, not necessarily in nomCol. The first such row is returned, or null.
-            List<RpmSimpDataRow> rm1 = tbl.Rows.FindAll(RpmSimpDataRow => RpmSimpDataRow.colunas.Contains(nomCol)); if (rm1.Count > 0) r = rm1.Find(RpmSimpDataRow => RpmSimpDataRow.valores.Contains(valCpo));
+            // Matches a row whose columns include nomCol and whose value in nomCol equals valCpo.
+            // The first such row is returned, or null.
+            List<RpmSimpDataRow> rm1 = tbl.Rows.FindAll(RpmSimpDataRow => RpmSimpDataRow.colunas.Contains(nomCol)); if (rm1.Count > 0) r = rm1.Find(RpmSimpDataRow => RpmSimpDataRow.valores[Array.IndexOf(RpmSimpDataRow.colunas, nomCol)] == valCpo);
             return r;
         }
         /// <summary>
