@@ -443,7 +443,7 @@ namespace Folha.classes
             setRegRPM(ds.Tables["TIPOAFASTAM"], new string[] { "30", "DOENÇA RELACIONADA AO TRABALHO", TipoEvento.getEvByEvVinc(26).ToString(), "1", "1", "3" });
             setRegRPM(ds.Tables["TIPOAFASTAM"], new string[] { "40", "DOENÇA NÃO RELACIONADA AO TRABALHO", TipoEvento.getEvByEvVinc(26).ToString(), "1", "1", "3" });
             setRegRPM(ds.Tables["TIPOAFASTAM"], new string[] { "50", "LICENÇA MATERNIDADE", TipoEvento.getEvByEvVinc(20).ToString(), "1", "1", "2" });
-            setRegRPM(ds.Tables["TIPOAFASTAM"], new string[] { "51", "LICENÇA PATERNIDADE", TipoEvento.getEvByEvVinc(20).ToString(), "1", "1", "14" });
+            setRegRPM(ds.Tables["TIPOAFASTAM"], new string[] { "51", "LICENÇA PATERNIDADE", TipoEvento.getEvByEvVinc(80).ToString(), "1", "1", "14" });
             setRegRPM(ds.Tables["TIPOAFASTAM"], new string[] { "52", "LICENÇA MATERNIDADE ADOCAO", TipoEvento.getEvByEvVinc(81).ToString(), "1", "1", "2" });
             // string.Equals with two strings returns false when Empresa.CnpjPrinc is null, so no
             // null check is needed. The three rows inside are added only for this exact tax
