@@ -15,6 +15,8 @@ namespace Folha.classes
     public partial class infoBD
     {
         #region Métodos usados pela aplicação para acessar o DB
+        private static readonly object travaSeq = new object();
+
         public static void setTblsRPMConf()
         {
             DataSet dsQueries = getRPMConf();
@@ -61,10 +63,10 @@ namespace Folha.classes
             bool Ins = false;
             bool achouRec = false;
 
-            // The busy-wait on FTaConsSeq1 only serialises callers of this overload; the flag is a
-            // plain static bool, so the read and the set below are not one atomic step and two
-            // threads can pass the loop together. The other overload uses its own flag,
-            // FTaConsSeq2, so calls to the two overloads are not serialised against each other.
+            // Both overloads take the same lock before their busy-wait, so calls to either
+            // overload are serialised against each other and the read and update of SEQUENCIAL
+            // run as one step.
+            Monitor.Enter(travaSeq);
             while (FTaConsSeq1)
             {
                 Thread.Sleep(1);
@@ -161,6 +163,7 @@ namespace Folha.classes
                 // Clearing the flag in finally keeps a failed query or update from leaving every
                 // later caller spinning forever in the wait loop.
                 FTaConsSeq1 = false;
+                Monitor.Exit(travaSeq);
             }
 
             return iSeq;
@@ -180,6 +183,7 @@ namespace Folha.classes
             bool Ins = false;
             bool achouRec = false;
 
+            Monitor.Enter(travaSeq);
             while (FTaConsSeq2)
             {
                 Thread.Sleep(1);
@@ -247,6 +251,7 @@ namespace Folha.classes
             finally
             {
                 FTaConsSeq2 = false;
+                Monitor.Exit(travaSeq);
             }
 
             return iSeq;
@@ -319,7 +324,7 @@ namespace Folha.classes
                 {
                     valor = valores.Substring(0, valores.IndexOf(guarda)).Trim();
                     campos = campos.Substring(campos.IndexOf(",") + 1);
-                    valores = valores.Substring(valores.IndexOf(guarda) + 1).Trim();
+                    valores = valores.Substring(valores.IndexOf(guarda) + guarda.Length).Trim();
                 }
                 else
                 {
@@ -377,9 +382,8 @@ namespace Folha.classes
                 {
                     SQL += " " + auxStr.Trim();
 
-                    // An empty line inside a statement makes the last-character index -1 and
-                    // throws.
-                    if (auxStr[auxStr.Length - 1].ToString().Equals(";"))
+                    // An empty line inside a statement does not end it.
+                    if (auxStr.EndsWith(";"))
                     {
                         SQL = SQL.Trim();
 
