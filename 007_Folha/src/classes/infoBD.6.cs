@@ -29,6 +29,8 @@ namespace Folha.classes
             // Funcionario table. Its columns are the Display names plus NIVEL.
             OleDbConnection objConn = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Application.StartupPath + "\\maladireta.mdb");
             objConn.Open();
+            try
+            {
             // The previous merge data is cleared, so the table only ever holds the latest run.
             OleDbCommand objComando = new OleDbCommand("delete from Funcionario",objConn);
             objComando.ExecuteNonQuery();
@@ -97,7 +99,6 @@ namespace Folha.classes
                 objComando = new OleDbCommand(valCpoSQL, objConn);
                 objComando.ExecuteNonQuery();
             }
-            objConn = null;
             objComando = null;
             objCargo = null;
             objSerVin = null;
@@ -105,6 +106,12 @@ namespace Folha.classes
             tblTemp = null;
             todCpo = null;
             utils.finalParada();
+            }
+            finally
+            {
+                objConn.Close();
+                objConn = null;
+            }
         }
 
         public static void gerArqMalDir2(string sqlJoin, string sqlWher, bool exibCamp,string[] cpoExt,string[] vlrExt,bool gerCSV)
