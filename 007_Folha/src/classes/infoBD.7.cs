@@ -43,6 +43,11 @@ namespace Folha.classes
                     {
                         AtuOK = false;
                     }
+                    if (!AtuOK)
+                    {
+                        dsDadFixoC.Dispose();
+                        dsDadFixoC = null;
+                    }
                 }
 
                 // Only the lowest institution code is used to refill the key column; with no
