@@ -353,7 +353,7 @@ namespace Folha.classes
                     if (objTabela.ExecBco.ObjConexao.BancoDados != Conexao.Banco.Oracle)
                         objRow = tblTabl.getLinhaTBL("TABLE_NAME", strTbl);
                     else
-                        objRow = tblTabl.getLinhaTBL("TABLE_NAME", "OWNER", strTbl, objConexao.Usuario);
+                        objRow = tblTabl.getLinhaTBL("TABLE_NAME", "OWNER", strTbl, todObj[0].ExecBco.ObjConexao.Usuario);
                     if (objRow == null)
                         scriptSql = objMeta.getSQLCriTbl(objTabela, strTbl);
                     if (!scriptSql.Equals(""))

@@ -324,7 +324,7 @@ namespace Folha.classes {
             // On Oracle the lookup also matches OWNER to the connected user, so a table of the
             // same name in another schema does not count.
             if (bco!= Conexao.Banco.Oracle) rw = utils.getLinhaTBL(tbl, "TABLE_NAME", nomTBL);
-            else rw = utils.getLinhaTBL(tbl, "TABLE_NAME", "OWNER", nomTBL, objConexao.Usuario );
+            else rw = utils.getLinhaTBL(tbl, "TABLE_NAME", "OWNER", nomTBL, objConex.Usuario );
             if (rw == null) resultado = false;
             rw = null;
             if( tbl != null ) tbl.Dispose();
@@ -571,10 +571,8 @@ namespace Folha.classes {
                 iCmd.Connection = exBco.Conn;
                 iCmd.Transaction = tran;
                 int i = 0;
-                // Closing the connection right after BeginTransaction leaves the transaction and
-                // command bound to it; the loop below reopens the connection before each statement
-                // if it is not open.
-                exBco.Conn.Close();
+                // The connection stays open for the whole transaction; the loop below reopens the
+                // connection before each statement if it is not open.
                 try {
                     //Executa uma transaçào com varias instruçòes sql
                     foreach( DataRow rw in tblInstr.Rows ) {
