@@ -160,7 +160,7 @@ namespace Folha.classes
                         linhaItem["NOME"] = linhas[0]["NOMES_SERVI"].ToString();
                         linhaItem["PIS_PASEP"] = Funcao.FmtPasep(linhas[0]["PASEP_SERVI"].ToString());
                         linhaItem["IDENT_NUMERO"] = linhas[0]["IDENT_SERVI"].ToString();
-                        linhaItem["ADMISSAO"] = Funcoes.StrToDate(linhas[0]["DTADM_SERVI"].ToString()).ToString("dd/MM/yyyy");
+                        linhaItem["ADMISSAO"] = linhas[0]["DTADM_SERVI"].ToString().Trim().Equals("") ? "" : Funcoes.StrToDate(linhas[0]["DTADM_SERVI"].ToString()).ToString("dd/MM/yyyy");
                         linhaItem["SECRETARIA_NOME"] = linhas[0]["DESCR_SECRE"].ToString();
                         linhaItem["DEPARTAMENTO_NOME"] = linhas[0]["DESCR_SECAO"].ToString();
                         linhaItem["FUNCAO_NOME"] = linhas[0]["DESCR_CARGO"].ToString();
@@ -193,7 +193,7 @@ namespace Folha.classes
                 if (!j1)
                     report.linhNormal(linha1 + c1 + "RPMCF77-L|", "");
                 c1 = "CPF: " + Funcao.FmtCNPJ_CPF(linhas[0]["CPF_SERVI"].ToString()) + " - RG " + linhas[0]["IDENT_SERVI"].ToString() + " - PASEP: " + Funcao.FmtPasep(linhas[0]["PASEP_SERVI"].ToString());
-                if (impDtADM)
+                if (impDtADM && !linhas[0]["DTADM_SERVI"].ToString().Trim().Equals(""))
                     c1 = c1 + " DT.ADM: " + Funcoes.StrToDate(linhas[0]["DTADM_SERVI"].ToString()).ToString("dd/MM/yyyy");
                 if (j2 && !kitCtChq.ModGraf.Equals("3"))
                     linhaItem["LINHA2FUNC"] = c1;

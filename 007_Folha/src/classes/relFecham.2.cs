@@ -392,6 +392,8 @@ namespace Folha.classes
                                 cntRegUorc++;
 								cntRegGeral++;
 
+								string descSecretFech = FDescSecret;
+
 								// A section break also fires when the unit key changes, even if
 								// the section number is the same. Under OrdConfer "4" both sides
 								// of the comparison hold "EMPRE_SERVI_SETOR_SERVI", so a sector
@@ -400,7 +402,7 @@ namespace Folha.classes
 								{
                                     if (fechResSecSet)
                                         impResumo(tblResResSecao, null, cntRegSecao, "DO SETOR", FDesSecao,
-                                            true, strWhere+" and RF.EMPRE_SERVI = "+vlEmpre+" and RF.SECAO_SERVI = "+vlSecao, cpt13);
+                                            true, strWhere+" and RF.EMPRE_SERVI = "+vlEmpre.Replace("_", " and RF.SETOR_SERVI = ")+" and RF.SECAO_SERVI = "+vlSecao, cpt13);
 
                                     tblResResSecao.Rows.Clear();
                                     cntRegSecao = 0;
@@ -435,10 +437,10 @@ namespace Folha.classes
 								// with the next unit's name.
 								if(!vlEmpre.Equals(vlEmpSetoSal))
 								{
-									report.LinTitulo[2] = "UN. ORCAMENTARIA: "+FDescSecret;
+									report.LinTitulo[2] = "UN. ORCAMENTARIA: "+descSecretFech;
                                     
-									linResRes = impResumo(tblResResUorc, null, cntRegUorc, "DA UN. ORCAMENTARIA", FDescSecret,
-                                        fechResSecSet, strWhere+" and RF.EMPRE_SERVI = "+vlEmpre, cpt13);
+									linResRes = impResumo(tblResResUorc, null, cntRegUorc, "DA UN. ORCAMENTARIA", descSecretFech,
+                                        fechResSecSet, strWhere+" and RF.EMPRE_SERVI = "+vlEmpre.Replace("_", " and RF.SETOR_SERVI = "), cpt13);
 									carrTblResRes(ref tblResResGrupo, linResRes);
 									
 									tblResResUorc.Rows.Clear();
@@ -579,7 +581,7 @@ namespace Folha.classes
 						DataRow novLinha = tblResResMeds.NewRow();
 						novLinha["MATRICULA"] = reg["CODIG_VINCU"].ToString();
 						novLinha["NOME"] = reg["NOMES_SERVI"].ToString();
-						novLinha["ADMISSAO"] = Funcoes.StrToDate(reg["DTADM_SERVI"].ToString()).ToString("dd/MM/yyyy");
+						novLinha["ADMISSAO"] = reg["DTADM_SERVI"].ToString().Trim().Equals("") ? "" : Funcoes.StrToDate(reg["DTADM_SERVI"].ToString()).ToString("dd/MM/yyyy");
 						novLinha["CPF"] = Funcao.FmtCNPJ_CPF(reg["CPF_SERVI"].ToString());
 						novLinha["PASEP"] = Funcao.FmtPasep(reg["PASEP_SERVI"].ToString());
 						novLinha["FUNCAO"] = reg["DESCR_CARGO"].ToString();
@@ -614,7 +616,7 @@ namespace Folha.classes
 
 				if(fechResSecSet && !report.OrdFechFol.Equals("1"))
                     impResumo(tblResResSecao, null, cntRegSecao, "DO SETOR", FDesSecao,
-                        true, strWhere + " and RF.EMPRE_SERVI = " + vlEmpre + " and RF.SECAO_SERVI = " + vlSecao, cpt13);
+                        true, strWhere + " and RF.EMPRE_SERVI = " + vlEmpre.Replace("_", " and RF.SETOR_SERVI = ") + " and RF.SECAO_SERVI = " + vlSecao, cpt13);
 
                 objDep = null;
 
@@ -622,7 +624,7 @@ namespace Folha.classes
 				{
 					report.LinTitulo[2] = "UN. ORCAMENTARIA: "+FDescSecret;
 					linResRes = impResumo(tblResResUorc, null, cntRegUorc, "DA UN. ORCAMENTARIA", FDescSecret, 
-                        fechResSecSet, strWhere+" and RF.EMPRE_SERVI = "+vlEmpre, cpt13);
+                        fechResSecSet, strWhere+" and RF.EMPRE_SERVI = "+vlEmpre.Replace("_", " and RF.SETOR_SERVI = "), cpt13);
 
 					carrTblResRes(ref tblResResGrupo, linResRes);
 				}
