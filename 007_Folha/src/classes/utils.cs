@@ -384,7 +384,7 @@ namespace Folha.classes
                             if (lista.Columns[j].DefaultCellStyle.Format.Equals("n"))
                             {
                                 double.TryParse(lista.Rows[i].Cells[j].Value.ToString().Trim(), out numDouB);
-                                linTbl[lista.Columns[j].Name] = string.Format("{0:N2}", numDouB);
+                                linTbl[colDoNome ? lista.Columns[j].Name : lista.Columns[j].HeaderText] = string.Format("{0:N2}", numDouB);
                             }
                             else if (colDoNome)
                                 linTbl[lista.Columns[j].Name] = lista.Rows[i].Cells[j].Value.ToString().Trim();
@@ -449,7 +449,7 @@ namespace Folha.classes
             while (dataReader.Read())
             {
                 DataRow dataRow = dtRetor.NewRow();
-                for (int i = 0; i < dtRetor.Columns.Count - 1; i++) // -1 pq estava com erro se for data nula, aí tave colocando data com erro. COM O -1 ele busca coluna 1, 2, 3... e não 1, 2, 3, 4
+                for (int i = 0; i < dtRetor.Columns.Count; i++) // Copia todas as colunas do registro
                 {
                     dataRow[i] = dataReader[i];
                 } // End For 
@@ -1659,7 +1659,7 @@ namespace Folha.classes
                     pctPatr = 12;
                 else if (dataBase.Year == 2026)
                     pctPatr = 16;
-                else // A partir de 2027
+                else if (dataBase.Year < 2025) // Até 2024
                     pctPatr = 8;
             } // End If 
             return pctPatr;
