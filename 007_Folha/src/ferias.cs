@@ -272,8 +272,9 @@ namespace Folha
                 if (listObj != null)
                     listObj.Add((Ferias)obj);
 
-                // The same object is reused for the second block, so listObj holds the same
-                // reference twice and both entries show the second block's values.
+                // A new object is used for the second block, so listObj keeps both blocks.
+                obj = new Ferias();
+                ((Ferias)obj).chavResum.Value = "";
                 AquInic = AquInic.AddMonths(6);
                 ((Ferias)obj).CodVincu.Value = vinc.CodVincul.Value;
                 ((Ferias)obj).AquiInic.Value = AquInic;
