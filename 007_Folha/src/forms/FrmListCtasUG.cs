@@ -89,6 +89,7 @@ namespace Folha.forms
             this.listCtas.Focus();
             // The key is read before the dialog opens because carrListCta rebinds the grid, and
             // posDGV needs the key to find the same account again.
+            if (this.listCtas.CurrentRow == null) return;
             string strConta = this.listCtas.CurrentRow.Cells["CODIG_CONTA"].Value.ToString();
             SYRELINClassBD objCta = new ContasUG();
             utils.setVlrObj_DataGridView(this.listCtas, ref objCta);
