@@ -138,10 +138,10 @@ namespace Folha.forms
                     forcPosChave(codServ);
                 else
                 {
-                    // The lookup call reads from the current object, so a fresh instance is set
-                    // before reloading the saved record by code.
-                    Objeto = new Servidor();
-                    Objeto = ((Servidor)this.Objeto).getServidor(codServ);
+                    // The saved record is reloaded by code into the current object.
+                    ((Servidor)this.Objeto).Matricula.Value = "";
+                    ((Servidor)this.Objeto).Chave.Value = codServ.ToString();
+                    ((Servidor)this.Objeto).setVlrObjChave();
                 }
 
                 ServiVincul sv = new ServiVincul();
