@@ -458,10 +458,8 @@ namespace Folha.forms
                             else
                             {
                                 // The counter is shared by all rows of the same secretaria in this
-                                // batch, so earlier rows use up vacancies for later ones.
+                                // batch, so earlier contract admissions use up vacancies for later ones.
                                 // Secretarias marked 999999 are never decremented.
-                                if (!drAux["CONTR_DISPO"].ToString().Equals("999999"))
-                                    drAux["CONTR_DISPO"] = (comum.Funcoes.StrToInt(drAux["CONTR_DISPO"].ToString()) - 1).ToString();
                                 nroMaxCont = comum.Funcoes.StrToInt(drAux["CONTR_DISPO"].ToString());
                             }
                         }
@@ -497,6 +495,12 @@ namespace Folha.forms
                                 {
                                     dr["OBSERVACAO"] = "A quantidade de vagas de contratados seria excedida com essa admissão!!!";
                                     ValidoT1_ok = false;
+                                }
+                                else if (nroMaxCont != 999999)
+                                {
+                                    drAux = utils.getLinhaTBL(tblSecre.Tables[0], "CODIG_SECRE", dr[frmMigraPlanilha.getNovNomCpo(tblConfi,
+                                        "SECRETARIA_CODIGO", true)].ToString());
+                                    drAux["CONTR_DISPO"] = (nroMaxCont - 1).ToString();
                                 }
                             }
                             objVinc = null;
@@ -593,7 +597,7 @@ namespace Folha.forms
                     }
                     // When both columns exist, HORA_MES overrides the QTHOR_MES value set above.
                     if (comum.Funcoes.columExist(dr, frmMigraPlanilha.getNovNomCpo(tblConfi, "HORA_MES", true)))
-                        drAux["QTHOR_MES"] = Funcao.fmtNum(dr["HORA_MES"].ToString());
+                        drAux["QTHOR_MES"] = Funcao.fmtNum(dr[frmMigraPlanilha.getNovNomCpo(tblConfi, "HORA_MES", true)].ToString());
                     if (comum.Funcoes.columExist(dr, "FINAL_CONTR"))
                         drAux["FINAL_CONTR"] = dr["FINAL_CONTR"].ToString();
 
@@ -602,20 +606,20 @@ namespace Folha.forms
                     ApelCpoSecao = frmMigraPlanilha.getNovNomCpo(tblConfi, "HORIS_SERVI", true);
                     if (comum.Funcoes.columExist(tblOrigem, ApelCpoSecao))
                         if (dr[ApelCpoSecao].ToString().Equals("1") || dr[ApelCpoSecao].ToString().Equals("2"))
-                            drAux[ApelCpoSecao] = dr[ApelCpoSecao].ToString();
+                            drAux["HORIS_SERVI"] = dr[ApelCpoSecao].ToString();
                     ApelCpoSecao = frmMigraPlanilha.getNovNomCpo(tblConfi, "APLIC_TRIEN", true);
                     if (comum.Funcoes.columExist(tblOrigem, ApelCpoSecao))
                         if (dr[ApelCpoSecao].ToString().Equals("1") || dr[ApelCpoSecao].ToString().Equals("2"))
-                            drAux[ApelCpoSecao] = dr[ApelCpoSecao].ToString();
+                            drAux["APLIC_TRIEN"] = dr[ApelCpoSecao].ToString();
                     ApelCpoSecao = frmMigraPlanilha.getNovNomCpo(tblConfi, "APLIC_QUINQ", true);
                     if (comum.Funcoes.columExist(tblOrigem, ApelCpoSecao))
                         if (dr[ApelCpoSecao].ToString().Equals("1") || dr[ApelCpoSecao].ToString().Equals("2"))
-                            drAux[ApelCpoSecao] = dr[ApelCpoSecao].ToString();
+                            drAux["APLIC_QUINQ"] = dr[ApelCpoSecao].ToString();
                     ApelCpoSecao = frmMigraPlanilha.getNovNomCpo(tblConfi, "TPPRE_VINCU", true);
                     if (comum.Funcoes.columExist(tblOrigem, ApelCpoSecao))
                         if (dr[ApelCpoSecao].ToString().Equals("1") || dr[ApelCpoSecao].ToString().Equals("2") ||
                             dr[ApelCpoSecao].ToString().Equals("3"))
-                            drAux[ApelCpoSecao] = dr[ApelCpoSecao].ToString();
+                            drAux["TPPRE_VINCU"] = dr[ApelCpoSecao].ToString();
                     tblVinc.Rows.Add(drAux);
                 }
                 tblOrigem.Dispose();
