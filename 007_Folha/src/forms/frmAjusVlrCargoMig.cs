@@ -260,6 +260,16 @@ namespace Folha.forms
             }
         }
 
+        private void ChBxUtilRef_CheckedChanged(object sender, EventArgs e)
+        {
+            // Reloads the current position's values in the newly selected mode.
+            if (!FTaCarr && listCargos.Rows.Count > 0)
+            {
+                bool ficouIgual = false;
+                this.carrVlrCarg(Funcoes.StrToInt(FCodCargCurr), -1, ref ficouIgual);
+            }
+        }
+
         private void listVlrFc(int codCargo, double valorCarg)
         {
             if (!ChBxUtilRef.Checked)
@@ -836,6 +846,7 @@ namespace Folha.forms
             ChBxUtilRef.TabIndex = 31;
             ChBxUtilRef.Text = "Considerar as Qtdes do Vcto (Horista dividir por 100 e demais por 30)";
             ChBxUtilRef.UseVisualStyleBackColor = true;
+            ChBxUtilRef.CheckedChanged += ChBxUtilRef_CheckedChanged;
             // 
             // frmAjusVlrCargoMig
             // 
