@@ -176,7 +176,7 @@ namespace Folha.forms
                         // Deletes only codes no longer referenced from that table. Updates run
                         // before deletes, so references are moved by then.
                         cSql = "delete from " + FClasse.Campos[0].NomTable + " " + FClasse.StrApelid +
-                                " where " + FClasse.StrApelid + "." + FClasse.Campos[0].NomField + " not in (select " + objClasAux.StrApelid + "." + cNomField + " from " + foreign.TblOrig + " " + objClasAux.StrApelid + ")" +
+                                " where " + FClasse.StrApelid + "." + FClasse.Campos[0].NomField + " not in (select " + objClasAux.StrApelid + "." + cNomField + " from " + foreign.TblOrig + " " + objClasAux.StrApelid + " where " + objClasAux.StrApelid + "." + cNomField + " is not null)" +
                                 " and " + FClasse.StrApelid + "." + FClasse.Campos[0].NomField + " in (" + cNewCods + ")";
                         tblsDel.Add(cSql);
                     }
