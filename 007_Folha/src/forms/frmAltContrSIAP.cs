@@ -101,7 +101,7 @@ namespace Folha.forms
                     {
                         if(!rb_Apenas.Checked)
                             tmpCodVinc = FListagem.Rows[i].Cells["CODIG_VINCU"].Value.ToString();
-                        temF = false;
+                        temF = EdtCampo.Text.Equals("DATA_ATO") || EdtCampo.Text.Equals("DATA_PUBLI_ATO");
                         vNovoCampo = edtAltPara.Text.Trim();
                         // When the field is disabled, its text came from the picker as "code -
                         // (description)", so only the code is kept, e.g. "51 - (Despacho)" gives
@@ -126,9 +126,9 @@ namespace Folha.forms
                         // The grid gets the dd/MM/yyyy text before it is converted to the database
                         // date format below.
                         FListagem.Rows[i].Cells[EdtCampo.Text].Value = vNovoCampo;
-                        // Only admission-derived dates are reformatted. Blank values are written
-                        // as an empty string.
-                        if (temF && !vNovoCampo.Equals(""))
+                        // Only date columns are reformatted. Blank values and text that is no
+                        // date are written as typed.
+                        if (temF && Funcao.valData(vNovoCampo))
                             vNovoCampo = ebanco.getFormDatSQL(Funcoes.StrToDate(vNovoCampo));
                         ebanco.alterBD("update SERVI_VINCU_SIAP set " + EdtCampo.Text + " = '" + vNovoCampo.Replace("'", "''") + "' where CODIG_VINCU = '" + tmpCodVinc.Replace("'", "''") + "'");
                     }
