@@ -156,7 +156,11 @@ namespace Folha.forms
                         var senhaOldBanco = "";
                         senhaOldBanco = utils.inputQuery("Informe a senha cadastrada na instalação:", "", true);
                         // An empty password cancels the whole save.
-                        if (senhaOldBanco.Equals("")) return;
+                        if (senhaOldBanco.Equals(""))
+                        {
+                            btnOk.Enabled = true;
+                            return;
+                        }
 
                         // The password is changed first; only after that are the session CNPJ and
                         // the config (without userBanco) updated.
@@ -171,7 +175,7 @@ namespace Folha.forms
                     if (!Funcao.soNumero(edtCNPJ.Text).Equals(Funcao.soNumero(FCNPJOld)))
                         if (MessageBox.Show("Deseja ajustar configurações internas do Oracle?", "Contoso Sistemas",
                             MessageBoxButtons.YesNo,
-                            MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
+                            MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                             Backup.NewInstOracPG(edtCNPJ.Text);
                 }
 
@@ -180,8 +184,10 @@ namespace Folha.forms
                     MessageBoxIcon.Error);
                 Close();
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "Contoso Sistemas", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                btnOk.Enabled = true;
             }
         }
 
