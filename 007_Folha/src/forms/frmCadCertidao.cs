@@ -46,8 +46,11 @@ namespace Folha.forms
             if (str.StartsWith("certi"))
             {
                 // If soNumero returns 25032024, the two inserts give 25/03/2024. Fewer than four
-                // characters from it make Insert throw.
-                string str2 = Funcao.soNumero(str.Substring(Math.Max(0, str.Length - 15))).Insert(2, "/").Insert(5, "/");
+                // characters from it derive nothing.
+                string num = Funcao.soNumero(str.Substring(Math.Max(0, str.Length - 15)));
+                if (num.Length < 4)
+                    return;
+                string str2 = num.Insert(2, "/").Insert(5, "/");
                 if (Funcao.valData(str2))
                 {
                     // The first keyword that matches wins. A name holding both "judicial" and
@@ -158,6 +161,11 @@ namespace Folha.forms
                 ws = null;
             }
 
+            if (set.Tables.Count == 0)
+            {
+                set.Dispose();
+                return;
+            }
             DirectoryInfo di = new DirectoryInfo(@"G:\Meu Drive\Certidoes");
             int qtdArq = 0;
             index++;
