@@ -220,7 +220,7 @@ namespace Folha.forms
 
         private void edtDescDocto_TextChanged(object sender, EventArgs e)
         {
-            if (FIniciou)
+            if (FIniciou && !btnSalvDirect.Enabled)
                 btnOk.Enabled = true;
         }
 
@@ -240,10 +240,15 @@ namespace Folha.forms
                 classes.utils.setVlrConfig(Application.StartupPath, "DIR_PDFSCAN", lDirPd, false);
             }
 
-            // With no ScanTo path, the configuration dialog opens. btnConfig_Click calls back into
-            // this method after the dialog closes.
+            // With no ScanTo path, the configuration dialog opens once and the path is read
+            // again after the dialog closes.
             if (FPathScanTo.Equals(""))
-                btnConfig_Click(null, null);
+            {
+                frmConfScan lFrm = new frmConfScan();
+                lFrm.ShowDialog();
+                lFrm.Dispose();
+                FPathScanTo = classes.utils.getVlrConfig(Application.StartupPath, "PATH_SCANTO", "");
+            }
             if (FPathScanTo.Equals(""))
                 Close();
             else
