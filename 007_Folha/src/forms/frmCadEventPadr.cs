@@ -232,8 +232,9 @@ namespace Folha.forms {
 					double vVlrLiq;
 					
 					double.TryParse(edtValor.Text, out vEvtVlr);
-					// FVlrLiq is computed once when the form is shown, so it does not reflect
-					// edits made to the table after that.
+					// FVlrLiq is recomputed from the event table on each save, so it reflects
+					// rows added earlier in this form.
+					FVlrLiq = Math.Round(ResumoFolha.getLiquido(tblCEvtos, false, null),2);
 					vVlrLiq = FVlrLiq;
 					vEvtVlr = Math.Round(vEvtVlr,2);
 					
@@ -362,7 +363,7 @@ namespace Folha.forms {
 			if(!(edtCodEvto.Text.Equals("") || (objEvtPadr.State == State.dsInactive))){
 				bool vCalcEvto = true;
 				Evento vCalcular = new Evento(objEvtPadr.Compet, comum.Funcoes.StrToInt(tipEvto.EvtVinc.Value.ToString()), objEvtPadr, null);
-				vCalcular.Chave = Convert.ToInt32(edtCodEvto.Text);
+				vCalcular.Chave = comum.Funcoes.StrToInt(edtCodEvto.Text);
 				try{
 					// A reference that is not a number is treated as quantity 0.
 					vCalcular.Qtde = Convert.ToDouble(edtRef.Text);
