@@ -190,8 +190,8 @@ namespace Folha.forms
             edtDescRPMCg.Text = "";
             btnListCarg.Enabled = false;
 
-            // A code of zero or less only clears the description and disables the list button. The
-            // grids and event buttons are left as they were.
+            // A code of zero or less clears the description, empties both grids and disables the
+            // list and event buttons.
             if (FUltRPMCarg > 0)
             { 
                 btnListCarg.Enabled = true;
@@ -215,6 +215,12 @@ namespace Folha.forms
                 }
 
                 rpm = null;
+            }
+            else
+            {
+                listEvtADD.Columns.Clear();
+                listEvtNaoADD.Columns.Clear();
+                habDesBtn(false);
             }
         }
 
