@@ -62,6 +62,7 @@ namespace Folha.forms
         private void clicNovo(Object sender, EventArgs e)
         {
             rbInteg_MalDir.Checked = true;
+            FArqByte = null;
             edtCodtpMalaDir.Focus();
         }
 
@@ -508,7 +509,7 @@ namespace Folha.forms
                     vFilt.setVlrObjChave();
                     // Only the model named in the filter title may edit its fields. A filter taken
                     // from another model is blocked while that model exists.
-                    if (!vFilt.Titul.Value.ToString().StartsWith("MOD_" + modPers.ChavMod.Value.ToString()))
+                    if (!vFilt.Titul.Value.ToString().Equals("MOD_" + modPers.ChavMod.Value.ToString()))
                     {
                         vSair = true;
                         ModelPers vModPer = new ModelPers();
