@@ -1000,7 +1000,12 @@ namespace Folha.forms
             if (!frmPrincipal.BloqAltUs)
                 if ((objeto.State == Tipos.State.dsEdit) || (objeto.State == Tipos.State.dsInsert && !cDescr.Trim().Equals("")))
                     if (MessageBox.Show("Gostaria de salvar " + complem, "Exemplo Sistemas", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                    {
                         BtnSalvarClick(null, null);
+                        // A save that did not go through keeps the form open; a form that starts a new record after saving closes
+                        if ((objeto.State == Tipos.State.dsEdit) || (objeto.State == Tipos.State.dsInsert && cpoDescr != null && !cpoDescr.Text.Trim().Equals("")))
+                            e.Cancel = true;
+                    }
                     else
                         BtnCancelarClick(null, null);
 
