@@ -172,6 +172,36 @@ namespace Folha.forms
                     grid.Rows.Add(LinhaNv);
                 }
             }
+            if (!foiCanc)
+            {
+                string sqlTxt1 = sqlTxt.Replace("F.MES_FOLHA = '" + Funcao.soNumero(edtCompet2.Text) + "'",
+                                                "F.MES_FOLHA = '" + Funcao.soNumero(edtCompet1.Text) + "'");
+                DataSet data1 = infoBD.ObjConexao.getDataSet(sqlTxt1, ref infoBD.Conn);
+                foreach (DataRow Row in data1.Tables[0].Rows)
+                {
+                    string matric = Row["CODIG_VINCU"].ToString();
+                    if (data.Tables[0].Select("CODIG_VINCU = '" + matric + "'").Length > 0 ||
+                        grid.Select("MATRICULA = '" + matric + "'").Length > 0)
+                        continue;
+                    double totFol2 = 0;
+                    if (rbOpc_Liq.Checked)
+                        totFol2 = totFol2 - getTotDesc(matric, edtCompet2.Text);
+                    double totFol1 = getValor1(matric, evtos);
+                    double diferenca = totFol2 - totFol1;
+                    if (diferenca != 0)
+                    {
+                        DataRow LinhaNv = grid.NewRow();
+                        LinhaNv["MATRICULA"] = matric;
+                        LinhaNv["NOME"] = Row["NOMES_SERVI"].ToString();
+                        LinhaNv["UNID_CONTROLE"] = Row["DESCR_CONTR"].ToString();
+                        LinhaNv["COMPET_1"] = totFol1.ToString();
+                        LinhaNv["COMPET_2"] = totFol2.ToString();
+                        LinhaNv["DIFERENCA"] = diferenca.ToString();
+                        grid.Rows.Add(LinhaNv);
+                    }
+                }
+                data1.Dispose(); data1 = null;
+            }
             data.Dispose(); data = null;
             utils.finalParada();
             if (!foiCanc && grid.Rows.Count > 0)
