@@ -83,7 +83,8 @@ namespace Folha.forms
                     cb.Items.Add(TblExcel.Columns[i].ColumnName);
             }
             cb.SelectedIndex = 0;
-            TblExcel.Dispose();
+            if (TblExcel != null)
+                TblExcel.Dispose();
             TblExcel = null;
 
             if (ds != null)
