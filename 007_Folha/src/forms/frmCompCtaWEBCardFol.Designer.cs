@@ -739,7 +739,7 @@ namespace Folha.forms
                     servidor = null;
                 }
                 global::Folha.classes.utils.finalParada();
-                string text3 = "D:\\NaoAverbadoFolha.xls";
+                string text3 = Path.Combine(Path.GetTempPath(), "NaoAverbadoFolha.xls");
                 ModelPers.getExcelTbl(dataTable2, text3, true, "|VALOR_LANCADO|VALOR_ALGORIX|DIFERENCA_MES|DEBITO_ACUMULADO|", true, null);
                 global::Folha.classes.utils.abreArquiv(text3);
                 dataTable2.Dispose();
@@ -893,6 +893,7 @@ namespace Folha.forms
                 if (array.Length == 0)
                 {
                     dataRow2["LCTO_FOLHA"] = "0,00";
+                    text2 = "";
                     ResumoFolha resumoFolha = new ResumoFolha();
                     resumoFolha = resumoFolha.getResumoCPF(Componentes.SYRELIN.Bases.Funcao.soNumero(compet), dataRow["CPF_SERVI"].ToString());
                     if (!Componentes.SYRELIN.Bases.Funcao.chavNula(resumoFolha))
@@ -930,7 +931,7 @@ namespace Folha.forms
                     dataRow2["CHAVE_FOLHA"] = text2;
                 }
                 dataRow2["DIFERENCA"] = Math.Round(comum.Funcoes.StrToCurr(dataRow2["LCTO_FOLHA"].ToString()) - comum.Funcoes.StrToCurr(dataRow2["DEB_ORIGINAL"].ToString()), 2);
-                if (!comum.Funcoes.StrToCurr(dataRow2["DIFERENCA"].ToString()).Equals(0.0) && !text2.Contains("|"))
+                if (!comum.Funcoes.StrToCurr(dataRow2["DIFERENCA"].ToString()).Equals(0.0) && !text2.Equals("") && !text2.Contains("|"))
                 {
                     global::Folha.Folha folha2 = new global::Folha.Folha();
                     folha2.Chave.Value = text2;
@@ -1295,6 +1296,10 @@ namespace Folha.forms
                 {
                     text3 = DateTime.Now.ToString("MM/yyyy");
                     text3 = global::Folha.classes.utils.inputQuery("Informe o exercício:", text3, false);
+                    if (text3 == null || text3.Trim().Equals(""))
+                    {
+                        break;
+                    }
                     conta = new Conta(DateTime.Now.Year);
                     this.listDetalhes.Focus();
                     double saldoAtual = conta.getSaldoCPF(this.listDetalhes.CurrentRow.Cells[0].Value.ToString(), 999, this.rbDebAposFec_Sim.Checked, false, comum.Funcoes.StrToInt(DateTime.Parse("01/" + text3).ToString("yyyyMM")));
