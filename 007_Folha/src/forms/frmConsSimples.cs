@@ -236,6 +236,8 @@ namespace Folha.forms
                 string resulEdit = "Sim";
                 // Only the digits of the tax ID are kept, so the key sent in the update does not
                 // depend on how the grid formats it.
+                if (listaCons.CurrentRow == null)
+                    return;
                 string cnpjLocal = Funcao.soNumero(listaCons.CurrentRow.Cells["CNPJ_FOLHA"].Value.ToString());
                 if (listaCons.CurrentRow.Cells["BLOQUEADO"].Value.ToString().ToUpper().Equals("SIM"))
                 {
@@ -276,8 +278,11 @@ namespace Folha.forms
                 // that DialogResult is changed.
                 if (btnOk.DialogResult == DialogResult.OK)
                 {
-                    DialogResult = DialogResult.OK;
-                    this.Close();
+                    if (btnOk.Enabled)
+                    {
+                        DialogResult = DialogResult.OK;
+                        this.Close();
+                    }
                 }
                 else if (btnAjustCPF.Visible)
                 {
@@ -382,8 +387,9 @@ namespace Folha.forms
                     Relatorio ordemRel = new Relatorio();
                     if (f1.rbOpcao_1.Checked)
                     {
-                        // Uses the current row, so a grid with no rows will fail here.
-                        ajustIndiv(listaCons.CurrentRow.Cells["CPF"].Value.ToString(), true);
+                        // Uses the current row, so nothing is done when the grid has no rows.
+                        if (listaCons.CurrentRow != null)
+                            ajustIndiv(listaCons.CurrentRow.Cells["CPF"].Value.ToString(), true);
                     }
                     else if (f1.rbOpcao_3.Checked)
                     {
@@ -424,6 +430,8 @@ namespace Folha.forms
         }
         private void btnConfig_Click(object sender, EventArgs e)
         {
+            if (listaCons.CurrentRow == null)
+                return;
             frmOpcoes5 f1 = new frmOpcoes5();
             ModelConfig model = new ModelConfig();
             // Only the first extra key is used; the array must hold at least one item.
@@ -580,9 +588,8 @@ namespace Folha.forms
             }
             listaCons.Visible = true;
             utils.finalParada();
-            // Enables Ok from the row count taken before filtering, not from the rows left after
-            // it.
-            btnOk.Enabled = (tblSizeZero > 0);
+            // Enables Ok from the rows left after filtering.
+            btnOk.Enabled = (listaCons.Rows.Count > 0);
         }
     }
 }
