@@ -496,9 +496,9 @@ namespace Folha.forms {
                 }
             }
 
-            // While some filters are unchecked, only rows matching any checked field are kept.
-            // When all are checked, the full table is shown.
-            if (qtdChkb > 0) {
+            // While some but not all filters are checked, only rows matching any checked field
+            // are kept. Otherwise, the full table is shown.
+            if (qtdChkb > 0 && !strNomeCpoFilt.Equals("")) {
                 utils.inicParada("Aguarde, filtrando os registros");
                 tblNew = FTblListServCQC.Clone();
                 // The trailing "or " (3 characters) is removed before the terms are wrapped in
