@@ -194,7 +194,7 @@ namespace Folha.forms {
           DataSet rs = null;
           if (codTbl.StartsWith("S-120")) rsRemun = ObjConexao.getDataSet(filtroDados, ref Conn);
           var siglaComp = "";
-          if (codTbl.StartsWith("S-1200"))siglaComp = "where RM.COMPE_REMUN = '" + getCptNumeric(compe) + "'";
+          if (codTbl.StartsWith("S-120"))siglaComp = "where RM.COMPE_REMUN = '" + getCptNumeric(compe) + "'";
           else {
             if (pagam.Equals(""))pagam = edtMes1210.Text;
             siglaComp = "where RM.COMPE_PGTO = '" + getCptNumeric(pagam) + "'";
@@ -219,7 +219,7 @@ namespace Folha.forms {
             var linha = dt.NewRow();
             linha["CPF"] = Funcao.FmtCNPJ_CPF(row["CPF_REMUN"].ToString());
             linha["NOME"] = row["NOMES_SERVI"].ToString();
-            if (codTbl.StartsWith("S-1200")) {
+            if (codTbl.StartsWith("S-120")) {
               campoId = "IDENT_ENVI1";
               CampoRecib = "RECIB_ESOCI";
               prazo = compe;
