@@ -415,25 +415,35 @@ namespace Folha.forms
                                     /* primeiro se considera matriculas iguais */
                                     foreach (DataRow lnBDCurr in tabBD.Tables[0].Rows)
                                     {
-                                        // Each XML row overwrites MATRICULA on every database
-                                        // link, so after the loop every link holds the
-                                        // registration of the last XML row.
-                                        lnBDCurr["MATRICULA"] = lnXMLCurr["MATRICULA"].ToString();
+                                        // A database link takes MATRICULA from the XML row whose
+                                        // registration matches it, together with its receipt.
                                         // The receipt is assigned on the first rule that matches,
                                         // tried in order: exact registration, then without leading
                                         // zeros, then by letters and special characters, then by
                                         // digits only.
                                         if (lnXMLCurr["MATRICULA"].ToString().Equals(lnBDCurr["CODIG_VINCU"].ToString()))
+                                        {
                                             lnBDCurr["RECIBO"] = lnXMLCurr["RECIBO"].ToString();
+                                            lnBDCurr["MATRICULA"] = lnXMLCurr["MATRICULA"].ToString();
+                                        }
                                         /* ou com zeros a esquerda iguais */
                                         else if (remZerEsq(lnXMLCurr["MATRICULA"].ToString()).Equals(remZerEsq(lnBDCurr["CODIG_VINCU"].ToString())))
+                                        {
                                             lnBDCurr["RECIBO"] = lnXMLCurr["RECIBO"].ToString();
+                                            lnBDCurr["MATRICULA"] = lnXMLCurr["MATRICULA"].ToString();
+                                        }
                                         /* ou com strings especiais iguais */
                                         else if (soNumLetEsp(lnXMLCurr["MATRICULA"].ToString()).Equals(soNumLetEsp(lnBDCurr["CODIG_VINCU"].ToString())))
+                                        {
                                             lnBDCurr["RECIBO"] = lnXMLCurr["RECIBO"].ToString();
+                                            lnBDCurr["MATRICULA"] = lnXMLCurr["MATRICULA"].ToString();
+                                        }
                                         /* ou com numéricos iguais */
                                         else if (Funcao.soNumero(lnXMLCurr["MATRICULA"].ToString()).Equals(Funcao.soNumero(lnBDCurr["CODIG_VINCU"].ToString())))
+                                        {
                                             lnBDCurr["RECIBO"] = lnXMLCurr["RECIBO"].ToString();
+                                            lnBDCurr["MATRICULA"] = lnXMLCurr["MATRICULA"].ToString();
+                                        }
                                     }
                                 }
                                 // Links still without a receipt fall back to an XML row whose
@@ -441,9 +451,12 @@ namespace Folha.forms
                                 foreach (DataRow drBD in tabBD.Tables[0].Rows)
                                     if (drBD["RECIBO"].ToString().Equals(""))
                                     {
-                                        lin = utils.getLinhaTBL(adrLine[0].Table, "MATRICULA", drBD["CODIG_VINCU"].ToString());
+                                        lin = adrLine.FirstOrDefault(r => r["MATRICULA"].ToString().Equals(drBD["CODIG_VINCU"].ToString()));
                                         if (lin != null)
+                                        {
                                             drBD["RECIBO"] = lin["RECIBO"].ToString();
+                                            drBD["MATRICULA"] = lin["MATRICULA"].ToString();
+                                        }
                                     }
                                 foreach (DataRow drBD in tabBD.Tables[0].Rows)
                                     salvAltXMLDownl(drBD["CODIG_VINCU"].ToString(), drBD["RECIBO"].ToString(), drBD["MATRICULA"].ToString());
