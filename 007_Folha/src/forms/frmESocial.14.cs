@@ -303,7 +303,7 @@ public partial class frmESocial : frmDialogo {
                                 string wFiltroData = "";
                                 if (bIsTermSem) {
                                     sSql = sSql.Replace("from SERVI_VINCU SV", "from SERVI_VINCU SV join RESCISAO RC on SV.CODIG_VINCU = RC.CODIG_VINCU");
-                                    DateTime bDatIni = Funcoes.StrToDate("01/" + edtMes1210.Text);
+                                    DateTime bDatIni = Funcoes.StrToDate("01/" + edtMes1200.Text);
                                     DateTime bDatFin = bDatIni.AddMonths(1).AddDays(-1);
                                     wFiltroData = "RC.DATA_RESCI between '" + FInsti.ExecBco.getFormDatSQL(bDatIni) + "' and '" + FInsti.ExecBco.getFormDatSQL(bDatFin) + "'";
 
@@ -370,7 +370,7 @@ public partial class frmESocial : frmDialogo {
                                         if (!eSocIsDemons) {
                                             bNotRefr = true;
                                             _ = limpServParaEnvio(sServidor.Matricula.Value.ToString(), sCodTabEsoc, ref sErro, Funcoes.StrToDateDef(sData_2205));
-                                        } else setRemunAddOuRetif(edtMes1200.Text, sServidor.Cpf.Value.ToString(), false, ref sErro, sCodTabEsoc);
+                                        } else setRemunAddOuRetif(sCodTabEsoc.StartsWith("S-1210") ? edtMes1210.Text : edtMes1200.Text, sServidor.Cpf.Value.ToString(), false, ref sErro, sCodTabEsoc);
                                         if (!sErro.Equals("")) tbErros.Rows.Add(FmtCNPJ_CPF(sServidor.Cpf.Value.ToString()), sServidor.Nome.Value.ToString(), sErro);
                                         else qtdMarcados = checked(qtdMarcados + 1);
                                     }
@@ -503,6 +503,10 @@ public partial class frmESocial : frmDialogo {
                                     }
 
                                     sErro = "";
+                                    if (sServidor == null) {
+                                        tbErros.Rows.Add(Funcoes.columExist(row, "CPF") ? row["CPF"].ToString() : "", "", "Servidor não encontrado para o CPF informado!");
+                                        continue;
+                                    }
                                     setRemunAddOuRetif(edtMes1200.Text, sServidor.Cpf.Value.ToString(), true, ref sErro, sCodTabEsoc);
                                     if (!sErro.Equals("")) tbErros.Rows.Add(FmtCNPJ_CPF(sServidor.Cpf.Value.ToString()), sServidor.Nome.Value.ToString(), sErro);
                                     else qtdMarcados = checked(qtdMarcados + 1);
