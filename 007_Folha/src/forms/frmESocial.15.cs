@@ -129,7 +129,7 @@ namespace Folha.forms
             frmOpcoes frm = new frmOpcoes();
             frm.rbOpcao_1.Text = "Comparativo INSS Folha x ESocial (S-1200 mês " + edtMes1200.Text + ")";
             frm.rbOpcao_2.Text = "Comparativo IRRF Folha x ESocial (S-1210 mês " + edtMes1210.Text + ")";
-            if (listTbl.CurrentRow.Cells["CODIGO"].Value.ToString().Contains("1210"))
+            if (listTbl.CurrentRow != null && listTbl.CurrentRow.Cells["CODIGO"].Value != null && listTbl.CurrentRow.Cells["CODIGO"].Value.ToString().Contains("1210"))
                 frm.rbOpcao_2.Checked = true;
 
             if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
@@ -302,7 +302,7 @@ namespace Folha.forms
             lRes.Columns.Add("TIPO");
             lRes.Columns.Add("DIRETORIO");
             DirectoryInfo lPastaDos = new DirectoryInfo(Application.StartupPath + "\\Dados\\ESocial\\" + FInsti.Cnpj.Value.ToString());
-            DirectoryInfo[] lPastas = lPastaDos.GetDirectories();
+            DirectoryInfo[] lPastas = lPastaDos.Exists ? lPastaDos.GetDirectories() : new DirectoryInfo[0];
             string lDataLot = "";
             string lCodTbl = "";
             foreach (DirectoryInfo lPast in lPastas)
