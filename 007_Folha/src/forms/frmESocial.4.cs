@@ -254,6 +254,7 @@ namespace Folha.forms {
          if (Funcao.chavNula(FInsti)) {
             Funcao.msgInfoSimpl("Instituição inválida!");
             Close();
+            return;
          }
 
          
