@@ -214,9 +214,9 @@ namespace Folha.forms
                                                 // period, for example "2024-05", adds to
                                                 // IRRF_DEVIDO.
                                                 if (_node["perRef"].InnerText.Length == 4)
-                                                    _row["IRRF_DEVIDO_13"] = (Funcoes.StrToCurr(_row["IRRF_DEVIDO_13"].ToString()) + Funcoes.StrToCurr(_node2["vlrCRMen"].InnerText)).ToString();
+                                                    _row["IRRF_DEVIDO_13"] = (Funcoes.StrToCurr(_row["IRRF_DEVIDO_13"].ToString()) + Funcoes.StrToCurr(_node2["vlrCRMen"].InnerText.Replace(".", ","))).ToString();
                                                 else
-                                                    _row["IRRF_DEVIDO"] = (Funcoes.StrToCurr(_row["IRRF_DEVIDO"].ToString()) + Funcoes.StrToCurr(_node2["vlrCRMen"].InnerText)).ToString();
+                                                    _row["IRRF_DEVIDO"] = (Funcoes.StrToCurr(_row["IRRF_DEVIDO"].ToString()) + Funcoes.StrToCurr(_node2["vlrCRMen"].InnerText.Replace(".", ","))).ToString();
                                             }
                                         }
                                     }
