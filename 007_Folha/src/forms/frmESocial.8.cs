@@ -108,13 +108,18 @@ namespace Folha.forms
 								}
 
 								// Verifica qual o campo correspondente com Erro
+								// The field named last in the column name wins, e.g. COD_CNIS_DN is a birth date error
+								int vPosCam = -1;
 								for (int a = 0; a < StCam.Length; a++)
-									if (FTblRetCQC.Columns[i].ColumnName.Contains(StCam[a]) || FTblRetCQC.Columns[i].ColumnName.Contains(StCam[a].ToUpper()))
+								{
+									int vPosAtu = Math.Max(FTblRetCQC.Columns[i].ColumnName.LastIndexOf(StCam[a], StringComparison.Ordinal), FTblRetCQC.Columns[i].ColumnName.LastIndexOf(StCam[a].ToUpper(), StringComparison.Ordinal));
+									if (vPosAtu > vPosCam)
 									{
+										vPosCam = vPosAtu;
 										StCamp = StObs[a];
 										StObsFim = StCam[a];
-										break;
 									}
+								}
 
 								// Any error column that matches no StCam entry is flagged under
 								// E_Outro. That is why E_Outro is added apart from the loop.
