@@ -522,7 +522,7 @@ namespace Folha.forms
                                 {
                                     strSqlAux = "select RECIB_ESOCI from AFAST_MATERNIDADE where CODIG_VINCU = '" + ObjServi.Matricula.Value.ToString() + "' and INICI_MATER = '" + FInsti.ExecBco.getFormDatSQL(Funcoes.StrToDate(vlrChavExtr)) + "'";
                                     ds = infoBD.ObjConexao.getDataSet(strSqlAux, ref infoBD.Conn);
-                                    bool pdRetif = recibPodeRetif(ds.Tables[0].Rows[0]["RECIB_ESOCI"].ToString());
+                                    bool pdRetif = ds.Tables[0].Rows.Count > 0 && recibPodeRetif(ds.Tables[0].Rows[0]["RECIB_ESOCI"].ToString());
                                     if (pdRetif)
                                     {
                                         strSqlAux = "update AFAST_MATERNIDADE set IDENT_ENVI1 = '" + getCodRetif() + "' where CODIG_VINCU = '" + ObjServi.Matricula.Value.ToString() + "' and INICI_MATER = '" + FInsti.ExecBco.getFormDatSQL(Funcoes.StrToDate(vlrChavExtr)) + "'";
