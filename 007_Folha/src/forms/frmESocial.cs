@@ -250,7 +250,12 @@ namespace Folha.forms
             {
                 string[] chaveForc = getChaveForc(codTbl);
                 if (chaveForc != null)
-                    return wereRescisao += " and SV.CODIG_VINCU = '" + chaveForc[0].Replace("'", "''") + "'";
+                {
+                    wereRescisao += " and SV.CODIG_VINCU = '" + chaveForc[0].Replace("'", "''") + "'";
+                    if (!Empresa.EhMultESoc)
+                        wereRescisao = wereRescisao.Replace("UG.CODIG_INSTI = '" + FInsti.Chave.Value.ToString() + "' and ", "");
+                    return wereRescisao;
+                }
 
                 // The "S-2299-S" variant lists terminations with neither a receipt nor a
                 // CODIG_RESUM. The regular variant needs a blocked termination or a closed subtype
@@ -282,7 +287,7 @@ namespace Folha.forms
             if (sql.Contains("and RF.IDENT_ENVIO is null"))
                 sql = sql.Replace("and RF.IDENT_ENVIO is null", "and (RF.IDENT_ENVIO is null or (F.MES_FOLHA = '" + Funcao.soNumero(edtMes1200.Text) + "' and F.TIPO_FOLHA = '4'))");
             else //S-1210
-                sql = sql.Replace("and RM.RECIB_ESOCI_1210 is null", "and (RM.RECIB_ESOCI_1210 is null or (F.MES_FOLHA = '" + Funcao.soNumero(edtMes1200.Text) + "' and F.TIPO_FOLHA = '4'))");
+                sql = sql.Replace("(RM.RECIB_ESOCI_1210 is null", "((RM.RECIB_ESOCI_1210 is null or (F.MES_FOLHA = '" + Funcao.soNumero(edtMes1200.Text) + "' and F.TIPO_FOLHA = '4'))");
         }
 
         public string getWereRemuner(string tabela, bool ehPgto = false, bool ehRetif = false)
