@@ -735,8 +735,8 @@ class frmEventFixo : frmCadEventPadr
                 this.edtComp1.Focus();
             }
         }
-        else
-        if(!Funcao.soNumero(this.edtComp2.Text.Trim()).Equals(""))
+        if(!cancel &&
+           !Funcao.soNumero(this.edtComp2.Text.Trim()).Equals(""))
         if(!Funcao.valData("01/" + this.edtComp2.Text))
         {
             cancel =
