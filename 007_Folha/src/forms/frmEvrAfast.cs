@@ -165,7 +165,7 @@ namespace Folha.forms
                         if (MessageBox.Show("Não existe evento cadastrado para esse afastamento. Deseja forçar a criação de um?", "Sistemas Exemplo", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                             forcAddEvt = true;
 
-                    if ((ret == 0) & forcAddEvt)
+                    if ((ret == 0) & forcAddEvt & !evvin.Equals(""))
                     {
                         RPMEvento rpmEv = new RPMEvento();
                         rpmEv.Chave.Value = evvin;
