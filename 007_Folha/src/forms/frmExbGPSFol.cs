@@ -106,7 +106,8 @@ namespace Folha.forms
                     unidC = null;
                 }
 
-                row["VALOR_PAGO"] = rowGPS["VALOR_PAGO"].ToString();
+                if (!rowGPS["VALOR_PAGO"].ToString().Equals(""))
+                    row["VALOR_PAGO"] = rowGPS["VALOR_PAGO"].ToString();
                 if(!rowGPS["DATA_PAGTO"].ToString().Equals(""))
                     row["DATA_PGTO"] = comum.Funcoes.StrToDate(rowGPS["DATA_PAGTO"].ToString()).ToString("dd/MM/yyyy");
 
@@ -157,6 +158,8 @@ namespace Folha.forms
         private void btnOk_Click(object sender, EventArgs e)
         {
             lista.Focus();
+            if (lista.CurrentRow == null)
+                return;
 
             //Baixar uma GPS apenas
             frmBaixaGPS frmBaixa = new frmBaixaGPS();
@@ -226,7 +229,7 @@ namespace Folha.forms
         private void button1_Click(object sender, EventArgs e)
         {
             //VERIFICAR SE BOTÃO ESTÁ HABILITADO
-            if (!btnExcGPS.Enabled)
+            if (!btnExcGPS.Enabled || lista.CurrentRow == null)
                 return;
 
             lista.Focus();
@@ -247,6 +250,8 @@ namespace Folha.forms
 
         private void BtnImpGuia_Click(object sender, EventArgs e)
         {
+            if (lista.CurrentRow == null)
+                return;
             DataTable dtAux = new DataTable();
             dtAux.Columns.Add("VALOR_LIQUI"); dtAux.Columns.Add("SECRE_GPS"); dtAux.Columns.Add("VALOR_ATM"); dtAux.Columns.Add("VALOR_TOTAL");
             DataRow rowAux = dtAux.NewRow();
