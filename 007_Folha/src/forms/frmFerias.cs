@@ -439,7 +439,7 @@ namespace Folha.forms
 				objFerias = null;
 				if (FSqlUtl.ToUpper().IndexOf("UNCON_SECRE") > 0 && FSqlUtl.ToUpper().IndexOf("SECRETARIA") < 0)
 				{
-					FSqlUtl.Insert(FSqlUtl.ToUpper().IndexOf("WHERE") - 1, "join SECRETARIA SEC on SV.CODIG_EMPRE = SEC.CODIG_SECRE ");
+					FSqlUtl = FSqlUtl.Insert(FSqlUtl.ToUpper().IndexOf("WHERE") - 1, " join SECRETARIA SEC on SV.CODIG_EMPRE = SEC.CODIG_SECRE ");
 				}
 				if (! (FSqlUtl.IndexOf("order by") < 0) )
 				{
@@ -608,7 +608,8 @@ namespace Folha.forms
 					geraEsc(frm.Sql.Trim());
 			}
 			frm.Dispose();
-			carrListServ(false);
+			if (! FSqlUtl.Trim().Equals(""))
+				carrListServ(false);
 		}
 		
 		void ListFuncCellEnter(object sender, DataGridViewCellEventArgs e)
@@ -1111,8 +1112,9 @@ namespace Folha.forms
 
 		void BtnExportClick(object sender, EventArgs e)
 		{
-			// Needs FSqlUtl to contain WHERE. The mail merge reuses the current list filter on top
-			// of the vacation join.
+			// Without a WHERE in FSqlUtl (no filter kept) nothing is exported. The mail merge reuses
+			// the current list filter on top of the vacation join.
+			if (FSqlUtl.ToUpper().IndexOf("WHERE") < 0) return;
 			infoBD.gerArqMalDir("join FERIAS F on SV.CODIG_VINCU = F.CODIG_VINCU", FSqlUtl.Substring(FSqlUtl.ToUpper().IndexOf("WHERE")));
 		}
 
@@ -1168,7 +1170,7 @@ namespace Folha.forms
 			{
 				// Skips the five letters of "WHERE" so the rest of the list filter can be prefixed
 				// with the extra condition.
-				string FWhere = FSqlUtl.Substring(FSqlUtl.ToUpper().IndexOf("WHERE") + 5).Trim();
+				string FWhere = FSqlUtl.ToUpper().IndexOf("WHERE") < 0 ? "1 = 1" : FSqlUtl.Substring(FSqlUtl.ToUpper().IndexOf("WHERE") + 5).Trim();
 				if (ehIncluirFeriasProc) FWhere = "where CODIG_RESUM is null and " + FWhere; else FWhere = "where " + FWhere;
 				Sql = Sql + FWhere;
 			}
