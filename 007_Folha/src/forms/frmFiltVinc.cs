@@ -57,37 +57,38 @@ namespace Folha.forms
 			string v_valor = "(";
 			if( lista.Items.Count > 0 )
 			{
+				string wherBase = wherInic.Trim().Equals("") ? "where 1 = 1" : wherInic;
 				for(int i = 0; i < lista.Items.Count; i++)
 					v_valor = v_valor + "'" + lista.Items[i].Text.Replace("'", "''") + "', ";
 					v_valor = v_valor.Substring(0, v_valor.Length - 2) + ")";
 					if( rbProcUC.Checked )
 					{
 						sql = sql + " join SECRETARIA SEC on SV.CODIG_EMPRE = SEC.CODIG_SECRE " +
-										wherInic + " and SEC.UNCON_SECRE in " + v_valor;
+										wherBase + " and SEC.UNCON_SECRE in " + v_valor;
 						exibir = "Unidade(s) Orçamentária(s): " + v_valor;
 						opcao = '2';
 					}
 					else if( rbProcSecret.Checked ) 
 					{
-						sql = sql + " " + wherInic + " and SV.CODIG_EMPRE in " + v_valor;
+						sql = sql + " " + wherBase + " and SV.CODIG_EMPRE in " + v_valor;
 						exibir = "Secretaria(s): " + v_valor;
 						opcao = '3';
 					}
 					else if( rbProcSecao.Checked ) 
 					{
-					   sql = sql + " " + wherInic + " and SV.SECAO_SERVI in " + v_valor;
+					   sql = sql + " " + wherBase + " and SV.SECAO_SERVI in " + v_valor;
 					   exibir = "Setor(es): " + v_valor;
 					   opcao = '4';
 					}
 					else if( rbProcVinculo.Checked ) 
 					{
-					   sql = sql + " " + wherInic + " and SV.CODIG_SETOR in " + v_valor;
+					   sql = sql + " " + wherBase + " and SV.CODIG_SETOR in " + v_valor;
 					   exibir = "Vínculo(s): " + v_valor;
 					   opcao = '5';
 					}
 					else if( rbProcIndiv.Checked ) 
 					{
-					   sql = sql + " " + wherInic + " and SV.CODIG_VINCU in " + v_valor;
+					   sql = sql + " " + wherBase + " and SV.CODIG_VINCU in " + v_valor;
 					   exibir = "Matrícula(s): " + v_valor;
 					   opcao = '6';
 					} 
