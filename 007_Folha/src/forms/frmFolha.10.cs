@@ -35,9 +35,8 @@ namespace Folha.forms
                 if (!valiDtPgto(comum.Funcoes.StrToDate(edtDatCredt.Text)))
                     return;
 
-                // The agreement description ending in "CS" marks a salary card agreement;
-                // Substring throws if the description is shorter than two characters.
-                bool ehCartao = edtDescBcoConv.Text.Substring(checked(edtDescBcoConv.Text.Length - 2)) == "CS";
+                // The agreement description ending in "CS" marks a salary card agreement.
+                bool ehCartao = edtDescBcoConv.Text.EndsWith("CS", StringComparison.Ordinal);
                 char tpBco = 'C';
                 
                 if (ehCartao) // Cartão Salario
@@ -150,12 +149,16 @@ namespace Folha.forms
                             nroSeqExc = comum.Funcoes.StrToInt(edtRemessa.Text);
                             tRemessa.excluir();
                             // A new Remessa is built after the delete because the old object still
-                            // holds the deleted record's key; only bank, agreement and sequence
-                            // are copied, so ChavConta is set again after insert.
+                            // holds the deleted record's key; only bank, agreement, sequence and
+                            // the multi-bank flag are copied, so ChavConta is set again after insert.
                             tRemessa = new Remessa();
                             ((Componentes.SYRELIN.Bases.SYRELINField)tRemessa.ChavBco).Value = comum.Funcoes.StrToInt(edtBanco.Text);
                             ((Componentes.SYRELIN.Bases.SYRELINField)tRemessa.Convenio).Value = edtConven.Text;
                             ((Componentes.SYRELIN.Bases.SYRELINField)tRemessa.Remes).Value = comum.Funcoes.StrToInt(edtRemessa.Text);
+                            if (FLayouForne)
+                                ((Componentes.SYRELIN.Bases.SYRELINField)tRemessa.EhMultBco).Value = "1";
+                            else
+                                ((Componentes.SYRELIN.Bases.SYRELINField)tRemessa.EhMultBco).Value = "2";
                         }
                         else
                         {

@@ -275,7 +275,7 @@ namespace Folha.forms
                         FCodOrgBco = auxUG.CtaUG.NrOrgao.Value.ToString();
                         // The " - CS" suffix added above decides whether the salary card convênio
                         // is used instead of the regular one.
-                        if (edtDescBcoConv.Text.Substring(edtDescBcoConv.Text.Length - 2) == "CS")
+                        if (edtDescBcoConv.Text.EndsWith("CS", StringComparison.Ordinal))
                             edtConven.Text = auxUG.CtaUG.ConvCart.Value.ToString();
                         else edtConven.Text = auxUG.CtaUG.Convenio.Value.ToString();
                         edtCvLinha2CEF.Text = auxUG.CtaUG.ConvCart.Value.ToString();
