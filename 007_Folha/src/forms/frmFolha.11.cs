@@ -75,9 +75,9 @@ namespace Folha.forms
 			banco.setVlrObjChave();
 			// Right-aligns the bank/agreement/batch text into the columns left after the title,
 			// about 79 in all. A 30-char title pads the bank part to 49 chars. If the title
-			// already reaches 79, PadLeft gets zero or less, and a negative width throws.
+			// already reaches 79, the width is held at zero and the bank part is not padded.
 			tituloRel += ("Banco: "+remessa.ChavBco.Value.ToString().PadLeft(3, '0')+"-"+banco.Nome.Value.ToString()+
-			 " Cv/Rm: "+remessa.Convenio.Value.ToString()+"/"+remessa.Remes.Value.ToString()).PadLeft(79-tituloRel.Length, ' ');
+			 " Cv/Rm: "+remessa.Convenio.Value.ToString()+"/"+remessa.Remes.Value.ToString()).PadLeft(Math.Max(0, 79-tituloRel.Length), ' ');
 			DateTime execGer, execCred;
 			// TryParse results are ignored. Unparseable dates stay at DateTime.MinValue and print
 			// as 01/01/0001.
