@@ -428,7 +428,8 @@ namespace Folha.forms
                 else
                 {
                     retOk = atual.envArqByte(pathTemp + @"\Dados_enviar.bkp2", "Dados_enviar.bkp2", aux, sobEscrever, ref msgAux, ref MyProgCtl);
-                    retOk = atual.envArqByte(pathTemp + @"\Itens_enviar.bkp2", "Itens_enviar.bkp2", aux, sobEscrever, ref msgAux, ref MyProgCtl);
+                    if (retOk)
+                        retOk = atual.envArqByte(pathTemp + @"\Itens_enviar.bkp2", "Itens_enviar.bkp2", aux, sobEscrever, ref msgAux, ref MyProgCtl);
                 }
                 msgAux = "";
                 if (!ehReenvio)
