@@ -508,8 +508,7 @@ namespace Folha.forms
 
             if (FRfnaFila.Equals(""))
             {
-                Thread thrd = new Thread(new ThreadStart(processaFila));
-                thrd.Start();
+                processaFila();
             }
 
             if (FRfnaFila.Equals(""))
@@ -565,7 +564,7 @@ namespace Folha.forms
         {
             // FCancProcFol suppresses summary updates while the flag is set.
             if (!FCancProcFol)
-                attListBco(listaFuncBco.SelectedItems[0].Index);
+                attListBco(e.Item.Index);
         }
 
         private void tabControl1_Selecting(object sender, TabControlCancelEventArgs e)
