@@ -475,10 +475,10 @@ namespace Folha.forms
                 it.TpFolha = folha.Tipo.Value.ToString()[0];
                 it.FolRecibo = folha.SubTipo.Value.ToString().Equals("3");
                 it.AtAut = chBxAtAut.Checked;
+                if (igCompEven && !frmLogin.Autoriza(folha, 6)) return;
                 if (it.excluir())
                 {
                     if (igCompEven) {
-                        if (!frmLogin.Autoriza(folha, 6)) return;
                         Conta.remRFFolha(folha.Compet.Value.ToString(), listFunc.CurrentRow.Cells["CODIG_RESUM"].Value.ToString());
                     }
 
