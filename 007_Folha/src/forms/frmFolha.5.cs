@@ -237,7 +237,7 @@ namespace Folha.forms
 			if (!edtCodUC.Text.Equals(""))
 				ajustOrdFolha(edtCodUC.Text);
 			
-			// Both Yes and No print. No chooses landscape, and Yes the default orientation.
+			// Yes previews the print, and No prints directly.
 			bool rptLandScape = (dlgRes == DialogResult.No);
 			// Payroll type "3" is passed to the report as the individual-closing flag.
 			bool EhFchIndi = ((folha.Tipo.Value.ToString()).Equals("3"));
