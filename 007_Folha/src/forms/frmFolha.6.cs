@@ -444,7 +444,7 @@ namespace Folha.forms
                                       wherPers + " group by RF.SETOR_SERVI";
 
                 // NOTE: Remendo feito para o relatório de Lote Bancário buscar na tabela servidor as informações caso informe a conta no servidor ou vínculo.
-                if (StrToInt(edtCodBco.Text) > 0 && ChBxBuscCadast.Checked)
+                if (wherPers.Contains("SVEX."))
                     SqlSetores = SqlSetores.Replace("join SERVI_VINCU SV on RF.CODIG_VINCU = SV.CODIG_VINCU",
                                                     "join SERVI_VINCU SV on RF.CODIG_VINCU = SV.CODIG_VINCU left join SERVI_VINCU_EX SVEX on SV.CODIG_VINCU = SVEX.CODIG_VINEX");
 
@@ -573,6 +573,7 @@ namespace Folha.forms
                                                              "  join SERVIDOR      S on SV.CODIG_SERVI = S.CODIG_SERVI" +
                                                              "  join SECRETARIA SEC on RF.EMPRE_SERVI = SEC.CODIG_SECRE" +
                                                              "  join SECAO        SC on RF.SECAO_SERVI = SC.CODIG_SECAO  " +
+                                                             "  left join SERVI_VINCU_EX SVEX on SV.CODIG_VINCU = SVEX.CODIG_VINEX " +
                                                               wherPers + " group by TP.CODIG_TIPEV, TP.DESCR_TIPEV order by TP.CODIG_TIPEV", "", false);
 
                 string ListaEventos = frmListEvent.getEvtos();
@@ -614,6 +615,7 @@ namespace Folha.forms
                 RelFecham                = new RelFecham(newReport, folha.Compet.Value.ToString(), StrToInt(folha.Chave.Value.ToString()));
                 RelFecham.EhPerson       = RelPersonaliz;
 
+                string wherPersGuia = wherPers;
                 // Only workers with a PASEP number.
                 if (rbSoPasep_Sim.Checked)
                     wherPers += " and not S.PASEP_SERVI is null";
@@ -633,6 +635,7 @@ namespace Folha.forms
                                            "  join SERVIDOR      S on SV.CODIG_SERVI = S.CODIG_SERVI" +
                                            "  join SECRETARIA SEC on RF.EMPRE_SERVI = SEC.CODIG_SECRE" +
                                            "  join SECAO        SC on RF.SECAO_SERVI = SC.CODIG_SECAO " +
+                                           "  left join SERVI_VINCU_EX SVEX on SV.CODIG_VINCU = SVEX.CODIG_VINEX " +
                                            wherPers +
                                            " group by TP.EVVIN_TIPEV, TP.APLIC_PREVI, TP.APLIC_IPMA, IT.TIPO_EVENT, RF.TPPRE_RESUM, RF.EMPRE_SERVI, SEC.DESCR_SECRE" +
                                            " order by RF.EMPRE_SERVI";
@@ -647,6 +650,7 @@ namespace Folha.forms
                                            "  join SERVIDOR      S on SV.CODIG_SERVI = S.CODIG_SERVI" +
                                            "  join SECRETARIA SEC on RF.EMPRE_SERVI = SEC.CODIG_SECRE" +
                                            "  join SECAO        SC on RF.SECAO_SERVI = SC.CODIG_SECAO " +
+                                           "  left join SERVI_VINCU_EX SVEX on SV.CODIG_VINCU = SVEX.CODIG_VINEX " +
                                            wherPers +
                                            " group by TP.EVVIN_TIPEV, TP.APLIC_PREVI, TP.APLIC_IPMA, IT.TIPO_EVENT, RF.TPPRE_RESUM, RF.SECAO_SERVI, SC.DESCR_SECAO" +
                                            " order by RF.SECAO_SERVI";
@@ -664,6 +668,7 @@ namespace Folha.forms
                                            "  join SECRETARIA SEC on RF.EMPRE_SERVI = SEC.CODIG_SECRE" +
                                            "  join UNID_CONTROLE UC on SEC.UNCON_SECRE = UC.CODIG_CONTR" +
                                            "  join SECAO        SC on RF.SECAO_SERVI = SC.CODIG_SECAO " +
+                                           "  left join SERVI_VINCU_EX SVEX on SV.CODIG_VINCU = SVEX.CODIG_VINEX " +
                                            wherPers +
                                            " group by TP.EVVIN_TIPEV, TP.APLIC_PREVI, TP.APLIC_IPMA, IT.TIPO_EVENT, RF.TPPRE_RESUM, SEC.UNCON_SECRE, UC.DESCR_CONTR" +
                                            " order by SEC.UNCON_SECRE";
@@ -721,6 +726,7 @@ namespace Folha.forms
                                            "  join SECRETARIA SEC on RF.EMPRE_SERVI = SEC.CODIG_SECRE" +
                                            "  join UNID_CONTROLE UC on SEC.UNCON_SECRE = UC.CODIG_CONTR" +
                                            "  join SECAO        SC on RF.SECAO_SERVI = SC.CODIG_SECAO " +
+                                           "  left join SERVI_VINCU_EX SVEX on SV.CODIG_VINCU = SVEX.CODIG_VINEX " +
                                            wherPers +
                                            " group by TP.EVVIN_TIPEV, TP.APLIC_PREVI, TP.APLIC_IPMA, IT.TIPO_EVENT, RF.TPPRE_RESUM, RF.CODIG_VINCU, S.NOMES_SERVI" +
                                            " order by S.NOMES_SERVI";
@@ -1069,6 +1075,8 @@ namespace Folha.forms
 
                     DadGuia = null;
                   }
+
+                wherPers = wherPersGuia;
               }
 
 
@@ -1126,7 +1134,8 @@ namespace Folha.forms
                                              "  join SERVI_VINCU  SV  on RF.CODIG_VINCU = SV.CODIG_VINCU" +
                                              "  join SERVIDOR      S  on SV.CODIG_SERVI = S.CODIG_SERVI" +
                                              "  join SECRETARIA  SEC  on RF.EMPRE_SERVI = SEC.CODIG_SECRE" +
-                                             "  join SECAO        SC  on RF.SECAO_SERVI = SC.CODIG_SECAO ";
+                                             "  join SECAO        SC  on RF.SECAO_SERVI = SC.CODIG_SECAO " +
+                                             "  left join SERVI_VINCU_EX SVEX on SV.CODIG_VINCU = SVEX.CODIG_VINEX ";
 
                 newReport                   = new RPMReport("Funcionarios Pendentes de Conferencia", dirImpReport);
                 newReport.OrdConfer         = FOrdConfer;
@@ -1216,6 +1225,7 @@ namespace Folha.forms
                                                                      "  join SERVIDOR      S on SV.CODIG_SERVI = S.CODIG_SERVI" +
                                                                      "  join SECRETARIA SEC on RF.EMPRE_SERVI = SEC.CODIG_SECRE" +
                                                                      "  join SECAO        SC on RF.SECAO_SERVI = SC.CODIG_SECAO " +
+                                                                     "  left join SERVI_VINCU_EX SVEX on SV.CODIG_VINCU = SVEX.CODIG_VINEX " +
                                                                       wherPers + " group by TP.CODIG_TIPEV, TP.DESCR_TIPEV order by TP.CODIG_TIPEV", "", false);
 
                         string ListaEventos = frmListEvent.getEvtos();
