@@ -64,6 +64,7 @@ namespace Folha.forms {
 				if (rbDet_UC.Checked) {
 					for (int i = 0; i < listDetalhes.RowCount; i++)
 						if (listDetalhes.Rows[i].Cells[0].Value.ToString().Equals(edtCodUCImp.Text)) {
+							listDetalhes.Rows[i].Cells["OPC"].Value = true;
 							
 							edtCodUC.Text = edtCodUCImp.Text;
 							edtDescUC.Text = edtDescUCImp.Text;
