@@ -203,7 +203,7 @@ namespace Folha.forms
                         }
                         xfrm.Dispose();
                     }
-                    else if (objbco.Chave.Value.ToString().Equals("1"))
+                    else if (StrToInt(objbco.Chave.Value.ToString()) == 1)
                     {
                         aux1 = utils.getCfgExtra("CFG_LAYTBB", -1, "1");
                         frmOpcoes3 xfrm = new frmOpcoes3();
@@ -214,7 +214,7 @@ namespace Folha.forms
                         else if (aux1.Equals("3")) xfrm.rbOpcao_3.Checked = true;
                         // A convênio containing "FOR" locks the dialog to the supplier payment
                         // layout.
-                        if (auxUG != null)
+                        if (auxUG != null && auxUG.CtaUG != null)
                             if (auxUG.CtaUG.Convenio.Value.ToString().Contains("FOR"))
                             {
                                 xfrm.rbOpcao_1.Enabled = false; xfrm.rbOpcao_2.Enabled = false; xfrm.rbOpcao_3.Checked = true;
@@ -261,7 +261,7 @@ namespace Folha.forms
                             if (xfrm.rbOpcao_2.Checked) FCxSICOV = true;
                         xfrm.Dispose(); xfrm = null;
                     }
-                    if (auxUG == null || objbco.Nome.Value.ToString().Equals(""))
+                    if (auxUG == null || Funcao.chavNula(auxUG.CtaUG) || objbco.Nome.Value.ToString().Equals(""))
                     {
                         MessageBox.Show("Convênio não encontrado. Verifique...");
                         edtBanco.Focus();
