@@ -439,8 +439,9 @@ namespace Folha.forms
             lista.Focus();
 
             Inss xInss = new Inss();
-            // The record is located from the selected row's limit, start date and rate; CurrentRow
-            // must exist, since with an empty grid it is null and this throws.
+            // The record is located from the selected row's limit, start date and rate; with an
+            // empty grid there is no current row and nothing is done.
+            if (lista.CurrentRow == null) return;
             xInss.Limite.Value = lista.CurrentRow.Cells["ATE"].Value.ToString();
             xInss.DatInicio.Value = lista.CurrentRow.Cells["COMP."].Value.ToString();
             xInss.Percent.Value = lista.CurrentRow.Cells["TAXA"].Value.ToString();
@@ -471,6 +472,8 @@ namespace Folha.forms
         void btnExcFx_Click(object sender, EventArgs e)
         {
             lista.Focus();
+
+            if (lista.CurrentRow == null) return;
 
             // The default button is No, so pressing Enter does not delete.
             if (MessageBox.Show("Deseja mesmo excluir a Faixa selecionada?", "Contoso Sistemas", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
