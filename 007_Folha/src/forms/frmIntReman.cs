@@ -139,7 +139,7 @@ namespace Folha.forms {
                 if (FSaldContOrig > 0) Funcao.msgErroSimpl("O valor máximo para remanejar dessa conta é: " + FSaldContOrig.ToString("n") + "!");
                 else Funcao.msgErroSimpl("O saldo dessa conta é insuficiente!");
                 edtCodCta.Focus();
-            } else btnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
+            } else this.DialogResult = System.Windows.Forms.DialogResult.OK;
         }
     }
 }
