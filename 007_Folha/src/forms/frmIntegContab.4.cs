@@ -642,9 +642,10 @@ namespace Folha.forms
 
             utils.inicParada("Aguarde, totalizando as planilhas...");
 
-            // The totals row is added before the column loop so that it is the last row the loop
+            // A totals row is added to each table before the column loop so that it is the last row the loop
             // writes into. Its own cells are still empty during the summing, so they add nothing.
             tabela.Rows.Add("", "TOTALIZAÇÃO");
+            planilTot.Rows.Add("", "TOTALIZAÇÃO");
 
             tabela.TableName = "VANT";
 
@@ -658,17 +659,15 @@ namespace Folha.forms
                 utils.cancParada( ttTab.Length, false );
 
                 // Columns 0 and 1 hold the project and unit text, so only columns from index 2 on
-                // are summed. Each sum is written into the last row: the TOTALIZAÇÃO row in the
-                // first table and the last unit row in planilTot.
+                // are summed. Each sum is written into the last row: the TOTALIZAÇÃO row of
+                // each table.
                 for ( int col = 2; col < tabPlanil.Columns.Count; col++ )
                     {
                     valorRH = 0;
                     foreach ( DataRow reg in tabPlanil.Rows )
                         valorRH = valorRH + comum.Funcoes.StrToCurr( reg[ tabPlanil.Columns[col].ColumnName ].ToString() );
 
-                    // In planilTot no totals row is appended, so this overwrites the last unit's
-                    // values with the column total. If planilTot has no rows, indexing Rows.Count
-                    // - 1 throws.
+                    // Both tables have a totals row appended, so the column total goes there.
                     tabPlanil.Rows[tabPlanil.Rows.Count - 1][ tabPlanil.Columns[col].ColumnName ] = valorRH.ToString();
 
                     // Only the "VANT" table feeds the benefit and discount grand totals. planilTot
