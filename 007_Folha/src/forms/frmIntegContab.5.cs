@@ -339,7 +339,7 @@ namespace Folha.forms
 					// The same project, company and sector combination can appear in several rows
 					// of listUnEmpen, so its deductions are summed only the first time; sJaChecou
 					// keeps the keys already processed, separated by "|".
-					if (!sJaChecou.Contains("|" + rLin["CODIG_PJATV"].ToString() + rLin["EMPRE_SERVI"].ToString() + rLin["SETOR_SERVI"].ToString() + "|"))
+					if (!sJaChecou.Contains("|" + rLin["CODIG_PJATV"].ToString() + "-" + rLin["EMPRE_SERVI"].ToString() + "-" + rLin["SETOR_SERVI"].ToString() + "|"))
 					{
 						//executo apenas na primeira vez
 						foreach (DataRow rDif in tDifs[1].Rows)
@@ -387,7 +387,7 @@ namespace Folha.forms
 								if (r != null) r["VALOR"] = (Funcoes.StrToCurr(r["VALOR"].ToString()) + dValTx).ToString();
 							}
 						}
-						sJaChecou = sJaChecou + rLin["CODIG_PJATV"].ToString() + rLin["EMPRE_SERVI"].ToString() + rLin["SETOR_SERVI"].ToString() + "|";
+						sJaChecou = sJaChecou + rLin["CODIG_PJATV"].ToString() + "-" + rLin["EMPRE_SERVI"].ToString() + "-" + rLin["SETOR_SERVI"].ToString() + "|";
 					}
 				}
 				#endregion
