@@ -146,12 +146,18 @@ namespace Folha.forms {
                   pjat = pjat = Funcoes.FmtPjtAtiv(r["PROJ_ATIV"].ToString());
                   // A project's first detail row is preceded by a header row holding the formatted
                   // project in both columns.
-                  if (utils.getLinhaTBL(F, "PROJ_ATIV", pjat) == null) F.Rows.Add(new Object[] { pjat, pjat });
+                  DataRow H = utils.getLinhaTBL(F, "PROJ_ATIV", pjat);
+                  if (H == null) F.Rows.Add(new Object[] { pjat, pjat });
                   L = F.NewRow();
                   L["FOPAG"] = fop;
                   L["PROJ_ATIV"] = r["PROJ_ATIV"].ToString();
                   L[c] = r["VALOR"].ToString();
-                  F.Rows.Add(L);
+                  if (H == null) F.Rows.Add(L);
+                  else {
+                    int k = F.Rows.IndexOf(H) + 1;
+                    while (k < F.Rows.Count && F.Rows[k]["PROJ_ATIV"].ToString().Equals(r["PROJ_ATIV"].ToString())) k++;
+                    F.Rows.InsertAt(L, k);
+                  }
                 }
               }
             }
