@@ -358,6 +358,7 @@ namespace Folha.forms
                   // filled again, because the key check may have changed field values, and then
                   // CODIG_FOLHA is replaced with the composed key.
                   Funcao.setValueClassBD(Cfg, Row);  //DataSet Folha
+                  Cfg.fieldByName("CODIG_FOLHA").Value = Chave;
                   if (!Cfg.setVlrObjChave())
                   { 
                     Funcao.setValueClassBD(Cfg, Row);
