@@ -153,6 +153,8 @@ namespace Folha.forms {
             Ipm vObj = new Ipm();
             // The record is located by the limit, start month and rate shown in the selected row;
             // if that lookup fails, nothing is edited.
+            if (lista.CurrentRow == null)
+                return;
             vObj.Limite.Value = lista.CurrentRow.Cells["ATE"].Value.ToString();
             vObj.DatInicio.Value = lista.CurrentRow.Cells["COMP."].Value.ToString();
             vObj.Percent.Value = lista.CurrentRow.Cells["TAXA"].Value.ToString();
@@ -176,6 +178,8 @@ namespace Folha.forms {
             // Deletion needs a Yes; the default button is No.
             if (MessageBox.Show("Deseja mesmo excluir a Faixa selecionada?", "SYRELIN Soluções", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes) {
                 Ipm vObj = new Ipm();
+                if (lista.CurrentRow == null)
+                    return;
                 vObj.Limite.Value = lista.CurrentRow.Cells["ATE"].Value.ToString();
                 vObj.DatInicio.Value = lista.CurrentRow.Cells["COMP."].Value.ToString();
                 vObj.Percent.Value = lista.CurrentRow.Cells["TAXA"].Value.ToString();
