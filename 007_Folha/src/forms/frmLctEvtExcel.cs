@@ -901,7 +901,8 @@ namespace Folha.forms
                                             // No resume in the run: a dismissal date gives "4", a
                                             // record without one gives "5", no record gives "7".
                                             SQL = "select SV.SITUA_SERVI, SV.DTDEM_SERVI from SERVI_VINCU SV " +
-                                                 "join SERVIDOR S on SV.CODIG_SERVI = S.CODIG_SERVI where S.CPF_SERVI = '" + escSql(regInd[nColDoc].ToString()) + "'";
+                                                 "join SERVIDOR S on SV.CODIG_SERVI = S.CODIG_SERVI where " + (cpfOuMatric ? "S.CPF_SERVI" : "SV.CODIG_VINCU") +
+                                                 " = '" + escSql(regInd[nColDoc].ToString()) + "'";
                                             dsAuxQry.Dispose();
                                             dsAuxQry = ObjConexao.getDataSet(SQL, ref Conn);
                                             if (dsAuxQry.Tables[0].Rows.Count > 0)
@@ -1062,7 +1063,7 @@ namespace Folha.forms
             if (Funcoes.columExist(regInd, convExcel.ChavsEvtos.Value.ToString()))
                 whereSav = "where ([" + convExcel2.NomColChave.Value.ToString().Replace("#",".") + "] = '" + escSql(regInd["DOCUMENTO"].ToString()) + "') AND " +
                 "([" + convExcel2.ChavsEvtos.Value.ToString().Replace("#", ".") + "] = '" + escSql(regInd[convExcel.ChavsEvtos.Value.ToString()].ToString()) + "')";
-            else if (!regInd[convExcel.NomColContr.Value.ToString()].ToString().Trim().Equals(""))
+            else if (!convExcel.NomColContr.Value.ToString().Equals("") && !regInd[convExcel.NomColContr.Value.ToString()].ToString().Trim().Equals(""))
                 whereSav = "where [" + convExcel2.NomColContr.Value.ToString().Replace("#", ".") + "] = '" + escSql(regInd[convExcel.NomColContr.Value.ToString()].ToString()) + "'";
             if (!whereSav.Equals(""))
             {
