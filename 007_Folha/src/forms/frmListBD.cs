@@ -120,7 +120,7 @@ namespace Folha.forms
                     if (dr["DESCR_SGDB"].ToString().Equals(""))
                     {
                         dr["DESCR_SGDB"] = Funcao.getEncript("ORACLE");
-                        dr["CNPJ_INSTI"] = cnpjPrin;
+                        dr["CNPJ_INSTI"] = cnpjPrin.Equals("") ? "" : Funcao.getEncript(cnpjPrin);
                         temSup = true;
                     }
                     // An empty observation is filled from the path and marks the list as changed,
@@ -160,6 +160,7 @@ namespace Folha.forms
                 FDs.Tables[0].Columns.Add("DESCR_SGDB");
                 FDs.Tables[0].Columns.Add("OBSER_DIRET");
                 FDs.Tables[0].Columns.Add("CNPJ_INSTI");
+                FDs.Tables[0].Columns.Add("URL_PORTAL");
                 FDs.Tables[0].Rows.Add(new object[] { str3, str, "Base atual para lançamentos", Funcao.FmtCNPJ_CPF(Empresa.CnpjPrinc) });
                 foreach (DataRow dr in ds.Tables[0].Rows)
                 {
@@ -490,7 +491,8 @@ namespace Folha.forms
                     DataSet ds = conn.getDataSet("select CNPJ_INSTI from INSTITUICAO order by CODIG_INSTI", ref conexao);
                     if (ds.Tables[0].Rows.Count > 0)
                     {
-                        listBDs.CurrentRow.Cells["CNPJ_INSTI"].Value = ds.Tables[0].Rows[0]["CNPJ_INSTI"].ToString();
+                        cnpj = ds.Tables[0].Rows[0]["CNPJ_INSTI"].ToString();
+                        listBDs.CurrentRow.Cells["CNPJ_INSTI"].Value = cnpj;
                         FHouvAltArq = true;
                     }
                     else
