@@ -179,7 +179,7 @@ namespace Folha.forms
             // Double-click confirms in consult mode and edits otherwise.
             if (FEhConsult)
                 BtnOkClick(null, null);
-            else
+            else if (listDepent.Rows.Count > 0)
                 BtnAltDepClick(null, null);
         }
 
