@@ -105,6 +105,12 @@ namespace Folha.forms
             int contFil = 0;
             if (!estO)
             {
+                foreach (DataRow linha in dtsLay.Tables[0].Rows)
+                    if (linha["ORDEM_FOLHA"].ToString().Equals("3"))
+                    {
+                        linha["CODIG_SECRE"] = linha["CODIG_SECAO"].ToString();
+                        linha["DESCR_SECRE"] = linha["DESCR_SECAO"].ToString();
+                    }
                 if (sitFunc)
                 {
                     foreach (DataRow linha in dtsLay.Tables[0].Rows)
@@ -127,7 +133,7 @@ namespace Folha.forms
             }
             // An empty OrgaoTCM becomes "0", so that it can fill empty ORGAO_UNGES values below.
             if (obj != null) if (obj.OrgaoTCM.Value.ToString().Equals("")) obj.OrgaoTCM.Value = "0";
-            foreach (DataRow linha in dtsLay.Tables[0].Rows)
+            foreach (DataRow linha in dtsLay.Tables[0].Select("", estO ? "" : "ORDEM_FOLHA, CODIG_CONTR, CODIG_SECRE, CODIG_SECAO, CODIG_SETOR"))
             {
                 utils.cancParada(dtsLay.Tables[0].Rows.Count, false);
                 if (estO)
@@ -141,7 +147,7 @@ namespace Folha.forms
                         nodPai = ListEstrut.Nodes.Add("Unidade Gestora: " + linha["DESCR_UNGES"].ToString());
                         nodPai.Name = "UG_" + linha["CODIG_UNGES"].ToString();
                     }
-                    if (codFil != Funcoes.StrToInt(linha["ORGAO_SECRE"].ToString()))
+                    if (nodFilho == null || nodFilho.Parent != nodPai || codFil != Funcoes.StrToInt(linha["ORGAO_SECRE"].ToString()))
                     {
                         nodFilho = nodPai.Nodes.Add("Órgão: " + linha["ORGAO_SECRE"].ToString());
                         nodFilho.Name = "UO_" + linha["ORGAO_SECRE"].ToString();
@@ -185,7 +191,7 @@ namespace Folha.forms
                     nodPai = ListEstrut.Nodes.Add(linha["DESCR_CONTR"].ToString());
                     nodPai.Name = "UC_" + linha["CODIG_CONTR"].ToString();
                 }
-                if (codFil != Funcoes.StrToInt(linha["CODIG_SECRE"].ToString()))
+                if (nodFilho == null || nodFilho.Parent != nodPai || codFil != Funcoes.StrToInt(linha["CODIG_SECRE"].ToString()))
                 {
                     // The second level pads codes to three digits and the secao level pads to
                     // four, so code 7 shows as "007-" and "0007-".
@@ -196,20 +202,20 @@ namespace Folha.forms
                         codSet = "|";
                         // For each distinct secao of this secretaria, addNodSetor adds the setores
                         // that match both codes.
-                        setores = dtsLay.Tables[0].Select("CODIG_SECRE = " + linha["CODIG_SECRE"].ToString());
+                        setores = dtsLay.Tables[0].Select("CODIG_CONTR = " + linha["CODIG_CONTR"].ToString() + " and CODIG_SECRE = " + linha["CODIG_SECRE"].ToString());
                         foreach (DataRow secReg in setores)
                         {
                             if (codSet.IndexOf("|" + secReg["CODIG_SECAO"].ToString() + "|") < 0)
                             {
                                 nodNeto = nodFilho.Nodes.Add(secReg["CODIG_SECAO"].ToString().PadLeft(4, '0') + "-" + secReg["DESCR_SECAO"].ToString());
                                 nodNeto.Name = "SC_" + secReg["CODIG_SECAO"].ToString();
-                                addNodSetor(dtsLay.Tables[0], nodNeto, "CODIG_SECRE = " + linha["CODIG_SECRE"].ToString() + " and CODIG_SECAO = " + secReg["CODIG_SECAO"].ToString());
+                                addNodSetor(dtsLay.Tables[0], nodNeto, "CODIG_CONTR = " + linha["CODIG_CONTR"].ToString() + " and CODIG_SECRE = " + linha["CODIG_SECRE"].ToString() + " and CODIG_SECAO = " + secReg["CODIG_SECAO"].ToString());
                                 codSet = codSet + secReg["CODIG_SECAO"].ToString() + "|";
                             }
                         }
                     }
                     else
-                        addNodSetor(dtsLay.Tables[0], nodFilho, "CODIG_SECRE = " + linha["CODIG_SECRE"].ToString());
+                        addNodSetor(dtsLay.Tables[0], nodFilho, "CODIG_CONTR = " + linha["CODIG_CONTR"].ToString() + " and CODIG_SECRE = " + linha["CODIG_SECRE"].ToString());
                 }
                 // These codes are the previous row's, compared on the next row to decide whether a
                 // new node starts.
