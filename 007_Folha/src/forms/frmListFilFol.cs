@@ -205,7 +205,7 @@ namespace Folha.forms
             Filtro LFiltro = new Filtro();
             LFiltro.Chave.Value = chavFilt.ToString();
             LFiltro.setVlrObjChave();
-            frmCampConfgAv.carrFiltSalv(LFiltro, infoBD.frmPrin.AuxFiltAvanc);
+            frmCampConfgAv.carrFiltSalv(LFiltro, FAuxFiltAvanc);
             LFiltro = null;
             // Passing the existing key takes the overwrite path with no duplicate-title prompt.
             // The list then reloads positioned on the same title.
