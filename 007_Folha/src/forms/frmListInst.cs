@@ -135,6 +135,8 @@ namespace Folha.forms
                     "SET I.CODIG_INSTI = '1' "+
                     "WHERE I.CODIG_INSTI = '" + menorChav.ToString() + "'";
                     LInstit.ExecBco.alterBD(LSQLSC);
+                    if (FChavPrinc == menorChav)
+                      FChavPrinc = 1;
                     if (ChavIinstSel != null)
                       ChavIinstSel[0] = FChavPrinc.ToString();
                 }
