@@ -80,10 +80,10 @@ namespace Folha.forms
                     }
 
                 }
-                // These depend on a table being returned, not on it having rows.
-                this.btnAltUsuar.Enabled = this.FDsUsuar.Tables.Count > 0;
-                this.btnExcUsuar.Enabled = this.FDsUsuar.Tables.Count > 0;
-                this.listConvUser.Enabled = this.FDsUsuar.Tables.Count > 0;
+                // These depend on a table being returned with at least one row.
+                this.btnAltUsuar.Enabled = this.FDsUsuar.Tables.Count > 0 && this.FDsUsuar.Tables[0].Rows.Count > 0;
+                this.btnExcUsuar.Enabled = this.FDsUsuar.Tables.Count > 0 && this.FDsUsuar.Tables[0].Rows.Count > 0;
+                this.listConvUser.Enabled = this.FDsUsuar.Tables.Count > 0 && this.FDsUsuar.Tables[0].Rows.Count > 0;
             }
         }
 
@@ -196,7 +196,7 @@ namespace Folha.forms
             bool excOK = false;
             // With no table or no row returned, excOK stays false and the deletion stops without a
             // message.
-            if (dsTemp.Tables.Count > 0)
+            if (dsTemp != null && dsTemp.Tables.Count > 0)
                 if (dsTemp.Tables[0].Rows.Count > 0)
                 {
                     // Only a contract count of 0 allows deletion.
@@ -206,7 +206,8 @@ namespace Folha.forms
                         Funcao.msgErroSimpl("Esse usuário não pode ser excluido pois tem " + dsTemp.Tables[0].Rows[0]["QTDE"].ToString() + 
                                             " contrato(s) efetuado(s)!!!");
                 }
-            dsTemp.Dispose();
+            if (dsTemp != null)
+                dsTemp.Dispose();
             if (!excOK) return;
 
             if (System.Windows.Forms.MessageBox.Show("Deseja mesmo excluir o usuário selecionado?", "SYRELIN Soluções", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
@@ -235,6 +236,11 @@ namespace Folha.forms
         private void btnSincConv_Click(object sender, EventArgs e)
         {
             this.listUsers.Focus();
+            if (FDsUsuarConv == null)
+            {
+                Funcao.msgErroSimpl("Erro ao tentar buscar os dados na WEB!!!");
+                return;
+            }
             // Disabled for the duration of the run and re-enabled below only when no statement
             // succeeded, including when there was nothing to change.
             this.btnSincConv.Enabled = false;
