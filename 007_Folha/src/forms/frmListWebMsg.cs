@@ -41,10 +41,13 @@ namespace Folha.forms
 
                     carrWebMsg();
                 }
-                // Reads CurrentRow, so at least one row must be loaded by this point. The
+                // Reads CurrentRow, so it runs only when a row is loaded by this point. The
                 // recipient form is built and disposed without being shown.
-                frmListWebMsgFunc frmListWebMsgFunc1 = new frmListWebMsgFunc(comum.Funcoes.StrToInt(listWebMsg.CurrentRow.Cells["CODIG_MENSA"].Value.ToString()), FExerAux);
-                frmListWebMsgFunc1.Dispose();
+                if (listWebMsg.CurrentRow != null)
+                {
+                    frmListWebMsgFunc frmListWebMsgFunc1 = new frmListWebMsgFunc(comum.Funcoes.StrToInt(listWebMsg.CurrentRow.Cells["CODIG_MENSA"].Value.ToString()), FExerAux);
+                    frmListWebMsgFunc1.Dispose();
+                }
             }
         }
 
@@ -341,6 +344,7 @@ namespace Folha.forms
                 string strAux = "";
 
                 cfFolWeb.cfFolWeb cfFolWeb1 = (cfFolWeb.cfFolWeb)classes.utils.getServCF(true, "cfFolWeb");
+                if (!auxFolWeb.getUrlServCtChq(Empresa.CnpjPrinc).Equals("")) cfFolWeb1.Url = auxFolWeb.getUrlServCtChq(Empresa.CnpjPrinc);
                 try
                 {
                     int chavMens = comum.Funcoes.StrToInt(listWebMsg.CurrentRow.Cells["CODIG_MENSA"].Value.ToString());
