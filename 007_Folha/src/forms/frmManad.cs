@@ -834,6 +834,7 @@ namespace Folha.forms
             sql += " " + sqlWhere;
             sql += " group by TP.APLIC_IRRF, TP.APLIC_PREVI, S.PASEP_SERVI, RF.CODIG_VINCU, F.COMPE_GFIP";
 
+            DataSet DsPas = ObjConexao.getDataSet(sql, ref Conn);
             Application.DoEvents();
             DataSet DsIt;
 
@@ -960,7 +961,7 @@ namespace Folha.forms
                     if (TBA > 0)
                     {
                         //Adidos matriculas com mesmo PASEP, mas NIT diferente
-                        rows = DsIt.Tables[0].Select("PASEP_SERVI = '" + row["PASEP_SERVI"].ToString() + "' and CODIG_VINCU <> '" + row["CODIG_VINCU"].ToString() + "'");
+                        rows = DsPas.Tables[0].Select("PASEP_SERVI = '" + row["PASEP_SERVI"].ToString() + "' and CODIG_VINCU <> '" + row["CODIG_VINCU"].ToString() + "'");
                         if (rows.Length != 0)
                             eliminar = "05";
                         else
@@ -1030,6 +1031,7 @@ namespace Folha.forms
 
             DP.Dispose();
             DP = null;
+            DsPas.Dispose();
             GC.Collect();
             GC.Collect();
 
@@ -1294,6 +1296,7 @@ namespace Folha.forms
             // FSeq feeds the 9999 total, so it restarts with each run.
             this.FSeq = 0;
             FTxt = null;
+            FTblCBloc = null;
 
             string Cpts = "";
             for (int i = 0; i < FCpts.Count; i++)
@@ -1747,6 +1750,7 @@ namespace Folha.forms
                             mig.TblCargo = tb1;
                             mig.migraCargos();
                             codigCargo = Funcoes.StrToInt(tb1.Rows[0]["CODIG_CARGO"].ToString());
+                            DsCargos.Tables[0].Rows.Add(new object[] { codigCargo, frmMigraFolli.getTxtFmt(row["DESC_CARGO"].ToString()), DBNull.Value });
                             tb1.Dispose();
 
                             if (!achou) 
@@ -1959,10 +1963,20 @@ namespace Folha.forms
                         if (codigEvent > 0)
                             rowRM["CODIG_EVENT"] = codigEvent.ToString();
                         else
-                            rowRM["CODIG_EVENT"] = TipoEvento.getEvByChavAnt(row["COD_RUBR"].ToString());
+                        {
+                            rowAux = utils.getLinhaTBL(Ds2.Tables[0], "CHAVE_ANTER", row["COD_RUBR"].ToString());
+                            if (rowAux != null)
+                                rowRM["CODIG_EVENT"] = rowAux["CODIG_TIPEV"].ToString();
+                            else
+                                rowRM["CODIG_EVENT"] = TipoEvento.getEvByChavAnt(row["COD_RUBR"].ToString());
+                        }
 
                         if (Funcoes.StrToInt(rowRM["CODIG_EVENT"].ToString()) == 0)
+                        {
                             rowRM["CODIG_EVENT"] = getSequencial(new TipoEvento().Chave, null);
+                            while (utils.getLinhaTBL(Ds2.Tables[0], "CODIG_TIPEV", rowRM["CODIG_EVENT"].ToString()) != null)
+                                rowRM["CODIG_EVENT"] = (Funcoes.StrToInt(rowRM["CODIG_EVENT"].ToString()) + 1).ToString();
+                        }
                     }
 
                     rowRM["TIPO_EVENT"] = sTipoEvt;
