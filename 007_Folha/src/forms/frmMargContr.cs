@@ -171,7 +171,7 @@ namespace Folha.forms
                             // Insert(2, "/") turns the stored value into the MM/yyyy shape of the
                             // other months, e.g. "123456" becomes "12/3456".
                             VLinha["COMP_INICIAL"] = VDCom.Tables[0].Rows[0]["COMP1_EVENT"].ToString().Insert(2, "/");
-                            VLinha["COMP_FINAL"] = VDCom.Tables[0].Rows[0]["COMP2_EVENT"].ToString().Insert(2, "/");
+                            VLinha["COMP_FINAL"] = VDCom.Tables[0].Rows[0]["COMP2_EVENT"].ToString().Equals("") ? "" : VDCom.Tables[0].Rows[0]["COMP2_EVENT"].ToString().Insert(2, "/");
                         }
                     VDCom.Dispose();
                 }
@@ -207,7 +207,7 @@ namespace Folha.forms
                             // MM/yyyy.
                             if (!Funcoes.StrToDate("01/" + VLinha["COMP_INICIAL"].ToString()).ToString("yyyyMM").Equals(VRowRef["COMPE_INICI"].ToString()))
                                 VCampMod += "COMPE_INICI|";
-                            else if (!Funcoes.StrToDate("01/" + VLinha["COMP_FINAL"].ToString()).ToString("yyyyMM").Equals(VRowRef["COMPE_FINAL"].ToString()))
+                            if (!(VLinha["COMP_FINAL"].ToString().Equals("") ? "" : Funcoes.StrToDate("01/" + VLinha["COMP_FINAL"].ToString()).ToString("yyyyMM")).Equals(VRowRef["COMPE_FINAL"].ToString()))
                                 VCampMod += "COMPE_FINAL|";
                         }
 
@@ -285,8 +285,8 @@ namespace Folha.forms
                     // Without a start month, both month columns stay unset in the row sent.
                     if (!listDetalhes.Rows[Vi].Cells["COMP_INICIAL"].Value.ToString().Equals(""))
                     {
-                        VLinha["COMPE_INICI"] = Funcoes.StrToDate(listDetalhes.Rows[Vi].Cells["COMP_INICIAL"].Value.ToString()).ToString("yyyyMM");
-                        VLinha["COMPE_FINAL"] = Funcoes.StrToDate(listDetalhes.Rows[Vi].Cells["COMP_FINAL"].Value.ToString()).ToString("yyyyMM");
+                        VLinha["COMPE_INICI"] = Funcoes.StrToDate("01/" + listDetalhes.Rows[Vi].Cells["COMP_INICIAL"].Value.ToString()).ToString("yyyyMM");
+                        VLinha["COMPE_FINAL"] = listDetalhes.Rows[Vi].Cells["COMP_FINAL"].Value.ToString().Equals("") ? "" : Funcoes.StrToDate("01/" + listDetalhes.Rows[Vi].Cells["COMP_FINAL"].Value.ToString()).ToString("yyyyMM");
                     }
                     VLinha["CODIG_CONVE"] = listDetalhes.Rows[Vi].Cells["COD_CONVEN"].Value.ToString();
                     // The grid shows the CPF formatted, so it is stripped back to digits to match
