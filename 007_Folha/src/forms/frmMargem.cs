@@ -392,7 +392,7 @@ namespace Folha.forms
                     // The proportion by hours applies only when HRCONCMARG is "1" and HORA_CONCUR
                     // is positive and differs from the contracted hours. Example: earnings of
                     // 3000,00 over 40 hours with 20 contest hours become 3000 / 40 * 20 = 1500,00.
-                    if (horasConc > 0)
+                    if (horasConc > 0 && horasCarg > 0)
                         if (!(horasCarg == horasConc))
                         {
                             // The note is written before scaling, so it shows the original
@@ -539,6 +539,8 @@ namespace Folha.forms
             if (FTpAbert.Equals("3"))
             {
                 FTaFiltrado = false;
+                if (FAuxFiltAvanc == null)
+                    FAuxFiltAvanc = new auxFiltAvanc();
                 var frmAva = new frmFilAvancado(FAuxFiltAvanc, "2", null, false);
                 frmAva.ChBxApenAtiv.Visible = false;
                 frmAva.tabControl1.TabPages.Remove(frmAva.tabAfast);
@@ -703,7 +705,8 @@ namespace Folha.forms
             if (!SQLString.Equals(""))
                 auxFolWeb.execSQL(consPath, SQLString, auxFolWeb.getUrlServCtChq(Empresa.CnpjPrinc));
 
-            tblRemota.Dispose();
+            if (tblRemota != null)
+                tblRemota.Dispose();
             objDS.Dispose();
 
             SQLString = "select * from CONVENIADO";
@@ -728,7 +731,8 @@ namespace Folha.forms
                 if (!SQLString.Equals(""))
                     auxFolWeb.execSQL(consPath, SQLString, auxFolWeb.getUrlServCtChq(Empresa.CnpjPrinc));
             }
-            tblRemota.Dispose();
+            if (tblRemota != null)
+                tblRemota.Dispose();
             objDS.Dispose();
         }
 
