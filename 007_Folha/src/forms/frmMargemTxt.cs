@@ -155,11 +155,11 @@ namespace Folha.forms
                     if (dr["DTNAS_SERVI"].ToString().Equals(""))
                         dr["DTNAS_SERVI"] = DateTime.Now.ToString();
                     lsCabec = "02" + lrMatrBanpar.PadLeft(9, '0') + "00" +
-                            dr["NOMES_SERVI"].ToString().PadRight(50, ' ') + 
+                            dr["NOMES_SERVI"].ToString().PadRight(50, ' ').Substring(0, 50) + 
                             lsOrgao.PadLeft(6, '0') + dr["CPF_SERVI"].ToString().PadLeft(11, '0') +
                             Funcoes.StrToDate(dr["DTNAS_SERVI"].ToString()).ToString("yyyyMMdd") + 
                             "ESTATUTARIO".PadRight(25, ' ') +
-                            dr["DESCR_SETOR"].ToString().PadRight(25, ' ');
+                            dr["DESCR_SETOR"].ToString().PadRight(25, ' ').Substring(0, 25);
                     VlTotlIncid = Funcoes.StrToCurr(dr["TOTAL"].ToString());
                     ldVlrMargm = 0;
                     if (VlTotlIncid > 0)
