@@ -473,6 +473,7 @@ namespace Folha.forms
         private void btnOk_Click(object sender, EventArgs e)
         {
             btnOk.Enabled = false;
+            FTBLFunci = null;
 
             Migracao objMigr = new Migracao();
             objMigr.TblTpEvto = getTblTipEvto(objMigr);
@@ -540,7 +541,7 @@ namespace Folha.forms
                         // The first pass only counts lines to size the progress display. The
                         // second pass does the copying.
                         qtdeLin = 0;
-                        txtTEMP = new StreamReader(file.FullName);
+                        txtTEMP = new StreamReader(file.FullName, System.Text.Encoding.Default);
                         string linha = txtTEMP.ReadLine();
                         while (linha != null)
                         {
@@ -550,7 +551,7 @@ namespace Folha.forms
                         txtTEMP.Close();
                         txtTEMP.Dispose();
                         txtTEMP = null;
-                        txtTEMP = new StreamReader(file.FullName);
+                        txtTEMP = new StreamReader(file.FullName, System.Text.Encoding.Default);
                         linha = txtTEMP.ReadLine();
                         while (linha != null)
                         {
