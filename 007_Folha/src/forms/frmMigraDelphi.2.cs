@@ -63,7 +63,7 @@ namespace Folha.forms {
                 double.TryParse(dr["VALOR_RECEB"].ToString(), out vlr);
                 if (vlr > 0) {
                     // The month key is formatted as MMyyyy, e.g. 032008.
-                    folha = folha.getFolha(Funcoes.StrToDate(dr["GOZO_INICI"].ToString()).ToString("MMyyyy"), '4', '1');
+                    folha = new Folha().getFolha(Funcoes.StrToDate(dr["GOZO_INICI"].ToString()).ToString("MMyyyy"), '4', '1');
                     if (folha != null) {
                         resumo = resumo.getResumo(Funcoes.StrToInt(folha.Chave.Value.ToString()), dr["MATRI_SERVI"].ToString());
                         // getResumo is expected to return an object with an empty Matricula rather
