@@ -204,7 +204,7 @@ namespace Folha.forms
 
                 // codVin holds the link of the previous row, so a change of link can be detected.
                 // It starts at the first row's link so the first row does not trigger a flush.
-                string codVin = vDS.Tables[0].Rows[0]["CODIG_VINCU"].ToString();
+                string codVin = vDS.Tables[0].Rows.Count > 0 ? vDS.Tables[0].Rows[0]["CODIG_VINCU"].ToString() : "";
 
                 // Vez counts rows already added. Vez - 1 is therefore the index of the previous
                 // row, which belongs to the link that just ended.
@@ -263,7 +263,8 @@ namespace Folha.forms
                 }
                 // The loop only flushes on a change of link, so the last link's leaves are written
                 // here after it ends.
-                escrAfast(vDS.Tables[0].Rows[Vez-1], vPer, ref tbl);
+                if (Vez > 0)
+                    escrAfast(vDS.Tables[0].Rows[Vez-1], vPer, ref tbl);
                 vDS.Dispose();
 
                 utils.getHTMLTbl(tbl, svFile.FileName);
@@ -754,8 +755,8 @@ namespace Folha.forms
                 newStr = linha;
                 // Only records containing these identifiers are reshaped; every other line is
                 // copied unchanged.
-                if (linha.IndexOf("RTRT") >= 0 || linha.IndexOf("RTPO") >= 0 || linha.IndexOf("RTDP") >= 0 || linha.IndexOf("RTPA") >= 0 || linha.IndexOf("RTIRF") >= 0 ||
-                    linha.IndexOf("RIDAC") >= 0 || linha.IndexOf("RIAP") >= 0)
+                if ((linha.IndexOf("RTRT") >= 0 || linha.IndexOf("RTPO") >= 0 || linha.IndexOf("RTDP") >= 0 || linha.IndexOf("RTPA") >= 0 || linha.IndexOf("RTIRF") >= 0 ||
+                    linha.IndexOf("RIDAC") >= 0 || linha.IndexOf("RIAP") >= 0) && linha.IndexOf("|") >= 0)
                 {
                     // The text before the first '|' is kept. Each following field loses its first
                     // two characters, e.g. "RTRT|AB100|AB200|" becomes "RTRT|100|200|". Text after
@@ -765,7 +766,7 @@ namespace Folha.forms
                     linha = linha.Substring(p + 1);
                     while (linha.IndexOf("|") >= 0)
                     {
-                        linha = linha.Remove(0, 2);
+                        linha = linha.Remove(0, Math.Min(2, linha.IndexOf("|")));
                         p = linha.IndexOf("|");
                         string Ini = linha.Substring(0, p);
                         linha = linha.Substring(p + 1);
