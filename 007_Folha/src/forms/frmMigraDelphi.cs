@@ -481,7 +481,10 @@ namespace Folha.forms
 				int.TryParse(objLinhaAntiga["TIPOS_FOLHA"].ToString(),out tpfolha);
 				// This filter picks the run by the title suffixes written in BtnFolhaClick. Runs
 				// must already be migrated before summaries can find their run.
-				string folcompl="and TITUL_FOLHA like '%SEQUENCIAL"+objLinhaAntiga["SEQUE_FOLHA"].ToString()+"%'";
+				int sequencial;
+				int.TryParse(objLinhaAntiga["SEQUE_FOLHA"].ToString(),out sequencial);
+				if(sequencial==0) sequencial=1;
+				string folcompl="and TITUL_FOLHA like '%SEQUENCIAL"+sequencial.ToString()+"'";
 				if(tpfolha==2)
 					folcompl+=" and TITUL_FOLHA like '%COMPLEMENTAR%'";
 				else
@@ -569,7 +572,10 @@ namespace Folha.forms
 				}
 				objLinhaDestino=objDSDestino.Tables[0].NewRow();
 				int.TryParse(objLinhaAntiga["TIPOS_FOLHA"].ToString(),out tpfolha);
-				folcompl="and TITUL_FOLHA like '%SEQUENCIAL"+objLinhaAntiga["SEQUE_FOLHA"].ToString()+"%'";
+				int sequencial;
+				int.TryParse(objLinhaAntiga["SEQUE_FOLHA"].ToString(),out sequencial);
+				if(sequencial==0) sequencial=1;
+				folcompl="and TITUL_FOLHA like '%SEQUENCIAL"+sequencial.ToString()+"'";
 				if(tpfolha==2)
 					folcompl+=" and TITUL_FOLHA like '%COMPLEMENTAR%'";
 				else
@@ -594,7 +600,7 @@ namespace Folha.forms
 				if(objFolha!=null) {
 					// The summary is looked up by run key and link code, so summaries must be
 					// migrated before items.
-					objRFolha.getResumos(Funcoes.StrToInt(objFolha.Chave.Value.ToString()),objLinhaAntiga["MATRI_SERVI"].ToString());
+					objRFolha=objRFolha.getResumos(Funcoes.StrToInt(objFolha.Chave.Value.ToString()),objLinhaAntiga["MATRI_SERVI"].ToString()).Length>0 ? objRFolha : null;
 					if(objRFolha!=null) {
 						objLinhaDestino["CODIG_RESUM"]=objRFolha.Chave.Value;
 						objLinhaDestino["CODIG_EVENT"]=objLinhaAntiga["CODIG_EVENTO"].ToString();
@@ -739,7 +745,7 @@ namespace Folha.forms
 				objFolha=objFolha.getFolha(dt.ToString("MMyyyy"), '5', '2', "");
 				if (objFolha!=null)
 				{
-					objRFolha.getResumos(Funcoes.StrToInt(objFolha.Chave.Value.ToString()),objLinhaAntiga["MATRI_RESCI"].ToString());
+					objRFolha=objRFolha.getResumos(Funcoes.StrToInt(objFolha.Chave.Value.ToString()),objLinhaAntiga["MATRI_RESCI"].ToString()).Length>0 ? objRFolha : null;
 					if(objRFolha!=null) {
 						for(int i=0;i<objDSAntigo.Tables[0].Columns.Count;i++) {
 							try {
