@@ -650,7 +650,7 @@ namespace Folha.forms
 
             // ate2015 reads the DIRF_ITENS/BENEFICIARIOS tables and apos2015 the
             // BDE_RENDIMENTO/PESSOA tables. The choice is made on the income year.
-            if (FExercAtual < 2016)
+            if (FExercAtual < 2015)
                 ate2015();
             else
                 apos2015();
