@@ -907,20 +907,20 @@ namespace Folha.forms
                                                                         
                         // Codes are compared as integers, so "007" matches "7". A department,
                         // position or section that does not exist in the new database is replaced
-                        // in the cached ARQFUNC row by the link's current value. Later rows of the
-                        // same employee see the replaced value.
+                        // in the cached ARQFUNC row by the link's current value, when the link
+                        // exists. Later rows of the same employee see the replaced value.
                         regSecre = utils.getLinhaTBL(dsSecret.Tables[0], "CODIG_SECRE", Funcoes.StrToIntDef(regLot["DEPTO"].ToString(), 0).ToString());
-                        if (regSecre == null)
+                        if (regSecre == null && regVinc != null)
                             regLot["DEPTO"] = regVinc["CODIG_EMPRE"].ToString();
 
                         regCarg = utils.getLinhaTBL(dsCargAtu.Tables[0], "CODIG_CARGO", Funcoes.StrToIntDef(regLot["CARGO"].ToString(), 0).ToString());
-                        if (regCarg == null)
+                        if (regCarg == null && regVinc != null)
                             regLot["CARGO"] = regVinc["FUNCA_SERVI"].ToString();
 
                         if (Funcoes.columExist(regLot, "LOCAL"))
                         {
                             regSecao = utils.getLinhaTBL(dsSecao.Tables[0], "CODIG_SECAO", Funcoes.StrToIntDef(regLot["LOCAL"].ToString(), 0).ToString());
-                            if (regSecao == null)
+                            if (regSecao == null && regVinc != null)
                                 regLot["LOCAL"] = regVinc["SECAO_SERVI"].ToString();
                         }
 
