@@ -822,6 +822,7 @@ namespace Folha.forms {
                 } //if (Funcao.chavNula(resum))
                 /*Pegar o XML e recuperar a chave do evento*/
                 DataRow drEvLog = utils.getLinhaTBL(ds.Tables[0], "CODIGO", itemCod.ToString());
+                if (drEvLog == null) continue;
                 itemCod = Funcoes.StrToInt(drEvLog["EVENTO_RPM"].ToString());
                 drEvLog = null;
 
@@ -902,8 +903,8 @@ namespace Folha.forms {
                                 csal = new CargoSalario();
                                 csal = csal.getCS(Funcoes.StrToInt(vincul.Funcao.Value.ToString()));
                                 if (!Funcao.chavNula(csal) &&
-                                    Funcoes.StrToCurr(csal.Valor.Value.ToString()) != salario) {
-                                    csal.Valor.Value = salario.ToString();
+                                    Funcoes.StrToCurr(csal.Valor.Value.ToString()) != Funcoes.StrToCurr(even.Valor.Value.ToString())) {
+                                    csal.Valor.Value = even.Valor.Value.ToString();
                                     csal.alterar();
                                 }
                                 csal = null;
@@ -1434,7 +1435,7 @@ namespace Folha.forms {
                     vtexo = new string[] { "Exportar p/ planilha os dados básicos", "Ajustar através de planilha" };
                     posAux = frmFuncoes.getPosConsult("Dados do Eventos", 0, vtexo);
                     string[] colunasPlanilha = new string[] {"CODIG_TIPEV", "DESCR_TIPEV", "FORMU_TIPEV", "APLIC_PREVI", "APLIC_IPMA", "APLIC_IRRF", "CALCU_DECIM", "CALCU_FERIA", "EVVIN_TIPEV" };
-                    string[] colunasTabela = new string[] {"CODIGO", "DESCRICAO", "FORMULA", "INCID_INSS", "INCID_IRRF", "PREVI_MUNICIPAL", "BASE_DECIMO", "BASE_FERIAS", "CODIGO_INTERNO" };
+                    string[] colunasTabela = new string[] {"CODIGO", "DESCRICAO", "FORMULA", "INCID_INSS", "PREVI_MUNICIPAL", "INCID_IRRF", "BASE_DECIMO", "BASE_FERIAS", "CODIGO_INTERNO" };
                     switch (posAux) {
                         case 1:
                             SaveFileDialog svdlgPlanilha = new SaveFileDialog();
