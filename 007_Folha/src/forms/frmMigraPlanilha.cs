@@ -1339,8 +1339,6 @@ namespace Folha.forms
                                 regAux[cols[a]] = getVlrSubs(nomColsBase, cols[a], regAux[cols[a]].ToString());
                                 if (continuarMigr == false)
                                     continuarMigr = regAux[cols[a]].ToString().Equals("_NAO_MIGRAR_");
-                                if (linhsSubs.Length != 0)
-                                    continuarMigr = !taNoFiltro(linhsSubs, regAux);
                                 if (continuarMigr)
                                     break;
                             }
@@ -1380,6 +1378,8 @@ namespace Folha.forms
                             }
                             linAssoc = null;
                         }
+                        if (!continuarMigr && !rbTp_Resumao.Checked && linhsSubs.Length != 0)
+                            continuarMigr = !taNoFiltro(linhsSubs, regAux);
 
                         // In merge mode each row is written by geraNovoReg and, when that
                         // succeeds, left out of tblComDados; see its return value.
@@ -2801,8 +2801,8 @@ namespace Folha.forms
                 {
                     objClPar = new Secao();
                     Funcao.setValueClassBD(ref objClPar, lin);
-                    ((UnidOrcam)objClPar).Chave.Value = codAlt;
-                    ((UnidOrcam)objClPar).ChavAnter.Value = lin["CODIG_SECAO"].ToString();
+                    ((Secao)objClPar).Chave.Value = codAlt;
+                    objClPar.fieldByName("CHAVE_ANTER", false).Value = lin["CODIG_SECAO"].ToString();
                     objClPar.ExecBco.UsuarLog = 0;
                     objClPar.inserir();
                     foreach (ForeignK f in fks)
@@ -2862,7 +2862,9 @@ namespace Folha.forms
                     {
                         codBanAux = reg["BANCO_SERVI"].ToString();
                         codAgAux = reg["AGENC_SERVI"].ToString();
-                        if (Funcoes.columExist(reg, "DVAG"))
+                        if (Funcoes.columExist(reg, "DVAGENCIA"))
+                            dvAgAux = reg["DVAGENCIA"].ToString();
+                        else if (Funcoes.columExist(reg, "DVAG"))
                             dvAgAux = reg["DVAG"].ToString();
                         else
                             dvAgAux = "";
@@ -2886,8 +2888,8 @@ namespace Folha.forms
                             c = 0;
                             foreach (DataRow lin in linhas)
                                 if (Funcoes.StrToInt(lin["BANCO_SERVI"].ToString()) > 0)
-                                    if (!(lin["BANCO_SERVI"].ToString().Equals(codBanAux) && Funcoes.remZerEsq(lin["AGENC_SERVI"].ToString()).Equals(codAgAux))
-                                            || !Funcoes.remZerEsq(lin["CONTA_SERVI"].ToString()).Equals(codConAux))
+                                    if (!(lin["BANCO_SERVI"].ToString().Equals(codBanAux) && Funcoes.remZerEsq(lin["AGENC_SERVI"].ToString()).Equals(Funcoes.remZerEsq(reg["AGENC_SERVI"].ToString())))
+                                            || !Funcoes.remZerEsq(lin["CONTA_SERVI"].ToString()).Equals(Funcoes.remZerEsq(reg["CONTA_SERVI"].ToString())))
                                     {
                                         c += 1;
                                     }
@@ -2918,7 +2920,9 @@ namespace Folha.forms
                     {
                         codBanAux = reg["BANCO_SERVI"].ToString();
                         codAgAux = reg["AGENC_SERVI"].ToString();
-                        if (Funcoes.columExist(reg, "DVAG"))
+                        if (Funcoes.columExist(reg, "DVAGENCIA"))
+                            dvAgAux = reg["DVAGENCIA"].ToString();
+                        else if (Funcoes.columExist(reg, "DVAG"))
                             dvAgAux = reg["DVAG"].ToString();
                         else
                             dvAgAux = "";
@@ -3172,7 +3176,11 @@ namespace Folha.forms
                 if (regDs["NOVO_CODIGO"].ToString().Equals(""))
                 {
                     if (lin[cpoChave].ToString().Equals(codAlt.ToString()))
+                    {
                         codEhIgual = true;
+                        regDs["NOVO_CODIGO"] = codAlt.ToString();
+                        tblRegVerbNulos.Rows.Add(new object[] { codAlt.ToString() });
+                    }
                     else
                     {
                         Funcao.setValueClassBD(ref objClPar, lin);
