@@ -159,10 +159,10 @@ namespace Folha.forms
             }
             else
             {
-                // Text that already has slashes is parsed and rewritten month first, so both
+                // Text that already has slashes is parsed and rewritten day first, so both
                 // branches feed valData.
                 DateTime dt = Funcoes.StrToDate(vlrRetorno);
-                vlrRetorno = dt.ToString("MM/dd/yyyy");
+                vlrRetorno = dt.ToString("dd/MM/yyyy");
             }
 
             if (!Funcao.valData(vlrRetorno))
@@ -215,17 +215,18 @@ namespace Folha.forms
                     objNivel = null;
                 }
 
-            // setVlrNivel reports the level key through intCodigo. When it stays 0, nothing below
-            // runs and the contract keeps its current level.
+            // setVlrNivel reports the level key through intCodigo. When it stays 0 in the first
+            // pass, nothing below runs and the contract keeps its current level. In the second
+            // pass the contract's level is then cleared.
             if (VlrSalCont != VlrSalCarg || ApenCorrServVinc)
             {
                 objNivel = new Nivel();
                 objNivel.setVlrNivel(intCargo, VlrSalCont, dtBase, ref intCodigo, !ApenCorrServVinc);
                 objNivel = null;
 
-                if (intCodigo > 0)
+                if (intCodigo > 0 || ApenCorrServVinc)
                 {
-                    if (ApenCorrServVinc)
+                    if (ApenCorrServVinc && intCodigo > 0)
                     {
                         // A position with a single level does not need levels. Deleting it and
                         // setting intCodigo to 0 clears the contract's level, and the amount is
@@ -643,6 +644,9 @@ namespace Folha.forms
                     // example, MES 3 and ANO 2013 give "03/2013" and competence "032013".
                     if (mesFol == 13)
                         mesFol = 12;
+                    int competFol = Funcoes.StrToInt(dr["ANO"].ToString()) * 100 + mesFol;
+                    if (competFol < dtInic.Year * 100 + dtInic.Month || competFol > dtFinal.Year * 100 + dtFinal.Month)
+                        continue;
                     string FnarFol = mesFol.ToString().PadLeft(2, '0') + "/" + dr["ANO"].ToString().PadLeft(4, '0');
 
                     matricula = dr["CMAT"].ToString();
