@@ -301,9 +301,9 @@ namespace Folha.forms
             // 01/01/2012 to 31/03/2012 it gives '012012','022012','032012'. The first month is
             // always included, even when dat2 falls before dat1.
             string aux = "'" + dat1.ToString("MMyyyy") + "',";
-            // dat1 keeps its day of month as it steps forward, so a month is added only while that
-            // same day is still on or before dat2.
-            dat1 = dat1.AddMonths(1);
+            // dat1 steps forward from the first day of each month, so a month is added while its
+            // first day is still on or before dat2.
+            dat1 = new DateTime(dat1.Year, dat1.Month, 1).AddMonths(1);
             while (dat1 <= dat2)
             {
                 aux += "'" + dat1.ToString("MMyyyy") + "',";
@@ -574,7 +574,7 @@ namespace Folha.forms
                     }
             }
             // Counts the last link, which the change test never closes.
-            if (Contador > 0)
+            if (CodigVincu != "")
             {
                 Contador++;
                 countPgs++;
