@@ -704,6 +704,8 @@ namespace Folha.forms
 			EventFixo ef = new EventFixo(objVinc, Funcao.getData(((Servidor) Objeto).ExecBco).ToString("MM/yyyy"));
 			ef.Matricula.Value = objVinc.CodVincul.Value;
 			listEvFixo.Focus();
+			if (listEvFixo.CurrentRow == null)
+				return;
 			// The grid takes focus first so that CurrentRow gives the item being changed.
 			ef.CodEvent.Value = listEvFixo.CurrentRow.Cells["CODIG_EVENT"].Value.ToString();
 			ef.TblComEvt = tbl;
@@ -856,7 +858,8 @@ namespace Folha.forms
 		
 		void ListEvFixoDoubleClick(object sender, System.EventArgs e)
 		{
-			BtnAlterarClick(null,null);
+			if (btnAlterar.Enabled)
+				BtnAlterarClick(null,null);
 		}
 	}
 }
