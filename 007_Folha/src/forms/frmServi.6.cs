@@ -292,10 +292,10 @@ namespace Folha.forms
                     int qtdProg = Funcoes.StrToIntDef(listVinculos.CurrentRow.Cells["QTPRO_SERVI"].Value.ToString(), 0);
                     if (qtdProg > 0)
                     {
-                        // For a count of n, character n of the letter sequence is shown next to
-                        // the number.
+                        // For a count of n, the letter at zero-based position n of the sequence
+                        // is shown next to the number, as Cargo shows it (1 gives B).
                         string letrProg = Cargo.getLetrProg();
-                        if (qtdProg <= letrProg.Length) lblQtdProgr.Text += " (" + letrProg[qtdProg] + ")";
+                        if (qtdProg < letrProg.Length) lblQtdProgr.Text += " (" + letrProg[qtdProg] + ")";
                     }
                 }
                 visEscConta(edtMatricula.Text);
