@@ -56,7 +56,7 @@ namespace Folha {
             if (ActiveControl != null) {
                 // Grids, lists and multiline text boxes keep Enter and arrow keys for themselves,
                 // so they are not turned into Tab here.
-                isMemoEdit = ActiveControl.ToString().Equals("System.Windows.Forms.DataGridView") ||
+                isMemoEdit = ActiveControl.GetType().ToString().Equals("System.Windows.Forms.DataGridView") ||
                              ActiveControl.ToString().IndexOf("ListView") >= 0 ||
                              ActiveControl.ToString().IndexOf("ListBox") >= 0;
                 // A single-line TextBox resets the flag to false, since only Multiline text boxes
