@@ -497,6 +497,10 @@ namespace Folha {
                             classes.portTranspPDF.remPortalMySQL (comp);
                     }
                     else {
+                        if (comp.Length < 6) {
+                            Funcao.msgErroSimpl("Competência inválida! Informe no formato MM/AAAA.");
+                            return;
+                        }
                         string nomBDasmx = comp.Substring(2, 4) + "\\" + comp.Substring(0, 2) + "\\porttransp.pdf";
                         string nomBD = comp.Substring(2, 4) + "\\" + comp.Substring(0, 2) + "\\porttransp.mdb";
                         classes.auxFolWeb dadosW = new classes.auxFolWeb();
