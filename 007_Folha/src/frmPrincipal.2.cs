@@ -320,18 +320,17 @@ namespace Folha
                             ds1.Tables[0].Rows.Add(new object[] { Backup.gerBack(false, false, "", true, true) });
                         }
 
-                        // The date is handled as a yyyyMMdd integer, so subtracting one only gives
-                        // a real date within a month: 20240315 becomes 20240314, but 20240301
-                        // becomes 20240300.
-                        int d2 = Int32.Parse(ts1.ToString("yyyyMMdd")) - 1;
+                        // The date is handled as a yyyyMMdd integer taken from the previous
+                        // calendar day: 20240315 gives 20240314 and 20240301 gives 20240229.
+                        int d2 = Int32.Parse(ts1.Date.AddDays(-1).ToString("yyyyMMdd"));
                         ds1.Tables[0].Rows.Add(new object[] { DateTime.Now.ToString("HH:mm:ss"), "analisando backup de " + d2.ToString()});
                         // At most eleven earlier days are examined; the first day found not
                         // complete but already sent is re-sent, and the loop stops.
                         for (int i2 = 0; i2 <= 10; i2++)
                         {
-                            // Each pass queries ts1.Date, not the day held in d2; d2 only feeds
-                            // the log text and the bkpPenvio value.
-                            if (!Backup.temBkpComplet(ts1.Date, false, false, ref enviadoC))
+                            // Each pass queries the same day held in d2, which also feeds the log
+                            // text and the bkpPenvio value.
+                            if (!Backup.temBkpComplet(ts1.Date.AddDays(-1 - i2), false, false, ref enviadoC))
                             {
                                 if (enviadoC)
                                 {
@@ -341,7 +340,7 @@ namespace Folha
                                     break;
                                 }
                             }
-                            d2--;
+                            d2 = Int32.Parse(ts1.Date.AddDays(-2 - i2).ToString("yyyyMMdd"));
                         }
                         ds1.Tables[0].Rows.Add(new object[] { DateTime.Now.ToString("HH:mm:ss"), "Finalizando os procedimentos" });
                         // The CSV is written into pathHoje, which the step above creates when it
@@ -583,10 +582,9 @@ namespace Folha
                                     DataSet ds2 = cWeb.getInfArqServ("*.*", SubPath, ref ErrMsg);
                                     string pathImp = Funcao.getDirArq(frmMigraAssPub.getPathConfTpEvt(""));
                                     int actAtu = 1;
-                                    // The count is read before the table count is checked, so a
-                                    // returned DataSet with no tables throws here instead of
-                                    // skipping the loop.
-                                    int actTot = ds2.Tables[0].Rows.Count;
+                                    // A returned DataSet with no tables gives a count of zero and
+                                    // the loop is skipped.
+                                    int actTot = ds2.Tables.Count > 0 ? ds2.Tables[0].Rows.Count : 0;
                                     if (ds2.Tables.Count > 0)
                                     {
                                         foreach (DataRow dataRow in ds2.Tables[0].Rows)
