@@ -134,6 +134,7 @@ namespace Folha
                         freInteg.Dispose();
                     }                      
                     this.Close();
+                    return;
                 }
 
                 exibMsgBolVcdo(true);
