@@ -104,15 +104,20 @@ namespace Folha
                         bool mudou_idicat = (cfgEvFora.Trim().Equals(""));
 
                         if (!varasTodos)
+                        {
+                            origValor = cfgEvDent;
                             cfgEvDent = utils.inputQuery("Eventos que farão parte do resumo separados por vírgula. Ex.: 1,2,15(preenchimento obrigatorio).", cfgEvDent, false);
+                        }
 
-                        cfgEvFora = "";
+                        if (varasTodos)
+                            cfgEvFora = "";
                         if (cfgEvDent.Trim().Equals("") && !varasTodos)
                         {
                             MessageBox.Show("Nenhum evento foi informado para cálculo do relatório!");
                             return;
                         }
-                        cfgEvDent = origValor;
+                        if (varasTodos)
+                            cfgEvDent = origValor;
                     }
 
                     classes.portTranspPDF vPortPDF = new portTranspPDF(Fmm_aaaa, cfgEvFora, cfgEvDent, ehOld, tpExec);
