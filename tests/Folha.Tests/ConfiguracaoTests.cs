@@ -120,6 +120,31 @@ namespace Folha.Tests
             }
         }
 
+        [Fact]
+        public void LogDosUsuarios_AlteracaoGuardaOValorAnteriorDoCampo()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                BaseComFolha.Abre();
+                infoBD.ConnLog = null;
+                infoBD.ObjConeLog = null;
+                infoBD.ObjConexao.UsuarLog = infoBD.ObjConexao.AdmLog = 1;
+                string antes = "1" + DateTime.Now.ToString("HHmmssff"), fone = "2" + antes.Substring(1);
+                Instituicao insti = new Instituicao();
+                insti.Chave.Value = 1;
+                Assert.True(insti.setVlrObjChave());
+                insti.Telefone.Value = antes;
+                Assert.True(insti.alterar());
+                Assert.True(insti.setVlrObjChave());
+                insti.Telefone.Value = fone;
+                Assert.True(insti.alterar());
+                // the second change logs the phone it replaced, not the one it wrote
+                string sql = "select count(*) from ALTER_DIVER where CAMPO_ALTER = 'FONE_INSTI' and VLANT_ALTER = @p0";
+                Assert.Equal("1", valor(sql, antes));
+                Assert.Equal("0", valor(sql, fone));
+            }
+        }
+
         /// <summary>AtFolha's "Atualização completa" on the connected base, run from the folder of the new version (here the folder
         /// the tests start from, which holds configura.xml) with the files it stores copied there; it finds the installed Folha
         /// through the pathFol.xml that Folha writes. Returns its messages.</summary>
