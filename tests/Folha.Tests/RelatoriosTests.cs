@@ -207,6 +207,38 @@ namespace Folha.Tests
         }
 
         [Fact]
+        public void FuncionariosPorCargo_FuncaoQueVoltaNaOrdemDosNomesNaoRepeteOGrupo()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                abre();
+                // a second function of the same name: in the report's order (name of the function, then of the
+                // employee) its employee comes between Ana and José, whose function 1 then comes back
+                Cargo carg = new Cargo();
+                carg.Chave.Value = "2"; carg.Nome.Value = "AGENTE ADMINISTRATIVO"; carg.Salario.Value = "1800,00";
+                carg.CarVinc.Value = "999"; carg.SetVinc.Value = "2"; carg.Ativo.Value = "1";
+                Assert.True(carg.inserir());
+                grava(new CargoSalario(), "CODIG_CARGO", 1, "INICI_SALAR", new DateTime(2013, 1, 1), "VALOR_SALAR", 1500.0);
+                grava(new CargoSalario(), "CODIG_CARGO", 2, "INICI_SALAR", new DateTime(2013, 1, 1), "VALOR_SALAR", 1800.0);
+                Servidor serv = new Servidor();
+                serv.Chave.Value = "3"; serv.Nome.Value = "BRUNO COSTA"; serv.Cpf.Value = "39053344705";
+                Assert.True(serv.inserir());
+                ServiVincul vinc = new ServiVincul();
+                vinc.CodVincul.Value = "1003"; vinc.ChavServi.Value = "3"; vinc.Secretaria.Value = "1"; vinc.Setor.Value = "1";
+                vinc.Secao.Value = "1"; vinc.Cargo.Value = "2"; vinc.Funcao.Value = "2"; vinc.Situacao.Value = "1";
+                vinc.Admissao.Value = "02/01/2013"; vinc.TipPrevid.Value = "1";
+                Assert.True(vinc.inserir());
+                using (var u = new Usuario("#1"))
+                {
+                    menu("MenRelFuncCargClick");
+                    Assert.Single(System.Text.RegularExpressions.Regex.Matches(u.Visto, @"1001 +ANA MARIA SOUZA").Cast<System.Text.RegularExpressions.Match>());
+                    Assert.Matches(@"TOTAL DO GRUPO: 2 +3\.000,00", u.Visto);
+                    Assert.Matches(@"TOTAL DO GRUPO: 1 +1\.800,00", u.Visto);
+                }
+            }
+        }
+
+        [Fact]
         public void ResumoPorNivelOuCargo_ContaOsServidoresDaFolhaPeloCargo()
         {
             lock (BaseFirebird.Trava)
