@@ -674,6 +674,25 @@ namespace Folha.Tests
                 Assert.Equal("INSS|120|D", itens.Rows[1][0].ToString().Trim() + "|" + Convert.ToDecimal(itens.Rows[1][1]).ToString("0.##") + "|" + itens.Rows[1][2]);
             }
         }
+        [Fact]
+        public void MigraFolhaDelphi_ScriptComLinhaEmBrancoEValoresEntreAspasGravaATabela()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                conecta();
+                // Inserir script: a statement over lines with an empty one among them, quoted values before the date column
+                string arq = Path.Combine(pasta(), "tabelas.sql");
+                File.WriteAllText(arq, "insert into INSS (LIMIT_INSS, PERCE_INSS, INICI_INSS)\n\nvalues ('7786.02', '14', '2031-03-01');\n");
+                try
+                {
+                    using (frmMigraDelphi frm = new frmMigraDelphi())
+                    using (var r = new Responde(f => { if (f.GetType().Name == "DialogForm") Responde.Arquivo(f, arq); }))
+                        Dialogos.Chama(frm, "BtnInsScriptClick", null, EventArgs.Empty);
+                    Assert.Equal("7786.02|14", valor("select cast(LIMIT_INSS as numeric(15,2)) || '|' || cast(PERCE_INSS as integer) from INSS where INICI_INSS = '2031-03-01'"));
+                }
+                finally { utils.execParam("delete from INSS where INICI_INSS = @p0", new DateTime(2031, 3, 1)); }
+            }
+        }
             [Fact]
         public void MigraFolhaDelphi_DaBaseAntigaAosXmlsEDelesANovaBase()
         {
