@@ -519,6 +519,11 @@ namespace Folha.Tests
                     Assert.Contains(lista.Rows.Cast<DataGridViewRow>(), r => r.Cells["MATRICULA"].Value.ToString() == "1001" &&
                         (double)r.Cells["COMPET_1"].Value == 1315 && (double)r.Cells["COMPET_2"].Value == 1365 && (double)r.Cells["DIFERENCA"].Value == 50);
                     Assert.Contains(lista.Rows.Cast<DataGridViewRow>(), r => r.Cells["MATRICULA"].Value.ToString() == "1002" && (double)r.Cells["DIFERENCA"].Value == 100);
+                    // a servant paid in the first month and not at all in the second is listed with a drop to zero
+                    frm.Controls.Find("edtCompet2", true)[0].Text = "05/2014";
+                    BaseComFolha.Responde(() => Dialogos.Chama(frm, "btnOk_Click", null, EventArgs.Empty));
+                    Assert.Contains(lista.Rows.Cast<DataGridViewRow>(), r => r.Cells["MATRICULA"].Value.ToString() == "1001" &&
+                        (double)r.Cells["COMPET_1"].Value == 1315 && (double)r.Cells["COMPET_2"].Value == 0 && (double)r.Cells["DIFERENCA"].Value == -1315);
                 }
 
                 // closing structure of the payroll: control unit, budget unit, bond type
