@@ -281,6 +281,32 @@ namespace Folha.Tests
         }
 
         [Fact]
+        public void ListarGPS_MostraAGuiaAindaNaoPaga()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                BaseComFolha.Abre();
+                // an unpaid guide: no paid amount in the table
+                utils.execParam("insert into GPS (CHAVE_FOLHA, TIPO_GPS, VINCU_GPS, CHAVE_CODIG, VALOR_LIQUI) values (@p0, '2', -1, 99, 250)", BaseComFolha.ChavFolha);
+                try
+                {
+                    using (frmExbGPSFol frm = new frmExbGPSFol(BaseComFolha.ChavFolha))
+                    {
+                        BaseComFolha.Responde(() => { frm.Show(); Application.DoEvents(); });
+                        DataTable lista = (DataTable)((DataGridView)frm.Controls.Find("lista", true)[0]).DataSource;
+                        DataRow linha = lista.Select("CHAVE_CODIG = '99'").Single();
+                        Assert.Equal(250, (double)linha["VALOR"]);
+                        Assert.Equal(DBNull.Value, linha["VALOR_PAGO"]);
+                    }
+                }
+                finally
+                {
+                    utils.execParam("delete from GPS where CHAVE_FOLHA = @p0 and CHAVE_CODIG = 99", BaseComFolha.ChavFolha);
+                }
+            }
+        }
+
+        [Fact]
         public void ContraChequeTexto_ModeloPreImpressoERelacaoParaAssinatura()
         {
             lock (BaseFirebird.Trava)
