@@ -889,6 +889,44 @@ namespace Folha.Tests
         }
 
         [Fact]
+        public void Margem_ContratosDosConvenios_EventoFixoSemMesFinalListadoESincronizado()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                conecta();
+                string cfg = config();
+                Conexao web = new Conexao(Conexao.Banco.MySQL, "mdb_11222333000181_syrelinconsig", "localhost", "folhaweb", "folhaweb");
+                try
+                {
+                    emprestimo();
+                    utils.execParam("insert into CONVENIADO (CODIG_CONVE, DESCR_CONVE, TIPO_CONVE, CODIG_EVENT) values (8, @p0, '1', 300)", "BANPARA");
+                    utils.execParam("update EVEN_FIXO set COMP1_EVENT = '042014', COMP2_EVENT = '' where CODIG_EVENT = 300");
+                    apagaBasesPortal();
+                    // A fixed event with a start month and no end month is listed and sent with an empty end
+                    using (var r = new Responde(f => false))
+                    using (frmMargContr frm = new frmMargContr())
+                    {
+                        frm.Show();
+                        Application.DoEvents();
+                        Dialogos.Chama(frm, "btnListar_Click", null, EventArgs.Empty);
+                        DataGridView lista = controle<DataGridView>(frm, "listDetalhes");
+                        Assert.Equal(1, lista.Rows.Count);
+                        Assert.Equal("04/2014|", lista.Rows[0].Cells["COMP_INICIAL"].Value + "|" + lista.Rows[0].Cells["COMP_FINAL"].Value);
+                        Dialogos.Chama(frm, "btnOk_Click", null, EventArgs.Empty);
+                    }
+                    DataTable ct = utils.getTblParam(web, "select CODIG_CONVE, CPF_CONSIG, COMPE_INICI, COMPE_FINAL from CONTRATOS");
+                    Assert.Equal("8|11144477735|201404|", string.Join("|", ct.Rows[0].ItemArray.Select(o => o.ToString())));
+                }
+                finally
+                {
+                    apagaBasesPortal();
+                    File.Delete(cfg);
+                    infoBD.Conn.Close();
+                }
+            }
+        }
+
+        [Fact]
         public void Margem_ContratosDosConvenios_DescontoDaFolhaListadoESincronizadoComAWeb()
         {
             lock (BaseFirebird.Trava)
