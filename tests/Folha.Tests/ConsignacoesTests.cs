@@ -466,6 +466,40 @@ namespace Folha.Tests
         }
 
         [Fact]
+        public void Diarias_ImportadasComUnidadeGestoraInvalida_PortariasDoAnoFicam()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                conecta();
+                string cfg = config();
+                string secre = valor("select CODIG_EMPRE from SERVI_VINCU where CODIG_VINCU = '1002'");
+                string uncon = valor("select SEC.UNCON_SECRE from SECRETARIA SEC join SERVI_VINCU SV on SV.CODIG_EMPRE = SEC.CODIG_SECRE where SV.CODIG_VINCU = '1002'");
+                try
+                {
+                    utils.execParam("delete from PORTARIA where EXERC_PORTA = '2012'");
+                    utils.execParam("insert into PORTARIA (CODIG_PORTA, EXERC_PORTA, CODIG_VINCU, DATAS_PORTA, VALOR_PORTA, QUANT_PORTA, DESTI_PORTA, INICI_PORTA, FINAL_PORTA, SITUA_PORTA) " +
+                        "values (31, '2012', '1002', @p0, 80, 2, 'ALTAMIRA', @p0, @p1, '1')", new DateTime(2012, 8, 6), new DateTime(2012, 8, 7));
+                    // the bond's secretariat has no management unit, so the portal's file names none
+                    utils.execParam("update SECRETARIA set UNCON_SECRE = null where CODIG_SECRE = @p0", secre);
+                    string msg = "";
+                    Assert.True(frmPortaria.envPWeb("2012", ref msg, true), msg);
+                    using (var r = new Responde(f => { if (f is frmInputBox) controle<Control>(f, "edtText").Text = "2012"; return false; }))
+                    {
+                        Dialogos.Chama(infoBD.frmPrin, "importarDoMóduloWebToolStripMenuItem_Click", null, EventArgs.Empty);
+                        Assert.Contains("A Unidade Gestora que identifica as diárias é inválida!!!", r.Mensagens);
+                    }
+                    Assert.Equal("ALTAMIRA", valor("select DESTI_PORTA from PORTARIA where CODIG_PORTA = 31 and EXERC_PORTA = '2012'"));
+                }
+                finally
+                {
+                    utils.execParam("update SECRETARIA set UNCON_SECRE = @p0 where CODIG_SECRE = @p1", uncon.Equals("") ? null : uncon, secre);
+                    File.Delete(cfg);
+                    infoBD.Conn.Close();
+                }
+            }
+        }
+
+        [Fact]
         public void Margem_CalculadaSobreAFolhaDoMes_CartaDeConsignacaoTrazAMargemESaiImpressa()
         {
             lock (BaseFirebird.Trava)
