@@ -454,6 +454,22 @@ namespace Folha.Tests
         }
 
         [Fact]
+        public void Rescisao_SemOEventoDo13Cadastrado_GravaARescisaoComAsFerias()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                BaseComFolha.Abre();
+                // no event of the base is linked to the 13th (linked event 11)
+                utils.execParam("update TIPO_EVENTO set EVVIN_TIPEV = null where EVVIN_TIPEV = '11'");
+                int fol = BaseComFolha.NovaFolha(new DateTime(2014, 4, 30), "5");
+                Assert.Contains("O evento vinculado 11 (13 SALARIO) não foi encontrado!!!", BaseComFolha.Processa(fol));
+                Assert.Equal(1000, evento(fol, "1002", 22));
+                Assert.Equal(333.33, evento(fol, "1002", 31), 2);
+                Assert.Equal(1, tbl("select RS.CODIG_RESCI from RESCISAO RS join RESUMO_FOLHA RF on RS.CODIG_RESUM = RF.CODIG_RESUM where RF.CODIG_FOLHA = @p0 and RS.CODIG_VINCU = '1002'", fol).Rows.Count);
+            }
+        }
+
+        [Fact]
         public void Ferias_EscalaGeradaGozoAlteradoFolhaDeFeriasEPlanilha()
         {
             lock (BaseFirebird.Trava)
