@@ -11,6 +11,20 @@ namespace Folha
     public partial class ESocial : SYRELINClassBD
     {
         /// <summary>
+        /// The bond's eSocial registration code when its extra record has a non-empty one;
+        /// otherwise the code given.
+        /// </summary>
+        private static string getMatricESoc(string codVinculo)
+        {
+            ServiVinculExtra ext = new ServiVinculExtra();
+            ext.CodVincul.Value = codVinculo;
+            if (ext.setVlrObjChave())
+                if (!ext.CodVinculESoc.Value.ToString().Equals(""))
+                    return ext.CodVinculESoc.Value.ToString();
+            return codVinculo;
+        }
+
+        /// <summary>
         /// Builds S-2210 as a tag table, sets idEvto through ref and stamps the CAT row. Returns
         /// null when FInsti is null.
         /// </summary>
@@ -27,12 +41,7 @@ namespace Folha
             string matric = objCat.fieldByName("CODIG_VINCU", false).Value.ToString();
             Servidor servi = new Servidor();
             servi = servi.getServidor(matric);
-            ServiVinculExtra ext = new ServiVinculExtra();
-            ext.CodVincul.Value = matric;
-            if (ext.setVlrObjChave())
-                if (!ext.CodVinculESoc.Value.ToString().Equals(""))
-                    matric = ext.CodVinculESoc.Value.ToString();
-            ext = null;
+            matric = getMatricESoc(matric);
             addTagDirect(ref tbl, "ideVinculo", "", "evtCAT", "");
             addTagDirect(ref tbl, "cpfTrab", "", "ideVinculo", servi.Cpf.Value.ToString());
             addTagDirect(ref tbl, "matricula", "", "ideVinculo", matric);
@@ -188,12 +197,7 @@ namespace Folha
             string matric = objMonSaud.fieldByName("CODIG_VINCU", false).Value.ToString();
             Servidor servi = new Servidor();
             servi = servi.getServidor(matric);
-            ServiVinculExtra ext = new ServiVinculExtra();
-            ext.CodVincul.Value = matric;
-            if (ext.setVlrObjChave())
-                if (!ext.CodVinculESoc.Value.ToString().Equals(""))
-                    matric = ext.CodVinculESoc.Value.ToString();
-            ext = null;
+            matric = getMatricESoc(matric);
             addTagDirect(ref tbl, "ideVinculo", "", "evtMonit", "");
             addTagDirect(ref tbl, "cpfTrab", "", "ideVinculo", servi.Cpf.Value.ToString());
             addTagDirect(ref tbl, "matricula", "", "ideVinculo", matric);
@@ -300,12 +304,7 @@ namespace Folha
 
                 // When an extra record has a non-empty eSocial registration code, that code is
                 // sent instead of the internal one.
-                ServiVinculExtra ext = new ServiVinculExtra();
-                ext.CodVincul.Value = matric;
-                if (ext.setVlrObjChave())
-                    if (!ext.CodVinculESoc.Value.ToString().Equals(""))
-                        matric = ext.CodVinculESoc.Value.ToString();
-                ext = null;
+                matric = getMatricESoc(matric);
 
                 addTagDirect(ref tbl, "ideVinculo", "", "evtAfastTemp", "");
                 addTagDirect(ref tbl, "cpfTrab", "", "ideVinculo", servi.Cpf.Value.ToString());
@@ -431,12 +430,7 @@ namespace Folha
                 matric = af.CodVincul.Value.ToString();
                 servi = servi.getServidor(matric);
 
-                ServiVinculExtra ext = new ServiVinculExtra();
-                ext.CodVincul.Value = matric;
-                if (ext.setVlrObjChave())
-                    if (!ext.CodVinculESoc.Value.ToString().Equals(""))
-                        matric = ext.CodVinculESoc.Value.ToString();
-                ext = null;
+                matric = getMatricESoc(matric);
 
                 addTagDirect(ref tbl, "ideVinculo", "", "evtCessao", "");
                 addTagDirect(ref tbl, "cpfTrab", "", "ideVinculo", servi.Cpf.Value.ToString());

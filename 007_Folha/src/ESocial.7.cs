@@ -188,12 +188,7 @@ namespace Folha
             cpf = servidor.Cpf.Value.ToString();
             // The CPF is copied out before the servidor reference is dropped.
             servidor = null;
-            ServiVinculExtra extVinculo = new ServiVinculExtra();
-            extVinculo.CodVincul.Value = codVinculo;
-            if (extVinculo.setVlrObjChave())
-                if (!extVinculo.CodVinculESoc.Value.ToString().Equals(""))
-                    codVinculo = extVinculo.CodVinculESoc.Value.ToString();
-            extVinculo = null;
+            codVinculo = getMatricESoc(codVinculo);
 
             addTagDirect(ref tbl, "ideVinculo", "", "evtReintegr", "");
             addTagDirect(ref tbl, "cpfTrab", "", "ideVinculo", cpf);
@@ -249,14 +244,9 @@ namespace Folha
 
                 Servidor servidor = new Servidor();
                 servidor = servidor.getServidor(codVinculo);
-                ServiVinculExtra extVinculo = new ServiVinculExtra();
-                extVinculo.CodVincul.Value = codVinculo;
                 // The eSocial code replaces codVinculo only when the extra record is found and its
                 // code is not empty.
-                if (extVinculo.setVlrObjChave())
-                    if (!extVinculo.CodVinculESoc.Value.ToString().Equals(""))
-                        codVinculo = extVinculo.CodVinculESoc.Value.ToString();
-                extVinculo = null;
+                codVinculo = getMatricESoc(codVinculo);
 
                 addTagDirect(ref tbl, "ideVinculo", "", "evtDeslig", "");
                 addTagDirect(ref tbl, "cpfTrab", "", "ideVinculo", servidor.Cpf.Value.ToString());
@@ -304,12 +294,7 @@ namespace Folha
 
                 Servidor servidor = new Servidor();
                 servidor = servidor.getServidor(codVinculo);
-                ServiVinculExtra extVinculo = new ServiVinculExtra();
-                extVinculo.CodVincul.Value = codVinculo;
-                if (extVinculo.setVlrObjChave())
-                    if (!extVinculo.CodVinculESoc.Value.ToString().Equals(""))
-                        codVinculo = extVinculo.CodVinculESoc.Value.ToString();
-                extVinculo = null;
+                codVinculo = getMatricESoc(codVinculo);
 
                 // Workers without an employment link are identified under ideTrabSemVinculo
                 // instead of ideVinculo.
