@@ -56,6 +56,26 @@ namespace Folha.forms
             return result;
         }
 
+        /// <summary>
+        /// Adds the bond's line to the grid when its first month's value differs from totFol2.
+        /// </summary>
+        private void addLinhaDif(DataTable grid, DataRow Row, string evtos, double totFol2)
+        {
+            double totFol1 = getValor1(Row["CODIG_VINCU"].ToString(), evtos);
+            double diferenca = totFol2 - totFol1;
+            if (diferenca != 0)
+            {
+                DataRow LinhaNv = grid.NewRow();
+                LinhaNv["MATRICULA"] = Row["CODIG_VINCU"].ToString();
+                LinhaNv["NOME"] = Row["NOMES_SERVI"].ToString();
+                LinhaNv["UNID_CONTROLE"] = Row["DESCR_CONTR"].ToString();
+                LinhaNv["COMPET_1"] = totFol1.ToString();
+                LinhaNv["COMPET_2"] = totFol2.ToString();
+                LinhaNv["DIFERENCA"] = diferenca.ToString();
+                grid.Rows.Add(LinhaNv);
+            }
+        }
+
         private double getValor1(string matric, string evtos)
         {
             double result = 0;
@@ -158,19 +178,7 @@ namespace Folha.forms
                 double totFol2 = comum.Funcoes.StrToCurr(Row["VALOR_EVENT"].ToString());
                 if (rbOpc_Liq.Checked)
                     totFol2 = totFol2 - getTotDesc(Row["CODIG_VINCU"].ToString(), edtCompet2.Text);
-                double totFol1 = getValor1(Row["CODIG_VINCU"].ToString(), evtos);
-                double diferenca = totFol2 - totFol1;
-                if (diferenca != 0)
-                {
-                    DataRow LinhaNv = grid.NewRow();
-                    LinhaNv["MATRICULA"] = Row["CODIG_VINCU"].ToString();
-                    LinhaNv["NOME"] = Row["NOMES_SERVI"].ToString();
-                    LinhaNv["UNID_CONTROLE"] = Row["DESCR_CONTR"].ToString();
-                    LinhaNv["COMPET_1"] = totFol1.ToString();
-                    LinhaNv["COMPET_2"] = totFol2.ToString();
-                    LinhaNv["DIFERENCA"] = diferenca.ToString();
-                    grid.Rows.Add(LinhaNv);
-                }
+                addLinhaDif(grid, Row, evtos, totFol2);
             }
             if (!foiCanc)
             {
@@ -186,19 +194,7 @@ namespace Folha.forms
                     double totFol2 = 0;
                     if (rbOpc_Liq.Checked)
                         totFol2 = totFol2 - getTotDesc(matric, edtCompet2.Text);
-                    double totFol1 = getValor1(matric, evtos);
-                    double diferenca = totFol2 - totFol1;
-                    if (diferenca != 0)
-                    {
-                        DataRow LinhaNv = grid.NewRow();
-                        LinhaNv["MATRICULA"] = matric;
-                        LinhaNv["NOME"] = Row["NOMES_SERVI"].ToString();
-                        LinhaNv["UNID_CONTROLE"] = Row["DESCR_CONTR"].ToString();
-                        LinhaNv["COMPET_1"] = totFol1.ToString();
-                        LinhaNv["COMPET_2"] = totFol2.ToString();
-                        LinhaNv["DIFERENCA"] = diferenca.ToString();
-                        grid.Rows.Add(LinhaNv);
-                    }
+                    addLinhaDif(grid, Row, evtos, totFol2);
                 }
                 data1.Dispose(); data1 = null;
             }
