@@ -48,10 +48,14 @@ namespace start
                     string backupPath = Path.Combine(f.DirectoryName, newName.Insert(newName.LastIndexOf("."), "OLD"));
                     try
                     {
-                        // File.Move throws if the target exists, so the current file is deleted
-                        // first.
+                        // File.Move throws if the target exists, so the current file is moved
+                        // to the backup name first.
                         if (System.IO.File.Exists(newPath))
-                            System.IO.File.Delete(newPath);
+                        {
+                            if (System.IO.File.Exists(backupPath))
+                                System.IO.File.Delete(backupPath);
+                            System.IO.File.Move(newPath, backupPath);
+                        }
                         System.IO.File.Move(oldPath, newPath);
                         if (System.IO.File.Exists(backupPath))
                             System.IO.File.Delete(backupPath);
