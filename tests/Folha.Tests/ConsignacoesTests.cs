@@ -866,14 +866,20 @@ namespace Folha.Tests
                     {
                         if (f is frmListUserSYRELINConsig)
                         {
-                            f.BeginInvoke((Action)(() =>
+                            // the lists are read from the portal in Shown, whose wait window lets this tick in before it ends: the
+                            // clicks wait for the list of users, the last thing Shown loads
+                            Timer espera = new Timer { Interval = 100 };
+                            espera.Tick += (s, e) =>
                             {
+                                if (controle<DataGridView>(f, "listUsers").DataSource == null) return;
+                                espera.Dispose();
                                 controle<Button>(f, "btnNovUsuar").PerformClick();
                                 DataGridView conv = controle<DataGridView>(f, "listConvUser");
                                 conv.Rows[0].Cells["OPC"].Value = true;
                                 Dialogos.Chama(f, "btnSincConv_Click", null, EventArgs.Empty);
                                 f.DialogResult = DialogResult.OK;
-                            }));
+                            };
+                            espera.Start();
                             return true;
                         }
                         if (f is frmCadUserSYRELINConsig)
