@@ -683,6 +683,9 @@ namespace Folha.Tests
                 // Inserir script: a statement over lines with an empty one among them, quoted values before the date column
                 string arq = Path.Combine(pasta(), "tabelas.sql");
                 File.WriteAllText(arq, "insert into INSS (LIMIT_INSS, PERCE_INSS, INICI_INSS)\n\nvalues ('7786.02', '14', '2031-03-01');\n");
+                // the settings file beside the program, which the window reads as it is made (dir_bdVazio)
+                string cfg = Path.Combine(Application.StartupPath, "configura.xml");
+                File.WriteAllText(cfg, "<configura><config><dir_bdVazio>" + pasta() + "/</dir_bdVazio></config></configura>");
                 try
                 {
                     using (frmMigraDelphi frm = new frmMigraDelphi())
@@ -690,7 +693,11 @@ namespace Folha.Tests
                         Dialogos.Chama(frm, "BtnInsScriptClick", null, EventArgs.Empty);
                     Assert.Equal("7786.02|14", valor("select cast(LIMIT_INSS as numeric(15,2)) || '|' || cast(PERCE_INSS as integer) from INSS where INICI_INSS = '2031-03-01'"));
                 }
-                finally { utils.execParam("delete from INSS where INICI_INSS = @p0", new DateTime(2031, 3, 1)); }
+                finally
+                {
+                    utils.execParam("delete from INSS where INICI_INSS = @p0", new DateTime(2031, 3, 1));
+                    File.Delete(cfg);
+                }
             }
         }
             [Fact]
