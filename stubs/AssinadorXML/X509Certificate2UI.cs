@@ -1,7 +1,7 @@
 // Stand-in for System.Security.Cryptography.X509Certificates.X509Certificate2UI, whose SelectFromCollection
 // Mono does not implement: the certificate window AssinadorXML opens to choose the signing certificate.
 // It lists the collection it is given (subject, issuer, validity) and returns the one chosen, or an empty
-// collection when the window is cancelled. Compiled into AssinadorXML.exe only (001_AssinadorXML.csproj).
+// collection when the window is cancelled. Compiled into AssinadorXML.exe only (AssinadorXML.csproj).
 using System.Windows.Forms;
 
 namespace System.Security.Cryptography.X509Certificates

@@ -1,5 +1,5 @@
 // Stand-in of the vendor's web services, which are not reachable from here (a replacement written for this
-// project from the client proxies in 007_Folha/src/WebReferences and their callers). One HttpListener answers:
+// project from the client proxies in Folha/src/WebReferences and their callers). One HttpListener answers:
 //  - SOAP 1.1 document/literal (namespace http://tempuri.org/) at <any folder>/servico.asmx, cf2.asmx, cf3.asmx,
 //    cfFolWeb.asmx and wsInterfaceAtendimento.asmx (Soap.cs), doing the work on the MariaDB web base
 //    (BaseWeb.cs, schema in brarebex3.sql) and in a files folder;

@@ -6,7 +6,7 @@
 -- Data: the vendor (CNPJ 00000000000100) and one client institution, 11222333000181 (PREFEITURA MUNICIPAL DE
 -- TESTE): its licence is not released (LIBER_MENSA "2"), the slips of the last three months are open, two or three
 -- of them past due (the one of four months ago was paid, with its NF). The rate tables hold the published INSS, IRRF, family allowance
--- and minimum wage tables of 2013 to 2015 (the same facts as 007_Folha/TblIniciais.xml).
+-- and minimum wage tables of 2013 to 2015 (the same facts as Folha/TblIniciais.xml).
 
 CREATE USER IF NOT EXISTS 'folhaweb'@'localhost' IDENTIFIED BY 'folhaweb';
 CREATE USER IF NOT EXISTS 'folhaweb'@'127.0.0.1' IDENTIFIED BY 'folhaweb';

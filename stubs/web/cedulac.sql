@@ -1,7 +1,7 @@
 -- Portal base of the income statements (Cédula C), the MySQL path of DadFixoCedC (envCedMYSQL, remCedCWeb):
 -- run as MariaDB's root, `mysql < cedulac.sql` (again = start over). The program logs in as the user named after
 -- the base, cedulac, with the password of configura.xml's passBancoWeb, on the server of servCedulac (both written
--- with the code's own Funcao.getEncript: 127.0.0.1 and "cedulac" in 007_Folha/configura.xml).
+-- with the code's own Funcao.getEncript: 127.0.0.1 and "cedulac" in Folha/configura.xml).
 -- Tables from the columns the code writes: CAMPOS_CEDULA holds, per institution, the column names of the
 -- statement sheet and of the year's fixed data (FIXO_CEDC) joined with '|', with the fixed data's values;
 -- CEDULA one row per employee, its sheet row joined with '|' in the order of CAMPO_CEDUL.

@@ -12,7 +12,7 @@ namespace Folha.forms
     /// institution: the person (CF_PESSOA), the supplier (CF_FORNECEDOR: rate, discount text,
     /// maximum instalments, shown on the site) and the institution-supplier link (CF_INSTIFORNE)
     /// are written on the web base with every value encrypted (Funcao.getEncript) except the
-    /// municipality key, as the card system (006_Util Conexao/Fechamento) reads them. A supplier
+    /// municipality key, as the card system (Util Conexao/Fechamento) reads them. A supplier
     /// already on the web base is only linked to the institution.
     /// </summary>
     public partial class frmCFIncForn : frmDialogo

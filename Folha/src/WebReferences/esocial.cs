@@ -1,5 +1,5 @@
 // Client proxies of the eSocial web services (batch send and batch query), written for this project from their
-// callers (classes/utils.cs getServCF, 001_AssinadorXML frmPrincipal.cs). The caller sets Url (production or
+// callers (classes/utils.cs getServCF, AssinadorXML frmPrincipal.cs). The caller sets Url (production or
 // restricted production) and adds the signing certificate to ClientCertificates. SOAP 1.1, document/literal;
 // the body element holds the batch XML as it is.
 using System.Web.Services;
