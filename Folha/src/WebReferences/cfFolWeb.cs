@@ -1,6 +1,6 @@
 // Client proxy of the vendor's web service "cfFolWeb" (cfFolWeb.asmx: files and portal bases of each institution),
 // written for this project. The first methods are the ones the forms call directly (frmListCertidoes, frmCadCertidao,
-// frmFolha.15, frmMigraFolli, frmListBD, frmListWebMsg, frmListWebMsgFunc, utils.execInstrBase); the others are the
+// frmFolha.ExclusaoEnvioWeb, frmMigraFolli, frmListBD, frmListWebMsg, frmListWebMsgFunc, utils.execInstrBase); the others are the
 // calls of the wrapper classes.auxFolWeb (file transfer in parts, portal bases). utils.getServCF creates it with Url
 // http://www.brarebex.example/wc/cfFolWeb.asmx; callers change it (auxFolWeb.getUrlServCtChq). The id argument is the
 // zipped MD5 of utils.getIDWeb, as every caller builds it. SOAP 1.1, document/literal.

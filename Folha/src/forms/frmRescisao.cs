@@ -23,7 +23,7 @@ namespace Folha.forms
                 TpAbert = Tipos.ShowFormCad.tpAlterar;
             }
             FImpDirect = impDirect;
-            // Direct printing (frmFolha.13) prints the termination without showing the form.
+            // Direct printing (frmFolha.CheckListRecalculo) prints the termination without showing the form.
             if (impDirect) impRescisao(rescisao);
             Objeto = rescisao;
             ultCpo = chBxBloqResc;
