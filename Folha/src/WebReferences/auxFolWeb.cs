@@ -544,7 +544,7 @@ namespace Folha.classes
         }
 
         /// <summary>
-        /// Brings the basic cadastre the payroll sent to the portal (basicdiaria.bkp, frmPrincipal.7) into the
+        /// Brings the basic cadastre the payroll sent to the portal (basicdiaria.bkp, frmPrincipal.PortalTransparenciaXMLMemor) into the
         /// local base: the file goes to temp\envio, the folder infoBD.restBkpParc loads it from.
         /// </summary>
         public bool getBasCadDiar()

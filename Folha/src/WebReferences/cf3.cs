@@ -1,5 +1,5 @@
 // Client proxy of the vendor's web service "cf3" (cf3.asmx), written for this project from its callers
-// (seguranca.cs, INSS.cs, IRRF.cs, Indicadores.cs, frmPrincipal.3.cs, forms/frmMigraFolli.cs).
+// (seguranca.cs, INSS.cs, IRRF.cs, Indicadores.cs, frmPrincipal.LiberacaoBloqueio.cs, forms/frmMigraFolli.cs).
 // utils.getServCF creates it; its Url is the servico.asmx folder + "cf3.asmx". SOAP 1.1, document/literal.
 using System.Web.Services;
 using System.Web.Services.Description;

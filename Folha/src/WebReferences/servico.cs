@@ -1,5 +1,5 @@
 // Client proxy of the vendor's web service "servico" (servico.asmx), written for this project from its callers
-// (classes/utils.cs getDebWebCard, frmFolha.FiltrosLancamentos.cs, frmPrincipal.3.cs). utils.getServCF creates it and sets Url
+// (classes/utils.cs getDebWebCard, frmFolha.FiltrosLancamentos.cs, frmPrincipal.LiberacaoBloqueio.cs). utils.getServCF creates it and sets Url
 // (http://www.brarebex.example/wc/servico.asmx, or the config key url_web). SOAP 1.1, document/literal.
 using System.Web.Services;
 using System.Web.Services.Description;

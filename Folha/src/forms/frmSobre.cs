@@ -7,7 +7,7 @@ namespace Folha.forms
 {
     /// <summary>
     /// About the system: version, licensed institution and the support contacts, which the web
-    /// check stores in CONF_EXTRAS (FONE_SUPORT, CELU_SUPORT, EMAI_SUPORT; frmPrincipal.3).
+    /// check stores in CONF_EXTRAS (FONE_SUPORT, CELU_SUPORT, EMAI_SUPORT; frmPrincipal.LiberacaoBloqueio).
     /// </summary>
     public partial class frmSobre : frmDialogo
     {
