@@ -8,7 +8,7 @@ using Folha.classes;
 namespace Folha.forms
 {
     /// <summary>
-    /// Temporary contracts for the SIAP export (Relatorio.7): the rows as shown in the
+    /// Temporary contracts for the SIAP export (Relatorio.ContratadosTCM): the rows as shown in the
     /// spreadsheet, where the data of the act (SERVI_VINCU_SIAP: reason, extra description, kind,
     /// year, dates and publication of the act) can be completed and saved, and the list exported.
     /// </summary>
