@@ -2,7 +2,7 @@ namespace auxVB
 {
     /// <summary>
     /// Helper functions of the maker's auxVB library (auxVB.dll, deployed by AtFolha). The tree
-    /// only calls the voter registration check (frmServi.2, frmServi.6).
+    /// only calls the voter registration check (frmServi.ConstrutorValidacao, frmServi.AfastamentosCampos).
     /// </summary>
     public class auxVB
     {
