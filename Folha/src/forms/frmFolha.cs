@@ -20,7 +20,7 @@ namespace Folha.forms
 			if (this.tblAtuaEvt == null) {
 				this.Cursor = Cursors.WaitCursor;
 			}
-			string extracted_string;
+			string sql;
 			bool atuaLiq = false;
 			// The code "-1" means "use the current employee row". Only then are the fixed-event
 			// marks and the net refresh (atuaLiq) set up; an explicit code loads items without
@@ -38,28 +38,28 @@ namespace Folha.forms
 			}
 			if (doBD) {
 				// traz a query buscando ITENS_RESUMO, iram juntar RESUMO_FOLHA, tipo evento
-				extracted_string = "select IT.*, RF.CODIG_VINCU, TP.*, RPM.FORMU_RPMEV from " + "ITENS_RESUMO IT join RESUMO_FOLHA RF on IT.CODIG_RESUM = RF.CODIG_RESUM join " + "TIPO_EVENTO TP on IT.CODIG_EVENT = TP.CODIG_TIPEV join RPM_EVENTO RPM on " + "TP.EVVIN_TIPEV = RPM.CODIG_RPMEV where IT.CODIG_RESUM = '" + codResum.Replace("'", "''") + "' " + "order by IT.TIPO_EVENT desc, IT.CODIG_EVENT";
-				this.dsItemRes = infoBD.ObjConexao.getDataSet(extracted_string, ref infoBD.Conn);
+				sql = "select IT.*, RF.CODIG_VINCU, TP.*, RPM.FORMU_RPMEV from " + "ITENS_RESUMO IT join RESUMO_FOLHA RF on IT.CODIG_RESUM = RF.CODIG_RESUM join " + "TIPO_EVENTO TP on IT.CODIG_EVENT = TP.CODIG_TIPEV join RPM_EVENTO RPM on " + "TP.EVVIN_TIPEV = RPM.CODIG_RPMEV where IT.CODIG_RESUM = '" + codResum.Replace("'", "''") + "' " + "order by IT.TIPO_EVENT desc, IT.CODIG_EVENT";
+				this.dsItemRes = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
 				if (atuaLiq) {
 					// add a query num evento fixo
-					extracted_string = "select EV.CODIG_EVENT from EVEN_FIXO EV where EV.CODIG_VINCU = '" + this.listFunc.CurrentRow.Cells["CODIG_VINCU"].Value.ToString().Replace("'", "''") + "'";
-					System.Data.DataSet query_fixo = infoBD.ObjConexao.getDataSet(extracted_string, ref infoBD.Conn);
+					sql = "select EV.CODIG_EVENT from EVEN_FIXO EV where EV.CODIG_VINCU = '" + this.listFunc.CurrentRow.Cells["CODIG_VINCU"].Value.ToString().Replace("'", "''") + "'";
+					System.Data.DataSet dsFixo = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
 					// The FIXO column is added only on this path. The grid setup below therefore
 					// checks whether the column exists before showing it.
 					this.dsItemRes.Tables[0].Columns.Add("FIXO");
 					// adiciona uma coluna em dsItemRes chamada FIXO
-					foreach (System.Data.DataRow extracted_name in this.dsItemRes.Tables[0].Rows) {
+					foreach (System.Data.DataRow row in this.dsItemRes.Tables[0].Rows) {
 						// faz um laco e vai lendo uma tupla por rodada 
-						DataRow util_teste = utils.getLinhaTBL(query_fixo.Tables[0], "CODIG_EVENT", extracted_name["CODIG_EVENT"].ToString());
+						DataRow rowFixo = utils.getLinhaTBL(dsFixo.Tables[0], "CODIG_EVENT", row["CODIG_EVENT"].ToString());
 						// An item is marked fixed when its event is in EVEN_FIXO for this
 						// employee's matricula, or when its linked event type is 10, even without
 						// a fixed-event row.
-						if (util_teste != null || extracted_name["EVVIN_TIPEV"].ToString().Equals("10")) {
-							extracted_name["FIXO"] = "X";
+						if (rowFixo != null || row["EVVIN_TIPEV"].ToString().Equals("10")) {
+							row["FIXO"] = "X";
 						}
 					}
-					query_fixo.Dispose();
-					query_fixo = null;
+					dsFixo.Dispose();
+					dsFixo = null;
 				}
 			}
 			// When doBD is false, the table already loaded in dsItemRes is rebound. It must have
