@@ -13,15 +13,15 @@ namespace Folha.forms
 	{
 	    private void escDetal(StreamWriter arqTxt, StreamWriter arqCad, bool cartao, ref int seq, DadBcFunc dadFunc, DataSet dsPers)
 		{
-			string text;
-			string text2 = Funcao.soNumLet(dadFunc.Agencia);
-			string text3 = Funcao.soNumLet(dadFunc.Conta);
-			string text4;
+			string linha;
+			string agencia = Funcao.soNumLet(dadFunc.Agencia);
+			string conta = Funcao.soNumLet(dadFunc.Conta);
+			string operCta;
 			// "n" formatting gives two decimals, and keeping only the digits turns the amount into
 			// cents, e.g. 1234.5 becomes "1,234.50", which becomes "123450".
-			string text5 = Funcao.soNumero(dadFunc.Valor.ToString("n"), false);
+			string valor = Funcao.soNumero(dadFunc.Valor.ToString("n"), false);
 			Servidor servidor;
-			string value = "";
+			string linSegB = "";
 			// Zero or negative amounts write nothing, and seq is left unchanged, so they do not
 			// take up a record number.
 			if (dadFunc.Valor <= 0.0)
@@ -39,104 +39,104 @@ namespace Folha.forms
 				}
 				// The CPF is split into its body and its last two digits, e.g. "12345678901" gives
 				// "123456789" and "01"; the layout writes them in separate fields.
-				string text6 = dadFunc.Cpf.Substring(0, dadFunc.Cpf.Length - 2);
-				string str = dadFunc.Cpf.Substring(dadFunc.Cpf.Length - 2);
+				string cpfSemDv = dadFunc.Cpf.Substring(0, dadFunc.Cpf.Length - 2);
+				string dvCpf = dadFunc.Cpf.Substring(dadFunc.Cpf.Length - 2);
 				// This layout takes the agency without its last character.
-				text2 = text2.Remove(text2.Length - 1);
+				agencia = agencia.Remove(agencia.Length - 1);
 				if (cartao)
 				{
-					text = "1" + utils.fmtTextArq('A', "", 287) + "0" + utils.fmtTextArq('A', dadFunc.Nome, 26) + utils.fmtTextArq('N', text6, 9) + "0000" + str + utils.fmtTextArq('A', "", 34) + utils.fmtTextArq('N', edtRemessa.Text, 7) + Funcoes.StrToDate(edtDatCredt.Text).ToString("yyyyMMdd") + utils.fmtTextArq('N', text3, 7) + utils.fmtTextArq('N', text5, 15) + utils.fmtTextArq('A', "", 31) + "0000000" + utils.fmtTextArq('A', "", 55) + utils.fmtTextArq('N', seq.ToString(), 6);
+					linha = "1" + utils.fmtTextArq('A', "", 287) + "0" + utils.fmtTextArq('A', dadFunc.Nome, 26) + utils.fmtTextArq('N', cpfSemDv, 9) + "0000" + dvCpf + utils.fmtTextArq('A', "", 34) + utils.fmtTextArq('N', edtRemessa.Text, 7) + Funcoes.StrToDate(edtDatCredt.Text).ToString("yyyyMMdd") + utils.fmtTextArq('N', conta, 7) + utils.fmtTextArq('N', valor, 15) + utils.fmtTextArq('A', "", 31) + "0000000" + utils.fmtTextArq('A', "", 55) + utils.fmtTextArq('N', seq.ToString(), 6);
 				}
 				else
 				{
-					text = "1" + utils.fmtTextArq('A', "", 61) + utils.fmtTextArq('N', text2, 5) + "07180" + utils.fmtTextArq('N', text3, 8) + "  " + utils.fmtTextArq('A', dadFunc.Nome, 38) + "000000" + utils.fmtTextArq('N', text5, 13) + "298" + utils.fmtTextArq('A', "", 52) + utils.fmtTextArq('N', seq.ToString(), 6);
+					linha = "1" + utils.fmtTextArq('A', "", 61) + utils.fmtTextArq('N', agencia, 5) + "07180" + utils.fmtTextArq('N', conta, 8) + "  " + utils.fmtTextArq('A', dadFunc.Nome, 38) + "000000" + utils.fmtTextArq('N', valor, 13) + "298" + utils.fmtTextArq('A', "", 52) + utils.fmtTextArq('N', seq.ToString(), 6);
 				}
 			}
 			else if (edtBanco.Text.Equals("104") && FCxSICOV)
 			{
 				if (dadFunc.TpCta == 'C')
 				{
-					text4 = "001";
+					operCta = "001";
 				}
 				else if (dadFunc.TpCta == 'S')
 				{
-					text4 = "037";
+					operCta = "037";
 				}
 				else
 				{
-					text4 = "013";
+					operCta = "013";
 				}
 				// The agency is cut to its first 4 characters to fit the 4-digit field.
-				if (text2.Length > 4)
+				if (agencia.Length > 4)
 				{
-					text2 = text2.Remove(4);
+					agencia = agencia.Remove(4);
 				}
-				text = "E" + utils.fmtTextArq('A', dadFunc.Nome, 25) + utils.fmtTextArq('N', text2, 4) + text4 + utils.fmtTextArq('N', text3, 9) + "  " + Funcoes.StrToDate(edtDatCredt.Text).ToString("yyyyMMdd") + utils.fmtTextArq('N', text5, 15) + "03" + utils.fmtTextArq('A', "", 80) + "2";
+				linha = "E" + utils.fmtTextArq('A', dadFunc.Nome, 25) + utils.fmtTextArq('N', agencia, 4) + operCta + utils.fmtTextArq('N', conta, 9) + "  " + Funcoes.StrToDate(edtDatCredt.Text).ToString("yyyyMMdd") + utils.fmtTextArq('N', valor, 15) + "03" + utils.fmtTextArq('A', "", 80) + "2";
 			}
 			else if (edtBanco.Text.Equals("037"))
 			{
-				if (text2.Length > 4)
+				if (agencia.Length > 4)
 				{
-					text2 = text2.Remove(4);
+					agencia = agencia.Remove(4);
 				}
 				ServiVincul serviVincul = new ServiVincul();
 				serviVincul.CodVincul.Value = dadFunc.Matricula;
 				serviVincul.setVlrObjChave();
 				servidor = new Servidor();
 				servidor = servidor.getServidor(dadFunc.Matricula);
-				string value2 = getMatrBanpar(servidor, ref FTblSeq037, FOpcMatr037, serviVincul);
+				string matrBanpar = getMatrBanpar(servidor, ref FTblSeq037, FOpcMatr037, serviVincul);
 				// Eight zeros plus seven digits give a 15-character key, the same width as the
 				// alternative on the next branch.
-				string text7 = "00000000" + utils.fmtTextArq('N', value2, 7);
+				string chavMatr = "00000000" + utils.fmtTextArq('N', matrBanpar, 7);
 				if (Empresa.CnpjPrinc.Equals("05105283000150"))
 				{
-					text7 = utils.fmtTextArq('N', Funcoes.remZerEsq(Funcao.soNumero(dadFunc.Matricula, false)), 15);
+					chavMatr = utils.fmtTextArq('N', Funcoes.remZerEsq(Funcao.soNumero(dadFunc.Matricula, false)), 15);
 				}
 				if (FLayouForne)
 				{
-					text = "1" + utils.fmtTextArq('N', Funcoes.remZerEsq(text7), 5) + utils.fmtTextArq('N', "pgto FORNE", 10) + utils.fmtTextArq('N', dadFunc.Cpf, 14) + utils.fmtTextArq('A', dadFunc.Nome, 30);
+					linha = "1" + utils.fmtTextArq('N', Funcoes.remZerEsq(chavMatr), 5) + utils.fmtTextArq('N', "pgto FORNE", 10) + utils.fmtTextArq('N', dadFunc.Cpf, 14) + utils.fmtTextArq('A', dadFunc.Nome, 30);
 					if (Funcoes.StrToInt(dadFunc.Banco) == 37)
 					{
-						text += "01";
+						linha += "01";
 					}
 					else
 					{
-						text += "02";
+						linha += "02";
 					}
-					text = text + utils.fmtTextArq('N', dadFunc.Banco, 3) + utils.fmtTextArq('N', text2, 4) + utils.fmtTextArq('N', text3, 10) + utils.fmtTextArq('N', text5, 11);
+					linha = linha + utils.fmtTextArq('N', dadFunc.Banco, 3) + utils.fmtTextArq('N', agencia, 4) + utils.fmtTextArq('N', conta, 10) + utils.fmtTextArq('N', valor, 11);
 				}
 				else
 				{
-					text = text7 + "037" + utils.fmtTextArq('N', text2, 4) + utils.fmtTextArq('N', text3, 10) + utils.fmtTextArq('N', text5, 17) + utils.fmtTextArq('N', "0", 17) + utils.fmtTextArq('A', "", 54);
+					linha = chavMatr + "037" + utils.fmtTextArq('N', agencia, 4) + utils.fmtTextArq('N', conta, 10) + utils.fmtTextArq('N', valor, 17) + utils.fmtTextArq('N', "0", 17) + utils.fmtTextArq('A', "", 54);
 					string value3 = "99";
-					string value4 = "01";
+					string codTpCta = "01";
 					if (dadFunc.TpCta == 'S')
 					{
-						value4 = "07";
+						codTpCta = "07";
 					}
 					if (!serviVincul.SetVinc.Value.ToString().Equals("2"))
 					{
 						value3 = "00";
 					}
-					string value5 = "M";
+					string sexo = "M";
 					if (servidor.Sexo.Value.ToString().Equals("2"))
 					{
-						value5 = "F";
+						sexo = "F";
 					}
-					int num = 1;
+					int estCivil = 1;
 					// TryParse leaves 0 when it fails, so any value outside 1..4, including text
 					// that is not a number, ends up as 4.
-					int.TryParse(servidor.EstCivil.Value.ToString(), out num);
-					if (num < 1 || num > 4)
+					int.TryParse(servidor.EstCivil.Value.ToString(), out estCivil);
+					if (estCivil < 1 || estCivil > 4)
 					{
-						num = 4;
+						estCivil = 4;
 					}
-					string text8 = "";
+					string ufRg = "";
 					if (servidor.Rg_orgao.Value.ToString().Length > 2)
 					{
 						// The last two characters of the issuing body are split off into their own
 						// field, e.g. "SSP/PA" gives "PA", and the rest is trimmed.
-						text8 = servidor.Rg_orgao.Value.ToString().Substring(servidor.Rg_orgao.Value.ToString().Length - 2).PadLeft(2, ' ');
+						ufRg = servidor.Rg_orgao.Value.ToString().Substring(servidor.Rg_orgao.Value.ToString().Length - 2).PadLeft(2, ' ');
 						servidor.Rg_orgao.Value = servidor.Rg_orgao.Value.ToString().Remove(servidor.Rg_orgao.Value.ToString().Length - 2).Trim();
 						// A trailing "/" or "-" left over from that split is removed, so "SSP/"
 						// becomes "SSP".
@@ -150,29 +150,29 @@ namespace Folha.forms
 						MessageBox.Show("O Funcionário: " + servidor.Nome.Value.ToString() + "\nestá com a Data de Nascimento em Branco!!!");
 					}
 					servidor.Rg_nr.Value = Funcao.soNumero(servidor.Rg_nr.Value.ToString(), false);
-					string text9 = Funcao.soNumero(servidor.Telefone.Value.ToString(), false);
+					string telefone = Funcao.soNumero(servidor.Telefone.Value.ToString(), false);
 					// An empty phone gets a fixed default that depends on the account type. Up to
 					// 9 digits get the prefix added to reach 12 digits. Longer numbers are written
 					// as they are.
-					if (text9.Equals(""))
+					if (telefone.Equals(""))
 					{
 						if (dadFunc.TpCta == 'S')
 						{
-							text9 = "091999999999";
+							telefone = "091999999999";
 						}
 						else
 						{
-							text9 = "0";
+							telefone = "0";
 						}
 					}
-					else if (!(text9.Length > 9))
+					else if (!(telefone.Length > 9))
 					{
-						text9 = "091" + utils.fmtTextArq('A', text9, 9);
+						telefone = "091" + utils.fmtTextArq('A', telefone, 9);
 					}
-					string value6 = text7 + utils.fmtTextArq('N', dadFunc.Cpf, 11) + utils.fmtTextArq('N', servidor.Rg_nr.Value.ToString(), 15) + utils.fmtTextArq('A', servidor.Rg_orgao.Value.ToString(), 15) + utils.fmtTextArq('A', text8, 2) + utils.fmtTextArq('A', servidor.Nome.Value.ToString(), 40) + Funcoes.StrToDate(serviVincul.Admissao.Value.ToString()).ToString("ddMMyyyy") + utils.fmtTextArq('A', servidor.End_rua.Value.ToString(), 30) + utils.fmtTextArq('A', "CASA", 30) + utils.fmtTextArq('A', servidor.End_bairro.Value.ToString(), 20) + utils.fmtTextArq('A', servidor.End_numer.Value.ToString(), 6) + utils.fmtTextArq('A', servidor.End_cidade.Value.ToString(), 25) + utils.fmtTextArq('A', servidor.End_estado.Value.ToString(), 2) + utils.fmtTextArq('N', servidor.End_cep.Value.ToString(), 9) + value3 + utils.fmtTextArq('N', text9, 12) + Funcoes.StrToDate(servidor.Nasc_data.Value.ToString()).ToString("ddMMyyyy") + utils.fmtTextArq('A', servidor.Pai.Value.ToString(), 40) + utils.fmtTextArq('A', servidor.Mae.Value.ToString(), 40) + value5 + utils.fmtTextArq('N', num.ToString(), 2) + utils.fmtTextArq('A', "", 40) + "0000037" + utils.fmtTextArq('N', text2, 4) + utils.fmtTextArq('N', text3, 10) + value4 + utils.fmtTextArq('A', "", 40) + utils.fmtTextArq('N', "0", 26) + utils.fmtTextArq('A', "", 12) + utils.fmtTextArq('N', "0", 8) + utils.fmtTextArq('N', Funcao.soNumero(dadFunc.RendBruta.ToString("n"), false), 17) + utils.fmtTextArq('N', "0", 83);
+					string linCad = chavMatr + utils.fmtTextArq('N', dadFunc.Cpf, 11) + utils.fmtTextArq('N', servidor.Rg_nr.Value.ToString(), 15) + utils.fmtTextArq('A', servidor.Rg_orgao.Value.ToString(), 15) + utils.fmtTextArq('A', ufRg, 2) + utils.fmtTextArq('A', servidor.Nome.Value.ToString(), 40) + Funcoes.StrToDate(serviVincul.Admissao.Value.ToString()).ToString("ddMMyyyy") + utils.fmtTextArq('A', servidor.End_rua.Value.ToString(), 30) + utils.fmtTextArq('A', "CASA", 30) + utils.fmtTextArq('A', servidor.End_bairro.Value.ToString(), 20) + utils.fmtTextArq('A', servidor.End_numer.Value.ToString(), 6) + utils.fmtTextArq('A', servidor.End_cidade.Value.ToString(), 25) + utils.fmtTextArq('A', servidor.End_estado.Value.ToString(), 2) + utils.fmtTextArq('N', servidor.End_cep.Value.ToString(), 9) + value3 + utils.fmtTextArq('N', telefone, 12) + Funcoes.StrToDate(servidor.Nasc_data.Value.ToString()).ToString("ddMMyyyy") + utils.fmtTextArq('A', servidor.Pai.Value.ToString(), 40) + utils.fmtTextArq('A', servidor.Mae.Value.ToString(), 40) + sexo + utils.fmtTextArq('N', estCivil.ToString(), 2) + utils.fmtTextArq('A', "", 40) + "0000037" + utils.fmtTextArq('N', agencia, 4) + utils.fmtTextArq('N', conta, 10) + codTpCta + utils.fmtTextArq('A', "", 40) + utils.fmtTextArq('N', "0", 26) + utils.fmtTextArq('A', "", 12) + utils.fmtTextArq('N', "0", 8) + utils.fmtTextArq('N', Funcao.soNumero(dadFunc.RendBruta.ToString("n"), false), 17) + utils.fmtTextArq('N', "0", 83);
 					// The employee details record goes to the second file only in this layout, one
 					// line per paid employee.
-					arqCad.WriteLine(value6);
+					arqCad.WriteLine(linCad);
 					servidor = null;
 					serviVincul = null;
 				}
@@ -180,11 +180,11 @@ namespace Folha.forms
 			else if (FLayouForne && Funcoes.StrToInt(edtBanco.Text) == 1)
 			{
 				// The agency is cut to its first 5 characters to fit the 5-digit field.
-				if (text2.Length > 5)
+				if (agencia.Length > 5)
 				{
-					text2 = text2.Remove(5);
+					agencia = agencia.Remove(5);
 				}
-				string text10 = "01";
+				string formaLanc = "01";
 				string text11 = "06";
 				string text12 = "30";
 				string text13 = "1";
@@ -195,22 +195,22 @@ namespace Folha.forms
 					// reaches the FVlrTed threshold.
 					if (dadFunc.Valor >= FVlrTed)
 					{
-						text10 = "41";
+						formaLanc = "41";
 					}
 					else
 					{
-						text10 = "03";
+						formaLanc = "03";
 					}
 				}
-				string text15 = dadFunc.Valor.ToString("n");
+				string vlrFmt = dadFunc.Valor.ToString("n");
 				string text16 = "";
 				servidor = new Servidor();
 				servidor = servidor.getServidor(dadFunc.Matricula);
-				text = utils.fmtTextArq('A', servidor.Nome.Value.ToString(), 30) + "1" + utils.fmtTextArq('N', servidor.Cpf.Value.ToString(), 14) + Funcoes.StrToDate(edtDatCredt.Text).ToString("ddMMyyyy") + utils.fmtTextArq('N', text15, 15) + utils.fmtTextArq('N', "0", 20) + text10 + text11 + text12 + Funcao.soNumLet(dadFunc.Banco).PadLeft(3, '0') + utils.fmtTextArq('N', text2, 5) + utils.fmtTextArq('N', text3, 12) + text13 + utils.fmtTextArq('A', servidor.End_rua.Value.ToString(), 30) + utils.fmtTextArq('A', servidor.End_cidade.Value.ToString(), 20) + utils.fmtTextArq('N', servidor.End_cep.Value.ToString(), 8) + utils.fmtTextArq('A', servidor.End_estado.Value.ToString(), 2) + text14 + text16;
-				string value7 = utils.fmtTextArq('A', servidor.Nome.Value.ToString(), 30) + "1" + utils.fmtTextArq('N', servidor.Cpf.Value.ToString(), 14) + Funcao.soNumLet(dadFunc.Banco).PadLeft(3, '0') + utils.fmtTextArq('N', text2, 5) + utils.fmtTextArq('N', text3, 12) + utils.fmtTextArq('A', servidor.End_rua.Value.ToString(), 30) + utils.fmtTextArq('A', servidor.End_cidade.Value.ToString(), 20) + utils.fmtTextArq('N', servidor.End_cep.Value.ToString(), 8) + utils.fmtTextArq('A', servidor.End_estado.Value.ToString(), 2) + text16;
+				linha = utils.fmtTextArq('A', servidor.Nome.Value.ToString(), 30) + "1" + utils.fmtTextArq('N', servidor.Cpf.Value.ToString(), 14) + Funcoes.StrToDate(edtDatCredt.Text).ToString("ddMMyyyy") + utils.fmtTextArq('N', vlrFmt, 15) + utils.fmtTextArq('N', "0", 20) + formaLanc + text11 + text12 + Funcao.soNumLet(dadFunc.Banco).PadLeft(3, '0') + utils.fmtTextArq('N', agencia, 5) + utils.fmtTextArq('N', conta, 12) + text13 + utils.fmtTextArq('A', servidor.End_rua.Value.ToString(), 30) + utils.fmtTextArq('A', servidor.End_cidade.Value.ToString(), 20) + utils.fmtTextArq('N', servidor.End_cep.Value.ToString(), 8) + utils.fmtTextArq('A', servidor.End_estado.Value.ToString(), 2) + text14 + text16;
+				string linCad = utils.fmtTextArq('A', servidor.Nome.Value.ToString(), 30) + "1" + utils.fmtTextArq('N', servidor.Cpf.Value.ToString(), 14) + Funcao.soNumLet(dadFunc.Banco).PadLeft(3, '0') + utils.fmtTextArq('N', agencia, 5) + utils.fmtTextArq('N', conta, 12) + utils.fmtTextArq('A', servidor.End_rua.Value.ToString(), 30) + utils.fmtTextArq('A', servidor.End_cidade.Value.ToString(), 20) + utils.fmtTextArq('N', servidor.End_cep.Value.ToString(), 8) + utils.fmtTextArq('A', servidor.End_estado.Value.ToString(), 2) + text16;
 				// Each payee here is also written to the register file, using the same bank,
 				// agency and account as the payment line.
-				arqCad.WriteLine(value7);
+				arqCad.WriteLine(linCad);
 				servidor = null;
 			}
 			else
@@ -218,8 +218,8 @@ namespace Folha.forms
 				string text17 = utils.fmtTextArq('A', "", 20) + utils.fmtTextArq('N', "", 23) + utils.fmtTextArq('A', "", 52) + "0" + utils.fmtTextArq('A', "", 10);
 				string text18 = utils.fmtTextArq('A', "", 12) + "00000000";
 				string value8 = "000";
-				string value9 = "00000000";
-				string value10 = "0000";
+				string dtSegB = "00000000";
+				string prefCta = "0000";
 				if (edtBanco.Text.Equals("104"))
 				{
 					text17 = "000000000   01N1210000000000000000000000000                                        06          0          ";
@@ -234,49 +234,49 @@ namespace Folha.forms
 						text18 = utils.fmtTextArq('N', seq.ToString(), 6) + " ".PadLeft(13, ' ') + "0";
 						// The date in the B segment is filled only for this CNPJ; otherwise it
 						// stays as zeros.
-						value9 = Funcoes.StrToDate(edtDatCredt.Text).ToString("ddMMyyyy");
+						dtSegB = Funcoes.StrToDate(edtDatCredt.Text).ToString("ddMMyyyy");
 					}
 					value8 = "700";
-					value10 = "0001";
+					prefCta = "0001";
 					if (Empresa.CnpjPrinc.Equals("04302816000120") && dadFunc.TpCta.ToString().Equals("P"))
 					{
-						value10 = "0013";
+						prefCta = "0013";
 					}
 				}
 				// A 'S' account type always sets the prefix, whatever bank branch came before.
 				if (dadFunc.TpCta == 'S')
 				{
-					value10 = "0037";
+					prefCta = "0037";
 				}
 				// The account is padded to 9 digits before the prefix is added, so the prefix and
 				// the account together fill the 13-digit field, e.g. "0001" plus "000012345".
-				text3 = text3.PadLeft(9, '0');
+				conta = conta.PadLeft(9, '0');
 				// If the prefix and the account together would go over 13 digits, the prefix is
 				// dropped so that the account is not cut off.
-				if (edtBanco.Text.Equals("104") && value10.Length + Funcao.soNumero(text3, false).Length > 13)
+				if (edtBanco.Text.Equals("104") && prefCta.Length + Funcao.soNumero(conta, false).Length > 13)
 				{
-					value10 = "";
+					prefCta = "";
 				}
-				text = utils.fmtTextArq('N', edtBanco.Text, 3) + "00013" + utils.fmtTextArq('N', seq.ToString(), 5) + "A000" + value8 + utils.fmtTextArq('N', edtBanco.Text, 3) + utils.fmtTextArq('N', text2, 6) + utils.fmtTextArq('N', value10 + text3, 13) + " " + utils.fmtTextArq('A', dadFunc.Nome, 30) + text18 + Funcoes.StrToDate(edtDatCredt.Text).ToString("ddMMyyyy") + "BRL" + utils.fmtTextArq('N', text5, 30) + text17;
+				linha = utils.fmtTextArq('N', edtBanco.Text, 3) + "00013" + utils.fmtTextArq('N', seq.ToString(), 5) + "A000" + value8 + utils.fmtTextArq('N', edtBanco.Text, 3) + utils.fmtTextArq('N', agencia, 6) + utils.fmtTextArq('N', prefCta + conta, 13) + " " + utils.fmtTextArq('A', dadFunc.Nome, 30) + text18 + Funcoes.StrToDate(edtDatCredt.Text).ToString("ddMMyyyy") + "BRL" + utils.fmtTextArq('N', valor, 30) + text17;
 				// Custom layout settings, keyed by segment code, may rewrite the line after it is
 				// built, so field positions here are only the default.
-				subsPersLayout(dsPers, "5", seq, ref text, dadFunc);
+				subsPersLayout(dsPers, "5", seq, ref linha, dadFunc);
 				// The A segment and the B segment each take their own sequence number, so every
 				// employee in this layout uses two numbers: one here and one at the end of the
 				// method.
 				seq++;
 				servidor = new Servidor();
 				servidor = servidor.getServidor(dadFunc.Matricula);
-				value = utils.fmtTextArq('N', edtBanco.Text, 3) + "00013" + utils.fmtTextArq('N', seq.ToString(), 5) + "B   1" + utils.fmtTextArq('N', servidor.Cpf.Value.ToString(), 14) + utils.fmtTextArq('A', servidor.End_rua.Value.ToString(), 30) + utils.fmtTextArq('N', servidor.End_numer.Value.ToString(), 5) + utils.fmtTextArq('A', "CASA", 15) + utils.fmtTextArq('A', servidor.End_bairro.Value.ToString(), 15) + utils.fmtTextArq('A', servidor.End_cidade.Value.ToString(), 20) + utils.fmtTextArq('A', servidor.End_cep.Value.ToString(), 8) + utils.fmtTextArq('A', servidor.End_estado.Value.ToString(), 2) + value9 + utils.fmtTextArq('N', "0", 75) + utils.fmtTextArq('A', "", 30);
-				subsPersLayout(dsPers, "6", seq, ref value, dadFunc);
+				linSegB = utils.fmtTextArq('N', edtBanco.Text, 3) + "00013" + utils.fmtTextArq('N', seq.ToString(), 5) + "B   1" + utils.fmtTextArq('N', servidor.Cpf.Value.ToString(), 14) + utils.fmtTextArq('A', servidor.End_rua.Value.ToString(), 30) + utils.fmtTextArq('N', servidor.End_numer.Value.ToString(), 5) + utils.fmtTextArq('A', "CASA", 15) + utils.fmtTextArq('A', servidor.End_bairro.Value.ToString(), 15) + utils.fmtTextArq('A', servidor.End_cidade.Value.ToString(), 20) + utils.fmtTextArq('A', servidor.End_cep.Value.ToString(), 8) + utils.fmtTextArq('A', servidor.End_estado.Value.ToString(), 2) + dtSegB + utils.fmtTextArq('N', "0", 75) + utils.fmtTextArq('A', "", 30);
+				subsPersLayout(dsPers, "6", seq, ref linSegB, dadFunc);
 				servidor = null;
 			}
-			arqTxt.WriteLine(text);
-			// Only the generic branch fills value, so the other layouts write a single line per
+			arqTxt.WriteLine(linha);
+			// Only the generic branch fills linSegB, so the other layouts write a single line per
 			// employee.
-			if (!value.Trim().Equals(""))
+			if (!linSegB.Trim().Equals(""))
 			{
-				arqTxt.WriteLine(value);
+				arqTxt.WriteLine(linSegB);
 			}
 			// This increment gives the next employee a new number; in the generic layout it
 			// numbers the line after the B segment.
@@ -287,69 +287,69 @@ namespace Folha.forms
 		{
             // This layout has no closing lines, so nothing is written.
             if (FLayouForne && Funcoes.StrToInt(edtBanco.Text) == 1) return;
-            string text;
-			string text2 = Funcao.soNumero(total.ToString("n"), false);
+            string linha;
+			string vlrTotal = Funcao.soNumero(total.ToString("n"), false);
 			if (edtBanco.Text.Equals("237") && !edtDescBcoConv.Text.Contains("CNAB 240"))
 			{
 				if (cartao)
 				{
-					text = "9" + utils.fmtTextArq('N', seq.ToString(), 6) + utils.fmtTextArq('N', text2, 17) + utils.fmtTextArq('A', "", 470) + utils.fmtTextArq('N', seq.ToString(), 6);
+					linha = "9" + utils.fmtTextArq('N', seq.ToString(), 6) + utils.fmtTextArq('N', vlrTotal, 17) + utils.fmtTextArq('A', "", 470) + utils.fmtTextArq('N', seq.ToString(), 6);
 				}
 				else
 				{
-					text = "9" + utils.fmtTextArq('N', text2, 13) + utils.fmtTextArq('A', "", 180) + utils.fmtTextArq('N', seq.ToString(), 6);
+					linha = "9" + utils.fmtTextArq('N', vlrTotal, 13) + utils.fmtTextArq('A', "", 180) + utils.fmtTextArq('N', seq.ToString(), 6);
 				}
 			}
 			else if (edtBanco.Text.Equals("104") && FCxSICOV)
 			{
 				// The counter field is one past seq, which counts this closing line too.
-				text = "Z" + utils.fmtTextArq('N', (seq + 1).ToString(), 6) + utils.fmtTextArq('N', "0", 17) + utils.fmtTextArq('N', text2, 17) + utils.fmtTextArq('A', "", 109);
+				linha = "Z" + utils.fmtTextArq('N', (seq + 1).ToString(), 6) + utils.fmtTextArq('N', "0", 17) + utils.fmtTextArq('N', vlrTotal, 17) + utils.fmtTextArq('A', "", 109);
 			}
 			else if (edtBanco.Text.Equals("037"))
 			{
 				if (FLayouForne)
 				{
-					text = "9" + utils.fmtTextArq('N', (seq + 1).ToString(), 5) + utils.fmtTextArq('N', text2, 11) + utils.fmtTextArq('A', "", 66);
+					linha = "9" + utils.fmtTextArq('N', (seq + 1).ToString(), 5) + utils.fmtTextArq('N', vlrTotal, 11) + utils.fmtTextArq('A', "", 66);
 				}
 				else
 				{
-					text = "999999999999999" + utils.fmtTextArq('N', (seq + 1).ToString(), 6) + utils.fmtTextArq('N', text2, 17) + utils.fmtTextArq('A', "", 82);
+					linha = "999999999999999" + utils.fmtTextArq('N', (seq + 1).ToString(), 6) + utils.fmtTextArq('N', vlrTotal, 17) + utils.fmtTextArq('A', "", 82);
 					// The details file gets its own closing line with the same counter, so both
 					// files end together.
-					string value = "999999999999999" + utils.fmtTextArq('N', (seq + 1).ToString(), 6) + utils.fmtTextArq('A', "", 561);
-					arqCad.WriteLine(value);
+					string linCad = "999999999999999" + utils.fmtTextArq('N', (seq + 1).ToString(), 6) + utils.fmtTextArq('A', "", 561);
+					arqCad.WriteLine(linCad);
 				}
 			}
 			else
 			{
-				string text3 = utils.fmtTextArq('A', "", 171) + utils.fmtTextArq('N', "0", 10);
+				string complem = utils.fmtTextArq('A', "", 171) + utils.fmtTextArq('N', "0", 10);
 				if (edtBanco.Text.Equals("104"))
 				{
-					text3 = "000000" + utils.fmtTextArq('A', "", 175);
+					complem = "000000" + utils.fmtTextArq('A', "", 175);
 				}
 				// The lot trailer counts seq + 1, and the file trailer below counts seq + 3; they
 				// differ by the extra lines at file level.
-				text = utils.fmtTextArq('N', edtBanco.Text, 3) + "00015" + utils.fmtTextArq('A', "", 9) + utils.fmtTextArq('N', (seq + 1).ToString(), 6) + utils.fmtTextArq('N', text2, 18) + utils.fmtTextArq('N', "0", 18) + text3;
+				linha = utils.fmtTextArq('N', edtBanco.Text, 3) + "00015" + utils.fmtTextArq('A', "", 9) + utils.fmtTextArq('N', (seq + 1).ToString(), 6) + utils.fmtTextArq('N', vlrTotal, 18) + utils.fmtTextArq('N', "0", 18) + complem;
 				// Custom layout settings for segments "8" and "9" may rewrite these trailers, and
 				// they receive no employee.
-				subsPersLayout(dsPers, "8", seq, ref text, null);
-				arqTxt.WriteLine(text);
-				text3 = utils.fmtTextArq('A', "", 195) + utils.fmtTextArq('N', "0", 10);
+				subsPersLayout(dsPers, "8", seq, ref linha, null);
+				arqTxt.WriteLine(linha);
+				complem = utils.fmtTextArq('A', "", 195) + utils.fmtTextArq('N', "0", 10);
 				if (edtBanco.Text.Equals("104"))
 				{
-					text3 = utils.fmtTextArq('A', "", 205);
+					complem = utils.fmtTextArq('A', "", 205);
 				}
-				text = utils.fmtTextArq('N', edtBanco.Text, 3) + "99999" + utils.fmtTextArq('A', "", 9) + "000001" + utils.fmtTextArq('N', (seq + 3).ToString(), 6) + "000000" + text3;
-				subsPersLayout(dsPers, "9", seq, ref text, null);
+				linha = utils.fmtTextArq('N', edtBanco.Text, 3) + "99999" + utils.fmtTextArq('A', "", 9) + "000001" + utils.fmtTextArq('N', (seq + 3).ToString(), 6) + "000000" + complem;
+				subsPersLayout(dsPers, "9", seq, ref linha, null);
 			}
 			// For this layout the last line is written without a line break.
 			if (edtBanco.Text.Equals("237") && edtDescBcoConv.Text.Contains("CNAB 240"))
 			{
-				arqTxt.Write(text);
+				arqTxt.Write(linha);
 			}
 			else
 			{
-				arqTxt.WriteLine(text);
+				arqTxt.WriteLine(linha);
 			}
 		}
    }
