@@ -152,36 +152,36 @@ namespace Folha.forms
         {
             frmCadCertidao frmCadCertidao = new frmCadCertidao();
             frmCadCertidao.btnEmMassa.Visible = FDiretCert.Equals("rpm");
-            string str = "";
+            string nomArqAnt = "";
             if (!ehAdd)
             {
-                // In edit mode, str keeps the stored file name. If the dialog returns it
+                // In edit mode, nomArqAnt keeps the stored file name. If the dialog returns it
                 // unchanged, nothing is uploaded and that name is saved again.
-                str = listCertidoes.CurrentRow.Cells["ARQUI_CERTI"].Value.ToString();
-                frmCadCertidao.edtArquivo.Text = str;
+                nomArqAnt = listCertidoes.CurrentRow.Cells["ARQUI_CERTI"].Value.ToString();
+                frmCadCertidao.edtArquivo.Text = nomArqAnt;
                 frmCadCertidao.edtVcto.Text = listCertidoes.CurrentRow.Cells["VENCI_CERTI"].Value.ToString();
                 frmCadCertidao.edtDescricao.Text = listCertidoes.CurrentRow.Cells["TITUL_CERTI"].Value.ToString();
             }
             if (frmCadCertidao.ShowDialog() == DialogResult.OK)
             {
-                bool flag = false;
+                bool cancela = false;
                 // Starts true so that a save with an unchanged file proceeds without an upload.
-                bool flag2 = true;
-                string text = str;
+                bool enviou = true;
+                string nomArq = nomArqAnt;
                 string msg = "";
-                if (!str.Equals(frmCadCertidao.edtArquivo.Text))
+                if (!nomArqAnt.Equals(frmCadCertidao.edtArquivo.Text))
                 {
                     // Only the bare file name is stored and sent. The full path is used only to
                     // read the local file.
-                    text = new FileInfo(frmCadCertidao.edtArquivo.Text).Name;
+                    nomArq = new FileInfo(frmCadCertidao.edtArquivo.Text).Name;
                     DataTable tblDGV = utils.getTblDGV(listCertidoes);
                     // A name already in the grid asks whether to replace it, with No as the
                     // default. No cancels the whole save.
-                    if (utils.getLinhaTBL(tblDGV, "ARQUI_CERTI", text) != null)
+                    if (utils.getLinhaTBL(tblDGV, "ARQUI_CERTI", nomArq) != null)
                     {
                         if (MessageBox.Show("Já existe na Web um arquivo com esse nome. Deseja substitui-lo agora?", "Vale Sistemas", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
                         {
-                            flag = true;
+                            cancela = true;
                         }
                     }
                     tblDGV.Dispose();
@@ -189,30 +189,30 @@ namespace Folha.forms
                     // too.
                     if (!File.Exists(frmCadCertidao.edtArquivo.Text))
                     {
-                        flag = true;
+                        cancela = true;
                         Funcao.msgErroSimpl("Arquivo em PDF inexistente!");
                     }
-                    else if (!flag)
+                    else if (!cancela)
                     {
                         auxFolWeb auxFolWeb = new auxFolWeb();
                         auxFolWeb.UrlCtChq = utils.getVlrConfig(Application.StartupPath, "url_certidoes", "http://vale-sistemas.example/wc/cfFolWeb.asmx");
                         auxFolWeb.CNPJInsti = "";
                         auxFolWeb.FRemoveLog = true;
-                        string str2 = getDirCertid();
+                        string dirCertid = getDirCertid();
                         int serverErr = 0;
-                        flag2 = auxFolWeb.envArqByte(frmCadCertidao.edtArquivo.Text, text, str2, true, ref msg, ref serverErr);
+                        enviou = auxFolWeb.envArqByte(frmCadCertidao.edtArquivo.Text, nomArq, dirCertid, true, ref msg, ref serverErr);
                     }
                 }
-                if (!flag)
+                if (!cancela)
                 {
-                    if (flag2)
+                    if (enviou)
                     {
                         string sql = "";
                         string valor = Funcoes.StrToDate(frmCadCertidao.edtVcto.Text).ToString("yyyyMMdd");
                         // Single quotes are doubled so names with apostrophes stay inside the SQL
                         // string literal. The date goes in unquoted as digits.
                         string descricao = frmCadCertidao.edtDescricao.Text.Replace("'", "''");
-                        string arquivo = text.Replace("'", "''");
+                        string arquivo = nomArq.Replace("'", "''");
                         if (ehAdd)
                         {
                             sql = "insert into CERTIDOES (SEQUE_CERTI, TITUL_CERTI, VENCI_CERTI, ARQUI_CERTI) values (" + (FMaiorSeq + 1).ToString() + ", '" + descricao + "', " + valor + ", '" + arquivo + "')";
@@ -230,7 +230,7 @@ namespace Folha.forms
                     }
                     else
                     {
-                        Funcao.msgErroSimpl("O arquivo: " + text + " não foi enviado. Msg retorno: " + msg);
+                        Funcao.msgErroSimpl("O arquivo: " + nomArq + " não foi enviado. Msg retorno: " + msg);
                     }
                 }
             }
@@ -282,8 +282,8 @@ namespace Folha.forms
             auxFolWeb.UrlCtChq = utils.getVlrConfig(Application.StartupPath, "url_certidoes", "http://vale-sistemas.example/wc/cfFolWeb.asmx");
             string dirArq = "Dados\\CtChq\\" + getDirCertid();
             string error = "";
-            string text = frmFolha.getPathTemp("") + "\\Certidoes";
-            if (!auxFolWeb.buscArqByte(listCertidoes.CurrentRow.Cells["ARQUI_CERTI"].Value.ToString(), dirArq, text, false, ref error))
+            string dirLocal = frmFolha.getPathTemp("") + "\\Certidoes";
+            if (!auxFolWeb.buscArqByte(listCertidoes.CurrentRow.Cells["ARQUI_CERTI"].Value.ToString(), dirArq, dirLocal, false, ref error))
             {
                 // The wait indicator is ended on both outcomes, before the message or before
                 // opening the file.
@@ -293,7 +293,7 @@ namespace Folha.forms
             else
             {
                 utils.finalParada();
-                utils.abreArquiv(text + "\\" + listCertidoes.CurrentRow.Cells["ARQUI_CERTI"].Value.ToString());
+                utils.abreArquiv(dirLocal + "\\" + listCertidoes.CurrentRow.Cells["ARQUI_CERTI"].Value.ToString());
             }
         }
 
