@@ -154,33 +154,33 @@ namespace Folha.forms
         private void btnCodCidNasc_Click(object sender, EventArgs e) {
             // A null result means the user picked nothing and the fields stay as they were. The
             // display refresh runs either way.
-            var dummy = ESocial.getMunic();
-            if(dummy != null) {
-                this.edtCodCidNasc.Text = dummy[0];
-                this.edtNasc_Cidade.Text = ESocial.removeAcentMunic(dummy[1]);
-                this.EdtDescMunicNascEsocial.Text = ESocial.removeAcentMunic(dummy[1].ToUpper());
-                this.edtNasc_Estado.Text = dummy[2];
+            var munic = ESocial.getMunic();
+            if(munic != null) {
+                this.edtCodCidNasc.Text = munic[0];
+                this.edtNasc_Cidade.Text = ESocial.removeAcentMunic(munic[1]);
+                this.EdtDescMunicNascEsocial.Text = ESocial.removeAcentMunic(munic[1].ToUpper());
+                this.edtNasc_Estado.Text = munic[2];
                 this.edtEnd_Rua.Focus();
             }
             ajustExibMunicEsocial();
         }
 
         private void btnCodCidEnd_Click(object sender, EventArgs e) {
-            var dummy = ESocial.getMunic();
-            if(dummy != null) {
-                this.edtCodCidEnd.Text = dummy[0];
-                this.edtEnd_Cidade.Text = ESocial.removeAcentMunic(dummy[1]);
-                this.EdtDescMunicEnderEsocial.Text = ESocial.removeAcentMunic(dummy[1].ToUpper());
-                this.edtEnd_Estado.Text = dummy[2];
+            var munic = ESocial.getMunic();
+            if(munic != null) {
+                this.edtCodCidEnd.Text = munic[0];
+                this.edtEnd_Cidade.Text = ESocial.removeAcentMunic(munic[1]);
+                this.EdtDescMunicEnderEsocial.Text = ESocial.removeAcentMunic(munic[1].ToUpper());
+                this.edtEnd_Estado.Text = munic[2];
                 this.edtEnd_CEP.Focus();
             }
             ajustExibMunicEsocial();
         }
         private void btnNacion_Click(object sender, EventArgs e) {
-            var dummy = ESocial.getPais();
-            if(dummy != null) {
-                this.edtCodNacion.Text = dummy[0];
-                this.edtDescNacion.Text = dummy[1];
+            var pais = ESocial.getPais();
+            if(pais != null) {
+                this.edtCodNacion.Text = pais[0];
+                this.edtDescNacion.Text = pais[1];
                 this.ajustExibMunicEsocial();
             }
         }
