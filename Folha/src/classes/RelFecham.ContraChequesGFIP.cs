@@ -60,7 +60,7 @@ namespace Folha.classes
 			folOk = "";
 			string creserOld = "";
 			bool naoImprim = false;
-			bool flag2 = true;
+			bool primCtChq = true;
 			DataSet tumDS, ds3;
 			DataRow[] drArr;
 			int GfpSEST = 0;
@@ -291,11 +291,11 @@ namespace Folha.classes
 					// first slip also gets one leading blank line.
 					if (report.CtaLinha > 60)
 						report.linhBranco();
-					if (flag2)
+					if (primCtChq)
 					{
 						report.linhBranco();
 
-						flag2 = false;
+						primCtChq = false;
 					}
 			    }
 				creserOld = DR[cpoMatric].ToString();
