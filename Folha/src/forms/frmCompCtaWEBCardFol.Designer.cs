@@ -87,33 +87,33 @@ namespace Folha.forms
 
         private static string getColCPF(DataTable tbl)
         {
-            string str = "CPF_SERVI";
-            if (!comum.Funcoes.columExist(tbl, str))
+            string nomCol = "CPF_SERVI";
+            if (!comum.Funcoes.columExist(tbl, nomCol))
             {
-                str = "CPF";
+                nomCol = "CPF";
             }
-            if (!comum.Funcoes.columExist(tbl, str))
+            if (!comum.Funcoes.columExist(tbl, nomCol))
             {
-                str = "";
-                int num = tbl.Columns.Count - 1;
-                for (int i = 0; i <= num; i++)
+                nomCol = "";
+                int ultCol = tbl.Columns.Count - 1;
+                for (int i = 0; i <= ultCol; i++)
                 {
                     if (tbl.Columns[i].ColumnName.ToUpper().Contains("CPF"))
                     {
-                        str = tbl.Columns[i].ColumnName;
+                        nomCol = tbl.Columns[i].ColumnName;
                         break;
                     }
                 }
-                if (!str.Equals(""))
+                if (!nomCol.Equals(""))
                 {
-                    Componentes.SYRELIN.Bases.Funcao.msgInfoSimpl("A Coluna que será o CPF é a Coluna: " + str);
+                    Componentes.SYRELIN.Bases.Funcao.msgInfoSimpl("A Coluna que será o CPF é a Coluna: " + nomCol);
                 }
                 else
                 {
                     Componentes.SYRELIN.Bases.Funcao.msgErroSimpl("Não foi encontrada uma coluna com titulo contendo CPF!");
                 }
             }
-            return str;
+            return nomCol;
         }
 
         private static void buscSaldo(DataTable tblComCPFs, int qtdExercRet, bool trazDebAposF, DataGridView listagem, int cptFinal)
@@ -129,20 +129,20 @@ namespace Folha.forms
             {
                 return;
             }
-            bool flag = false;
-            double num = 45.0;
-            string text = "";
+            bool comMargem = false;
+            double percMarg = 45.0;
+            string cptMarg = "";
             if (listagem != null)
             {
-                text = comum.Funcoes.StrToDate(frmMigraVFatec.ajusDatAoContr(cptFinal + "01")).ToString("MM/yyyy");
-                flag = true;
+                cptMarg = comum.Funcoes.StrToDate(frmMigraVFatec.ajusDatAoContr(cptFinal + "01")).ToString("MM/yyyy");
+                comMargem = true;
                 global::Folha.classes.utils.inicParada("AGUARDE, Buscando os Saldos...");
             }
-            if (flag && !comum.Funcoes.columExist(tblComCPFs, "MARGEM_FINAL_" + num))
+            if (comMargem && !comum.Funcoes.columExist(tblComCPFs, "MARGEM_FINAL_" + percMarg))
             {
-                tblComCPFs.Columns.Add("MARGEM_FINAL_" + num);
+                tblComCPFs.Columns.Add("MARGEM_FINAL_" + percMarg);
             }
-            double num2 = 0.0;
+            double saldoMarg = 0.0;
             foreach (DataRow dataRow in tblComCPFs.Rows)
             {
                 if (listagem != null)
@@ -150,18 +150,18 @@ namespace Folha.forms
                     global::Folha.classes.utils.cancParada(tblComCPFs.Rows.Count, false);
                 }
                 dataRow[columName] = conta.getSaldoCPF(dataRow[colCPF].ToString(), qtdExercRet, trazDebAposF, false, cptFinal);
-                if (flag)
+                if (comMargem)
                 {
-                    num2 = 0.0;
-                    frmMargem frmMargem = new frmMargem("2", string.Concat("S.CPF_SERVI = '", dataRow[colCPF].ToString().Replace("'", "''"), "'"), text);
-                    DataTable tblMargem = frmMargem.getTblMargem(false, num, true, null, false);
+                    saldoMarg = 0.0;
+                    frmMargem frmMargem = new frmMargem("2", string.Concat("S.CPF_SERVI = '", dataRow[colCPF].ToString().Replace("'", "''"), "'"), cptMarg);
+                    DataTable tblMargem = frmMargem.getTblMargem(false, percMarg, true, null, false);
                     if (tblMargem.Rows.Count > 0)
                     {
-                        num2 = comum.Funcoes.StrToCurr(tblMargem.Rows[0]["VALOR_MARGEM"].ToString()) - comum.Funcoes.StrToCurr(tblMargem.Rows[0]["VALOR_UTILIZ"].ToString());
+                        saldoMarg = comum.Funcoes.StrToCurr(tblMargem.Rows[0]["VALOR_MARGEM"].ToString()) - comum.Funcoes.StrToCurr(tblMargem.Rows[0]["VALOR_UTILIZ"].ToString());
                     }
                     tblMargem.Dispose();
                     frmMargem.Dispose();
-                    dataRow["MARGEM_FINAL_" + num] = num2.ToString();
+                    dataRow["MARGEM_FINAL_" + percMarg] = saldoMarg.ToString();
                 }
             }
             conta = null;
@@ -184,8 +184,8 @@ namespace Folha.forms
                 listagem.Columns[columName].Width = 120;
                 listagem.Columns[columName].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                 listagem.Columns[columName].DefaultCellStyle.Format = "n";
-                int num3 = tblComCPFs.Columns.Count - 1;
-                for (int i = 0; i <= num3; i++)
+                int ultCol = tblComCPFs.Columns.Count - 1;
+                for (int i = 0; i <= ultCol; i++)
                 {
                     if (tblComCPFs.Columns[i].ColumnName.StartsWith("DEB_ORI") || tblComCPFs.Columns[i].ColumnName.StartsWith("LCTO_FOL") || tblComCPFs.Columns[i].ColumnName.StartsWith("DIFER"))
                     {
@@ -199,16 +199,16 @@ namespace Folha.forms
 
         private void btnListar_Click(object sender, EventArgs e)
         {
-            string text = "select S.CPF_SERVI, S.NOMES_SERVI from SERVIDOR S join SERVI_VINCU SV on SV.CODIG_SERVI = S.CODIG_SERVI";
+            string sqlServ = "select S.CPF_SERVI, S.NOMES_SERVI from SERVIDOR S join SERVI_VINCU SV on SV.CODIG_SERVI = S.CODIG_SERVI";
             if (this.rb_ListCadast.Checked)
             {
-                text += " where SV.SITUA_SERVI <> '2'";
+                sqlServ += " where SV.SITUA_SERVI <> '2'";
             }
             else
             {
-                bool flag = MessageBox.Show("Exibir apenas quem teve lançamento WEBCard?", "Contoso Sistemas", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes;
-                text = text.Replace("from", ", sum(IT.VALOR_EVENT) as VALOR_LANCADO from");
-                text += " join RESUMO_FOLHA RF on SV.CODIG_VINCU = RF.CODIG_VINCU join ITENS_RESUMO IT on RF.CODIG_RESUM = IT.CODIG_RESUM join TIPO_EVENTO TP on IT.CODIG_EVENT = TP.CODIG_TIPEV join FOLHA F on RF.CODIG_FOLHA = F.CODIG_FOLHA";
+                bool soWebCard = MessageBox.Show("Exibir apenas quem teve lançamento WEBCard?", "Contoso Sistemas", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes;
+                sqlServ = sqlServ.Replace("from", ", sum(IT.VALOR_EVENT) as VALOR_LANCADO from");
+                sqlServ += " join RESUMO_FOLHA RF on SV.CODIG_VINCU = RF.CODIG_VINCU join ITENS_RESUMO IT on RF.CODIG_RESUM = IT.CODIG_RESUM join TIPO_EVENTO TP on IT.CODIG_EVENT = TP.CODIG_TIPEV join FOLHA F on RF.CODIG_FOLHA = F.CODIG_FOLHA";
                 if (this.rb_filtro.Checked)
                 {
                     frmFilAvancado frmFilAvancado = new frmFilAvancado(global::Folha.classes.infoBD.frmPrin.AuxFiltAvanc, "1", null, false);
@@ -216,13 +216,13 @@ namespace Folha.forms
                     frmFilAvancado.tabControl1.TabPages.Remove(frmFilAvancado.tabAfast);
                     if (frmFilAvancado.ShowDialog() == DialogResult.OK && !global::Folha.classes.infoBD.frmPrin.AuxFiltAvanc.SqlWher.Equals(""))
                     {
-                        text = text + " where " + global::Folha.classes.infoBD.frmPrin.AuxFiltAvanc.SqlWher;
+                        sqlServ = sqlServ + " where " + global::Folha.classes.infoBD.frmPrin.AuxFiltAvanc.SqlWher;
                     }
                     frmFilAvancado.Dispose();
                 }
                 else if (this.rb_ListFolNormCpt.Checked)
                 {
-                    text = text + " where F.TIPO_FOLHA = '1' and F.MES_FOLHA = '" + Componentes.SYRELIN.Bases.Funcao.soNumero(this.edtCompet.Text) + "'";
+                    sqlServ = sqlServ + " where F.TIPO_FOLHA = '1' and F.MES_FOLHA = '" + Componentes.SYRELIN.Bases.Funcao.soNumero(this.edtCompet.Text) + "'";
                 }
                 else if (this.rb_ListFolSelec.Checked)
                 {
@@ -243,36 +243,36 @@ namespace Folha.forms
                     {
                         return;
                     }
-                    string text3 = "";
+                    string chavFolhas = "";
                     string[] array = chavesByCh;
                     foreach (string item in array)
                     {
-                        text3 = text3 + item + ",";
+                        chavFolhas = chavFolhas + item + ",";
                     }
-                    text3 = text3.Remove(text3.Length - 1);
-                    text = text + " where F.CODIG_FOLHA in (" + text3 + ")";
+                    chavFolhas = chavFolhas.Remove(chavFolhas.Length - 1);
+                    sqlServ = sqlServ + " where F.CODIG_FOLHA in (" + chavFolhas + ")";
                 }
                 else
                 {
-                    string str3 = global::Folha.classes.utils.inputQuery("Informe a cláusula Where:", "where TP.EVVIN_TIPEV = 41");
-                    if (str3 == null)
+                    string clausWher = global::Folha.classes.utils.inputQuery("Informe a cláusula Where:", "where TP.EVVIN_TIPEV = 41");
+                    if (clausWher == null)
                     {
                         return;
                     }
-                    if (str3.Equals(""))
+                    if (clausWher.Equals(""))
                     {
                         return;
                     }
-                    text = text + " " + str3.Trim();
+                    sqlServ = sqlServ + " " + clausWher.Trim();
                 }
-                if (flag)
+                if (soWebCard)
                 {
-                    text += " and TP.EVVIN_TIPEV = 41";
+                    sqlServ += " and TP.EVVIN_TIPEV = 41";
                 }
-                text += " group by S.CPF_SERVI, S.NOMES_SERVI";
+                sqlServ += " group by S.CPF_SERVI, S.NOMES_SERVI";
             }
-            text += " order by S.NOMES_SERVI";
-            string str4 = text;
+            sqlServ += " order by S.NOMES_SERVI";
+            string str4 = sqlServ;
             DataSet dataSet = global::Folha.classes.infoBD.ObjConexao.getDataSet(str4, ref global::Folha.classes.infoBD.Conn);
             buscSaldo(dataSet.Tables[0], comum.Funcoes.StrToInt(this.edtQtdExercRetr.Text), this.rbDebAposFec_Sim.Checked, this.listDetalhes, comum.Funcoes.StrToInt(DateTime.Now.Year.ToString() + "12"));
             dataSet.Dispose();
@@ -281,7 +281,7 @@ namespace Folha.forms
 
         private void btnSalvar_Click(object sender, EventArgs e)
         {
-            bool flag = false;
+            bool ehExcel = false;
             frmOpcoes frmOpcoes = new frmOpcoes();
             frmOpcoes.rbOpcao_1.Text = "Exportar para arquivo Excel (.xls)";
             frmOpcoes.rbOpcao_2.Text = "Exportar para arquivo XML (.xml)";
@@ -289,7 +289,7 @@ namespace Folha.forms
             {
                 if (frmOpcoes.rbOpcao_1.Checked)
                 {
-                    flag = true;
+                    ehExcel = true;
                 }
             }
             else
@@ -299,7 +299,7 @@ namespace Folha.forms
             }
             frmOpcoes.Dispose();
             SaveFileDialog saveFileDialog = new SaveFileDialog();
-            if (flag)
+            if (ehExcel)
             {
                 saveFileDialog.FileName = "consulta.xls";
             }
@@ -309,7 +309,7 @@ namespace Folha.forms
             }
             if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
-                if (flag)
+                if (ehExcel)
                 {
                     DataTable tblDGV = global::Folha.classes.utils.getTblDGV(this.listDetalhes);
                     ModelPers.getExcelTbl(tblDGV, saveFileDialog.FileName, true, "", true, null);
@@ -335,31 +335,31 @@ namespace Folha.forms
                 {
                     DataSet dataSet = new DataSet();
                     dataSet.ReadXml(openFileDialog.FileName);
-                    int num = -1;
-                    bool flag = false;
+                    int idxTbl = -1;
+                    bool umaAUma = false;
                     if (dataSet.Tables.Count > 1 && MessageBox.Show("Esse arquivo contém " + dataSet.Tables.Count.ToString() + " Tabelas. Deseja exibir uma a uma?", "Contoso Sistemas", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                     {
-                        flag = true;
+                        umaAUma = true;
                     }
-                    int num2 = dataSet.Tables.Count - 1;
-                    for (int i = 0; i <= num2; i++)
+                    int ultTbl = dataSet.Tables.Count - 1;
+                    for (int i = 0; i <= ultTbl; i++)
                     {
-                        if (num == -1 && dataSet.Tables[i].Columns.Count > 0 && dataSet.Tables[i].Rows.Count > 0)
+                        if (idxTbl == -1 && dataSet.Tables[i].Columns.Count > 0 && dataSet.Tables[i].Rows.Count > 0)
                         {
-                            num = i;
+                            idxTbl = i;
                         }
-                        if (flag)
+                        if (umaAUma)
                         {
                             frmTesteTBL frmTesteTBL = new frmTesteTBL(dataSet.Tables[i]);
                             frmTesteTBL.ShowDialog();
                             frmTesteTBL.Dispose();
                         }
                     }
-                    if (num < 0)
+                    if (idxTbl < 0)
                     {
-                        num = 0;
+                        idxTbl = 0;
                     }
-                    this.listDetalhes.DataSource = dataSet.Tables[num];
+                    this.listDetalhes.DataSource = dataSet.Tables[idxTbl];
                 }
                 else
                 {
@@ -421,25 +421,25 @@ namespace Folha.forms
                 matricula = resumoFolha.Matricula.Value.ToString();
                 if (MessageBox.Show("Deseja modificar o Debito do mês de " + this.listDetalhes.CurrentRow.Cells["NOME"].Value.ToString() + "?", "Contoso Sistemas", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                 {
-                    string text = this.listDetalhes.CurrentRow.Cells["DEB_ORIGINAL"].Value.ToString();
-                    text = global::Folha.classes.utils.inputQuery("Informe o Novo valor do evento ou ZERADO, para excluir:", text, false);
-                    if (!text.Equals(""))
+                    string vlrTxt = this.listDetalhes.CurrentRow.Cells["DEB_ORIGINAL"].Value.ToString();
+                    vlrTxt = global::Folha.classes.utils.inputQuery("Informe o Novo valor do evento ou ZERADO, para excluir:", vlrTxt, false);
+                    if (!vlrTxt.Equals(""))
                     {
-                        bool flag = false;
-                        double num = comum.Funcoes.StrToCurr(text);
+                        bool alterou = false;
+                        double novoVlr = comum.Funcoes.StrToCurr(vlrTxt);
                         int evByEvVinc = TipoEvento.getEvByEvVinc(41);
                         ItemFolha itemFolha = new ItemFolha();
                         itemFolha.ChavResumo.Value = resumoFolha.Chave.Value;
                         itemFolha.CodEvent.Value = evByEvVinc;
                         if (itemFolha.setVlrObjChave())
                         {
-                            if (num > 0.0)
+                            if (novoVlr > 0.0)
                             {
-                                itemFolha.Valor.Value = num.ToString();
+                                itemFolha.Valor.Value = novoVlr.ToString();
                                 if (itemFolha.alterar())
                                 {
-                                    this.listDetalhes.CurrentRow.Cells["LCTO_FOLHA"].Value = num.ToString();
-                                    flag = true;
+                                    this.listDetalhes.CurrentRow.Cells["LCTO_FOLHA"].Value = novoVlr.ToString();
+                                    alterou = true;
                                 }
                             }
                             else if (itemFolha.excluir())
@@ -448,20 +448,20 @@ namespace Folha.forms
                                 Conta.remRFFolha(this.edtCompet.Text, resumoFolha.Chave.Value.ToString());
                             }
                         }
-                        else if (num > 0.0)
+                        else if (novoVlr > 0.0)
                         {
                             itemFolha = new ItemFolha();
                             itemFolha.ChavResumo.Value = resumoFolha.Chave.Value;
                             itemFolha.CodEvent.Value = evByEvVinc.ToString();
                             itemFolha.Tipo.Value = "D";
-                            itemFolha.Valor.Value = num.ToString();
+                            itemFolha.Valor.Value = novoVlr.ToString();
                             if (itemFolha.inserir())
                             {
-                                this.listDetalhes.CurrentRow.Cells["LCTO_FOLHA"].Value = num.ToString();
-                                flag = true;
+                                this.listDetalhes.CurrentRow.Cells["LCTO_FOLHA"].Value = novoVlr.ToString();
+                                alterou = true;
                             }
                         }
-                        if (flag)
+                        if (alterou)
                         {
                             Conta.addLctFolha("RF.CODIG_RESUM = '" + resumoFolha.Chave.Value.ToString() + "'", true, false, "");
                         }
@@ -477,13 +477,13 @@ namespace Folha.forms
             }
             if (matricula.Equals(""))
             {
-                bool flag2 = false;
+                bool achouFolha = false;
                 string sql = "select F.CODIG_FOLHA, F.DATA_FOLHA, max(F.DATA_FOLHA) as MAIOR from FOLHA F join RESUMO_FOLHA RF on F.CODIG_FOLHA = RF.CODIG_FOLHA join SERVI_VINCU SV on RF.CODIG_VINCU = SV.CODIG_VINCU join SERVIDOR S on SV.CODIG_SERVI = S.CODIG_SERVI where F.TIPO_FOLHA = '1' and F.COMPL_FOLHA = '2' and F.SUBTP_FOLHA = '1' and S.CPF_SERVI = '" + this.listDetalhes.CurrentRow.Cells[colCPF].Value.ToString().Replace("'", "''") + "' group by F.CODIG_FOLHA, F.DATA_FOLHA order by F.DATA_FOLHA desc";
                 DataSet dataSet = global::Folha.classes.infoBD.ObjConexao.getDataSet(sql, ref global::Folha.classes.infoBD.Conn);
                 if (dataSet.Tables[0].Rows.Count > 0 && !dataSet.Tables[0].Rows[0][0].ToString().Equals(""))
                 {
                     global::Folha.classes.utils.setCfgPess("UltFolha", dataSet.Tables[0].Rows[0][0].ToString());
-                    flag2 = true;
+                    achouFolha = true;
                     if (matricula.Equals(""))
                     {
                         ResumoFolha resumoFolha2 = new ResumoFolha();
@@ -497,7 +497,7 @@ namespace Folha.forms
                 }
                 dataSet.Dispose();
                 dataSet = null;
-                if (!flag2)
+                if (!achouFolha)
                 {
                     Componentes.SYRELIN.Bases.Funcao.msgErroSimpl("CPF sem última folha");
                 }
