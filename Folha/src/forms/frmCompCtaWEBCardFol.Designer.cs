@@ -517,19 +517,19 @@ namespace Folha.forms
 
         private void exibDiferTotais(string pathCsvAlgor, string opcEscolh)
         {
-            bool flag = false;
+            bool soNegat = false;
             if (opcEscolh.Equals("2") && MessageBox.Show("Deseja exibir uma relação resumida apenas com saldos negativos e coluna de retorno para relançamento?", "Contoso Sistemas", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
-                flag = true;
+                soNegat = true;
             }
             global::Folha.classes.utils.inicParada("Aguarde, tabela algorix...");
-            string text = "";
+            string sql = "";
             DataSet dataSet = null;
             if (!opcEscolh.Equals("3"))
             {
                 if (opcEscolh.Equals("1"))
                 {
-                    text = string.Concat(new string[]
+                    sql = string.Concat(new string[]
                     {
                         "select CPF_RESUM as CPF_COMPAR, VALOR_RESUM as VALOR_COMPAR from RESWC where MES_RESUM = '",
                         comum.Funcoes.StrToDate("01/" + this.edtCompet.Text).ToString("MM/yyyy"),
@@ -538,14 +538,14 @@ namespace Folha.forms
                 }
                 else
                 {
-                    text = "select S.CPF_SERVI as CPF_COMPAR, sum(IT.VALOR_EVENT) as VALOR_COMPAR from ITENS_RESUMO IT join RESUMO_FOLHA RF on IT.CODIG_RESUM = RF.CODIG_RESUM join SERVI_VINCU SV on RF.CODIG_VINCU = SV.CODIG_VINCU join SERVIDOR S on SV.CODIG_SERVI = S.CODIG_SERVI join TIPO_EVENTO TP on IT.CODIG_EVENT = TP.CODIG_TIPEV join FOLHA F on RF.CODIG_FOLHA = F.CODIG_FOLHA where F.MES_FOLHA = '" + Componentes.SYRELIN.Bases.Funcao.soNumero(this.edtCompet.Text) + "' and TP.EVVIN_TIPEV = 41 group by S.CPF_SERVI";
+                    sql = "select S.CPF_SERVI as CPF_COMPAR, sum(IT.VALOR_EVENT) as VALOR_COMPAR from ITENS_RESUMO IT join RESUMO_FOLHA RF on IT.CODIG_RESUM = RF.CODIG_RESUM join SERVI_VINCU SV on RF.CODIG_VINCU = SV.CODIG_VINCU join SERVIDOR S on SV.CODIG_SERVI = S.CODIG_SERVI join TIPO_EVENTO TP on IT.CODIG_EVENT = TP.CODIG_TIPEV join FOLHA F on RF.CODIG_FOLHA = F.CODIG_FOLHA where F.MES_FOLHA = '" + Componentes.SYRELIN.Bases.Funcao.soNumero(this.edtCompet.Text) + "' and TP.EVVIN_TIPEV = 41 group by S.CPF_SERVI";
                 }
-                dataSet = global::Folha.classes.infoBD.ObjConexao.getDataSet(text, ref global::Folha.classes.infoBD.Conn);
+                dataSet = global::Folha.classes.infoBD.ObjConexao.getDataSet(sql, ref global::Folha.classes.infoBD.Conn);
                 global::Folha.classes.infoBD.Conn.Close();
             }
             else
             {
-                text = string.Concat(new string[]
+                sql = string.Concat(new string[]
                 {
                     "select CPF_LANCA as CPF_COMPAR, VALOR_LANCA as VALOR_COMPAR from LANCAMENTO where COMPE_LANCA = '",
                     comum.Funcoes.StrToDate("01/" + this.edtCompet.Text).ToString("yyyyMM"),
@@ -554,7 +554,7 @@ namespace Folha.forms
                     "'"
                 });
                 Conta conta = new Conta(comum.Funcoes.StrToDate("01/" + this.edtCompet.Text).Year);
-                dataSet = conta.ExecBco.ObjConexao.getDataSet(text, ref conta.ExecBco.Conn);
+                dataSet = conta.ExecBco.ObjConexao.getDataSet(sql, ref conta.ExecBco.Conn);
                 conta.ExecBco.Conn.Close();
                 conta = null;
             }
@@ -570,22 +570,22 @@ namespace Folha.forms
             dataTable.Columns.Add("VALOR_COMPARAR", typeof(double));
             dataTable.Columns.Add("VALOR_ALGORIX", typeof(double));
             DataTable tblCsv = comum.Funcoes.getTblCsv(pathCsvAlgor, ';');
-            double num = 0.0;
-            double num2 = 0.0;
+            double vlrCompar = 0.0;
+            double vlrAlgorix = 0.0;
             foreach (DataRow dataRow2 in tblCsv.Rows)
             {
                 global::Folha.classes.utils.cancParada(tblCsv.Rows.Count, false);
                 dataRow2["CPF"] = Componentes.SYRELIN.Bases.Funcao.soNumero(dataRow2["CPF"].ToString()).PadLeft(11, '0');
-                num = 0.0;
-                num2 = comum.Funcoes.StrToCurr(dataRow2["VALOR"].ToString());
+                vlrCompar = 0.0;
+                vlrAlgorix = comum.Funcoes.StrToCurr(dataRow2["VALOR"].ToString());
                 DataRow linhaTBL = global::Folha.classes.utils.getLinhaTBL(dataSet.Tables[0], "CPF_COMPAR", dataRow2["CPF"].ToString());
                 if (linhaTBL != null)
                 {
-                    num = comum.Funcoes.StrToCurr(linhaTBL["VALOR_COMPAR"].ToString());
+                    vlrCompar = comum.Funcoes.StrToCurr(linhaTBL["VALOR_COMPAR"].ToString());
                 }
-                if (!(num - num2).Equals(0.0))
+                if (!(vlrCompar - vlrAlgorix).Equals(0.0))
                 {
-                    dataTable.Rows.Add(dataRow2["CPF"].ToString(), num, num2);
+                    dataTable.Rows.Add(dataRow2["CPF"].ToString(), vlrCompar, vlrAlgorix);
                 }
             }
             global::Folha.classes.utils.finalParada();
@@ -593,29 +593,29 @@ namespace Folha.forms
             foreach (DataRow dataRow3 in dataSet.Tables[0].Rows)
             {
                 global::Folha.classes.utils.cancParada(dataSet.Tables[0].Rows.Count, false);
-                num = comum.Funcoes.StrToCurr(dataRow3["VALOR_COMPAR"].ToString());
-                num2 = 0.0;
+                vlrCompar = comum.Funcoes.StrToCurr(dataRow3["VALOR_COMPAR"].ToString());
+                vlrAlgorix = 0.0;
                 if (global::Folha.classes.utils.getLinhaTBL(tblCsv, "CPF", dataRow3["CPF_COMPAR"].ToString()) == null)
                 {
-                    dataTable.Rows.Add(dataRow3["CPF_COMPAR"].ToString(), num, num2);
+                    dataTable.Rows.Add(dataRow3["CPF_COMPAR"].ToString(), vlrCompar, vlrAlgorix);
                 }
             }
             tblCsv.Dispose();
             dataSet.Dispose();
             global::Folha.classes.utils.finalParada();
-            int num3 = comum.Funcoes.StrToInt(comum.Funcoes.StrToDate("01/" + this.edtCompet.Text).ToString("yyyyMM"));
-            buscSaldo(dataTable, comum.Funcoes.StrToInt(this.edtQtdExercRetr.Text), this.rbDebAposFec_Sim.Checked, this.listDetalhes, num3);
-            if (flag)
+            int cptFinal = comum.Funcoes.StrToInt(comum.Funcoes.StrToDate("01/" + this.edtCompet.Text).ToString("yyyyMM"));
+            buscSaldo(dataTable, comum.Funcoes.StrToInt(this.edtQtdExercRetr.Text), this.rbDebAposFec_Sim.Checked, this.listDetalhes, cptFinal);
+            if (soNegat)
             {
                 global::Folha.classes.utils.inicParada("Ajustando e preparando retorno...");
-                DataRow[] array = dataTable.Select("SALDO_" + num3.ToString() + " >= 0");
-                DataRow[] array2 = array;
+                DataRow[] rowsSaldoPosit = dataTable.Select("SALDO_" + cptFinal.ToString() + " >= 0");
+                DataRow[] array2 = rowsSaldoPosit;
                 foreach (DataRow dataRow4 in array2)
                 {
                     dataTable.Select("CPF = '" + dataRow4["CPF"].ToString() + "'")[0].Delete();
                 }
                 dataTable.AcceptChanges();
-                dataTable.DefaultView.Sort = "SALDO_" + num3.ToString();
+                dataTable.DefaultView.Sort = "SALDO_" + cptFinal.ToString();
                 dataTable = dataTable.DefaultView.ToTable();
                 if (!comum.Funcoes.columExist(dataTable, "LIQ_FOLHA"))
                 {
@@ -625,43 +625,43 @@ namespace Folha.forms
                 {
                     dataTable.Columns.Add("RETORNO");
                 }
-                string a = "";
+                string ultCpt = "";
                 foreach (DataRow dataRow5 in dataTable.Rows)
                 {
                     global::Folha.classes.utils.cancParada(dataTable.Rows.Count, false);
-                    a = "";
-                    int num4 = 0;
+                    ultCpt = "";
+                    int codResum = 0;
                     string codigVincu = "";
-                    double num5 = 0.0;
-                    double num6 = 0.0;
-                    text = string.Concat(new string[]
+                    double totVant = 0.0;
+                    double totDesc = 0.0;
+                    sql = string.Concat(new string[]
                     {
                         "select RF.CODIG_RESUM, RF.CODIG_VINCU, F.DATA_FOLHA, max(F.DATA_FOLHA) as MAIOR from FOLHA F join RESUMO_FOLHA RF on F.CODIG_FOLHA = RF.CODIG_FOLHA join SERVI_VINCU SV on RF.CODIG_VINCU = SV.CODIG_VINCU join SERVIDOR S on SV.CODIG_SERVI = S.CODIG_SERVI where F.TIPO_FOLHA = '1' and F.COMPL_FOLHA = '2' and F.SUBTP_FOLHA = '1' and S.CPF_SERVI = '",
                         dataRow5["CPF"].ToString().Replace("'", "''"),
                         "' group by RF.CODIG_RESUM, RF.CODIG_VINCU, F.DATA_FOLHA order by F.DATA_FOLHA desc"
                     });
-                    DataSet dataSet2 = global::Folha.classes.infoBD.ObjConexao.getDataSet(text, ref global::Folha.classes.infoBD.Conn);
+                    DataSet dataSet2 = global::Folha.classes.infoBD.ObjConexao.getDataSet(sql, ref global::Folha.classes.infoBD.Conn);
                     if (dataSet2.Tables[0].Rows.Count > 0 && !dataSet2.Tables[0].Rows[0]["MAIOR"].ToString().Equals(""))
                     {
-                        a = comum.Funcoes.StrToDate(dataSet2.Tables[0].Rows[0]["MAIOR"].ToString()).ToString("MM/yyyy");
-                        num4 = comum.Funcoes.StrToInt(dataSet2.Tables[0].Rows[0]["CODIG_RESUM"].ToString());
+                        ultCpt = comum.Funcoes.StrToDate(dataSet2.Tables[0].Rows[0]["MAIOR"].ToString()).ToString("MM/yyyy");
+                        codResum = comum.Funcoes.StrToInt(dataSet2.Tables[0].Rows[0]["CODIG_RESUM"].ToString());
                         codigVincu = dataSet2.Tables[0].Rows[0]["CODIG_VINCU"].ToString();
                     }
                     dataSet2.Dispose();
                     dataSet2 = null;
-                    if (comum.Funcoes.StrToInt(comum.Funcoes.StrToDate("01/" + a).ToString("yyyyMM")) >= num3 && !a.Equals(""))
+                    if (comum.Funcoes.StrToInt(comum.Funcoes.StrToDate("01/" + ultCpt).ToString("yyyyMM")) >= cptFinal && !ultCpt.Equals(""))
                     {
-                        text = "select IT.TIPO_EVENT, TP.EVVIN_TIPEV, IT.VALOR_EVENT from FOLHA F join RESUMO_FOLHA RF on F.CODIG_FOLHA = RF.CODIG_FOLHA join ITENS_RESUMO IT on RF.CODIG_RESUM = IT.CODIG_RESUM join TIPO_EVENTO TP on IT.CODIG_EVENT = TP.CODIG_TIPEV join SERVI_VINCU SV on RF.CODIG_VINCU = SV.CODIG_VINCU join SERVIDOR S on SV.CODIG_SERVI = S.CODIG_SERVI where RF.CODIG_RESUM = '" + num4.ToString() + "'";
-                        dataSet2 = global::Folha.classes.infoBD.ObjConexao.getDataSet(text, ref global::Folha.classes.infoBD.Conn);
+                        sql = "select IT.TIPO_EVENT, TP.EVVIN_TIPEV, IT.VALOR_EVENT from FOLHA F join RESUMO_FOLHA RF on F.CODIG_FOLHA = RF.CODIG_FOLHA join ITENS_RESUMO IT on RF.CODIG_RESUM = IT.CODIG_RESUM join TIPO_EVENTO TP on IT.CODIG_EVENT = TP.CODIG_TIPEV join SERVI_VINCU SV on RF.CODIG_VINCU = SV.CODIG_VINCU join SERVIDOR S on SV.CODIG_SERVI = S.CODIG_SERVI where RF.CODIG_RESUM = '" + codResum.ToString() + "'";
+                        dataSet2 = global::Folha.classes.infoBD.ObjConexao.getDataSet(sql, ref global::Folha.classes.infoBD.Conn);
                         foreach (DataRow dataRow6 in dataSet2.Tables[0].Rows)
                         {
                             if (dataRow6["TIPO_EVENT"].ToString().Equals("V"))
                             {
-                                num5 += comum.Funcoes.StrToCurr(dataRow6["VALOR_EVENT"].ToString());
+                                totVant += comum.Funcoes.StrToCurr(dataRow6["VALOR_EVENT"].ToString());
                             }
                             else
                             {
-                                num6 += comum.Funcoes.StrToCurr(dataRow6["VALOR_EVENT"].ToString());
+                                totDesc += comum.Funcoes.StrToCurr(dataRow6["VALOR_EVENT"].ToString());
                             }
                             if (dataRow6["EVVIN_TIPEV"].ToString().Equals("26"))
                             {
@@ -672,34 +672,34 @@ namespace Folha.forms
                                 dataRow5["RETORNO"] = "Suspensão de pagamento";
                             }
                         }
-                        dataRow5["LIQ_FOLHA"] = (num5 - num6).ToString("n");
+                        dataRow5["LIQ_FOLHA"] = (totVant - totDesc).ToString("n");
                         dataSet2.Dispose();
                         dataSet2 = null;
                         if (dataRow5["RETORNO"].ToString().Equals(""))
                         {
                             Ferias ferias = new Ferias();
                             ferias.CodVincu.Value = codigVincu;
-                            if (ferias.tevFerAdd(a, null, ref num5, ref num4))
+                            if (ferias.tevFerAdd(ultCpt, null, ref totVant, ref codResum))
                             {
                                 dataRow5["RETORNO"] = "Férias na competência";
                             }
                             ferias = null;
                         }
                     }
-                    else if (a.Equals(""))
+                    else if (ultCpt.Equals(""))
                     {
                         dataRow5["RETORNO"] = "CPF não consta em folhas processadas";
                     }
                     else
                     {
-                        dataRow5["RETORNO"] = "Ultima folha do CPF em " + a;
+                        dataRow5["RETORNO"] = "Ultima folha do CPF em " + ultCpt;
                     }
                 }
                 global::Folha.classes.utils.finalParada();
             }
             this.listDetalhes.DataSource = dataTable;
             Componentes.SYRELIN.Bases.Funcao.msgInfoSimpl("Qtde de registros com diferença: " + dataTable.Rows.Count.ToString());
-            if (flag && MessageBox.Show("Deseja gerar uma planilha com não averbados para a WEBCard?", "Contoso Sistemas", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            if (soNegat && MessageBox.Show("Deseja gerar uma planilha com não averbados para a WEBCard?", "Contoso Sistemas", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 global::Folha.classes.utils.inicParada("Ajustando e preparando a relação...");
                 DataTable dataTable2 = new DataTable();
@@ -710,38 +710,38 @@ namespace Folha.forms
                 dataTable2.Columns.Add("DIFERENCA_MES");
                 dataTable2.Columns.Add("DEBITO_ACUMULADO");
                 dataTable2.Columns.Add("OBSERVACAO");
-                string text2 = "";
-                object obj = null;
-                int num7 = dataTable.Columns.Count - 1;
-                for (int j = 0; j <= num7; j++)
+                string colSaldo = "";
+                object cpf = null;
+                int ultCol = dataTable.Columns.Count - 1;
+                for (int j = 0; j <= ultCol; j++)
                 {
                     if (dataTable.Columns[j].ColumnName.ToUpper().StartsWith("SALDO"))
                     {
-                        text2 = dataTable.Columns[j].ColumnName;
+                        colSaldo = dataTable.Columns[j].ColumnName;
                         break;
                     }
                 }
                 foreach (DataRow dataRow7 in dataTable.Rows)
                 {
                     global::Folha.classes.utils.cancParada(dataTable.Rows.Count, false);
-                    obj = dataRow7["CPF"].ToString();
+                    cpf = dataRow7["CPF"].ToString();
                     Servidor servidor = new Servidor();
-                    servidor = servidor.getServidor(obj);
+                    servidor = servidor.getServidor(cpf);
                     DataRow dataRow8 = dataTable2.NewRow();
                     dataRow8["CPF"] = comum.Funcoes.FmtCNPJ_CPF(dataRow7["CPF"].ToString());
                     dataRow8["NOME"] = servidor.Nome.Value.ToString();
                     dataRow8["VALOR_LANCADO"] = dataRow7["VALOR_COMPARAR"].ToString();
                     dataRow8["VALOR_ALGORIX"] = dataRow7["VALOR_ALGORIX"].ToString();
                     dataRow8["DIFERENCA_MES"] = (comum.Funcoes.StrToCurr(dataRow7["VALOR_ALGORIX"].ToString()) - comum.Funcoes.StrToCurr(dataRow7["VALOR_COMPARAR"].ToString())).ToString("n");
-                    dataRow8["DEBITO_ACUMULADO"] = dataRow7[text2].ToString();
+                    dataRow8["DEBITO_ACUMULADO"] = dataRow7[colSaldo].ToString();
                     dataRow8["OBSERVACAO"] = dataRow7["RETORNO"].ToString();
                     dataTable2.Rows.Add(dataRow8);
                     servidor = null;
                 }
                 global::Folha.classes.utils.finalParada();
-                string text3 = Path.Combine(Path.GetTempPath(), "NaoAverbadoFolha.xls");
-                ModelPers.getExcelTbl(dataTable2, text3, true, "|VALOR_LANCADO|VALOR_ALGORIX|DIFERENCA_MES|DEBITO_ACUMULADO|", true, null);
-                global::Folha.classes.utils.abreArquiv(text3);
+                string arqXls = Path.Combine(Path.GetTempPath(), "NaoAverbadoFolha.xls");
+                ModelPers.getExcelTbl(dataTable2, arqXls, true, "|VALOR_LANCADO|VALOR_ALGORIX|DIFERENCA_MES|DEBITO_ACUMULADO|", true, null);
+                global::Folha.classes.utils.abreArquiv(arqXls);
                 dataTable2.Dispose();
             }
             dataTable.Dispose();
