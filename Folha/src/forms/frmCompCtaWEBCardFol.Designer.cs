@@ -750,37 +750,37 @@ namespace Folha.forms
         private bool exibTotRes(string compet)
         {
             bool result = true;
-            string text = "";
+            string arqAlgorix = "";
             string[] files = Directory.GetFiles(frmFolha.getPathTemp(""));
-            foreach (string text2 in files)
+            foreach (string arq in files)
             {
-                if (text2.Contains("WEBCARD_CORTE_" + Conta.getCodConvAlgorix(global::Folha.classes.Empresa.CnpjPrinc) + "_" + comum.Funcoes.StrToDate("01/" + compet).ToString("yyyyMM")))
+                if (arq.Contains("WEBCARD_CORTE_" + Conta.getCodConvAlgorix(global::Folha.classes.Empresa.CnpjPrinc) + "_" + comum.Funcoes.StrToDate("01/" + compet).ToString("yyyyMM")))
                 {
-                    text = text2;
+                    arqAlgorix = arq;
                     break;
                 }
             }
-            if (!File.Exists(text))
+            if (!File.Exists(arqAlgorix))
             {
                 Componentes.SYRELIN.Bases.Funcao.msgErroSimpl("Arquivo algorix para conferencia não encontrado!!!");
             }
             global::Folha.classes.utils.inicParada("Aguarde, Verificando os totais...");
-            double num = 0.0;
-            double num2 = 0.0;
-            double num3 = 0.0;
-            double num4 = 0.0;
+            double totResWC = 0.0;
+            double totFolha = 0.0;
+            double totContas = 0.0;
+            double totAlgorix = 0.0;
             string sql = "select sum(VALOR_RESUM) as TOTAL from RESWC where MES_RESUM = '" + comum.Funcoes.StrToDate("01/" + compet).ToString("MM/yyyy") + "'";
             DataSet dataSet = global::Folha.classes.infoBD.ObjConexao.getDataSet(sql, ref global::Folha.classes.infoBD.Conn);
             if (dataSet.Tables[0].Rows.Count > 0)
             {
-                num = comum.Funcoes.StrToCurr(dataSet.Tables[0].Rows[0]["TOTAL"].ToString());
+                totResWC = comum.Funcoes.StrToCurr(dataSet.Tables[0].Rows[0]["TOTAL"].ToString());
             }
             global::Folha.classes.infoBD.Conn.Close();
             sql = "select sum(IT.VALOR_EVENT) as TOTAL from ITENS_RESUMO IT join RESUMO_FOLHA RF on IT.CODIG_RESUM = RF.CODIG_RESUM join TIPO_EVENTO TP on IT.CODIG_EVENT = TP.CODIG_TIPEV join FOLHA F on RF.CODIG_FOLHA = F.CODIG_FOLHA where F.MES_FOLHA = '" + Componentes.SYRELIN.Bases.Funcao.soNumero(compet) + "' and TP.EVVIN_TIPEV = 41";
             dataSet = global::Folha.classes.infoBD.ObjConexao.getDataSet(sql, ref global::Folha.classes.infoBD.Conn);
             if (dataSet.Tables[0].Rows.Count > 0)
             {
-                num2 = comum.Funcoes.StrToCurr(dataSet.Tables[0].Rows[0]["TOTAL"].ToString());
+                totFolha = comum.Funcoes.StrToCurr(dataSet.Tables[0].Rows[0]["TOTAL"].ToString());
             }
             global::Folha.classes.infoBD.Conn.Close();
             dataSet.Dispose();
@@ -789,61 +789,61 @@ namespace Folha.forms
             dataSet = conta.ExecBco.ObjConexao.getDataSet(sql, ref conta.ExecBco.Conn);
             if (dataSet.Tables[0].Rows.Count > 0)
             {
-                num3 = comum.Funcoes.StrToCurr(dataSet.Tables[0].Rows[0]["TOTAL"].ToString()) * -1.0;
+                totContas = comum.Funcoes.StrToCurr(dataSet.Tables[0].Rows[0]["TOTAL"].ToString()) * -1.0;
             }
             conta.ExecBco.Conn.Close();
             dataSet.Dispose();
             dataSet = null;
             conta = null;
-            if (!text.Equals(""))
+            if (!arqAlgorix.Equals(""))
             {
-                DataTable tblCsv = comum.Funcoes.getTblCsv(text, ';');
+                DataTable tblCsv = comum.Funcoes.getTblCsv(arqAlgorix, ';');
                 foreach (DataRow dataRow in tblCsv.Rows)
                 {
-                    num4 += comum.Funcoes.StrToCurr(dataRow["VALOR"].ToString());
+                    totAlgorix += comum.Funcoes.StrToCurr(dataRow["VALOR"].ToString());
                 }
                 tblCsv.Dispose();
-                num4 = Math.Round(num4, 2);
+                totAlgorix = Math.Round(totAlgorix, 2);
             }
             global::Folha.classes.utils.finalParada();
             StringBuilder stringBuilder = new StringBuilder();
-            stringBuilder.AppendLine("Total do Resumo da Folha: " + num.ToString("n"));
-            stringBuilder.AppendLine("Averbado na Folha da Competência: " + num2.ToString("n"));
-            stringBuilder.AppendLine("Total dos Lancamentos das Contas: " + num3.ToString("n"));
-            stringBuilder.AppendLine("Total do Arquivo Algorix da Competência: " + num4.ToString("n"));
+            stringBuilder.AppendLine("Total do Resumo da Folha: " + totResWC.ToString("n"));
+            stringBuilder.AppendLine("Averbado na Folha da Competência: " + totFolha.ToString("n"));
+            stringBuilder.AppendLine("Total dos Lancamentos das Contas: " + totContas.ToString("n"));
+            stringBuilder.AppendLine("Total do Arquivo Algorix da Competência: " + totAlgorix.ToString("n"));
             this.edtResLctos.Text = stringBuilder.ToString();
             stringBuilder = null;
-            if (num4 > 0.0 && (!num4.Equals(num) || !num4.Equals(num2) || !num4.Equals(num3)))
+            if (totAlgorix > 0.0 && (!totAlgorix.Equals(totResWC) || !totAlgorix.Equals(totFolha) || !totAlgorix.Equals(totContas)))
             {
                 Componentes.SYRELIN.Bases.Funcao.msgErroSimpl("Tem diferença entre os resumos!");
                 frmOpcoes3 frmOpcoes = new frmOpcoes3();
                 frmOpcoes.rbOpcao_1.Text = "Exibir os CPFs com diferença da Tabela RESWC";
-                frmOpcoes.rbOpcao_1.Enabled = !num4.Equals(num);
+                frmOpcoes.rbOpcao_1.Enabled = !totAlgorix.Equals(totResWC);
                 if (!frmOpcoes.rbOpcao_1.Enabled)
                 {
                     frmOpcoes.rbOpcao_2.Checked = true;
                 }
                 frmOpcoes.rbOpcao_2.Text = "Exibir os CPFs com diferença em Folhas da Competência";
-                frmOpcoes.rbOpcao_2.Enabled = !num4.Equals(num2);
+                frmOpcoes.rbOpcao_2.Enabled = !totAlgorix.Equals(totFolha);
                 if (!frmOpcoes.rbOpcao_2.Enabled)
                 {
                     frmOpcoes.rbOpcao_3.Checked = true;
                 }
                 frmOpcoes.rbOpcao_3.Text = "Exibir os CPFs com diferença da Tabela Contas";
-                frmOpcoes.rbOpcao_3.Enabled = !num4.Equals(num3);
+                frmOpcoes.rbOpcao_3.Enabled = !totAlgorix.Equals(totContas);
                 if (frmOpcoes.ShowDialog() == DialogResult.OK)
                 {
                     if (frmOpcoes.rbOpcao_1.Checked)
                     {
-                        this.exibDiferTotais(text, "1");
+                        this.exibDiferTotais(arqAlgorix, "1");
                     }
                     else if (frmOpcoes.rbOpcao_2.Checked)
                     {
-                        this.exibDiferTotais(text, "2");
+                        this.exibDiferTotais(arqAlgorix, "2");
                     }
                     else
                     {
-                        this.exibDiferTotais(text, "3");
+                        this.exibDiferTotais(arqAlgorix, "3");
                     }
                 }
                 frmOpcoes.Dispose();
@@ -853,15 +853,15 @@ namespace Folha.forms
 
         public static DataTable getTblConfSaldGeral(string compet, bool ehAutom, int qtdExercRet, bool trazDebAposF, DataGridView listagem)
         {
-            bool flag = false;
+            bool comCptAnt = false;
             if (compet.IndexOf("/") < 0)
             {
                 compet = compet.Insert(2, "/");
             }
-            string text;
+            string sql;
             if (!ehAutom)
             {
-                flag = (MessageBox.Show("Deseja incluir competência anterior dos que tiveram lcto nessa planilha para comparação também?", "Contoso Sistemas", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes);
+                comCptAnt = (MessageBox.Show("Deseja incluir competência anterior dos que tiveram lcto nessa planilha para comparação também?", "Contoso Sistemas", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes);
                 global::Folha.classes.utils.inicParada("Aguarde, listando os debitos originais...");
             }
             DataTable dataTable = new DataTable();
@@ -872,13 +872,13 @@ namespace Folha.forms
             dataTable.Columns.Add("DEB_ORIGINAL", typeof(double));
             dataTable.Columns.Add("DIFERENCA", typeof(double));
             dataTable.Columns.Add("OBSERVACAO");
-            text = "select S.CPF_SERVI, S.NOMES_SERVI, RF.CODIG_FOLHA, sum(IT.VALOR_EVENT) as LCTO_FOLHA from SERVIDOR S join SERVI_VINCU SV on SV.CODIG_SERVI = S.CODIG_SERVI join RESUMO_FOLHA RF on SV.CODIG_VINCU = RF.CODIG_VINCU join ITENS_RESUMO IT on RF.CODIG_RESUM = IT.CODIG_RESUM join TIPO_EVENTO TP on IT.CODIG_EVENT = TP.CODIG_TIPEV join FOLHA F on RF.CODIG_FOLHA = F.CODIG_FOLHA where F.MES_FOLHA = '" + Componentes.SYRELIN.Bases.Funcao.soNumero(compet) + "' and TP.EVVIN_TIPEV = 41 group by S.CPF_SERVI, S.NOMES_SERVI, RF.CODIG_FOLHA";
-            DataSet dataSet = global::Folha.classes.infoBD.ObjConexao.getDataSet(text, ref global::Folha.classes.infoBD.Conn);
+            sql = "select S.CPF_SERVI, S.NOMES_SERVI, RF.CODIG_FOLHA, sum(IT.VALOR_EVENT) as LCTO_FOLHA from SERVIDOR S join SERVI_VINCU SV on SV.CODIG_SERVI = S.CODIG_SERVI join RESUMO_FOLHA RF on SV.CODIG_VINCU = RF.CODIG_VINCU join ITENS_RESUMO IT on RF.CODIG_RESUM = IT.CODIG_RESUM join TIPO_EVENTO TP on IT.CODIG_EVENT = TP.CODIG_TIPEV join FOLHA F on RF.CODIG_FOLHA = F.CODIG_FOLHA where F.MES_FOLHA = '" + Componentes.SYRELIN.Bases.Funcao.soNumero(compet) + "' and TP.EVVIN_TIPEV = 41 group by S.CPF_SERVI, S.NOMES_SERVI, RF.CODIG_FOLHA";
+            DataSet dataSet = global::Folha.classes.infoBD.ObjConexao.getDataSet(sql, ref global::Folha.classes.infoBD.Conn);
             global::Folha.classes.infoBD.Conn.Close();
-            text = "select S.CPF_SERVI, S.NOMES_SERVI, RS.VALOR_RESUM as DEB_ORIGINAL from SERVIDOR S join RESWC RS on S.CPF_SERVI = RS.CPF_RESUM where MES_RESUM = '" + compet + "'";
-            DataSet dataSet2 = global::Folha.classes.infoBD.ObjConexao.getDataSet(text, ref global::Folha.classes.infoBD.Conn);
+            sql = "select S.CPF_SERVI, S.NOMES_SERVI, RS.VALOR_RESUM as DEB_ORIGINAL from SERVIDOR S join RESWC RS on S.CPF_SERVI = RS.CPF_RESUM where MES_RESUM = '" + compet + "'";
+            DataSet dataSet2 = global::Folha.classes.infoBD.ObjConexao.getDataSet(sql, ref global::Folha.classes.infoBD.Conn);
             global::Folha.classes.infoBD.Conn.Close();
-            string text2 = "";
+            string chavFolha = "";
             foreach (DataRow dataRow in dataSet2.Tables[0].Rows)
             {
                 if (!ehAutom)
@@ -889,11 +889,11 @@ namespace Folha.forms
                 dataRow2["CPF"] = dataRow["CPF_SERVI"].ToString();
                 dataRow2["NOME"] = dataRow["NOMES_SERVI"].ToString();
                 dataRow2["DEB_ORIGINAL"] = dataRow["DEB_ORIGINAL"].ToString();
-                DataRow[] array = dataSet.Tables[0].Select("CPF_SERVI = '" + dataRow["CPF_SERVI"].ToString() + "'");
-                if (array.Length == 0)
+                DataRow[] lctosCpf = dataSet.Tables[0].Select("CPF_SERVI = '" + dataRow["CPF_SERVI"].ToString() + "'");
+                if (lctosCpf.Length == 0)
                 {
                     dataRow2["LCTO_FOLHA"] = "0,00";
-                    text2 = "";
+                    chavFolha = "";
                     ResumoFolha resumoFolha = new ResumoFolha();
                     resumoFolha = resumoFolha.getResumoCPF(Componentes.SYRELIN.Bases.Funcao.soNumero(compet), dataRow["CPF_SERVI"].ToString());
                     if (!Componentes.SYRELIN.Bases.Funcao.chavNula(resumoFolha))
@@ -909,32 +909,32 @@ namespace Folha.forms
                 }
                 else
                 {
-                    double num = 0.0;
-                    if (array.Length == 1)
+                    double totLcto = 0.0;
+                    if (lctosCpf.Length == 1)
                     {
-                        text2 = array[0]["CODIG_FOLHA"].ToString();
+                        chavFolha = lctosCpf[0]["CODIG_FOLHA"].ToString();
                     }
                     else
                     {
-                        text2 = "|";
+                        chavFolha = "|";
                     }
-                    DataRow[] array2 = array;
+                    DataRow[] array2 = lctosCpf;
                     foreach (DataRow dataRow3 in array2)
                     {
-                        num += comum.Funcoes.StrToCurr(dataRow3["LCTO_FOLHA"].ToString());
-                        if (text2.Contains("|"))
+                        totLcto += comum.Funcoes.StrToCurr(dataRow3["LCTO_FOLHA"].ToString());
+                        if (chavFolha.Contains("|"))
                         {
-                            text2 = text2 + dataRow3["CODIG_FOLHA"].ToString() + "|";
+                            chavFolha = chavFolha + dataRow3["CODIG_FOLHA"].ToString() + "|";
                         }
                     }
-                    dataRow2["LCTO_FOLHA"] = num;
-                    dataRow2["CHAVE_FOLHA"] = text2;
+                    dataRow2["LCTO_FOLHA"] = totLcto;
+                    dataRow2["CHAVE_FOLHA"] = chavFolha;
                 }
                 dataRow2["DIFERENCA"] = Math.Round(comum.Funcoes.StrToCurr(dataRow2["LCTO_FOLHA"].ToString()) - comum.Funcoes.StrToCurr(dataRow2["DEB_ORIGINAL"].ToString()), 2);
-                if (!comum.Funcoes.StrToCurr(dataRow2["DIFERENCA"].ToString()).Equals(0.0) && !text2.Equals("") && !text2.Contains("|"))
+                if (!comum.Funcoes.StrToCurr(dataRow2["DIFERENCA"].ToString()).Equals(0.0) && !chavFolha.Equals("") && !chavFolha.Contains("|"))
                 {
                     global::Folha.Folha folha2 = new global::Folha.Folha();
-                    folha2.Chave.Value = text2;
+                    folha2.Chave.Value = chavFolha;
                     folha2.setVlrObjChave();
                     dataRow2["OBSERVACAO"] = " Folha Tipo: " + folha2.Tipo.Value + " Status: " + folha2.Status.Value + " Titulo: " + folha2.Titulo.Value;
                     folha2 = null;
@@ -946,7 +946,7 @@ namespace Folha.forms
                 global::Folha.classes.utils.finalParada();
                 global::Folha.classes.utils.inicParada("Aguarde, listando os debitos da folha...");
             }
-            string text3 = "|";
+            string cpfsIncl = "|";
             foreach (DataRow dataRow4 in dataSet.Tables[0].Rows)
             {
                 if (!ehAutom)
@@ -954,37 +954,37 @@ namespace Folha.forms
                     global::Folha.classes.utils.cancParada(dataSet.Tables[0].Rows.Count, false);
                 }
                 DataRow linhaTBL = global::Folha.classes.utils.getLinhaTBL(dataTable, "CPF", dataRow4["CPF_SERVI"].ToString());
-                if (linhaTBL == null && text3.IndexOf("|" + dataRow4["CPF_SERVI"].ToString() + "|") < 0)
+                if (linhaTBL == null && cpfsIncl.IndexOf("|" + dataRow4["CPF_SERVI"].ToString() + "|") < 0)
                 {
                     DataRow dataRow5 = dataTable.NewRow();
                     dataRow5["CPF"] = dataRow4["CPF_SERVI"].ToString();
                     dataRow5["NOME"] = dataRow4["NOMES_SERVI"].ToString();
                     dataRow5["DEB_ORIGINAL"] = "0,00";
-                    double num2 = 0.0;
-                    DataRow[] array3 = dataSet.Tables[0].Select("CPF_SERVI = '" + dataRow4["CPF_SERVI"].ToString() + "'");
-                    string text4;
-                    if (array3.Length == 1)
+                    double totLcto = 0.0;
+                    DataRow[] lctosCpf = dataSet.Tables[0].Select("CPF_SERVI = '" + dataRow4["CPF_SERVI"].ToString() + "'");
+                    string chavFolhaLcto;
+                    if (lctosCpf.Length == 1)
                     {
-                        text4 = array3[0]["CODIG_FOLHA"].ToString();
+                        chavFolhaLcto = lctosCpf[0]["CODIG_FOLHA"].ToString();
                     }
                     else
                     {
-                        text4 = "|";
+                        chavFolhaLcto = "|";
                     }
-                    DataRow[] array2 = array3;
+                    DataRow[] array2 = lctosCpf;
                     foreach (DataRow dataRow6 in array2)
                     {
-                        num2 += comum.Funcoes.StrToCurr(dataRow6["LCTO_FOLHA"].ToString());
-                        if (text4.Contains("|"))
+                        totLcto += comum.Funcoes.StrToCurr(dataRow6["LCTO_FOLHA"].ToString());
+                        if (chavFolhaLcto.Contains("|"))
                         {
-                            text4 = text4 + dataRow6["CODIG_FOLHA"].ToString() + "|";
+                            chavFolhaLcto = chavFolhaLcto + dataRow6["CODIG_FOLHA"].ToString() + "|";
                         }
                     }
-                    dataRow5["LCTO_FOLHA"] = num2;
-                    dataRow5["CHAVE_FOLHA"] = text4;
+                    dataRow5["LCTO_FOLHA"] = totLcto;
+                    dataRow5["CHAVE_FOLHA"] = chavFolhaLcto;
                     dataRow5["DIFERENCA"] = Math.Round(comum.Funcoes.StrToCurr(dataRow5["LCTO_FOLHA"].ToString()) - comum.Funcoes.StrToCurr(dataRow5["DEB_ORIGINAL"].ToString()), 2);
                     dataTable.Rows.Add(dataRow5);
-                    text3 = text3 + dataRow4["CPF_SERVI"].ToString() + "|";
+                    cpfsIncl = cpfsIncl + dataRow4["CPF_SERVI"].ToString() + "|";
                 }
             }
             if (!ehAutom)
@@ -993,7 +993,7 @@ namespace Folha.forms
             }
             dataSet.Dispose();
             dataSet2.Dispose();
-            if (flag)
+            if (comCptAnt)
             {
                 if (!ehAutom)
                 {
@@ -1001,26 +1001,26 @@ namespace Folha.forms
                 }
                 DateTime dateTime = DateTime.Parse("01/" + compet);
                 dateTime = dateTime.AddMonths(-1);
-                string text5 = dateTime.ToString("MM/yyyy");
-                string text6 = "LCTO_FOLHA_";
-                dateTime = comum.Funcoes.StrToDate("01/" + text5);
-                string text11 = text6 + dateTime.ToString("yyyyMM");
-                string text7 = "DEB_ORIGINAL_";
-                dateTime = comum.Funcoes.StrToDate("01/" + text5);
-                string text8 = text7 + dateTime.ToString("yyyyMM");
-                string text9 = "DIFERENCA_";
-                dateTime = comum.Funcoes.StrToDate("01/" + text5);
-                string text10 = text9 + dateTime.ToString("yyyyMM");
-                dataTable.Columns.Add(text11, typeof(double));
-                dataTable.Columns.Add(text8, typeof(double));
-                dataTable.Columns.Add(text10, typeof(double));
-                text = "select S.CPF_SERVI, S.NOMES_SERVI, RF.CODIG_FOLHA, sum(IT.VALOR_EVENT) as LCTO_FOLHA from SERVIDOR S join SERVI_VINCU SV on SV.CODIG_SERVI = S.CODIG_SERVI join RESUMO_FOLHA RF on SV.CODIG_VINCU = RF.CODIG_VINCU join ITENS_RESUMO IT on RF.CODIG_RESUM = IT.CODIG_RESUM join TIPO_EVENTO TP on IT.CODIG_EVENT = TP.CODIG_TIPEV join FOLHA F on RF.CODIG_FOLHA = F.CODIG_FOLHA where F.MES_FOLHA = '" + Componentes.SYRELIN.Bases.Funcao.soNumero(text5) + "' and TP.EVVIN_TIPEV = 41 group by S.CPF_SERVI, S.NOMES_SERVI, RF.CODIG_FOLHA";
-                dataSet = global::Folha.classes.infoBD.ObjConexao.getDataSet(text, ref global::Folha.classes.infoBD.Conn);
+                string cptAnt = dateTime.ToString("MM/yyyy");
+                string prefLcto = "LCTO_FOLHA_";
+                dateTime = comum.Funcoes.StrToDate("01/" + cptAnt);
+                string colLctoAnt = prefLcto + dateTime.ToString("yyyyMM");
+                string prefDeb = "DEB_ORIGINAL_";
+                dateTime = comum.Funcoes.StrToDate("01/" + cptAnt);
+                string colDebAnt = prefDeb + dateTime.ToString("yyyyMM");
+                string prefDifer = "DIFERENCA_";
+                dateTime = comum.Funcoes.StrToDate("01/" + cptAnt);
+                string colDiferAnt = prefDifer + dateTime.ToString("yyyyMM");
+                dataTable.Columns.Add(colLctoAnt, typeof(double));
+                dataTable.Columns.Add(colDebAnt, typeof(double));
+                dataTable.Columns.Add(colDiferAnt, typeof(double));
+                sql = "select S.CPF_SERVI, S.NOMES_SERVI, RF.CODIG_FOLHA, sum(IT.VALOR_EVENT) as LCTO_FOLHA from SERVIDOR S join SERVI_VINCU SV on SV.CODIG_SERVI = S.CODIG_SERVI join RESUMO_FOLHA RF on SV.CODIG_VINCU = RF.CODIG_VINCU join ITENS_RESUMO IT on RF.CODIG_RESUM = IT.CODIG_RESUM join TIPO_EVENTO TP on IT.CODIG_EVENT = TP.CODIG_TIPEV join FOLHA F on RF.CODIG_FOLHA = F.CODIG_FOLHA where F.MES_FOLHA = '" + Componentes.SYRELIN.Bases.Funcao.soNumero(cptAnt) + "' and TP.EVVIN_TIPEV = 41 group by S.CPF_SERVI, S.NOMES_SERVI, RF.CODIG_FOLHA";
+                dataSet = global::Folha.classes.infoBD.ObjConexao.getDataSet(sql, ref global::Folha.classes.infoBD.Conn);
                 global::Folha.classes.infoBD.Conn.Close();
-                text = "select S.CPF_SERVI, S.NOMES_SERVI, RS.VALOR_RESUM as DEB_ORIGINAL from SERVIDOR S join RESWC RS on S.CPF_SERVI = RS.CPF_RESUM where MES_RESUM = '" + text5 + "'";
-                dataSet2 = global::Folha.classes.infoBD.ObjConexao.getDataSet(text, ref global::Folha.classes.infoBD.Conn);
+                sql = "select S.CPF_SERVI, S.NOMES_SERVI, RS.VALOR_RESUM as DEB_ORIGINAL from SERVIDOR S join RESWC RS on S.CPF_SERVI = RS.CPF_RESUM where MES_RESUM = '" + cptAnt + "'";
+                dataSet2 = global::Folha.classes.infoBD.ObjConexao.getDataSet(sql, ref global::Folha.classes.infoBD.Conn);
                 global::Folha.classes.infoBD.Conn.Close();
-                text3 = "|";
+                cpfsIncl = "|";
                 foreach (DataRow dataRow7 in dataTable.Rows)
                 {
                     if (!ehAutom)
@@ -1030,22 +1030,22 @@ namespace Folha.forms
                     DataRow linhaTBL2 = global::Folha.classes.utils.getLinhaTBL(dataSet.Tables[0], "CPF_SERVI", dataRow7["CPF"].ToString());
                     if (linhaTBL2 == null)
                     {
-                        dataRow7[text11] = "0,00";
+                        dataRow7[colLctoAnt] = "0,00";
                     }
                     else
                     {
-                        dataRow7[text11] = linhaTBL2["LCTO_FOLHA"].ToString();
+                        dataRow7[colLctoAnt] = linhaTBL2["LCTO_FOLHA"].ToString();
                     }
                     linhaTBL2 = global::Folha.classes.utils.getLinhaTBL(dataSet2.Tables[0], "CPF_SERVI", dataRow7["CPF"].ToString());
                     if (linhaTBL2 == null)
                     {
-                        dataRow7[text8] = "0,00";
+                        dataRow7[colDebAnt] = "0,00";
                     }
                     else
                     {
-                        dataRow7[text8] = linhaTBL2["DEB_ORIGINAL"].ToString();
+                        dataRow7[colDebAnt] = linhaTBL2["DEB_ORIGINAL"].ToString();
                     }
-                    dataRow7[text10] = Math.Round(comum.Funcoes.StrToCurr(dataRow7[text11].ToString()) - comum.Funcoes.StrToCurr(dataRow7[text8].ToString()), 2).ToString();
+                    dataRow7[colDiferAnt] = Math.Round(comum.Funcoes.StrToCurr(dataRow7[colLctoAnt].ToString()) - comum.Funcoes.StrToCurr(dataRow7[colDebAnt].ToString()), 2).ToString();
                 }
                 if (!ehAutom)
                 {
