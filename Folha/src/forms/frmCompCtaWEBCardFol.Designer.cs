@@ -1062,9 +1062,9 @@ namespace Folha.forms
 
         private void ajustAteCompet()
         {
-            string text = DateTime.Now.ToString("MM/yyyy");
-            text = global::Folha.classes.utils.inputQuery("Informe a Competência final do Acerto:", text, false);
-            if (text.Equals(""))
+            string cptAcerto = DateTime.Now.ToString("MM/yyyy");
+            cptAcerto = global::Folha.classes.utils.inputQuery("Informe a Competência final do Acerto:", cptAcerto, false);
+            if (cptAcerto.Equals(""))
             {
                 return;
             }
@@ -1072,7 +1072,7 @@ namespace Folha.forms
             {
                 return;
             }
-            int num = comum.Funcoes.StrToInt(DateTime.Parse("01/" + text).ToString("yyyyMM"));
+            int cptFinal = comum.Funcoes.StrToInt(DateTime.Parse("01/" + cptAcerto).ToString("yyyyMM"));
             global::Folha.classes.utils.inicParada("Aguarde, ajustando o acerto...");
             string sql = "select S.CPF_SERVI, S.NOMES_SERVI from SERVIDOR S join SERVI_VINCU SV on SV.CODIG_SERVI = S.CODIG_SERVI join RESUMO_FOLHA RF on SV.CODIG_VINCU = RF.CODIG_VINCU join ITENS_RESUMO IT on RF.CODIG_RESUM = IT.CODIG_RESUM join TIPO_EVENTO TP on IT.CODIG_EVENT = TP.CODIG_TIPEV where TP.EVVIN_TIPEV = 41 group by S.CPF_SERVI, S.NOMES_SERVI";
             DataSet dataSet = global::Folha.classes.infoBD.ObjConexao.getDataSet(sql, ref global::Folha.classes.infoBD.Conn);
@@ -1080,7 +1080,7 @@ namespace Folha.forms
             DataTable dataTable = new DataTable();
             dataTable.Columns.Add("CPF");
             dataTable.Columns.Add("RETORNO");
-            double num2 = 0.0;
+            double saldo = 0.0;
             Conta conta = new Conta(DateTime.Now.Year);
             foreach (DataRow dataRow in dataSet.Tables[0].Rows)
             {
@@ -1093,17 +1093,17 @@ namespace Folha.forms
                     cartaoWeb.fieldByName("CPF_CARTA", true).Value = dataRow["CPF_SERVI"].ToString();
                     cartaoWeb.inserir();
                 }
-                if (comum.Funcoes.StrToInt(cartaoWeb.fieldByName("COMPE_ACERT", true).ToString()) >= num)
+                if (comum.Funcoes.StrToInt(cartaoWeb.fieldByName("COMPE_ACERT", true).ToString()) >= cptFinal)
                 {
                     dataTable.Rows.Add(dataRow["CPF_SERVI"].ToString(), "Nao foi executado o procedimento, pois a competencia numérica cadastrada é: " + cartaoWeb.fieldByName("COMPE_ACERT", true).ToString());
                     continue;
                 }
-                num2 = conta.getSaldoCPF(dataRow["CPF_SERVI"].ToString(), 999, false, false, num);
-                cartaoWeb.fieldByName("SALDO_ACERT", true).Value = num2.ToString();
-                cartaoWeb.fieldByName("COMPE_ACERT", true).Value = num.ToString();
+                saldo = conta.getSaldoCPF(dataRow["CPF_SERVI"].ToString(), 999, false, false, cptFinal);
+                cartaoWeb.fieldByName("SALDO_ACERT", true).Value = saldo.ToString();
+                cartaoWeb.fieldByName("COMPE_ACERT", true).Value = cptFinal.ToString();
                 if (cartaoWeb.alterar())
                 {
-                    dataTable.Rows.Add(dataRow["CPF_SERVI"].ToString(), "Competencia numerica ajustada para: " + num.ToString() + " e o saldo foi: " + num2.ToString());
+                    dataTable.Rows.Add(dataRow["CPF_SERVI"].ToString(), "Competencia numerica ajustada para: " + cptFinal.ToString() + " e o saldo foi: " + saldo.ToString());
                 }
                 else
                 {
@@ -1181,8 +1181,8 @@ namespace Folha.forms
             DataTable tblDGV2;
             string colCPF;
             SaveFileDialog saveFileDialog;
-            string text2;
-            string text3;
+            string exerc;
+            string cptSaldo;
             switch (frmFuncoes.getPosConsult("Funções extras", ultPosSelec, new string[]
             {
                 "Comp.c/ o deb.original da Compet.",
@@ -1279,13 +1279,13 @@ namespace Folha.forms
                     break;
                 }
                 case 5:
-                    text2 = global::Folha.classes.utils.inputQuery("Informe o exercício para atualização", DateTime.Now.Year.ToString(), false);
-                    if (!text2.Equals(""))
+                    exerc = global::Folha.classes.utils.inputQuery("Informe o exercício para atualização", DateTime.Now.Year.ToString(), false);
+                    if (!exerc.Equals(""))
                     {
-                        frmPrincipal.FAuxAguard = "Exercicio atual: " + text2;
+                        frmPrincipal.FAuxAguard = "Exercicio atual: " + exerc;
                         Application.DoEvents();
-                        Conta.verifGDBExerc(comum.Funcoes.StrToInt(text2));
-                        Conta.ajustLctExerc("", "", comum.Funcoes.StrToInt(text2));
+                        Conta.verifGDBExerc(comum.Funcoes.StrToInt(exerc));
+                        Conta.ajustLctExerc("", "", comum.Funcoes.StrToInt(exerc));
                         frmPrincipal.FAuxAguard = "";
                     }
                     break;
@@ -1294,33 +1294,33 @@ namespace Folha.forms
                     break;
                 case 7:
                 {
-                    text3 = DateTime.Now.ToString("MM/yyyy");
-                    text3 = global::Folha.classes.utils.inputQuery("Informe o exercício:", text3, false);
-                    if (text3 == null || text3.Trim().Equals(""))
+                    cptSaldo = DateTime.Now.ToString("MM/yyyy");
+                    cptSaldo = global::Folha.classes.utils.inputQuery("Informe o exercício:", cptSaldo, false);
+                    if (cptSaldo == null || cptSaldo.Trim().Equals(""))
                     {
                         break;
                     }
                     conta = new Conta(DateTime.Now.Year);
                     this.listDetalhes.Focus();
-                    double saldoAtual = conta.getSaldoCPF(this.listDetalhes.CurrentRow.Cells[0].Value.ToString(), 999, this.rbDebAposFec_Sim.Checked, false, comum.Funcoes.StrToInt(DateTime.Parse("01/" + text3).ToString("yyyyMM")));
+                    double saldoAtual = conta.getSaldoCPF(this.listDetalhes.CurrentRow.Cells[0].Value.ToString(), 999, this.rbDebAposFec_Sim.Checked, false, comum.Funcoes.StrToInt(DateTime.Parse("01/" + cptSaldo).ToString("yyyyMM")));
                     conta = null;
-                    Componentes.SYRELIN.Bases.Funcao.msgInfoSimpl("Saldo na competência " + text3 + ": " + saldoAtual.ToString("n"));
+                    Componentes.SYRELIN.Bases.Funcao.msgInfoSimpl("Saldo na competência " + cptSaldo + ": " + saldoAtual.ToString("n"));
                     break;
                 }
                 case 8:
                 {
-                    string text4 = "'";
+                    string cpfs = "'";
                     tblDGV2 = global::Folha.classes.utils.getTblDGV(this.listDetalhes);
                     colCPF = getColCPF(tblDGV2);
                     foreach (DataRow dataRow3 in tblDGV2.Rows)
                     {
-                        text4 = text4 + dataRow3[colCPF].ToString() + "','";
+                        cpfs = cpfs + dataRow3[colCPF].ToString() + "','";
                     }
                     tblDGV2.Dispose();
-                    if (text4.Length > 2)
+                    if (cpfs.Length > 2)
                     {
-                        text4 = text4.Remove(text4.Length - 2);
-                        Clipboard.SetDataObject("(" + text4 + ")");
+                        cpfs = cpfs.Remove(cpfs.Length - 2);
+                        Clipboard.SetDataObject("(" + cpfs + ")");
                         Componentes.SYRELIN.Bases.Funcao.msgInfoSimpl("CPFs pronto para um Ctrl V!");
                     }
                     else
@@ -1348,13 +1348,13 @@ namespace Folha.forms
                 case 11:
                     if (this.listDetalhes.Rows.Count > 0)
                     {
-                        bool flag = false;
+                        bool cancMarcados = false;
                         tblDGV2 = global::Folha.classes.utils.getTblDGV(this.listDetalhes);
                         if (comum.Funcoes.columExist(tblDGV2, "PODE_CANCELAR") && MessageBox.Show("Foi encontrada a Coluna PODE_CANCELAR. Deseja proceder com o cancelamento de todos marcados com X?", "Contoso Sistemas", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                         {
-                            flag = true;
+                            cancMarcados = true;
                         }
-                        if (flag)
+                        if (cancMarcados)
                         {
                             global::Folha.classes.utils.inicParada("Aguarde, cancelando os cartoes com X");
                             foreach (DataRow dataRow4 in tblDGV2.Rows)
@@ -1399,37 +1399,37 @@ namespace Folha.forms
                         dataTable2.Columns.Add("SITUA_SERVI");
                         dataTable2.Columns.Add("ULTIM_DEMISSAO");
                         dataTable2.Columns.Add("PODE_CANCELAR");
-                        bool flag2 = false;
+                        bool interrompeu = false;
                         string sql = "select S.CPF_SERVI, SV.DTDEM_SERVI, SV.SITUA_SERVI from SERVI_VINCU SV join SERVIDOR S on SV.CODIG_SERVI = S.CODIG_SERVI order by S.CPF_SERVI";
                         DataSet dataSet = global::Folha.classes.infoBD.ObjConexao.getDataSet(sql, ref global::Folha.classes.infoBD.Conn);
                         foreach (DataRow dataRow5 in tblCsv.Rows)
                         {
                             if (global::Folha.classes.utils.cancParada(tblCsv.Rows.Count, true))
                             {
-                                flag2 = true;
+                                interrompeu = true;
                                 break;
                             }
                             if (comum.Funcoes.StrToInt(dataRow5["Convenio"].ToString()) != comum.Funcoes.StrToInt(Conta.getCodConvAlgorix(global::Folha.classes.Empresa.CnpjPrinc)) || dataRow5["Situacao"].ToString().Equals("2"))
                             {
                                 continue;
                             }
-                            DataRow[] array = dataSet.Tables[0].Select("CPF_SERVI = '" + Componentes.SYRELIN.Bases.Funcao.soNumero(dataRow5["CPF"].ToString()).PadLeft(11, '0') + "'");
-                            string text5 = "";
+                            DataRow[] vincCpf = dataSet.Tables[0].Select("CPF_SERVI = '" + Componentes.SYRELIN.Bases.Funcao.soNumero(dataRow5["CPF"].ToString()).PadLeft(11, '0') + "'");
+                            string situa = "";
                             DateTime dateTime = DateTime.MinValue;
-                            DataRow[] array2 = array;
+                            DataRow[] array2 = vincCpf;
                             foreach (DataRow dataRow6 in array2)
                             {
-                                text5 = dataRow6["SITUA_SERVI"].ToString();
+                                situa = dataRow6["SITUA_SERVI"].ToString();
                                 if (!dataRow6["DTDEM_SERVI"].ToString().Equals("") && comum.Funcoes.StrToDate(dataRow6["DTDEM_SERVI"].ToString()) > dateTime)
                                 {
                                     dateTime = comum.Funcoes.StrToDate(dataRow6["DTDEM_SERVI"].ToString());
                                 }
-                                if (!text5.Equals("2"))
+                                if (!situa.Equals("2"))
                                 {
                                     break;
                                 }
                             }
-                            if (!text5.Equals("2") && !text5.Equals(""))
+                            if (!situa.Equals("2") && !situa.Equals(""))
                             {
                                 continue;
                             }
@@ -1440,8 +1440,8 @@ namespace Folha.forms
                             {
                                 dataRow7[columns[j].ColumnName] = dataRow5[columns[j].ColumnName].ToString();
                             }
-                            dataRow7["SITUA_SERVI"] = text5;
-                            if (!text5.Equals(""))
+                            dataRow7["SITUA_SERVI"] = situa;
+                            if (!situa.Equals(""))
                             {
                                 dataRow7["ULTIM_DEMISSAO"] = dateTime.ToString("dd/MM/yyyy");
                                 if (dateTime.AddMonths(3) < DateTime.Now)
@@ -1453,7 +1453,7 @@ namespace Folha.forms
                         }
                         tblCsv.Dispose();
                         dataSet.Dispose();
-                        if (!flag2)
+                        if (!interrompeu)
                         {
                             this.listDetalhes.DataSource = dataTable2;
                         }
