@@ -141,18 +141,18 @@ namespace Folha.forms
                 // PostgreSQL, 2 Firebird, 3 MySQL, otherwise the previous row's value) and uses
                 // the principal CNPJ followed by COMPL_BASE.
                 DataSet ds = Funcoes.getDsXML(strs);
-                string str = "ORACLE";
-                string str2 = infoBD.ObjConexao.Path;
-                string str3 = str2;
+                string sgdb = "ORACLE";
+                string pathAtu = infoBD.ObjConexao.Path;
+                string diretBase = pathAtu;
                 if (infoBD.ObjConexao.BancoDados == Conexao.Banco.Firebird)
                 {
-                    str3 = infoBD.Conn.Database;
-                    str = "FIREBIRD";
+                    diretBase = infoBD.Conn.Database;
+                    sgdb = "FIREBIRD";
                 }
                 else if (infoBD.ObjConexao.BancoDados == Conexao.Banco.PostgreSql)
                 {
-                    str3 = infoBD.Conn.Database;
-                    str = "POSTGRESQL";
+                    diretBase = infoBD.Conn.Database;
+                    sgdb = "POSTGRESQL";
                 }
                 FDs = new DataSet();
                 FDs.Tables.Add("MULTI_BANCO");
@@ -161,19 +161,19 @@ namespace Folha.forms
                 FDs.Tables[0].Columns.Add("OBSER_DIRET");
                 FDs.Tables[0].Columns.Add("CNPJ_INSTI");
                 FDs.Tables[0].Columns.Add("URL_PORTAL");
-                FDs.Tables[0].Rows.Add(new object[] { str3, str, "Base atual para lançamentos", Funcao.FmtCNPJ_CPF(Empresa.CnpjPrinc) });
+                FDs.Tables[0].Rows.Add(new object[] { diretBase, sgdb, "Base atual para lançamentos", Funcao.FmtCNPJ_CPF(Empresa.CnpjPrinc) });
                 foreach (DataRow dr in ds.Tables[0].Rows)
                 {
                     if (dr["BANCO_BASE"].ToString().Equals("0"))
-                        str = "ORACLE";
+                        sgdb = "ORACLE";
                     else if (dr["BANCO_BASE"].ToString().Equals("1"))
-                        str = "POSTGRESQL";
+                        sgdb = "POSTGRESQL";
                     else if (dr["BANCO_BASE"].ToString().Equals("2"))
-                        str = "FIREBIRD";
+                        sgdb = "FIREBIRD";
                     else if (dr["BANCO_BASE"].ToString().Equals("3"))
-                        str = "MYSQL";
+                        sgdb = "MYSQL";
 
-                    FDs.Tables[0].Rows.Add(new object[] { str3, str, dr["TITUL_BASE"], Empresa.CnpjPrinc + dr["COMPL_BASE"].ToString() });
+                    FDs.Tables[0].Rows.Add(new object[] { diretBase, sgdb, dr["TITUL_BASE"], Empresa.CnpjPrinc + dr["COMPL_BASE"].ToString() });
                 }
                 ds.Dispose();
             }
