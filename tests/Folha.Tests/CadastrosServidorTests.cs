@@ -10,7 +10,7 @@ using static Folha.Tests.Uteis;
 
 namespace Folha.Tests
 {
-    /// <summary>Registers of issue 14 beside those of CadastrosTests: employee extras, admission from a sheet, progression,
+    /// <summary>Registers beside those of CadastrosTests: employee extras, admission from a sheet, progression,
     /// event types, the family allowance, minimum wage and IPM tables, their export/import, payees.</summary>
     public class CadastrosServidorTests
     {
