@@ -65,7 +65,7 @@ namespace AtFolha
 				if (Folha.classes.infoBD.Banco == Componentes.SYRELIN.Bases.Conexao.Banco.Firebird)
 				{
 					string strCaminhoBD = Folha.classes.infoBD.Conn.ConnectionString;
-					strCaminhoBD = strCaminhoBD.Substring(((string)strCaminhoBD.ToUpper()).IndexOf("DATABASE="));
+					strCaminhoBD = strCaminhoBD.Substring(strCaminhoBD.ToUpper().IndexOf("DATABASE="));
 					strCaminhoBD = strCaminhoBD.Remove(strCaminhoBD.IndexOf(";"));
 
 					Folha.forms.frmListBD frm = new Folha.forms.frmListBD(strCamEXE);

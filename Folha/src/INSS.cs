@@ -165,13 +165,13 @@ namespace Folha
                 // Start dates are stored back as dd/MM/yyyy with no time part. Limit and rate are
                 // passed through as the database text.
                 retorn[conta].DatInicio.Value = Convert.ToDateTime(dr["INICI_INSS"].ToString()).Date.ToString("dd/MM/yyyy");
-                ((Inss)retorn[conta]).Limite.Value = dr["LIMIT_INSS"].ToString();
-                ((Inss)retorn[conta]).Percent.Value = dr["PERCE_INSS"].ToString();
+                retorn[conta].Limite.Value = dr["LIMIT_INSS"].ToString();
+                retorn[conta].Percent.Value = dr["PERCE_INSS"].ToString();
                 conta++;
             }
             dtAux = null;
             if (dsAux != null) dsAux.Dispose(); dsAux = null;
-            return (Inss[])retorn;
+            return retorn;
         }
         /// <summary>
         /// Método que atualiza table de INSS a partir da WEB

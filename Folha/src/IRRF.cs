@@ -180,17 +180,17 @@ namespace Folha
             {
                 retorn[conta] = new Irrf();
                 retorn[conta].DatInicio.Value = Convert.ToDateTime(dr["INICI_IRRF"].ToString()).Date.ToString("dd/MM/yyyy"); ;
-                ((Irrf)retorn[conta]).Limite.Value = dr["LIMIT_IRRF"].ToString();
-                ((Irrf)retorn[conta]).Percent.Value = dr["PERCE_IRRF"].ToString();
-                ((Irrf)retorn[conta]).deducao.Value = dr["DEDUC_IRRF"].ToString();
-                ((Irrf)retorn[conta]).depend.Value = dr["VLRDP_IRRF"].ToString();
-                ((Irrf)retorn[conta]).dedSimpl.Value = dr["DEDUC_SIMPL"].ToString();
+                retorn[conta].Limite.Value = dr["LIMIT_IRRF"].ToString();
+                retorn[conta].Percent.Value = dr["PERCE_IRRF"].ToString();
+                retorn[conta].deducao.Value = dr["DEDUC_IRRF"].ToString();
+                retorn[conta].depend.Value = dr["VLRDP_IRRF"].ToString();
+                retorn[conta].dedSimpl.Value = dr["DEDUC_SIMPL"].ToString();
                 // An empty DEDUC_65ANOS column is replaced by a fixed default value. The other
                 // deduction fields are copied as they are, even when empty.
                 if (!dr["DEDUC_65ANOS"].ToString().Equals(""))
-                    ((Irrf)retorn[conta]).ded65Anos.Value = dr["DEDUC_65ANOS"].ToString();
+                    retorn[conta].ded65Anos.Value = dr["DEDUC_65ANOS"].ToString();
                 else
-                    ((Irrf)retorn[conta]).ded65Anos.Value = "1903,98";
+                    retorn[conta].ded65Anos.Value = "1903,98";
 
                 conta++;
             }
@@ -198,7 +198,7 @@ namespace Folha
             dtAux = null;
             if (dsAux != null) dsAux.Dispose();
             dsAux = null;
-            return (Irrf[])retorn;
+            return retorn;
         }
         /// <summary>
         /// Método str´tico que retorna o valor máximo de isento de IRRF

@@ -114,7 +114,7 @@ namespace Folha
 
             double valor = 0;
 
-            ((IntSYRELINField)this.chave).Value = codNivel.ToString();
+            this.chave.Value = codNivel.ToString();
 
             if (!(nivSalar.Count > 0)) setVlrObjChave();
 

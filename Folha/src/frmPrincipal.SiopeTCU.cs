@@ -159,7 +159,7 @@ namespace Folha
             Servidor funcConsul = new Servidor();
             funcConsul.Consultar("");
             if (!Funcao.chavNula(funcConsul))
-                auxFolWeb.envSenhEmail((Servidor)funcConsul, "", auxFolWeb.getUrlServCtChq(Empresa.CnpjPrinc));
+                auxFolWeb.envSenhEmail(funcConsul, "", auxFolWeb.getUrlServCtChq(Empresa.CnpjPrinc));
             funcConsul = null;
         }
 

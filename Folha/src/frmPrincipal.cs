@@ -181,7 +181,7 @@ namespace Folha
                         }
                     }
 
-                    infoBD.ObjConexao = new conrel.Conexao((conrel.Conexao.Banco)infoBD.Banco, Application.StartupPath + "\\configura.xml");
+                    infoBD.ObjConexao = new conrel.Conexao(infoBD.Banco, Application.StartupPath + "\\configura.xml");
                     if (infoBD.Banco == conrel.Conexao.Banco.Firebird)
                     {
                         infoBD.ObjConexao.Usuario = "SYSDBA";
@@ -210,7 +210,7 @@ namespace Folha
                         if (frm.listBDs.CurrentRow.Cells["DESCR_SGDB"].Value.ToString().Equals("ORACLE"))
                         {
                             infoBD.Banco = conrel.Conexao.Banco.Oracle;
-                            infoBD.ObjConexao.BancoDados = (conrel.Conexao.Banco)infoBD.Banco;
+                            infoBD.ObjConexao.BancoDados = infoBD.Banco;
                             infoBD.ObjConexao.Path = frm.listBDs.CurrentRow.Cells["DESCR_DIRET"].Value.ToString();
                             infoBD.ObjConexao.altCamBD(conrel.Funcao.getEncript(conrel.Funcao.soNumero(frm.listBDs.CurrentRow.Cells["CNPJ_INSTI"].Value.ToString())), ref infoBD.Conn);
                             // Conn is replaced by a fresh connection from ObjConexao after the
@@ -222,7 +222,7 @@ namespace Folha
                             if (frm.listBDs.CurrentRow.Cells["DESCR_SGDB"].Value.ToString().Equals("POSTGRESQL"))
                             {
                                 infoBD.Banco = conrel.Conexao.Banco.PostgreSql;
-                                infoBD.ObjConexao.BancoDados = (conrel.Conexao.Banco)infoBD.Banco;
+                                infoBD.ObjConexao.BancoDados = infoBD.Banco;
                                 infoBD.ObjConexao.Path = frm.listBDs.CurrentRow.Cells["DESCR_DIRET"].Value.ToString();
                                 infoBD.ObjConexao.NomeBD = conrel.Funcao.soNumero(frm.listBDs.CurrentRow.Cells["CNPJ_INSTI"].Value.ToString());
                                 infoBD.ObjConexao.altCamBD(conrel.Funcao.getEncript(conrel.Funcao.soNumero(frm.listBDs.CurrentRow.Cells["CNPJ_INSTI"].Value.ToString())), ref infoBD.Conn);

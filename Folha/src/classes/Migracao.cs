@@ -1116,8 +1116,8 @@ namespace Folha.classes
                         {
                             // faz o relacionamento entre a matricula o eSocial
                             ServiVinculExtra objESoc = new ServiVinculExtra();
-                            ((ServiVinculExtra)objESoc).CodVincul.Value = ((ServiVincul)objBD).CodVincul.Value.ToString();
-                            ((ServiVinculExtra)objESoc).CodVinculESoc.Value = reg["MATRI_ESOCI"].ToString();
+                            objESoc.CodVincul.Value = ((ServiVincul)objBD).CodVincul.Value.ToString();
+                            objESoc.CodVinculESoc.Value = reg["MATRI_ESOCI"].ToString();
                             ajustTxtVarchar(objESoc);
                             objESoc.ExecBco.ComMsgErro = ComMsgErro;
                             if (!ComMsgErro)
@@ -1561,21 +1561,21 @@ namespace Folha.classes
                 {
                     // verifica se tem que preencher os campos de empresa
                     ServiVincul objSv = new ServiVincul();
-                    ((ServiVincul)objSv).CodVincul.Value = reg["CODIG_VINCU"].ToString();
+                    objSv.CodVincul.Value = reg["CODIG_VINCU"].ToString();
                     if (!objSv.setVlrObjChave())
                         cpfNaoExist = true;
                     else {
                         // verifica se tem que preencher os campos de empresa
                         if (reg["FUNCA_SERVI"].ToString().Equals(""))
-                            reg["FUNCA_SERVI"] = ((ServiVincul)objSv).Funcao.Value.ToString();
+                            reg["FUNCA_SERVI"] = objSv.Funcao.Value.ToString();
                         if (reg["SECAO_SERVI"].ToString().Equals(""))
-                            reg["SECAO_SERVI"] = ((ServiVincul)objSv).Secao.Value.ToString();
+                            reg["SECAO_SERVI"] = objSv.Secao.Value.ToString();
                         if (reg["EMPRE_SERVI"].ToString().Equals(""))
-                            reg["EMPRE_SERVI"] = ((ServiVincul)objSv).Secretaria.Value.ToString();
+                            reg["EMPRE_SERVI"] = objSv.Secretaria.Value.ToString();
                         if (reg["SETOR_SERVI"].ToString().Equals(""))
-                            reg["SETOR_SERVI"] = ((ServiVincul)objSv).Setor.Value.ToString();
+                            reg["SETOR_SERVI"] = objSv.Setor.Value.ToString();
                         if (reg["TPPRE_RESUM"].ToString().Equals(""))
-                            reg["TPPRE_RESUM"] = ((ServiVincul)objSv).TipPrevid.Value.ToString();
+                            reg["TPPRE_RESUM"] = objSv.TipPrevid.Value.ToString();
                         objSv = null;
                     }
                 }
@@ -2017,8 +2017,8 @@ namespace Folha.classes
                         {
                             objFer = new Ferias();
                             objFer = objFer.getByChavRF(Funcoes.StrToInt(row["CODIG_RESUM"].ToString()));
-                            rowFol["AQUIS_INICI"] = ((Ferias)objFer).AquiInic.Value.ToString();
-                            rowFol["AQUIS_FINAL"] = ((Ferias)objFer).AquiFinal.Value.ToString();                    
+                            rowFol["AQUIS_INICI"] = objFer.AquiInic.Value.ToString();
+                            rowFol["AQUIS_FINAL"] = objFer.AquiFinal.Value.ToString();                    
                         
                             rowFol["OBSERVACAO"] = "Periodo ja utilizado";
                             if (chavFol > 0)
@@ -2064,7 +2064,7 @@ namespace Folha.classes
                     objFer = objFer.getFerByResum(Funcoes.StrToInt(row["CODIG_RESUM"].ToString()));
                     if (!Funcao.chavNula(objFer))
                     {
-                        ((Ferias)objFer).ChavResum.Value = "";
+                        objFer.ChavResum.Value = "";
                         if (objFer.alterar())
                             countNotOk++;
                     }

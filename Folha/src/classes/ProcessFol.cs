@@ -744,7 +744,7 @@ namespace Folha.classes
         {
             string Compet = FObjFolha.Compet.Value.ToString().Insert(2, "/");
 
-            if (!((object)sv.FimContr.Value).ToString().Equals(""))
+            if (!sv.FimContr.Value.ToString().Equals(""))
                 if (Funcoes.StrToDate(sv.FimContr.Value.ToString()) < Funcoes.StrToDate("01/" + Compet))
                 {
                     ItemCurr = null;

@@ -67,7 +67,7 @@ namespace Folha.classes
                         {
                             string[] instFol = vlrPatroMulti.Split('|');
                             FPercPatFol = utils.getPercPatr(true, Funcoes.StrToDate("01/" + this.compet), Funcoes.StrToInt(instFol[0]));
-                            for (int i = 1, loopTo = (int)(instFol.Length - 1); i <= loopTo; i++)
+                            for (int i = 1, loopTo = instFol.Length - 1; i <= loopTo; i++)
                             {
                                 double newVlrPat = utils.getPercPatr(true, Funcoes.StrToDate("01/" + this.compet), Funcoes.StrToInt(instFol[i]));
                                 if (newVlrPat != FPercPatFol)

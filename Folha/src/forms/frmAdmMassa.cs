@@ -258,7 +258,7 @@ namespace Folha.forms
                     {
                         objServidor = new Servidor();
                         CodigServi = Funcao.soNumero(dr[ApelCPF].ToString());
-                        objServidor = (Servidor)objServidor.getServidor(CodigServi);
+                        objServidor = objServidor.getServidor(CodigServi);
                         if (Funcao.chavNula(objServidor))
                         {
                             ValidoT1_ok = false;
@@ -272,7 +272,7 @@ namespace Folha.forms
                     {
                         objServidor = new Servidor();
                         CodigServi = Funcao.soNumero(dr[ApelCPF].ToString());
-                        objServidor = (Servidor)objServidor.getServidor(CodigServi);
+                        objServidor = objServidor.getServidor(CodigServi);
                         if (Funcao.chavNula(objServidor))
                         {
                             // For a CPF not yet registered, a new person is built from every field
@@ -512,7 +512,7 @@ namespace Folha.forms
                         {
                             objServidor = new Servidor();
                             CodigServi = Funcao.soNumero(dr[frmMigraPlanilha.getNovNomCpo(tblConfi, "CPF", true)].ToString());
-                            objServidor = (Servidor)objServidor.getServidor(CodigServi);
+                            objServidor = objServidor.getServidor(CodigServi);
                             if (!Funcao.chavNula(objServidor))
                             {
                                 dr["CODIG_SERVI"] = ((SYRELINField)objServidor.Chave).Value.ToString();

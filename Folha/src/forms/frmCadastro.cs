@@ -306,7 +306,7 @@ namespace Folha.forms
             ehRetif = false;
             // The table name is taken from the first field, so the object must have at least one
             // field.
-            String cpos = getCpoESocial(((SYRELINField) classe.Campos[0]).NomTable);
+            String cpos = getCpoESocial(classe.Campos[0].NomTable);
             
             foreach (SYRELINField f in classe.Campos)
             {
@@ -334,7 +334,7 @@ namespace Folha.forms
             {    
                 ServiVincul sv = null;
                 
-                if (((SYRELINField)classe.Campos[0]).NomTable.Equals("SERVIDOR"))
+                if (classe.Campos[0].NomTable.Equals("SERVIDOR"))
                 {
                     sv = new ServiVincul();
 
@@ -343,12 +343,12 @@ namespace Folha.forms
                     sv.setVlrObjChave();
                 }
                 else
-                    if (((SYRELINField)classe.Campos[0]).NomTable.Equals("DEPENDENTE"))
+                    if (classe.Campos[0].NomTable.Equals("DEPENDENTE"))
                     {                        
                         Servidor ser = new Servidor();
                         // For a dependant, the bond is reached through the employee's registration
                         // number, found from CODIG_SERVI.
-                        ser = ser.getServidor((comum.Funcoes.StrToInt(((SYRELINField)classe.fieldByName("CODIG_SERVI", false)).Value.ToString())));
+                        ser = ser.getServidor((comum.Funcoes.StrToInt(classe.fieldByName("CODIG_SERVI", false).Value.ToString())));
                         
                         sv = new ServiVincul();
 
@@ -359,7 +359,7 @@ namespace Folha.forms
                         ser = null;
                     }
                     else
-                        if (((SYRELINField)classe.Campos[0]).NomTable.Equals("SERVI_VINCU"))
+                        if (classe.Campos[0].NomTable.Equals("SERVI_VINCU"))
                             sv = (ServiVincul) classe;
 
                 if (!Funcao.chavNula(sv) && !((SYRELINField)sv.Situacao).Value.ToString().Equals("1"))
@@ -577,7 +577,7 @@ namespace Folha.forms
                                             if (objeto.Campos[0].NomTable.Equals("DEPENDENTE"))
                                             {
                                                 Servidor ser = new Servidor();
-                                                ser = ser.getServidor((comum.Funcoes.StrToInt(((SYRELINField)objeto.fieldByName("CODIG_SERVI", false)).Value.ToString())));
+                                                ser = ser.getServidor((comum.Funcoes.StrToInt(objeto.fieldByName("CODIG_SERVI", false).Value.ToString())));
 
                                                 frmESocial.addAlterSV(ser, false, DateTime.MinValue);
 
@@ -605,7 +605,7 @@ namespace Folha.forms
                             if ((objeto.Campos[0].NomTable.Equals("DEPENDENTE")) && teveAlterESocial)
                             {
                                 Servidor ser = new Servidor();
-                                ser = ser.getServidor((comum.Funcoes.StrToInt(((SYRELINField)objeto.fieldByName("CODIG_SERVI", false)).Value.ToString())));
+                                ser = ser.getServidor((comum.Funcoes.StrToInt(objeto.fieldByName("CODIG_SERVI", false).Value.ToString())));
 
                                 frmESocial.addAlterSV(ser, false, DateTime.MinValue);
 

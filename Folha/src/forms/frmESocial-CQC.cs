@@ -343,7 +343,7 @@ namespace Folha.forms {
         }
 
         private void tabControl1_SelectedIndexChanged(object sender, EventArgs e) {
-            if ((TabPage)tabControl1.SelectedTab == tabMonitor) {
+            if (tabControl1.SelectedTab == tabMonitor) {
                 ajustNrProtVazio();
                 carrListEnviad("");
             }

@@ -824,7 +824,7 @@ namespace Folha.forms
 							if (! Funcao.chavNula(objResum))
 							{
 								objItFol = new ItemFolha();
-								((SYRELINField) ((ItemFolha)objItFol).ChavResumo).Value = ((SYRELINField) ((ResumoFolha)objResum).Chave).Value.ToString();
+								((SYRELINField) ((ItemFolha)objItFol).ChavResumo).Value = ((SYRELINField) objResum.Chave).Value.ToString();
 								((SYRELINField) ((ItemFolha)objItFol).CodEvent).Value = codEvt.ToString();
 								// setVlrObjChave returning false means this event is not yet on
 								// the summary. The bonus is inserted only then, so running again
@@ -833,7 +833,7 @@ namespace Folha.forms
 								{
 									
 									contaEnv++;
-									((SYRELINField) ((ItemFolha)objItFol).ChavResumo).Value = ((SYRELINField) ((ResumoFolha)objResum).Chave).Value.ToString();
+									((SYRELINField) ((ItemFolha)objItFol).ChavResumo).Value = ((SYRELINField) objResum.Chave).Value.ToString();
 									((SYRELINField) ((ItemFolha)objItFol).CodEvent).Value = codEvt.ToString();
 									((SYRELINField) ((ItemFolha)objItFol).Tipo).Value = "V";
 									((SYRELINField) ((ItemFolha)objItFol).Qtde).Value = "33,3333";
@@ -845,14 +845,14 @@ namespace Folha.forms
 										((SYRELINField) ((Ferias)objFerias).AquiInic).Value = linha["AQUIS_INICI"].ToString();
 										if (objFerias.setVlrObjChave())
 										{
-											((SYRELINField) ((Ferias)objFerias).ChavResum).Value = ((SYRELINField) ((ResumoFolha)objResum).Chave).Value.ToString();
+											((SYRELINField) ((Ferias)objFerias).ChavResum).Value = ((SYRELINField) objResum.Chave).Value.ToString();
 											objFerias.alterar();
 										}
 										objFerias = null;
 										// Reloads the events of this summary and recalculates the
 										// bond so the new item takes effect in the payroll.
-										frmF.carrListEvtos(true, ((SYRELINField) ((ResumoFolha)objResum).Chave).Value.ToString());
-										frmF.atuaEvent(linha["CODIG_VINCU"].ToString(), ((SYRELINField) ((ResumoFolha)objResum).Chave).Value.ToString(), false, objF);
+										frmF.carrListEvtos(true, ((SYRELINField) objResum.Chave).Value.ToString());
+										frmF.atuaEvent(linha["CODIG_VINCU"].ToString(), ((SYRELINField) objResum.Chave).Value.ToString(), false, objF);
 									}
 								}
 								objItFol = null;
@@ -1058,7 +1058,7 @@ namespace Folha.forms
 									if (objSVinc.setVlrObjChave())
 									{
 										Ferias objFerias = new Ferias();
-										((SYRELINField) objFerias.CodVincu).Value = ((SYRELINField) ((ServiVincul) objSVinc).CodVincul).Value;
+										((SYRELINField) objFerias.CodVincu).Value = ((SYRELINField) objSVinc.CodVincul).Value;
 										((SYRELINField) objFerias.AquiInic).Value = linha["AQUIS_INICI"].ToString();
 										if (objFerias.setVlrObjChave())
 										{

@@ -167,7 +167,7 @@ namespace Folha.forms {
                      SerVinc = SerVinc.getVincul(Funcao.soNumero(row["CPF_SERVI"].ToString()), true);
                      Ferias[] fersC = Fer.getFerias(SerVinc, Funcoes.StrToDate("01/01/" + FExerAux.ToString()), true, true);
                      if (fersC.Length > 0)
-                        Fer = (Ferias)fersC[0];
+                        Fer = fersC[0];
                      if (!Funcao.chavNula(Fer)) {
                         TM = frmFerias.impRecFer(Fer, true);
                         utils.addLoadRowTbl(TM, ref DtIns);

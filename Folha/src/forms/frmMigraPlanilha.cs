@@ -2631,11 +2631,11 @@ namespace Folha.forms
             {
                 foreach (Control control in grBxtipoEvto.Controls)
                     if (control.GetType().ToString().Contains("Radio"))
-                        if (((RadioButton)((Control)control)).Name.Equals(NomContCheck))
+                        if (((RadioButton)control).Name.Equals(NomContCheck))
                         {
-                            ((RadioButton)((Control)control)).Checked = true;
+                            ((RadioButton)control).Checked = true;
                             if (lblMigrDirect.Visible)
-                                lblMigrDirect.Text = ((RadioButton)((Control)control)).Text;
+                                lblMigrDirect.Text = ((RadioButton)control).Text;
                             if(!FCompet.Equals(""))
                                 lblMigrDirect.Text += " - Competência: " + FCompet;
                             break;
@@ -2703,9 +2703,9 @@ namespace Folha.forms
             {
                 foreach (Control control in grBxtipoEvto.Controls)
                     if (control.GetType().ToString().Contains("Radio"))
-                        if (((RadioButton)((Control)control)).Checked)
+                        if (((RadioButton)control).Checked)
                         {
-                            NomContCheck = ((RadioButton)((Control)control)).Name;
+                            NomContCheck = ((RadioButton)control).Name;
                             break;
                         }
             }

@@ -63,8 +63,8 @@ namespace Folha.forms
                             // that match no employee never reach the list.
                             if (!Funcao.chavNula(Serv))
                                 FTblServ.Rows.Add(
-                                     Funcao.FmtCNPJ_CPF(((object)Serv.Cpf.Value).ToString())
-                                    , ((object)Serv.Nome.Value).ToString()
+                                     Funcao.FmtCNPJ_CPF(Serv.Cpf.Value.ToString())
+                                    , Serv.Nome.Value.ToString()
                                     , arq.FullName);
                             
                             Serv = null;

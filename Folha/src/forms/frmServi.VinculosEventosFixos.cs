@@ -16,7 +16,7 @@ namespace Folha.forms
 		{
 			// Ctrl+Shift+L opens the duplicate-contract merge for this employee; it returns early
 			// so the F6/F7 handling below never runs for this chord.
-			if (e.KeyData == ((Keys) (Keys.Control | Keys.Shift | Keys.L)))
+			if (e.KeyData == (Keys.Control | Keys.Shift | Keys.L))
 			{
 				SYRELINClassBD obj2 = new ServiVincul();
 				int i = 8;

@@ -122,7 +122,7 @@ namespace Folha.forms
 			// lblCodigo
 			// 
 			this.lblCodigo.DataField = null;
-			this.lblCodigo.Font = new global::System.Drawing.Font("Tahoma", (float)(9.75F), global::System.Drawing.FontStyle.Bold, global::System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.lblCodigo.Font = new global::System.Drawing.Font("Tahoma", 9.75F, global::System.Drawing.FontStyle.Bold, global::System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.lblCodigo.Location = new global::System.Drawing.Point(29, 44);
 			this.lblCodigo.Margin = new global::System.Windows.Forms.Padding(4, 0, 4, 0);
 			this.lblCodigo.Name = "lblCodigo";
@@ -250,7 +250,7 @@ namespace Folha.forms
 			this.gbOnus.Controls.Add(this.rbTipEsoc_2400);
 			this.gbOnus.Controls.Add(this.rbTipEsoc_2300);
 			this.gbOnus.Controls.Add(this.rbTipEsoc_2200);
-			this.gbOnus.Font = new global::System.Drawing.Font("Tahoma", (float)(10.2F), global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.gbOnus.Font = new global::System.Drawing.Font("Tahoma", 10.2F, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.gbOnus.Location = new global::System.Drawing.Point(430, 197);
 			this.gbOnus.Margin = new global::System.Windows.Forms.Padding(4);
 			this.gbOnus.Name = "gbOnus";
