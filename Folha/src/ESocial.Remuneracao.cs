@@ -483,8 +483,7 @@ namespace Folha
         /// </summary>
         string getVersEsoc()
         {
-            string retorno = "v_S_01_02_00";
-            return retorno;
+            return "v_S_01_02_00";
         }
     }
 }

@@ -71,9 +71,7 @@ namespace Folha
 
         public static bool temCartAtivo(string codVincu)
         {
-            bool valor = false;
-
-            return valor;
+            return false;
         }
         #endregion
 

@@ -59,9 +59,7 @@ namespace Util
             if (conexao.State == ConnectionState.Closed)
                 conexao.Open();
 
-            MySqlDataAdapter retorno =
-                    new MySqlDataAdapter(sql, (MySqlConnection)conexao);
-            return retorno;
+            return new MySqlDataAdapter(sql, (MySqlConnection)conexao);
         }
 
         public IDbCommand getCommand()
@@ -75,8 +73,7 @@ namespace Util
 
         public IDbDataParameter getParam()
         {
-            IDbDataParameter retorno = new MySqlParameter();
-            return retorno;
+            return new MySqlParameter();
         }
 
         private void addParam(IDbCommand cmd, string nome, object valor)

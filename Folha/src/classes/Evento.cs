@@ -446,9 +446,7 @@ namespace Folha.classes
 
         private static bool auxTaAtiv(DataRow linhLocal)
         {
-            bool bRet = true;
-
-            return bRet;
+            return true;
         }
 
         /// <summary>

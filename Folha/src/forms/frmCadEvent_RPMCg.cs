@@ -69,8 +69,7 @@ namespace Folha.forms
             String strSql = "select EVRPMCG.CODIG_EVENT, TP.DESCR_TIPEV from EVENT_RPMCARGO EVRPMCG " +
                             "join TIPO_EVENTO TP on EVRPMCG.CODIG_EVENT = TP.CODIG_TIPEV where " +
                             "EVRPMCG.TIPO_CONFI = '" + sqlTxt(tipo) + "' and EVRPMCG.CODIG_RPMCG = '" + sqlTxt(cargVinc) + "'";
-            DataSet ds = global::Folha.classes.infoBD.ObjConexao.getDataSet(strSql, ref global::Folha.classes.infoBD.Conn);
-            return ds;
+            return global::Folha.classes.infoBD.ObjConexao.getDataSet(strSql, ref global::Folha.classes.infoBD.Conn);
         }
 
         /// <summary>

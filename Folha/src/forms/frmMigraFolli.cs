@@ -67,8 +67,7 @@ namespace Folha.forms {
         } //criaConexoes
 
         public static string getTxtFmt(string texto) {
-            string ret = Funcao.RemoveAcento(texto).ToUpper();
-            return ret;
+            return Funcao.RemoveAcento(texto).ToUpper();
         } //getTxtFmt
 
         void criaCarg(ref Cargo cargo, string codigo, string descricao, string nrCbo) {
