@@ -1061,19 +1061,19 @@ namespace Folha.forms
                         var tmpAfst = new Afastamento(tmpVinc);
                         tmpAfst.CodVincul.Value = tmpVinc.CodVincul.Value.ToString();
                         var tmpSitVnc = tmpAfst.getSitVinc(this.edtCompet.Text, null);
-                        if (tmpSitVnc.NoExerc == (Tipos.SitFunc)15)
+                        if (tmpSitVnc.NoExerc == Tipos.SitFunc.stAposInval)
                             nlMargem["SitucaoFuncional"] = "Apos. Invalidez";
-                        else if (tmpSitVnc.NoExerc == (Tipos.SitFunc)6)
+                        else if (tmpSitVnc.NoExerc == Tipos.SitFunc.stAtestMed)
                             nlMargem["SitucaoFuncional"] = "Afast. Atestado";
-                        else if (tmpSitVnc.NoExerc == (Tipos.SitFunc)3)
+                        else if (tmpSitVnc.NoExerc == Tipos.SitFunc.stBenInss)
                             nlMargem["SitucaoFuncional"] = "Afast. INSS";
-                        else if (tmpSitVnc.NoExerc == (Tipos.SitFunc)2)
+                        else if (tmpSitVnc.NoExerc == Tipos.SitFunc.stLicMat)
                             nlMargem["SitucaoFuncional"] = "Afast. Maternidade";
-                        else if (tmpSitVnc.NoExerc == (Tipos.SitFunc)14)
+                        else if (tmpSitVnc.NoExerc == Tipos.SitFunc.stLicPat)
                             nlMargem["SitucaoFuncional"] = "Afast. Paternidade";
-                        else if (tmpSitVnc.NoExerc == (Tipos.SitFunc)4)
+                        else if (tmpSitVnc.NoExerc == Tipos.SitFunc.stLicSemVenc)
                             nlMargem["SitucaoFuncional"] = "Licenca sem vencimento";
-                        else if (tmpSitVnc.NoExerc == (Tipos.SitFunc)5)
+                        else if (tmpSitVnc.NoExerc == Tipos.SitFunc.stSuspPgto)
                             nlMargem["SitucaoFuncional"] = "Afast. Susp. pagamento";
                         tmpVinc = null;
                         tmpAfst = null;
