@@ -1227,13 +1227,13 @@ namespace Componentes.SYRELIN.Bases
 
 		public static void msgErroSimpl(string msg)
 		{
-			System.Windows.Forms.MessageBox.Show(msg, "SYRELIN Soluções", 
+			System.Windows.Forms.MessageBox.Show(msg, cCaptMsg, 
 				System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Stop);
 		}
 
 		public static void msgInfoSimpl(string msg)
 		{
-			System.Windows.Forms.MessageBox.Show(msg, "SYRELIN Soluções", 
+			System.Windows.Forms.MessageBox.Show(msg, cCaptMsg, 
 				System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
 		}
 
@@ -1310,7 +1310,7 @@ namespace Componentes.SYRELIN.Bases
 		// Yes/No question; true when the user answers Yes.
 		public static bool msgYesNo(string msg)
 		{
-			return System.Windows.Forms.MessageBox.Show(msg, "SYRELIN Soluções", 
+			return System.Windows.Forms.MessageBox.Show(msg, cCaptMsg, 
 				System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes;
 		}
 
