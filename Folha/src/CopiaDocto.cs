@@ -32,7 +32,7 @@ namespace Folha
       }
 
       // tc stays false if either the constructor or getConexao throws.
-      try { infoBD.ObjConeDig = new Conexao(Conexao.Banco.Firebird, "DIGITAL", pathBanco, "SYSDBA", "<password>"); infoBD.ConnDig = infoBD.ObjConeDig.getConexao(); tc = true; }
+      try { infoBD.ObjConeDig = new Conexao(Conexao.Banco.Firebird, "DIGITAL", pathBanco, "SYSDBA", Funcao.getDecript(utils.getVlrConfig(System.Windows.Forms.Application.StartupPath, "passBancoDig", "Y7RhA8ee4BdeEPIfRnBW1Q=="))); infoBD.ConnDig = infoBD.ObjConeDig.getConexao(); tc = true; }
       catch { System.Windows.Forms.MessageBox.Show("O módulo de Digitalização de Documentos não está configurado corretamente.", "Contoso Sistemas", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error); }
       return tc;
     }

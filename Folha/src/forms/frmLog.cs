@@ -1390,7 +1390,7 @@ namespace Folha.forms
                     }
                     else
                     {
-                        infoBD.ObjConeLog = new Conexao(Conexao.Banco.Firebird, "LOG", pathLog, "SYSDBA", "PLACEHOLDER_SENHA");
+                        infoBD.ObjConeLog = new Conexao(Conexao.Banco.Firebird, "LOG", pathLog, "SYSDBA", Funcao.getDecript(utils.getVlrConfig(Application.StartupPath, "passBancoLog", "jkqSxn9NAPOEqPobW1937qU1t1G6FDwQ")));
                         infoBD.ConnLog = infoBD.ObjConeLog.getConexao();
                         infoBD.ConnLog.Open();
                         pChekPlus = true;
