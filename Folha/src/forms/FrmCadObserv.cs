@@ -111,7 +111,7 @@ namespace Folha.forms
 
 		private void frmCadObserv_Shown(object sender, EventArgs e)
 		{
-			// Focus goes to the note only when the form is opened in OnSearch mode.
+			// Focus goes to the note only when the form is opened to insert a new one.
 			if (TpAbert == ShowFormCad.tpInserir)
 			{
 				clicNovo(null, null);
