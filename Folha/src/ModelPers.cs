@@ -1790,11 +1790,9 @@ namespace Folha
             var encoding = Encoding.Default;
             var byProcura = encoding.GetBytes(procurar);
             var subst = encoding.GetBytes(substituir);
-            var allBytes = new Byte[(int)file.Length];
-            // The whole stream is read from its current position. The stream is not rewound, so on
-            // a second call with the same stream nothing is left to read and an empty array is
-            // returned.
-            file.Read(allBytes, 0, (int)file.Length);
+            // The search runs on byteLocaliz, the result of the previous substitution (the template
+            // on the first call), so every field of the model is replaced in the same document.
+            var allBytes = byteLocaliz;
             var retorno = new List<Byte>(allBytes.Length);
             for (var itFile = 0; itFile < allBytes.Length; ++itFile)
             {

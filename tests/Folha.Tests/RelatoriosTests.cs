@@ -474,5 +474,29 @@ namespace Folha.Tests
                 File.Delete(doc);
             }
         }
+
+        [Fact]
+        public void ModeloPersonalizadoXml_SubstituicaoDiretaNoVinculoPreencheTodosOsCampos()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                abre();
+                // a custom model of direct substitution (Individual) with two fields
+                string doc = temp("ficha.xml");
+                File.WriteAllText(doc, "<?xml version=\"1.0\"?><ficha>Matricula <MATRICULA>: <NOME>.</ficha>");
+                using (var u = new Usuario("!BtnNovoClick", "=edtCodtpMalaDir=1", "=edtDescricao=FICHA", "=rbInteg_Indiv=", "!BtnSalvarClick", "!btnLoadArqu_Click", "file:" + doc))
+                    menu("modelosPersonalizadosDeMalaDiretaToolStripMenuItem_Click");
+                // the employee's Funções extras > Modelos personalizados: the model picked for bond 1001
+                using (var u = new Usuario("!btnOk_Click"))
+                using (var lista = new global::Folha.forms.frmListModelPers("where SV.CODIG_VINCU = '1001'", "DESCR_MODEL = 'FICHA'", "1001"))
+                {
+                    lista.ShowDialog();
+                    lista.FModelPers.exibMaladirPadr(lista.SqlWher, null, null, false, false);
+                }
+                Assert.Equal("<?xml version=\"1.0\"?><ficha>Matricula 1001: ANA MARIA SOUZA.</ficha>",
+                    File.ReadAllText(arquivo(Path.Combine("modelosMalaDireta", "FICHA.xml"))));
+                File.Delete(doc);
+            }
+        }
     }
 }
