@@ -13,6 +13,7 @@ using System.Collections;
 using Microsoft.Office.Interop.Word;
 using System.Data.SqlClient;
 using System.Text;
+using System.Text.RegularExpressions;
 using Folha.forms;
 using Folha.classes;
 using comum;
@@ -1844,8 +1845,9 @@ namespace Folha
                         {
                             // Rule 5 title-cases the value word by word, first after spaces and
                             // then after dots. Connecting words go back to lower case and Roman
-                            // numerals up to XIII back to upper case. Longer numerals are replaced
-                            // first, so "Viii" is not turned into "VIii" by the "Vi" rule.
+                            // numerals up to XIII back to upper case. A numeral must be a whole
+                            // word, so "Pio Xii" gives "Pio XII" while "Vieira" or "Ivo" keep
+                            // their case.
                             char[] carascs = { ' ', '.' };
                             for (int ix = 0; ix < carascs.Length; ix++)
                             {
@@ -1857,16 +1859,16 @@ namespace Folha
                                 substituir = substituir.Replace(carascs[ix] + "De ", carascs[ix] + "de ");
                                 substituir = substituir.Replace(carascs[ix] + "E ", carascs[ix] + "e ");
 
-                                substituir = substituir.Replace(carascs[ix] + "Viii", carascs[ix] + "VIII");
-                                substituir = substituir.Replace(carascs[ix] + "Vii", carascs[ix] + "VII");
-                                substituir = substituir.Replace(carascs[ix] + "Vi", carascs[ix] + "VI");
-                                substituir = substituir.Replace(carascs[ix] + "Iii", carascs[ix] + "III");
-                                substituir = substituir.Replace(carascs[ix] + "Ii", carascs[ix] + "II");
-                                substituir = substituir.Replace(carascs[ix] + "Iv", carascs[ix] + "IV");
-                                substituir = substituir.Replace(carascs[ix] + "Ix", carascs[ix] + "IX");
-                                substituir = substituir.Replace(carascs[ix] + "Xiii", carascs[ix] + "XIII");
-                                substituir = substituir.Replace(carascs[ix] + "Xii", carascs[ix] + "XII");
-                                substituir = substituir.Replace(carascs[ix] + "Xi", carascs[ix] + "XI");
+                                substituir = Regex.Replace(substituir, "\\" + carascs[ix] + "Viii\\b", carascs[ix] + "VIII");
+                                substituir = Regex.Replace(substituir, "\\" + carascs[ix] + "Vii\\b", carascs[ix] + "VII");
+                                substituir = Regex.Replace(substituir, "\\" + carascs[ix] + "Vi\\b", carascs[ix] + "VI");
+                                substituir = Regex.Replace(substituir, "\\" + carascs[ix] + "Iii\\b", carascs[ix] + "III");
+                                substituir = Regex.Replace(substituir, "\\" + carascs[ix] + "Ii\\b", carascs[ix] + "II");
+                                substituir = Regex.Replace(substituir, "\\" + carascs[ix] + "Iv\\b", carascs[ix] + "IV");
+                                substituir = Regex.Replace(substituir, "\\" + carascs[ix] + "Ix\\b", carascs[ix] + "IX");
+                                substituir = Regex.Replace(substituir, "\\" + carascs[ix] + "Xiii\\b", carascs[ix] + "XIII");
+                                substituir = Regex.Replace(substituir, "\\" + carascs[ix] + "Xii\\b", carascs[ix] + "XII");
+                                substituir = Regex.Replace(substituir, "\\" + carascs[ix] + "Xi\\b", carascs[ix] + "XI");
                             }
                         }
                         LocConf = null;
