@@ -818,6 +818,10 @@ namespace Folha
                     reg["ANO_EXERC"] = (Funcoes.StrToInt(ano) + 1).ToString();
                     reg["ANO_CALEND"] = ano;
                 }
+                if (fs != null)
+                {
+                    fs.Close(); fs.Dispose(); fs = null;
+                }
                 if (tb.Rows.Count > 0)
                 {
                     // The data goes to a fixed file in the application folder, which the

@@ -522,6 +522,28 @@ namespace Folha.Tests
         }
 
         [Fact]
+        public void CedulaC_MalaDiretaDeixaOModeloGravadoEFechadoParaOWord()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                LegaisDados.Abre();
+                try
+                {
+                    ModelPers mod = new ModelPers { SoSalvaArq = true };
+                    mod.ModelDc.CodBinario = System.Text.Encoding.Default.GetBytes(@"{\rtf1 CEDULA C\par}");
+                    using (new Atendente { Entrada = "2014" })
+                        mod.gerMalCedC("");
+                    // the model's file, as the model screen reads it back (Clonar) or Word opens it
+                    Assert.Equal(@"{\rtf1 CEDULA C\par}", File.ReadAllText(mod.pathArqWord));
+                }
+                finally
+                {
+                    infoBD.Conn.Close();
+                }
+            }
+        }
+
+        [Fact]
         public void Tcm_ArquivoDePessoalDasCompetenciasEscolhidas_EventosRes02_PlanilhaDosContratados()
         {
             lock (BaseFirebird.Trava)
