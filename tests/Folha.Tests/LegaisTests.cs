@@ -607,7 +607,8 @@ namespace Folha.Tests
                         new Relatorio().gerPlanContrTCM("2", true);
                     string txt = LegaisDados.TextoPdf(pdf);
                     Assert.Contains("ANEXO II", txt);
-                    Assert.Contains("R$ 6.000,00", txt);
+                    // the total of the two contracts, 1.500,00 and 3.000,00, in figures and in words
+                    Assert.Contains("R$ 4.500,00 (quatro mil e quinhentos reais)", txt);
                     Assert.Matches(@"01\s+ANA MARIA SOUZA\s+529\.982\.247-25", txt);
 
                     // SIAP: the contracts admitted in the competence, the act's data typed in the list and saved

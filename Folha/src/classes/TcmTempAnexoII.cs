@@ -37,8 +37,6 @@ namespace Folha.classes
             // text states whether any expense exists and gives the total in figures and in words.
             foreach (DataRow r in tblComDados.Rows) FTotDesp += comum.Funcoes.StrToCurr(r["REMUN_TOTAL"].ToString());
             FTotDesp = Math.Round(FTotDesp, 2);
-            // FTotDesp keeps growing during generation because each row adds REMUN_TOTAL again, so
-            // after geraAnexoII it no longer equals the header total.
             geraAnexoII(tblComDados);
         }
         private void geraAnexoII(DataTable tblComDados)
@@ -113,7 +111,6 @@ namespace Folha.classes
                     tlmDetail.Add(6, new RepString(FontDetail, r["REMUN_TOTAL"].ToString()));
                     tlmDetail.Add(7, new RepString(FontDetail, r["REMUN_PARADIGMA"].ToString()));
                     tlmDetail.Add(8, new RepString(FontDetail, (comum.Funcoes.StrToCurr(r["INSS_CONSIGNADO"].ToString()) + comum.Funcoes.StrToCurr(r["INSS_PATRONAL"].ToString())).ToString("n")));
-                    FTotDesp += comum.Funcoes.StrToCurr(r["REMUN_TOTAL"].ToString());
                 }
                 // When the table ends at or below 200 mm, empty rows are appended until the
                 // layout's Y position drops below 200. A new container starts then, leaving room
