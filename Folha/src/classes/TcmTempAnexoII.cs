@@ -258,7 +258,7 @@ namespace Folha.classes
                 if (serv == null)
                 {
                     serv = new Servidor();
-                    serv = serv.getServidor(inst.MatOrdDesp.Value.ToString());
+                    serv = serv.getServidor(inst.MatOrdDesp.Value.ToString()) ?? serv;
                 }
 
                 FNomOrdResp = serv.Nome.Value.ToString();
