@@ -432,8 +432,8 @@ namespace Folha
                 return;
 
             //jogando os dados complementares 
-            string selectTabAux = "select * from FIXO_CEDC where ANO_CALEN = " + anoCal.ToString();
-            DataSet dstAux = classes.infoBD.ObjConexao.getDataSet(selectTabAux,ref classes.infoBD.Conn);
+            string selectTabAux = "select * from FIXO_CEDC where ANO_CALEN = @p0 and CODIG_INSTI = @p1";
+            DataSet dstAux = classes.utils.getTblParam(selectTabAux, anoCal, codigInsti).DataSet;
             
             classes.utils.setTblAcess(auxMdbTemp, dstAux.Tables[0], "DADFIXO", null, null);
             

@@ -397,7 +397,8 @@ namespace Folha.Tests
                 LegaisDados.Abre();
                 try
                 {
-                    // the year's fixed data of the statement, as frmCadDadFixCedC saves it
+                    // the year's fixed data of the statement, as frmCadDadFixCedC saves it (another institution's first)
+                    outraInstituicao();
                     DadFixoCedC fixo = new DadFixoCedC();
                     fixo.AnoCalend.Value = "2014"; fixo.ChavInsti.Value = "1"; fixo.DatCed.Value = "27/02/2015"; fixo.RespCed.Value = "ANA MARIA SOUZA";
                     fixo.inserir();
@@ -426,12 +427,21 @@ namespace Folha.Tests
                     Assert.Contains("66,17", txt);
                     Assert.Contains("1.787,77", txt);
                     Assert.Contains("1.212,23", txt);
+                    Assert.DoesNotContain("CARLOS ALBERTO NUNES", txt);
                 }
                 finally
                 {
                     infoBD.Conn.Close();
                 }
             }
+        }
+
+        /// <summary>The Cédula C fixed data of 2014 of another institution (key 2) of the base.</summary>
+        private static void outraInstituicao()
+        {
+            DadFixoCedC fixo = new DadFixoCedC();
+            fixo.AnoCalend.Value = "2014"; fixo.ChavInsti.Value = "2"; fixo.DatCed.Value = "10/03/2015"; fixo.RespCed.Value = "CARLOS ALBERTO NUNES";
+            fixo.inserir();
         }
 
         /// <summary>Procedimentos > Envio da Cédula C: the sheet and year typed, Enviar; the texts shown.</summary>
@@ -465,6 +475,7 @@ namespace Folha.Tests
                 try
                 {
                     LegaisDados.Config("url_cfFolWeb", "servCedulac", "passBancoWeb");
+                    outraInstituicao();
                     DadFixoCedC fixo = new DadFixoCedC();
                     fixo.AnoCalend.Value = "2014"; fixo.ChavInsti.Value = "1"; fixo.DatCed.Value = "27/02/2015"; fixo.RespCed.Value = "ANA MARIA SOUZA";
                     fixo.inserir();
@@ -509,7 +520,9 @@ namespace Folha.Tests
                     System.Data.IDbConnection cn = web.getConexao();
                     string sql = "select count(*) from CEDULA where CNPJ_RESPO = '" + LegaisDados.Cnpj + "'";
                     Assert.Equal("2", web.getDataSet(sql, ref cn).Tables[0].Rows[0][0].ToString());
-                    Assert.Contains("ANA MARIA SOUZA", web.getDataSet("select VALOR_DADFX from CAMPOS_CEDULA where CNPJ_INSTI = '" + LegaisDados.Cnpj + "'", ref cn).Tables[0].Rows[0][0].ToString());
+                    string dadFixo = web.getDataSet("select VALOR_DADFX from CAMPOS_CEDULA where CNPJ_INSTI = '" + LegaisDados.Cnpj + "'", ref cn).Tables[0].Rows[0][0].ToString();
+                    Assert.Contains("ANA MARIA SOUZA", dadFixo);
+                    Assert.DoesNotContain("CARLOS ALBERTO NUNES", dadFixo);
                     Assert.Contains("Competência removida com sucesso", removeCedulaC());
                     Assert.Equal("0", web.getDataSet(sql, ref cn).Tables[0].Rows[0][0].ToString());
                     cn.Close();

@@ -127,14 +127,13 @@ namespace Folha.classes
                     }
                     else
                     {
-                        String sqlPesq = "select * from FIXO_CEDC where ANO_CALEN = " + exercCedC.ToString();
+                        String sqlPesq = "select * from FIXO_CEDC where ANO_CALEN = @p0 and CODIG_INSTI = @p1";
 
                         //Monta dataset para gravar no próprio Objeto.
-                        DataSet myData = infoBD.ObjConexao.getDataSet(sqlPesq, ref infoBD.Conn);
+                        DataTable myData = utils.getTblParam(sqlPesq, exercCedC, codigModelInsti);
 
-                        // Takes the first FIXO_CEDC row of the year. An empty result throws here,
-                        // although the fixed-data check above passed.
-                        CedCPDF cedC = new CedCPDF(tblDirf, myData.Tables[0].Rows[0]);
+                        // Takes the FIXO_CEDC row of the year and institution checked above.
+                        CedCPDF cedC = new CedCPDF(tblDirf, myData.Rows[0]);
 
                         //Carrega a Logomarca
                         MemoryStream formatoImg = infoBD.getMSModelo("BRASAO_BRASIL");
