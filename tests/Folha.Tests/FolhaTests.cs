@@ -413,6 +413,21 @@ namespace Folha.Tests
         }
 
         [Fact]
+        public void IntegracaoContabil_OResumoMostradoTemAPaginaFechada()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                BaseComFolha.Abre();
+                string relat = "";
+                using (frmFolha frm = BaseComFolha.AbreFolha(BaseComFolha.ChavFolha))
+                    clica(frm, "btnArqIntegr_Click", false, f => { if (f is frmVisReport) relat = f.Controls.Find("edtTexto", true)[0].Text; });
+                // the summary's one page, filled with blank lines up to the page length before it is shown
+                Assert.Contains("RESUMO PARA A INTEGRACAO COM A CONTABILIDADE", relat);
+                Assert.Equal(new RPMReport("", false).MxLinha, relat.Split('\n').Length - 1);
+            }
+        }
+
+        [Fact]
         public void Rescisao_AFolhaDeRescisaoGravaARescisaoOTermoEARelacaoDoPeriodo()
         {
             lock (BaseFirebird.Trava)

@@ -546,6 +546,7 @@ namespace Folha.classes
 				cont = null;
 
 				//adiciona o nome do arquivo ao XML
+				report.finalPag();
 				report.visualiza();
 				// the folder served this preview only: later previews save no PDF into it
 				forms.frmVisReport.DirSalvAutom = "";
