@@ -46,6 +46,7 @@ namespace Folha
         {
             classes.Consulta selSQL;
             selSQL = new Consulta(this);
+            selSQL.WherAux = wherAux;
             selSQL.getConsulta();
             selSQL = null;
         }

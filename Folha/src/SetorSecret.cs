@@ -67,6 +67,7 @@ namespace Folha
         public override void Consultar(string wherAux)
         {
             Consulta con = new Consulta(this);
+            con.WherAux = wherAux;
             con.getConsulta();
             con = null;
         }

@@ -55,6 +55,7 @@ namespace Folha
            // The query is built from this instance, so it uses the mapped columns and the
            // connection set in the constructor.
            Consulta consu = new Consulta(this);
+           consu.WherAux = wherAux;
 
            consu.getConsulta();                
         }
