@@ -289,18 +289,17 @@ namespace Folha
             DateTime compInic = Funcoes.StrToDate("01/" + compet.ToString());
             SYRELINClassBD objFolh;
             ArrayList listaFolh = new ArrayList();
-            // Uses >= on the run date, so runs from later months are returned too, not only the
-            // given month.
+            // Only runs dated within the given month, from its first day to the next month's.
             string SqlStr = "select RF.* " +
                             "from RESUMO_FOLHA RF join FOLHA F on RF.CODIG_FOLHA = F.CODIG_FOLHA " +
-                            "where F.DATA_FOLHA >= '" + ExecBco.getFormDatSQL(compInic) + "'" +
-                            " and RF.CODIG_VINCU = '" + sqlTexto(matricula) + "'";
+                            "where F.DATA_FOLHA >= @p0 and F.DATA_FOLHA < @p1" +
+                            " and RF.CODIG_VINCU = @p2";
 
             if (soEmAbert)
                 SqlStr += " and F.STATU_FOLHA = '1'";
 
-            DataSet objDataSet = infoBD.ObjConexao.getDataSet(SqlStr, ref infoBD.Conn);
-            foreach (DataRow dr in objDataSet.Tables[0].Rows)
+            DataTable tbl = utils.getTblParam(SqlStr, compInic, compInic.AddMonths(1), matricula);
+            foreach (DataRow dr in tbl.Rows)
             {
                 // Each row gets a new object, unlike the single-result lookups, which fill this
                 // instance.
@@ -309,7 +308,7 @@ namespace Folha
                 listaFolh.Add((ResumoFolha)objFolh);
             }
 
-            objDataSet.Dispose(); objDataSet = null;
+            tbl.Dispose(); tbl = null;
 
             ResumoFolha[] folhaList = new ResumoFolha[listaFolh.Count];
             listaFolh.CopyTo(folhaList);

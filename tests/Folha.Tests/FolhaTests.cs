@@ -71,6 +71,19 @@ namespace Folha.Tests
         }
 
         [Fact]
+        public void ResumosDoMes_SoOsDasFolhasDaquelaCompetencia()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                BaseComFolha.Abre();
+                // the processed payroll is of 04/2014: none in 03/2014, one in 04/2014
+                Assert.Empty(new ResumoFolha().getResumo("032014", "1001", false));
+                ResumoFolha[] abril = new ResumoFolha().getResumo("04/2014", "1001", false);
+                Assert.Equal(BaseComFolha.ChavFolha.ToString(), abril.Single().ChavFol.Value.ToString());
+            }
+        }
+
+        [Fact]
         public void EventoVariavel_LancadoNaAlteracaoDaFolhaCalculaPelaReferenciaEFicaNoProcessamento()
         {
             lock (BaseFirebird.Trava)
