@@ -35,8 +35,8 @@ namespace Folha
             this.chavDep.isChavPrim = true;
 
             this.percent.NomField = "PERCE_DEPEN";
-            // The percentage is stored with precision 6 and scale 4, so 100 fits as 100.0000.
-            this.percent.TamField = "(6, 4)";
+            // The percentage is stored with precision 7 and scale 4, so 100 fits as 100.0000.
+            this.percent.TamField = "(7, 4)";
 
 
             SYRELINField[] c = { chavEvent, chavDep, percent };

@@ -348,6 +348,38 @@ namespace Folha.Tests
             }
         }
 
+        [Fact]
+        public void PensaoAlimenticia_DependenteUnicoCom100PorCentoGravadoNaTabelaQueOProgramaCria_BaseMySQL()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                // a main base on MySQL (configura Banco MYSQL), whose PENSAO_DEP the program creates as atuaBD does
+                Conexao web = new Conexao(Conexao.Banco.MySQL, "brarebex3", "localhost", "folhaweb", "folhaweb");
+                string bd = "folha_pens_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+                utils.getTblParam(web, "create database " + bd);
+                try
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-BR");
+                    infoBD.Banco = Conexao.Banco.MySQL;
+                    infoBD.ObjConexao = new Conexao(Conexao.Banco.MySQL, bd, "localhost", "folhaweb", "folhaweb");
+                    infoBD.Conn = infoBD.ObjConexao.getConexao();
+                    infoBD.Conn.Open();
+                    infoBD.criTblAutom(new SYRELINClassBD[] { new PensaoDep() });
+                    // Pensões alimentícias: the only dependant takes the whole event
+                    PensaoDep pens = new PensaoDep();
+                    pens.ChavEvent.Value = 1; pens.ChavDep.Value = 1; pens.Percent.Value = 100;
+                    using (Dialogos d = new Dialogos())
+                        Assert.True(pens.inserir(), d.Mensagens);
+                    Assert.Equal(100, comum.Funcoes.StrToCurr(valor("select PERCE_DEPEN from PENSAO_DEP")));
+                }
+                finally
+                {
+                    infoBD.Conn.Close();
+                    utils.getTblParam(web, "drop database " + bd);
+                }
+            }
+        }
+
         private static System.Collections.Generic.IEnumerable<Control> todos(Control p)
         {
             foreach (Control c in p.Controls) { yield return c; foreach (var d in todos(c)) yield return d; }
