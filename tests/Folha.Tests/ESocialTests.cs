@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Folha.classes;
@@ -361,6 +362,30 @@ namespace Folha.Tests
                     abreTela().Dispose();
                     Assert.Equal("2", Uteis.valor("select count(*) from REMUNERA where COMPE_REMUN = 202208 and RECIB_ESOCI like '1.1.%' and RECIB_ESOCI_1210 like '1.1.%'"));
                     Assert.StartsWith("1.1.", Uteis.valor("select RECIB_ESOCI from FECHA_FOLHA where MES_FECHA = 202208"));
+
+                    // the sent S-1210 batch, "Ler retorno", "Exibir retorno da remuneração com Base e Valor Devido": both CPFs with
+                    // their receipts (the reply holds no S5002 total)
+                    System.Data.DataTable ret = null;
+                    using (frmESocial tela = abreTela())
+                    using (Atendente r = new Atendente())
+                    {
+                        r.Trata = f =>
+                        {
+                            if (f is frmOpcoes4) { ((frmOpcoes4)f).rbOpcao_4.Checked = true; f.DialogResult = DialogResult.OK; return true; }
+                            if (!f.Name.Equals("frmExbRelFunc")) return false;
+                            ret = (System.Data.DataTable)((DataGridView)Atendente.todos(f).First(c => c is DataGridView)).DataSource;
+                            f.DialogResult = DialogResult.Cancel;
+                            return true;
+                        };
+                        ((TabControl)tela.Controls.Find("tabControl1", true)[0]).SelectedTab = (TabPage)tela.Controls.Find("tabMonitor", true)[0];
+                        DataGridView enviados = (DataGridView)tela.Controls.Find("listEnviados", true)[0];
+                        foreach (DataGridViewRow lin in enviados.Rows)
+                            if (lin.Cells["TABEL_ESOCI"].Value.ToString().Equals("S-1210")) enviados.CurrentCell = lin.Cells["TABEL_ESOCI"];
+                        Dialogos.Chama(tela, "btnLerRetorn_Click", null, EventArgs.Empty);
+                    }
+                    Assert.Equal(2, ret.Rows.Count);
+                    foreach (System.Data.DataRow lin in ret.Rows)
+                        Assert.StartsWith("1.1.", lin["RECIBO"].ToString());
                 }
                 finally
                 {

@@ -377,9 +377,8 @@ namespace Folha.forms
                     {
                         tblRetorno.Columns.Add("BASE_ESOC_SEM13");
                         tblRetorno.Columns.Add("BASE_ESOC_13");
-                        // "S-120" also matches "S-1200", "S-1202", "S-1207" and "S-1210", so
-                        // S-1210 takes this branch, and the S-1210 branch below is not reached for
-                        // it.
+                        // "S-120" matches "S-1200", "S-1200R", "S-1202" and "S-1207"; S-1210 takes
+                        // the branch below.
                         if (codTbl.StartsWith("S-120"))
                         {
                             //SALARIO-FAMILIA
@@ -460,7 +459,9 @@ namespace Folha.forms
                                         _row["INSS_DEVIDO"] = _row2["INSS_DEVIDO"].ToString();
                                         _row["TEM_APOS_ESP"] = _row2["TEM_APOS_ESP"].ToString();
                                     }
-                                    else if (codTbl.StartsWith("S-1210"))
+                                    // The reply has the deduction columns only when it carries an
+                                    // S5002 total, which a batch with every event refused lacks.
+                                    else if (codTbl.StartsWith("S-1210") && Funcoes.columExist(_row2, "DED_INSS"))
                                     {
                                         _row["DED_INSS"] = _row2["DED_INSS"].ToString();
                                         _row["DED_INSS_13"] = _row2["DED_INSS_13"].ToString();
