@@ -252,6 +252,41 @@ namespace Folha.Tests
         }
 
         [Fact]
+        public void RemessaBancaria_CanceladaNoMeio_NenhumServidorFicaPagoNaRemessa()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                BaseComFolha.Abre();
+                string rem = Path.GetFullPath("001_1.rem");
+                File.Delete(rem);
+                string matric;
+                using (frmFolha frm = BaseComFolha.AbreFolha(BaseComFolha.ChavFolha))
+                {
+                    clica(frm, "BtnBloqFolClick");
+                    clica(frm, "BtnCarrListagClick");
+                    frm.Controls.Find("edtBanco", true)[0].Text = "1";
+                    clica(frm, "EdtBancoLeave");
+                    // Cancelar on the wait window as soon as the first employee is put in the batch
+                    ListView lista = (ListView)frm.Controls.Find("listaFuncBco", true)[0];
+                    lista.ItemChecked += (s, e) =>
+                    {
+                        foreach (Form f in Application.OpenForms)
+                            if (f is frmAguarde && !lista.Items[0].Checked) Dialogos.Chama(f, "btnCancelar_Click", null, EventArgs.Empty);
+                    };
+                    string msgs = BaseComFolha.Responde(() => Dialogos.Chama(frm, "BtnGerarArqClick", null, EventArgs.Empty), false);
+                    Assert.Contains("Processo cancelado pelo usuário", msgs);
+                    Assert.False(lista.Items[0].Checked);
+                    Assert.True(lista.Items[1].Checked);
+                    matric = lista.Items[0].Text;
+                }
+                Assert.False(File.Exists(rem));
+                // the first employee's summary as it was: not paid, in no batch
+                Assert.Equal("1||", Uteis.valor("select PENDE_SERVI || '|' || coalesce(CONVE_BANCO, '') || coalesce(REMES_SERVI, '') || '|' || coalesce(DATA_PGTO, '') " +
+                    "from RESUMO_FOLHA where CODIG_FOLHA = " + BaseComFolha.ChavFolha + " and CODIG_VINCU = '" + matric + "'"));
+            }
+        }
+
+        [Fact]
         public void GuiaGPS_SomaSeguradosEPatronalEGravaAGuia()
         {
             lock (BaseFirebird.Trava)

@@ -232,6 +232,8 @@ namespace Folha.forms
                             streamCadast = new System.IO.StreamWriter(Componentes.SYRELIN.Bases.Funcao.getDirArq(saveDlgRemessa.FileName) + "\\Favorecidos.txt", false, System.Text.Encoding.ASCII);
 
                         bool usuarCancel = false;
+                        // The summaries as they were before this run marked them, put back on cancel.
+                        System.Collections.Generic.List<ResumoFolha> resAntes = new System.Collections.Generic.List<ResumoFolha>();
 
                         int qtCadast = 0;
                         double valorTotal = 0;
@@ -283,6 +285,7 @@ namespace Folha.forms
                                     ResumoFolha tResFolha = new ResumoFolha();
                                     
                                     tResFolha = tResFolha.getResumo(comum.Funcoes.StrToInt(((Componentes.SYRELIN.Bases.SYRELINField)folha.Chave).Value.ToString()), tDadBcFc.Matricula);
+                                    resAntes.Add(new ResumoFolha().getResumo(comum.Funcoes.StrToInt(((Componentes.SYRELIN.Bases.SYRELINField)folha.Chave).Value.ToString()), tDadBcFc.Matricula));
                                     ((Componentes.SYRELIN.Bases.SYRELINField)tResFolha.Banco).Value = tDadBcFc.Banco;
                                     ((Componentes.SYRELIN.Bases.SYRELINField)tResFolha.Agencia).Value = tDadBcFc.Agencia;
                                     ((Componentes.SYRELIN.Bases.SYRELINField)tResFolha.Conta).Value = tDadBcFc.Conta;
@@ -353,6 +356,9 @@ namespace Folha.forms
                         {
                             MessageBox.Show("Processo cancelado pelo usuário...", "SYRELIN Soluções", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             System.IO.File.Delete(saveDlgRemessa.FileName);
+                            // With the file gone, no employee stays paid under this batch.
+                            foreach (ResumoFolha tResAnt in resAntes)
+                                tResAnt.alterar();
                         }
                         tRemessa = null;
                         saveDlgRemessa = null;
