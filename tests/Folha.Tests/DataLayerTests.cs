@@ -40,5 +40,30 @@ namespace Folha.Tests
                 infoBD.Conn.Close();
             }
         }
+
+        [Fact]
+        public void LoteDeInstrucoes_UmaFalha_NadaGravadoEOErroAvisado()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                BaseFirebird.Conecta(BaseFirebird.NovaBase());
+                infoBD.criTblAutom(new SYRELINClassBD[] { new Setor() });
+                // the same sector queued twice on a connection of its own, then the batch run
+                System.Data.IDbConnection conn = infoBD.ObjConexao.getConexao();
+                ExecBanco exec = new ExecBanco(infoBD.ObjConexao, ref conn);
+                System.Data.DataTable lote = new System.Data.DataTable();
+                string ins = "insert into SETOR (CODIG_SETOR, DESCR_SETOR, CODIG_RPMST) values (7, 'EFETIVO', 1)";
+                infoBD.procExecTrans(ref lote, exec, ins, false);
+                using (Dialogos d = new Dialogos())
+                {
+                    infoBD.procExecTrans(ref lote, exec, ins, true);
+                    Assert.Contains("ERRO ENCONTRADO", d.Mensagens);
+                }
+                Setor setor = new Setor();
+                setor.fieldByName("CODIG_SETOR").Value = 7;
+                Assert.False(setor.setVlrObjChave());
+                infoBD.Conn.Close();
+            }
+        }
     }
 }

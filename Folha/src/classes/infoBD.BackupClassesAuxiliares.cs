@@ -623,9 +623,10 @@ namespace Folha.classes {
             // are queued or when execDiret is set; an empty sql with execDiret true flushes what
             // is queued.
             if( tblInstr.Rows.Count >= 500 || execDiret ) {
-                // The result text of the batch is discarded here, so a failed batch is still
-                // cleared from the table and is not retried.
-                auxExecTrans( tblInstr, exBco );
+                // A failed batch is rolled back whole and is not retried: its error text is shown
+                // before the table is cleared.
+                string resultado = auxExecTrans( tblInstr, exBco );
+                if( resultado.StartsWith( "ERRO ENCONTRADO" ) ) Funcao.msgErroSimpl( resultado );
                 tblInstr.Rows.Clear(); tblInstr.AcceptChanges();
             }
         }
