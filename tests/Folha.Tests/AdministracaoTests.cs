@@ -410,6 +410,9 @@ namespace Folha.Tests
                 conecta();
                 // the log base made by the setup (.ci/run), opened as the code opens it
                 utils.setCfgExtra("PATH_LOG_GDB", -1, "/var/lib/firebird/ci/LOG.GDB");
+                // the settings file beside the exe, which holds the log base's password (passBancoLog)
+                string cfg = Path.Combine(Application.StartupPath, "configura.xml");
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "configura.xml"), cfg, true);
                 string msg = "";
                 try
                 {
@@ -444,6 +447,7 @@ namespace Folha.Tests
                 finally
                 {
                     utils.setCfgExtra("PATH_LOG_GDB", -1, "");
+                    File.Delete(cfg);
                     if (infoBD.ConnLog != null) infoBD.ConnLog.Close();
                     infoBD.ConnLog = null;
                     infoBD.ObjConeLog = null;
