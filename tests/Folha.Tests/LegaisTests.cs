@@ -602,32 +602,6 @@ namespace Folha.Tests
     
 
         [Fact]
-        public void Tcm_AnexoIIEmPdf_OrdenadorSemCadastroDeServidor()
-        {
-            lock (BaseFirebird.Trava)
-            {
-                LegaisDados.Abre();
-                try
-                {
-                    // temporary bonds; the unit has no manager and the institution's expense officer is no staff registration
-                    new ExecBanco(infoBD.ObjConexao, ref infoBD.Conn).alterBD("update SETOR set CODIG_RPMST = 3");
-                    utils.execParam("update INSTITUICAO set ORDEN_INSTI = @p0", "9999");
-                    string pdf = Path.Combine(Environment.CurrentDirectory, "ContratadosTCMAnexoII.pdf");
-                    File.Delete(pdf);
-                    using (new Atendente { Compet = "04/2014", Entrada = "31/12/2014" })
-                        new Relatorio().gerPlanContrTCM("2", true);
-                    string txt = LegaisDados.TextoPdf(pdf);
-                    Assert.Contains("ANEXO II", txt);
-                    Assert.Matches(@"02\s+JOSE CARLOS LIMA", txt);
-                }
-                finally
-                {
-                    infoBD.Conn.Close();
-                }
-            }
-        }
-
-        [Fact]
         public void Tcm_AnexoIIEmPdf_ContratadosDoSiapGravados_ChaveDoContratoValidada()
         {
             lock (BaseFirebird.Trava)
@@ -680,6 +654,14 @@ namespace Folha.Tests
                             Dialogos.Chama(infoBD.frmPrin, "validarAssinaturaDigitalDeContratoTemporárioToolStripMenuItem_Click", null, EventArgs.Empty);
                             Assert.Contains(c == chave.ToLower() ? "Matrícula: 1002\nNome: JOSE CARLOS LIMA\nAdmissão: 01/04/2014" : "A Chave informada é inválida", r.Mensagens);
                         }
+
+                    // the institution's expense officer with no staff registration (the unit has no manager): the annex is
+                    // still made, with the officer left blank
+                    utils.execParam("update INSTITUICAO set ORDEN_INSTI = @p0", "9999");
+                    File.Delete(pdf);
+                    using (new Atendente { Compet = "04/2014", Entrada = "31/12/2014" })
+                        new Relatorio().gerPlanContrTCM("2", true);
+                    Assert.Matches(@"02\s+JOSE CARLOS LIMA", LegaisDados.TextoPdf(pdf));
                 }
                 finally
                 {
