@@ -436,6 +436,28 @@ namespace Folha.Tests
         }
 
         [Fact]
+        public void RelatorioDeHorasExtras_ListaOsEventosPeloTipoDeHoraExtra()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                BaseComFolha.Abre();
+                // an overtime event of the institution's own code (70) of kind 100% (13), posted in Ana's payroll
+                utils.execParam("insert into TIPO_EVENTO (CODIG_TIPEV, DESCR_TIPEV, TIPO_TIPEV, EVVIN_TIPEV, ATIVO_TIPEV) values (70, 'HORA EXTRA NOTURNA', 'V', 13, '1')");
+                ItemFolha it = new ItemFolha();
+                it.ChavResumo.Value = tbl("select CODIG_RESUM from RESUMO_FOLHA where CODIG_VINCU = @p0 and CODIG_FOLHA = @p1", "1001", BaseComFolha.ChavFolha).Rows[0][0];
+                it.CodEvent.Value = 70; it.Tipo.Value = "V"; it.Qtde.Value = 10.0; it.Valor.Value = 272.73;
+                Assert.True(it.inserir());
+                string relat = "";
+                using (frmFolha frm = BaseComFolha.AbreFolha(BaseComFolha.ChavFolha))
+                {
+                    marca(frm, "cbFuncHorExt");
+                    clica(frm, "BtnImpRelClick", true, f => { if (f is frmVisReport) relat = f.Controls.Find("edtTexto", true)[0].Text; });
+                }
+                Assert.Matches(@"1001 +ANA MARIA SOUZA +0,00 +272,73 +272,73", relat);
+            }
+        }
+
+        [Fact]
         public void IntegracaoContabil_GeraOsArquivosComOLiquidoDaFolha()
         {
             lock (BaseFirebird.Trava)

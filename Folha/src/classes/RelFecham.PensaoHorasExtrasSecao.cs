@@ -205,7 +205,7 @@ namespace Folha.classes
                     compFech = compFech + "_" + reg["SETOR_SERVI"].ToString();
 
                 // A new employee line is started on every change of employee. An employee whose
-                // events 12 and 13 add up to zero is not printed.
+                // overtime of kinds 12 and 13 adds up to zero is not printed.
                 if (codVincul.Equals("") || !codVincul.Equals(reg["CODIG_VINCU"].ToString()))
                 {
                     if (!codVincul.Equals(""))
@@ -240,9 +240,9 @@ namespace Folha.classes
                 // QUANDO A ORDENACAO ALEATORIA IRA SOMAR A QTD, E SO QUANDO FOR
                 // MIUDANDO O FUNCIONARIO QUE IRA IMPREMIR A QTD
                 valor = Funcoes.StrToCurrDef(reg["VALOR_EVENT"].ToString(), 0);
-                if (reg["CODIG_EVENT"].ToString().Equals("12"))
+                if (reg["EVVIN_TIPEV"].ToString().Equals("12"))
                     vlrEvent12 = vlrEvent12 + valor;
-                else if (reg["CODIG_EVENT"].ToString().Equals("13"))
+                else if (reg["EVVIN_TIPEV"].ToString().Equals("13"))
                     vlrEvent13 = vlrEvent13 + valor;
                 codVincul = reg["CODIG_VINCU"].ToString();
                 Int32.TryParse(reg["SECAO_SERVI"].ToString(), out secaoAtu);

@@ -1088,7 +1088,7 @@ namespace Folha.forms
                 newReport.LinTitulo     = new string[3] { TitRelat, lblTitUnid + "RPMCF40-L|Relatorio H.ExtrasRPMCF39-R|", "" };
                 RelFecham               = new RelFecham(newReport, folha.Compet.Value.ToString(), StrToInt(folha.Chave.Value.ToString()));
                 RelFecham.EhPerson      = RelPersonaliz;
-                RelFecham.impRelHE(SqlGeral + " " + wherPers + " and TP.CODIG_TIPEV in ('12', '13') order by " + getOrdByFolha());
+                RelFecham.impRelHE(SqlGeral + " " + wherPers + " and TP.EVVIN_TIPEV in ('12', '13') order by " + getOrdByFolha());
               }
 
 
