@@ -606,8 +606,10 @@ namespace Folha
 				System.Data.DataSet dsSV = null;
 				if (!cpt.Equals(""))
 				{
-					sql = "select C.TABEL_PROGR as PROGR_CARGO, N.TABEL_PROGR as PROGR_NIVEL, RF.QTPRO_SERVI, RF.TABEL_PROGR as TBLPRO_RES from RESUMO_FOLHA RF join FOLHA F on RF.CODIG_FOLHA = F.CODIG_FOLHA join SERVI_VINCU SV on RF.CODIG_VINCU = SV.CODIG_VINCU join CARGO C on RF.FUNCA_SERVI = C.CODIG_CARGO left join NIVEL N on RF.NIVEL_SERVI = N.CODIG_NIVEL where F.TIPO_FOLHA = '1' and RF.CODIG_VINCU = '" + escSql(matricula) + "' and F.MES_FOLHA = '" + Funcao.soNumero(cpt) + "'";
-					dsSV = infoBD.ObjConexao.getDataSet(sql, ref infoBD.Conn);
+					sql = "select C.TABEL_PROGR as PROGR_CARGO, N.TABEL_PROGR as PROGR_NIVEL, RF.QTPRO_SERVI, RF.TABEL_PROGR as TBLPRO_RES from RESUMO_FOLHA RF join FOLHA F on RF.CODIG_FOLHA = F.CODIG_FOLHA join SERVI_VINCU SV on RF.CODIG_VINCU = SV.CODIG_VINCU join CARGO C on " + (daFuncao ? "RF.FUNCA_SERVI" : "SV.CODIG_CARGO") + " = C.CODIG_CARGO left join NIVEL N on RF.NIVEL_SERVI = N.CODIG_NIVEL where F.TIPO_FOLHA = '1' and RF.CODIG_VINCU = @p0 and F.MES_FOLHA = @p1";
+					// The summary keeps only the function, so the position comes from the linkage,
+					// as in the fallback below.
+					dsSV = global::Folha.classes.utils.getTblParam(sql, matricula, Funcao.soNumero(cpt)).DataSet;
 					// With no summary row for the month, it falls back to the linkage's current
 					// data. The missing column is added empty on each path so that the lookups
 					// below find it in both cases.

@@ -360,6 +360,14 @@ namespace Folha.Tests
             lock (BaseFirebird.Trava)
             {
                 BaseComFolha.Abre();
+                // the level/step on the slip (MOD_PROG_CTCHQ 1) of 1001, who works in a function other than her position: the position's step table
+                utils.setCfgExtra("MOD_PROG_CTCHQ", -1, "1");
+                utils.execParam("insert into PROGRESSAO (CHAVE_PROGR, NIVEL_PROGR, SIGLA_PROGR) values (1, 'DO CARGO', 'PC')");
+                utils.execParam("insert into PROGRESSAO (CHAVE_PROGR, NIVEL_PROGR, SIGLA_PROGR) values (2, 'DA FUNCAO', 'PF')");
+                utils.execParam("update CARGO set TABEL_PROGR = 1 where CODIG_CARGO = 1");
+                utils.execParam("insert into CARGO (CODIG_CARGO, DESCR_CARGO, TABEL_PROGR, ATIVO_CARGO) values (2, 'CHEFE DE SETOR', 2, '1')");
+                utils.execParam("update SERVI_VINCU set FUNCA_SERVI = 2 where CODIG_VINCU = '1001'");
+                utils.execParam("update RESUMO_FOLHA set FUNCA_SERVI = 2 where CODIG_VINCU = '1001'");
                 string relat = "";
                 using (frmFolha frm = BaseComFolha.AbreFolha(BaseComFolha.ChavFolha))
                 {
@@ -367,6 +375,8 @@ namespace Folha.Tests
                     clica(frm, "BtnImpCtaChqClick", true, f => { if (f is frmVisReport) relat += f.Controls.Find("edtTexto", true)[0].Text; });
                 }
                 Assert.Contains("ANA MARIA SOUZA", relat);
+                Assert.Contains("Niv/Prog: PC/A", relat);
+                Assert.DoesNotContain("Niv/Prog: PF", relat);
                 Assert.Contains("1.365,00", relat);
                 Assert.Contains("2.603,83", relat);
                 // the signature list of the budget unit
