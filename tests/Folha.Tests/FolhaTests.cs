@@ -623,6 +623,17 @@ namespace Folha.Tests
                     clica(frm, "BtnEnvFolhaClick", true, f => { if (f is frmInputBox) ((frmInputBox)f).edtText.Text = "05/2014"; });
                     Assert.Equal(1000, evento(BaseComFolha.ChavFolha, "1002", 18));
                     Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is frmAguarde && f.Visible);
+
+                    // the period's receipt for the portal, with a cash allowance of 500,00 also in that normal payroll: counted once, as allowance
+                    fer = new Ferias();
+                    fer.CodVincu.Value = "1002";
+                    fer.AquiInic.Value = "02/01/2013";
+                    fer.setVlrObjChave();
+                    utils.execParam("insert into TIPO_EVENTO (CODIG_TIPEV, DESCR_TIPEV, TIPO_TIPEV, EVVIN_TIPEV, ATIVO_TIPEV) values (600, 'ABONO PECUNIARIO', 'V', 60, '1')");
+                    utils.execParam("insert into ITENS_RESUMO (CODIG_RESUM, CODIG_EVENT, TIPO_EVENT, QUANT_EVENT, VALOR_EVENT) values (@p0, 600, 'V', 10, 500)", fer.ChavResum.Value);
+                    DataRow rec = frmFerias.impRecFer(fer, true).Rows[0];
+                    Assert.Equal("500,00", rec["ABONO_PECUN"]);
+                    Assert.Equal("3.000,00", rec["REMUN_SERVI"]);
                 }
 
                 // the vacation payroll of the month: vacation and its third on top of the month's normal payroll

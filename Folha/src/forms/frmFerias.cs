@@ -1905,14 +1905,16 @@ namespace Folha.forms
 				{
 					vlrCampo = Funcoes.StrToCurrDef(linha["VALOR_EVENT"].ToString(), 0);
 					// In vacation payrolls (type "4") only events 1, 2 and 23 count as vacation
-					// pay. In other payrolls every earning counts except the bonus event 18.
+					// pay. In other payrolls every earning counts except the bonus event 18 and the
+					// cash allowance 60, which are shown apart.
 					if (linha["TIPO_FOLHA"].ToString().Equals("4")) {
 						if (linha["EVVIN_TIPEV"].ToString().Equals("1") ||	// evento de férias integral
 						    linha["EVVIN_TIPEV"].ToString().Equals("2") || // evento de férias integral
 						    linha["EVVIN_TIPEV"].ToString().Equals("23"))  // evento de férias integral proporcional
 							vlrVenas = vlrVenas + vlrCampo;
 					} else if (linha["TIPO_EVENT"].ToString().Equals("V") &&
-						           ! linha["EVVIN_TIPEV"].ToString().Equals("18")) { // remuneração do servidor
+						           ! linha["EVVIN_TIPEV"].ToString().Equals("18") &&
+						           ! linha["EVVIN_TIPEV"].ToString().Equals("60")) { // remuneração do servidor
 						vlrVenas = vlrVenas + vlrCampo;
 					}
 					// Deductions and extras come from the event codes, whatever the payroll type:
