@@ -96,7 +96,7 @@ namespace Folha
             }
             else if (ext.ToUpper().Contains("XML"))
             {
-                System.IO.StreamWriter sr = new System.IO.StreamWriter(nomArq, false, System.Text.Encoding.ASCII);
+                System.IO.StreamWriter sr = new System.IO.StreamWriter(nomArq, false, new System.Text.UTF8Encoding(false));
                 sr.Write(Funcoes.getXMLTbl(tbl));
                 sr.Close();
                 sr.Dispose();

@@ -387,6 +387,13 @@ namespace Folha.Tests
                 using (var u = new Usuario("2014", "file:" + xls))
                     menu("expExercExcel_Click");
                 Assert.Contains("0001 VENCIMENTO (+) (V)||||4500|", planilha(xls));
+
+                // the same export named .xml (the dialog takes any name): the table's XML keeps the "º"
+                utils.execParam("update TIPO_EVENTO set DESCR_TIPEV = @p0 where CODIG_TIPEV = 1", "VENCIMENTO 1º NIVEL");
+                string xml = temp("Financeiro2014.xml");
+                using (var u = new Usuario("2014", "file:" + xml))
+                    menu("expExercExcel_Click");
+                Assert.Contains("0001 VENCIMENTO 1º NIVEL", File.ReadAllText(xml));
             }
         }
 
