@@ -599,7 +599,7 @@ namespace Folha
                 String strCon = "Driver={Microsoft dBase Driver (*.dbf)};SourceType=DBF;SourceDB=" + Funcao.getDirArq(nomArq) + @"\;Exclusive=No;" + "Collate=Machine;NULL=NO;DELETED=NO;BACKGROUNDFETCH=NO;";
                 cnn.ConnectionString = strCon;
                 cnn.Open();
-                String str1 = "SELECT * FROM " + nomArq;
+                String str1 = "SELECT * FROM [" + Path.GetFileNameWithoutExtension(nomArq) + "]";
                 OdbcDataAdapter comm = new OdbcDataAdapter(str1, cnn);
                 comm.Fill(tb);
                 comm.Dispose(); comm = null;
