@@ -191,6 +191,49 @@ namespace Folha.Tests
             }
         }
 
+        [Fact]
+        public void Convenios_RetornoDeUmaPlanilhaSemNomeDeAba_GravadoNaAbaLida()
+        {
+            lock (BaseFirebird.Trava)
+            {
+                conecta();
+                try
+                {
+                    // a convention as its register saves it, with no sheet named: the return goes to the sheet the read took
+                    ConvenExcel conv = new ConvenExcel();
+                    conv.Chave.Value = infoBD.getSequencial(conv.Chave, null);
+                    conv.Nome.Value = "BANCO SEM ABA"; conv.TipIdent.Value = "1";
+                    conv.ChavsEvtos.Value = valor("select min(CODIG_TIPEV) from TIPO_EVENTO where EVVIN_TIPEV = 8");
+                    conv.NomColChave.Value = "CPF"; conv.NomColContr.Value = "CONTRATO"; conv.NomColValor.Value = "PARCELA";
+                    conv.NomColVlrDesc.Value = "DESCONTADO"; conv.NomColRetorn.Value = "RETORNO";
+                    conv.inserir();
+                    // bond 1002's INSS is 330,00 in the payroll: the sheet's 300,00 differs
+                    string arq = Path.Combine(BaseFirebird.Temporario("conv_"), "retorno.xlsx");
+                    Directory.CreateDirectory(Path.GetDirectoryName(arq));
+                    var wb = new NPOI.XSSF.UserModel.XSSFWorkbook();
+                    NPOI.SS.UserModel.ISheet plan = wb.CreateSheet("Plan1");
+                    string[] cols = { "CPF", "CONTRATO", "PARCELA", "DESCONTADO", "RETORNO" };
+                    NPOI.SS.UserModel.IRow lin = plan.CreateRow(0);
+                    for (int c = 0; c < cols.Length; c++) lin.CreateCell(c).SetCellValue(cols[c]);
+                    lin = plan.CreateRow(1);
+                    lin.CreateCell(0).SetCellValue("11144477735"); lin.CreateCell(1).SetCellValue("C-77"); lin.CreateCell(2).SetCellValue(300);
+                    using (var fs = File.Create(arq)) wb.Write(fs);
+                    using (var dlg = new Dialogos())
+                    {
+                        frmLctEvtExcel.gerRetConvExcelConf(BaseComFolha.ChavFolha, conv, arq, null, null);
+                        Assert.DoesNotContain("Erro ao tentar salvar o retorno", dlg.Mensagens);
+                    }
+                    using (var fs = File.OpenRead(arq))
+                    {
+                        NPOI.SS.UserModel.IRow lida = new NPOI.XSSF.UserModel.XSSFWorkbook(fs).GetSheet("Plan1").GetRow(1);
+                        Assert.Equal("330,00", lida.GetCell(3).ToString());
+                        Assert.Equal("COM DIFERENCA", lida.GetCell(4).ToString());
+                    }
+                }
+                finally { infoBD.Conn.Close(); }
+            }
+        }
+
         /// <summary>Answers the period dialog with April 2014, a lookup with its first row, and keeps the text of a report preview.</summary>
         private static bool periodoAbril(Form f, ref string relat)
         {

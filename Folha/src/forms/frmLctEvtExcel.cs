@@ -937,7 +937,7 @@ namespace Folha.forms
                                 // objCon exists only on the OleDb path, and then the original
                                 // sheet is updated.
                                 if (objCon != null)
-                                    salvRetorn(convExcel, regInd, colRetOrig, CmdOleDB, vlrPlan);
+                                    salvRetorn(convExcel, nomePlan, regInd, colRetOrig, CmdOleDB, vlrPlan);
                                 else
                                 {
                                     // Codes that are not numeric, such as text carried from
@@ -977,7 +977,7 @@ namespace Folha.forms
                                     colRetOrig = "-1";
                                     foreach (DataRow regInd in rows)
                                         if (objCon != null)
-                                            salvRetorn(convExcel, regInd, colRetOrig, CmdOleDB, vlrPlan);
+                                            salvRetorn(convExcel, nomePlan, regInd, colRetOrig, CmdOleDB, vlrPlan);
                                         else
                                             regInd[convExcel.NomColRetorn.Value.ToString()] = convExcel.getRetByNr(Funcoes.StrToInt(colRetOrig));
                                 }
@@ -1054,7 +1054,7 @@ namespace Folha.forms
         /// written. The return is updated only when it differs. The discount is written with "n",
         /// or "0" when zero.
         /// </summary>
-        private static void salvRetorn(ConvenExcel convExcel, DataRow regInd, string tpRetorn, OleDbCommand CmdOleDB, double vlrDescont)
+        private static void salvRetorn(ConvenExcel convExcel, string nomePlan, DataRow regInd, string tpRetorn, OleDbCommand CmdOleDB, double vlrDescont)
         {
             ConvenExcel convExcel2 = new ConvenExcel();
             convExcel2.Chave.Value = convExcel.Chave.Value.ToString();
@@ -1070,13 +1070,15 @@ namespace Folha.forms
                 string Comando = "";
                 if (!regInd[convExcel.NomColRetorn.Value.ToString()].ToString().Equals(convExcel.getRetByNr(Funcoes.StrToInt(tpRetorn))))
                 {
-                    Comando = "update [" + convExcel.NomPlanilha.Value.ToString() + @"$] set [" + convExcel2.NomColRetorn.Value.ToString() + 
-                        "] = '" + convExcel.getRetByNr(Funcoes.StrToInt(tpRetorn)) + "' " + whereSav;
+                    Comando = "update [" + nomePlan + "] set [" + convExcel2.NomColRetorn.Value.ToString() + 
+                        "] = ? " + whereSav;
                     try
                     {
                         if (!(CmdOleDB.Connection.State == System.Data.ConnectionState.Open))
                             CmdOleDB.Connection.Open();
                         CmdOleDB.CommandText = Comando;
+                        CmdOleDB.Parameters.Clear();
+                        CmdOleDB.Parameters.AddWithValue("@p0", convExcel.getRetByNr(Funcoes.StrToInt(tpRetorn)));
                         CmdOleDB.ExecuteNonQuery();
                     }
                     catch (Exception exc)
@@ -1091,8 +1093,8 @@ namespace Folha.forms
                         string vlrDesc = vlrDescont.ToString("n");
                         if (vlrDescont == 0)
                             vlrDesc = "0";
-                        Comando = "update [" + convExcel.NomPlanilha.Value.ToString() + @"$] set [" + convExcel2.NomColVlrDesc.Value.ToString() +
-                        "] = '" + vlrDesc + "' " + whereSav;
+                        Comando = "update [" + nomePlan + "] set [" + convExcel2.NomColVlrDesc.Value.ToString() +
+                        "] = ? " + whereSav;
                         try
                         {
                             // The connection is closed and reopened before the second update.
@@ -1101,6 +1103,8 @@ namespace Folha.forms
                             if (!(CmdOleDB.Connection.State == System.Data.ConnectionState.Open))
                                 CmdOleDB.Connection.Open();
                             CmdOleDB.CommandText = Comando;
+                            CmdOleDB.Parameters.Clear();
+                            CmdOleDB.Parameters.AddWithValue("@p0", vlrDesc);
                             CmdOleDB.ExecuteNonQuery();
                         }
                         catch (Exception exc)
