@@ -485,6 +485,19 @@ namespace Folha.Tests
                 string serv = valor("select CODIG_SERVI from SERVIDOR where CPF_SERVI = '12345678909'");
                 Assert.NotNull(serv);
                 Assert.Equal(serv + "|73|72|71|1", valor("select CODIG_SERVI || '|' || CODIG_CARGO || '|' || CODIG_SETOR || '|' || SECAO_SERVI || '|' || SITUA_SERVI from SERVI_VINCU where CODIG_VINCU = '7400'"));
+
+                // a bonds file that lacks the table's columns: the import stops on the error instead of saying it is done
+                dir = pasta();
+                File.WriteAllText(Path.Combine(dir, "SERVI_VINCU.txt"), "CODIG_VINCU;CODIG_SERVI\n7403;" + serv + "\n");
+                using (frmImporTXT frm = new frmImporTXT())
+                using (var r = new Responde(f => { if (Responde.Texto(f).StartsWith("Confirma")) f.DialogResult = DialogResult.Yes; }))
+                {
+                    frm.Show();
+                    frm.Controls.Find("edtDiretorio", true)[0].Text = dir;
+                    Dialogos.Chama(frm, "edtDiretorio_Leave", null, EventArgs.Empty);
+                    Assert.Throws<System.Reflection.TargetInvocationException>(() => Dialogos.Chama(frm, "btnOk_Click", null, EventArgs.Empty));
+                    Assert.DoesNotContain("Importação concluída", r.Mensagens);
+                }
             }
         }
 

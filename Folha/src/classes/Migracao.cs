@@ -1142,7 +1142,7 @@ namespace Folha.classes
             if (ComProgress)
                 utils.inicParada("AGUARDE, migrando os Vínculos...");
 
-            // Any exception stops the remaining rows without a message.
+            // Any exception stops the remaining rows and is passed on to the caller, as in the other migrations.
             try
             {
                 // percorre a tabela
@@ -1155,7 +1155,7 @@ namespace Folha.classes
             }
             catch
             {
-                // deve ter ocorrido uma segunda tentativa de import - pois foi pedido para gerar relatorio de bads.
+                throw;
             }
 
             GC.Collect();
