@@ -486,18 +486,28 @@ namespace Folha.Tests
                 Assert.NotNull(serv);
                 Assert.Equal(serv + "|73|72|71|1", valor("select CODIG_SERVI || '|' || CODIG_CARGO || '|' || CODIG_SETOR || '|' || SECAO_SERVI || '|' || SITUA_SERVI from SERVI_VINCU where CODIG_VINCU = '7400'"));
 
-                // a bonds file that lacks the table's columns: the import stops on the error instead of saying it is done
+                // bonds with the table's columns only (no MATRI_ESOCI): each one is saved, not just the first
                 dir = pasta();
-                File.WriteAllText(Path.Combine(dir, "SERVI_VINCU.txt"), "CODIG_VINCU;CODIG_SERVI\n7403;" + serv + "\n");
-                using (frmImporTXT frm = new frmImporTXT())
-                using (var r = new Responde(f => { if (Responde.Texto(f).StartsWith("Confirma")) f.DialogResult = DialogResult.Yes; }))
-                {
-                    frm.Show();
-                    frm.Controls.Find("edtDiretorio", true)[0].Text = dir;
-                    Dialogos.Chama(frm, "edtDiretorio_Leave", null, EventArgs.Empty);
-                    Assert.Throws<System.Reflection.TargetInvocationException>(() => Dialogos.Chama(frm, "btnOk_Click", null, EventArgs.Empty));
-                    Assert.DoesNotContain("Importação concluída", r.Mensagens);
-                }
+                arqTabela(Path.Combine(dir, "SERVI_VINCU.txt"), new ServiVincul(), new string[0],
+                    new[] { "CODIG_VINCU", "7401", "CODIG_SERVI", serv, "CODIG_CARGO", "73", "CODIG_SETOR", "72", "SECAO_SERVI", "71", "DTADM_SERVI", "01/03/2014" },
+                    new[] { "CODIG_VINCU", "7402", "CODIG_SERVI", serv, "CODIG_CARGO", "73", "CODIG_SETOR", "72", "SECAO_SERVI", "71", "DTADM_SERVI", "01/03/2014" });
+                // then a file that lacks the table's columns: the import stops on the error instead of saying it is done
+                string dirFalta = pasta();
+                File.WriteAllText(Path.Combine(dirFalta, "SERVI_VINCU.txt"), "CODIG_VINCU;CODIG_SERVI\n7403;" + serv + "\n");
+                foreach (string d in new[] { dir, dirFalta })
+                    using (frmImporTXT frm = new frmImporTXT())
+                    using (var r = new Responde(f => { if (Responde.Texto(f).StartsWith("Confirma")) f.DialogResult = DialogResult.Yes; }))
+                    {
+                        frm.Show();
+                        frm.Controls.Find("edtDiretorio", true)[0].Text = d;
+                        Dialogos.Chama(frm, "edtDiretorio_Leave", null, EventArgs.Empty);
+                        if (d == dir)
+                            Dialogos.Chama(frm, "btnOk_Click", null, EventArgs.Empty);
+                        else
+                            Assert.Throws<System.Reflection.TargetInvocationException>(() => Dialogos.Chama(frm, "btnOk_Click", null, EventArgs.Empty));
+                        Assert.Equal(d == dir, r.Mensagens.Contains("Importação concluída"));
+                    }
+                Assert.Equal("2", valor("select count(*) from SERVI_VINCU where CODIG_VINCU in ('7401', '7402')"));
             }
         }
 

@@ -1112,7 +1112,7 @@ namespace Folha.classes
                     if (!objBD.inserir())
                         addRetorno(ref TblRetSVRept, reg);
                     else
-                        if (!reg["MATRI_ESOCI"].ToString().Equals(""))
+                        if (Funcoes.columExist(reg, "MATRI_ESOCI") && !reg["MATRI_ESOCI"].ToString().Equals(""))
                         {
                             // faz o relacionamento entre a matricula o eSocial
                             ServiVinculExtra objESoc = new ServiVinculExtra();
