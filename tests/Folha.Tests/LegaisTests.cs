@@ -177,6 +177,9 @@ namespace Folha.Tests
                 {
                     // the code's C:\Manad: under MONO_IOMAP the files land in C:/Manad of the working folder, made once (README)
                     Directory.CreateDirectory("C:/Manad");
+                    // an advance of the 13th salary (event 11) paid in the month's payroll
+                    utils.execParam("insert into ITENS_RESUMO (CODIG_RESUM, CODIG_EVENT, QUANT_EVENT, VALOR_EVENT, TIPO_EVENT) " +
+                                    "select CODIG_RESUM, 11, 1, 750, 'V' from RESUMO_FOLHA where CODIG_VINCU = @p0", LegaisDados.Matric[0]);
                     string arq = BaseFirebird.Temporario("ManadFolha_", ".txt");
                     using (Atendente r = new Atendente("remover") { Compet = "04/2014", Arquivo = arq })
                     using (frmManad frm = new frmManad())
@@ -185,6 +188,8 @@ namespace Folha.Tests
                     Assert.StartsWith("0000|PREFEITURA MUNICIPAL DE EXEMPLO|11222333000181|", linhas[0]);
                     Assert.Contains("K050|11222333000181|02012014|1001|52998224725|12345678900|", linhas[4]);
                     Assert.Contains("K300|11222333000181|1|1|1001|042014|8|135,00|D|3|3", linhas);
+                    // the 13th salary is IRRF and social-insurance base of the 13th (2|2)
+                    Assert.Contains("K300|11222333000181|1|1|1001|042014|11|750,00|P|2|2", linhas);
                     // the closing counts agree with the lines written
                     Assert.Equal("9999|" + linhas.Length, linhas[linhas.Length - 1]);
                     Assert.Contains("9900|K300|" + linhas.Count(l => l.StartsWith("K300|")), linhas);

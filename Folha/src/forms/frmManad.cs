@@ -1197,7 +1197,6 @@ namespace Folha.forms
                         row["APLIC_IRRF"] = "3";
                     if ((sTipF.Equals("2")) && (row["TIPO_EVENT"].ToString().Equals("P")))
                         row["APLIC_IRRF"] = "2";
-                    cposs[9].Valor = row["APLIC_IRRF"].ToString();
                     cposs[10] = new auxCampos();
                     cposs[10].Nome = "IND_BASE_PS";
 
@@ -1211,8 +1210,7 @@ namespace Folha.forms
                             row["APLIC_PREVI"] = "8";
 
                     // Runs after the generic mapping above, so these codes replace it, except that
-                    // '20' keeps '8'. IND_BASE_IRRF was already copied into cposs[9] before this
-                    // switch.
+                    // '20' keeps '8'. Both indicators are copied into cposs after this switch.
                     switch (row["EVVIN_TIPEV"].ToString())
                     {
                         case "7": row["APLIC_PREVI"] = "4"; break;
@@ -1227,6 +1225,7 @@ namespace Folha.forms
                             break;
                     }
 
+                    cposs[9].Valor = row["APLIC_IRRF"].ToString();
                     cposs[10].Valor = row["APLIC_PREVI"].ToString();
                     // Zero or negative totals are neither written nor counted.
                     if (Funcoes.StrToCurr(row["TOTAL"].ToString()) > 0)
