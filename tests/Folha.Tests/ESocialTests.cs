@@ -386,6 +386,18 @@ namespace Folha.Tests
                     Assert.Equal(2, ret.Rows.Count);
                     foreach (System.Data.DataRow lin in ret.Rows)
                         Assert.StartsWith("1.1.", lin["RECIBO"].ToString());
+
+                    // fifteen months reopened (01/2021 to 03/2022) and not sent yet: one S-1298 row each, in the months' order
+                    for (int m = 0; m < 15; m++)
+                        utils.execParam("insert into REABRE_FOLHA (CODIG_INSTI, MES_REABR, TIPO_REABR, ORDEM_REABR) values ('1', @p0, '1', 1)", (2021 + m / 12) * 100 + m % 12 + 1);
+                    using (frmESocial tela = abreTela())
+                    {
+                        string[] reab = ((DataGridView)tela.Controls.Find("listTbl", true)[0]).Rows.Cast<DataGridViewRow>()
+                            .Where(l => l.Cells["CODIGO"].Value.ToString().Equals("S-1298")).Select(l => l.Cells["DESCRICAO"].Value.ToString()).ToArray();
+                        Assert.Equal(15, reab.Length);
+                        for (int m = 0; m < 15; m++)
+                            Assert.EndsWith(" - " + (m % 12 + 1).ToString("00") + "/" + (2021 + m / 12), reab[m]);
+                    }
                 }
                 finally
                 {

@@ -197,10 +197,10 @@ namespace Folha.forms
 
 
 
-                // Periodic event rows get ORDEM "B" plus a letter, starting at index 8. For
-                // example, the first one is "BI" and the next is "BJ". This keeps them in the
-                // order they were added, after the "BH" rubric rows.
-                string vLetrEsocial = "ABCDEFGHIJKLMNOPQRSTUVWXYZ";
+                // Periodic event rows get ORDEM "BI" plus a three-digit counter, starting at 8.
+                // For example, the first one is "BI008" and the next is "BI009". This keeps them
+                // unique and in the order they were added, after the "BH" rubric rows, for any
+                // number of reopening rows up to 992 periodic rows in all.
                 int vCharEsocial = 8;
                 string descList;
                 string descTab;
@@ -250,7 +250,7 @@ namespace Folha.forms
                     foreach (DataRow linha in vRegSer.Tables[0].Rows)
                     {
                         descTab = descList;
-                        dtListT.Rows.Add("B" + vLetrEsocial[vCharEsocial], tabEnvio, descTab, linha["QTDE"].ToString(), "2", cSqlErro, "", remReten);
+                        dtListT.Rows.Add("BI" + vCharEsocial.ToString("000"), tabEnvio, descTab, linha["QTDE"].ToString(), "2", cSqlErro, "", remReten);
                         vCharEsocial++;
                     }
                     vRegSer.Dispose();
@@ -273,7 +273,7 @@ namespace Folha.forms
                         if (Funcoes.StrToInt(vRegSer.Tables[0].Rows[0]["QTDE"].ToString()) > 0)
                         {
                             remReten = "1";
-                            dtListT.Rows.Add("B" + vLetrEsocial[vCharEsocial], tabEnvio, descList + " (Retificadora)", vRegSer.Tables[0].Rows[0]["QTDE"].ToString(), "2", cSqlErro, "", remReten);
+                            dtListT.Rows.Add("BI" + vCharEsocial.ToString("000"), tabEnvio, descList + " (Retificadora)", vRegSer.Tables[0].Rows[0]["QTDE"].ToString(), "2", cSqlErro, "", remReten);
                             vCharEsocial++;
                         }
                     utils.finalParada(); 
@@ -303,7 +303,7 @@ namespace Folha.forms
                     foreach (DataRow linha in vRegSer.Tables[0].Rows)
                     {
                         descTab = descList;
-                        dtListT.Rows.Add("B" + vLetrEsocial[vCharEsocial], tabEnvio, descTab, linha["QTDE"].ToString(), "2", cSqlErro, "", "");
+                        dtListT.Rows.Add("BI" + vCharEsocial.ToString("000"), tabEnvio, descTab, linha["QTDE"].ToString(), "2", cSqlErro, "", "");
                         vCharEsocial++;
                     }
                     vRegSer.Dispose();
@@ -322,7 +322,7 @@ namespace Folha.forms
                         if (Funcoes.StrToInt(vRegSer.Tables[0].Rows[0]["QTDE"].ToString()) > 0)
                         {
                             remReten = "1";
-                            dtListT.Rows.Add("B" + vLetrEsocial[vCharEsocial], tabEnvio, descList + " (Retificadora)", vRegSer.Tables[0].Rows[0]["QTDE"].ToString(), "2", cSqlErro, "", remReten);
+                            dtListT.Rows.Add("BI" + vCharEsocial.ToString("000"), tabEnvio, descList + " (Retificadora)", vRegSer.Tables[0].Rows[0]["QTDE"].ToString(), "2", cSqlErro, "", remReten);
                             vCharEsocial++;
                         }
                     utils.finalParada();
@@ -344,7 +344,7 @@ namespace Folha.forms
                     descTab = descList;
                     if (!linha["MES_REABR"].ToString().Equals("0"))
                         descTab += " - " + ESocial.getCptByCptInt(Funcoes.StrToInt(linha["MES_REABR"].ToString()));
-                    dtListT.Rows.Add("B" + vLetrEsocial[vCharEsocial], tabEnvio, descTab, linha["QTDE"].ToString(), "2", cSqlErro,
+                    dtListT.Rows.Add("BI" + vCharEsocial.ToString("000"), tabEnvio, descTab, linha["QTDE"].ToString(), "2", cSqlErro,
                         "RMES.CODIG_INSTI = _A_" + FInsti.Chave.Value + "_A_ and RMES.MES_REABR = _A_" + linha["MES_REABR"].ToString() + "_A_ and RMES.TIPO_REABR = _A_" + linha["TIPO_REABR"].ToString() + "_A_ and RMES.ORDEM_REABR = _A_" + linha["ORDEM_REABR"].ToString() + "_A_", "");
                     vCharEsocial++;
                 }
@@ -366,7 +366,7 @@ namespace Folha.forms
                     descTab = descList;
                     if (!linha["MES_FECHA"].ToString().Equals("0"))
                         descTab += " - " + ESocial.getCptByCptInt(Funcoes.StrToInt(linha["MES_FECHA"].ToString()));
-                    dtListT.Rows.Add("B" + vLetrEsocial[vCharEsocial], tabEnvio, descTab, linha["QTDE"].ToString(), "2", cSqlErro,
+                    dtListT.Rows.Add("BI" + vCharEsocial.ToString("000"), tabEnvio, descTab, linha["QTDE"].ToString(), "2", cSqlErro,
                         "FF.CODIG_INSTI = _A_" + FInsti.Chave.Value + "_A_ and FF.MES_FECHA = _A_" + linha["MES_FECHA"].ToString() + "_A_ and FF.TIPO_FECHA = _A_" + linha["TIPO_FECHA"].ToString() + "_A_ and FF.ORDEM_FECHA = _A_" + linha["ORDEM_FECHA"].ToString() + "_A_", "");
                     vCharEsocial++;
                 }
